@@ -1,0 +1,25 @@
+namespace System.Xml;
+
+public static class XmlSerializationExtensions
+{
+    public static XmlNamespaceManager DefaultNamespaceManager(this XmlElement xmlElement, string defaultPrefix)
+    {
+        // Shares the document's name table, so the manager's atoms match names parsed from that
+        // document.
+        XmlNamespaceManager nsmgr = new(xmlElement.OwnerDocument.NameTable);
+
+        // Binds the prefix to the IEEE 2030.5 namespace for queries on this document.
+        nsmgr.AddNamespace(defaultPrefix, "urn:ieee:std:2030.5:ns");
+
+        return nsmgr;
+    }
+
+    public static XmlNamespaceManager DefaultNamespaceManager(this XmlElement xmlElement, string defaultPrefix, string defaultNamespace)
+    {
+        XmlNamespaceManager nsmgr = new(xmlElement.OwnerDocument.NameTable);
+
+        nsmgr.AddNamespace(defaultPrefix, defaultNamespace);
+
+        return nsmgr;
+    }
+}

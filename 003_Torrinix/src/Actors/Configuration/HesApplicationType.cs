@@ -1,0 +1,36 @@
+using System.Text.Json.Serialization;
+using Torrinix.CodeGeneration;
+
+namespace Torrinix.Actors.Configuration;
+
+/// <summary>
+/// Represents the type of HES application.
+/// </summary>
+/// <remarks>
+/// This enumeration defines the different types of applications that can be configured
+/// in the HES system, providing users with a standardized way to select and configure
+/// specific application types.
+/// </remarks>
+[JsonStringEnum(JsonStringEnumFormat.Integer)]
+public enum HesApplicationType
+{
+    /// <summary>
+    /// A `HES Load Forecast` application provides load and on-peak forecasts given an hourly planning horizon.
+    /// </summary>
+    LoadForecastApp,
+
+    /// <summary>
+    /// A `HES Solar Forecast` application provides solar production forecasts based on a planning horizon and production location.
+    /// </summary>
+    SolarForecastApp,
+
+    /// <summary>
+    /// A `EV Availability Forecast` application provides EV availability forecasts based on a planning horizon and daily and weekly histories.
+    /// </summary>
+    EvAvailabilityForecastApp,
+
+    /// <summary>
+    /// A `DER Flexibility` enables DER Service Providers to optimize DER commitments to specific grid services
+    /// </summary>
+    DerFlexibilityApp
+}

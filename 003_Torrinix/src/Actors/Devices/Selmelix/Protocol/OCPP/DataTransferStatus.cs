@@ -1,0 +1,15 @@
+using Torrinix.CodeGeneration;
+
+namespace Torrinix.Actors.Devices.Selmelix.Protocol.OCPP;
+
+/// <summary>
+/// Serialized by member name.
+/// </summary>
+[JsonStringEnum]
+public enum DataTransferStatus
+{
+    Accepted,
+    Rejected,
+    UnknownMessageId,
+    UnknownVendorId
+}

@@ -1,0 +1,18 @@
+using Torrinix.CodeGeneration;
+
+namespace Torrinix.Actors.Devices.Selmelix.Protocol.OCPP;
+
+/// <summary>
+/// Serialized by member name.
+/// </summary>
+[JsonStringEnum]
+public enum IdTokenStandard
+{
+    Central,
+    EMAID,
+    ISO14443,
+    KeyCode,
+    Local,
+    NoAuthorization,
+    ISO15693
+}

@@ -1,0 +1,16 @@
+using Torrinix.Graph;
+using Torrinix.CodeGeneration;
+
+namespace Torrinix.Actors.Devices.Selmelix.Protocol.OCPP;
+
+/// <summary>
+/// Serialized by member name.
+/// </summary>
+[JsonStringEnum]
+public enum MessageState
+{
+    Charging,
+    Faulted,
+    Idle,
+    Unavailable
+}

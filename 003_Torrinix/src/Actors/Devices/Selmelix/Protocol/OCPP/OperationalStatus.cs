@@ -1,0 +1,13 @@
+using Torrinix.CodeGeneration;
+
+namespace Torrinix.Actors.Devices.Selmelix.Protocol.OCPP;
+
+/// <summary>
+/// Serialized by member name.
+/// </summary>
+[JsonStringEnum]
+public enum OperationalStatus
+{
+    Inoperative,
+    Operative
+}

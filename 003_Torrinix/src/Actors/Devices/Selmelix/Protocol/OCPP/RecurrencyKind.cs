@@ -1,0 +1,14 @@
+using Torrinix.Graph;
+using Torrinix.CodeGeneration;
+
+namespace Torrinix.Actors.Devices.Selmelix.Protocol.OCPP;
+
+/// <summary>
+/// Serialized by member name.
+/// </summary>
+[JsonStringEnum]
+public enum RecurrencyKind
+{
+    Daily,
+    Weekly
+}

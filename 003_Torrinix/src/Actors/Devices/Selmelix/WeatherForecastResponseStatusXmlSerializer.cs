@@ -1,0 +1,123 @@
+using System.Runtime.CompilerServices;
+using System.Xml;
+using System.Xml.Serialization;
+
+namespace Torrinix.Actors.Devices.Selmelix;
+
+/// <summary>
+/// Defines extension methods for Xml Serialization for the <see cref="WeatherForecastResponseStatus"/> values.
+/// </summary>
+public static class WeatherForecastResponseStatusXmlSerializer
+{
+    /// <summary>
+    /// Gets a value of type <see cref="WeatherForecastResponseStatus"/> from the given Xml element.
+    /// </summary>
+    /// <param name="element">The Xml element from which the <see cref="WeatherForecastResponseStatus"/> is to be retrieved.</param>
+    /// <returns>The <see cref="WeatherForecastResponseStatus"/> value retrieved from the <paramref name="element"/>.</returns>
+    /// <exception cref="ArgumentOutOfRangeException">If the value was null, empty or not recognized.</exception>
+    [MethodImpl(MethodImplOptions.AggressiveInlining)]
+    public static WeatherForecastResponseStatus GetWeatherForecastResponseStatusFromElement(this XmlElement element) =>
+        element.GetStringEnumFromElement<WeatherForecastResponseStatus>();
+
+    /// <summary>
+    /// Gets a value of type <see cref="WeatherForecastResponseStatus"/> from a container element with the given property name.
+    /// </summary>
+    /// <param name="element">The Xml element from which the <see cref="WeatherForecastResponseStatus"/> is to be retrieved.</param>
+    /// <param name="propertyName">The name of the property to look for, within the <paramref name="element"/>.</param>
+    /// <param name="defaultPrefix">The default namespace prefix.</param>
+    /// <param name="nsmgr">The XmlNamespaceManager for the <paramref name="element"/>.</param>
+    /// <returns>The <see cref="WeatherForecastResponseStatus"/> value retrieved from the <paramref name="element"/>.</returns>
+    /// <exception cref="ArgumentOutOfRangeException">If the value was null, empty or not recognized.</exception>
+    [MethodImpl(MethodImplOptions.AggressiveInlining)]
+    public static WeatherForecastResponseStatus GetWeatherForecastResponseStatusFromElement(this XmlElement element, string propertyName, string? defaultPrefix, XmlNamespaceManager nsmgr) =>
+        element.GetStringEnumFromElement<WeatherForecastResponseStatus>(propertyName, defaultPrefix ?? "ns", nsmgr);
+
+    /// <summary>
+    /// Attempts to get a value of type <see cref="WeatherForecastResponseStatus"/> from a container element with the given property name. If the property is not found,
+    /// <see langword="null"/> is returned.
+    /// </summary>
+    /// <param name="element">The Xml element from which the <see cref="WeatherForecastResponseStatus"/> is to be retrieved.</param>
+    /// <param name="propertyName">The name of the property to look for, within the <paramref name="element"/>.</param>
+    /// <param name="defaultPrefix">The default namespace prefix.</param>
+    /// <param name="nsmgr">The XmlNamespaceManager for the <paramref name="element"/>.</param>
+    /// <returns>The <see cref="WeatherForecastResponseStatus"/> value retrieved from the <paramref name="element"/>, if the required property was found; otherwise, returns <see langword="null"/>.</returns>
+    [MethodImpl(MethodImplOptions.AggressiveInlining)]
+    public static WeatherForecastResponseStatus? TryGetWeatherForecastResponseStatusFromElement(this XmlElement element, string propertyName, string? defaultPrefix, XmlNamespaceManager nsmgr) =>
+        element.TryGetStringEnumFromElement<WeatherForecastResponseStatus>(propertyName, defaultPrefix ?? "ns", nsmgr);
+
+    /// <summary>
+    /// Attempts to get a list value of type <see cref="WeatherForecastResponseStatus"/> from a container element with the given property name. If the property is not found,
+    /// an empty list is returned.
+    /// </summary>
+    /// <param name="element">The Xml element from which the <see cref="WeatherForecastResponseStatus"/> is to be retrieved.</param>
+    /// <param name="propertyName">The name of the property to look for, within the <paramref name="element"/>.</param>
+    /// <param name="defaultPrefix">The default namespace prefix.</param>
+    /// <param name="nsmgr">The XmlNamespaceManager for the <paramref name="element"/>.</param>
+    /// <returns>The <see cref="WeatherForecastResponseStatus"/> value retrieved from the <paramref name="element"/>, if the required property was found; otherwise, returns an empty array.</returns>
+    [MethodImpl(MethodImplOptions.AggressiveInlining)]
+    public static IReadOnlyList<WeatherForecastResponseStatus> GetWeatherForecastResponseStatusArrayFromElement(this XmlElement element, string propertyName, string? defaultPrefix, XmlNamespaceManager nsmgr) =>
+        element.GetStringEnumArrayFromElement<WeatherForecastResponseStatus>(propertyName, defaultPrefix ?? "ns", nsmgr);
+
+    /// <summary>
+    /// Attempts to get a value of type <see cref="WeatherForecastResponseStatus"/> from a container element with the given property name. If the property is not found,
+    /// an empty array is returned.
+    /// </summary>
+    /// <param name="element">The Xml element from which the <see cref="WeatherForecastResponseStatus"/> is to be retrieved.</param>
+    /// <param name="propertyName">The name of the property to look for, within the <paramref name="element"/>.</param>
+    /// <param name="defaultPrefix">The default namespace prefix.</param>
+    /// <param name="nsmgr">The XmlNamespaceManager for the <paramref name="element"/>.</param>
+    /// <returns>The <see cref="WeatherForecastResponseStatus"/> value retrieved from the <paramref name="element"/>, if the required property was found; otherwise, returns an empty list.</returns>
+    [MethodImpl(MethodImplOptions.AggressiveInlining)]
+    public static IReadOnlyList<WeatherForecastResponseStatus> TryGetWeatherForecastResponseStatusArrayFromElement(this XmlElement element, string propertyName, string? defaultPrefix, XmlNamespaceManager nsmgr) =>
+        element.TryGetStringEnumArrayFromElement<WeatherForecastResponseStatus>(propertyName, defaultPrefix ?? "ns", nsmgr);
+
+    /// <summary>
+    /// Gets a value of type <see cref="WeatherForecastResponseStatus" /> from an attribute of container element with the given property name.
+    /// </summary>
+    /// <param name="element">The Xml element from which the <see cref="WeatherForecastResponseStatus" /> is to be retrieved.</param>
+    /// <param name="propertyName">The name of the property to look for, within the <paramref name="element" />.</param>
+    /// <param name="defaultPrefix">The default namespace prefix.</param>
+    /// <param name="nsmgr">The XmlNamespaceManager for the <paramref name="element"/>.</param>
+    /// <returns>The <see cref="WeatherForecastResponseStatus" /> value retrieved from the attribute of <paramref name="element" />.</returns>
+    /// <exception cref="ArgumentOutOfRangeException">If the attribute was null, empty or not recognized.</exception>
+    [MethodImpl(MethodImplOptions.AggressiveInlining)]
+    public static WeatherForecastResponseStatus GetWeatherForecastResponseStatusFromAttribute(this XmlElement element, string propertyName, string? defaultPrefix, XmlNamespaceManager nsmgr) =>
+        element.GetStringEnumFromAttribute<WeatherForecastResponseStatus>(propertyName, defaultPrefix ?? "ns", nsmgr);
+
+    /// <summary>
+    /// Tries to get a value of type <see cref="WeatherForecastResponseStatus"/> from an attribute of container element with the given property name.
+    /// </summary>
+    /// <param name="element">The Xml element from which the <see cref="WeatherForecastResponseStatus" /> is to be retrieved.</param>
+    /// <param name="propertyName">The name of the property to look for, within the <paramref name="element" />.</param>
+    /// <param name="defaultPrefix">The default namespace prefix.</param>
+    /// <param name="nsmgr">The XmlNamespaceManager for the <paramref name="element"/>.</param>
+    /// <returns>The <see cref="WeatherForecastResponseStatus"/> value retrieved from the attribute of <paramref name="element"/>.</returns>
+    [MethodImpl(MethodImplOptions.AggressiveInlining)]
+    public static WeatherForecastResponseStatus? TryGetWeatherForecastResponseStatusFromAttribute(this XmlElement element, string propertyName, string? defaultPrefix, XmlNamespaceManager nsmgr) =>
+        element.TryGetStringEnumFromAttribute<WeatherForecastResponseStatus>(propertyName, defaultPrefix ?? "ns", nsmgr);
+
+    /// <summary>
+    /// Gets an array of type <see cref="WeatherForecastResponseStatus"/> from an attribute of container element with the given property name.
+    /// </summary>
+    /// <param name="element">The Xml element from which the <see cref="WeatherForecastResponseStatus" /> is to be retrieved.</param>
+    /// <param name="propertyName">The name of the property to look for, within the <paramref name="element" />.</param>
+    /// <param name="defaultPrefix">The default namespace prefix.</param>
+    /// <param name="nsmgr">The XmlNamespaceManager for the <paramref name="element"/>.</param>
+    /// <returns>An array of <see cref="WeatherForecastResponseStatus"/> values retrieved from the attribute of <paramref name="element"/>.</returns>
+    /// <exception cref="ArgumentOutOfRangeException">If the attribute was null, empty or not recognized.</exception>
+    [MethodImpl(MethodImplOptions.AggressiveInlining)]
+    public static IReadOnlyList<WeatherForecastResponseStatus> GetWeatherForecastResponseStatusArrayFromAttribute(this XmlElement element, string propertyName, string? defaultPrefix, XmlNamespaceManager nsmgr) =>
+        element.GetStringEnumArrayFromAttribute<WeatherForecastResponseStatus>(propertyName, defaultPrefix ?? "ns", nsmgr);
+
+    /// <summary>
+    /// Tries to get an array of type <see cref="WeatherForecastResponseStatus"/> from an attribute of container element with the given property name.
+    /// </summary>
+    /// <param name="element">The Xml element from which the <see cref="WeatherForecastResponseStatus" /> is to be retrieved.</param>
+    /// <param name="propertyName">The name of the property to look for, within the <paramref name="element" />.</param>
+    /// <param name="defaultPrefix">The default namespace prefix.</param>
+    /// <param name="nsmgr">The XmlNamespaceManager for the <paramref name="element"/>.</param>
+    /// <returns>An array of <see cref="WeatherForecastResponseStatus"/> values retrieved from the attribute of <paramref name="element"/>.</returns>
+    [MethodImpl(MethodImplOptions.AggressiveInlining)]
+    public static IReadOnlyList<WeatherForecastResponseStatus> TryGetWeatherForecastResponseStatusArrayFromAttribute(this XmlElement element, string propertyName, string? defaultPrefix, XmlNamespaceManager nsmgr) =>
+        element.TryGetStringEnumArrayFromAttribute<WeatherForecastResponseStatus>(propertyName, defaultPrefix ?? "ns", nsmgr);
+}

@@ -1,0 +1,11 @@
+using Torrinix.Graph;
+
+namespace Torrinix.Actors.Tariffs.Requests;
+
+/// <summary>
+/// Request to add a tariff.
+/// </summary>
+public interface IAddTariffRequest : IGraphSerializable
+{
+	ITariff Tariff { get; }
+}

@@ -1,0 +1,92 @@
+using Torrinix;
+using Torrinix.Graph;
+using Torrinix.Text.Json;
+using Torrinix.Xml;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Collections.Immutable;
+using System.Linq;
+using System.Numerics;
+using System.Runtime.CompilerServices;
+using System.Text.Json;
+using System.Text.Json.Serialization;
+using System.Xml.Schema;
+using System.Xml.Serialization;
+
+
+namespace Torrinix.GeoEncoding.Azure
+{
+    /// <summary>
+    /// Extensions for serializing AzureMapResponse objects from Json.
+    /// </summary>
+    public static class AzureMapResponseJsonSerializer
+    {
+        /// <summary>
+        /// Create an instance of the AzureMapResponse object from the Json element.
+        /// </summary>
+        /// <param name="element"></param>
+        /// <returns></returns>
+        [MethodImpl(MethodImplOptions.AggressiveInlining)]
+        public static AzureMapResponse GetAzureMapResponse(this JsonElement element)
+        {
+            return new Torrinix.GeoEncoding.Azure.AzureMapResponse(element);
+        }
+        /// <summary>
+        /// Return the Json property as an instance of the AzureMapResponse object.
+        /// </summary>
+        /// <param name="element"></param>
+        /// <param name="propertyName"></param>
+        /// <returns></returns>
+         [MethodImpl(MethodImplOptions.AggressiveInlining)]
+         public static AzureMapResponse GetAzureMapResponse(this JsonElement element, string propertyName)
+         {
+             return element.GetObject(propertyName, static a => a.GetAzureMapResponse());
+         }
+        /// <summary>
+        /// Try to return the Json property as an instance of the AzureMapResponse object.
+        /// </summary>
+        /// <param name="element"></param>
+        /// <param name="propertyName"></param>
+        /// <returns></returns>
+         [MethodImpl(MethodImplOptions.AggressiveInlining)]
+         public static AzureMapResponse TryGetAzureMapResponse(this JsonElement element, string propertyName)
+         {
+             return element.TryGetObject(propertyName, static a => a.GetAzureMapResponse());
+         }
+        /// <summary>
+        /// Return the Json element as a nullable array of AzureMapResponse object instances.
+        /// </summary>
+        /// <param name="element"></param>
+        /// <returns></returns>
+         [MethodImpl(MethodImplOptions.AggressiveInlining)]
+         public static IReadOnlyList<AzureMapResponse> GetAzureMapResponseArray(this JsonElement element)
+         {
+             return element.GetObjectArray(static a => a.GetAzureMapResponse());
+         }
+
+        /// <summary>
+        /// Return the Json element property as a nullable array of AzureMapResponse object instances.
+        /// </summary>
+        /// <param name="element"></param>
+        /// <param name="propertyName"></param>
+        /// <returns></returns>
+         [MethodImpl(MethodImplOptions.AggressiveInlining)]
+         public static IReadOnlyList<AzureMapResponse> GetAzureMapResponseArray(this JsonElement element, string propertyName)
+         {
+             return element.GetObjectArray(propertyName, static a => a.GetAzureMapResponse());
+         }
+
+        /// <summary>
+        /// Try to return the Json element property as a nullable array of AzureMapResponse object instances.
+        /// </summary>
+        /// <param name="element"></param>
+        /// <param name="propertyName"></param>
+        /// <returns></returns>
+         [MethodImpl(MethodImplOptions.AggressiveInlining)]
+         public static IReadOnlyList<AzureMapResponse> TryGetAzureMapResponseArray(this JsonElement element, string propertyName)
+         {
+             return element.TryGetObjectArray(propertyName, static a => a.GetAzureMapResponse());
+         }
+    }
+
+}

@@ -1,0 +1,61 @@
+using System.Runtime.CompilerServices;
+using System.Text.Json;
+using Torrinix.Text.Json;
+
+namespace Torrinix.Graph;
+
+/// <summary>
+/// JSON read helpers for QuerySpec; each one delegates to the JSON constructor.
+/// </summary>
+public static class QuerySpecJsonSerializer
+{
+    [MethodImpl(MethodImplOptions.AggressiveInlining)]
+    public static QuerySpec GetQuerySpec(this JsonElement element)
+    {
+        return new(element);
+    }
+
+    [MethodImpl(MethodImplOptions.AggressiveInlining)]
+
+    public static QuerySpec GetQuerySpec(this JsonElement element, string propertyName)
+    {
+        // The named property is read as required, in contrast to the Try form below.
+        return element.GetObject(propertyName, GetQuerySpec);
+    }
+
+    [MethodImpl(MethodImplOptions.AggressiveInlining)]
+    public static QuerySpec? TryGetQuerySpec(this JsonElement element, string propertyName)
+    {
+        // Returns null when the named property is absent instead of treating it as required.
+        return element.TryGetObject(propertyName, GetQuerySpec);
+    }
+
+    /// <summary>
+    /// Deserializes a <see cref="JsonElement"/> array into an <see cref="IReadOnlyList{T}">array</see> of <see cref="QuerySpec">QuerySpec</see> objects.
+    /// </summary>
+    /// <param name="element">The <see cref="JsonElement"/> instance to parse.</param>
+    /// <returns>
+    /// A read-only list of <see cref="QuerySpec">QuerySpec</see> objects.
+    /// </returns>
+    [MethodImpl(MethodImplOptions.AggressiveInlining)]
+
+    public static IReadOnlyList<QuerySpec> GetQuerySpecArray(this JsonElement element)
+    {
+        // Expects the element itself to be a JSON array and maps every item to a QuerySpec.
+        return element.GetObjectArray(GetQuerySpec);
+    }
+
+    [MethodImpl(MethodImplOptions.AggressiveInlining)]
+    public static IReadOnlyList<QuerySpec> GetQuerySpecArray(this JsonElement element, string propertyName)
+    {
+        return element.GetObjectArray(propertyName, GetQuerySpec);
+    }
+
+    [MethodImpl(MethodImplOptions.AggressiveInlining)]
+    public static IReadOnlyList<QuerySpec?>? TryGetQuerySpecArray(this JsonElement element, string propertyName)
+    {
+        // The result list and its items are nullable, so an absent property and null entries both
+        // pass through.
+        return element.TryGetObjectArray(propertyName, GetQuerySpec);
+    }
+}

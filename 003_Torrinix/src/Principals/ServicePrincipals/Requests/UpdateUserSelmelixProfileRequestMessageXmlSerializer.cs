@@ -1,0 +1,65 @@
+using System.Diagnostics.CodeAnalysis;
+using System.Runtime.CompilerServices;
+using System.Diagnostics.Runtime;
+using System.Runtime.Versioning;
+using System.Collections.Generic;
+using Torrinix.Messaging;
+using Torrinix.Threading;
+using Match = System.Text.RegularExpressions.Match;
+using Regex = System.Text.RegularExpressions.Regex;
+using System.Xml;
+using System.Xml.Serialization;
+using System.Text.Json;
+using System.Text.Json.Serialization;
+using System.Runtime.CompilerServices;
+using System.Diagnostics.CodeAnalysis;
+using System.Collections.Generic;
+using System.Xml;
+using System.Xml.Serialization;
+
+namespace Torrinix.Principals.ServicePrincipals.Requests
+{
+    /// <summary>
+    /// XML counterparts of the JSON helpers for update requests. Prefix and namespace default to
+    /// "ns" and the IEEE 2030.5 namespace.
+    /// </summary>
+    public static class UpdateUserSelmelixProfileRequestMessageXmlSerializer
+    {
+        /// <summary>
+        /// Reads from this element itself. Passing a manager that binds the same prefix to another
+        /// namespace would leave the lookups empty.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.AggressiveInlining)]
+        public static UpdateUserSelmelixProfileRequestMessage GetUpdateUserSelmelixProfileRequestMessageFromElement(this XmlElement xmlElement, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
+            => new UpdateUserSelmelixProfileRequestMessage(xmlElement, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"));
+
+        /// <summary>
+        /// Reads from the child named propertyName.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.AggressiveInlining)]
+        public static UpdateUserSelmelixProfileRequestMessage GetUpdateUserSelmelixProfileRequestMessageFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
+            => xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetUpdateUserSelmelixProfileRequestMessageFromElement);
+
+        /// <summary>
+        /// Tolerant child read; its return type lets an absent child come back as null.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.AggressiveInlining)]
+        public static UpdateUserSelmelixProfileRequestMessage? TryGetUpdateUserSelmelixProfileRequestMessageFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
+            => xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetUpdateUserSelmelixProfileRequestMessageFromElement);
+
+        /// <summary>
+        /// Collects all children named propertyName, parsing each one through the single-element
+        /// reader.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.AggressiveInlining)]
+        public static IReadOnlyList<UpdateUserSelmelixProfileRequestMessage> GetUpdateUserSelmelixProfileRequestMessageArrayFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
+            => xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetUpdateUserSelmelixProfileRequestMessageFromElement);
+
+        /// <summary>
+        /// List read whose nullable return type lets an absent collection come back as null.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.AggressiveInlining)]
+        public static IReadOnlyList<UpdateUserSelmelixProfileRequestMessage>? TryGetUpdateUserSelmelixProfileRequestMessageArrayFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
+            => xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetUpdateUserSelmelixProfileRequestMessageFromElement);
+    }
+}

@@ -1,0 +1,13 @@
+namespace Torrinix.AdminPortal.Models
+{
+    /// <summary>
+    /// Device groups a digital twin's behaviour can be split into.
+    /// </summary>
+    public enum DigitalTwinBehaviorSubset
+    {
+        AC,
+        DC,
+        ESS,
+        Grid
+    }
+}
