@@ -2,6 +2,12 @@ namespace System.Xml;
 
 public static class XmlSerializationExtensions
 {
+    /// <summary>
+    /// A manager that binds the prefix "ns" to the IEEE 2030.5 namespace.
+    /// </summary>
+    public static XmlNamespaceManager DefaultNamespaceManager(this XmlElement xmlElement)
+        => xmlElement.DefaultNamespaceManager("ns");
+
     public static XmlNamespaceManager DefaultNamespaceManager(this XmlElement xmlElement, string defaultPrefix)
     {
         // Shares the document's name table, so the manager's atoms match names parsed from that

@@ -20,10 +20,10 @@ public class HttpContentSerializer<T>(Func<JsonElement, T> jsonHandler, Func<Xml
         // cannot be checked.
         if (httpResponseMessage.RequestMessage is not null)
         {
-            // When the request listed Accept types, the response content type must match one
-            // exactly, parameters included; an empty Accept list allows any type.
+            // When the request listed Accept types, the response media type must match one; its
+            // parameters, such as the charset, are not compared. An empty Accept list allows any type.
             if (httpResponseMessage.RequestMessage.Headers.Accept.Count > 0
-                && !httpResponseMessage.RequestMessage.Headers.Accept.Contains(httpResponseMessage.Content.Headers.ContentType))
+                && !httpResponseMessage.RequestMessage.Headers.Accept.Any(a => a.MediaType == httpResponseMessage.Content.Headers.ContentType?.MediaType))
             {
                 throw RequestException.Failed(HttpStatusCode.UnsupportedMediaType, "DeserializeAsync");
             }

@@ -262,7 +262,7 @@ public class RequestException : Exception
         {
             // catch/convert any exception.
             RequestException requestException => requestException,
-            ServiceException serviceException => new RequestException(serviceException.StatusCode, serviceException.Message),
+            ServiceException serviceException => new RequestException((HttpStatusCode)serviceException.ResponseStatusCode, serviceException.Message),
             _ => new RequestException(e)
         };
 

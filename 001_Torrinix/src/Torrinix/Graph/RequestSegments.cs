@@ -9,10 +9,11 @@ namespace Torrinix.Graph
     public sealed class RequestSegments : IRequestSegments
     {
         /// <summary>
-        /// Holds the static URL built at append time; ForNextPage replaces it, but
-        /// GetRequestUrlAsync rebuilds from the segments and does not read it.
+        /// Holds the static URL built at append time; ForNextPage replaces it, and
+        /// GetRequestUrlAsync then returns it as it is.
         /// </summary>
         private string requestUrl = string.Empty;
+        private bool isNextPage;
         /// <summary>
         /// Immutable, so every append returns a new instance and earlier builders keep their own
         /// shorter path.
@@ -72,7 +73,8 @@ namespace Torrinix.Graph
             => new RequestSegments
             {
                 requestUrl = nextPageLinkString,
-                segments = segments
+                segments = segments,
+                isNextPage = true
             };
 
         /// <summary>
@@ -81,6 +83,11 @@ namespace Torrinix.Graph
         /// <returns>The calculated url path.</returns>
         public async ValueTask<string> GetRequestUrlAsync()
         {
+            if (isNextPage)
+            {
+                return requestUrl;
+            }
+
             var result = string.Empty;
 
             foreach (var (segmentName, segmentBuilder) in segments)

@@ -1,4 +1,6 @@
 using Microsoft.Extensions.Configuration;
+using Microsoft.Extensions.DependencyInjection;
+using Torrinix.Logging;
 using Microsoft.Extensions.Hosting;
 using Microsoft.Extensions.Logging;
 using System;
@@ -172,4 +174,33 @@ public static class LoggingExtensions
     /// <returns>Returns host builder</returns>
     public static IHostBuilder UseDevelopmentLog<T>(this IHostBuilder hostBuilder, string outputDirectory = default(string))
         => hostBuilder.ConfigureLogging((cxt, l) => l.AddDevelopmentLog<T>(outputDirectory));
+
+    /// <summary>
+    /// Logs to the file "&lt;type name&gt;.log" in the output directory, or else in <see cref="GetLogDirectory"/>,
+    /// at the levels that the configuration sets.
+    /// </summary>
+    public static ILoggingBuilder AddFile<T>(this ILoggingBuilder builder, string? outputDirectory)
+    {
+        builder.Services.AddSingleton<ILoggerProvider>(sp =>
+        {
+            var configuration = sp.GetRequiredService<IConfiguration>();
+            return new FileLogSinkProvider(configuration, Path.Combine(outputDirectory ?? configuration.GetLogDirectory(), $"{typeof(T).Name}.log"));
+        });
+        return builder;
+    }
+
+    /// <summary>
+    /// Logs every level to the file "&lt;type name&gt;.development.log" in the output directory, or else in
+    /// <see cref="GetLogDirectory"/>.
+    /// </summary>
+    public static ILoggingBuilder AddDevelopmentLog<T>(this ILoggingBuilder builder, string? outputDirectory)
+    {
+        builder.Services.AddSingleton<ILoggerProvider>(sp =>
+        {
+            var directory = outputDirectory ?? sp.GetRequiredService<IConfiguration>().GetLogDirectory();
+            Directory.CreateDirectory(directory);
+            return new FileLogSinkProvider(LogLevel.Trace, Path.Combine(directory, $"{typeof(T).Name}.development.log"));
+        });
+        return builder;
+    }
 }

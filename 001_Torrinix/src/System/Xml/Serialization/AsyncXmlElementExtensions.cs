@@ -6,7 +6,6 @@ using System.Linq;
 using System.Numerics;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
-using static Guard.Throw;
 
 namespace System.Xml.Serialization
 {
@@ -20,9 +19,8 @@ namespace System.Xml.Serialization
             // significant byte first. Example: 255 gives bytes FF 00, reversed and joined as
             // "00FF"; -1 gives "FF". The sign byte is kept, so a positive value whose top bit is
             // set gains a leading "00", and zero writes "00".
-            await writer.WriteStringAsync(string.Join(null, value
-                .ToByteArray()
-                .Reverse()
+            await writer.WriteStringAsync(string.Join(null, Enumerable.Reverse(value
+                .ToByteArray())
                 .Select(b => b.ToString("X2")))).ConfigureAwait(false);
             await writer.WriteEndElementAsync().ConfigureAwait(false);
         }
@@ -363,7 +361,7 @@ namespace System.Xml.Serialization
         /// </summary>
         private static string Verify(string value)
         {
-            ArgumentNullException(value == null, nameof(value));
+            Guard.Throw.ArgumentNullException(value == null, nameof(value));
             return value;
         }
 
@@ -735,5 +733,21 @@ namespace System.Xml.Serialization
             return writer.WriteNullableElementAsync(property, propertyPrefix, propertyNamespace, value, WriteUriToElementAsync);
         }
         #endregion
+
+        [MethodImpl(MethodImplOptions.AggressiveInlining)]
+        public static Task WriteStringEnumToAttributeAsync<T>(this XmlWriter writer, string propertyName, T value) where T : struct, Enum
+            => writer.WriteAttributeStringAsync(null, propertyName, null, value.ToString());
+
+        [MethodImpl(MethodImplOptions.AggressiveInlining)]
+        public static Task SafeWriteStringEnumToAttributeAsync<T>(this XmlWriter writer, string propertyName, T? value) where T : struct, Enum
+            => value.HasValue ? writer.WriteStringEnumToAttributeAsync(propertyName, value.Value) : Task.CompletedTask;
+
+        [MethodImpl(MethodImplOptions.AggressiveInlining)]
+        public static Task WriteStringEnumArrayToAttributeAsync<T>(this XmlWriter writer, string propertyName, IEnumerable<T> values) where T : struct, Enum
+            => writer.WriteAttributeStringAsync(null, propertyName, null, string.Join(",", values));
+
+        [MethodImpl(MethodImplOptions.AggressiveInlining)]
+        public static Task SafeWriteStringEnumArrayToAttributeAsync<T>(this XmlWriter writer, string propertyName, IEnumerable<T>? values) where T : struct, Enum
+            => values != null ? writer.WriteStringEnumArrayToAttributeAsync(propertyName, values) : Task.CompletedTask;
     }
 }

@@ -6,5 +6,5 @@ namespace System.Xml.Serialization
     /// <summary>
     /// Delegate used to allocate objects from XmlElements.
     /// </summary>
-    public delegate T ResourceAllocator<T>(XmlElement element) where T : class;
+    public delegate T XmlResourceAllocator<T>(XmlElement element) where T : class;
 }

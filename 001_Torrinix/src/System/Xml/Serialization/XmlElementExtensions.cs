@@ -17,52 +17,52 @@ public static class XmlElementExtensions
     /// forms "1" and "0" throw FormatException.
     /// </summary>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static imm.ImmutableArray<bool> GetBooleanArrayFromElement(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr)
-        => GetIntrisicsFromElement(xmlElement, propertyName, propertyPrefix, nsmgr, bool.Parse).ToImmutableArray();
+    public static imm.ImmutableArray<bool> GetBooleanArrayFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
+        => GetIntrisicsFromElement(xmlElement, propertyName, defaultPrefix, nsmgr, bool.Parse).ToImmutableArray();
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static bool GetBooleanFromElement(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr)
-        => GetIntrisicFromElement(xmlElement, propertyName, propertyPrefix, nsmgr, bool.Parse);
+    public static bool GetBooleanFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
+        => GetIntrisicFromElement(xmlElement, propertyName, defaultPrefix, nsmgr, bool.Parse);
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static imm.ImmutableArray<byte> GetByteArrayFromElement(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr)
-        => GetIntrisicsFromElement(xmlElement, propertyName, propertyPrefix, nsmgr, byte.Parse).ToImmutableArray();
+    public static imm.ImmutableArray<byte> GetByteArrayFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
+        => GetIntrisicsFromElement(xmlElement, propertyName, defaultPrefix, nsmgr, byte.Parse).ToImmutableArray();
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static byte GetByteFromElement(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr)
-        => GetIntrisicFromElement(xmlElement, propertyName, propertyPrefix, nsmgr, byte.Parse);
+    public static byte GetByteFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
+        => GetIntrisicFromElement(xmlElement, propertyName, defaultPrefix, nsmgr, byte.Parse);
 
     /// <summary>
     /// DateTimeOffset.Parse without a culture argument uses the current culture. Text without an
     /// offset is given the local machine's offset.
     /// </summary>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static imm.ImmutableArray<DateTimeOffset> GetDateTimeOffsetArrayFromElement(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr)
-        => GetIntrisicsFromElement(xmlElement, propertyName, propertyPrefix, nsmgr, DateTimeOffset.Parse).ToImmutableArray();
+    public static imm.ImmutableArray<DateTimeOffset> GetDateTimeOffsetArrayFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
+        => GetIntrisicsFromElement(xmlElement, propertyName, defaultPrefix, nsmgr, DateTimeOffset.Parse).ToImmutableArray();
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static DateTimeOffset GetDateTimeOffsetFromElement(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr)
-        => GetIntrisicFromElement(xmlElement, propertyName, propertyPrefix, nsmgr, DateTimeOffset.Parse);
+    public static DateTimeOffset GetDateTimeOffsetFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
+        => GetIntrisicFromElement(xmlElement, propertyName, defaultPrefix, nsmgr, DateTimeOffset.Parse);
 
     /// <summary>
     /// The numeric Parse overloads used here and below take the current culture, so decimal
     /// separators and grouping follow the running thread's culture.
     /// </summary>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static imm.ImmutableArray<decimal> GetDecimalArrayFromElement(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr)
-        => GetIntrisicsFromElement(xmlElement, propertyName, propertyPrefix, nsmgr, decimal.Parse).ToImmutableArray();
+    public static imm.ImmutableArray<decimal> GetDecimalArrayFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
+        => GetIntrisicsFromElement(xmlElement, propertyName, defaultPrefix, nsmgr, decimal.Parse).ToImmutableArray();
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static decimal GetDecimalFromElement(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr)
-        => GetIntrisicFromElement(xmlElement, propertyName, propertyPrefix, nsmgr, decimal.Parse);
+    public static decimal GetDecimalFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
+        => GetIntrisicFromElement(xmlElement, propertyName, defaultPrefix, nsmgr, decimal.Parse);
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static imm.ImmutableArray<double> GetDoubleArrayFromElement(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr)
-        => GetIntrisicsFromElement(xmlElement, propertyName, propertyPrefix, nsmgr, double.Parse).ToImmutableArray();
+    public static imm.ImmutableArray<double> GetDoubleArrayFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
+        => GetIntrisicsFromElement(xmlElement, propertyName, defaultPrefix, nsmgr, double.Parse).ToImmutableArray();
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static double GetDoubleFromElement(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr)
-        => GetIntrisicFromElement(xmlElement, propertyName, propertyPrefix, nsmgr, double.Parse);
+    public static double GetDoubleFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
+        => GetIntrisicFromElement(xmlElement, propertyName, defaultPrefix, nsmgr, double.Parse);
 
     /// <summary>
     /// Each value is parsed as an unsigned 64-bit number, so negative text such as "-1" fails to
@@ -70,9 +70,9 @@ public static class XmlElementExtensions
     /// undefined value.
     /// </summary>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static imm.ImmutableArray<TValue> GetEnumArrayFromElement<TValue>(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr)
+    public static imm.ImmutableArray<TValue> GetEnumArrayFromElement<TValue>(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
         where TValue : struct, IConvertible
-        => GetIntrisicsFromElement(xmlElement, propertyName, propertyPrefix, nsmgr, (string s) => (TValue)Enum.ToObject(typeof(TValue), ulong.Parse(s))).ToImmutableArray();
+        => GetIntrisicsFromElement(xmlElement, propertyName, defaultPrefix, nsmgr, (string s) => (TValue)Enum.ToObject(typeof(TValue), ulong.Parse(s))).ToImmutableArray();
 
     /// <summary>
     /// Reads this element's own text rather than a child's. The text is treated as a numeric enum
@@ -93,18 +93,18 @@ public static class XmlElementExtensions
         => (TValue)Enum.Parse(typeof(TValue), Guard.Verify.IsNotEmptyOrNull(xmlElement.InnerText, nameof(xmlElement.InnerText)), true);
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static TValue GetEnumFromElement<TValue>(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr)
+    public static TValue GetEnumFromElement<TValue>(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
         where TValue : struct, IConvertible
-        => GetIntrisicFromElement(xmlElement, propertyName, propertyPrefix, nsmgr, s => (TValue)Enum.ToObject(typeof(TValue), ulong.Parse(s)));
+        => GetIntrisicFromElement(xmlElement, propertyName, defaultPrefix, nsmgr, s => (TValue)Enum.ToObject(typeof(TValue), ulong.Parse(s)));
 
     /// <summary>
     /// Each child's text is a member name, matched case-insensitively. An empty child fails the
     /// guard, which reports propertyName as the argument name.
     /// </summary>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static imm.ImmutableArray<TValue> GetStringEnumArrayFromElement<TValue>(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr)
+    public static imm.ImmutableArray<TValue> GetStringEnumArrayFromElement<TValue>(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
         where TValue : struct, IConvertible
-        => GetIntrisicsFromElement(xmlElement, propertyName, propertyPrefix, nsmgr,
+        => GetIntrisicsFromElement(xmlElement, propertyName, defaultPrefix, nsmgr,
             (string s) => (TValue)Enum.Parse(typeof(TValue), Guard.Verify.IsNotEmptyOrNull(s, nameof(propertyName)), true)).ToImmutableArray();
 
     /// <summary>
@@ -112,55 +112,55 @@ public static class XmlElementExtensions
     /// empty-text guard.
     /// </summary>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static TValue GetStringEnumFromElement<TValue>(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr)
+    public static TValue GetStringEnumFromElement<TValue>(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
         where TValue : struct, IConvertible
-        => GetIntrisicFromElement(xmlElement, propertyName, propertyPrefix, nsmgr, s => (TValue)Enum.Parse(typeof(TValue), Guard.Verify.IsNotEmptyOrNull(s, nameof(propertyName)), true));
+        => GetIntrisicFromElement(xmlElement, propertyName, defaultPrefix, nsmgr, s => (TValue)Enum.Parse(typeof(TValue), Guard.Verify.IsNotEmptyOrNull(s, nameof(propertyName)), true));
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static imm.ImmutableArray<Guid> GetGuidArrayFromElement(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr)
-        => GetIntrisicsFromElement(xmlElement, propertyName, propertyPrefix, nsmgr, Guid.Parse).ToImmutableArray();
+    public static imm.ImmutableArray<Guid> GetGuidArrayFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
+        => GetIntrisicsFromElement(xmlElement, propertyName, defaultPrefix, nsmgr, Guid.Parse).ToImmutableArray();
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static Guid GetGuidFromElement(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr)
-        => GetIntrisicFromElement(xmlElement, propertyName, propertyPrefix, nsmgr, Guid.Parse);
+    public static Guid GetGuidFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
+        => GetIntrisicFromElement(xmlElement, propertyName, defaultPrefix, nsmgr, Guid.Parse);
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static imm.ImmutableArray<short> GetInt16ArrayFromElement(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr)
-        => GetIntrisicsFromElement(xmlElement, propertyName, propertyPrefix, nsmgr, short.Parse).ToImmutableArray();
+    public static imm.ImmutableArray<short> GetInt16ArrayFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
+        => GetIntrisicsFromElement(xmlElement, propertyName, defaultPrefix, nsmgr, short.Parse).ToImmutableArray();
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static short GetInt16FromElement(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr)
-        => GetIntrisicFromElement(xmlElement, propertyName, propertyPrefix, nsmgr, short.Parse);
+    public static short GetInt16FromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
+        => GetIntrisicFromElement(xmlElement, propertyName, defaultPrefix, nsmgr, short.Parse);
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static imm.ImmutableArray<int> GetInt32ArrayElement(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr)
-        => GetIntrisicsFromElement(xmlElement, propertyName, propertyPrefix, nsmgr, int.Parse).ToImmutableArray();
+    public static imm.ImmutableArray<int> GetInt32ArrayElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
+        => GetIntrisicsFromElement(xmlElement, propertyName, defaultPrefix, nsmgr, int.Parse).ToImmutableArray();
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static int GetInt32FromElement(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr)
-        => GetIntrisicFromElement(xmlElement, propertyName, propertyPrefix, nsmgr, int.Parse);
+    public static int GetInt32FromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
+        => GetIntrisicFromElement(xmlElement, propertyName, defaultPrefix, nsmgr, int.Parse);
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static imm.ImmutableArray<long> GetInt64ArrayElement(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr)
-        => GetIntrisicsFromElement(xmlElement, propertyName, propertyPrefix, nsmgr, long.Parse).ToImmutableArray();
+    public static imm.ImmutableArray<long> GetInt64ArrayElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
+        => GetIntrisicsFromElement(xmlElement, propertyName, defaultPrefix, nsmgr, long.Parse).ToImmutableArray();
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static long GetInt64FromElement(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr)
-        => GetIntrisicFromElement(xmlElement, propertyName, propertyPrefix, nsmgr, long.Parse);
+    public static long GetInt64FromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
+        => GetIntrisicFromElement(xmlElement, propertyName, defaultPrefix, nsmgr, long.Parse);
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static T GetIntrisicArray<T>(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr, Func<string, T> allocator) =>
+    public static T GetIntrisicArray<T>(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr, Func<string, T> allocator) =>
          (
-            xmlElement.SelectSingleNode($"./{propertyPrefix}:{propertyName}", nsmgr) is XmlElement property ? allocator(property.InnerText) : throw new NullReferenceException("property")
+            xmlElement.SelectSingleNode($"./{defaultPrefix}:{propertyName}", nsmgr) is XmlElement property ? allocator(property.InnerText) : throw new NullReferenceException("property")
         );
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static T GetIntrisicFromElement<T>(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr, Func<string, T> allocator)
+    public static T GetIntrisicFromElement<T>(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr, Func<string, T> allocator)
     {
         // An empty or null prefix yields an unqualified name. In XPath an unqualified name matches
         // only child elements in no namespace, so a default-namespace child still needs a prefix
         // mapped in nsmgr.
-        string prefix = string.IsNullOrEmpty(propertyPrefix) ? string.Empty : propertyPrefix + ":";
+        string prefix = string.IsNullOrEmpty(defaultPrefix) ? string.Empty : defaultPrefix + ":";
         // SelectSingleNode returns the first matching child in document order, so any later
         // duplicates are ignored. A missing child throws NullReferenceException rather than
         // returning a default value, so callers can tell an absent value from zero or false.
@@ -175,12 +175,12 @@ public static class XmlElementExtensions
     /// enumeration time, usually inside ToImmutableArray, not at the call.
     /// </summary>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static IEnumerable<T> GetIntrisicsFromElement<T>(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr, Func<string, T> allocator)
+    public static IEnumerable<T> GetIntrisicsFromElement<T>(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr, Func<string, T> allocator)
     {
         // The using block disposes the node list only when enumeration finishes or the enumerator
         // is disposed. Abandoning a partial enumeration without disposing it leaves the list
         // undisposed.
-        using (XmlNodeList? nodes = xmlElement.SelectNodes($"./{propertyPrefix}:{propertyName}", nsmgr))
+        using (XmlNodeList? nodes = xmlElement.SelectNodes($"./{defaultPrefix}:{propertyName}", nsmgr))
         {
             foreach (var element in Guard.Verify.IsNotNull(nodes, nameof(xmlElement)))
             {
@@ -196,9 +196,9 @@ public static class XmlElementExtensions
         /// is lazy and re-runs the query on every enumeration.
         /// </summary>
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static IEnumerable<XmlElement> GetProperty(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr)
+    public static IEnumerable<XmlElement> GetProperty(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
     {
-        string prefix = string.IsNullOrEmpty(propertyPrefix) ? string.Empty : propertyPrefix + ":";
+        string prefix = string.IsNullOrEmpty(defaultPrefix) ? string.Empty : defaultPrefix + ":";
         using (XmlNodeList? nodes = xmlElement.SelectNodes($"./{prefix}{propertyName}", nsmgr))
         {
             foreach (var element in Guard.Verify.IsNotNull(nodes, nameof(xmlElement)))
@@ -212,21 +212,21 @@ public static class XmlElementExtensions
     /// Builds a T from a matched child element. It receives the same prefix and namespace manager
     /// so that it can read nested children with these helpers.
     /// </summary>
-    public delegate T Allocator<T>(XmlElement xmlElement, string propertyPrefix, XmlNamespaceManager nsmgr); 
+    public delegate T Allocator<T>(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr); 
 
     /// <summary>
     /// Lazy, like the other iterators. The allocator runs once per match, in document order, each
     /// time the sequence is enumerated, so enumerating it twice builds every object twice.
     /// </summary>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static IEnumerable<T> GetComplexElements<T>(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr, Allocator<T> allocator)
+    public static IEnumerable<T> GetComplexElements<T>(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr, Allocator<T> allocator)
     {
-        string prefix = string.IsNullOrEmpty(propertyPrefix) ? string.Empty : propertyPrefix + ":";
+        string prefix = string.IsNullOrEmpty(defaultPrefix) ? string.Empty : defaultPrefix + ":";
         using (XmlNodeList? nodes = xmlElement.SelectNodes($"./{prefix}{propertyName}", nsmgr))
         {
             foreach (var element in Guard.Verify.IsNotNull(nodes, nameof(xmlElement)))
             {
-                yield return allocator((XmlElement)element, propertyPrefix, nsmgr);
+                yield return allocator((XmlElement)element, defaultPrefix, nsmgr);
             }
         }
     }
@@ -236,11 +236,11 @@ public static class XmlElementExtensions
     /// NullReferenceException, and a null result from the allocator is returned as is.
     /// </summary>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static T GetObjectFromElement<T>(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr, Allocator<T> allocator)
+    public static T GetObjectFromElement<T>(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr, Allocator<T> allocator)
     {
-        string prefix = string.IsNullOrEmpty(propertyPrefix) ? string.Empty : propertyPrefix + ":";
+        string prefix = string.IsNullOrEmpty(defaultPrefix) ? string.Empty : defaultPrefix + ":";
         return (
-            xmlElement.SelectSingleNode($"./{prefix}{propertyName}", nsmgr) is XmlElement property ? allocator(property, propertyPrefix, nsmgr) : throw new NullReferenceException("property")
+            xmlElement.SelectSingleNode($"./{prefix}{propertyName}", nsmgr) is XmlElement property ? allocator(property, defaultPrefix, nsmgr) : throw new NullReferenceException("property")
             );
     }
 
@@ -249,86 +249,86 @@ public static class XmlElementExtensions
     /// No matches gives an empty array, not an error.
     /// </summary>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static imm.ImmutableArray<T> GetObjectArrayFromElement<T>(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr, Allocator<T> allocator)
-    => GetComplexElements(xmlElement, propertyName, propertyPrefix, nsmgr, allocator).ToImmutableArray();
+    public static imm.ImmutableArray<T> GetObjectArrayFromElement<T>(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr, Allocator<T> allocator)
+    => GetComplexElements(xmlElement, propertyName, defaultPrefix, nsmgr, allocator).ToImmutableArray();
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static imm.ImmutableArray<sbyte> GetSByteArrayFromElement(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr)
-        => GetIntrisicsFromElement(xmlElement, propertyName, propertyPrefix, nsmgr, sbyte.Parse).ToImmutableArray();
+    public static imm.ImmutableArray<sbyte> GetSByteArrayFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
+        => GetIntrisicsFromElement(xmlElement, propertyName, defaultPrefix, nsmgr, sbyte.Parse).ToImmutableArray();
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static sbyte GetSByteFromElement(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr)
-        => GetIntrisicFromElement(xmlElement, propertyName, propertyPrefix, nsmgr, sbyte.Parse);
+    public static sbyte GetSByteFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
+        => GetIntrisicFromElement(xmlElement, propertyName, defaultPrefix, nsmgr, sbyte.Parse);
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static imm.ImmutableArray<float> GetSingleArrayFromElement(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr)
-        => GetIntrisicsFromElement(xmlElement, propertyName, propertyPrefix, nsmgr, float.Parse).ToImmutableArray();
+    public static imm.ImmutableArray<float> GetSingleArrayFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
+        => GetIntrisicsFromElement(xmlElement, propertyName, defaultPrefix, nsmgr, float.Parse).ToImmutableArray();
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static float GetSingleFromElement(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr)
-        => GetIntrisicFromElement(xmlElement, propertyName, propertyPrefix, nsmgr, float.Parse);
+    public static float GetSingleFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
+        => GetIntrisicFromElement(xmlElement, propertyName, defaultPrefix, nsmgr, float.Parse);
 
     /// <summary>
     /// Each child's text is returned unchanged. An empty child element gives an empty string, not
     /// null.
     /// </summary>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static imm.ImmutableArray<string> GetStringArrayFromElement(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr)
-        => GetIntrisicsFromElement(xmlElement, propertyName, propertyPrefix, nsmgr, (string s) => s).ToImmutableArray();
+    public static imm.ImmutableArray<string> GetStringArrayFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
+        => GetIntrisicsFromElement(xmlElement, propertyName, defaultPrefix, nsmgr, (string s) => s).ToImmutableArray();
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static string GetStringFromElement(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr)
-        => GetIntrisicFromElement(xmlElement, propertyName, propertyPrefix, nsmgr, (string s) => s);
+    public static string GetStringFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
+        => GetIntrisicFromElement(xmlElement, propertyName, defaultPrefix, nsmgr, (string s) => s);
 
     /// <summary>
     /// The text is read as a number of seconds, which may be fractional. For example, "90.5"
     /// becomes 1 minute 30.5 seconds. Text in hh:mm:ss form does not parse.
     /// </summary>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static imm.ImmutableArray<TimeSpan> GetTimeSpanArrayFromElement(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr)
-        => GetIntrisicsFromElement(xmlElement, propertyName, propertyPrefix, nsmgr, (string s) => TimeSpan.FromSeconds(double.Parse(s))).ToImmutableArray();
+    public static imm.ImmutableArray<TimeSpan> GetTimeSpanArrayFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
+        => GetIntrisicsFromElement(xmlElement, propertyName, defaultPrefix, nsmgr, (string s) => TimeSpan.FromSeconds(double.Parse(s))).ToImmutableArray();
 
     /// <summary>
     /// Same seconds encoding as the array form: "3600" gives one hour.
     /// </summary>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static TimeSpan GetTimeSpanFromElement(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr)
-        => GetIntrisicFromElement(xmlElement, propertyName, propertyPrefix, nsmgr, (string s) => TimeSpan.FromSeconds(double.Parse(s)));
+    public static TimeSpan GetTimeSpanFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
+        => GetIntrisicFromElement(xmlElement, propertyName, defaultPrefix, nsmgr, (string s) => TimeSpan.FromSeconds(double.Parse(s)));
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static imm.ImmutableArray<ushort> GetUInt16ArrayFromElement(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr)
-        => GetIntrisicsFromElement(xmlElement, propertyName, propertyPrefix, nsmgr, ushort.Parse).ToImmutableArray();
+    public static imm.ImmutableArray<ushort> GetUInt16ArrayFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
+        => GetIntrisicsFromElement(xmlElement, propertyName, defaultPrefix, nsmgr, ushort.Parse).ToImmutableArray();
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static ushort GetUInt16FromElement(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr)
-        => GetIntrisicFromElement(xmlElement, propertyName, propertyPrefix, nsmgr, ushort.Parse);
+    public static ushort GetUInt16FromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
+        => GetIntrisicFromElement(xmlElement, propertyName, defaultPrefix, nsmgr, ushort.Parse);
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static imm.ImmutableArray<uint> GetUInt32ArrayFromElement(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr)
-        => GetIntrisicsFromElement(xmlElement, propertyName, propertyPrefix, nsmgr, uint.Parse).ToImmutableArray();
+    public static imm.ImmutableArray<uint> GetUInt32ArrayFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
+        => GetIntrisicsFromElement(xmlElement, propertyName, defaultPrefix, nsmgr, uint.Parse).ToImmutableArray();
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static uint GetUInt32FromElement(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr)
-        => GetIntrisicFromElement(xmlElement, propertyName, propertyPrefix, nsmgr, uint.Parse);
+    public static uint GetUInt32FromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
+        => GetIntrisicFromElement(xmlElement, propertyName, defaultPrefix, nsmgr, uint.Parse);
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static imm.ImmutableArray<ulong> GetUInt64ArrayFromElement(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr)
-        => GetIntrisicsFromElement(xmlElement, propertyName, propertyPrefix, nsmgr, ulong.Parse).ToImmutableArray();
+    public static imm.ImmutableArray<ulong> GetUInt64ArrayFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
+        => GetIntrisicsFromElement(xmlElement, propertyName, defaultPrefix, nsmgr, ulong.Parse).ToImmutableArray();
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static ulong GetUInt64FromElement(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr)
-        => GetIntrisicFromElement(xmlElement, propertyName, propertyPrefix, nsmgr, ulong.Parse);
+    public static ulong GetUInt64FromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
+        => GetIntrisicFromElement(xmlElement, propertyName, defaultPrefix, nsmgr, ulong.Parse);
 
     /// <summary>
     /// new Uri requires an absolute URI. Relative text throws UriFormatException.
     /// </summary>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static imm.ImmutableArray<Uri> GetUriArrayFromElement(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr)
-        => GetIntrisicsFromElement(xmlElement, propertyName, propertyPrefix, nsmgr, (string s) => new Uri(s)).ToImmutableArray();
+    public static imm.ImmutableArray<Uri> GetUriArrayFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
+        => GetIntrisicsFromElement(xmlElement, propertyName, defaultPrefix, nsmgr, (string s) => new Uri(s)).ToImmutableArray();
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static Uri GetUriFromElement(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr)
-        => GetIntrisicFromElement(xmlElement, propertyName, propertyPrefix, nsmgr, (string s) => new Uri(s));
+    public static Uri GetUriFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
+        => GetIntrisicFromElement(xmlElement, propertyName, defaultPrefix, nsmgr, (string s) => new Uri(s));
 
     /// <summary>
     /// Returns null when no child matches, so an absent list can be told apart from one that is
@@ -336,9 +336,9 @@ public static class XmlElementExtensions
     /// to null.
     /// </summary>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static imm.ImmutableArray<bool>? TryGetBooleanArrayFromElement(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr)
+    public static imm.ImmutableArray<bool>? TryGetBooleanArrayFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
     {
-        var things = xmlElement.TryGetIntrisicsFromElement(propertyName, propertyPrefix, nsmgr, bool.Parse);
+        var things = xmlElement.TryGetIntrisicsFromElement(propertyName, defaultPrefix, nsmgr, bool.Parse);
 
         return
             things is null
@@ -350,13 +350,13 @@ public static class XmlElementExtensions
     /// Nullable result: null only for a missing child. Text other than True or False throws.
     /// </summary>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static bool? TryGetBooleanFromElement(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr)
-        => TryGetIntrisicFromElement(xmlElement, propertyName, propertyPrefix, nsmgr, bool.Parse);
+    public static bool? TryGetBooleanFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
+        => TryGetIntrisicFromElement(xmlElement, propertyName, defaultPrefix, nsmgr, bool.Parse);
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static imm.ImmutableArray<byte>? TryGetByteArrayFromElement(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr)
+    public static imm.ImmutableArray<byte>? TryGetByteArrayFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
     {
-        var things = xmlElement.TryGetIntrisicsFromElement(propertyName, propertyPrefix, nsmgr, byte.Parse);
+        var things = xmlElement.TryGetIntrisicsFromElement(propertyName, defaultPrefix, nsmgr, byte.Parse);
 
         return
             things is null
@@ -365,17 +365,17 @@ public static class XmlElementExtensions
     }
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static byte? TryGetByteFromElement(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr)
-        => TryGetIntrisicFromElement(xmlElement, propertyName, propertyPrefix, nsmgr, byte.Parse);
+    public static byte? TryGetByteFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
+        => TryGetIntrisicFromElement(xmlElement, propertyName, defaultPrefix, nsmgr, byte.Parse);
 
     /// <summary>
     /// Null means no matching child. The null and zero-count check happens eagerly on the node
     /// list, but the allocator runs only when the returned sequence is enumerated.
     /// </summary>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static IEnumerable<T>? TryGetComplexElements<T>(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr, Allocator<T> allocator)
+    public static IEnumerable<T>? TryGetComplexElements<T>(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr, Allocator<T> allocator)
     {
-        string prefix = string.IsNullOrEmpty(propertyPrefix) ? string.Empty : propertyPrefix + ":";
+        string prefix = string.IsNullOrEmpty(defaultPrefix) ? string.Empty : defaultPrefix + ":";
 
         var things = xmlElement.SelectNodes($"./{prefix}{propertyName}", nsmgr);
 
@@ -389,14 +389,14 @@ public static class XmlElementExtensions
             // The foreach loop casts each node to XmlElement. The name test in the query selects
             // only element nodes, so the cast holds.
             foreach (XmlElement node in nodes)
-                yield return allocator(node, propertyPrefix, nsmgr);
+                yield return allocator(node, defaultPrefix, nsmgr);
         }
     }
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static imm.ImmutableArray<DateTimeOffset>? TryGetDateTimeOffsetArrayFromElement(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr)
+    public static imm.ImmutableArray<DateTimeOffset>? TryGetDateTimeOffsetArrayFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
     {
-        var things = xmlElement.TryGetIntrisicsFromElement(propertyName, propertyPrefix, nsmgr, DateTimeOffset.Parse);
+        var things = xmlElement.TryGetIntrisicsFromElement(propertyName, defaultPrefix, nsmgr, DateTimeOffset.Parse);
 
         return
             things is null
@@ -408,13 +408,13 @@ public static class XmlElementExtensions
     /// Missing child gives null. Parsing follows the current culture, as in the Get form.
     /// </summary>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static DateTimeOffset? TryGetDateTimeOffsetFromElement(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr)
-        => TryGetIntrisicFromElement(xmlElement, propertyName, propertyPrefix, nsmgr, DateTimeOffset.Parse);
+    public static DateTimeOffset? TryGetDateTimeOffsetFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
+        => TryGetIntrisicFromElement(xmlElement, propertyName, defaultPrefix, nsmgr, DateTimeOffset.Parse);
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static imm.ImmutableArray<decimal>? TryGetDecimalArrayFromElement(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr)
+    public static imm.ImmutableArray<decimal>? TryGetDecimalArrayFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
     {
-        var things = xmlElement.TryGetIntrisicsFromElement(propertyName, propertyPrefix, nsmgr, decimal.Parse);
+        var things = xmlElement.TryGetIntrisicsFromElement(propertyName, defaultPrefix, nsmgr, decimal.Parse);
 
         return
             things is null
@@ -423,13 +423,13 @@ public static class XmlElementExtensions
     }
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static decimal? TryGetDecimalFromElement(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr)
-        => TryGetIntrisicFromElement(xmlElement, propertyName, propertyPrefix, nsmgr, decimal.Parse);
+    public static decimal? TryGetDecimalFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
+        => TryGetIntrisicFromElement(xmlElement, propertyName, defaultPrefix, nsmgr, decimal.Parse);
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static imm.ImmutableArray<double>? TryGetDoubleArrayFromElement(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr)
+    public static imm.ImmutableArray<double>? TryGetDoubleArrayFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
     {
-        var things = xmlElement.TryGetIntrisicsFromElement(propertyName, propertyPrefix, nsmgr, double.Parse);
+        var things = xmlElement.TryGetIntrisicsFromElement(propertyName, defaultPrefix, nsmgr, double.Parse);
 
         return
             things is null
@@ -438,18 +438,18 @@ public static class XmlElementExtensions
     }
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static double? TryGetDoubleFromElement(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr)
-        => TryGetIntrisicFromElement(xmlElement, propertyName, propertyPrefix, nsmgr, double.Parse);
+    public static double? TryGetDoubleFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
+        => TryGetIntrisicFromElement(xmlElement, propertyName, defaultPrefix, nsmgr, double.Parse);
 
     /// <summary>
     /// Null when no child matches. Otherwise each value goes through the unsigned numeric parse
     /// with no check for defined members.
     /// </summary>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static imm.ImmutableArray<TValue>? TryGetEnumArrayFromElement<TValue>(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr)
+    public static imm.ImmutableArray<TValue>? TryGetEnumArrayFromElement<TValue>(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
     where TValue : struct, IConvertible
     {
-        var things = xmlElement.TryGetIntrisicsFromElement(propertyName, propertyPrefix, nsmgr, 
+        var things = xmlElement.TryGetIntrisicsFromElement(propertyName, defaultPrefix, nsmgr, 
             (string s) => (TValue)Enum.ToObject(typeof(TValue), ulong.Parse(s)));
 
         return
@@ -462,19 +462,19 @@ public static class XmlElementExtensions
     /// Numeric enum read that returns null only when the child is missing.
     /// </summary>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static TValue? TryGetEnumFromElement<TValue>(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr)
+    public static TValue? TryGetEnumFromElement<TValue>(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
     where TValue : struct, IConvertible
-        => TryGetIntrisicFromElement(xmlElement, propertyName, propertyPrefix, nsmgr, (string s) => (TValue)Enum.ToObject(typeof(TValue), ulong.Parse(s)));
+        => TryGetIntrisicFromElement(xmlElement, propertyName, defaultPrefix, nsmgr, (string s) => (TValue)Enum.ToObject(typeof(TValue), ulong.Parse(s)));
 
     /// <summary>
     /// Name-based and case-insensitive. Null when no child matches, while an empty child still
     /// fails the guard.
     /// </summary>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static imm.ImmutableArray<TValue>? TryGetStringEnumArrayFromElement<TValue>(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr)
+    public static imm.ImmutableArray<TValue>? TryGetStringEnumArrayFromElement<TValue>(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
     where TValue : struct, IConvertible
     {
-        var things = xmlElement.TryGetIntrisicsFromElement(propertyName, propertyPrefix, nsmgr,
+        var things = xmlElement.TryGetIntrisicsFromElement(propertyName, defaultPrefix, nsmgr,
             (string s) => 
             (TValue)Enum.Parse(typeof(TValue), Guard.Verify.IsNotEmptyOrNull(s, nameof(propertyName)), true));
 
@@ -488,15 +488,15 @@ public static class XmlElementExtensions
     /// A missing child gives null. Empty or unknown names throw rather than returning null.
     /// </summary>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static TValue? TryGetStringEnumFromElement<TValue>(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr)
+    public static TValue? TryGetStringEnumFromElement<TValue>(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
     where TValue : struct, IConvertible
-        => TryGetIntrisicFromElement(xmlElement, propertyName, propertyPrefix, nsmgr, 
+        => TryGetIntrisicFromElement(xmlElement, propertyName, defaultPrefix, nsmgr, 
             (string s) => (TValue)Enum.Parse(typeof(TValue), Guard.Verify.IsNotEmptyOrNull(s, nameof(propertyName)), true));
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static imm.ImmutableArray<Guid>? TryGetGuidArrayFromElement(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr)
+    public static imm.ImmutableArray<Guid>? TryGetGuidArrayFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
     {
-        var things = xmlElement.TryGetIntrisicsFromElement(propertyName, propertyPrefix, nsmgr, Guid.Parse);
+        var things = xmlElement.TryGetIntrisicsFromElement(propertyName, defaultPrefix, nsmgr, Guid.Parse);
 
         return
             things is null
@@ -505,13 +505,13 @@ public static class XmlElementExtensions
     }
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static Guid? TryGetGuidFromElement(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr)
-        => TryGetIntrisicFromElement(xmlElement, propertyName, propertyPrefix, nsmgr, Guid.Parse);
+    public static Guid? TryGetGuidFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
+        => TryGetIntrisicFromElement(xmlElement, propertyName, defaultPrefix, nsmgr, Guid.Parse);
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static imm.ImmutableArray<short>? TryGetInt16ArrayFromElement(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr)
+    public static imm.ImmutableArray<short>? TryGetInt16ArrayFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
     {
-        var things = xmlElement.TryGetIntrisicsFromElement(propertyName, propertyPrefix, nsmgr, short.Parse);
+        var things = xmlElement.TryGetIntrisicsFromElement(propertyName, defaultPrefix, nsmgr, short.Parse);
 
         return
             things is null
@@ -520,13 +520,13 @@ public static class XmlElementExtensions
     }
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static short? TryGetInt16FromElement(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr)
-        => TryGetIntrisicFromElement(xmlElement, propertyName, propertyPrefix, nsmgr, short.Parse);
+    public static short? TryGetInt16FromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
+        => TryGetIntrisicFromElement(xmlElement, propertyName, defaultPrefix, nsmgr, short.Parse);
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static imm.ImmutableArray<int>? TryGetInt32ArrayFromElement(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr)
+    public static imm.ImmutableArray<int>? TryGetInt32ArrayFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
     {
-        var things = xmlElement.TryGetIntrisicsFromElement(propertyName, propertyPrefix, nsmgr, int.Parse);
+        var things = xmlElement.TryGetIntrisicsFromElement(propertyName, defaultPrefix, nsmgr, int.Parse);
 
         return
             things is null
@@ -535,13 +535,13 @@ public static class XmlElementExtensions
     }
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static int? TryGetInt32FromElement(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr)
-        => TryGetIntrisicFromElement(xmlElement, propertyName, propertyPrefix, nsmgr, int.Parse);
+    public static int? TryGetInt32FromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
+        => TryGetIntrisicFromElement(xmlElement, propertyName, defaultPrefix, nsmgr, int.Parse);
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static imm.ImmutableArray<long>? TryGetInt64ArrayFromElement(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr)
+    public static imm.ImmutableArray<long>? TryGetInt64ArrayFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
     {
-        var things = xmlElement.TryGetIntrisicsFromElement(propertyName, propertyPrefix, nsmgr, long.Parse);
+        var things = xmlElement.TryGetIntrisicsFromElement(propertyName, defaultPrefix, nsmgr, long.Parse);
 
         return
             things is null
@@ -550,18 +550,18 @@ public static class XmlElementExtensions
     }
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static long? TryGetInt64FromElement(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr)
-         => TryGetIntrisicFromElement(xmlElement, propertyName, propertyPrefix, nsmgr, long.Parse);
+    public static long? TryGetInt64FromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
+         => TryGetIntrisicFromElement(xmlElement, propertyName, defaultPrefix, nsmgr, long.Parse);
 
     /// <summary>
     /// The child's absence gives null, but present text is parsed and can still throw. This
     /// overload is limited to value types so that T? is Nullable&lt;T&gt;.
     /// </summary>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static T? TryGetIntrisicFromElement<T>(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr, Func<string, T> allocator)
+    public static T? TryGetIntrisicFromElement<T>(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr, Func<string, T> allocator)
         where T : struct
     {
-        string prefix = string.IsNullOrEmpty(propertyPrefix) ? string.Empty : propertyPrefix + ":";
+        string prefix = string.IsNullOrEmpty(defaultPrefix) ? string.Empty : defaultPrefix + ":";
         return
             xmlElement.SelectSingleNode($"./{prefix}{propertyName}", nsmgr) is XmlElement property
             ?
@@ -575,10 +575,10 @@ public static class XmlElementExtensions
     /// on a class constraint means a nullable reference, not Nullable&lt;T&gt;.
     /// </summary>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static T? TryGetIntrisicClassFromElement<T>(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr, Func<string, T> allocator)
+    public static T? TryGetIntrisicClassFromElement<T>(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr, Func<string, T> allocator)
         where T : class
     {
-        string prefix = string.IsNullOrEmpty(propertyPrefix) ? string.Empty : propertyPrefix + ":";
+        string prefix = string.IsNullOrEmpty(defaultPrefix) ? string.Empty : defaultPrefix + ":";
         return
             xmlElement.SelectSingleNode($"./{prefix}{propertyName}", nsmgr) is XmlElement property
             ?
@@ -592,9 +592,9 @@ public static class XmlElementExtensions
     /// Yield is still deferred until enumeration.
     /// </summary>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static IEnumerable<T>? TryGetIntrisicsFromElement<T>(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr, Func<string, T> allocator)
+    public static IEnumerable<T>? TryGetIntrisicsFromElement<T>(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr, Func<string, T> allocator)
     {
-        var things = xmlElement.SelectNodes($"./{propertyPrefix}:{propertyName}", nsmgr);
+        var things = xmlElement.SelectNodes($"./{defaultPrefix}:{propertyName}", nsmgr);
 
         return
             things is null || things.Count == 0
@@ -613,9 +613,9 @@ public static class XmlElementExtensions
     /// method.
     /// </summary>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static imm.ImmutableArray<T>? TryGetObjectArrayFromElement<T>(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr, Allocator<T> allocator)
+    public static imm.ImmutableArray<T>? TryGetObjectArrayFromElement<T>(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr, Allocator<T> allocator)
     {
-        var things = xmlElement.TryGetComplexElements(propertyName, propertyPrefix, nsmgr, allocator);
+        var things = xmlElement.TryGetComplexElements(propertyName, defaultPrefix, nsmgr, allocator);
 
         return
             things is null
@@ -628,21 +628,21 @@ public static class XmlElementExtensions
     /// types. A missing child for a struct T therefore cannot be told apart from a zero result.
     /// </summary>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static T? TryGetObjectFromElement<T>(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr, Allocator<T> allocator)
+    public static T? TryGetObjectFromElement<T>(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr, Allocator<T> allocator)
     {
-        string prefix = string.IsNullOrEmpty(propertyPrefix) ? string.Empty : propertyPrefix + ":";
+        string prefix = string.IsNullOrEmpty(defaultPrefix) ? string.Empty : defaultPrefix + ":";
         return
             xmlElement.SelectSingleNode($"./{prefix}{propertyName}", nsmgr) is XmlElement propertyXml
             ?
-            allocator(propertyXml, propertyPrefix, nsmgr)
+            allocator(propertyXml, defaultPrefix, nsmgr)
             :
             default;
     }
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static imm.ImmutableArray<sbyte>? TryGetSByteArrayFromElement(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr)
+    public static imm.ImmutableArray<sbyte>? TryGetSByteArrayFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
     {
-        var things = xmlElement.TryGetIntrisicsFromElement(propertyName, propertyPrefix, nsmgr, sbyte.Parse);
+        var things = xmlElement.TryGetIntrisicsFromElement(propertyName, defaultPrefix, nsmgr, sbyte.Parse);
 
         return
             things is null
@@ -651,13 +651,13 @@ public static class XmlElementExtensions
     }
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static sbyte? TryGetSByteFromElement(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr)
-        => TryGetIntrisicFromElement(xmlElement, propertyName, propertyPrefix, nsmgr, sbyte.Parse);
+    public static sbyte? TryGetSByteFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
+        => TryGetIntrisicFromElement(xmlElement, propertyName, defaultPrefix, nsmgr, sbyte.Parse);
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static imm.ImmutableArray<float>? TryGetSingleArrayFromElement(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr)
+    public static imm.ImmutableArray<float>? TryGetSingleArrayFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
     {
-        var things = xmlElement.TryGetIntrisicsFromElement(propertyName, propertyPrefix, nsmgr, float.Parse);
+        var things = xmlElement.TryGetIntrisicsFromElement(propertyName, defaultPrefix, nsmgr, float.Parse);
 
         return
             things is null
@@ -666,13 +666,13 @@ public static class XmlElementExtensions
     }
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static float? TryGetSingleFromElement(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr)
-        => TryGetIntrisicFromElement(xmlElement, propertyName, propertyPrefix, nsmgr, float.Parse);
+    public static float? TryGetSingleFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
+        => TryGetIntrisicFromElement(xmlElement, propertyName, defaultPrefix, nsmgr, float.Parse);
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static imm.ImmutableArray<string>? TryGetStringArrayFromElement(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr)
+    public static imm.ImmutableArray<string>? TryGetStringArrayFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
     {
-        var things = xmlElement.TryGetIntrisicsFromElement(propertyName, propertyPrefix, nsmgr, (string s) => s);
+        var things = xmlElement.TryGetIntrisicsFromElement(propertyName, defaultPrefix, nsmgr, (string s) => s);
 
         return
             things is null
@@ -685,16 +685,16 @@ public static class XmlElementExtensions
     /// yields an empty string.
     /// </summary>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static string? TryGetStringFromElement(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr)
-        => TryGetIntrisicClassFromElement(xmlElement, propertyName, propertyPrefix, nsmgr, (string s) => s);
+    public static string? TryGetStringFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
+        => TryGetIntrisicClassFromElement(xmlElement, propertyName, defaultPrefix, nsmgr, (string s) => s);
 
     /// <summary>
     /// Same seconds encoding as GetTimeSpanArrayFromElement. Null means no child matched.
     /// </summary>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static imm.ImmutableArray<TimeSpan>? TryGetTimeSpanArrayFromElement(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr)
+    public static imm.ImmutableArray<TimeSpan>? TryGetTimeSpanArrayFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
     {
-        var things = xmlElement.TryGetIntrisicsFromElement(propertyName, propertyPrefix, nsmgr, (string s) => TimeSpan.FromSeconds(double.Parse(s)));
+        var things = xmlElement.TryGetIntrisicsFromElement(propertyName, defaultPrefix, nsmgr, (string s) => TimeSpan.FromSeconds(double.Parse(s)));
 
         return
             things is null
@@ -706,13 +706,13 @@ public static class XmlElementExtensions
     /// A missing child gives null. "0" gives TimeSpan.Zero, so the two cases stay distinct.
     /// </summary>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static TimeSpan? TryGetTimeSpanFromElement(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr)
-        => TryGetIntrisicFromElement(xmlElement, propertyName, propertyPrefix, nsmgr, (string s) => TimeSpan.FromSeconds(double.Parse(s)));
+    public static TimeSpan? TryGetTimeSpanFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
+        => TryGetIntrisicFromElement(xmlElement, propertyName, defaultPrefix, nsmgr, (string s) => TimeSpan.FromSeconds(double.Parse(s)));
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static imm.ImmutableArray<ushort>? TryGetUInt16ArrayFromElement(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr)
+    public static imm.ImmutableArray<ushort>? TryGetUInt16ArrayFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
     {
-        var things = xmlElement.TryGetIntrisicsFromElement(propertyName, propertyPrefix, nsmgr, ushort.Parse);
+        var things = xmlElement.TryGetIntrisicsFromElement(propertyName, defaultPrefix, nsmgr, ushort.Parse);
 
         return
             things is null
@@ -721,13 +721,13 @@ public static class XmlElementExtensions
     }
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static ushort? TryGetUInt16FromElement(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr)
-        => TryGetIntrisicFromElement(xmlElement, propertyName, propertyPrefix, nsmgr, ushort.Parse);
+    public static ushort? TryGetUInt16FromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
+        => TryGetIntrisicFromElement(xmlElement, propertyName, defaultPrefix, nsmgr, ushort.Parse);
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static imm.ImmutableArray<uint>? TryGetUInt32ArrayFromElement(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr)
+    public static imm.ImmutableArray<uint>? TryGetUInt32ArrayFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
     {
-        var things = xmlElement.TryGetIntrisicsFromElement(propertyName, propertyPrefix, nsmgr, uint.Parse);
+        var things = xmlElement.TryGetIntrisicsFromElement(propertyName, defaultPrefix, nsmgr, uint.Parse);
 
         return
             things is null
@@ -736,13 +736,13 @@ public static class XmlElementExtensions
     }
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static uint? TryGetUInt32FromElement(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr)
-        => TryGetIntrisicFromElement(xmlElement, propertyName, propertyPrefix, nsmgr, uint.Parse);
+    public static uint? TryGetUInt32FromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
+        => TryGetIntrisicFromElement(xmlElement, propertyName, defaultPrefix, nsmgr, uint.Parse);
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static imm.ImmutableArray<ulong>? TryGetUInt64ArrayFromElement(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr)
+    public static imm.ImmutableArray<ulong>? TryGetUInt64ArrayFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
     {
-        var things = xmlElement.TryGetIntrisicsFromElement(propertyName, propertyPrefix, nsmgr, ulong.Parse);
+        var things = xmlElement.TryGetIntrisicsFromElement(propertyName, defaultPrefix, nsmgr, ulong.Parse);
 
         return
             things is null
@@ -751,16 +751,16 @@ public static class XmlElementExtensions
     }
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static ulong? TryGetUInt64FromElement(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr)
-        => TryGetIntrisicFromElement(xmlElement, propertyName, propertyPrefix, nsmgr, ulong.Parse);
+    public static ulong? TryGetUInt64FromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
+        => TryGetIntrisicFromElement(xmlElement, propertyName, defaultPrefix, nsmgr, ulong.Parse);
 
     /// <summary>
     /// Null when no child matches. Each present child must hold an absolute URI.
     /// </summary>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static imm.ImmutableArray<Uri>? TryGetUriArrayFromElement(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr)
+    public static imm.ImmutableArray<Uri>? TryGetUriArrayFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
     {
-        var things = xmlElement.TryGetIntrisicsFromElement(propertyName, propertyPrefix, nsmgr, (string s) => new Uri(s));
+        var things = xmlElement.TryGetIntrisicsFromElement(propertyName, defaultPrefix, nsmgr, (string s) => new Uri(s));
 
         return
             things is null
@@ -772,6 +772,6 @@ public static class XmlElementExtensions
     /// Class overload, so a missing child yields null. Relative text still throws.
     /// </summary>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static Uri? TryGetUriFromElement(this XmlElement xmlElement, string propertyName, string propertyPrefix, XmlNamespaceManager nsmgr)
-        => TryGetIntrisicClassFromElement(xmlElement, propertyName, propertyPrefix, nsmgr, (string s) => new Uri(s));
+    public static Uri? TryGetUriFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
+        => TryGetIntrisicClassFromElement(xmlElement, propertyName, defaultPrefix, nsmgr, (string s) => new Uri(s));
 }

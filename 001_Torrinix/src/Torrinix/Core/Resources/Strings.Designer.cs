@@ -483,7 +483,7 @@ namespace Torrinix.Core.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to The request could not be completed due to a conflict with the current state of the target resource..
+        ///   Looks up a localized string similar to The requested resource has several representations, each with its own location..
         /// </summary>
         internal static string RequestException_Ambiguous {
             get {

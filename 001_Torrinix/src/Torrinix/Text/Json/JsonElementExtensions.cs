@@ -236,8 +236,8 @@ public static class JsonElementExtensions
 		=> element.GetProperty(property).GetInt64Array();
 
 	[MethodImpl(MethodImplOptions.AggressiveInlining)]
-	public static T GetObject<T>(this JsonElement element, string property, Func<JsonElement, T> allocator)
-		=> allocator(element.GetProperty(property));
+	public static T GetObject<T>(this JsonElement element, string propertyName, Func<JsonElement, T> allocator)
+		=> allocator(element.GetProperty(propertyName));
 
 	[MethodImpl(MethodImplOptions.AggressiveInlining)]
 	public static ImmutableArray<T> GetObjectArray<T>(this JsonElement element, Func<JsonElement, T> allocator)
@@ -247,8 +247,8 @@ public static class JsonElementExtensions
 	}
 
 	[MethodImpl(MethodImplOptions.AggressiveInlining)]
-	public static ImmutableArray<T> GetObjectArray<T>(this JsonElement element, string property, Func<JsonElement, T> allocator)
-		=> GetObjectArray<T>(element.GetProperty(property), allocator);
+	public static ImmutableArray<T> GetObjectArray<T>(this JsonElement element, string propertyName, Func<JsonElement, T> allocator)
+		=> GetObjectArray<T>(element.GetProperty(propertyName), allocator);
 
 	/// <summary>
 	/// The cast wraps, so 200 reads as -56 and 256 reads as 0.
@@ -793,18 +793,18 @@ public static class JsonElementExtensions
 	/// it holds JSON null.
 	/// </summary>
 	[MethodImpl(MethodImplOptions.AggressiveInlining)]
-	public static T? TryGetObject<T>(this JsonElement element, string property, Func<JsonElement, T> allocator)
+	public static T? TryGetObject<T>(this JsonElement element, string propertyName, Func<JsonElement, T> allocator)
 		where T : class
 	{
-		return element.TryGetProperty(property, out var e)
+		return element.TryGetProperty(propertyName, out var e)
 			? allocator(e)
 			: null;
 	}
 
 	[MethodImpl(MethodImplOptions.AggressiveInlining)]
-	public static ImmutableArray<T>? TryGetObjectArray<T>(this JsonElement element, string property, Func<JsonElement, T> allocator)
+	public static ImmutableArray<T>? TryGetObjectArray<T>(this JsonElement element, string propertyName, Func<JsonElement, T> allocator)
 		where T : class
-		=> element.TryGetProperty(property, out var e)
+		=> element.TryGetProperty(propertyName, out var e)
 		? [.. e.EnumerateArray().Select(e => allocator(e))]
 		: null;
 

@@ -54,13 +54,41 @@ public class TorrinixJsonConverterFactory : JsonConverterFactory
 			{
 				// Extension methods always have at least one parameter, so index zero is the
 				// extended type.
-				if (extension.GetParameters()[0].ParameterType == typeof(JsonElement))
+				// A reader such as GetRequestError(this JsonElement) registers a converter for the type it
+				// returns, when that type writes itself.
+				if (extension.GetParameters() is { Length: 1 } parameters && parameters[0].ParameterType == typeof(JsonElement)
+					&& !extension.IsGenericMethod && typeof(Graph.IJsonSerialize).IsAssignableFrom(extension.ReturnType)
+					&& !converters.ContainsKey(extension.ReturnType))
 				{
-
+					var converter = typeof(ElementConverter<>).MakeGenericType(extension.ReturnType);
+					converter.GetField(nameof(ElementConverter<Graph.IJsonSerialize>.Reader))!
+						.SetValue(null, extension.CreateDelegate(typeof(Func<,>).MakeGenericType(typeof(JsonElement), extension.ReturnType)));
+					converters.Add(extension.ReturnType, converter);
 				}
 			}
 		}
 
 		return converters.ToImmutable();
+	}
+
+	/// <summary>
+	/// Reads a value with its JsonElement reader and writes it with its own ToJson.
+	/// </summary>
+	private sealed class ElementConverter<T> : JsonConverter<T> where T : Graph.IJsonSerialize
+	{
+		public static Func<JsonElement, T>? Reader;
+
+		public override T Read(ref Utf8JsonReader reader, Type typeToConvert, JsonSerializerOptions options)
+		{
+			using var document = JsonDocument.ParseValue(ref reader);
+			return Reader!(document.RootElement.Clone());
+		}
+
+		public override void Write(Utf8JsonWriter writer, T value, JsonSerializerOptions options)
+		{
+			writer.WriteStartObject();
+			value.ToJson(writer);
+			writer.WriteEndObject();
+		}
 	}
 }

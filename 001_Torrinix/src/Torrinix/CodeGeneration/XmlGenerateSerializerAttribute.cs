@@ -1,0 +1,9 @@
+namespace Torrinix.CodeGeneration;
+
+/// <summary>
+/// Marks a type whose XML serializer is generated. A marker: nothing is generated from it at build time.
+/// </summary>
+[AttributeUsage(AttributeTargets.Class | AttributeTargets.Interface, Inherited = false, AllowMultiple = false)]
+public sealed class XmlGenerateSerializerAttribute : Attribute
+{
+}

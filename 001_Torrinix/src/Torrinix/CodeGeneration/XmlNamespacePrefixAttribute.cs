@@ -1,0 +1,9 @@
+namespace Torrinix.CodeGeneration;
+
+/// <summary>
+/// Marks the parameter that holds the XML namespace prefix. A marker: nothing is generated from it at build time.
+/// </summary>
+[AttributeUsage(AttributeTargets.Parameter, Inherited = false, AllowMultiple = false)]
+public sealed class XmlNamespacePrefixAttribute : Attribute
+{
+}

@@ -1,0 +1,60 @@
+using System.Numerics;
+using System.Xml;
+using System.Xml.Serialization;
+using Microsoft.Extensions.Logging;
+using Xunit;
+
+namespace Torrinix.Core.Tests;
+
+public class XmlTests
+{
+    private const string Ns = "urn:ieee:std:2030.5:ns";
+
+    private static async Task<XmlDocument> WriteAsync(Func<XmlWriter, Task> write)
+    {
+        var text = new StringWriter();
+        await using (var writer = XmlWriter.Create(text, new XmlWriterSettings { Async = true }))
+        {
+            await writer.WriteStartElementAsync("ns", "root", Ns);
+            await write(writer);
+            await writer.WriteEndElementAsync();
+        }
+        var document = new XmlDocument();
+        document.LoadXml(text.ToString());
+        return document;
+    }
+
+    [Fact]
+    public async Task Elements_are_written_and_read_in_the_2030_5_namespace()
+    {
+        var id = Guid.NewGuid();
+        var document = await WriteAsync(async w =>
+        {
+            await w.WriteStringToElementAsync("name", "ns", Ns, "station");
+            await w.WriteGuidToElementAsync("id", "ns", Ns, id);
+            await w.WriteBigIntegerToElementAsync("big", "ns", Ns, new BigInteger(255));
+        });
+        var root = document.DocumentElement!;
+        var nsmgr = root.DefaultNamespaceManager();
+
+        Assert.Equal("station", root.GetStringFromElement("name", "ns", nsmgr));
+        Assert.Equal(id, root.GetGuidFromElement("id", "ns", nsmgr));
+        Assert.Null(root.TryGetStringFromElement("missing", "ns", nsmgr));
+        Assert.Equal("00FF", root.GetStringFromElement("big", "ns", nsmgr));
+    }
+
+    [Fact]
+    public async Task Log_levels_are_written_to_attributes_and_read_back()
+    {
+        var document = await WriteAsync(async w =>
+        {
+            await w.WriteLogLevelToAttributeAsync("level", LogLevel.Warning);
+            await w.WriteLogLevelArrayToAttributeAsync("levels", [LogLevel.Error, LogLevel.Debug]);
+        });
+        var root = document.DocumentElement!;
+        var nsmgr = root.DefaultNamespaceManager();
+
+        Assert.Equal(LogLevel.Warning, root.GetStringEnumFromAttribute<LogLevel>("level", "", nsmgr));
+        Assert.Equal([LogLevel.Error, LogLevel.Debug], root.GetStringEnumArrayFromAttribute<LogLevel>("levels", "", nsmgr).ToArray());
+    }
+}
