@@ -15,7 +15,7 @@ internal static class MockedPowerDataPointsHelper
 {
     private static readonly int IntervalInMinutes = 5;
 
-    public static IReadOnlyList<IPowerForecastPoint> MockPowerDataPoints(DateTimeOffset start, DateTimeOffset end, int maxValue, bool isPositiveAndNegative)
+    public static IReadOnlyList<IPowerForecastPoint> MockPowerDataPoints(DateTimeOffset start, DateTimeOffset end, int mockMaxInKw = 5000, bool addRandomNoise = true)
     {
         start.ValidateOrderAndPeriod(end);
 
@@ -24,7 +24,8 @@ internal static class MockedPowerDataPointsHelper
         start = start.RoundUpToNearestInterval(TimeSpan.FromMinutes(IntervalInMinutes));
         end = end.RoundUpToNearestInterval(TimeSpan.FromMinutes(IntervalInMinutes));
 
-        var minValue = isPositiveAndNegative
+        var maxValue = mockMaxInKw;
+        var minValue = addRandomNoise
             ? -maxValue
             : 0;
 
@@ -164,13 +165,13 @@ internal static class MockedPowerDataPointsHelper
         // current value is 0
         if (currentValue >= -0.001 && currentValue <= 0.001)
         {
-            return ChargingState.IdleOrEnded;
+            return ChargingState.Connected;
         }
         
         // if current remains the same as previous allow an error of 0.001 and consider the same value
         if ((currentValue - 0.001) >= previousValue && (currentValue + 0.001) <= previousValue)
         {
-            return ChargingState.IdleOrEnded;
+            return ChargingState.Connected;
         }
 
         // It is charging
@@ -179,20 +180,20 @@ internal static class MockedPowerDataPointsHelper
             // Rises up to 7500 count as AC charging; larger ones as DC.
             if (currentValue <= 7500)
             {
-                return ChargingState.ChargingUpAc;
+                return ChargingState.Charging;
             }
 
-            return ChargingState.ChargingUpDc;
+            return ChargingState.Supercharging;
         }
 
         // It is discharging
         if (currentValue < previousValue)
         {
-            return ChargingState.ChargingDownAc;
+            return ChargingState.Discharging;
         }
 
         // Reached only when current equals previous after rounding.
-        return ChargingState.Readiness;
+        return ChargingState.Connected;
     }
     
     
@@ -203,16 +204,16 @@ internal static class MockedPowerDataPointsHelper
         // Energy as a percentage of battery size, for example 800 Wh on 16000 Wh gives 5.
         var socDifference = energy / batterySizeWh * 100;
         
-        // States other than ChargingUpAc and ChargingDownAc leave the state of charge unchanged.
+        // States other than Charging and Discharging leave the state of charge unchanged.
         switch (chargingState)
         {
-            case ChargingState.ChargingUpAc:
+            case ChargingState.Charging:
             {
                 var newSoc = initialSoc + socDifference;
             
                 if (newSoc > 100)
                 {
-                    initialSoc = 0;
+                    initialSoc = 100;
                     break;
                 }
 
@@ -220,7 +221,7 @@ internal static class MockedPowerDataPointsHelper
 
                 break;
             }
-            case ChargingState.ChargingDownAc:
+            case ChargingState.Discharging:
             {
                 var newSoc = initialSoc - socDifference;
             

@@ -76,15 +76,15 @@ public class ChargingSession
         {
             new TelemetrySampledValue(0.1M, Location.Outlet, Measurand.EnergyActiveImportRegister),
             new TelemetrySampledValue(0.1M, Location.Outlet, Measurand.Voltage),
-            new TelemetrySampledValue(0.1M, Location.Outlet, Measurand.Current),
             new TelemetrySampledValue(0.1M, Location.Outlet, Measurand.CurrentImport),
-            new TelemetrySampledValue(0.1M, Location.Outlet, Measurand.Power),
+            new TelemetrySampledValue(0.1M, Location.Outlet, Measurand.CurrentImport),
+            new TelemetrySampledValue(0.1M, Location.Outlet, Measurand.PowerActiveImport),
             new TelemetrySampledValue(0.1M, Location.Outlet, Measurand.CurrentOffered)
         };
         // Only DC sessions carry StateOfCharge; AC readings never have it, so the SOC-based checks
         // apply to DC alone.
-        if (Type == TransactionType.Dc)
-            sampledValues.Add(new TelemetrySampledValue(0.1M, Location.Outlet, Measurand.StateOfCharge));
+        if (Type == TransactionType.DC)
+            sampledValues.Add(new TelemetrySampledValue(0.1M, Location.Outlet, Measurand.SoC));
 
         MeterValues.Add(new MeterValueType(date, sampledValues));
     }
@@ -95,7 +95,7 @@ public class ChargingSession
         TransactionData = TransactionData with
         {
             TimeSpentCharging = DurationInSec,
-            StoppedReason = StoppedReason.EvDisconnected
+            StoppedReason = StoppedReason.EVDisconnected
         };
     }
 
@@ -105,28 +105,28 @@ public class ChargingSession
 
         // Reads only slot 0, which Update keeps as the latest reading.
         var voltage = MeterValues[0].SampledValues.FirstOrDefault(v => v.Measurand == Measurand.Voltage);
-        var current = MeterValues[0].SampledValues.FirstOrDefault(v => v.Measurand == Measurand.Current);
-        var power = MeterValues[0].SampledValues.FirstOrDefault(v => v.Measurand == Measurand.Power);
-        var soc = MeterValues[0].SampledValues.FirstOrDefault(v => v.Measurand == Measurand.StateOfCharge);
+        var current = MeterValues[0].SampledValues.FirstOrDefault(v => v.Measurand == Measurand.CurrentImport);
+        var power = MeterValues[0].SampledValues.FirstOrDefault(v => v.Measurand == Measurand.PowerActiveImport);
+        var soc = MeterValues[0].SampledValues.FirstOrDefault(v => v.Measurand == Measurand.SoC);
         var energy =
             MeterValues[0].SampledValues.FirstOrDefault(v => v.Measurand == Measurand.EnergyActiveImportRegister);
 
-        // Finishing maps to Error; any state not listed, including a null ChargingState, falls to
+        // Finishing maps to Unknown; any state not listed, including a null ChargingState, falls to
         // Charging.
         var chargingState = TransactionData.ChargingState switch
         {
             EvChargingState.Charging => ChargingState.Charging,
-            EvChargingState.SuspendedEV => ChargingState.Paused,
-            EvChargingState.Idle => ChargingState.Idle,
-            EvChargingState.Finishing => ChargingState.Error,
-            EvChargingState.SuspendedEvse => ChargingState.Paused,
-            EvChargingState.Unavailable => ChargingState.Paused,
+            EvChargingState.SuspendedEV => ChargingState.Connected,
+            EvChargingState.Idle => ChargingState.Connected,
+            EvChargingState.Finishing => ChargingState.Unknown,
+            EvChargingState.SuspendedEVSE => ChargingState.Connected,
+            EvChargingState.Unavailable => ChargingState.Connected,
             _ => ChargingState.Charging
         };
 
         // DC sessions always report as EV1 and AC as EV2, so one instance of each type gives two
         // distinct vehicles.
-        return new ElectricVehicleState(Type == TransactionType.Dc ? "EV1" : "EV2",
+        return new ElectricVehicleState(Type == TransactionType.DC ? "EV1" : "EV2",
             chargingState,
             (double?)current?.Value,
             (double?)energy?.Value,
@@ -134,7 +134,7 @@ public class ChargingSession
             (double?)power?.Value,
             null,
             (double?)soc?.Value,
-            Type == TransactionType.Dc ? EvType.Continuous : EvType.Communication,
+            Type == TransactionType.DC ? EvType.DC : EvType.AC,
             (double?)voltage?.Value);
     }
 
@@ -152,7 +152,7 @@ public class ChargingSession
             TransactionData = TransactionData with { ChargingState = state };
 
         // ac
-        if (Type == TransactionType.Ac)
+        if (Type == TransactionType.AC)
         {
             var energyImportRegister = meterValue.SampledValues
                 .FirstOrDefault(s => s.Measurand == Measurand.EnergyActiveImportRegister)?.Value ?? 0.1M;
@@ -164,12 +164,12 @@ public class ChargingSession
             var acCurrent = (decimal)SimulatorHelperValues.AcCurrent();
 
             newSampledValues.Add(new TelemetrySampledValue(acVoltage, Location.Outlet, Measurand.Voltage));
-            newSampledValues.Add(new TelemetrySampledValue(acCurrent, Location.Outlet, Measurand.Current));
+            newSampledValues.Add(new TelemetrySampledValue(acCurrent, Location.Outlet, Measurand.CurrentImport));
             newSampledValues.Add(new TelemetrySampledValue((decimal)SimulatorHelperValues.AcOrDcCurrentImport(),
                 Location.Outlet, Measurand.CurrentImport));
             // AC power is derived from the same voltage and current sampled this tick, e.g. 230 V
             // × 16 A = 3680.
-            newSampledValues.Add(new TelemetrySampledValue(acVoltage * acCurrent, Location.Outlet, Measurand.Power));
+            newSampledValues.Add(new TelemetrySampledValue(acVoltage * acCurrent, Location.Outlet, Measurand.PowerActiveImport));
             newSampledValues.Add(new TelemetrySampledValue((decimal)SimulatorHelperValues.AcOrDcCurrentOffered(),
                 Location.Outlet, Measurand.CurrentOffered));
 
@@ -184,15 +184,15 @@ public class ChargingSession
         }
 
         // dc
-        if (Type == TransactionType.Dc)
+        if (Type == TransactionType.DC)
         {
             // Both the SOC and the energy register feed on the previous reading; 0.1 is used when
             // the measurand is absent, matching the seed value from Start.
-            var soc = meterValue.SampledValues.FirstOrDefault(s => s.Measurand == Measurand.StateOfCharge)?.Value ??
+            var soc = meterValue.SampledValues.FirstOrDefault(s => s.Measurand == Measurand.SoC)?.Value ??
                       0.1M;
             newSampledValues.Add(new TelemetrySampledValue(
                 SimulatorHelperTelemetry.GetSocIncrement(TransactionData.ChargingState, soc, socIncrement,
-                    socSuperchargingIncrement), Location.Outlet, Measurand.StateOfCharge));
+                    socSuperchargingIncrement), Location.Outlet, Measurand.SoC));
 
             var energyImportRegister = meterValue.SampledValues
                 .FirstOrDefault(s => s.Measurand == Measurand.EnergyActiveImportRegister)?.Value ?? 0.1M;
@@ -204,17 +204,17 @@ public class ChargingSession
             // DC power is never recomputed here; it is carried over from the previous reading and
             // only used to derive current, so it stays at the 0.1 seeded by Start.
             var power = meterValue.SampledValues
-                .FirstOrDefault(s => s.Measurand == Measurand.Power)
+                .FirstOrDefault(s => s.Measurand == Measurand.PowerActiveImport)
                 ?.Value ?? decimal.Zero;
             var dcVoltage = SimulatorHelperValues.DcVoltage(soc);
             var dcCurrent =
                 SimulatorHelperValues.DcCurrent((double)power, dcVoltage);
 
             newSampledValues.Add(new TelemetrySampledValue((decimal)dcVoltage, Location.Outlet, Measurand.Voltage));
-            newSampledValues.Add(new TelemetrySampledValue((decimal)dcCurrent, Location.Outlet, Measurand.Current));
+            newSampledValues.Add(new TelemetrySampledValue((decimal)dcCurrent, Location.Outlet, Measurand.CurrentImport));
             newSampledValues.Add(new TelemetrySampledValue((decimal)SimulatorHelperValues.AcOrDcCurrentImport(),
                 Location.Outlet, Measurand.CurrentImport));
-            newSampledValues.Add(new TelemetrySampledValue(power, Location.Outlet, Measurand.Power));
+            newSampledValues.Add(new TelemetrySampledValue(power, Location.Outlet, Measurand.PowerActiveImport));
             newSampledValues.Add(new TelemetrySampledValue((decimal)SimulatorHelperValues.AcOrDcCurrentOffered(),
                 Location.Outlet, Measurand.CurrentOffered));
 
@@ -276,7 +276,7 @@ public class ChargingSession
         var dcSocLimit = 100;
 
         var meterValue = MeterValues[0];
-        var soc = meterValue.SampledValues.FirstOrDefault(x => x.Measurand == Measurand.StateOfCharge);
+        var soc = meterValue.SampledValues.FirstOrDefault(x => x.Measurand == Measurand.SoC);
         // A missing SOC value makes the lifted comparison false, so no suspension happens without
         // a StateOfCharge reading.
         if ((TransactionData.ChargingState == EvChargingState.Charging ||
@@ -300,7 +300,7 @@ public class ChargingSession
         var socDischargingLimit = 40;
 
         var meterValue = MeterValues[0];
-        var soc = meterValue.SampledValues.FirstOrDefault(x => x.Measurand == Measurand.StateOfCharge);
+        var soc = meterValue.SampledValues.FirstOrDefault(x => x.Measurand == Measurand.SoC);
         if (TransactionData.ChargingState == EvChargingState.Charging ||
             TransactionData.ChargingState == EvChargingState.Finishing)
         {

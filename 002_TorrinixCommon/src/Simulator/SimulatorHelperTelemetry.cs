@@ -42,7 +42,7 @@ public static class SimulatorHelperTelemetry
         var utcTime = DateTimeOffset.UtcNow;
 
         // Generate Data
-        var data = new TelemetryData(telemetry, DeviceStatus.Enabled, atsTelemetry1, hemTelemetry1, homeLoadMonitor);
+        var data = new TelemetryData(telemetry, DeviceStatus.Operational, atsTelemetry1, hemTelemetry1, homeLoadMonitor);
 
         return new SelmelixDeviceTelemetry(data, deviceId, guid, utcTime.ToUnixTimeMilliseconds());
     }
@@ -205,19 +205,19 @@ public static class SimulatorHelperTelemetry
             ? SimulatorHelperValues.EssSocDischarge()
             : SimulatorHelperValues.EssSoc();
         var chargingState = alterTelemetryIsBatteryDischarging == true
-            ? ChargingState.Draining
+            ? ChargingState.Discharging
             : ChargingState.Charging;
         var essTemperature = SimulatorHelperValues.EssTemperature();
 
         var result = new List<EnergyStorageSystem>();
         result.Add(new EnergyStorageSystem(
-            ChargingState: chargingState,
-            Ident: "ESS",
-            Current: essCurrent,
-            StateOfCharge: essSoc,
-            Temperature: essTemperature,
-            PowerInKiloWatt: essPower,
-            Voltage: essVoltage));
+            chargingState: chargingState,
+            id: "ESS",
+            current: essCurrent,
+            sOC: essSoc,
+            temp: essTemperature,
+            power: essPower,
+            voltage: essVoltage));
 
         return result;
     }
@@ -233,11 +233,11 @@ public static class SimulatorHelperTelemetry
         var temperature = SimulatorHelperValues.HemTemperature();
         var homeEnergyMonitor =
             new HomeEnergyMonitor(
-                IGridMax: SelmelixTelemetryHelper.Round(iGridMax, 2),
-                IGridMin: SelmelixTelemetryHelper.Round(iGridMin, 2),
-                PowerImport: SelmelixTelemetryHelper.Round(powerImport, 2),
-                Temperature: temperature,
-                Voltage: voltage);
+                l1Current: SelmelixTelemetryHelper.Round(iGridMax, 2),
+                l2Current: SelmelixTelemetryHelper.Round(iGridMin, 2),
+                power: SelmelixTelemetryHelper.Round(powerImport, 2),
+                temperature: temperature,
+                voltage: voltage);
 
         return homeEnergyMonitor;
     }
@@ -249,22 +249,22 @@ public static class SimulatorHelperTelemetry
         var power = SimulatorHelperValues.Power(current, voltage);
         var homeLoadMonitor =
             new HomeLoadMonitor(
-                Current: current,
-                Power: power,
-                Voltage: voltage);
+                current: current,
+                power: power,
+                voltage: voltage);
 
         return homeLoadMonitor;
     }
 
     public static List<Puc> CreateTelemetryPucs()
     {
-        var puc0 = new Puc(Ident: "PUC0", AcCurrent: SimulatorHelperValues.AcCurrent(),
-            AcVoltage: SimulatorHelperValues.AcVoltage(),
-            Direction: Puc5Direction.Import, Frequency: SimulatorHelperValues.AcFrequency());
+        var puc0 = new Puc(id: "PUC0", acCurrent: SimulatorHelperValues.AcCurrent(),
+            acVoltage: SimulatorHelperValues.AcVoltage(),
+            direction: Puc5Direction.AcToDc, frequency: SimulatorHelperValues.AcFrequency());
         // PUC1 copies every reading from PUC0, so the two PUCs always report identical values.
-        var puc1 = new Puc(Ident: "PUC1", AcCurrent: puc0.AcCurrent,
-            AcVoltage: puc0.AcVoltage,
-            Direction: puc0.Direction, Frequency: puc0.Frequency);
+        var puc1 = new Puc(id: "PUC1", acCurrent: puc0.AcCurrent,
+            acVoltage: puc0.AcVoltage,
+            direction: puc0.Direction, frequency: puc0.Frequency);
         return new List<Puc> { puc0, puc1 };
     }
 
@@ -276,16 +276,16 @@ public static class SimulatorHelperTelemetry
         var power = SelmelixTelemetryHelper.Round(pvVoltage * pvCurrent, 2);
         var activeReactivePower = SimulatorHelperValues.PvActiveReactivePower(power);
 
-        var photoVoltaic = new PhotoVoltaic(CommunicationState.Valid,
+        var photoVoltaic = new PhotoVoltaic(CommunicationState.Online,
             "PV",
-            SelmelixTelemetryHelper.Round(activeReactivePower.ActivePower, 2),
+            SelmelixTelemetryHelper.Round(activeReactivePower.activePower, 2),
             pvCurrent,
             null,
             null,
             null,
             power,
             null,
-            SelmelixTelemetryHelper.Round(activeReactivePower.ReactivePower, 2),
+            SelmelixTelemetryHelper.Round(activeReactivePower.reactivePower, 2),
             null,
             pvVoltage);
 
@@ -296,10 +296,10 @@ public static class SimulatorHelperTelemetry
     {
         return new List<Temperature>
         {
-            new(ChargingState: null, Ident: "AIRIN", StateOfCharge: null,
-                Value: SimulatorHelperValues.TemperatureIn()),
-            new(ChargingState: null, Ident: "AIROUT", StateOfCharge: null,
-                Value: SimulatorHelperValues.TemperatureOut())
+            new(id: "AIRIN",
+                temp: SimulatorHelperValues.TemperatureIn()),
+            new(id: "AIROUT",
+                temp: SimulatorHelperValues.TemperatureOut())
         };
     }
 
@@ -348,7 +348,7 @@ public static class SimulatorHelperTelemetry
             case EvChargingState.Charging:
                 newEnergy = energy + increment;
                 break;
-            case EvChargingState.SuperCharging:
+            case EvChargingState.Supercharging:
                 // superChargingIncrement defaults to 0, so SuperCharging without it leaves the
                 // energy as it was.
                 newEnergy = energy + superChargingIncrement;
@@ -378,7 +378,7 @@ public static class SimulatorHelperTelemetry
             // overshooting.
             newSoc = Math.Min(soc + increment, 100);
             break;
-        case EvChargingState.SuperCharging:
+        case EvChargingState.Supercharging:
             newSoc = Math.Min(soc + superChargingIncrement, 100);
             break;
         case EvChargingState.Discharging:

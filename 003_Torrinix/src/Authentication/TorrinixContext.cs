@@ -15,6 +15,7 @@ using Torrinix.Principals.Users;
 using Microsoft.Extensions.Logging;
 using GuardServiceExtensions = Microsoft.Extensions.DependencyInjection.ServiceProviderServiceExtensions;
 using Microsoft.Graph;
+using Microsoft.Graph.Models;
 
 namespace Torrinix.Authentication;
 
@@ -167,17 +168,14 @@ public abstract class TorrinixContext:
             {
                 TorrinixUser user =>
                     await client.Users[user.Id.ToString()]
-                        .Request()
                         .GetAsync()
                         .ConfigureAwait(false),
                 TorrinixGroup group =>
                     await client.Groups[group.Id.ToString()]
-                        .Request()
                         .GetAsync()
                         .ConfigureAwait(false),
                 TorrinixServicePrincipal servicePrincipal =>
                     await client.ServicePrincipals[servicePrincipal.Id.ToString()]
-                        .Request()
                         .GetAsync()
                         .ConfigureAwait(false),
                 _ => throw new NotImplementedException(),
@@ -271,7 +269,7 @@ public abstract class TorrinixContext:
                 scopes = ["https://graph.microsoft.com/.default"];
 
             graphServiceClient = new GraphServiceClient(
-                new DelegateAuthenticationProvider(
+                new DelegateGraphAuthenticationProvider(
                     async requestMessage =>
                     {
                         // A token is acquired for every outgoing Graph request; any caching is
@@ -282,8 +280,7 @@ public abstract class TorrinixContext:
                                 .ConfigureAwait(false);
 
                         var accessToken = Guard.Verify.IsNotEmptyOrNull(result.AccessToken);
-                        requestMessage.Headers.Authorization =
-                            new AuthenticationHeaderValue("bearer", accessToken);
+                        requestMessage.Headers.Add("Authorization", $"bearer {accessToken}");
                     }));
         }
 

@@ -8,6 +8,9 @@ using System.Xml.Serialization;
 
 using Torrinix.Filters.Expressions.Serialization;
 using Torrinix.Filters.Internal;
+using Expression = System.Linq.Expressions.Expression;
+using ExpressionType = System.Linq.Expressions.ExpressionType;
+using ParameterExpression = System.Linq.Expressions.ParameterExpression;
 using Torrinix.Graph;
 using Torrinix.Text.Json;
 

@@ -1,9 +1,9 @@
 namespace Torrinix.Filters;
 
 /// <summary>
-/// This tags enum fields with the ConditionType they stand for.
+/// This tags enum fields, and the condition interfaces, with the ConditionType they stand for.
 /// </summary>
-[AttributeUsage(System.AttributeTargets.Field)]
+[AttributeUsage(System.AttributeTargets.Field | System.AttributeTargets.Interface)]
 public sealed class ConditionTypeAttribute : Attribute
 {
     public ConditionTypeAttribute(ConditionType type)

@@ -116,7 +116,7 @@ namespace Torrinix.Filters
             // The value is read from an attribute of element, not from a child node. The prefix
             // fallback still applies, and how it affects attribute name resolution is decided by
             // GetEnumFromAttribute.
-            return element.GetEnumFromAttribute<ConditionType>(propertyName, defaultPrefix: (defaultPrefix ?? "ns"), nsmgr: nsmgr);
+            return element.GetEnumFromAttribute<ConditionType>(propertyName, namespaceName: (defaultPrefix ?? "ns"), nsmgr: nsmgr);
         }
 
 
@@ -131,7 +131,7 @@ namespace Torrinix.Filters
         {
             // This is the optional attribute form. It returns a nullable ConditionType, so a
             // missing attribute can be reported as null.
-            return element.TryGetEnumFromAttribute<ConditionType>(propertyName, defaultPrefix: (defaultPrefix ?? "ns"), nsmgr: nsmgr);
+            return element.TryGetEnumFromAttribute<ConditionType>(propertyName, namespaceName: (defaultPrefix ?? "ns"), nsmgr: nsmgr);
         }
 
 
@@ -146,7 +146,7 @@ namespace Torrinix.Filters
         {
             // A single attribute supplies the whole list. How its text is split into values is
             // decided by GetEnumArrayFromAttribute.
-            return element.GetEnumArrayFromAttribute<ConditionType>(propertyName, defaultPrefix: (defaultPrefix ?? "ns"), nsmgr: nsmgr);
+            return element.GetEnumArrayFromAttribute<ConditionType>(propertyName, namespaceName: (defaultPrefix ?? "ns"), nsmgr: nsmgr);
         }
 
 
@@ -162,7 +162,7 @@ namespace Torrinix.Filters
             // The nullable result lets an absent attribute be told apart from one present with no
             // values. The nsmgr is forwarded without any fallback, as in every other overload in
             // this class.
-            return element.TryGetEnumArrayFromAttribute<ConditionType>(propertyName, defaultPrefix: (defaultPrefix ?? "ns"), nsmgr: nsmgr);
+            return element.TryGetEnumArrayFromAttribute<ConditionType>(propertyName, namespaceName: (defaultPrefix ?? "ns"), nsmgr: nsmgr);
         }
 
 

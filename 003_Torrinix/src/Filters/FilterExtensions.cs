@@ -1,3 +1,4 @@
+using System.Linq.Expressions;
 namespace Torrinix.Filters;
 
 public static class FilterExtensions

@@ -85,7 +85,7 @@ public static class GeometryTypeXmlSerializer
     /// <exception cref="XmlException">Thrown if the attribute is not found or cannot be converted.</exception>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static GeometryType GetGeometryTypeFromAttribute(this XmlElement element, string propertyName, string? defaultPrefix, XmlNamespaceManager nsmgr) 
-        => element.GetStringEnumFromAttribute<GeometryType>(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr);
+        => element.GetStringEnumFromAttribute<GeometryType>(propertyName, namespaceName: defaultPrefix ?? "ns", nsmgr: nsmgr);
 
     /// <summary>
     /// Attempts to deserialize a GeometryType object from an XML attribute within the specified XML element.
@@ -100,7 +100,7 @@ public static class GeometryTypeXmlSerializer
     /// <exception cref="XmlException">Thrown if the attribute is present but cannot be converted.</exception>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static GeometryType? TryGetGeometryTypeFromAttribute(this XmlElement element, string propertyName, string? defaultPrefix, XmlNamespaceManager nsmgr) 
-        => element.TryGetStringEnumFromAttribute<GeometryType>(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr);
+        => element.TryGetStringEnumFromAttribute<GeometryType>(propertyName, namespaceName: defaultPrefix ?? "ns", nsmgr: nsmgr);
 
     /// <summary>
     /// Parses a whitespace-delimited array of GeometryType tokens from an XML attribute.
@@ -115,7 +115,7 @@ public static class GeometryTypeXmlSerializer
     /// <exception cref="XmlException">Thrown if the attribute is missing or contains invalid representations.</exception>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<GeometryType> GetGeometryTypeArrayFromAttribute(this XmlElement element, string propertyName, string? defaultPrefix, XmlNamespaceManager nsmgr)
-        => element.GetStringEnumArrayFromAttribute<GeometryType>(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr);
+        => element.GetStringEnumArrayFromAttribute<GeometryType>(propertyName, namespaceName: defaultPrefix ?? "ns", nsmgr: nsmgr);
 
     /// <summary>
     /// Parses a whitespace-delimited array of GeometryType tokens from an XML attribute if it exists.
@@ -130,5 +130,5 @@ public static class GeometryTypeXmlSerializer
     /// <exception cref="XmlException">Thrown if the attribute is present but contains invalid representations.</exception>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<GeometryType> TryGetGeometryTypeArrayFromAttribute(this XmlElement element, string propertyName, string? defaultPrefix, XmlNamespaceManager nsmgr) 
-        => element.TryGetStringEnumArrayFromAttribute<GeometryType>(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr);
+        => element.TryGetStringEnumArrayFromAttribute<GeometryType>(propertyName, namespaceName: defaultPrefix ?? "ns", nsmgr: nsmgr);
 }

@@ -30,6 +30,11 @@ public sealed record QuerySpec
         this.parameters = parameters?.ToImmutableArray();
         this.query = query;
     }
+
+    public QuerySpec(string query, params IQuerySpecParameter[] parameters)
+        : this(query, (IEnumerable<IQuerySpecParameter>)parameters)
+    {
+    }
     internal QuerySpec(System.Text.Json.JsonElement json)
     {
         // Parameters are optional in JSON and may come back null; the query text is read as

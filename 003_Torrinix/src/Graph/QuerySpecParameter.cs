@@ -114,17 +114,17 @@ public sealed record QuerySpecParameter :
     public async ValueTask WriteXmlElementsAsync(XmlWriter writer)
     {
         await writer.WriteStringToElementAsync(
-            localName: "name",
-            ns: null,
-            prefix: null,
+            property: "name",
+            propertyNamespace: null,
+            propertyPrefix: null,
             value: Name
         )
         .ConfigureAwait(false);
 
         await writer.WriteStringToElementAsync(
-            localName: "value",
-            ns: null,
-            prefix: null,
+            property: "value",
+            propertyNamespace: null,
+            propertyPrefix: null,
             value: Value
         )
         .ConfigureAwait(false);

@@ -140,41 +140,41 @@ public abstract record Resource :
         // The order of child elements here fixes the order in the output, so a derived record
         // should append its elements after calling this.
         await writer.SafeWriteStringToElementAsync(
-            localName: "_etag",
-            ns: null,
-            prefix: null,
+            property: "_etag",
+            propertyNamespace: null,
+            propertyPrefix: null,
             value: _etag
         )
         .ConfigureAwait(false);
 
         await writer.SafeWriteStringToElementAsync(
-            localName: "_rid",
-            ns: null,
-            prefix: null,
+            property: "_rid",
+            propertyNamespace: null,
+            propertyPrefix: null,
             value: _rid
         )
         .ConfigureAwait(false);
 
         await writer.SafeWriteStringToElementAsync(
-            localName: "_self",
-            ns: null,
-            prefix: null,
+            property: "_self",
+            propertyNamespace: null,
+            propertyPrefix: null,
             value: _self
         )
         .ConfigureAwait(false);
 
         await writer.SafeWriteInt64ToElementAsync(
-            localName: "_ts",
-            ns: null,
-            prefix: null,
+            property: "_ts",
+            propertyNamespace: null,
+            propertyPrefix: null,
             value: _ts
         )
         .ConfigureAwait(false);
 
         await writer.SafeWriteTimeSpanToElementAsync(
-            localName: "ttl",
-            ns: null,
-            prefix: null,
+            property: "ttl",
+            propertyNamespace: null,
+            propertyPrefix: null,
             value: _ttl
         )
         .ConfigureAwait(false);

@@ -15,7 +15,9 @@ public interface IRequestMessage : IMessage
 public enum RequestSource
 {
     Unknown,
-    TorrinixGraphClient
+    TorrinixGraphClient,
+    Inner,
+    None
 }
 
 public interface IRequestMessage<T> : IRequestMessage

@@ -8,11 +8,16 @@ namespace Torrinix.Messaging;
 
 public static class IResponseMessageExtensions
 {
+    /// <summary>
+    /// Throws the response's error; otherwise returns the response, so a call can be chained.
+    /// </summary>
     [DebuggerStepThrough]
-    public static void EnsureSuccess(this IResponseMessage response)
+    public static T EnsureSuccess<T>(this T response) where T : IResponseMessage
     {
         if (response.Failed())
             throw RequestException.ForError(response.Error!);
+
+        return response;
     }
 
     /// <summary>

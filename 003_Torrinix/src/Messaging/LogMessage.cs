@@ -63,7 +63,7 @@ public sealed record LogMessage : ILogMessage
     /// Initializes a new instance of the <see cref="LogMessage(LogLevel, string, long)"/> class.
     /// </summary>
     /// <param name="xmlElement">The XML element containing the serialized values to read.</param>
-    /// <param name="defaultPrefix">The default prefix to use for this element (usually <see cref="Namespaces.DefaultPrefix"/>).</param>
+    /// <param name="defaultPrefix">The default prefix to use for this element (usually <see cref=""ns""/>).</param>
     /// <param name="nsmgr">The (optional) <see cref="XmlNamespaceManager"/> to use.</param>
     internal LogMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr) : this(
         level: xmlElement.GetLogLevelFromElement("level", defaultPrefix, nsmgr),
@@ -105,9 +105,9 @@ public sealed record LogMessage : ILogMessage
     public async ValueTask WriteXmlElementsAsync(XmlWriter writer)
     {
         // Element order must match the JSON reader and the XML reader: level, message, timestamp.
-        await writer.WriteLogLevelToElementAsync("level", value: Level).ConfigureAwait(false);
-        await writer.WriteStringToElementAsync("message", value: Message).ConfigureAwait(false);
-        await writer.WriteInt64ToElementAsync("timestamp", value: Timestamp).ConfigureAwait(false);
+        await writer.WriteLogLevelToElementAsync("level", null, null, value: Level).ConfigureAwait(false);
+        await writer.WriteStringToElementAsync("message", null, null, value: Message).ConfigureAwait(false);
+        await writer.WriteInt64ToElementAsync("timestamp", null, null, value: Timestamp).ConfigureAwait(false);
     }
 
     /// <inheritdoc />
@@ -223,7 +223,7 @@ public static class LogMessageXmlSerializer
     /// Creates a new <see cref="LogMessage"/> from the current <paramref name="xmlElement"/>.
     /// </summary>
     /// <param name="xmlElement">The <see cref="XmlElement"/> to extract the value from.</param>
-    /// <param name="defaultPrefix">The default prefix to use for this element (usually <see cref="Namespaces.DefaultPrefix"/>).</param>
+    /// <param name="defaultPrefix">The default prefix to use for this element (usually <see cref=""ns""/>).</param>
     /// <param name="nsmgr">The (optional) <see cref="XmlNamespaceManager"/> to use.</param>
     /// <returns>The created <see cref="LogMessage"/> instance.</returns>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
@@ -236,7 +236,7 @@ public static class LogMessageXmlSerializer
     /// </summary>
     /// <param name="xmlElement">The <see cref="XmlElement"/> to extract the value from.</param>
     /// <param name="propertyName">The name of the tag to search for to get the value.</param>
-    /// <param name="defaultPrefix">The default prefix to use for this element (usually <see cref="Namespaces.DefaultPrefix"/>).</param>
+    /// <param name="defaultPrefix">The default prefix to use for this element (usually <see cref=""ns""/>).</param>
     /// <param name="nsmgr">The (optional) <see cref="XmlNamespaceManager"/> to use.</param>
     /// <returns>The <see cref="LogMessage"/> instance.</returns>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
@@ -249,7 +249,7 @@ public static class LogMessageXmlSerializer
     /// </summary>
     /// <param name="xmlElement">The <see cref="XmlElement"/> to extract the value from.</param>
     /// <param name="propertyName">The name of the tag to search for to get the value.</param>
-    /// <param name="defaultPrefix">The default prefix to use for this element (usually <see cref="Namespaces.DefaultPrefix"/>).</param>
+    /// <param name="defaultPrefix">The default prefix to use for this element (usually <see cref=""ns""/>).</param>
     /// <param name="nsmgr">The (optional) <see cref="XmlNamespaceManager"/> to use.</param>
     /// <returns>The <see cref="LogMessage"/> instance.</returns>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
@@ -262,7 +262,7 @@ public static class LogMessageXmlSerializer
     /// </summary>
     /// <param name="xmlElement">The <see cref="XmlElement"/> to extract the value from.</param>
     /// <param name="propertyName">The name of the tag to search for to get the value.</param>
-    /// <param name="defaultPrefix">The default prefix to use for this element (usually <see cref="Namespaces.DefaultPrefix"/>).</param>
+    /// <param name="defaultPrefix">The default prefix to use for this element (usually <see cref=""ns""/>).</param>
     /// <param name="nsmgr">The (optional) <see cref="XmlNamespaceManager"/> to use.</param>
     /// <returns>An array of <see cref="LogMessage"/> objects or an empty array if not found.</returns>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
@@ -275,7 +275,7 @@ public static class LogMessageXmlSerializer
     /// </summary>
     /// <param name="xmlElement">The <see cref="XmlElement"/> to extract the value from.</param>
     /// <param name="propertyName">The name of the tag to search for to get the value.</param>
-    /// <param name="defaultPrefix">The default prefix to use for this element (usually <see cref="Namespaces.DefaultPrefix"/>).</param>
+    /// <param name="defaultPrefix">The default prefix to use for this element (usually <see cref=""ns""/>).</param>
     /// <param name="nsmgr">The (optional) <see cref="XmlNamespaceManager"/> to use.</param>
     /// <returns>An array of <see cref="LogMessage"/> objects or <see langword="null"/> if not found.</returns>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]

@@ -59,7 +59,7 @@ public abstract record NotificationMessage<T> : NotificationMessage, INotificati
     public override async ValueTask WriteXmlElementsAsync(XmlWriter writer)
     {
         await base.WriteXmlElementsAsync(writer).ConfigureAwait(false);
-        await writer.WriteObjectToElementAsync("request", Request).ConfigureAwait(false);
+        await writer.WriteObjectToElementAsync("request", null, null, Request).ConfigureAwait(false);
     }
 
     #endregion

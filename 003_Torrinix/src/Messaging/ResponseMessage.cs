@@ -97,7 +97,7 @@ public abstract record ResponseMessage : Message, IResponseMessage
     /// Initializes a new instance of the <see cref="ResponseMessage"/> class.
     /// </summary>
     /// <param name="xmlElement">The XML element containing the serialized values to read.</param>
-    /// <param name="defaultPrefix">The default prefix to use for this element (usually <see cref="Namespaces.DefaultPrefix"/>).</param>
+    /// <param name="defaultPrefix">The default prefix to use for this element (usually <see cref=""ns""/>).</param>
     /// <param name="nsmgr">The (optional) <see cref="XmlNamespaceManager"/> to use.</param>
     protected ResponseMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
         : base(xmlElement, defaultPrefix, nsmgr)
@@ -128,6 +128,8 @@ public abstract record ResponseMessage : Message, IResponseMessage
         // Called for every response, including successful ones where Error is null.
         await writer.SafeWriteObjectToElementAsync(
             "error",
+            default,
+            default,
             value: Error).ConfigureAwait(false);
     }
 
@@ -264,7 +266,7 @@ public abstract record ResponseMessage<T> : ResponseMessage, IResponseMessage<T>
     /// </summary>
     /// <param name="result">The result of the operation (if it succeeded).</param>
     /// <param name="xmlElement">The XML element containing the serialized values to read.</param>
-    /// <param name="defaultNamespace">The default prefix to use for this element (usually <see cref="Namespaces.DefaultPrefix"/>).</param>
+    /// <param name="defaultNamespace">The default prefix to use for this element (usually <see cref=""ns""/>).</param>
     /// <param name="nsmgr">The (optional) <see cref="XmlNamespaceManager"/> to use.</param>
     protected ResponseMessage(T? result, XmlElement xmlElement, string defaultNamespace, XmlNamespaceManager nsmgr)
         : base(xmlElement, defaultNamespace, nsmgr)
@@ -291,6 +293,8 @@ public abstract record ResponseMessage<T> : ResponseMessage, IResponseMessage<T>
         // instead of throwing.
         await writer.SafeWriteObjectToElementAsync(
             "result",
+            default,
+            default,
             value: result).ConfigureAwait(false);
     }
 

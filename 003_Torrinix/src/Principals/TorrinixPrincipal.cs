@@ -66,7 +66,7 @@ public abstract record TorrinixPrincipal : Vertex, ITorrinixPrincipal
 
         // The element name must match the "tid" read in the XML constructor for a stored principal
         // to round-trip.
-        await writer.WriteGuidToElementAsync("tid", value: TenantId).ConfigureAwait(false);
+        await writer.WriteGuidToElementAsync("tid", null, null, TenantId).ConfigureAwait(false);
     }
 
     /// <inheritdoc/>

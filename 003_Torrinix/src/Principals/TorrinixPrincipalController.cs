@@ -351,6 +351,12 @@ public abstract partial record TorrinixPrincipalController : VertexController, I
             {
             }
 
+            internal CollectionRequest(Guid controllerId, TorrinixGraphClient torrinixGraphClient,
+                ResourceAllocator<T> allocator, Expression<Func<PrincipalRole, bool>> predicate)
+                : base(controllerId, torrinixGraphClient, IsInRole.AndAlso(predicate), allocator, EdgeType.In, null)
+            {
+            }
+
             /// <summary>
             /// Returns a request for the specified derived device type
             /// </summary>
@@ -625,6 +631,12 @@ public abstract partial record TorrinixPrincipalController : VertexController, I
             internal CollectionRequest(Guid controllerId, TorrinixGraphClient torrinixGraphClient,
                 ResourceAllocator<T> allocator)
                 : base(controllerId, torrinixGraphClient, IsInRole, allocator, EdgeType.In, null)
+            {
+            }
+
+            internal CollectionRequest(Guid controllerId, TorrinixGraphClient torrinixGraphClient,
+                ResourceAllocator<T> allocator, Expression<Func<PrincipalRole, bool>> predicate)
+                : base(controllerId, torrinixGraphClient, IsInRole.AndAlso(predicate), allocator, EdgeType.In, null)
             {
             }
 

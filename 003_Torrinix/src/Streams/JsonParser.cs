@@ -10,6 +10,8 @@ public abstract class JsonParser
 {
     private const byte BYTEEND = (byte)'}';
     private const byte BYTESTART = (byte)'{';
+    private const byte BYTEQUOTE = (byte)'"';
+    private const byte BYTEESCAPE = (byte)'\\';
 
     protected JsonParser(ILoggerFactory loggerFactory)
     {
@@ -20,10 +22,10 @@ public abstract class JsonParser
 
     public ParseResult ParseMessage(ReadOnlySequence<byte> buffer, out SequencePosition consumed)
     {
-        Telemetry.TrackTrace($"{nameof(JsonParser)}: Raw Buffer:: {Encoding.UTF8.GetString(buffer.First.Span.ToArray())}", TorrinixLogLevel.Trace);
+        Telemetry.Telemetry.TrackTrace($"{nameof(JsonParser)}: Raw Buffer:: {Encoding.UTF8.GetString(buffer.First.Span.ToArray())}", TorrinixLogLevel.Trace);
 
         // fast path!
-        var result = ParseSingleSegment(buffer, out consumed, out var pendingBraces);
+        var result = ParseSingleSegment(buffer, out consumed, out var pendingBraces, out var inString, out var escaped);
         // A single-segment buffer cannot be completed by joining pieces, so its Incomplete result
         // is final here.
         if (result == ParseResult.Completed || buffer.IsSingleSegment) { return result; }
@@ -34,25 +36,25 @@ public abstract class JsonParser
         segments.Add(firstSegment);
         var totalLength = firstSegment.Length;
         var position = buffer.GetPosition(firstSegment.Length);
-        Telemetry.TrackTrace($"{nameof(JsonParser)}: Segment {segments.Count}: {Encoding.UTF8.GetString(firstSegment.Span.ToArray())}", TorrinixLogLevel.Trace);
+        Telemetry.Telemetry.TrackTrace($"{nameof(JsonParser)}: Segment {segments.Count}: {Encoding.UTF8.GetString(firstSegment.Span.ToArray())}", TorrinixLogLevel.Trace);
         while (result == ParseResult.Incomplete && buffer.TryGet(ref position, out var segment))
         {
             // pendingBraces still holds the depth left by the first piece, so this piece is
             // counted as a continuation. Depth stays above zero here, so start stays 0 and the
             // slice below keeps everything up to the closing brace.
-            result = ParseMessage(segment.Span, ref pendingBraces, out var start, out var end);
+            result = ParseMessage(segment.Span, ref pendingBraces, ref inString, ref escaped, out var start, out var end);
             if (result == ParseResult.Incomplete)
             {
                 segments.Add(segment);
-                Telemetry.TrackTrace($"{nameof(JsonParser)}: Parse.Incomplete Segment {segments.Count}: {Encoding.UTF8.GetString(segment.Span.ToArray())}", TorrinixLogLevel.Trace);
+                Telemetry.Telemetry.TrackTrace($"{nameof(JsonParser)}: Parse.Incomplete Segment {segments.Count}: {Encoding.UTF8.GetString(segment.Span.ToArray())}", TorrinixLogLevel.Trace);
             }
             else
             {
-                Telemetry.TrackTrace($"{nameof(JsonParser)}: Parse.Completed start :{start} end: {end}", TorrinixLogLevel.Trace);
+                Telemetry.Telemetry.TrackTrace($"{nameof(JsonParser)}: Parse.Completed start :{start} end: {end}", TorrinixLogLevel.Trace);
                 var sliceIndex = start;
                 segment = segment.Slice(sliceIndex, 1 + end - sliceIndex);
                 segments.Add(segment);
-                Telemetry.TrackTrace($"{nameof(JsonParser)}: Parse.Completed Segment {segments.Count}: {Encoding.UTF8.GetString(segment.Span.ToArray())}", TorrinixLogLevel.Trace);
+                Telemetry.Telemetry.TrackTrace($"{nameof(JsonParser)}: Parse.Completed Segment {segments.Count}: {Encoding.UTF8.GetString(segment.Span.ToArray())}", TorrinixLogLevel.Trace);
             }
             totalLength += segment.Length;
         }
@@ -79,7 +81,7 @@ public abstract class JsonParser
         for (var i = 0; i < segments.Count; i++)
         {
             var segment = segments[i];
-            Telemetry.TrackTrace($"{nameof(JsonParser)}: Write to offset: {offset} {Encoding.UTF8.GetString(segment.Span.ToArray())}", TorrinixLogLevel.Trace);
+            Telemetry.Telemetry.TrackTrace($"{nameof(JsonParser)}: Write to offset: {offset} {Encoding.UTF8.GetString(segment.Span.ToArray())}", TorrinixLogLevel.Trace);
             segment.CopyTo(memory[offset..]);
             offset += segment.Length;
         }
@@ -88,7 +90,7 @@ public abstract class JsonParser
         // pool bytes out of the parse.
         joinedBuffer = memory[..totalLength];
 
-        Telemetry.TrackTrace($"{nameof(JsonParser)}: To Dispatch: {Encoding.UTF8.GetString(joinedBuffer.Span.ToArray())}", TorrinixLogLevel.Trace);
+        Telemetry.Telemetry.TrackTrace($"{nameof(JsonParser)}: To Dispatch: {Encoding.UTF8.GetString(joinedBuffer.Span.ToArray())}", TorrinixLogLevel.Trace);
 
         // Process the buffer now that we have a full message to work with
         DispatchMessage(joinedBuffer);
@@ -102,16 +104,39 @@ public abstract class JsonParser
     /// Counts braces from a running depth in openBraces, so a later piece can resume where the last
     /// stopped. start is the first '{' seen at depth zero and end is its matching '}'. For "
     /// {\"a\":1}" that gives start 2 and end 8. A '}' at depth zero, or running out of bytes, gives
-    /// Incomplete.
+    /// Incomplete. Braces inside JSON strings are not counted; inString and escaped carry the string
+    /// state from one piece to the next.
     /// </summary>
-    private static ParseResult ParseMessage(ReadOnlySpan<byte> buffer, ref int openBraces, out int start, out int end)
+    private static ParseResult ParseMessage(ReadOnlySpan<byte> buffer, ref int openBraces, ref bool inString, ref bool escaped, out int start, out int end)
     {
         start = 0;
         end = buffer.Length - 1;
 
         for (var i = 0; i <= end; i++)
         {
-            if (buffer[i] == BYTESTART)
+            if (inString)
+            {
+                if (escaped)
+                {
+                    escaped = false;
+                }
+                else if (buffer[i] == BYTEESCAPE)
+                {
+                    escaped = true;
+                }
+                else if (buffer[i] == BYTEQUOTE)
+                {
+                    inString = false;
+                }
+            }
+            else if (buffer[i] == BYTEQUOTE)
+            {
+                if (openBraces > 0)
+                {
+                    inString = true;
+                }
+            }
+            else if (buffer[i] == BYTESTART)
             {
                 if (openBraces == 0)
                 {
@@ -140,10 +165,12 @@ public abstract class JsonParser
         return ParseResult.Incomplete;
     }
 
-    private ParseResult ParseSingleSegment(ReadOnlySequence<byte> buffer, out SequencePosition consumed, out int pendingBraces)
+    private ParseResult ParseSingleSegment(ReadOnlySequence<byte> buffer, out SequencePosition consumed, out int pendingBraces, out bool inString, out bool escaped)
     {
         pendingBraces = 0;
-        if (ParseMessage(buffer.First.Span, ref pendingBraces, out var start, out var end) == ParseResult.Completed)
+        inString = false;
+        escaped = false;
+        if (ParseMessage(buffer.First.Span, ref pendingBraces, ref inString, ref escaped, out var start, out var end) == ParseResult.Completed)
         {
             // Consumes through the closing brace, including any bytes that came before the opening
             // brace.
@@ -151,7 +178,7 @@ public abstract class JsonParser
 
             ReadOnlyMemory<byte> memoryBuffer = buffer.Slice(start, 1 + end - start).First;
 
-            Telemetry.TrackTrace($"{nameof(JsonParser)}: To Dispatch: {Encoding.UTF8.GetString(memoryBuffer.Span.ToArray())}", TorrinixLogLevel.Trace);
+            Telemetry.Telemetry.TrackTrace($"{nameof(JsonParser)}: To Dispatch: {Encoding.UTF8.GetString(memoryBuffer.Span.ToArray())}", TorrinixLogLevel.Trace);
 
             // Process the buffer now that we have a full message to work with
             DispatchMessage(memoryBuffer);
@@ -159,7 +186,7 @@ public abstract class JsonParser
             return ParseResult.Completed;
         }
 
-        Telemetry.TrackTrace($"{nameof(JsonParser)}:ParseSingleSegment: Parse Incomplete", TorrinixLogLevel.Trace);
+        Telemetry.Telemetry.TrackTrace($"{nameof(JsonParser)}:ParseSingleSegment: Parse Incomplete", TorrinixLogLevel.Trace);
         // Nothing is consumed, so the same bytes are offered again once more data arrives.
         consumed = buffer.GetPosition(0);
 
@@ -181,7 +208,7 @@ public abstract class JsonParser<T> : JsonParser, ITelemetryType
 
     protected override void DispatchMessage(ReadOnlyMemory<byte> buffer)
     {
-        using var dependencyTelemetry = Telemetry.TrackOperation<JsonParser<T>>(operationName: nameof(DispatchMessage));
+        using var dependencyTelemetry = Telemetry.Telemetry.TrackOperation<JsonParser<T>>(operation: nameof(DispatchMessage));
         try
         {
             // The document is disposed right after allocator runs, so allocator must copy out
@@ -197,7 +224,7 @@ public abstract class JsonParser<T> : JsonParser, ITelemetryType
             // A parse or allocator error is recorded and swallowed. The bytes have already been
             // consumed, so the message is dropped.
             dependencyTelemetry.TrackException(exception: ex);
-            Telemetry.TrackTrace($"{nameof(JsonParser)}: Bad buffer: {Encoding.UTF8.GetString(buffer.Span.ToArray())}", TorrinixLogLevel.Warning);
+            Telemetry.Telemetry.TrackTrace($"{nameof(JsonParser)}: Bad buffer: {Encoding.UTF8.GetString(buffer.Span.ToArray())}", TorrinixLogLevel.Warning);
         }
     }
 }

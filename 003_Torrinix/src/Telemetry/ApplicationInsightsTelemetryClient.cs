@@ -167,7 +167,7 @@ internal sealed class ApplicationInsightsTelemetryClient : TelemetryClient
         {
             // The message is wrapped in a lambda so that it is only produced if the logger writes
             // it.
-            logger.LogOperation(logLevel, () => message, nameof(TrackTrace));
+            logger.LogOperation((LogLevel)logLevel, () => message, nameof(TrackTrace));
         }
     }
     

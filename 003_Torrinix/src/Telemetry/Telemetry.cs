@@ -2,8 +2,6 @@ using System.Collections;
 using System.Diagnostics;
 using System.Runtime.CompilerServices;
 using Torrinix.Configuration;
-using Torrinix.Directory;
-using Torrinix.Environments;
 using Torrinix.Graph.Vertices;
 using Torrinix.Messaging;
 using Torrinix.Services;
@@ -107,7 +105,7 @@ public static class Telemetry
         return scope;
     }
 
-    public static void TrackTrace(string message, TorrinixLogLevel logLevel)
+    public static void TrackTrace(string message, TorrinixLogLevel logLevel = TorrinixLogLevel.Information)
     {
         telemetryClient?.TrackTrace(message, logLevel);
     }

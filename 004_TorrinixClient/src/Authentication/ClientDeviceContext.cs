@@ -4,8 +4,6 @@ using System.Security.Cryptography.X509Certificates;
 using System.Text.Json;
 using Torrinix.Authentication;
 using Torrinix.Authentication.Certificates;
-using Torrinix.Authentication.Certificates.Challenges;
-using Torrinix.Authentication.Certificates.Data;
 using Torrinix.Client.Configuration;
 using Torrinix.Client.Graph;
 using Torrinix.Client.Streams;
@@ -191,8 +189,9 @@ public sealed class ClientDeviceContext : TorrinixClientContext
 
         public IMsalTokenBuilder WithAuthority(string authority)
         {
-            // The authority is fixed by the device certificate, so it cannot be overridden.
-            throw new NotSupportedException();
+            // The authority is fixed by the device certificate, so it is ignored like the scopes
+            // and the same device token is returned.
+            return this;
         }
     }
 }

@@ -3,12 +3,10 @@ using Torrinix.Authentication;
 using Torrinix.Client.Configuration;
 using Torrinix.Client.Graph;
 using Torrinix.Client.Streams;
-using Torrinix.Extensions;
 using Torrinix.Graph;
 using Torrinix.Graph.Requests;
 using Torrinix.Graph.Responses;
 using Torrinix.Graph.Vertices;
-using Torrinix.Graph.Vertices.Requests;
 using Torrinix.Messaging;
 using Torrinix.Principals;
 using Torrinix.Streams;
@@ -21,10 +19,12 @@ using Torrinix.Actors.Responses;
 
 namespace Torrinix.Client.Authentication;
 
+using Telemetry = Torrinix.Telemetry.Telemetry;
+
 /// <summary>
 /// The <see cref="TorrinixContext"/> for platform clients.
 /// </summary>
-public abstract class TorrinixClientContext : TorrinixContext, IRequestForwarder
+public abstract class TorrinixClientContext : TorrinixContext, IRequestForwarder, ITelemetryType
 {
     [AllowNull] private TorrinixPrincipal principal;
     private readonly Dictionary<Guid, AggregateAsyncStream> asyncStreams = new();

@@ -13,6 +13,8 @@ using Microsoft.Extensions.Logging;
 
 namespace Torrinix.Client.Graph;
 
+using Telemetry = Torrinix.Telemetry.Telemetry;
+
 /// <summary>
 /// Buffers records into one JSON batch and sends it once the buffer grows past 2048 bytes, on
 /// FlushAsync, or on DisposeAsync. AddAsync calls are serialized by a one-slot semaphore.

@@ -5,8 +5,6 @@ using System.Net.Http.Headers;
 using System.Runtime.CompilerServices;
 using System.Text.Json;
 using Torrinix.Graph;
-using Torrinix.Graph.Entities;
-using Torrinix.Graph.Entities.Paging;
 using Torrinix.Graph.Responses;
 using Torrinix.Telemetry;
 using Torrinix.Text.Json;
@@ -34,7 +32,7 @@ public class CosmosRestClient(HttpClient httpClient, ILoggerFactory loggerFactor
             Guard.Throw.ArgumentNullException(values == null, Resources.Strings.ArgumentNullException, nameof(values));
             // Batches are sent only as POST. Any other method is rejected before a request is
             // built.
-            Guard.Throw.ArgumentException(resourceToken.Method != HttpMethod.Post, nameof(resourceToken));
+            Guard.Throw.ArgumentException(resourceToken.Method != Torrinix.Graph.HttpMethod.Post, nameof(resourceToken));
             Guard.Throw.ArgumentException(resourceToken.Headers == null, Resources.Strings.ArgumentNullException, nameof(resourceToken.Headers));
 
             // Both the message and its content are disposed when this method exits, after the send
@@ -78,7 +76,7 @@ public class CosmosRestClient(HttpClient httpClient, ILoggerFactory loggerFactor
     {
         // The service expects an upper-case verb, so the token's method is rebuilt from its
         // upper-cased name rather than passed through as it is.
-        var requestMessage = new HttpRequestMessage(new HttpMethod(resourceToken.Method.ToString().ToUpper()), resourceToken.Uri);
+        var requestMessage = new HttpRequestMessage(new System.Net.Http.HttpMethod(resourceToken.Method.ToString().ToUpper()), resourceToken.Uri);
 
         requestMessage.Headers.CacheControl = new CacheControlHeaderValue { NoCache = true };
         // Removing any existing version header first means the request carries exactly one
@@ -107,7 +105,7 @@ public class CosmosRestClient(HttpClient httpClient, ILoggerFactory loggerFactor
             if (resourceToken.Query is null)
                 throw new ArgumentException(nameof(resourceToken.Query));
 
-            requestMessage.Headers.Add("x-ms-documentdb-query", resourceToken.Headers.IsQuery);
+            requestMessage.Headers.Add("x-ms-documentdb-isquery", resourceToken.Headers.IsQuery);
 
             // Cross-partition querying is turned on only when no partition key is given. A keyed
             // query stays scoped to its single partition.
@@ -363,7 +361,7 @@ public class CosmosRestClient(HttpClient httpClient, ILoggerFactory loggerFactor
             Guard.Throw.ArgumentNullException(resourceToken == null, Resources.Strings.ArgumentNullException, nameof(resourceToken));
             // A POST needs either a body or a query spec. A bare POST is rejected here, before
             // anything is sent.
-            Guard.Throw.ArgumentException(resourceToken.Method == HttpMethod.Post &&
+            Guard.Throw.ArgumentException(resourceToken.Method == Torrinix.Graph.HttpMethod.Post &&
                                           value == null && resourceToken.Query == null, Resources.Strings.ArgumentNullException, nameof(resourceToken));
             Guard.Throw.ArgumentException(resourceToken.Headers == null, Resources.Strings.ArgumentNullException, nameof(resourceToken.Headers));
 

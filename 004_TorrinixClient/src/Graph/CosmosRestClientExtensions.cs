@@ -235,7 +235,7 @@ namespace Torrinix.Client.Graph
                 throw new ArgumentNullException(nameof(uri));
             }
 
-            using (var request = new HttpRequestMessage(HttpMethod.Get, uri).AddHeaders(additionalHeaders))
+            using (var request = new HttpRequestMessage(System.Net.Http.HttpMethod.Get, uri).AddHeaders(additionalHeaders))
             {
                 // ResponseHeadersRead returns once headers arrive; the caller owns the response
                 // and must read or dispose its body.
@@ -253,7 +253,7 @@ namespace Torrinix.Client.Graph
                 throw new ArgumentNullException(nameof(uri));
             }
 
-            using (HttpRequestMessage requestMessage = new HttpRequestMessage(HttpMethod.Delete, uri))
+            using (HttpRequestMessage requestMessage = new HttpRequestMessage(System.Net.Http.HttpMethod.Delete, uri))
             {
                 if (additionalHeaders != null)
                 {

@@ -11,6 +11,7 @@ using Torrinix.Graph.Responses;
 using Torrinix.Telemetry;
 using Microsoft.Extensions.Caching.Memory;
 using Microsoft.Extensions.Logging;
+using HttpMethod = Torrinix.Graph.HttpMethod;
 
 namespace Torrinix.Client.Graph
 {
@@ -95,8 +96,11 @@ namespace Torrinix.Client.Graph
                         .ConfigureAwait(false);
                     var token = response.Token ?? throw RequestException.ForError(response.Error);
 
-                    // The lifetime is Expiration seconds; a missing value gives zero.
-                    _ = entry.SetAbsoluteExpiration(TimeSpan.FromSeconds(response.Expiration ?? 0));
+                    // The lifetime is Expiration seconds; a missing or zero value expires the
+                    // entry at once, so the token serves this call only.
+                    _ = response.Expiration > 0
+                        ? entry.SetAbsoluteExpiration(TimeSpan.FromSeconds(response.Expiration.Value))
+                        : entry.SetAbsoluteExpiration(DateTimeOffset.UtcNow);
                     return token;
                 }).ConfigureAwait(false);
 

@@ -26,7 +26,7 @@ internal static class HttpHeaders
     public const string PageSize = "x-ms-max-item-count";
     public const string PartitionKey = "x-ms-documentdb-partitionkey";
     public const string Prefer = "Prefer";
-    public const string Query = "x-ms-documentdb-query";
+    public const string Query = "x-ms-documentdb-isquery";
     public const string UserAgent = "User-Agent";
     public const string Version = "x-ms-version";
     public const string XDate = "x-ms-date";

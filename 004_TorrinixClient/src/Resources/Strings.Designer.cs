@@ -60,7 +60,7 @@ namespace Torrinix.Client.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Connot add a node to itself..
+        ///   Looks up a localized string similar to An edge relationship is required..
         /// </summary>
         internal static string ArgumentException_EdgeRelationshipIsRequired {
             get {
@@ -69,7 +69,7 @@ namespace Torrinix.Client.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Connot add a node to itself..
+        ///   Looks up a localized string similar to The response type {0} does not match the expected type {1}..
         /// </summary>
         internal static string ArgumentException_InvalidResponseType {
             get {
@@ -78,7 +78,7 @@ namespace Torrinix.Client.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Connot add a node to itself..
+        ///   Looks up a localized string similar to The notifications could not be saved..
         /// </summary>
         internal static string ArgumentException_NotificationsNotSaved {
             get {
@@ -87,7 +87,7 @@ namespace Torrinix.Client.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Connot add a node to itself..
+        ///   Looks up a localized string similar to A socket URI with the ws or wss scheme is required..
         /// </summary>
         internal static string ArgumentException_SocketUrioRequired {
             get {
@@ -96,7 +96,7 @@ namespace Torrinix.Client.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Connot add a node to itself..
+        ///   Looks up a localized string similar to Value cannot be null..
         /// </summary>
         internal static string ArgumentNullException {
             get {
@@ -105,7 +105,7 @@ namespace Torrinix.Client.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Connot add a node to itself..
+        ///   Looks up a localized string similar to The lifetime cancellation token cannot be null..
         /// </summary>
         internal static string ArgumentNullException_LifetimeCancellationTokenNull {
             get {

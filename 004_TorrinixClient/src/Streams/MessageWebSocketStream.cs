@@ -1,7 +1,7 @@
 using System.Collections.Concurrent;
 using System.Collections.Immutable;
 using System.Diagnostics;
-using System.Guard;
+using static System.Guard;
 using System.Text.Json;
 
 using Torrinix.Graph;
@@ -38,7 +38,7 @@ namespace Torrinix.Client.Streams
 
         }
 
-        public Task<TResponse> SendMessageAsync<TResponse>(RequestMessage message, TimeSpan? timeout = null, CancellationToken cancellationToken = default) where TResponse : ResponseMessage
+        public async Task<TResponse> SendMessageAsync<TResponse>(RequestMessage message, TimeSpan? timeout = null, CancellationToken cancellationToken = default) where TResponse : ResponseMessage
         {
             using var operation = Telemetry.Telemetry.TrackOperation<MessageWebSocketStream>(null, nameof(SendMessageAsync));
 
@@ -46,7 +46,7 @@ namespace Torrinix.Client.Streams
             {
                 // Up to 5 retries share one time budget; an unset timeout falls back to
                 // DefaultMessageTimeout.
-                return SendMessageWithRetryAsync<TResponse>(message, (long)(timeout?.TotalMilliseconds ?? DefaultMessageTimeout), 5, cancellationToken);
+                return await SendMessageWithRetryAsync<TResponse>(message, (long)(timeout?.TotalMilliseconds ?? DefaultMessageTimeout), 5, cancellationToken);
             }
             catch (TimeoutException te)
             {
@@ -73,7 +73,7 @@ namespace Torrinix.Client.Streams
                 {
                     // Completion runs off the receive loop so continuations of awaiting callers
                     // cannot stall reading further messages.
-                    _ = Task.Run(() =>
+                    Task.Run(() =>
                     {
                         requestCompletionSource.SetResult(response);
                         // Disposing also removes the correlation entry.
@@ -100,9 +100,8 @@ namespace Torrinix.Client.Streams
 
         private async Task<TResponse> SendMessageWithRetryAsync<TResponse>(IRequestMessage message, long timeoutMilliseconds, int attempts, CancellationToken cancellationToken) where TResponse : class, IResponseMessage
         {
-            // Never started, so ElapsedMilliseconds stays 0 and the budget is not reduced between
-            // attempts.
-            var stopWatch = new Stopwatch();
+            // Every attempt gets what is left of the one time budget.
+            var stopWatch = Stopwatch.StartNew();
 
             await WaitForConnectionAsync()
                   .ConfigureAwait(false);
@@ -113,9 +112,9 @@ namespace Torrinix.Client.Streams
 
                 try
                 {
-                    timeoutMilliseconds = timeoutMilliseconds - stopWatch.ElapsedMilliseconds;
+                    var remainingMilliseconds = Math.Max(1, timeoutMilliseconds - stopWatch.ElapsedMilliseconds);
 
-                    var response = new RequestCompletionSource<TResponse>(message.Id, this, timeoutMilliseconds, SocketCancellationToken, cancellationToken);
+                    var response = new RequestCompletionSource<TResponse>(message.Id, this, remainingMilliseconds, SocketCancellationToken, cancellationToken);
 
                     // Another request with the same id is still in flight; poll every 500 ms until
                     // it leaves or this attempt is cancelled.
@@ -142,7 +141,9 @@ namespace Torrinix.Client.Streams
 
                     throw;
                 }
-                catch (Exception) when (attempts > 0 && timeoutMilliseconds - stopWatch.ElapsedMilliseconds > 0)
+                // An error reply from the server (RequestException) is final and is not sent
+                // again.
+                catch (Exception e) when (e is not RequestException && attempts > 0 && timeoutMilliseconds - stopWatch.ElapsedMilliseconds > 0)
                 {
                     // Wait for a short period before retrying.
                     await Task.Delay(500, cancellationToken)

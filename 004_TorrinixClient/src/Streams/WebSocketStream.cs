@@ -55,6 +55,12 @@ public class WebSocketStream<T> : JsonParser<T>, IAsyncStream<T>, IAsyncSubject<
     /// <summary> True if the stream has been disposed. </summary>
     private bool disposed;
 
+    /// <summary>
+    /// The one reader of the incoming pipe. It is started by the first connection and kept across
+    /// reconnects, since a pipe allows only one pending read.
+    /// </summary>
+    private Task? incomingMessagesPump;
+
     /// <summary> The current state of the connection </summary>
     protected WebSocketState State { get; private set; } = WebSocketState.Connecting;
 
@@ -89,7 +95,7 @@ public class WebSocketStream<T> : JsonParser<T>, IAsyncStream<T>, IAsyncSubject<
 
         var incoming = ReadFromSocketAsync(socket);
         var outgoing = WriteToSocketAsync(socket, cancellationToken);
-        var pump = HandleIncomingMessagesAsync(cancellationToken);
+        var pump = incomingMessagesPump ??= HandleIncomingMessagesAsync(cancellationToken);
 
         // Wait for any of them to end
 
@@ -411,7 +417,7 @@ public class WebSocketStream<T> : JsonParser<T>, IAsyncStream<T>, IAsyncSubject<
                                 do
                                 {
                                     // process the incoming stream.
-                                    var parsed = ParseMessage(buffer, ref consumed);
+                                    var parsed = ParseMessage(buffer, out consumed);
                                     // A partial message stays in the buffer. The loop waits for
                                     // more bytes rather than throwing.
                                     if (parsed == ParseResult.Incomplete)

@@ -262,7 +262,8 @@ public class RequestException : Exception
         {
             // catch/convert any exception.
             RequestException requestException => requestException,
-            ServiceException serviceException => new RequestException((HttpStatusCode)serviceException.ResponseStatusCode, serviceException.Message),
+            // Graph 6 reports failures as ApiException (ServiceException, ODataError).
+            Microsoft.Kiota.Abstractions.ApiException apiException => new RequestException((HttpStatusCode)apiException.ResponseStatusCode, apiException.Message),
             _ => new RequestException(e)
         };
 

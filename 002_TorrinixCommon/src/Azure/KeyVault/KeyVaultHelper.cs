@@ -184,8 +184,8 @@ public static class KeyVaultHelper
                 certificateName,
                 cancellationToken
             );
-            // With purge, a status other than 200 from the purge call returns false.
-            if (response is not null && response.Status == 200)
+            // With purge, a status other than 200 or 204 from the purge call returns false.
+            if (response is not null && response.Status is 200 or 204)
             {
                 return true;
             }

@@ -27,10 +27,16 @@ public class AzureTableEntityHelper
     /// <param name="filterToDate">The filter to date.</param>
     /// <param name="isReverseKey">if set to <c>true</c> [is reverse key].</param>
     /// <param name="isUnixTimeSeconds">if set to <c>true</c> [is unix time seconds].</param>
+    /// <param name="filterToInclusive">if set to <c>true</c> the to bound is included (le), otherwise excluded (lt).</param>
+    /// <param name="filterFromInclusive">if set to <c>true</c> the from bound is included (ge), otherwise excluded (gt).</param>
     /// <returns></returns>
     public static string BuildFilterByDateRange(string columnName, DateTimeOffset? filterFromDate,
-        DateTimeOffset? filterToDate, bool isReverseKey = false, bool isUnixTimeSeconds = true)
+        DateTimeOffset? filterToDate, bool isReverseKey = false, bool isUnixTimeSeconds = true,
+        bool filterToInclusive = true, bool filterFromInclusive = true)
     {
+        var fromOperator = filterFromInclusive ? "ge" : "gt";
+        var toOperator = filterToInclusive ? "le" : "lt";
+
         // This value is the lower bound used when only an end date is given: one year before now.
         var maxToDate = DateTimeOffset.UtcNow.AddYears(-1);
         // Defaults: with no dates the range is the last 14 days up to now; with only a from date
@@ -46,16 +52,19 @@ public class AzureTableEntityHelper
             var fromTime = DateTimeOffset.MaxValue.ToUnixTimeSeconds() - fromDate.ToUnixTimeSeconds();
             var toTime = DateTimeOffset.MaxValue.ToUnixTimeSeconds() - toDate.ToUnixTimeSeconds();
 
+            var lowerOperator = filterToInclusive ? "ge" : "gt";
+            var upperOperator = filterFromInclusive ? "le" : "lt";
+
             return isUnixTimeSeconds
-                ? $"{columnName} ge '{toTime}' and {columnName} le '{fromTime}'"
-                : $"{columnName} ge '{DateTimeOffset.FromUnixTimeSeconds(toTime).ToString(DateFormat)}' and {columnName} le '{DateTimeOffset.FromUnixTimeSeconds(fromTime).ToString(DateFormat)}'";
+                ? $"{columnName} {lowerOperator} '{toTime}' and {columnName} {upperOperator} '{fromTime}'"
+                : $"{columnName} {lowerOperator} '{DateTimeOffset.FromUnixTimeSeconds(toTime).ToString(DateFormat)}' and {columnName} {upperOperator} '{DateTimeOffset.FromUnixTimeSeconds(fromTime).ToString(DateFormat)}'";
         }
 
         // Bounds are compared as quoted strings, so unix seconds order correctly only while the
         // values have the same number of digits.
         return isUnixTimeSeconds
-            ? $"{columnName} ge '{fromDate.ToUnixTimeSeconds()}' and {columnName} le '{toDate.ToUnixTimeSeconds()}'"
-            : $"{columnName} ge '{fromDate.ToString(DateFormat)}' and {columnName} le '{toDate.ToString(DateFormat)}'";
+            ? $"{columnName} {fromOperator} '{fromDate.ToUnixTimeSeconds()}' and {columnName} {toOperator} '{toDate.ToUnixTimeSeconds()}'"
+            : $"{columnName} {fromOperator} '{fromDate.ToString(DateFormat)}' and {columnName} {toOperator} '{toDate.ToString(DateFormat)}'";
     }
 
     /// <summary>
@@ -78,13 +87,13 @@ public class AzureTableEntityHelper
         // instead.
         var tableName = dataType switch
         {
-            SelmelixDataType.Event => EventsTablePrefix + id.ToString(),
-            SelmelixDataType.Analysis => AnalysisTablePrefix + id.ToString(),
-            SelmelixDataType.EventLog => ActivityLogTablePrefix + id.ToString(),
-            SelmelixDataType.CommunicationLog => AzureBlobHelper.GetLogContainerName(id),
-            SelmelixDataType.ControlStatus => ControlStatusTablePrefix + id.ToString(),
-            SelmelixDataType.ControlStatusAppInstall => ControlStatusAppInstallTablePrefix + id.ToString(),
-            SelmelixDataType.SubsystemForecast => "subsystemforecastdata" + id.ToString(),
+            SelmelixDataType.Events => EventsTablePrefix + id.ToString(),
+            SelmelixDataType.Analytics => AnalysisTablePrefix + id.ToString(),
+            SelmelixDataType.ActivityLog => ActivityLogTablePrefix + id.ToString(),
+            SelmelixDataType.DiagnosticLog => AzureBlobHelper.GetLogContainerName(id),
+            SelmelixDataType.ControlStatuses => ControlStatusTablePrefix + id.ToString(),
+            SelmelixDataType.ControlStatusesAppInstall => ControlStatusAppInstallTablePrefix + id.ToString(),
+            SelmelixDataType.SubSystemForecastData => "subsystemforecastdata" + id.ToString(),
             SelmelixDataType.EvAvailabilityForecast => "evavailabilityforecast" + id.ToString(),
             _ => null
         };

@@ -272,7 +272,7 @@ public class HttpAzureTableBroker<T> : IHttpAzureTableBroker<T>, IDisposable whe
         }
     }
 
-    public (string nextPartitionKeyToken, string nextRowKeyToken) GetTokensFromContinuationToken(string continuationToken)
+    public (string partitionKeyToken, string rowKeyToken) GetTokensFromContinuationToken(string continuationToken)
     {
         if (string.IsNullOrEmpty(continuationToken))
         {

@@ -37,6 +37,11 @@ public sealed class EventsCatalogProvider : IEventsCatalogProvider, IDisposable
     /// of 15, a fetch at 10:00 stores 10:15.
     /// </summary>
     private DateTimeOffset lastFetchedInUtc = DateTimeOffset.MinValue;
+    /// <summary>
+    /// The blob's last modified time when the current catalog was downloaded; a newer blob is
+    /// loaded at the next check.
+    /// </summary>
+    private DateTimeOffset loadedCatalogLastModified = DateTimeOffset.MinValue;
     private readonly int refreshFreqInMin;
     private readonly Uri? uri;
 
@@ -275,9 +280,10 @@ public sealed class EventsCatalogProvider : IEventsCatalogProvider, IDisposable
                 return;
             }
 
-            // The blob has not changed since the stored time, so only the next-check time moves
-            // forward.
-            if (!IsFileReloadRequired(lastFileModifiedDate.Value.LastModified))
+            // The blob has not changed since the loaded catalog was downloaded, so only the
+            // next-check time moves forward.
+            if (eventCatalog != null && eventCatalog.Events.Any() &&
+                lastFileModifiedDate.Value.LastModified <= loadedCatalogLastModified)
             {
                 lastFetchedInUtc = refreshFreqInMin == 0 ? DateTimeOffset.MaxValue : DateTimeOffset.UtcNow.AddMinutes(refreshFreqInMin);
                 return;
@@ -289,11 +295,11 @@ public sealed class EventsCatalogProvider : IEventsCatalogProvider, IDisposable
             // if any, stays in place.
             while (attempt < 3)
             {
+                // Each attempt downloads to a new temporary file, deleted once read.
+                var downloadPath = Path.GetTempFileName();
+
                 try
                 {
-                    // Each attempt downloads to a new temporary file name.
-                    var downloadPath = Path.ChangeExtension(Path.GetTempFileName(), ".txt");
-
                     using var response = await blobClient.DownloadToAsync(downloadPath).ConfigureAwait(false);
 
                     if (response.IsError)
@@ -317,14 +323,19 @@ public sealed class EventsCatalogProvider : IEventsCatalogProvider, IDisposable
                     // Application category. They are cached for GetApplicationEventsAsync.
                     catalogApplicationEvents = eventCatalog.Events.Where(e => e.Severity == EventSeverityType.Warning
                                                                         && e.Actions != null
-                                                                        && e.Actions.Any(a => a.Category == Principals.Users.EventCategory.Application)).ToList();
+                                                                        && e.Actions.Any(a => a.Category == Principals.Users.EventCategory.Applications)).ToList();
 
+                    loadedCatalogLastModified = lastFileModifiedDate.Value.LastModified;
                     lastFetchedInUtc = refreshFreqInMin == 0 ? DateTimeOffset.MaxValue : DateTimeOffset.UtcNow.AddMinutes(refreshFreqInMin);
                     return;
                 }
                 catch
                 {
                     ++attempt;
+                }
+                finally
+                {
+                    File.Delete(downloadPath);
                 }
             }
         }

@@ -47,7 +47,7 @@ namespace Torrinix.Common.Services.ControlStatus
 
                 // An installation id takes priority: when one is given, the row goes into the
                 // installation's table, and otherwise into the device's table.
-                var dataType = installationId != null ? SelmelixDataType.InstallationControlStatus : SelmelixDataType.DeviceControlStatus;
+                var dataType = installationId != null ? SelmelixDataType.ControlStatusesAppInstall : SelmelixDataType.ControlStatuses;
                 var targetId = installationId ?? deviceId;
                 string tableName = AzureTableEntityHelper.GetStorageNameByDataType(dataType, targetId);
                 string controlId;
@@ -131,7 +131,7 @@ namespace Torrinix.Common.Services.ControlStatus
         {
             try
             {
-                var dataType = installationId != null ? SelmelixDataType.InstallationControlStatus : SelmelixDataType.DeviceControlStatus;
+                var dataType = installationId != null ? SelmelixDataType.ControlStatusesAppInstall : SelmelixDataType.ControlStatuses;
                 var targetId = installationId ?? deviceId;
                 var tableName = AzureTableEntityHelper.GetStorageNameByDataType(dataType, targetId);
                 if (controlId == null)
@@ -158,7 +158,7 @@ namespace Torrinix.Common.Services.ControlStatus
         public async Task<IControl?> GetLatestControlFromStatusAsync(Guid deviceId, string controlId, Guid? installationId = default, CancellationToken cancellationToken = default)
         {
             const string partitionKeyValue = "Control";
-            var dataType = installationId != null ? SelmelixDataType.InstallationControlStatus : SelmelixDataType.DeviceControlStatus;
+            var dataType = installationId != null ? SelmelixDataType.ControlStatusesAppInstall : SelmelixDataType.ControlStatuses;
             var targetId = installationId ?? deviceId;
             var tableName = AzureTableEntityHelper.GetStorageNameByDataType(dataType, targetId);
             var filterBuilder = new StringBuilder();

@@ -55,7 +55,10 @@ public class SelmelixHistoricalDataProvider : ISelmelixHistoricalDataProvider
         ImmutableList<SelmelixDeviceTelemetry> deviceTelemetry, DateTimeOffset from, DateTimeOffset to,
         CancellationToken cancellationToken = default)
     {
-        throw new NotImplementedException();
+        // Power data comes from the telemetry passed in, not from the tables: the client
+        // implementation computes it.
+        return new SelmelixHistoricalDataProviderClient().GetPowerDataAsync(device, deviceTelemetry, from, to,
+            cancellationToken);
     }
 
     /// <inheritdoc />

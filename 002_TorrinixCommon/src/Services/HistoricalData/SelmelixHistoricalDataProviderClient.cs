@@ -135,7 +135,7 @@ public class SelmelixHistoricalDataProviderClient : ISelmelixHistoricalDataProvi
         var batterySoc = batteryData?.SOC;
 
         var evCarData =
-            telemetryDataFirst?.Selmelix.ElectricVehicle?.FirstOrDefault(x => x.Type == EvType.EvCar);
+            telemetryDataFirst?.Selmelix.ElectricVehicle?.FirstOrDefault(x => x.Type == EvType.AC);
 
         double evCarPowerInKw = Math.Round(evCarData?.Power ?? 0, 2);
 
@@ -152,7 +152,7 @@ public class SelmelixHistoricalDataProviderClient : ISelmelixHistoricalDataProvi
             Math.Round(SimulatorHelperValues.Energy(evCarPowerInKw, intervalInSeconds), 2);
 
         var evBusData =
-            telemetryDataFirst?.Selmelix.ElectricVehicle?.FirstOrDefault(x => x.Type == EvType.EvBus);
+            telemetryDataFirst?.Selmelix.ElectricVehicle?.FirstOrDefault(x => x.Type == EvType.DC);
 
         double evBusPowerInKw = Math.Round(evBusData?.Power ?? 0, 2);
 

@@ -34,7 +34,7 @@ public class PushNotificationCatalogProvider : Providers.PushNotification.IPushN
     {
         // The category check runs before the null guard, so a null message with charging disabled
         // returns null instead of throwing.
-        if (!pushNotificationConfigs.Any(x => x == Principals.Users.EventCategory.EvCharging))
+        if (!pushNotificationConfigs.Any(x => x == Principals.Users.EventCategory.ElectricVehicle))
         {
             return null;
         }
@@ -61,23 +61,23 @@ public class PushNotificationCatalogProvider : Providers.PushNotification.IPushN
             chargingState == EvChargingState.Idle)
         {
             //During Peak / Weekend Peak
-            return await Task.FromResult(new Providers.PushNotification.PushNotification(Strings.EvChargeStoppedDueToPeakHoursNotification, updatedCreatedParkingMode.ToString(), Principals.Users.EventCategory.EvCharging)).ConfigureAwait(false);
+            return await Task.FromResult(new Providers.PushNotification.PushNotification(Strings.EvChargeStoppedDueToPeakHoursNotification, updatedCreatedParkingMode.ToString(), Principals.Users.EventCategory.ElectricVehicle)).ConfigureAwait(false);
         }
 
         // Ending because the EV was unplugged or the device reset is reported as a device error.
         if (eventType == TransactionEvent.Ended &&
             (stoppedreason == StoppedReason.EVDisconnected ||
-                stoppedreason == StoppedReason.Reset))
+                stoppedreason == StoppedReason.Reboot))
         {
             // Someone has uplug the ev or the device has rebooted  
-            return await Task.FromResult(new Providers.PushNotification.PushNotification(Strings.EvChargeStoppedDueToDeviceErrorNotification, updatedCreatedParkingMode.ToString(), Principals.Users.EventCategory.EvCharging)).ConfigureAwait(false);
+            return await Task.FromResult(new Providers.PushNotification.PushNotification(Strings.EvChargeStoppedDueToDeviceErrorNotification, updatedCreatedParkingMode.ToString(), Principals.Users.EventCategory.ElectricVehicle)).ConfigureAwait(false);
         }
 
         if (eventType == TransactionEvent.Updated && message!.Request!.TriggerReason == TriggerReason.ChargingStateChanged &&
             chargingState == EvChargingState.Charging)
         {
             // This case always uses CompleteParking, whatever the transaction type.
-            return await Task.FromResult(new Providers.PushNotification.PushNotification(Strings.EvAcDcLimitReachedNotification, Providers.PushNotification.PushNotificationActions.CompleteParking.ToString(), Principals.Users.EventCategory.EvCharging)).ConfigureAwait(false);
+            return await Task.FromResult(new Providers.PushNotification.PushNotification(Strings.EvAcDcLimitReachedNotification, Providers.PushNotification.PushNotificationActions.CompleteParking.ToString(), Principals.Users.EventCategory.ElectricVehicle)).ConfigureAwait(false);
         }
 
         return null;
@@ -91,7 +91,7 @@ public class PushNotificationCatalogProvider : Providers.PushNotification.IPushN
         var eventCatalog = await eventCatalogProvider.GetEventsCatalogAsync().ConfigureAwait(false);
         // Only catalog events that have an Alert action can produce a notification; a null catalog
         // gives an empty list.
-        var eventCodes = eventCatalog?.Events.Where(x => x.Actions is not null && x.Actions.Any(y => y.Type == EventActionType.Alert)).Select(x => x.Code).ToList() ?? Enumerable.Empty<string>().ToList();
+        var eventCodes = eventCatalog?.Events.Where(x => x.Actions is not null && x.Actions.Any(y => y.Type == EventActionType.Push)).Select(x => x.Code).ToList() ?? Enumerable.Empty<string>().ToList();
 
         if (!eventCodes.Any())
         {
@@ -127,7 +127,7 @@ public class PushNotificationCatalogProvider : Providers.PushNotification.IPushN
             // Codes that are non-numeric or not positive are skipped.
             if (codeIsNumberic && eventCode > 0)
             {
-                var eventAction = item?.Actions?.FirstOrDefault(x => x.Type == EventActionType.Alert);
+                var eventAction = item?.Actions?.FirstOrDefault(x => x.Type == EventActionType.Push);
                 var notificationMessage = locale == "fr-CA" ? item?.Description?.CultureFrench : item?.Description?.CultureEnglish;
                 notificationMessage ??= string.Empty;
 

@@ -194,7 +194,7 @@ namespace Torrinix.Common.Services.SelmelixActivities
 
             // The ETag "*" matches any stored version, so updates and deletes made through this
             // mapping skip the concurrency check.
-            return new SelmelixActivityLogTableEntity(partitionKey, rowKey, timestamp, entity.CreatedById, entity.CreatedBy, entity.Description, new ETag("*"), entity.Title, entity.AttachmentList?.ToString());
+            return new SelmelixActivityLogTableEntity(partitionKey, rowKey, timestamp, entity.CreatedById, entity.CreatedBy, entity.Description, new ETag("*"), entity.Title, entity.AttachmentList == null ? null : string.Join(",", entity.AttachmentList));
         }
 
         private SelmelixActivityLogData MapToSelmelixActivityData(SelmelixActivityLogTableEntity entity)
@@ -204,9 +204,9 @@ namespace Torrinix.Common.Services.SelmelixActivities
             // here; a null stored value stays null.
             var attachmentList = entity.AttachmentList?.Split(',');
             var createdBy = entity.CreatedBy;
-            // Category names that are unknown or empty fall back to Undefined instead of throwing;
-            // the match ignores case.
-            var activityCategory = Enum.TryParse(entity.SelmelixActivityCategory, true, out SelmelixActivityLogCategory category) ? category : SelmelixActivityLogCategory.Undefined;
+            // Category names that are unknown or empty fall back to Note, the only category,
+            // instead of throwing; the match ignores case.
+            var activityCategory = Enum.TryParse(entity.SelmelixActivityCategory, true, out SelmelixActivityLogCategory category) ? category : SelmelixActivityLogCategory.Note;
 
             return new SelmelixActivityLogData(entity.CreatedById, ts.ToString(), activityCategory, entity.Description, entity.Title, attachmentList, createdBy);
         }

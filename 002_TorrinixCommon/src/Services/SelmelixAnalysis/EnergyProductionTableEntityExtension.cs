@@ -26,7 +26,7 @@ namespace Torrinix.Common.Services.SelmelixAnalysis
             DateTimeOffset result;
             switch (interval)
             {
-                case EnergyDataInterval.Hour:
+                case EnergyDataInterval.Hourly:
                     // Rounds up to the next whole hour, and a time already on the hour stays as it
                     // is. So 10:20 gives end 11:00 and start 10:00, but exactly 10:00 gives end
                     // 10:00 and start 09:00.
@@ -42,7 +42,7 @@ namespace Torrinix.Common.Services.SelmelixAnalysis
 
                     break;
                 // The time of day is kept, so week bounds are not moved to midnight.
-                case EnergyDataInterval.Week:
+                case EnergyDataInterval.Weekly:
                     // Start of the week is Monday
                     result = currentOffset
                         .AddDays((0 - (int) currentOffset.DayOfWeek + 7) % 7)
@@ -54,7 +54,7 @@ namespace Torrinix.Common.Services.SelmelixAnalysis
                     }
 
                     break;
-                case EnergyDataInterval.Month:
+                case EnergyDataInterval.Monthly:
                     // The end bound is the first day of the next month at midnight, in the
                     // original offset.
                     result = new DateTimeOffset(currentOffset.Year,
@@ -138,22 +138,24 @@ namespace Torrinix.Common.Services.SelmelixAnalysis
             long tEnd = partitionKeyDate.AddDays(1).ToUnixTimeSeconds();
             long tStart = partitionKeyDate.ToUnixTimeSeconds();
 
-            var ept = new EnergyProductionDataPoint(tEnd, tStart, null, null, null, null, null);
             // Any absent meter group yields 0 rather than throwing.
-            ept.EssIn = (telemetry.MeterReadings.Battery?.In).GetValueOrDefault().Round();
-            ept.EssOut = (telemetry.MeterReadings.Battery?.Out).GetValueOrDefault().Round();
-            ept.EvAcIn = (telemetry.MeterReadings.EVAC?.In).GetValueOrDefault().Round();
-            ept.EvAcOut = (telemetry.MeterReadings.EVAC?.Out).GetValueOrDefault().Round();
-            ept.EvDcIn = (telemetry.MeterReadings.EVDC?.In).GetValueOrDefault().Round();
-            ept.EvDcOut = (telemetry.MeterReadings.EVDC?.Out).GetValueOrDefault().Round();
-            ept.GridIn = (telemetry.MeterReadings.Grid?.In).GetValueOrDefault().Round();
-            ept.GridOut = (telemetry.MeterReadings.Grid?.Out).GetValueOrDefault().Round();
-            ept.HomeIn = (telemetry.MeterReadings.Home?.In).GetValueOrDefault().Round();
-            ept.HomeOut = (telemetry.MeterReadings.Home?.Out).GetValueOrDefault().Round();
-            ept.PvIn = (telemetry.MeterReadings.PhotoVoltaic?.In).GetValueOrDefault().Round();
-            ept.PvOut = (telemetry.MeterReadings.PhotoVoltaic?.Out).GetValueOrDefault().Round();
-            ept.CO2Saving = (telemetry.MeterReadings.Co2Saving).GetValueOrDefault().Round();
-            ept.EnergySaving = (telemetry.MeterReadings.EnergySaving).GetValueOrDefault().Round();
+            var ept = new EnergyProductionDataPoint(tEnd, tStart, null, null, null, null, null)
+            {
+                EssIn = (telemetry.MeterReadings.Battery?.In).GetValueOrDefault().Round(),
+                EssOut = (telemetry.MeterReadings.Battery?.Out).GetValueOrDefault().Round(),
+                EvAcIn = (telemetry.MeterReadings.EVAC?.In).GetValueOrDefault().Round(),
+                EvAcOut = (telemetry.MeterReadings.EVAC?.Out).GetValueOrDefault().Round(),
+                EvDcIn = (telemetry.MeterReadings.EVDC?.In).GetValueOrDefault().Round(),
+                EvDcOut = (telemetry.MeterReadings.EVDC?.Out).GetValueOrDefault().Round(),
+                GridIn = (telemetry.MeterReadings.Grid?.In).GetValueOrDefault().Round(),
+                GridOut = (telemetry.MeterReadings.Grid?.Out).GetValueOrDefault().Round(),
+                HomeIn = (telemetry.MeterReadings.Home?.In).GetValueOrDefault().Round(),
+                HomeOut = (telemetry.MeterReadings.Home?.Out).GetValueOrDefault().Round(),
+                PvIn = (telemetry.MeterReadings.PhotoVoltaic?.In).GetValueOrDefault().Round(),
+                PvOut = (telemetry.MeterReadings.PhotoVoltaic?.Out).GetValueOrDefault().Round(),
+                CO2Saving = (telemetry.MeterReadings.Co2Saving).GetValueOrDefault().Round(),
+                EnergySaving = (telemetry.MeterReadings.EnergySaving).GetValueOrDefault().Round()
+            };
             return ept;
         }
 
@@ -187,23 +189,23 @@ namespace Torrinix.Common.Services.SelmelixAnalysis
             partitionKeyDate = RoundDownDatetime(partitionKeyDate);
             return energySubsystem switch
             {
-                EnergySubsystem.ESS => new EnergyProductionSinglePoint(
+                EnergySubsystem.Ess => new EnergyProductionSinglePoint(
                     partitionKeyDate.AddDays(1).ToUnixTimeSeconds(),
                     partitionKeyDate.ToUnixTimeSeconds(), entity.EssIn, entity.EssOut),
-                EnergySubsystem.EVAC => new EnergyProductionSinglePoint(
+                EnergySubsystem.EvAc => new EnergyProductionSinglePoint(
                     partitionKeyDate.AddDays(1).ToUnixTimeSeconds(),
                     partitionKeyDate.ToUnixTimeSeconds(), entity.EvAcIn, entity.EvAcOut),
-                EnergySubsystem.EVDC => new EnergyProductionSinglePoint(
+                EnergySubsystem.EvDc => new EnergyProductionSinglePoint(
                     partitionKeyDate.AddDays(1).ToUnixTimeSeconds(),
                     partitionKeyDate.ToUnixTimeSeconds(), entity.EvDcIn, entity.EvDcOut),
-                EnergySubsystem.GRID => new EnergyProductionSinglePoint(
+                EnergySubsystem.Grid => new EnergyProductionSinglePoint(
                     partitionKeyDate.AddDays(1).ToUnixTimeSeconds(),
                     partitionKeyDate.ToUnixTimeSeconds(), entity.GridIn, entity.GridOut),
-                EnergySubsystem.HOME => new EnergyProductionSinglePoint(
+                EnergySubsystem.Home => new EnergyProductionSinglePoint(
                     partitionKeyDate.AddDays(1).ToUnixTimeSeconds(),
                     partitionKeyDate.ToUnixTimeSeconds(),
                     entity.HomeIn, entity.HomeOut),
-                EnergySubsystem.PV => new EnergyProductionSinglePoint(
+                EnergySubsystem.Pv => new EnergyProductionSinglePoint(
                     partitionKeyDate.AddDays(1).ToUnixTimeSeconds(),
                     partitionKeyDate.ToUnixTimeSeconds(),
                     entity.PvIn, entity.PvOut),

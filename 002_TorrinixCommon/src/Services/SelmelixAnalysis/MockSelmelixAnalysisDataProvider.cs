@@ -3,7 +3,6 @@ using Torrinix.Actors.Devices.Selmelix.Protocol.OCPP;
 using Torrinix.Common.Extensions;
 using Torrinix.Common.Simulator;
 using Torrinix.Providers;
-using Torrinix.Providers.Mgmt;
 using System.Collections.Immutable;
 
 namespace Torrinix.Common.Services.SelmelixAnalysis;
@@ -33,7 +32,7 @@ public class MockSelmelixAnalysisDataProvider : IMockSelmelixAnalysisDataProvide
         DateTimeOffset fromDate,
         DateTimeOffset toDate,
         string deviceTimeZone,
-        EnergyDataInterval energyDataInterval = EnergyDataInterval.Month,
+        EnergyDataInterval energyDataInterval = EnergyDataInterval.Monthly,
         CancellationToken cancellationToken = default)
     {
         // Null or empty input gives an empty list instead of throwing.
@@ -105,7 +104,7 @@ public class MockSelmelixAnalysisDataProvider : IMockSelmelixAnalysisDataProvide
         DateTimeOffset toDate,
         EnergySubsystem energySubsystem,
         string deviceTimeZone,
-        EnergyDataInterval energyDataInterval = EnergyDataInterval.Month,
+        EnergyDataInterval energyDataInterval = EnergyDataInterval.Monthly,
         CancellationToken cancellationToken = default)
     {
         // Null or empty input gives an empty list before the subsystem is checked, so an unknown
@@ -122,7 +121,7 @@ public class MockSelmelixAnalysisDataProvider : IMockSelmelixAnalysisDataProvide
         {
             // ESS is read from the Battery meter, AC from EVAC, DC from EVDC and PV from
             // PhotoVoltaic. A new subsystem value needs its own case here, or it throws.
-            case EnergySubsystem.ESS:
+            case EnergySubsystem.Ess:
                 result = deviceIntervalTelemetryList
                     .GroupBy(x =>
                         new
@@ -146,7 +145,7 @@ public class MockSelmelixAnalysisDataProvider : IMockSelmelixAnalysisDataProvide
                         }
                     );
                 break;
-            case EnergySubsystem.AC:
+            case EnergySubsystem.EvAc:
                 result = deviceIntervalTelemetryList
                     .GroupBy(x =>
                         new
@@ -170,7 +169,7 @@ public class MockSelmelixAnalysisDataProvider : IMockSelmelixAnalysisDataProvide
                         }
                     );
                 break;
-            case EnergySubsystem.DC:
+            case EnergySubsystem.EvDc:
                 result = deviceIntervalTelemetryList
                     .GroupBy(x =>
                         new
@@ -194,7 +193,7 @@ public class MockSelmelixAnalysisDataProvider : IMockSelmelixAnalysisDataProvide
                         }
                     );
                 break;
-            case EnergySubsystem.GRID:
+            case EnergySubsystem.Grid:
                 result = deviceIntervalTelemetryList
                     .GroupBy(x =>
                         new
@@ -218,7 +217,7 @@ public class MockSelmelixAnalysisDataProvider : IMockSelmelixAnalysisDataProvide
                         }
                     );
                 break;
-            case EnergySubsystem.HOME:
+            case EnergySubsystem.Home:
                 result = deviceIntervalTelemetryList
                     .GroupBy(x =>
                         new
@@ -242,7 +241,7 @@ public class MockSelmelixAnalysisDataProvider : IMockSelmelixAnalysisDataProvide
                         }
                     );
                 break;
-            case EnergySubsystem.PV:
+            case EnergySubsystem.Pv:
                 result = deviceIntervalTelemetryList
                     .GroupBy(x =>
                         new
@@ -320,7 +319,7 @@ public class MockSelmelixAnalysisDataProvider : IMockSelmelixAnalysisDataProvide
     {
         // Date interval is used because GetEnergyProductionAsync returns the daily chunks directly
         // for that interval, without regrouping.
-        var filter = new EnergyProductionFilter(fromDate, EnergyDataInterval.Date, toDate);
+        var filter = new EnergyProductionFilter(fromDate, EnergyDataInterval.Daily, toDate);
         var telemetryValues =
             await GetEnergyProductionAsync(deviceId, endpoint, filter, deviceTimeZone, cancellationToken);
         // Starts at zero, so a period with no data yields a point with end date 0 and all totals
@@ -385,7 +384,7 @@ public class MockSelmelixAnalysisDataProvider : IMockSelmelixAnalysisDataProvide
         CancellationToken cancellationToken = default)
     {
         var deviceIntervalTelemetry = CreateSelmelixDeviceIntervalTelemetry(deviceId, filter, deviceTimeZone);
-        if (filter.Interval == EnergyDataInterval.Month)
+        if (filter.Interval == EnergyDataInterval.Monthly)
         {
             var result = DeviceIntervalTelemetryToEnergyProduction(deviceIntervalTelemetry.ToImmutableList(),
                 filter.FromDate, filter.ToDate, deviceTimeZone, filter.Interval, cancellationToken);
@@ -395,7 +394,7 @@ public class MockSelmelixAnalysisDataProvider : IMockSelmelixAnalysisDataProvide
 
         // One chunk per simulated day is the base that every non-Month interval works from.
         var deviceIntervalChunks = deviceIntervalTelemetry.MapToEnergyProductionDataPoint(deviceTimeZone);
-        if (filter.Interval == EnergyDataInterval.Date)
+        if (filter.Interval == EnergyDataInterval.Daily)
         {
             return deviceIntervalChunks;
         }
@@ -545,14 +544,13 @@ public class MockSelmelixAnalysisDataProvider : IMockSelmelixAnalysisDataProvide
     private static IEnumerable<SelmelixDeviceIntervalTelemetry> CreateSelmelixDeviceIntervalTelemetry(Guid deviceId,
         IEnergyProductionFilter filter, string deviceTimeZone)
     {
-        // Date, Hour and Minute all generate one telemetry record per day. Finer intervals are
+        // Daily and Hourly both generate one telemetry record per day. Finer intervals are
         // derived later by regrouping, and intervals not listed here give an empty list.
         return filter.Interval switch
         {
-            EnergyDataInterval.Month => throw new NotSupportedException(),
-            EnergyDataInterval.Date => CreateSelmelixDeviceIntervalTelemetryPerDay(deviceId, filter.FromDate, filter.ToDate, deviceTimeZone),
-            EnergyDataInterval.Hour => CreateSelmelixDeviceIntervalTelemetryPerDay(deviceId, filter.FromDate, filter.ToDate, deviceTimeZone),
-            EnergyDataInterval.Minute => CreateSelmelixDeviceIntervalTelemetryPerDay(deviceId, filter.FromDate, filter.ToDate, deviceTimeZone),
+            EnergyDataInterval.Monthly => throw new NotSupportedException(),
+            EnergyDataInterval.Daily => CreateSelmelixDeviceIntervalTelemetryPerDay(deviceId, filter.FromDate, filter.ToDate, deviceTimeZone),
+            EnergyDataInterval.Hourly => CreateSelmelixDeviceIntervalTelemetryPerDay(deviceId, filter.FromDate, filter.ToDate, deviceTimeZone),
             _ => new List<SelmelixDeviceIntervalTelemetry>()
         };
     }

@@ -34,7 +34,7 @@ namespace Torrinix.Common.Services.SelmelixAnalysis
         }
 
         /// <inheritdoc />
-        public IEnumerable<IEnergyProductionDataPoint> DeviceIntervalTelemetryToEnergyProduction(ImmutableList<SelmelixDeviceIntervalTelemetry> deviceIntervalTelemetryList, DateTimeOffset fromDate, DateTimeOffset toDate, string deviceTimeZone, EnergyDataInterval energyDataInterval = EnergyDataInterval.None, CancellationToken cancellationToken = default)
+        public IEnumerable<IEnergyProductionDataPoint> DeviceIntervalTelemetryToEnergyProduction(ImmutableList<SelmelixDeviceIntervalTelemetry> deviceIntervalTelemetryList, DateTimeOffset fromDate, DateTimeOffset toDate, string deviceTimeZone, EnergyDataInterval energyDataInterval = EnergyDataInterval.Hourly, CancellationToken cancellationToken = default)
         {
             // A null or empty list gives an empty result instead of throwing, in every telemetry
             // conversion method.
@@ -57,7 +57,7 @@ namespace Torrinix.Common.Services.SelmelixAnalysis
         }
 
         /// <inheritdoc />
-        public IEnumerable<IEnergyProductionSinglePoint> DeviceIntervalTelemetryToEnergyProductionSinglePoint(ImmutableList<SelmelixDeviceIntervalTelemetry> deviceIntervalTelemetryList, DateTimeOffset fromDate, DateTimeOffset toDate, EnergySubsystem energySubsystem, string deviceTimeZone, EnergyDataInterval energyDataInterval = EnergyDataInterval.None, CancellationToken cancellationToken = default)
+        public IEnumerable<IEnergyProductionSinglePoint> DeviceIntervalTelemetryToEnergyProductionSinglePoint(ImmutableList<SelmelixDeviceIntervalTelemetry> deviceIntervalTelemetryList, DateTimeOffset fromDate, DateTimeOffset toDate, EnergySubsystem energySubsystem, string deviceTimeZone, EnergyDataInterval energyDataInterval = EnergyDataInterval.Hourly, CancellationToken cancellationToken = default)
         {
             if (deviceIntervalTelemetryList == null || deviceIntervalTelemetryList.IsEmpty)
             {
@@ -66,7 +66,7 @@ namespace Torrinix.Common.Services.SelmelixAnalysis
 
             switch (energySubsystem)
             {
-                case EnergySubsystem.EnergyStorageSystem:
+                case EnergySubsystem.Ess:
                     // Unlike the other conversions, these branches return a lazy query, so the
                     // grouping runs again each time the result is enumerated.
                     return deviceIntervalTelemetryList.GroupBy(
@@ -111,7 +111,7 @@ namespace Torrinix.Common.Services.SelmelixAnalysis
                             endDate = EnergyProductionTableEntityExtension.GetIntervalDateGroup(x.LocalTime, energyDataInterval, IntervalDateType.End, toDate, deviceTimeZone)
                         })
                         .Select(e => new EnergyProductionSinglePoint(e.Key.endDate.ToUnixTimeSeconds(), e.Key.startDate.ToUnixTimeSeconds(), SelmelixTelemetryHelper.Round(e.Sum(c => c.MeterReadings.Home?.In ?? 0D), 2), SelmelixTelemetryHelper.Round(e.Sum(c => c.MeterReadings.Home?.Out ?? 0D), 2)));
-                case EnergySubsystem.PhotoVoltaic:
+                case EnergySubsystem.Pv:
                     return deviceIntervalTelemetryList.GroupBy(
                         x => new
                         {
@@ -234,9 +234,9 @@ namespace Torrinix.Common.Services.SelmelixAnalysis
             // Throws on a reversed or over-long range before any table query is made.
             this.ValidateParams(filter);
 
-            // Aggregation needs a real interval to group by, so None is rejected after the date
-            // checks.
-            if (filter.Interval == EnergyDataInterval.None)
+            // Aggregation needs a real interval to group by, so an undefined one is rejected after
+            // the date checks.
+            if (!Enum.IsDefined(filter.Interval))
             {
                 throw new NotSupportedException();
             }
@@ -251,7 +251,7 @@ namespace Torrinix.Common.Services.SelmelixAnalysis
 
             this.ValidateParams(filter);
 
-            if (filter.Interval == EnergyDataInterval.None)
+            if (!Enum.IsDefined(filter.Interval))
             {
                 throw new NotSupportedException();
             }
@@ -266,7 +266,7 @@ namespace Torrinix.Common.Services.SelmelixAnalysis
 
             this.ValidateParams(filter);
 
-            if (filter.Interval == EnergyDataInterval.None)
+            if (!Enum.IsDefined(filter.Interval))
             {
                 throw new NotSupportedException();
             }
@@ -297,14 +297,15 @@ namespace Torrinix.Common.Services.SelmelixAnalysis
             var tableEntities = await this.GetTableEntitiesAsync(endpoint, filter.FromDate.ToZonedDateTime(deviceTimeZone), filter.ToDate.ToZonedDateTime(deviceTimeZone), cancellationToken);
             var dataPoints = tableEntities?.MapToEnergyProductionDataPoint(deviceTimeZone) ?? Enumerable.Empty<EnergyProductionDataPoint>();
 
-            // Hourly rows are returned as stored without regrouping. An empty result is also
-            // returned here, because Min and Max below throw on an empty sequence.
-            if (filter.Interval == EnergyDataInterval.Hour || !dataPoints.Any())
+            // The stored rows are daily, so Hourly and Daily return them as stored without
+            // regrouping. An empty result is also returned here, because Min and Max below throw
+            // on an empty sequence.
+            if (filter.Interval is EnergyDataInterval.Hourly or EnergyDataInterval.Daily || !dataPoints.Any())
             {
                 return dataPoints;
             }
 
-            // The earliest start and latest end of the hourly rows become the outer bounds passed
+            // The earliest start and latest end of the daily rows become the outer bounds passed
             // to the bucket calculation. The first and last buckets may therefore be clipped to
             // the data rather than to the requested filter range.
             var minStartDt = DateTimeOffset.FromUnixTimeSeconds(dataPoints.Min(x => x.StartDate));
@@ -345,7 +346,7 @@ namespace Torrinix.Common.Services.SelmelixAnalysis
             var select = new StringBuilder();
             switch (energySubsystem)
             {
-                case EnergySubsystem.EnergyStorageSystem:
+                case EnergySubsystem.Ess:
                     // Only the in/out columns of the chosen subsystem are requested, which cuts
                     // the data returned per row. The mapping below must read the same subsystem.
                     select.Append("EssIn,EssOut");
@@ -362,7 +363,7 @@ namespace Torrinix.Common.Services.SelmelixAnalysis
                 case EnergySubsystem.Home:
                     select.Append("HomeIn,HomeOut");
                     break;
-                case EnergySubsystem.PhotoVoltaic:
+                case EnergySubsystem.Pv:
                     select.Append("PvIn,PvOut");
                     break;
                 default: throw new ArgumentOutOfRangeException(nameof(energySubsystem), energySubsystem, null);
@@ -388,9 +389,9 @@ namespace Torrinix.Common.Services.SelmelixAnalysis
             // partitions follow the offsets of the filter dates.
             var dataPoints = await this.GetEnergyProductionSinglePointAsync(endpoint, energySubsystem, filter.FromDate, filter.ToDate, cancellationToken);
 
-            // Hourly data is returned as stored. An empty result must leave here, because Min and
-            // Max below throw on an empty sequence.
-            if (filter.Interval == EnergyDataInterval.Hour || !dataPoints.Any())
+            // Hourly and Daily return the stored daily data as is. An empty result must leave
+            // here, because Min and Max below throw on an empty sequence.
+            if (filter.Interval is EnergyDataInterval.Hourly or EnergyDataInterval.Daily || !dataPoints.Any())
             {
                 return dataPoints;
             }
@@ -420,7 +421,7 @@ namespace Torrinix.Common.Services.SelmelixAnalysis
             var dataPoints = tableEntities?.MapToEnergySavingDataPoint() ?? Enumerable.Empty<EnergySavingDataPoint>();
 
             // An empty sequence returns here before Min and Max, which would throw on it.
-            if (filter.Interval == EnergyDataInterval.Hour || !dataPoints.Any())
+            if (filter.Interval is EnergyDataInterval.Hourly or EnergyDataInterval.Daily || !dataPoints.Any())
             {
                 return dataPoints;
             }

@@ -20,14 +20,12 @@ public class TransactionDataHandler(IServiceProvider serviceProvider) : ITransac
         decimal? CalculateEnergy(EvChargingState chargingState, decimal? energyAtStart,
                                  decimal? energyAtEnd)
         {
-            // CHARGING and DISCHARGING take end minus start, BIDIRECTION takes start minus end, so
-            // a register going from 1000 to 1500 gives 500 Wh for the first two and -500 Wh for
-            // BIDIRECTION.
+            // Charging and Discharging take end minus start, so a register going from 1000 to
+            // 1500 gives 500 Wh.
             return chargingState switch
             {
-                EvChargingState.CHARGING => energyAtEnd - energyAtStart,
-                EvChargingState.DISCHARGING => energyAtEnd - energyAtStart,
-                EvChargingState.BIDIRECTION => energyAtStart - energyAtEnd,
+                EvChargingState.Charging => energyAtEnd - energyAtStart,
+                EvChargingState.Discharging => energyAtEnd - energyAtStart,
                 _ => null
             };
         }
@@ -46,24 +44,24 @@ public class TransactionDataHandler(IServiceProvider serviceProvider) : ITransac
         IMeterValueType? lastMeterValue = meterValues.LastOrDefault(); // Data at the end of the phase
 
         decimal? startSoC = firstMeterValue?.SampledValues
-           .FirstOrDefault(sv => sv.Measurand == Measurand.SOC_CAR)
+           .FirstOrDefault(sv => sv.Measurand == Measurand.SoC)
            ?.Value;
 
         decimal? endSoC = lastMeterValue?.SampledValues
-           .FirstOrDefault(sv => sv.Measurand == Measurand.SOC_CAR)
+           .FirstOrDefault(sv => sv.Measurand == Measurand.SoC)
            ?.Value;
 
         decimal? energyAtStart = firstMeterValue?.SampledValues
-           .FirstOrDefault(sv => sv.Measurand == Measurand.ENERGY_ACTIVE_IMPORT_REGISTER)
+           .FirstOrDefault(sv => sv.Measurand == Measurand.EnergyActiveImportRegister)
            ?.Value;
 
         decimal? energyAtEnd = lastMeterValue?.SampledValues
-           .FirstOrDefault(sv => sv.Measurand == Measurand.ENERGY_ACTIVE_IMPORT_REGISTER)
+           .FirstOrDefault(sv => sv.Measurand == Measurand.EnergyActiveImportRegister)
            ?.Value;
 
         decimal? energy = CalculateEnergy(phase.ChargingState, energyAtStart, energyAtEnd);
 
-        // A phase whose state is not one of the three handled values, or that lacks a start or end
+        // A phase whose state is not one of the two handled values, or that lacks a start or end
         // register reading, yields a null energy and is stored as 0 Wh; the cast truncates, so
         // 1234.9 Wh becomes 1234.
         return phase with { EnergyWh = (int)energy.GetValueOrDefault(), StartSoC = startSoC, EndSoC = endSoC };
@@ -115,9 +113,9 @@ public class TransactionDataHandler(IServiceProvider serviceProvider) : ITransac
         // Start, end and stopped reason are looked up in the unfiltered list, so events for other
         // EVSEs with this transaction id still count here.
         DateTimeOffset startTransactionDate = GetDateByEventType(transactionId,
-            TransactionEvent.STARTED, transactionEventList);
+            TransactionEvent.Started, transactionEventList);
         DateTimeOffset endTransactionDate = GetDateByEventType(transactionId,
-            TransactionEvent.ENDED, transactionEventList);
+            TransactionEvent.Ended, transactionEventList);
 
         StoppedReason stoppedReason = GetStoppedReason(transactionEventList);
 
@@ -150,18 +148,18 @@ public class TransactionDataHandler(IServiceProvider serviceProvider) : ITransac
         List<PhaseDefinition> phases = new();
         phasesOrdered.ForEach(p => phases.Add(BuildPhaseAggregatedValues(p)));
 
-        // The mode comes from the mix of phase states: BIDIRECTION together with CHARGING or
-        // DISCHARGING gives ACDC, BIDIRECTION alone gives BIDIRECTION, CHARGING or DISCHARGING
-        // alone gives AC, and any other set, including unrecognised states, gives DC.
-        bool isBidirectionCharging =
-            phases.Any(x => x.ChargingState == EvChargingState.BIDIRECTION);
-        bool isAcdc = phases.Any(x => x.ChargingState is EvChargingState.CHARGING or EvChargingState.DISCHARGING);
+        // The state comes from the mix of phase states: charging and discharging phases together
+        // give ChargingAndDischarging, charging alone ChargingOnly, discharging alone
+        // DischargingOnly, and neither gives Idle.
+        bool isCharging =
+            phases.Any(x => x.ChargingState is EvChargingState.Charging or EvChargingState.Supercharging);
+        bool isDischarging = phases.Any(x => x.ChargingState == EvChargingState.Discharging);
 
         TransactionChargingState chargingState;
-        if (isBidirectionCharging)
-            chargingState = isAcdc ? TransactionChargingState.ACDC : TransactionChargingState.BIDIRECTION;
+        if (isCharging)
+            chargingState = isDischarging ? TransactionChargingState.ChargingAndDischarging : TransactionChargingState.ChargingOnly;
         else
-            chargingState = isAcdc ? TransactionChargingState.AC : TransactionChargingState.DC;
+            chargingState = isDischarging ? TransactionChargingState.DischargingOnly : TransactionChargingState.Idle;
 
         transaction = transaction with { Phases = phases, State = chargingState };
 
@@ -225,7 +223,7 @@ public class TransactionDataHandler(IServiceProvider serviceProvider) : ITransac
             case TransactionType.AC:
                 // Only a STARTED event sets the start date; later events carry it over from the
                 // previous data of the same type.
-                startDate = request.EventType == TransactionEvent.STARTED
+                startDate = request.EventType == TransactionEvent.Started
                                 ? request.Timestamp
                                 : lastAcTransactionData?.StartDate;
 
@@ -238,7 +236,7 @@ public class TransactionDataHandler(IServiceProvider serviceProvider) : ITransac
                 break;
 
             case TransactionType.DC:
-                startDate = request.EventType == TransactionEvent.STARTED
+                startDate = request.EventType == TransactionEvent.Started
                                 ? request.Timestamp
                                 : lastDcTransactionData?.StartDate;
 
@@ -262,12 +260,12 @@ public class TransactionDataHandler(IServiceProvider serviceProvider) : ITransac
                                                      List<ISelmelixTransactionEventRequest>
                                                          transactionEventListInOrder)
     {
-        if (!(eventType == TransactionEvent.STARTED || eventType == TransactionEvent.ENDED))
+        if (!(eventType == TransactionEvent.Started || eventType == TransactionEvent.Ended))
             return DateTimeOffset.MinValue;
 
         // STARTED takes the earliest matching event and ENDED the latest, both in list order, so
         // repeated start or end events resolve to the outer bounds.
-        ISelmelixTransactionEventRequest? firstOrDefault = eventType == TransactionEvent.STARTED
+        ISelmelixTransactionEventRequest? firstOrDefault = eventType == TransactionEvent.Started
                                                             ? transactionEventListInOrder.Find(x =>
                                                                   x.EventType == eventType)
                                                             : transactionEventListInOrder
@@ -287,7 +285,7 @@ public class TransactionDataHandler(IServiceProvider serviceProvider) : ITransac
 
         // Without a matching event the first or last event in the list is used instead, and
         // MinValue only when the list is empty.
-        return eventType == TransactionEvent.STARTED
+        return eventType == TransactionEvent.Started
                    ? transactionEventListInOrder.FirstOrDefault()?.Timestamp ?? DateTimeOffset.MinValue
                    : transactionEventListInOrder.LastOrDefault()?.Timestamp ?? DateTimeOffset.MinValue;
     }
@@ -295,10 +293,10 @@ public class TransactionDataHandler(IServiceProvider serviceProvider) : ITransac
     private static StoppedReason GetStoppedReason(List<ISelmelixTransactionEventRequest>
                                                       transactionEventList)
     {
-        // The last ENDED event in list order supplies the reason; with none, UNKNOWN is used.
+        // The last Ended event in list order supplies the reason; with none, Other is used.
         ISelmelixTransactionEventRequest? last =
-            transactionEventList.FindLast(x => x.EventType == TransactionEvent.ENDED);
-        return last?.TransactionData.StoppedReason ?? StoppedReason.UNKNOWN;
+            transactionEventList.FindLast(x => x.EventType == TransactionEvent.Ended);
+        return last?.TransactionData.StoppedReason ?? StoppedReason.Other;
     }
 
     private IEnumerable<PhaseDefinition> GetMeterValuesInPhase(

@@ -63,43 +63,43 @@ public abstract record Application : VirtualActor, IApplication {
 public static class ApplicationJsonSerializer
 {
     public static Application? GetApplication(this JsonElement element)
-        => element.GetString(propertyName: "pk") switch {
+        => element.GetString("pk") switch {
                                                            // ClientApplication
                                                            "Actors/Applications/ClientApplications/TorrinixClientApplication" => element.GetTorrinixClientApplication(),
 
                                                            "Actors/Applications/TorrinixApplications/TorrinixApplication" => element.GetTorrinixApplication(),
 
                                                            _ => throw new JsonException(message:
-                                                                                        $"Invalid virtual discriminator: '{element.GetString(propertyName: "pk")}'."),
+                                                                                        $"Invalid virtual discriminator: '{element.GetString("pk")}'."),
                                                        };
 
-    [MethodImpl(options: MethodImplOptions.AggressiveInlining)]
+    [MethodImpl(methodImplOptions: MethodImplOptions.AggressiveInlining)]
     public static Application? GetApplication(this JsonElement element, string propertyName) => element.GetObject(propertyName: propertyName, allocator: element => element.GetApplication());
 
-    [MethodImpl(options: MethodImplOptions.AggressiveInlining)]
+    [MethodImpl(methodImplOptions: MethodImplOptions.AggressiveInlining)]
     public static Application? TryGetApplication(this JsonElement element, string propertyName) => element.TryGetObject(propertyName: propertyName, allocator: element => element.GetApplication());
 
-    [MethodImpl(options: MethodImplOptions.AggressiveInlining)]
+    [MethodImpl(methodImplOptions: MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<Application>? GetApplicationArray(this JsonElement element) => element.GetObjectArray<Application>(allocator: element => element.GetApplication());
 
-    [MethodImpl(options: MethodImplOptions.AggressiveInlining)]
+    [MethodImpl(methodImplOptions: MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<Application>? GetApplicationArray(this JsonElement element, string propertyName) =>
         element.GetObjectArray<Application>(propertyName: propertyName, allocator: element => element.GetApplication());
 
-    [MethodImpl(options: MethodImplOptions.AggressiveInlining)]
+    [MethodImpl(methodImplOptions: MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<Application>? TryGetApplicationArray(this JsonElement element, string propertyName) =>
         element.TryGetObjectArray<Application>(propertyName: propertyName, allocator: element => element.GetApplication());
 
 
     internal static ApplicationController? GetApplicationController(this JsonElement element)
-        => element.GetString(propertyName: "pk") switch {
+        => element.GetString("pk") switch {
                                                            // ClientApplication
                                                            "Actors/Applications/ClientApplications/TorrinixClientApplication" => element.GetTorrinixClientApplicationController(),
 
                                                            "Actors/Applications/TorrinixApplications/TorrinixApplication" => element.GetTorrinixApplicationController(),
 
                                                            _ => throw new JsonException(message:
-                                                                                        $"Invalid virtual discriminator: '{element.GetString(propertyName: "pk")}'."),
+                                                                                        $"Invalid virtual discriminator: '{element.GetString("pk")}'."),
                                                        };
 }
 
@@ -119,7 +119,7 @@ public static class ApplicationXmlSerializer {
     }
 
 
-    [MethodImpl(options: MethodImplOptions.AggressiveInlining)]
+    [MethodImpl(methodImplOptions: MethodImplOptions.AggressiveInlining)]
     public static Application? GetApplicationFromElement(this XmlElement xmlElement,
                                                          string propertyName,
                                                          string? defaultPrefix = null,
@@ -127,10 +127,10 @@ public static class ApplicationXmlSerializer {
                                                         )
         => xmlElement.GetObjectFromElement(propertyName: propertyName,
                                            defaultPrefix: defaultPrefix ?? "ns",
-                                           nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", namespaceURI: "urn:ieee:std:2030.5:ns"),
+                                           nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", defaultNamespace: "urn:ieee:std:2030.5:ns"),
                                            GetApplicationFromElement);
 
-    [MethodImpl(options: MethodImplOptions.AggressiveInlining)]
+    [MethodImpl(methodImplOptions: MethodImplOptions.AggressiveInlining)]
     public static Application? TryGetApplicationFromElement(this XmlElement xmlElement,
                                                             string propertyName,
                                                             string? defaultPrefix = null,
@@ -138,10 +138,10 @@ public static class ApplicationXmlSerializer {
                                                            )
         => xmlElement.TryGetObjectFromElement(propertyName: propertyName,
                                               defaultPrefix: defaultPrefix ?? "ns",
-                                              nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", namespaceURI: "urn:ieee:std:2030.5:ns"),
+                                              nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", defaultNamespace: "urn:ieee:std:2030.5:ns"),
                                               GetApplicationFromElement);
 
-    [MethodImpl(options: MethodImplOptions.AggressiveInlining)]
+    [MethodImpl(methodImplOptions: MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<Application>? GetApplicationArrayFromElement(this XmlElement xmlElement,
                                                                              string propertyName,
                                                                              string? defaultPrefix = null,
@@ -149,10 +149,10 @@ public static class ApplicationXmlSerializer {
                                                                             )
         => xmlElement.GetObjectArrayFromElement(propertyName: propertyName,
                                                 defaultPrefix: defaultPrefix ?? "ns",
-                                                nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", namespaceURI: "urn:ieee:std:2030.5:ns"),
+                                                nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", defaultNamespace: "urn:ieee:std:2030.5:ns"),
                                                 GetApplicationFromElement);
 
-    [MethodImpl(options: MethodImplOptions.AggressiveInlining)]
+    [MethodImpl(methodImplOptions: MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<Application>? TryGetApplicationArrayFromElement(this XmlElement xmlElement,
                                                                                 string propertyName,
                                                                                 string? defaultPrefix = null,
@@ -160,6 +160,6 @@ public static class ApplicationXmlSerializer {
                                                                                )
         => xmlElement.TryGetObjectArrayFromElement(propertyName: propertyName,
                                                    defaultPrefix: defaultPrefix ?? "ns",
-                                                   nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", namespaceURI: "urn:ieee:std:2030.5:ns"),
+                                                   nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", defaultNamespace: "urn:ieee:std:2030.5:ns"),
                                                    GetApplicationFromElement);
 }

@@ -2,11 +2,8 @@ using Torrinix.Actors.Applications.TorrinixApplications;
 using Torrinix.Actors.Applications.ClientApplications;
 using Torrinix.Actors.Applications.Edges;
 using Torrinix.Actors.Authorization;
-using Torrinix.Actors.Organizations;
-using Torrinix.Actors.Organizations.Hosted;
 using Torrinix.Actors.Requests;
 using Torrinix.Actors.Responses;
-using Torrinix.Extensions;
 using Torrinix.Graph;
 using Torrinix.Graph.Edges;
 using Torrinix.Graph.Vertices;
@@ -22,7 +19,6 @@ using Microsoft.Graph;
 using System.Linq.Expressions;
 using System.Runtime.CompilerServices;
 using System.Text.Json;
-using Torrinix.Graph.Persistence;
 
 namespace Torrinix.Actors.Applications;
 
@@ -80,7 +76,7 @@ public abstract record ApplicationController : VirtualActorController, IApplicat
         // The factory only works if TOut has a public constructor taking exactly (string, Guid,
         // string, Guid, Guid); otherwise the guard fails here, once per closed type, when the
         // static field that holds the factory is initialized.
-        var constructor = Guard.Verify.IsNotNull(typeof(TOut).GetConstructor(new[] { typeof(string), typeof(Guid), typeof(string), typeof(Guid), typeof(Guid) }), nameof(Type.GetConstructor));
+        var constructor = Guard.Verify.IsNotNull(typeof(TOut).GetConstructor(new[] { typeof(string), typeof(Guid), typeof(string), typeof(Guid), typeof(Guid) }), nameof(System.Type.GetConstructor));
         // Parameter order must match the constructor: assignment id, edge id, related partition
         // key, sink id, vertex id. Note that the lambda signature lists sinkId before
         // relatedPartitionKey's position is reused, so callers pass (assignmentId, newId,
@@ -294,7 +290,7 @@ public abstract record ApplicationController : VirtualActorController, IApplicat
         /// Matches an edge whose relationship discriminator is any of the four application role
         /// types.
         /// </summary>
-        private static readonly Expression<Func<ApplicationRole, bool>> IsInRole =
+        internal static readonly Expression<Func<ApplicationRole, bool>> IsInRole =
             e => e.Relationship == GraphTypeExtensions.DiscriminatorForType<Edges.Administrator>() ||
                  e.Relationship == GraphTypeExtensions.DiscriminatorForType<Edges.Contributor>() ||
                  e.Relationship == GraphTypeExtensions.DiscriminatorForType<Edges.Reader>() ||
@@ -351,6 +347,13 @@ public abstract record ApplicationController : VirtualActorController, IApplicat
         /// </summary>
         public record CollectionRequest<T> : EdgeCollectionRequest<ApplicationRole, T, CollectionRequest<T>> where T : Vertex, ITorrinixPrincipal
         {
+            /// <summary>
+            /// Restricts edges to the outgoing role edges of the application.
+            /// </summary>
+            internal CollectionRequest(Guid controllerId, TorrinixGraphClient torrinixGraphClient, ResourceAllocator<T> allocator) : base(controllerId, torrinixGraphClient, IsInRole, allocator, EdgeType.Out)
+            {
+            }
+
             /// <summary>
             /// Adds an edge from this application to the specified principal or group.
             /// </summary>
@@ -446,6 +449,13 @@ public abstract record ApplicationController : VirtualActorController, IApplicat
         public record CollectionRequest<T> : EdgeCollectionRequest<TOut, T, CollectionRequest<T>> where T : Vertex, ITorrinixPrincipal
         {
             /// <summary>
+            /// Restricts edges to the outgoing edges of the role <typeparamref name="TOut"/>.
+            /// </summary>
+            internal CollectionRequest(Guid controllerId, TorrinixGraphClient torrinixGraphClient, ResourceAllocator<T> allocator) : base(controllerId, torrinixGraphClient, e => e.Relationship == GraphTypeExtensions.DiscriminatorForType<TOut>(), allocator, EdgeType.Out)
+            {
+            }
+
+            /// <summary>
             /// Adds an edge from this application to the specified principal or group.
             /// </summary>
             /// <param name="target">
@@ -461,7 +471,7 @@ public abstract record ApplicationController : VirtualActorController, IApplicat
                 {
                     // Roles cannot be granted on unmanaged applications, so the request is
                     // rejected before any actor message or directory call is made.
-                    if (TorrinixGraphClient.TorrinixContext.TenantId.IsUnmanagedApplication(ControllerId))
+                    if (GraphServiceClientExtensions.IsUnmanagedApplication(TorrinixGraphClient.TorrinixContext.TenantId, ControllerId))
                     {
                         throw RequestException.BadRequest("Cannot assign roles to unmanaged applications.");
                     }
@@ -470,11 +480,11 @@ public abstract record ApplicationController : VirtualActorController, IApplicat
                     // when a later step throws.
                     await using var controller = await SafeGetControllerAsync(GetControllerAsync).ConfigureAwait(false);
                     var role = new RoleRequest(target.Id, RoleQualifierForRole<TOut>());
-                    var request = new AddToRoleRequestMessage(controller.Context.ConnectedResponse, ControllerId, role);
+                    var request = new Torrinix.Actors.Requests.AddToRoleRequestMessage(controller.Context.ConnectedResponse, ControllerId, role);
                     // The actor must record the role first; the boolean response is not checked
                     // here, so a failed actor update does not stop the directory assignment and
                     // edge creation that follow.
-                    await controller.HandleRequestAsync<AddToRoleRequestMessage, BooleanResponseMessage>(request, controller.OnAddPrincipalToRoleAsyncAsync, BooleanResponseMessage.ForException, cancellationToken).ConfigureAwait(false);
+                    await controller.HandleRequestAsync<Torrinix.Actors.Requests.AddToRoleRequestMessage, BooleanResponseMessage>(request, controller.OnAddPrincipalToRoleAsyncAsync, BooleanResponseMessage.ForException, cancellationToken).ConfigureAwait(false);
 
                     // Get the AppRoleAssignment, create the role assignment association
                     var appRoleAssignmentId = await TorrinixGraphClient.Applications[ControllerId].ServicePrincipals[TorrinixGraphClient.TorrinixContext.TenantId].Request().AddPrincipalToRoleAsync(target, RoleQualifierForRole<TOut>()).ConfigureAwait(false);
@@ -509,15 +519,15 @@ public abstract record ApplicationController : VirtualActorController, IApplicat
                 {
                     // Same guard as when adding: unmanaged applications have no role state to
                     // remove.
-                    if (TorrinixGraphClient.TorrinixContext.TenantId.IsUnmanagedApplication(ControllerId))
+                    if (GraphServiceClientExtensions.IsUnmanagedApplication(TorrinixGraphClient.TorrinixContext.TenantId, ControllerId))
                     {
                         throw RequestException.BadRequest("Cannot remove roles to unmanaged applications.");
                     }
 
                     await using var controller = await SafeGetControllerAsync(GetControllerAsync).ConfigureAwait(false);
                     var role = new RoleRequest(target.Id, RoleQualifierForRole<TOut>());
-                    var request = new RemoveFromRoleRequestMessage(controller.Context.ConnectedResponse, ControllerId, role);
-                    var response = await controller.HandleRequestAsync<RemoveFromRoleRequestMessage, BooleanResponseMessage>(request, controller.OnRemovePrincipalFromRoleAsync, BooleanResponseMessage.ForException, cancellationToken).ConfigureAwait(false);
+                    var request = new Torrinix.Actors.Requests.RemoveFromRoleRequestMessage(controller.Context.ConnectedResponse, ControllerId, role);
+                    var response = await controller.HandleRequestAsync<Torrinix.Actors.Requests.RemoveFromRoleRequestMessage, BooleanResponseMessage>(request, controller.OnRemovePrincipalFromRoleAsync, BooleanResponseMessage.ForException, cancellationToken).ConfigureAwait(false);
                     // Unlike adding, a failed actor response stops here, so graph edges are only
                     // removed once the actor has dropped the role.
                     response.EnsureSuccess();
@@ -559,8 +569,8 @@ public abstract record ApplicationController : VirtualActorController, IApplicat
                 {
                     await using var controller = await SafeGetControllerAsync(GetControllerAsync).ConfigureAwait(false);
                     var role = new RoleRequest(target.Id, RoleQualifierForRole<TOut>());
-                    var request = new AddToRoleRequestMessage(controller.Context.ConnectedResponse, ControllerId, role);
-                    await controller.HandleRequestAsync<AddToRoleRequestMessage, BooleanResponseMessage>(request, controller.OnAddPrincipalToRoleAsyncAsync, BooleanResponseMessage.ForException, cancellationToken).ConfigureAwait(false);
+                    var request = new Torrinix.Actors.Requests.AddToRoleRequestMessage(controller.Context.ConnectedResponse, ControllerId, role);
+                    await controller.HandleRequestAsync<Torrinix.Actors.Requests.AddToRoleRequestMessage, BooleanResponseMessage>(request, controller.OnAddPrincipalToRoleAsyncAsync, BooleanResponseMessage.ForException, cancellationToken).ConfigureAwait(false);
 
                     // Create the role assignment association
                     var @out = CreateOut(appRoleAssignmentId, Guid.NewGuid(), target.Type, target.Id, ControllerId);
@@ -657,7 +667,7 @@ public abstract record ApplicationController : VirtualActorController, IApplicat
             /// <param name="cancellationToken">
             /// The cancellation token.
             /// </param>
-            public async Task<(Microsoft.Graph.ServicePrincipal ServicePrincipal, AppRoleAssignment AppRoleAssignment)> CreateIfNotExistsAsync(Application application, CancellationToken cancellationToken = default)
+            public async Task<(Microsoft.Graph.Models.ServicePrincipal ServicePrincipal, Microsoft.Graph.Models.AppRoleAssignment AppRoleAssignment)> CreateIfNotExistsAsync(Application application, CancellationToken cancellationToken = default)
             {
                 using var operation = Torrinix.Telemetry.Telemetry.TrackOperation<ApplicationController>();
                 try

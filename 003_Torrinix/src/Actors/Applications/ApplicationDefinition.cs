@@ -84,23 +84,23 @@ public static class ApplicationDefinitionJsonSerializer
     /// single concrete type. The result is never null, but the nullable return keeps the signature
     /// in line with the allocator helpers.
     /// </summary>
-    [MethodImpl(options: MethodImplOptions.AggressiveInlining)]
+    [MethodImpl(methodImplOptions: MethodImplOptions.AggressiveInlining)]
     public static ApplicationDefinition? GetApplicationDefinition(this JsonElement element) => new ApplicationDefinition(json: element);
 
-    [MethodImpl(options: MethodImplOptions.AggressiveInlining)]
+    [MethodImpl(methodImplOptions: MethodImplOptions.AggressiveInlining)]
     public static ApplicationDefinition? GetApplicationDefinition(this JsonElement element, string propertyName) => element.GetObject(propertyName: propertyName, allocator: element => element.GetApplicationDefinition());
 
-    [MethodImpl(options: MethodImplOptions.AggressiveInlining)]
+    [MethodImpl(methodImplOptions: MethodImplOptions.AggressiveInlining)]
     public static ApplicationDefinition? TryGetApplicationDefinition(this JsonElement element, string propertyName) => element.TryGetObject(propertyName: propertyName, allocator: element => element.GetApplicationDefinition());
 
-    [MethodImpl(options: MethodImplOptions.AggressiveInlining)]
+    [MethodImpl(methodImplOptions: MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<ApplicationDefinition>? GetApplicationDefinitionArray(this JsonElement element) => element.GetObjectArray<ApplicationDefinition>(allocator: element => element.GetApplicationDefinition());
 
-    [MethodImpl(options: MethodImplOptions.AggressiveInlining)]
+    [MethodImpl(methodImplOptions: MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<ApplicationDefinition>? GetApplicationDefinitionArray(this JsonElement element, string propertyName) =>
         element.GetObjectArray<ApplicationDefinition>(propertyName: propertyName, allocator: element => element.GetApplicationDefinition());
 
-    [MethodImpl(options: MethodImplOptions.AggressiveInlining)]
+    [MethodImpl(methodImplOptions: MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<ApplicationDefinition>? TryGetApplicationDefinitionArray(this JsonElement element, string propertyName) =>
         element.TryGetObjectArray<ApplicationDefinition>(propertyName: propertyName, allocator: element => element.GetApplicationDefinition());
 }
@@ -111,16 +111,16 @@ public static class ApplicationDefinitionXmlSerializer {
     /// 2030.5 namespace. A caller passing a different prefix without a manager therefore gets a
     /// manager that still only binds "ns".
     /// </summary>
-    [MethodImpl(options: MethodImplOptions.AggressiveInlining)]
+    [MethodImpl(methodImplOptions: MethodImplOptions.AggressiveInlining)]
     public static ApplicationDefinition? GetApplicationDefinitionFromElement(this XmlElement xmlElement, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-        => new(xmlElement: xmlElement, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", namespaceURI: "urn:ieee:std:2030.5:ns"));
+        => new(xmlElement: xmlElement, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", defaultNamespace: "urn:ieee:std:2030.5:ns"));
 
 
     /// <summary>
     /// Reads the named child element and hands it to the overload above; the Try variants below use
     /// the Try helpers for an absent property.
     /// </summary>
-    [MethodImpl(options: MethodImplOptions.AggressiveInlining)]
+    [MethodImpl(methodImplOptions: MethodImplOptions.AggressiveInlining)]
     public static ApplicationDefinition? GetApplicationDefinitionFromElement(this XmlElement xmlElement,
                                                                              string propertyName,
                                                                              string? defaultPrefix = null,
@@ -128,10 +128,10 @@ public static class ApplicationDefinitionXmlSerializer {
                                                                             )
         => xmlElement.GetObjectFromElement(propertyName: propertyName,
                                            defaultPrefix: defaultPrefix ?? "ns",
-                                           nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", namespaceURI: "urn:ieee:std:2030.5:ns"),
+                                           nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", defaultNamespace: "urn:ieee:std:2030.5:ns"),
                                            GetApplicationDefinitionFromElement);
 
-    [MethodImpl(options: MethodImplOptions.AggressiveInlining)]
+    [MethodImpl(methodImplOptions: MethodImplOptions.AggressiveInlining)]
     public static ApplicationDefinition? TryGetApplicationDefinitionFromElement(this XmlElement xmlElement,
                                                                                 string propertyName,
                                                                                 string? defaultPrefix = null,
@@ -139,14 +139,14 @@ public static class ApplicationDefinitionXmlSerializer {
                                                                                )
         => xmlElement.TryGetObjectFromElement(propertyName: propertyName,
                                               defaultPrefix: defaultPrefix ?? "ns",
-                                              nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", namespaceURI: "urn:ieee:std:2030.5:ns"),
+                                              nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", defaultNamespace: "urn:ieee:std:2030.5:ns"),
                                               GetApplicationDefinitionFromElement);
 
     /// <summary>
     /// Each array item is built with the single-element overload, so every item is parsed with the
     /// same prefix and manager.
     /// </summary>
-    [MethodImpl(options: MethodImplOptions.AggressiveInlining)]
+    [MethodImpl(methodImplOptions: MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<ApplicationDefinition>? GetApplicationDefinitionArrayFromElement(this XmlElement xmlElement,
                                                                                                  string propertyName,
                                                                                                  string? defaultPrefix = null,
@@ -154,10 +154,10 @@ public static class ApplicationDefinitionXmlSerializer {
                                                                                                 )
         => xmlElement.GetObjectArrayFromElement(propertyName: propertyName,
                                                 defaultPrefix: defaultPrefix ?? "ns",
-                                                nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", namespaceURI: "urn:ieee:std:2030.5:ns"),
+                                                nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", defaultNamespace: "urn:ieee:std:2030.5:ns"),
                                                 GetApplicationDefinitionFromElement);
 
-    [MethodImpl(options: MethodImplOptions.AggressiveInlining)]
+    [MethodImpl(methodImplOptions: MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<ApplicationDefinition>? TryGetApplicationDefinitionArrayFromElement(this XmlElement xmlElement,
                                                                                                     string propertyName,
                                                                                                     string? defaultPrefix = null,
@@ -165,6 +165,6 @@ public static class ApplicationDefinitionXmlSerializer {
                                                                                                    )
         => xmlElement.TryGetObjectArrayFromElement(propertyName: propertyName,
                                                    defaultPrefix: defaultPrefix ?? "ns",
-                                                   nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", namespaceURI: "urn:ieee:std:2030.5:ns"),
+                                                   nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", defaultNamespace: "urn:ieee:std:2030.5:ns"),
                                                    GetApplicationDefinitionFromElement);
 }

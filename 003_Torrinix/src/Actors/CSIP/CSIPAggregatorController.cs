@@ -37,7 +37,7 @@ namespace Torrinix.Actors.CSIP
     /// Represents a CSIP Aggregator controller.
     /// </summary>
     [SuppressMessage("ReSharper", "ConvertClosureToMethodGroup")]
-    [SuppressMessage("CodeQuality", "CA1822:Mark members as static", Justification = Justifications.Json)]
+    [SuppressMessage("CodeQuality", "CA1822:Mark members as static", Justification = "Json")]
     public sealed record CSIPAggregatorController
         : VirtualActorController, ICSIPAggregator
     {
@@ -206,7 +206,7 @@ namespace Torrinix.Actors.CSIP
                 // seconds for the next handler. Any failure, including a timeout, is tracked and
                 // returned as an error response rather than thrown.
                 return await forwarder.NextAsync<ResetAggregatorRequestMessage, BooleanResponseMessage>(
-                    message: message,
+                    request: message,
                     timeout: TimeSpan.FromSeconds(30),
                     cancellationToken: cancellationToken);
             }
@@ -215,7 +215,7 @@ namespace Torrinix.Actors.CSIP
                 operation.TrackException(exception);
                 return BooleanResponseMessage.ForException(
                     request: message,
-                    error: RequestException.FromException(exception));
+                    e: RequestException.FromException(exception));
             }
         }
 
@@ -253,7 +253,7 @@ namespace Torrinix.Actors.CSIP
             /// <summary>
             /// Gets a <see cref="UtilityController"/> instance.
             /// </summary>
-            [SuppressMessage("Minor Code Smell", "S109", Justification = ArgumentExceptions.MagicNumber)]
+            [SuppressMessage("Minor Code Smell", "S109", Justification = "Magic number")]
             public UtilityController.RequestBuilder Utility
             {
                 // Each child builder is created on first access and cached for the lifetime of
@@ -335,17 +335,17 @@ namespace Torrinix.Actors.CSIP
                             // sent to the controller. The exception is tracked and rethrown by the
                             // catch below.
                             await this.EnsureHesApplicationTypeAsync(updatedAggregator.HesApplicationId.Value,
-                                HesApplicationType.DerFlexibilityApp);
+                                HesApplicationType.DerFlexibility);
                         }
                         
                         var updateVertexRequest = new UpdateVertexRequestMessage(
-                            message: controller.Context.ConnectedResponse,
-                            partitionKey: Id,
-                            updatedVertex: updatedAggregator);
+                            correlation: controller.Context.ConnectedResponse,
+                            actorId: Id,
+                            request: updatedAggregator);
 
                         var response = await controller.HandleRequestAsync<UpdateVertexRequestMessage, BooleanResponseMessage>(
-                            message: updateVertexRequest,
-                            action: controller.OnUpdateAsync,
+                            request: updateVertexRequest,
+                            handler: controller.OnUpdateAsync,
                             errorHandler: static (message, error) => BooleanResponseMessage.ForException(message, error),
                             cancellationToken: cancellationToken);
 
@@ -381,13 +381,13 @@ namespace Torrinix.Actors.CSIP
                             await Graph.CollectionRequest.SafeGetControllerAsync<CSIPAggregatorController>(GetControllerAsync);
 
                         var request = new ResetAggregatorRequestMessage(
-                            message: controller.Context.ConnectedResponse,
-                            partitionKey: controller.Id,
+                            correlation: controller.Context.ConnectedResponse,
+                            actorId: controller.Id,
                             request: message);
 
                         var response = await controller.HandleRequestAsync<ResetAggregatorRequestMessage, BooleanResponseMessage>(
-                            message: request,
-                            action: controller.OnResetAsync,
+                            request: request,
+                            handler: controller.OnResetAsync,
                             errorHandler: static (message, error) => BooleanResponseMessage.ForException(message, error),
                             cancellationToken: cancellationToken);
 
@@ -410,10 +410,10 @@ namespace Torrinix.Actors.CSIP
                     // with the identifier, the second when it exists but is not of the required
                     // type.
                     Guard.Throw.ArgumentException(application is null,
-                        SR.Format(Strings.ArgumentException_HesApplicationNotFound, applicationId));
+                        string.Format(Strings.ArgumentException_HesApplicationNotFound, applicationId));
                     
                     Guard.Throw.ArgumentException(application.AppType != hesApplicationType,
-                        SR.Format(Strings.ArgumentException_InvalidHesApplicationType, applicationId, hesApplicationType));
+                        string.Format(Strings.ArgumentException_InvalidHesApplicationType, applicationId, hesApplicationType));
                 }
 
                 /// <summary>
@@ -462,18 +462,18 @@ namespace Torrinix.Actors.CSIP
                 // pair can be matched from either partition. They are written together in the
                 // single AddAsync call below.
                 var edgeDevice = new Torrinix.Actors.CSIP.Edges.Device(
-                    createdDate: DateTimeOffset.UtcNow,
+                    effectiveStartDate: DateTimeOffset.UtcNow,
                     id: Guid.NewGuid(),
-                    lfdi: selmelixDevice.LFDI,
-                    relatedPartitionKey: Graph.GraphTypeExtensions.DiscriminatorForType<SelmelixDevice>(),
+                    lFDI: selmelixDevice.LFDI,
+                    relatedPartitionKey: Graph.GraphTypeExtensions.DiscriminatorForType<Devices.Selmelix.SelmelixDevice>(),
                     sinkId: selmelixDevice.DeviceId,
-                    sourceId: Id);
+                    vertexId: Id);
                 
                 var aggregator = new Devices.Edges.CSIPAggregator(
                     id: edgeDevice.Id,
-                    sourceType: Type,
+                    relatedPartitionKey: Type,
                     sinkId: selmelixDevice.DeviceId,
-                    sourceId: Id);
+                    vertexId: Id);
                 
                 // Both edges go in one call with the same token, so the returned result covers the
                 // pair.
@@ -492,7 +492,7 @@ namespace Torrinix.Actors.CSIP
                 operation.TrackException(exception);
                 return BooleanResponseMessage.ForException(
                     request: message,
-                    error: RequestException.FromException(exception));
+                    e: RequestException.FromException(exception));
             }
         }
                     
@@ -538,7 +538,7 @@ namespace Torrinix.Actors.CSIP
                 operation.TrackException(exception);
                 return BooleanResponseMessage.ForException(
                     request: message,
-                    error: RequestException.FromException(exception));
+                    e: RequestException.FromException(exception));
             }
         }
                     
@@ -579,7 +579,7 @@ namespace Torrinix.Actors.CSIP
                 operation.TrackException(exception);
                 return BooleanResponseMessage.ForException(
                     request: message,
-                    error: RequestException.FromException(exception));
+                    e: RequestException.FromException(exception));
             }
         }
 
@@ -601,15 +601,15 @@ namespace Torrinix.Actors.CSIP
             /// Prepares a <see cref="CollectionRequest{T}"/>.
             /// </summary>
             /// <returns>A <see cref="CollectionRequest{T}"/> that can be used to interact with the <see cref="SelmelixDevice"/> collection.</returns>
-            public CollectionRequest<SelmelixDevice> Request()
+            public CollectionRequest<Devices.Selmelix.SelmelixDevice> Request()
             {
-                return new CollectionRequest<SelmelixDevice>(controllerId, torrinixGraphClient, SelmelixDeviceJsonSerializer.GetSelmelixDevice);
+                return new CollectionRequest<Devices.Selmelix.SelmelixDevice>(controllerId, torrinixGraphClient, Devices.Selmelix.SelmelixDeviceJsonSerializer.GetSelmelixDevice);
             }
 
             [SuppressMessage("Design", "CA1034:Nested types should not be visible", Justification = "Access to builder method.")]
             internal CollectionRequest<SelmelixDeviceController> Controller()
             {
-                return new CollectionRequest<SelmelixDeviceController>(controllerId, torrinixGraphClient, SelmelixDeviceJsonSerializer.GetSelmelixDeviceController);
+                return new CollectionRequest<SelmelixDeviceController>(controllerId, torrinixGraphClient, Devices.Selmelix.SelmelixDeviceJsonSerializer.GetSelmelixDeviceController);
             }
 
             /// <summary>
@@ -667,13 +667,13 @@ namespace Torrinix.Actors.CSIP
                             .ConfigureAwait(false);
                     
                         var request = new AddSelmelixDeviceRequestMessage(
-                            message: controller.Context.ConnectedResponse,
-                            partitionKey: controller.Id,
+                            correlation: controller.Context.ConnectedResponse,
+                            actorId: controller.Id,
                             request: deviceRequest);
                     
                         var response = await controller.HandleRequestAsync<AddSelmelixDeviceRequestMessage, BooleanResponseMessage>(
-                                message: request,
-                                action: controller.OnAddSelmelixDeviceAsync,
+                                request: request,
+                                handler: controller.OnAddSelmelixDeviceAsync,
                                 errorHandler: static (message, error) => BooleanResponseMessage.ForException(message, error),
                                 cancellationToken: cancellationToken)
                             .ConfigureAwait(false);
@@ -705,13 +705,13 @@ namespace Torrinix.Actors.CSIP
                             .ConfigureAwait(false);
                     
                         var request = new RemoveSelmelixDeviceRequestMessage(
-                            message: controller.Context.ConnectedResponse,
-                            partitionKey: controller.Id,
+                            correlation: controller.Context.ConnectedResponse,
+                            actorId: controller.Id,
                             request: deviceRequest);
                     
                         var response = await controller.HandleRequestAsync<RemoveSelmelixDeviceRequestMessage, BooleanResponseMessage>(
-                                message: request,
-                                action: controller.OnRemoveSelmelixDeviceAsync,
+                                request: request,
+                                handler: controller.OnRemoveSelmelixDeviceAsync,
                                 errorHandler: static (message, error) => BooleanResponseMessage.ForException(message, error),
                                 cancellationToken: cancellationToken)
                             .ConfigureAwait(false);
@@ -737,13 +737,13 @@ namespace Torrinix.Actors.CSIP
                             .ConfigureAwait(false);
 
                         var request = new UpdateDeviceConfigurationRequestMessage(
-                            message: controller.Context.ConnectedResponse,
-                            partitionKey: controller.Id,
+                            correlation: controller.Context.ConnectedResponse,
+                            actorId: controller.Id,
                             request: deviceRequest);
 
                         var response = await controller.HandleRequestAsync<UpdateDeviceConfigurationRequestMessage, BooleanResponseMessage>(
-                                message: request,
-                                action: controller.OnUpdateConfigurationAsync,
+                                request: request,
+                                handler: controller.OnUpdateConfigurationAsync,
                                 errorHandler: static (message, error) => BooleanResponseMessage.ForException(message, error),
                                 cancellationToken: cancellationToken)
                             .ConfigureAwait(false);
@@ -764,7 +764,7 @@ namespace Torrinix.Actors.CSIP
                     // CancellationToken.None is passed here rather than the method's token, so the
                     // cancellationToken argument has no effect on this resolve.
                     var cp = await ResolveAsync(
-                    edge => edge.RelatedPartitionKey == Graph.GraphTypeExtensions.DiscriminatorForType<SelmelixDevice>(),
+                    edge => edge.RelatedPartitionKey == Graph.GraphTypeExtensions.DiscriminatorForType<Devices.Selmelix.SelmelixDevice>(),
                         CancellationToken.None).ConfigureAwait(false);
 
                     foreach (var node in cp)
@@ -777,8 +777,8 @@ namespace Torrinix.Actors.CSIP
                             // indexer lets the later one overwrite the earlier, so each LFDI maps
                             // to exactly one sink and configuration.
                             assignments[mirrorUsage.LFDI] = new CSIPSelmelixAssignment(
-                                sinkId: mirrorUsage.SinkId,
-                                configuration: mirrorUsage.MirrorUsagePoints);
+                                deviceId: mirrorUsage.SinkId,
+                                mirrorUsagePoints: mirrorUsage.MirrorUsagePoints);
                         }
                     }
                     
@@ -880,16 +880,12 @@ namespace Torrinix.Actors.CSIP
                         endpoint: csipAggregator.Endpoint,
                         name: csipAggregator.Name,
                         roleScopes: null,
-                        accountId: TorrinixGraphClient.TorrinixContext.AccountId,
+                        ownerId: TorrinixGraphClient.TorrinixContext.AccountId,
                         changeFeedFrom: default,
                         derServerRootCertificate: default,
-                        eventArguments: null,
                         hesApplicationId: default,
                         isStopped: default,
-                        isEnabled: default,
-                        pollRates: Array.Empty<IPollRate>(),
-                        start: default,
-                        accounts: null));
+                        pollRates: Array.Empty<IPollRate>()));
                 }
             }
         }

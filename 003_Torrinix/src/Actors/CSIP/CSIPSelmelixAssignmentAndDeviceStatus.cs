@@ -80,9 +80,9 @@ public sealed record CSIPSelmelixAssignmentAndDeviceStatus : ICSIPSelmelixAssign
 
     public async ValueTask WriteXmlElementsAsync(XmlWriter writer)
     {
-        await writer.SafeWriteStringToElementAsync(@"alarmStatus", value: AlarmStatus).ConfigureAwait(false);
-        await writer.WriteObjectToElementAsync(@"selmelixAssignment", pocoObject: SelmelixAssignment).ConfigureAwait(false);
-        await writer.SafeWriteObjectToElementAsync(@"selmelixDeviceStatus", pocoObject: SelmelixDeviceStatus).ConfigureAwait(false);
+        await writer.SafeWriteStringToElementAsync(@"alarmStatus", null, null, AlarmStatus).ConfigureAwait(false);
+        await writer.WriteObjectToElementAsync(@"selmelixAssignment", null, null, SelmelixAssignment).ConfigureAwait(false);
+        await writer.SafeWriteObjectToElementAsync(@"selmelixDeviceStatus", null, null, SelmelixDeviceStatus).ConfigureAwait(false);
     }
     /// <summary>
     /// Audible Indicator of Alarm: “on” or “off”

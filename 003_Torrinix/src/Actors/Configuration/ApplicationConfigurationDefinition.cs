@@ -132,10 +132,10 @@ namespace Torrinix.Actors.Configuration
 			// type added to the enum but not listed here, throws JsonException.
 			return (element.GetHesApplicationType("type")) switch
 			{
-				HesApplicationType.DerFlexibilityApp => element.GetDerFlexibilityAppConfigurationDefinition(),
-				HesApplicationType.EvAvailabilityForecastApp => element.GetEvAvailabilityForecastAppConfigurationDefinition(),
-				HesApplicationType.LoadForecastApp => element.GetLoadForecastAppConfigurationDefinition(),
-				HesApplicationType.SolarForecastApp => element.GetSolarForecastAppConfigurationDefinition(),
+				HesApplicationType.DerFlexibility => element.GetDerFlexibilityAppConfigurationDefinition(),
+				HesApplicationType.EvAvailabilityForecast => element.GetEvAvailabilityForecastAppConfigurationDefinition(),
+				HesApplicationType.LoadForecast => element.GetLoadForecastAppConfigurationDefinition(),
+				HesApplicationType.SolarForecast => element.GetSolarForecastAppConfigurationDefinition(),
 				_ => throw new JsonException($"Invalid virtual discriminator: '{element.GetHesApplicationType("type")}'.")
 
 			};
@@ -177,10 +177,10 @@ namespace Torrinix.Actors.Configuration
 			{
 				// The caller's nsmgr is passed through unchanged, even when it is null, rather
 				// than the manager built above.
-				case HesApplicationType.DerFlexibilityApp: return xmlElement.GetDerFlexibilityAppConfigurationDefinitionFromElement(defaultPrefix ?? "ns", nsmgr);
-				case HesApplicationType.EvAvailabilityForecastApp: return xmlElement.GetEvAvailabilityForecastAppConfigurationDefinitionFromElement(defaultPrefix ?? "ns", nsmgr);
-				case HesApplicationType.LoadForecastApp: return xmlElement.GetLoadForecastAppConfigurationDefinitionFromElement(defaultPrefix ?? "ns", nsmgr);
-				case HesApplicationType.SolarForecastApp: return xmlElement.GetSolarForecastAppConfigurationDefinitionFromElement(defaultPrefix ?? "ns", nsmgr);
+				case HesApplicationType.DerFlexibility: return xmlElement.GetDerFlexibilityAppConfigurationDefinitionFromElement(defaultPrefix ?? "ns", nsmgr);
+				case HesApplicationType.EvAvailabilityForecast: return xmlElement.GetEvAvailabilityForecastAppConfigurationDefinitionFromElement(defaultPrefix ?? "ns", nsmgr);
+				case HesApplicationType.LoadForecast: return xmlElement.GetLoadForecastAppConfigurationDefinitionFromElement(defaultPrefix ?? "ns", nsmgr);
+				case HesApplicationType.SolarForecast: return xmlElement.GetSolarForecastAppConfigurationDefinitionFromElement(defaultPrefix ?? "ns", nsmgr);
 				// The discriminator is read a second time just to build the message, so the text
 				// shows the same unsupported value that failed the switch.
 				default: throw new JsonException($"Invalid virtual discriminator: '{xmlElement.GetHesApplicationTypeFromElement("type", defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix ?? "ns"))}'.");

@@ -6,7 +6,6 @@ using Torrinix.Actors.Companies.Support;
 using Torrinix.Actors.Devices.AutomaticTransferSwitches;
 using Torrinix.Actors.Devices.Selmelix;
 using Torrinix.Actors.Devices.Selmelix.Protocol.OCPP;
-using Torrinix.Actors.Devices.Selmelix.Protocol.OCPP.Messages;
 using Torrinix.Actors.Devices.EnergyStorageSystem;
 using Torrinix.Actors.Devices.HomeEnergyMonitor;
 using Torrinix.Actors.Devices.SolarPanels;

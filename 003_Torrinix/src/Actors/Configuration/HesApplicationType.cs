@@ -17,20 +17,30 @@ public enum HesApplicationType
     /// <summary>
     /// A `HES Load Forecast` application provides load and on-peak forecasts given an hourly planning horizon.
     /// </summary>
-    LoadForecastApp,
+    LoadForecast,
 
     /// <summary>
     /// A `HES Solar Forecast` application provides solar production forecasts based on a planning horizon and production location.
     /// </summary>
-    SolarForecastApp,
+    SolarForecast,
 
     /// <summary>
     /// A `EV Availability Forecast` application provides EV availability forecasts based on a planning horizon and daily and weekly histories.
     /// </summary>
-    EvAvailabilityForecastApp,
+    EvAvailabilityForecast,
 
     /// <summary>
     /// A `DER Flexibility` enables DER Service Providers to optimize DER commitments to specific grid services
     /// </summary>
-    DerFlexibilityApp
+    DerFlexibility,
+
+    /// <summary>
+    /// An application that comes with its own user interface.
+    /// </summary>
+    AppWithUi,
+
+    /// <summary>
+    /// An application that runs locally on the device.
+    /// </summary>
+    Local
 }

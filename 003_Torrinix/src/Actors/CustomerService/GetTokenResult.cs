@@ -8,7 +8,6 @@ using System.Xml;
 using System.Xml.Serialization;
 using Torrinix.Graph;
 using Torrinix.Text.Json;
-using Torrinix.Xml.Serialization;
 
 namespace Torrinix.Actors.CustomerService;
 

@@ -101,12 +101,12 @@ namespace Torrinix.Actors.CustomerService
 
         public async ValueTask WriteXmlElementsAsync(XmlWriter writer)
         {
-            await writer.SafeWriteObjectArrayToElementAsync("assetList", prefix: default, ns: default, this.Asset).ConfigureAwait(false);
-            await writer.SafeWriteStringToElementAsync("inst_addressCity", prefix: default, ns: default, this.AddressCity).ConfigureAwait(false);
-            await writer.SafeWriteStringToElementAsync("inst_addressCountry", prefix: default, ns: default, this.AddressCountry).ConfigureAwait(false);
-            await writer.SafeWriteStringToElementAsync("inst_addressStateprovince", prefix: default, ns: default, this.AddressStateProvince).ConfigureAwait(false);
-            await writer.SafeWriteStringToElementAsync("inst_addressStreet", prefix: default, ns: default, this.AddressStreet).ConfigureAwait(false);
-            await writer.SafeWriteStringToElementAsync("inst_addressZipcode", prefix: default, ns: default, this.AddressZipCode).ConfigureAwait(false);
+            await writer.SafeWriteObjectArrayToElementAsync("assetList", default, default, this.Asset).ConfigureAwait(false);
+            await writer.SafeWriteStringToElementAsync("inst_addressCity", default, default, this.AddressCity).ConfigureAwait(false);
+            await writer.SafeWriteStringToElementAsync("inst_addressCountry", default, default, this.AddressCountry).ConfigureAwait(false);
+            await writer.SafeWriteStringToElementAsync("inst_addressStateprovince", default, default, this.AddressStateProvince).ConfigureAwait(false);
+            await writer.SafeWriteStringToElementAsync("inst_addressStreet", default, default, this.AddressStreet).ConfigureAwait(false);
+            await writer.SafeWriteStringToElementAsync("inst_addressZipcode", default, default, this.AddressZipCode).ConfigureAwait(false);
         }
 
         /// <summary>

@@ -9,7 +9,6 @@ using System.Threading.Tasks;
 using System.Xml;
 using System.Xml.XPath;
 using System.Xml.Serialization;
-using Torrinix.Extensions;
 using Torrinix.Graph;
 using Torrinix.Text.Json;
 

@@ -168,40 +168,40 @@ public sealed record CustomerDetails :
     public async ValueTask WriteXmlElementsAsync (XmlWriter writer)
     {
         await writer.SafeWriteObjectArrayToElementAsync (
-            "accountsList",
+            "accountsList", null, null,
             ManufactureAccounts).ConfigureAwait (false);
         await writer.SafeWriteStringToElementAsync (
-            "addressCity",
+            "addressCity", null, null,
             AddressCity).ConfigureAwait (false);
         await writer.SafeWriteStringToElementAsync (
-            "addressCountry",
+            "addressCountry", null, null,
             AddressCountry).ConfigureAwait (false);
         await writer.SafeWriteStringToElementAsync (
-            "addressStateprovince",
+            "addressStateprovince", null, null,
             AddressStateProvince).ConfigureAwait (false);
         await writer.SafeWriteStringToElementAsync (
-            "addressStreet",
+            "addressStreet", null, null,
             AddressStreet).ConfigureAwait (false);
         await writer.SafeWriteStringToElementAsync (
-            "addressZipcode",
+            "addressZipcode", null, null,
             AddressZipCode).ConfigureAwait (false);
         await writer.SafeWriteStringToElementAsync (
-            "contactEmailAddress",
+            "contactEmailAddress", null, null,
             ContactEmailAddress).ConfigureAwait (false);
         await writer.SafeWriteStringToElementAsync (
-            "firstname",
+            "firstname", null, null,
             FirstName).ConfigureAwait (false);
         await writer.SafeWriteStringToElementAsync (
-            "fullname",
+            "fullname", null, null,
             FullName).ConfigureAwait (false);
         await writer.SafeWriteStringToElementAsync (
-            "homePhone",
+            "homePhone", null, null,
             HomePhone).ConfigureAwait (false);
         await writer.SafeWriteStringToElementAsync (
-            "lastname",
+            "lastname", null, null,
             LastName).ConfigureAwait (false);
         await writer.SafeWriteStringToElementAsync (
-            "mobilePhone",
+            "mobilePhone", null, null,
             MobilePhone).ConfigureAwait (false);
     }
     /// <summary>

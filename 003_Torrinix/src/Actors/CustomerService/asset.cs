@@ -4,7 +4,6 @@ using System.Text.Json.Serialization;
 using System.Threading.Tasks;
 using System.Xml;
 using System.Xml.Serialization;
-using Torrinix.Extensions;
 using Torrinix.Graph;
 using Torrinix.Text.Json;
 

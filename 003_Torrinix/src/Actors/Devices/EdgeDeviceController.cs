@@ -1,17 +1,12 @@
 using Torrinix.Actors.Devices.Selmelix;
 using Torrinix.Actors.Devices.Edges;
-using Torrinix.Actors.Devices.Gateways;
-using Torrinix.Actors.Devices.Gateways.Gateway;
 using Torrinix.Actors.Devices.Requests;
 using Torrinix.Actors.Groups;
 using Torrinix.Actors.Requests;
 using Torrinix.Actors.Responses;
 using Torrinix.Actors.Sites.Residential;
 using Torrinix.Authentication.Certificates;
-using Torrinix.Common.Extensions;
-using Torrinix.Environments;
 using Torrinix.Graph;
-using Torrinix.Graph.Enums;
 using Torrinix.Graph.Requests;
 using Torrinix.Graph.Vertices;
 using Torrinix.Messaging;
@@ -27,6 +22,8 @@ using System.Text;
 using System.Text.Json;
 using System.Threading;
 using System.Threading.Tasks;
+using ICertificate = Torrinix.Authentication.Certificates.ICertificate;
+using ISelmelixDevice = Torrinix.Actors.Devices.Selmelix.ISelmelixDevice;
 
 namespace Torrinix.Actors.Devices;
 
@@ -302,7 +299,7 @@ public abstract record EdgeDeviceController : VirtualActorController, IEdgeDevic
                 }
             }
 
-            public async Task<int> PostTelemetryAsync<T>(IEnumerable<T> values, CancellationToken cancellationToken = default) where T : Actors.DeviceTelemetry
+            public async Task<int> PostTelemetryAsync<T>(IEnumerable<T> values, CancellationToken cancellationToken = default) where T : Actors.Devices.DeviceTelemetry
             {
                 using var operation = Telemetry.Telemetry.TrackOperation<Selmelix.SelmelixDeviceController>();
                 try
@@ -459,6 +456,7 @@ public abstract record EdgeDeviceController : VirtualActorController, IEdgeDevic
             public virtual bool Equals(CollectionRequest? other) => ReferenceEquals(this, other) || base.Equals(other);
 
             protected CollectionRequest(CollectionRequest original) : base(original) { }
+            internal CollectionRequest(Guid controllerId, TorrinixGraphClient torrinixGraphClient) : base(controllerId, torrinixGraphClient) { }
 
         }
     }
@@ -537,6 +535,7 @@ public abstract record EdgeDeviceController : VirtualActorController, IEdgeDevic
             public virtual bool Equals(CollectionRequest? other) => ReferenceEquals(this, other) || base.Equals(other);
 
             protected CollectionRequest(CollectionRequest original) : base(original) { }
+            internal CollectionRequest(Guid controllerId, TorrinixGraphClient torrinixGraphClient) : base(controllerId, torrinixGraphClient) { }
         }
     }
 
@@ -610,6 +609,7 @@ public abstract record EdgeDeviceController : VirtualActorController, IEdgeDevic
             public virtual bool Equals(CollectionRequest? other) => ReferenceEquals(this, other) || base.Equals(other);
 
             protected CollectionRequest(CollectionRequest original) : base(original) { }
+            internal CollectionRequest(Guid controllerId, TorrinixGraphClient torrinixGraphClient) : base(controllerId, torrinixGraphClient) { }
         }
     }
 
@@ -683,6 +683,7 @@ public abstract record EdgeDeviceController : VirtualActorController, IEdgeDevic
             public virtual bool Equals(CollectionRequest? other) => ReferenceEquals(this, other) || base.Equals(other);
 
             protected CollectionRequest(CollectionRequest original) : base(original) { }
+            internal CollectionRequest(Guid controllerId, TorrinixGraphClient torrinixGraphClient) : base(controllerId, torrinixGraphClient) { }
         }
     }
 
@@ -868,6 +869,7 @@ public abstract record EdgeDeviceController : VirtualActorController, IEdgeDevic
             public virtual bool Equals(CollectionRequest? other) => ReferenceEquals(this, other) || base.Equals(other);
 
             protected CollectionRequest(CollectionRequest original) : base(original) { }
+            internal CollectionRequest(Guid controllerId, TorrinixGraphClient torrinixGraphClient) : base(controllerId, torrinixGraphClient) { }
         }
     }
 }

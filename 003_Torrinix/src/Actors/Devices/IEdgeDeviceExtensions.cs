@@ -1,5 +1,5 @@
 using System;
-using System.Guard;
+using static System.Guard;
 using System.Security.Cryptography.X509Certificates;
 using Torrinix.Authentication.Certificates;
 using Torrinix.Graph.Vertices;

@@ -114,23 +114,23 @@ public static class ReaderJsonSerializer {
 
     [System.Runtime.CompilerServices.MethodImpl(methodImplOptions: System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
     public static Reader GetReader(this JsonElement element, string propertyName) 
-        => element.GetObject(propertyName: propertyName, getter: static e => new Reader(json: e));
+        => element.GetObject(propertyName: propertyName, allocator: static e => new Reader(json: e));
 
     [System.Runtime.CompilerServices.MethodImpl(methodImplOptions: System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
     public static Reader? TryGetReader(this JsonElement element, string propertyName)
-        => element.TryGetObject(propertyName: propertyName, getter: static e => new Reader(json: e));
+        => element.TryGetObject(propertyName: propertyName, allocator: static e => new Reader(json: e));
 
     [System.Runtime.CompilerServices.MethodImpl(methodImplOptions: System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<Reader> GetReaderArray(this JsonElement element) 
-        => element.GetObjectArray(getter: static e => new Reader(json: e));
+        => element.GetObjectArray(allocator: static e => new Reader(json: e));
 
     [System.Runtime.CompilerServices.MethodImpl(methodImplOptions: System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<Reader> GetReaderArray(this JsonElement element, string propertyName) 
-        => element.GetObjectArray(propertyName: propertyName, getter: static e => new Reader(json: e));
+        => element.GetObjectArray(propertyName: propertyName, allocator: static e => new Reader(json: e));
 
     [System.Runtime.CompilerServices.MethodImpl(methodImplOptions: System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<Reader>? TryGetReaderArray(this JsonElement element, string propertyName) 
-        => element.TryGetObjectArray(propertyName: propertyName, getter: static e => new Reader(json: e));
+        => element.TryGetObjectArray(propertyName: propertyName, allocator: static e => new Reader(json: e));
 }
 
 /// <summary>
@@ -273,23 +273,23 @@ public static class DeviceJsonSerializer {
     
     [System.Runtime.CompilerServices.MethodImpl(methodImplOptions: System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
     public static Device GetDevice(this JsonElement element, string propertyName) 
-        => element.GetObject(propertyName: propertyName, getter: static e => e.GetDevice());
+        => element.GetObject(propertyName: propertyName, allocator: static e => e.GetDevice());
 
     [System.Runtime.CompilerServices.MethodImpl(methodImplOptions: System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
     public static Device? TryGetDevice(this JsonElement element, string propertyName) 
-        => element.TryGetObject(propertyName: propertyName, getter: static e => e.GetDevice());
+        => element.TryGetObject(propertyName: propertyName, allocator: static e => e.GetDevice());
 
     [System.Runtime.CompilerServices.MethodImpl(methodImplOptions: System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<Device> GetDeviceArray(this JsonElement element) 
-        => element.GetObjectArray(getter: static e => e.GetDevice());
+        => element.GetObjectArray(allocator: static e => e.GetDevice());
     
     [System.Runtime.CompilerServices.MethodImpl(methodImplOptions: System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<Device> GetDeviceArray(this JsonElement element, string propertyName) 
-        => element.GetObjectArray(propertyName: propertyName, getter: static e => e.GetDevice());
+        => element.GetObjectArray(propertyName: propertyName, allocator: static e => e.GetDevice());
 
     [System.Runtime.CompilerServices.MethodImpl(methodImplOptions: System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<Device>? TryGetDeviceArray(this JsonElement element, string propertyName) 
-        => element.TryGetObjectArray(propertyName: propertyName, getter: static e => e.GetDevice());
+        => element.TryGetObjectArray(propertyName: propertyName, allocator: static e => e.GetDevice());
 }
 
 /// <summary>
@@ -342,76 +342,4 @@ public static class DeviceXmlSerializer {
             defaultPrefix: defaultPrefix ?? "ns",
             nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"),
             GetDeviceFromElement);
-}
-
-/// <summary>
-/// Administrator serializes under its own type name in the 2030.5 namespace.
-/// </summary>
-[XmlTypeAttribute(Namespace = "urn:ieee:std:2030.5:ns", TypeName = nameof(Administrator))]
-public sealed record Administrator
-    : ActorRole, IAdministrator {
-
-    public Administrator(Guid id, string relatedPartitionKey, Guid sinkId, Guid vertexId)
-        : base(id, relatedPartitionKey, sinkId, vertexId) { }
-
-    internal Administrator(JsonElement json)
-        : base(json) { }
-
-    internal Administrator(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
-        : base(xmlElement, defaultPrefix, nsmgr) { }
-
-    public override void ToJson(Utf8JsonWriter writer) => base.ToJson(writer);
-
-    /// <summary>
-    /// Administrator uses the same write order as the other roles, with attributes written before
-    /// any child element.
-    /// </summary>
-    public override async ValueTask ToXmlAsync(XmlWriter writer) {
-        await writer.WriteStartElementAsync(prefix: null, localName: nameof(Administrator), "urn:ieee:std:2030.5:ns").ConfigureAwait(false);
-        await WriteXmlAttributesAsync(writer).ConfigureAwait(false);
-        await WriteXmlElementsAsync(writer).ConfigureAwait(false);
-        await writer.WriteEndElementAsync().ConfigureAwait(false);
-    }
-
-#region IActorRole Implementation
-    /// <summary>
-    /// "Actors/Administrator" is the only value that identifies this role under the shared "r" key.
-    /// </summary>
-    [JsonPropertyName(name: "r")]
-    [XmlElement(ElementName = "r")]
-    public override string Relationship => "Actors/Administrator";
-#endregion IActorRole
-
-    /// <summary>
-    /// Prints "Administrator { members }", or "Administrator { }" when there are no members to
-    /// print.
-    /// </summary>
-    public override string ToString() {
-        var sb = new StringBuilder();
-
-        sb.Append(nameof(Administrator));
-        sb.Append(" { ");
-
-        if (PrintMembers(builder: sb))
-            sb.Append(' ');
-
-        sb.Append('}');
-
-        return sb.ToString();
-    }
-
-#region IEqualityOperators
-    protected override bool PrintMembers(StringBuilder builder) => base.PrintMembers(builder);
-
-    public override int GetHashCode() => base.GetHashCode();
-
-    /// <summary>
-    /// Values are compared through ActorRole, and GetHashCode stays consistent with that
-    /// comparison.
-    /// </summary>
-    public bool Equals(Administrator? other) => ReferenceEquals(this, other) || base.Equals(other);
-
-    private Administrator(Administrator original) : base(original) { }
-#endregion IEqualityOperators
-
 }

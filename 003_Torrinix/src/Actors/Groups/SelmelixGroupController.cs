@@ -10,8 +10,8 @@ using Torrinix.Actors.Devices;
 using Torrinix.Actors.Devices.Selmelix;
 using Torrinix.Actors.Edges;
 using Torrinix.Actors.Groups.Edges;
+using Device = Torrinix.Actors.Groups.Edges.Device;
 using Torrinix.Actors.Groups.Requests;
-using Torrinix.Actors.Groups.Responses;
 using Torrinix.Actors.Responses;
 using Torrinix.Graph;
 using static Torrinix.Graph.CollectionRequest;
@@ -375,7 +375,7 @@ public sealed partial record SelmelixGroupController : VirtualActorGroupControll
             {
             }
 
-            public async Task<SelmelixGroup> GetOrAddDefaultGroupAsync(CancellationToken cancellationToken)
+            public async Task<SelmelixGroup> GetOrAddDefaultGroupAsync(CancellationToken cancellationToken = default)
             {
                 // DefaultGroupId is static, so a cached id would skip the lookup for every
                 // instance; in this type it is only read and starts null, so the lookup below
@@ -818,6 +818,12 @@ public sealed partial record SelmelixGroupController : VirtualActorGroupControll
         public partial record CollectionRequest<T> : EdgeCollectionRequest<Device, T, CollectionRequest<T>>
             where T : Vertex, IEdgeDevice
         {
+            internal CollectionRequest(Guid controllerId, TorrinixGraphClient torrinixGraphClient, ResourceAllocator<T> allocator)
+                : base(controllerId, torrinixGraphClient, allocator) { }
+
+            internal CollectionRequest(Guid controllerId, TorrinixGraphClient torrinixGraphClient, ResourceAllocator<T> allocator, Expression<Func<Device, bool>> edgeExpression)
+                : base(controllerId, torrinixGraphClient, allocator, edgeExpression) { }
+
             /// <summary>
             /// IsValidRelationship is declared but never assigned in this type, so it stays null.
             /// </summary>
@@ -981,6 +987,12 @@ public sealed partial record SelmelixGroupController : VirtualActorGroupControll
         public partial record CollectionRequest<T> : EdgeCollectionRequest<ActorRole, T, CollectionRequest<T>>
             where T : Vertex, ITorrinixPrincipal
         {
+            internal CollectionRequest(Guid controllerId, TorrinixGraphClient torrinixGraphClient, ResourceAllocator<T> allocator)
+                : base(controllerId, torrinixGraphClient, allocator) { }
+
+            internal CollectionRequest(Guid controllerId, TorrinixGraphClient torrinixGraphClient, ResourceAllocator<T> allocator, Expression<Func<ActorRole, bool>> edgeExpression)
+                : base(controllerId, torrinixGraphClient, allocator, edgeExpression) { }
+
             private static readonly Expression<Func<ActorRole, bool>>
                 IsInRole = e => e.Relationship == GraphTypeExtensions.DiscriminatorForType<Actors.Edges.Administrator>() ||
                                 e.Relationship == GraphTypeExtensions.DiscriminatorForType<Actors.Edges.Contributor>() ||

@@ -156,22 +156,22 @@ namespace Torrinix.Actors.HesApplications
 		public async global::System.Threading.Tasks.ValueTask WriteXmlElementsAsync(global::System.Xml.XmlWriter writer)
 		{
 			await writer.SafeWriteObjectArrayToElementAsync<global::Torrinix.Actors.HesApplications.IRateComponentInterval>(
-				elementName: "intervals",
-				defaultPrefix: null,
-				ns: null,
-				items: Intervals
+				"intervals",
+				null,
+				null,
+				Intervals
 			).ConfigureAwait(false);
 			await writer.SafeWriteObjectToElementAsync<global::Torrinix.Actors.HesApplications.IRateLimits>(
-				elementName: "limits",
-				defaultPrefix: null,
-				ns: null,
-				item: Limits
+				"limits",
+				null,
+				null,
+				Limits
 			).ConfigureAwait(false);
 			await writer.WriteStringEnumToElementAsync<global::Torrinix.Actors.HesApplications.RateType>(
-				elementName: "type",
-				defaultPrefix: null,
-				ns: null,
-				item: Type
+				"type",
+				null,
+				null,
+				Type
 			).ConfigureAwait(false);
 		}
 

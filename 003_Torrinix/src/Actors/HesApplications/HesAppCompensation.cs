@@ -9,7 +9,6 @@ using System.Xml.Serialization;
 
 using Torrinix.Graph;
 using Torrinix.Text.Json;
-using Torrinix.Xml.Serialization;
 
 namespace Torrinix.Actors.HesApplications;
 
@@ -17,7 +16,7 @@ namespace Torrinix.Actors.HesApplications;
 /// Record for one compensation entry: three optional header strings and an optional compensation
 /// type, readable and writable as JSON and as IEEE 2030.5 XML.
 /// </summary>
-[XmlType(Namespace = XmlSerialization.Namespace2030_5, TypeName = "HesAppCompensation")]
+[XmlType(Namespace = "urn:ieee:std:2030.5:ns", TypeName = "HesAppCompensation")]
 /// <inheritdoc cref="IHesAppCompensation" />
 public sealed record HesAppCompensation : IHesAppCompensation
 {
@@ -78,7 +77,7 @@ public sealed record HesAppCompensation : IHesAppCompensation
    {
       // The element name comes from GetType().Name, so renaming the record changes the XML element
       // name too.
-      await writer.WriteStartElementAsync(null, GetType().Name, XmlSerialization.Namespace2030_5).ConfigureAwait(false);
+      await writer.WriteStartElementAsync(null, GetType().Name, "urn:ieee:std:2030.5:ns").ConfigureAwait(false);
       await WriteXmlAttributesAsync(writer).ConfigureAwait(false);
       await WriteXmlElementsAsync(writer).ConfigureAwait(false);
       await writer.WriteEndElementAsync().ConfigureAwait(false);

@@ -5,7 +5,6 @@ using System.Text.Json;
 using System.Xml;
 using System.Threading.Tasks;
 using Torrinix.Graph;
-using Torrinix.Security.Claims;
 using Torrinix.Text.Json;
 using Torrinix.Actors.Devices.Selmelix.Controls;
 

@@ -4,8 +4,6 @@ using System.Xml.Serialization;
 using System.Runtime.CompilerServices;
 using Torrinix;
 using Torrinix.Text.Json;
-using Torrinix.Types;
-using Torrinix.Xml.Serialization;
 
 namespace Torrinix.Actors.HesApplications
 {

@@ -5,8 +5,6 @@ using System.Xml.Serialization;
 using System.Runtime.CompilerServices;
 using Torrinix;
 using Torrinix.Text.Json;
-using Torrinix.Types;
-using Torrinix.Xml.Serialization;
 
 namespace Torrinix.Actors.HesApplications
 {
@@ -21,7 +19,7 @@ namespace Torrinix.Actors.HesApplications
         {
             // Null prefix and manager fall back to the defaults, so callers may leave both out;
             // the "data" child is still read without a prefix.
-            return new HesApplicationControlStatusChangedRequest(xmlElement, defaultPrefix ?? Defaults.DefaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(Defaults.DefaultPrefix, Defaults.DefaultNamespace));
+            return new HesApplicationControlStatusChangedRequest(xmlElement, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"));
         }
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
@@ -29,7 +27,7 @@ namespace Torrinix.Actors.HesApplications
         {
             // The static lambda gets the already resolved prefix and manager, so nested reads use
             // the same namespace setup as this call.
-            return xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? Defaults.DefaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(Defaults.DefaultPrefix, Defaults.DefaultNamespace), static (_, defaultPrefix, nsmgr) => _.GetHesApplicationControlStatusChangedRequestFromElement(defaultPrefix, nsmgr));
+            return xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), static (_, defaultPrefix, nsmgr) => _.GetHesApplicationControlStatusChangedRequestFromElement(defaultPrefix, nsmgr));
         }
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
@@ -37,7 +35,7 @@ namespace Torrinix.Actors.HesApplications
         {
             // Try variant: a missing child element is handled by TryGetObjectFromElement rather
             // than by the constructor.
-            return xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? Defaults.DefaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(Defaults.DefaultPrefix, Defaults.DefaultNamespace), static (_, defaultPrefix, nsmgr) => _.GetHesApplicationControlStatusChangedRequestFromElement(defaultPrefix, nsmgr));
+            return xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), static (_, defaultPrefix, nsmgr) => _.GetHesApplicationControlStatusChangedRequestFromElement(defaultPrefix, nsmgr));
         }
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
@@ -45,7 +43,7 @@ namespace Torrinix.Actors.HesApplications
         {
             // Each matching child is read with the shared prefix and manager resolved once for the
             // whole list.
-            return xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? Defaults.DefaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(Defaults.DefaultPrefix, Defaults.DefaultNamespace), static (_, defaultPrefix, nsmgr) => _.GetHesApplicationControlStatusChangedRequestFromElement(defaultPrefix, nsmgr));
+            return xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), static (_, defaultPrefix, nsmgr) => _.GetHesApplicationControlStatusChangedRequestFromElement(defaultPrefix, nsmgr));
         }
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
@@ -53,7 +51,7 @@ namespace Torrinix.Actors.HesApplications
         {
             // Try variant of the list reader; the result for no matching children depends on
             // TryGetObjectArrayFromElement.
-            return xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? Defaults.DefaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(Defaults.DefaultPrefix, Defaults.DefaultNamespace), static (_, defaultPrefix, nsmgr) => _.GetHesApplicationControlStatusChangedRequestFromElement(defaultPrefix, nsmgr));
+            return xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), static (_, defaultPrefix, nsmgr) => _.GetHesApplicationControlStatusChangedRequestFromElement(defaultPrefix, nsmgr));
         }
     }
 }

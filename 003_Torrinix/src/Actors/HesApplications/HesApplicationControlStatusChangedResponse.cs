@@ -8,7 +8,6 @@ using System.Xml.Serialization;
 using Torrinix.Actors.Devices.Selmelix.Controls;
 using Torrinix.Graph;
 using Torrinix.Text.Json;
-using Torrinix.Xml.Serialization;
 
 namespace Torrinix.Actors.HesApplications;
 
@@ -16,7 +15,7 @@ namespace Torrinix.Actors.HesApplications;
 /// Response sent when a control status changes; the status is carried under "data" and the response
 /// type is fixed to ControlStatusChanged.
 /// </summary>
-[XmlType(Namespace = XmlSerialization.Namespace2030_5, TypeName = "HesApplicationControlStatusChangedResponse")]
+[XmlType(Namespace = "urn:ieee:std:2030.5:ns", TypeName = "HesApplicationControlStatusChangedResponse")]
 /// <inheritdoc cref="IHesApplicationControlStatusChangedResponse"/>
 public sealed record HesApplicationControlStatusChangedResponse : HesApplicationResponse, IHesApplicationControlStatusChangedResponse
 {
@@ -60,7 +59,7 @@ public sealed record HesApplicationControlStatusChangedResponse : HesApplication
 
    public override async ValueTask ToXmlAsync(XmlWriter writer)
    {
-      await writer.WriteStartElementAsync(null, GetType().Name, XmlSerialization.Namespace2030_5).ConfigureAwait(false);
+      await writer.WriteStartElementAsync(null, GetType().Name, "urn:ieee:std:2030.5:ns").ConfigureAwait(false);
       await WriteXmlAttributesAsync(writer).ConfigureAwait(false);
       await WriteXmlElementsAsync(writer).ConfigureAwait(false);
       await writer.WriteEndElementAsync().ConfigureAwait(false);

@@ -5,7 +5,6 @@ using Torrinix.Actors.HesApplications.Requests;
 using Torrinix.Actors.HesApplications.Responses;
 using Torrinix.Actors.Responses;
 using Torrinix.Graph;
-using Torrinix.Graph.Attributes;
 using Torrinix.Graph.Edges;
 using Torrinix.Graph.Vertices;
 using Torrinix.Messaging;
@@ -688,7 +687,7 @@ public sealed record HesApplicationController : VirtualActorController, IHesAppl
     /// </summary>
     public record CollectionRequest : VertexCollectionRequest<HesApplicationInstallation, CollectionRequest>
     {
-      internal CollectionRequest(TorrinixGraphClient torrinixGraphClient, Guid controllerId) : base(torrinixGraphClient)
+      internal CollectionRequest(TorrinixGraphClient torrinixGraphClient, Guid controllerId) : base(torrinixGraphClient, HesApplicationInstallationJsonSerializer.GetHesApplicationInstallation, i => i.ApplicationId == controllerId)
       {
       }
     }

@@ -317,15 +317,15 @@ public sealed record HesApplicationDefinition : VirtualActorDefinition, IHesAppl
 		// Base elements come first and members follow in a fixed order, which reads back as long
 		// as the reader looks members up by name.
 		await base.WriteXmlElementsAsync(writer).ConfigureAwait(false);
-		await writer.SafeWriteObjectToElementAsync("appCompensation", this.AppCompensation).ConfigureAwait(false);
-		await writer.SafeWriteStringEnumToElementAsync("appType", this.AppType).ConfigureAwait(false);
-		await writer.SafeWriteStringEnumToElementAsync("category", this.Category).ConfigureAwait(false);
-		await writer.SafeWriteStringEnumToElementAsync("context", this.ExecutionContext).ConfigureAwait(false);
-		await writer.SafeWriteGuidToElementAsync("developerId", this.DeveloperId).ConfigureAwait(false);
-		await writer.SafeWriteStringArrayToElementAsync("images", this.Images).ConfigureAwait(false);
-		await writer.SafeWriteObjectToElementAsync("localizedDesc", this.LocalizedDescription).ConfigureAwait(false);
-		await writer.SafeWriteObjectToElementAsync("permissions", this.Permissions).ConfigureAwait(false);
-		await writer.SafeWriteStringToElementAsync("redirectUri", this.RedirectUri).ConfigureAwait(false);
-		await writer.SafeWriteStringToElementAsync("timg", this.ThumbnailImage).ConfigureAwait(false);
+		await writer.SafeWriteObjectToElementAsync("appCompensation", null, null, this.AppCompensation).ConfigureAwait(false);
+		await writer.SafeWriteStringEnumToElementAsync("appType", null, null, this.AppType).ConfigureAwait(false);
+		await writer.SafeWriteStringEnumToElementAsync("category", null, null, this.Category).ConfigureAwait(false);
+		await writer.SafeWriteStringEnumToElementAsync("context", null, null, this.ExecutionContext).ConfigureAwait(false);
+		await writer.SafeWriteGuidToElementAsync("developerId", null, null, this.DeveloperId).ConfigureAwait(false);
+		await writer.SafeWriteStringArrayToElementAsync("images", null, null, this.Images).ConfigureAwait(false);
+		await writer.SafeWriteObjectToElementAsync("localizedDesc", null, null, this.LocalizedDescription).ConfigureAwait(false);
+		await writer.SafeWriteObjectToElementAsync("permissions", null, null, this.Permissions).ConfigureAwait(false);
+		await writer.SafeWriteStringToElementAsync("redirectUri", null, null, this.RedirectUri).ConfigureAwait(false);
+		await writer.SafeWriteStringToElementAsync("timg", null, null, this.ThumbnailImage).ConfigureAwait(false);
 	}
 }

@@ -76,7 +76,7 @@ public sealed record HesApplicationEchoRequest : HesApplicationRequest, IHesAppl
     {
         // Base elements come before "data", and readers that expect that order depend on it.
         await base.WriteXmlElementsAsync(writer).ConfigureAwait(false);
-        await writer.WriteStringToElementAsync(localName: "data", namespaceUri: null, accessibilityKey: null, value: EchoMessage).ConfigureAwait(false);
+        await writer.WriteStringToElementAsync("data", null, null, EchoMessage).ConfigureAwait(false);
     }
 
     /// <inheritdoc />

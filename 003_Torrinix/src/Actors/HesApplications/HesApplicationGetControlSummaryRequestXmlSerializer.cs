@@ -5,8 +5,6 @@ using System.Xml.Serialization;
 using System.Runtime.CompilerServices;
 using Torrinix;
 using Torrinix.Text.Json;
-using Torrinix.Types;
-using Torrinix.Xml.Serialization;
 
 namespace Torrinix.Actors.HesApplications
 {
@@ -19,10 +17,10 @@ namespace Torrinix.Actors.HesApplications
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public static HesApplicationGetControlSummaryRequest GetHesApplicationGetControlSummaryRequestFromElement(this XmlElement xmlElement, string? defaultPrefix = default, XmlNamespaceManager? nsmgr = default)
         {
-            // A null prefix falls back to Defaults.DefaultPrefix, and a null manager is built from
-            // the element for that default prefix and Defaults.DefaultNamespace, so callers may
+            // A null prefix falls back to "ns", and a null manager is built from
+            // the element for that default prefix and "urn:ieee:std:2030.5:ns", so callers may
             // omit both.
-            return new HesApplicationGetControlSummaryRequest(xmlElement, defaultPrefix ?? Defaults.DefaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(Defaults.DefaultPrefix, Defaults.DefaultNamespace));
+            return new HesApplicationGetControlSummaryRequest(xmlElement, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"));
         }
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
@@ -30,7 +28,7 @@ namespace Torrinix.Actors.HesApplications
         {
             // The lambda is static and gets prefix and manager as arguments, so the resolved
             // values, not the raw nulls, reach the single-item reader.
-            return xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? Defaults.DefaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(Defaults.DefaultPrefix, Defaults.DefaultNamespace), static (_, defaultPrefix, nsmgr) => _.GetHesApplicationGetControlSummaryRequestFromElement(defaultPrefix, nsmgr));
+            return xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), static (_, defaultPrefix, nsmgr) => _.GetHesApplicationGetControlSummaryRequestFromElement(defaultPrefix, nsmgr));
         }
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
@@ -38,7 +36,7 @@ namespace Torrinix.Actors.HesApplications
         {
             // Try variant: a missing child element is handled by TryGetObjectFromElement instead
             // of reaching the constructor.
-            return xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? Defaults.DefaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(Defaults.DefaultPrefix, Defaults.DefaultNamespace), static (_, defaultPrefix, nsmgr) => _.GetHesApplicationGetControlSummaryRequestFromElement(defaultPrefix, nsmgr));
+            return xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), static (_, defaultPrefix, nsmgr) => _.GetHesApplicationGetControlSummaryRequestFromElement(defaultPrefix, nsmgr));
         }
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
@@ -46,7 +44,7 @@ namespace Torrinix.Actors.HesApplications
         {
             // Each matching child element is read with the same resolved prefix and manager, so
             // all items of one list share one namespace setup.
-            return xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? Defaults.DefaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(Defaults.DefaultPrefix, Defaults.DefaultNamespace), static (_, defaultPrefix, nsmgr) => _.GetHesApplicationGetControlSummaryRequestFromElement(defaultPrefix, nsmgr));
+            return xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), static (_, defaultPrefix, nsmgr) => _.GetHesApplicationGetControlSummaryRequestFromElement(defaultPrefix, nsmgr));
         }
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
@@ -54,7 +52,7 @@ namespace Torrinix.Actors.HesApplications
         {
             // Try variant of the list reader; what comes back for no matching children depends on
             // TryGetObjectArrayFromElement.
-            return xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? Defaults.DefaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(Defaults.DefaultPrefix, Defaults.DefaultNamespace), static (_, defaultPrefix, nsmgr) => _.GetHesApplicationGetControlSummaryRequestFromElement(defaultPrefix, nsmgr));
+            return xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), static (_, defaultPrefix, nsmgr) => _.GetHesApplicationGetControlSummaryRequestFromElement(defaultPrefix, nsmgr));
         }
     }
 }

@@ -16,24 +16,24 @@ public static class HesApplicationGetControlsRequestXmlSerializer
     /// </summary>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static HesApplicationGetControlsRequest GetHesApplicationGetControlsRequestFromElement(this XmlElement xmlElement, string defaultPrefix = "ns", XmlNamespaceManager? nsmgr = null)
-        => new HesApplicationGetControlsRequest(xmlElement, defaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager("ns", Xsd.NamespaceUri));
+        => new HesApplicationGetControlsRequest(xmlElement, defaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"));
     /// <summary>
     /// The same manager is passed down to the single-item reader for the found child.
     /// </summary>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static HesApplicationGetControlsRequest GetHesApplicationGetControlsRequestFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix = "ns", XmlNamespaceManager? nsmgr = null)
-        => xmlElement.GetObjectFromElement(propertyName, defaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager("ns", Xsd.NamespaceUri), GetHesApplicationGetControlsRequestFromElement);
+        => xmlElement.GetObjectFromElement(propertyName, defaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetHesApplicationGetControlsRequestFromElement);
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static HesApplicationGetControlsRequest TryGetHesApplicationGetControlsRequestFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix = "ns", XmlNamespaceManager? nsmgr = null)
-        => xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager("ns", Xsd.NamespaceUri), GetHesApplicationGetControlsRequestFromElement);
+        => xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetHesApplicationGetControlsRequestFromElement);
     
     /// <summary>
     /// Each child found under propertyName goes through the single-element overload.
     /// </summary>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<HesApplicationGetControlsRequest> GetHesApplicationGetControlsRequestArrayFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix = "ns", XmlNamespaceManager? nsmgr = null)
-        => xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager("ns", Xsd.NamespaceUri), GetHesApplicationGetControlsRequestFromElement);
+        => xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetHesApplicationGetControlsRequestFromElement);
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<HesApplicationGetControlsRequest> TryGetHesApplicationGetControlsRequestArrayFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix = "ns", XmlNamespaceManager? nsmgr = null)
-        => xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager("ns", Xsd.NamespaceUri), GetHesApplicationGetControlsRequestFromElement);
+        => xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetHesApplicationGetControlsRequestFromElement);
 }

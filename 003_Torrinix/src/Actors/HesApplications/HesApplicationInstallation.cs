@@ -1,6 +1,5 @@
 using Torrinix.Actors.Configuration;
 using Torrinix.Actors.Devices.Selmelix;
-using Torrinix.Data.Xml.Serialization;
 using Torrinix.Graph;
 using Torrinix.Graph.Vertices;
 using Torrinix.Text.Json;
@@ -231,90 +230,90 @@ public sealed record HesApplicationInstallation
         // null namespace, so it inherits the IEEE 2030.5 namespace of the enclosing start element.
         await base.WriteXmlElementsAsync(writer).ConfigureAwait(false);
         await writer.SafeWriteDateTimeOffsetToElementAsync(
-            localName: "activation",
-            prefix: null,
-            ns: null,
-            value: this.ActivationDate)
+            "activation",
+            null,
+            null,
+            this.ActivationDate)
             .ConfigureAwait(false);
         await writer.SafeWriteObjectArrayToElementAsync<ISelmelixControlStatus>(
-            localName: "activeControlStatus",
-            prefix: null,
-            ns: null,
-            value: this.ActiveControlStatus)
+            "activeControlStatus",
+            null,
+            null,
+            this.ActiveControlStatus)
             .ConfigureAwait(false);
         await writer.WriteGuidToElementAsync(
-            localName: "appId",
-            prefix: null,
-            ns: null,
-            value: this.ApplicationId)
+            "appId",
+            null,
+            null,
+            this.ApplicationId)
             .ConfigureAwait(false);
         await writer.SafeWriteStringToElementAsync(
-            localName: "appName",
-            prefix: null,
-            ns: null,
-            value: this.ApplicationName)
+            "appName",
+            null,
+            null,
+            this.ApplicationName)
             .ConfigureAwait(false);
         await writer.WriteGuidToElementAsync(
-            localName: "deviceId",
-            prefix: null,
-            ns: null,
-            value: this.DeviceId)
+            "deviceId",
+            null,
+            null,
+            this.DeviceId)
             .ConfigureAwait(false);
         await writer.SafeWriteStringEnumToElementAsync(
-            localName: "executionStatus",
-            prefix: null,
-            ns: null,
-            value: this.ExecutionStatus)
+            "executionStatus",
+            null,
+            null,
+            this.ExecutionStatus)
             .ConfigureAwait(false);
         await writer.WriteDateTimeOffsetToElementAsync(
-            localName: "installDate",
-            prefix: null,
-            ns: null,
-            value: this.InstallDate)
+            "installDate",
+            null,
+            null,
+            this.InstallDate)
             .ConfigureAwait(false);
         await writer.SafeWriteObjectToElementAsync<IPrice>(
-            localName: "price",
-            prefix: null,
-            ns: null,
-            value: this.Price)
+            "price",
+            null,
+            null,
+            this.Price)
             .ConfigureAwait(false);
         await writer.SafeWriteStringEnumToElementAsync(
-            localName: "status",
-            prefix: null,
-            ns: null,
-            value: this.Status)
+            "status",
+            null,
+            null,
+            this.Status)
             .ConfigureAwait(false);
         await writer.SafeWriteStringEnumToElementAsync(
-            localName: "suspendedReason",
-            prefix: null,
-            ns: null,
-            value: this.SuspendedReason)
+            "suspendedReason",
+            null,
+            null,
+            this.SuspendedReason)
             .ConfigureAwait(false);
         await writer.SafeWriteDateTimeOffsetToElementAsync(
-            localName: "uninstallDate",
-            prefix: null,
-            ns: null,
-            value: this.UninstallDate)
+            "uninstallDate",
+            null,
+            null,
+            this.UninstallDate)
             .ConfigureAwait(false);
         await writer.WriteStringToElementAsync(
-            localName: "version",
-            prefix: null,
-            ns: null,
-            value: this.Version)
+            "version",
+            null,
+            null,
+            this.Version)
             .ConfigureAwait(false);
         await writer.WriteGuidToElementAsync(
-            localName: "versionId",
-            prefix: null,
-            ns: null,
-            value: this.VersionId)
+            "versionId",
+            null,
+            null,
+            this.VersionId)
             .ConfigureAwait(false);
         // Configuration is written unconditionally, as in ToJson. The XML reader uses
         // GetApplicationConfigurationFromElement, which treats it as required.
         await writer.WriteObjectToElementAsync<IApplicationConfiguration>(
-            localName: "configuration",
-            prefix: null,
-            ns: null,
-            value: this.Configuration)
+            "configuration",
+            null,
+            null,
+            this.Configuration)
             .ConfigureAwait(false);
     }
 

@@ -141,7 +141,7 @@ public sealed record HesApplicationInstallationController : VirtualActorControll
          {
             IDependencyTelemetry operation =
                Telemetry.Telemetry.TrackOperation<HesApplicationInstallationController>(
-                  functionName: nameof( SendControlAsync ) );
+                  operation: nameof( SendControlAsync ) );
             try
             {
                // Every request first loads the controller record so that routing ids and state
@@ -158,7 +158,7 @@ public sealed record HesApplicationInstallationController : VirtualActorControll
                {
                   if ( controller.Status != ApplicationStatus.Installed )
                   {
-                     throw RequestException.BadRequest( string.Format( Resources.InvalidOperationException_ApplicationNotInstalled, Id ) );
+                     throw RequestException.BadRequest( string.Format( Resources.Strings.InvalidOperationException_ApplicationNotInstalled, Id ) );
                   }
 
                   // Any enrollment state other than Enrolled blocks the control, including states
@@ -166,7 +166,7 @@ public sealed record HesApplicationInstallationController : VirtualActorControll
                   if ( derFlexibilityAppConfiguration is
                      { EnrollmentState: not EnrollmentState.Enrolled } )
                   {
-                     throw RequestException.BadRequest( string.Format( Resources.InvalidOperationException_ApplicationNotEnrolled, Id ) );
+                     throw RequestException.BadRequest( string.Format( Resources.Strings.InvalidOperationException_ApplicationNotEnrolled, Id ) );
                   }
                }
 
@@ -181,8 +181,8 @@ public sealed record HesApplicationInstallationController : VirtualActorControll
                // The controller's connected response is the reply target, so the forwarder's
                // answer comes back through HandleRequestAsync.
                HesApplicationRequestMessage relayMessage =
-                  new( requestBy: controller.Context.ConnectedResponse,
-                       to: controller.Id,
+                  new( correlation: controller.Context.ConnectedResponse,
+                       actorId: controller.Id,
                        request: new HesApplicationControlRequest( control, controller.Id ) );
 
                HesApplicationResponseMessage? response =
@@ -216,14 +216,14 @@ public sealed record HesApplicationInstallationController : VirtualActorControll
          {
             IDependencyTelemetry operation =
                Telemetry.Telemetry.TrackOperation<HesApplicationInstallationController>(
-                  functionName: nameof( EchoGrainAsync ) );
+                  operation: nameof( EchoGrainAsync ) );
             try
             {
                HesApplicationInstallationController controller = await Torrinix.Graph.CollectionRequest.SafeGetControllerAsync<HesApplicationInstallationController>( GetControllerAsync );
 
                HesApplicationRequestMessage relayMessage =
-                  new( requestBy: controller.Context.ConnectedResponse,
-                       to: controller.Id,
+                  new( correlation: controller.Context.ConnectedResponse,
+                       actorId: controller.Id,
                        request: new HesApplicationEchoRequest( echoMessage, controller.Id ) );
 
                HesApplicationResponseMessage? response =
@@ -251,7 +251,7 @@ public sealed record HesApplicationInstallationController : VirtualActorControll
          {
             IDependencyTelemetry operation =
                Telemetry.Telemetry.TrackOperation<HesApplicationInstallationController>(
-                  functionName: nameof( GetPagedControlsSummaryAsync ) );
+                  operation: nameof( GetPagedControlsSummaryAsync ) );
 
             try
             {
@@ -262,10 +262,10 @@ public sealed record HesApplicationInstallationController : VirtualActorControll
                // The message goes to this request's Id while the payload carries controller.Id.
                // Both refer to the same installation record.
                HesApplicationRequestMessage relayMessage =
-                  new( requestBy: controller.Context.ConnectedResponse,
-                       to: Id,
+                  new( correlation: controller.Context.ConnectedResponse,
+                       actorId: Id,
                        request: new HesApplicationListControlSummaryRequest(
-                          hesApplicationInstallationId: controller.Id,
+                          installationId: controller.Id,
                           summaryFilter: filter ) );
 
                HesApplicationListControlSummaryResponse response =
@@ -277,9 +277,9 @@ public sealed record HesApplicationInstallationController : VirtualActorControll
 
                // A null control list becomes an empty page, so callers never see a null item list.
                return new PagedResult<IControl>(
-                  items: response.ControlList ?? [],
-                  nextContinuationToken: response.ContinuationToken,
-                  maxItemCount: filter.PageSize );
+                  results: response.ControlList ?? [],
+                  token: response.ContinuationToken,
+                  pageSize: filter.PageSize );
             }
             catch ( System.Exception? e )
             {
@@ -302,17 +302,17 @@ public sealed record HesApplicationInstallationController : VirtualActorControll
          {
             IDependencyTelemetry operation =
                Telemetry.Telemetry.TrackOperation<HesApplicationInstallationController>(
-                  functionName: nameof( GetControlSummaryAsync ) );
+                  operation: nameof( GetControlSummaryAsync ) );
 
             try
             {
                await using HesApplicationInstallationController controller = await Torrinix.Graph.CollectionRequest.SafeGetControllerAsync<HesApplicationInstallationController>( GetControllerAsync );
 
                HesApplicationRequestMessage relayMessage =
-                  new( requestBy: controller.Context.ConnectedResponse,
-                       to: Id,
+                  new( correlation: controller.Context.ConnectedResponse,
+                       actorId: Id,
                        request: new HesApplicationGetControlSummaryRequest(
-                          hesApplicationInstallationId: controller.Id,
+                          installationId: controller.Id,
                           controlId: controlId ) );
 
                HesApplicationGetControlSummaryResponse response =
@@ -345,16 +345,16 @@ public sealed record HesApplicationInstallationController : VirtualActorControll
          {
             IDependencyTelemetry operation =
                Telemetry.Telemetry.TrackOperation<HesApplicationInstallationController>(
-                  functionName: nameof( CleanControlDataAsync ) );
+                  operation: nameof( CleanControlDataAsync ) );
             try
             {
                await using HesApplicationInstallationController controller = await Torrinix.Graph.CollectionRequest.SafeGetControllerAsync<HesApplicationInstallationController>( GetControllerAsync );
 
                HesApplicationRequestMessage relayMessage =
-                  new( requestBy: controller.Context.ConnectedResponse,
-                       to: Id,
+                  new( correlation: controller.Context.ConnectedResponse,
+                       actorId: Id,
                        request: new HesApplicationCleanControlDataRequest(
-                          hesApplicationInstallationId: controller.Id,
+                          installationId: controller.Id,
                           controlId: controlId ) );
 
 
@@ -383,7 +383,7 @@ public sealed record HesApplicationInstallationController : VirtualActorControll
          {
             IDependencyTelemetry operation =
                Telemetry.Telemetry.TrackOperation<HesApplicationInstallationController>(
-                  functionName: nameof( UpdateControlEarningsAsync ) );
+                  operation: nameof( UpdateControlEarningsAsync ) );
             try
             {
                await using HesApplicationInstallationController controller = await Torrinix.Graph.CollectionRequest.SafeGetControllerAsync<HesApplicationInstallationController>( GetControllerAsync );
@@ -391,10 +391,10 @@ public sealed record HesApplicationInstallationController : VirtualActorControll
                // This is the same get-control-summary round trip as GetControlSummaryAsync, reused
                // here to load the stored control.
                HesApplicationRequestMessage relayMessage =
-                  new( requestBy: controller.Context.ConnectedResponse,
-                       to: Id,
+                  new( correlation: controller.Context.ConnectedResponse,
+                       actorId: Id,
                        request: new HesApplicationGetControlSummaryRequest(
-                          hesApplicationInstallationId: controller.Id,
+                          installationId: controller.Id,
                           controlId: controlId ) );
 
                // The current control state is read first so the earnings rules below are checked
@@ -454,8 +454,8 @@ public sealed record HesApplicationInstallationController : VirtualActorControll
                }
 
                HesApplicationRequestMessage updateControlEarningsMessage =
-                  new( requestBy: controller.Context.ConnectedResponse,
-                       to: Id,
+                  new( correlation: controller.Context.ConnectedResponse,
+                       actorId: Id,
                        request: new HesApplicationControlEarningsUpdateRequest(
                           controlId,
                           controller.Id,
@@ -488,14 +488,14 @@ public sealed record HesApplicationInstallationController : VirtualActorControll
          {
             IDependencyTelemetry operation =
                Telemetry.Telemetry.TrackOperation<HesApplicationInstallationController>(
-                  functionName: nameof( ResetGrainAsync ) );
+                  operation: nameof( ResetGrainAsync ) );
             try
             {
                HesApplicationInstallationController controller = await Torrinix.Graph.CollectionRequest.SafeGetControllerAsync<HesApplicationInstallationController>( GetControllerAsync );
 
                HesApplicationInstallationResetRequestMessage relayMessage =
-                  new( requestBy: controller.Context.ConnectedResponse,
-                       to: controller.Id,
+                  new( correlation: controller.Context.ConnectedResponse,
+                       actorId: controller.Id,
                        request: new HesApplicationInstallationResetRequest( controller.Id ) );
 
                BooleanResponseMessage response =
@@ -521,14 +521,14 @@ public sealed record HesApplicationInstallationController : VirtualActorControll
          {
             IDependencyTelemetry operation =
                Telemetry.Telemetry.TrackOperation<HesApplicationInstallationController>(
-                  functionName: nameof( SetOwner ) );
+                  operation: nameof( SetOwner ) );
             try
             {
                HesApplicationInstallationController controller = await Torrinix.Graph.CollectionRequest.SafeGetControllerAsync<HesApplicationInstallationController>( GetControllerAsync );
 
                HesApplicationInstallationSetOwnerRequestMessage relayMessage =
-                  new( requestBy: controller.Context.ConnectedResponse,
-                       to: controller.Id,
+                  new( correlation: controller.Context.ConnectedResponse,
+                       actorId: controller.Id,
                        request: new HesApplicationInstallationSetOwnerRequest( ownerId ) );
 
                BooleanResponseMessage response =
@@ -554,7 +554,7 @@ public sealed record HesApplicationInstallationController : VirtualActorControll
          {
             IDependencyTelemetry operation =
                Telemetry.Telemetry.TrackOperation<HesApplicationInstallationController>(
-                  functionName: nameof( RemoveInstallationAsync ) );
+                  operation: nameof( RemoveInstallationAsync ) );
             try
             {
                HesApplicationInstallationController controller = await Torrinix.Graph.CollectionRequest.SafeGetControllerAsync<HesApplicationInstallationController>( GetControllerAsync );
@@ -562,13 +562,13 @@ public sealed record HesApplicationInstallationController : VirtualActorControll
                // Removal is a soft delete and is refused while the application is Installed or
                // Installing, so it must be uninstalled first. A null status passes this check.
                bool condition = controller.Status is ApplicationStatus.Installed or ApplicationStatus.Installing;
-               Guard.Throw.InvalidOperationException( condition, string.Format( Resources.InvalidOperationException_CannotRemoveInstalledApplication, Id ) );
+               Guard.Throw.InvalidOperationException( condition, string.Format( Resources.Strings.InvalidOperationException_CannotRemoveInstalledApplication, Id ) );
                               
                // The soft-delete message carries no payload. The target id alone names the
                // installation to remove.
                SoftDeleteGrainRequestMessage relayMessage =
-                  new( requestBy: controller.Context.ConnectedResponse,
-                       to: controller.Id);
+                  new( correlation: controller.Context.ConnectedResponse,
+                       actorId: controller.Id);
 
                BooleanResponseMessage response =
                   await controller.HandleRequestAsync(
@@ -596,14 +596,14 @@ public sealed record HesApplicationInstallationController : VirtualActorControll
          {
             IDependencyTelemetry operation =
                Telemetry.Telemetry.TrackOperation<HesApplicationInstallationController>(
-                  functionName: nameof( SetEnrollmentStateAsync ) );
+                  operation: nameof( SetEnrollmentStateAsync ) );
             try
             {
                HesApplicationInstallationController controller = await Torrinix.Graph.CollectionRequest.SafeGetControllerAsync<HesApplicationInstallationController>( GetControllerAsync );
 
                HesApplicationSetEnrollmentStateRequestMessage relayMessage =
-                  new( requestBy: controller.Context.ConnectedResponse,
-                       to: controller.Id,
+                  new( correlation: controller.Context.ConnectedResponse,
+                       actorId: controller.Id,
                        request: new HesApplicationSetEnrollmentStateRequest( enrollmentState ) );
 
                HesApplicationInstallationResponseMessage response =
@@ -1101,8 +1101,8 @@ public sealed record HesApplicationInstallationController : VirtualActorControll
                                                .ExecutePagedQueryAsync( GraphContainer.Vertices,
                                                                         query: new QuerySpec( builder.ToString(), parameters ),
                                                                         Id.ToString(),
-                                                                        maxItemCount: 10,
-                                                                        jsonTypeInfo: AllocateControlSummary,
+                                                                        pageSize: 10,
+                                                                        allocate: AllocateControlSummary,
                                                                         continuationToken: null,
                                                                         cancellationToken );
 
@@ -1172,8 +1172,8 @@ public sealed record HesApplicationInstallationController : VirtualActorControll
                                                .ExecutePagedQueryAsync( GraphContainer.Vertices,
                                                                         query: new QuerySpec( builder.ToString(), parameters ),
                                                                         Id.ToString(),
-                                                                        maxItemCount: filter.PageSize,
-                                                                        jsonTypeInfo: AllocateControlSummary,
+                                                                        pageSize: filter.PageSize,
+                                                                        allocate: AllocateControlSummary,
                                                                         continuationToken: filter.ContinuationToken,
                                                                         cancellationToken );
 

@@ -17,25 +17,25 @@ public static class HesApplicationInstallationDefinitionXmlSerializer
     /// </summary>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static HesApplicationInstallationDefinition GetHesApplicationInstallationDefinitionFromElement(this XmlElement xmlElement, string defaultPrefix = "ns", XmlNamespaceManager? nsmgr = null)
-        => new HesApplicationInstallationDefinition(xmlElement, defaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager("ns", Xsd.NamespaceUri));
+        => new HesApplicationInstallationDefinition(xmlElement, defaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"));
     /// <summary>
     /// The resolved manager is handed to the single-item reader, so nested reads share it instead
     /// of building a new one.
     /// </summary>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static HesApplicationInstallationDefinition GetHesApplicationInstallationDefinitionFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix = "ns", XmlNamespaceManager? nsmgr = null)
-        => xmlElement.GetObjectFromElement(propertyName, defaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager("ns", Xsd.NamespaceUri), GetHesApplicationInstallationDefinitionFromElement);
+        => xmlElement.GetObjectFromElement(propertyName, defaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetHesApplicationInstallationDefinitionFromElement);
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static HesApplicationInstallationDefinition TryGetHesApplicationInstallationDefinitionFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix = "ns", XmlNamespaceManager? nsmgr = null)
-        => xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager("ns", Xsd.NamespaceUri), GetHesApplicationInstallationDefinitionFromElement);
+        => xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetHesApplicationInstallationDefinitionFromElement);
     
     /// <summary>
     /// Each child found under propertyName is read with the single-element overload above.
     /// </summary>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<HesApplicationInstallationDefinition> GetHesApplicationInstallationDefinitionArrayFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix = "ns", XmlNamespaceManager? nsmgr = null)
-        => xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager("ns", Xsd.NamespaceUri), GetHesApplicationInstallationDefinitionFromElement);
+        => xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetHesApplicationInstallationDefinitionFromElement);
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<HesApplicationInstallationDefinition> TryGetHesApplicationInstallationDefinitionArrayFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix = "ns", XmlNamespaceManager? nsmgr = null)
-        => xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager("ns", Xsd.NamespaceUri), GetHesApplicationInstallationDefinitionFromElement);
+        => xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetHesApplicationInstallationDefinitionFromElement);
 }

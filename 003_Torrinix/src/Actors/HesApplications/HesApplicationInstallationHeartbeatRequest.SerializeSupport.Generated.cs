@@ -15,7 +15,6 @@ using Torrinix;
 using Torrinix.Configuration;
 using Torrinix.Graph;
 using Torrinix.Text.Json;
-using Torrinix.Xml;
 
 /// <summary>
 /// Heartbeat from an installation carrying an optional current time, serialized under the IEEE

@@ -15,7 +15,6 @@ using Torrinix;
 using Torrinix.Configuration;
 using Torrinix.Graph;
 using Torrinix.Text.Json;
-using Torrinix.Xml;
 
 /// <summary>
 /// Asks an installation for a control summary, optionally limited to one control id, under the IEEE

@@ -39,7 +39,7 @@ public sealed partial record HesApplicationVersionController : VirtualActorContr
     /// </summary>
     private async ValueTask<BooleanResponseMessage> OnAddDependencyAsync(AddHesApplicationVersionDependencyRequestMessage message, CancellationToken cancellationToken)
     {
-        using IDependencyTelemetry operation = Telemetry.TrackOperation<HesApplicationVersionController>(operationName: nameof(OnAddDependencyAsync));
+        using IDependencyTelemetry operation = Telemetry.Telemetry.TrackOperation<HesApplicationVersionController>(operation: nameof(OnAddDependencyAsync));
 
         try
         {
@@ -67,7 +67,7 @@ public sealed partial record HesApplicationVersionController : VirtualActorContr
     /// </summary>
     private async ValueTask<BooleanResponseMessage> OnRemoveDependencyAsync(RemoveHesApplicationVersionDependencyRequestMessage message, CancellationToken cancellationToken)
     {
-        using IDependencyTelemetry operation = Telemetry.TrackOperation<HesApplicationVersionController>(operationName: nameof(OnRemoveDependencyAsync));
+        using IDependencyTelemetry operation = Telemetry.Telemetry.TrackOperation<HesApplicationVersionController>(operation: nameof(OnRemoveDependencyAsync));
 
         try
         {
@@ -75,12 +75,12 @@ public sealed partial record HesApplicationVersionController : VirtualActorContr
 
             var outEdge = await TorrinixGraphClient.Edges.ExecuteQueryAsync(
                     new QuerySpec("SELECT * FROM c WHERE c.rid = @hesAppVerId",
-                        new QuerySpecParameter("@hesAppVerId", hesAppVerVertex.Id.ToString())), id: Id.ToString(),
+                        new QuerySpecParameter("@hesAppVerId", hesAppVerVertex.Id.ToString())), partition: Id.ToString(),
                     allocator: static jsonElement => new HesApplicationVersionDependency(jsonElement));
 
             var inEdge = await TorrinixGraphClient.Edges.ExecuteQueryAsync(
                     new QuerySpec("SELECT * FROM c WHERE c.rid = @hesAppVerId",
-                        new QuerySpecParameter("@hesAppVerId", Id.ToString())), id: hesAppVerVertex.Id.ToString(),
+                        new QuerySpecParameter("@hesAppVerId", Id.ToString())), partition: hesAppVerVertex.Id.ToString(),
                     allocator: static jsonElement => new HesApplicationVersionDependant(jsonElement));
 
             await TorrinixGraphClient.Edges
@@ -101,7 +101,7 @@ public sealed partial record HesApplicationVersionController : VirtualActorContr
 
     private async ValueTask<BooleanResponseMessage> OnUpdateHesApplicationVersionAsync(UpdateHesApplicationVersionRequestMessage message, CancellationToken cancellationToken)
     {
-        using IDependencyTelemetry operation = Telemetry.TrackOperation<HesApplicationVersionController>(operationName: nameof(OnUpdateHesApplicationVersionAsync));
+        using IDependencyTelemetry operation = Telemetry.Telemetry.TrackOperation<HesApplicationVersionController>(operation: nameof(OnUpdateHesApplicationVersionAsync));
 
         try
         {
@@ -126,7 +126,7 @@ public sealed partial record HesApplicationVersionController : VirtualActorContr
     private async ValueTask<BooleanResponseMessage> OnRemoveHesApplicationVersionAsync(
         RemoveHesApplicationVersionRequestMessage message, CancellationToken cancellationToken)
     {
-        using IDependencyTelemetry operation = Telemetry.TrackOperation<HesApplicationVersionController>(operationName: nameof(OnRemoveHesApplicationVersionAsync));
+        using IDependencyTelemetry operation = Telemetry.Telemetry.TrackOperation<HesApplicationVersionController>(operation: nameof(OnRemoveHesApplicationVersionAsync));
 
         try
         {
@@ -441,7 +441,7 @@ public sealed partial record HesApplicationVersionController
         internal HesApplicationVersionRequest<HesApplicationVersionController> Controller()
             => new HesApplicationVersionRequest<HesApplicationVersionController>(ControllerId, TorrinixGraphClient, HesApplicationVersionJsonSerializer.GetHesApplicationVersionController);
         
-        public sealed record HesApplicationVersionRequest<T> : EntityRequest<T>
+        public sealed record HesApplicationVersionRequest<T> : VirtualActorController.RequestBuilder.EntityRequest<T>
             where T : Vertex, IHesApplicationVersion
         {
             internal HesApplicationVersionRequest(Guid id, TorrinixGraphClient torrinixGraphClient, ResourceAllocator<T> allocator)
@@ -455,7 +455,7 @@ public sealed partial record HesApplicationVersionController
             /// </summary>
             public async Task<bool> UpdateAsync(IHesApplicationVersion updatedHesAppVer, CancellationToken cancellationToken = default)
             {
-                using IDependencyTelemetry operation = Telemetry.TrackOperation<HesApplicationController>(operationName: nameof(UpdateAsync));
+                using IDependencyTelemetry operation = Telemetry.Telemetry.TrackOperation<HesApplicationController>(operation: nameof(UpdateAsync));
 
                 try
                 {
@@ -466,14 +466,14 @@ public sealed partial record HesApplicationVersionController
                     await EnsureNoDuplicateAsync(updatedHesAppVer, cancellationToken);
                     await EnsureIsLatestAsync(updatedHesAppVer, cancellationToken);
 
-                    await using var controller = await SafeGetControllerAsync(GetControllerAsync).ConfigureAwait(false);
+                    await using var controller = await Graph.CollectionRequest.SafeGetControllerAsync(GetControllerAsync).ConfigureAwait(false);
 
                     var message = new UpdateHesApplicationVersionRequestMessage(controller.Context.ConnectedResponse, controller.Id,
                         new AddHesApplicationVersionRequest(updatedHesAppVer));
 
                     BooleanResponseMessage response = await controller.HandleRequestAsync(message,
                         controller.OnUpdateHesApplicationVersionAsync,
-                        static (error, request) => BooleanResponseMessage.ForException(request, error), cancellationToken).ConfigureAwait(false);
+                        static (request, error) => BooleanResponseMessage.ForException(request, error), cancellationToken).ConfigureAwait(false);
 
                     response.EnsureSuccess();
 
@@ -495,7 +495,7 @@ public sealed partial record HesApplicationVersionController
             /// </summary>
             public async Task<bool> RemoveAsync(CancellationToken cancellationToken = default)
             {
-                using IDependencyTelemetry operation = Telemetry.TrackOperation<HesApplicationVersionController>(operationName: nameof(RemoveAsync));
+                using IDependencyTelemetry operation = Telemetry.Telemetry.TrackOperation<HesApplicationVersionController>(operation: nameof(RemoveAsync));
 
                 try
                 {
@@ -504,7 +504,7 @@ public sealed partial record HesApplicationVersionController
                     await EnsureNoInstallationsAsync(cancellationToken).ConfigureAwait(false);
                     await EnsureNoDependantsAsync(cancellationToken).ConfigureAwait(false);
 
-                    await using var controller = await SafeGetControllerAsync(GetControllerAsync).ConfigureAwait(false);
+                    await using var controller = await Graph.CollectionRequest.SafeGetControllerAsync(GetControllerAsync).ConfigureAwait(false);
 
                     // A record with-expression copies the controller, so the instance loaded from
                     // the store is never changed in place.
@@ -515,7 +515,7 @@ public sealed partial record HesApplicationVersionController
 
                     BooleanResponseMessage response = await controller.HandleRequestAsync(message,
                         controller.OnRemoveHesApplicationVersionAsync,
-                        static (error, request) => BooleanResponseMessage.ForException(request, error), cancellationToken).ConfigureAwait(false);
+                        static (request, error) => BooleanResponseMessage.ForException(request, error), cancellationToken).ConfigureAwait(false);
 
                     response.EnsureSuccess();
 
@@ -722,16 +722,23 @@ public sealed partial record HesApplicationVersionController
         public partial record CollectionRequest<T> : EdgeCollectionRequest<HesApplicationVersionDependency, T, CollectionRequest<T>>
             where T : Vertex, IHesApplicationVersion
         {
+            /// <summary>
+            /// Restricts edges to the outgoing dependency edges of the version.
+            /// </summary>
+            internal CollectionRequest(Guid controllerId, TorrinixGraphClient torrinixGraphClient, ResourceAllocator<T> allocator) : base(controllerId, torrinixGraphClient, e => e.Relationship == GraphTypeExtensions.DiscriminatorForType<HesApplicationVersionDependency>(), allocator, EdgeType.Out)
+            {
+            }
+
             /// <inheritdoc />
             protected override Type EqualityContract => typeof(CollectionRequest<T>);
 
             public async Task<bool> AddAsync(IHesApplicationVersion hesAppVer, CancellationToken cancellationToken = default)
             {
-                using IDependencyTelemetry operation = Telemetry.TrackOperation<HesApplicationVersionController>(operationName: nameof(AddAsync));
+                using IDependencyTelemetry operation = Telemetry.Telemetry.TrackOperation<HesApplicationVersionController>(operation: nameof(AddAsync));
 
                 try
                 {
-                    await using HesApplicationVersionController controller = await SafeGetControllerAsync(GetControllerAsync).ConfigureAwait(false);
+                    await using HesApplicationVersionController controller = await Graph.CollectionRequest.SafeGetControllerAsync(GetControllerAsync).ConfigureAwait(false);
 
                     // The controller is fetched before validation, so a missing controller fails
                     // before any lookup runs.
@@ -742,7 +749,7 @@ public sealed partial record HesApplicationVersionController
 
                     BooleanResponseMessage response = await controller.HandleRequestAsync(requestMessage,
                         controller.OnAddDependencyAsync,
-                        static (error, request) => BooleanResponseMessage.ForException(request, error), cancellationToken).ConfigureAwait(false);
+                        static (request, error) => BooleanResponseMessage.ForException(request, error), cancellationToken).ConfigureAwait(false);
 
                     response.EnsureSuccess();
 
@@ -788,18 +795,18 @@ public sealed partial record HesApplicationVersionController
 
             public async Task<bool> RemoveAsync(IHesApplicationVersion hesAppVer, CancellationToken cancellationToken = default)
             {
-                using IDependencyTelemetry operation = Telemetry.TrackOperation<HesApplicationVersionController>(operationName: nameof(RemoveAsync));
+                using IDependencyTelemetry operation = Telemetry.Telemetry.TrackOperation<HesApplicationVersionController>(operation: nameof(RemoveAsync));
 
                 try
                 {
-                    await using HesApplicationVersionController controller = await SafeGetControllerAsync(GetControllerAsync).ConfigureAwait(false);
+                    await using HesApplicationVersionController controller = await Graph.CollectionRequest.SafeGetControllerAsync(GetControllerAsync).ConfigureAwait(false);
 
                     var requestMessage = new RemoveHesApplicationVersionDependencyRequestMessage(controller.Context.ConnectedResponse, controller.Id,
                         new HesApplicationVersionRequest(hesAppVer));
 
                     BooleanResponseMessage response = await controller.HandleRequestAsync(requestMessage,
                         controller.OnRemoveDependencyAsync,
-                        static (error, request) => BooleanResponseMessage.ForException(request, error), cancellationToken).ConfigureAwait(false);
+                        static (request, error) => BooleanResponseMessage.ForException(request, error), cancellationToken).ConfigureAwait(false);
 
                     response.EnsureSuccess();
 
@@ -819,11 +826,11 @@ public sealed partial record HesApplicationVersionController
             /// </summary>
             public async Task<bool> RemoveAsync(Guid hesAppVerId, CancellationToken cancellationToken = default)
             {
-                using IDependencyTelemetry operation = Telemetry.TrackOperation<HesApplicationVersionController>(operationName: nameof(RemoveAsync));
+                using IDependencyTelemetry operation = Telemetry.Telemetry.TrackOperation<HesApplicationVersionController>(operation: nameof(RemoveAsync));
 
                 try
                 {
-                    await using HesApplicationVersionController controller = await SafeGetControllerAsync(GetControllerAsync).ConfigureAwait(false);
+                    await using HesApplicationVersionController controller = await Graph.CollectionRequest.SafeGetControllerAsync(GetControllerAsync).ConfigureAwait(false);
 
                     var requestMessage = new RemoveHesApplicationVersionDependencyRequestMessage(controller.Context.ConnectedResponse, controller.Id,
                         new HesApplicationVersionRequest(new HesApplicationVersion(Guid.Empty, string.Empty, hesAppVerId, string.Empty, Guid.Empty,
@@ -831,7 +838,7 @@ public sealed partial record HesApplicationVersionController
 
                     BooleanResponseMessage response = await controller.HandleRequestAsync(requestMessage,
                         controller.OnRemoveDependencyAsync,
-                        static (error, request) => BooleanResponseMessage.ForException(request, error), cancellationToken).ConfigureAwait(false);
+                        static (request, error) => BooleanResponseMessage.ForException(request, error), cancellationToken).ConfigureAwait(false);
 
                     response.EnsureSuccess();
 
@@ -938,6 +945,13 @@ public sealed partial record HesApplicationVersionController
 
         public partial record CollectionRequest : EdgeCollectionRequest<HesApplicationVersionDependant, HesApplicationVersion, CollectionRequest>
         {
+            /// <summary>
+            /// Restricts edges to the incoming dependant edges of the version.
+            /// </summary>
+            internal CollectionRequest(Guid controllerId, TorrinixGraphClient torrinixGraphClient) : base(controllerId, torrinixGraphClient, e => e.Relationship == GraphTypeExtensions.DiscriminatorForType<HesApplicationVersionDependant>(), static e => (HesApplicationVersion)e.GetVertex(), EdgeType.In)
+            {
+            }
+
             /// <inheritdoc />
             protected override Type EqualityContract => typeof(CollectionRequest);
 
@@ -1033,6 +1047,13 @@ public sealed partial record HesApplicationVersionController
         public partial record CollectionRequest<T> : EdgeCollectionRequest<Torrinix.Actors.HesApplications.Edges.HesApplicationInstallation, T, CollectionRequest<T>>
             where T : Vertex, IHesApplicationInstallation
         {
+            /// <summary>
+            /// Restricts edges to the outgoing installation edges of the version.
+            /// </summary>
+            internal CollectionRequest(Guid controllerId, TorrinixGraphClient torrinixGraphClient, ResourceAllocator<T> allocator) : base(controllerId, torrinixGraphClient, e => e.Relationship == GraphTypeExtensions.DiscriminatorForType<Torrinix.Actors.HesApplications.Edges.HesApplicationInstallation>(), allocator, EdgeType.Out)
+            {
+            }
+
             /// <inheritdoc />
             protected override Type EqualityContract => typeof(CollectionRequest<T>);
 

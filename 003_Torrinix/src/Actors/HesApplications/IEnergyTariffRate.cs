@@ -1,5 +1,4 @@
 using System.Text.Json.Serialization;
-using Torrinix.Common.Json.Serialization.Converters;
 using Torrinix.Graph;
 
 namespace Torrinix.Actors.HesApplications;

@@ -3,8 +3,6 @@ using System.Runtime.CompilerServices;
 using System.Xml;
 using System.Xml.Schema;
 using System.Xml.Serialization;
-using Torrinix.Clients.Management;
-using Torrinix.Validation;
 
 namespace Torrinix.Actors.Requests
 {

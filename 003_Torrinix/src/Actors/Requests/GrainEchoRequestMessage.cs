@@ -35,7 +35,7 @@ public sealed record GrainEchoRequestMessage
   /// </summary>
   internal GrainEchoRequestMessage(JsonElement json) : base(json: json)
   {
-    ValueToEcho = json.GetString(propertyName: "valueToEcho");
+    ValueToEcho = json.GetString(property: "valueToEcho");
   }
 
   /// <summary>
@@ -76,7 +76,7 @@ public sealed record GrainEchoRequestMessage
   public override async ValueTask WriteXmlElementsAsync(XmlWriter writer)
   {
     await base.WriteXmlElementsAsync(writer).ConfigureAwait(false);
-    await writer.WriteStringToElementAsync(localName: "valueToEcho", defaultNamespace: null, prefix: null, value: ValueToEcho).ConfigureAwait(false);
+    await writer.WriteStringToElementAsync(property: "valueToEcho", propertyNamespace: null, propertyPrefix: null, value: ValueToEcho).ConfigureAwait(false);
   }
 
   /// <summary>

@@ -7,9 +7,7 @@ using Torrinix.Actors;
 using Torrinix.Messaging;
 using Torrinix.Principals;
 using Microsoft.ApplicationInsights.Channel;
-using static Torrinix.Messaging.Messages;
 using System.Text.Json;
-using Torrinix.Validation;
 
 namespace Torrinix.Actors.Requests
 {

@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
-using Torrinix.Constraints;
 using Torrinix.Text.Json;
 using System.Text.Json;
-using Torrinix.Validation;
 using Torrinix.Actors.Applications.ClientApplications.Requests;
 using Torrinix.Actors.Companies.Support.Requests;
 using Torrinix.Actors.CSIP.Requests;

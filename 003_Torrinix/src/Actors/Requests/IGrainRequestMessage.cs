@@ -6,6 +6,13 @@ using Torrinix.Messaging;
 namespace Torrinix.Actors.Requests;
 
 /// <summary>
+/// Defines a request for a grain endpoint.
+/// </summary>
+public interface IGrainRequestMessage : IRequestMessage
+{
+}
+
+/// <summary>
 /// Defines a general request for a grain endpoint.
 /// </summary>
 /// <typeparam name="T">The type of the request.</typeparam>

@@ -4,8 +4,6 @@ using System.Runtime.CompilerServices;
 using System.Xml;
 using System.Xml.Serialization;
 
-using Torrinix.Xml;
-using Torrinix.Xml.Serialization;
 
 namespace Torrinix.Actors.Requests;
 
@@ -23,14 +21,14 @@ public static class TimeSeriesNotificationMessageXmlSerializer
     {
         // The defaults are resolved here so that a direct call on an element matches the behaviour
         // of the name-based helpers.
-        return new (xmlElement, defaultPrefix ?? XmlNamespace.Prefix2030P5, nsmgr ?? xmlElement.DefaultNamespaceManager ());
+        return new (xmlElement, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager ());
     }
 
     [MethodImpl (MethodImplOptions.AggressiveInlining)]
     public static TimeSeriesNotificationMessage GetTimeSeriesNotificationMessageFromElement
     (this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
     {
-        return xmlElement.GetObjectFromElement (propertyName, defaultPrefix ?? XmlNamespace.Prefix2030P5, nsmgr ?? xmlElement.DefaultNamespaceManager (), GetTimeSeriesNotificationMessageFromElement);
+        return xmlElement.GetObjectFromElement (propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager (), GetTimeSeriesNotificationMessageFromElement);
     }
 
     [MethodImpl (MethodImplOptions.AggressiveInlining)]
@@ -39,14 +37,14 @@ public static class TimeSeriesNotificationMessageXmlSerializer
     {
         // Try and non-Try forms differ only in which generic helper they call. The converter and
         // defaults are identical.
-        return xmlElement.TryGetObjectFromElement (propertyName, defaultPrefix ?? XmlNamespace.Prefix2030P5, nsmgr ?? xmlElement.DefaultNamespaceManager (), GetTimeSeriesNotificationMessageFromElement);
+        return xmlElement.TryGetObjectFromElement (propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager (), GetTimeSeriesNotificationMessageFromElement);
     }
 
     [MethodImpl (MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<TimeSeriesNotificationMessage> GetTimeSeriesNotificationMessageArrayFromElement
     (this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
     {
-        return xmlElement.GetObjectArrayFromElement (propertyName, defaultPrefix ?? XmlNamespace.Prefix2030P5, nsmgr ?? xmlElement.DefaultNamespaceManager (), GetTimeSeriesNotificationMessageFromElement);
+        return xmlElement.GetObjectArrayFromElement (propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager (), GetTimeSeriesNotificationMessageFromElement);
     }
 
     /// <summary>
@@ -57,7 +55,7 @@ public static class TimeSeriesNotificationMessageXmlSerializer
     public static IReadOnlyList<TimeSeriesNotificationMessage> TryGetTimeSeriesNotificationMessageArrayFromElement
     (this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
     {
-        return xmlElement.TryGetObjectArrayFromElement (propertyName, defaultPrefix ?? XmlNamespace.Prefix2030P5, nsmgr ?? xmlElement.DefaultNamespaceManager (), GetTimeSeriesNotificationMessageFromElement);
+        return xmlElement.TryGetObjectArrayFromElement (propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager (), GetTimeSeriesNotificationMessageFromElement);
     }
 
     #endregion

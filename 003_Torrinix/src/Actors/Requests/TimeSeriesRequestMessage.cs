@@ -63,7 +63,7 @@ public sealed record TimeSeriesRequestMessage : RequestMessage<ITimeSeriesReques
 
 	/// <inheritdoc cref="N:object"/>
 	protected internal override NotificationMessage ToNotification(IResponseMessage response, global::System.Guid targetActorId) =>
-		new TimeSeriesNotificationMessage(correlation: (ITimeSeriesRequestMessage)this, response: response, targetActorId: targetActorId);
+		new TimeSeriesNotificationMessage(request: (ITimeSeriesRequestMessage)this, response: response, targetActorId: targetActorId);
 
 	/// <inheritdoc cref="N:object"/>
 	public override global::System.String ToString()

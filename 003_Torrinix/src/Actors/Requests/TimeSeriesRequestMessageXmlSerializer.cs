@@ -4,8 +4,6 @@ using System.Runtime.CompilerServices;
 using System.Xml;
 using System.Xml.Serialization;
 
-using Torrinix.Xml;
-using Torrinix.Xml.Serialization;
 
 namespace Torrinix.Actors.Requests;
 
@@ -23,7 +21,7 @@ public static class TimeSeriesRequestMessageXmlSerializer
     {
         // Both fallbacks are applied here as well as in the overloads that take a property name.
         // That way a direct call and a converter call resolve names the same way.
-        return new (xmlElement, defaultPrefix ?? XmlNamespace.Prefix2030P5, nsmgr ?? xmlElement.DefaultNamespaceManager ());
+        return new (xmlElement, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager ());
     }
 
     [MethodImpl (MethodImplOptions.AggressiveInlining)]
@@ -32,21 +30,21 @@ public static class TimeSeriesRequestMessageXmlSerializer
     {
         // The converter passed is the no-name overload. The helper's explicit prefix and manager
         // are handed to it, so the defaults are not resolved a second time.
-        return xmlElement.GetObjectFromElement (propertyName, defaultPrefix ?? XmlNamespace.Prefix2030P5, nsmgr ?? xmlElement.DefaultNamespaceManager (), GetTimeSeriesRequestMessageFromElement);
+        return xmlElement.GetObjectFromElement (propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager (), GetTimeSeriesRequestMessageFromElement);
     }
 
     [MethodImpl (MethodImplOptions.AggressiveInlining)]
     public static TimeSeriesRequestMessage TryGetTimeSeriesRequestMessageFromElement
     (this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
     {
-        return xmlElement.TryGetObjectFromElement (propertyName, defaultPrefix ?? XmlNamespace.Prefix2030P5, nsmgr ?? xmlElement.DefaultNamespaceManager (), GetTimeSeriesRequestMessageFromElement);
+        return xmlElement.TryGetObjectFromElement (propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager (), GetTimeSeriesRequestMessageFromElement);
     }
 
     [MethodImpl (MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<TimeSeriesRequestMessage> GetTimeSeriesRequestMessageArrayFromElement
     (this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
     {
-        return xmlElement.GetObjectArrayFromElement (propertyName, defaultPrefix ?? XmlNamespace.Prefix2030P5, nsmgr ?? xmlElement.DefaultNamespaceManager (), GetTimeSeriesRequestMessageFromElement);
+        return xmlElement.GetObjectArrayFromElement (propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager (), GetTimeSeriesRequestMessageFromElement);
     }
 
     /// <summary>
@@ -57,7 +55,7 @@ public static class TimeSeriesRequestMessageXmlSerializer
     public static IReadOnlyList<TimeSeriesRequestMessage> TryGetTimeSeriesRequestMessageArrayFromElement
     (this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
     {
-        return xmlElement.TryGetObjectArrayFromElement (propertyName, defaultPrefix ?? XmlNamespace.Prefix2030P5, nsmgr ?? xmlElement.DefaultNamespaceManager (), GetTimeSeriesRequestMessageFromElement);
+        return xmlElement.TryGetObjectArrayFromElement (propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager (), GetTimeSeriesRequestMessageFromElement);
     }
 
     #endregion

@@ -281,7 +281,7 @@ public static class BooleanResponseMessageXmlSerializer
     /// <returns>The <see cref="BooleanResponseMessage"/> contained by the current element or null.</returns>
     [MethodImpl(MethodImplOptions.AggressiveInlining)] 
     public static BooleanResponseMessage GetBooleanResponseMessageFromElement(this XmlElement xmlElement, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-        => new(xmlElement, defaultPrefix ?? XmlElementExtensions.DefaultNamespacePrefix , nsmgr ?? xmlElement.DefaultNamespaceManager(XmlElementExtensions.DefaultNamespacePrefix,XmlElementExtensions.DefaultNamespaceUri));
+        => new(xmlElement, defaultPrefix ?? "ns" , nsmgr ?? xmlElement.DefaultNamespaceManager("ns","urn:ieee:std:2030.5:ns"));
 
 
     /// <summary>
@@ -294,7 +294,7 @@ public static class BooleanResponseMessageXmlSerializer
     /// <returns>The <see cref="BooleanResponseMessage"/> contained by the current element property or null.</returns>
     [MethodImpl(MethodImplOptions.AggressiveInlining)] 
     public static BooleanResponseMessage GetBooleanResponseMessageFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-        => xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? XmlElementExtensions.DefaultNamespacePrefix , nsmgr ?? xmlElement.DefaultNamespaceManager(XmlElementExtensions.DefaultNamespacePrefix,XmlElementExtensions.DefaultNamespaceUri), GetBooleanResponseMessageFromElement);
+        => xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? "ns" , nsmgr ?? xmlElement.DefaultNamespaceManager("ns","urn:ieee:std:2030.5:ns"), GetBooleanResponseMessageFromElement);
 
 
     /// <summary>
@@ -307,7 +307,7 @@ public static class BooleanResponseMessageXmlSerializer
     /// <returns>The <see cref="BooleanResponseMessage"/> contained by the current element or null.</returns>
     [MethodImpl(MethodImplOptions.AggressiveInlining)] 
     public static BooleanResponseMessage TryGetBooleanResponseMessageFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-        => xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? XmlElementExtensions.DefaultNamespacePrefix , nsmgr ?? xmlElement.DefaultNamespaceManager(XmlElementExtensions.DefaultNamespacePrefix,XmlElementExtensions.DefaultNamespaceUri), GetBooleanResponseMessageFromElement);
+        => xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? "ns" , nsmgr ?? xmlElement.DefaultNamespaceManager("ns","urn:ieee:std:2030.5:ns"), GetBooleanResponseMessageFromElement);
     
     
     /// <summary>
@@ -320,7 +320,7 @@ public static class BooleanResponseMessageXmlSerializer
     /// <returns>The <see cref="IReadOnlyList{BooleanResponseMessage}"/> contained by the current element or null.</returns>
     [MethodImpl(MethodImplOptions.AggressiveInlining)] 
     public static IReadOnlyList<BooleanResponseMessage> GetBooleanResponseMessageArrayFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-        => xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? XmlElementExtensions.DefaultNamespacePrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(XmlElementExtensions.DefaultNamespacePrefix,XmlElementExtensions.DefaultNamespaceUri), GetBooleanResponseMessageFromElement);
+        => xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns","urn:ieee:std:2030.5:ns"), GetBooleanResponseMessageFromElement);
 
 
     /// <summary>
@@ -333,7 +333,7 @@ public static class BooleanResponseMessageXmlSerializer
     /// <returns>The <see cref="IReadOnlyList{BooleanResponseMessage}"/> contained by the current element property or null.</returns>
     [MethodImpl(MethodImplOptions.AggressiveInlining)] 
     public static IReadOnlyList<BooleanResponseMessage> TryGetBooleanResponseMessageArrayFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-        => xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? XmlElementExtensions.DefaultNamespacePrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(XmlElementExtensions.DefaultNamespacePrefix,XmlElementExtensions.DefaultNamespaceUri), GetBooleanResponseMessageFromElement);
+        => xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns","urn:ieee:std:2030.5:ns"), GetBooleanResponseMessageFromElement);
     #endregion
 }
 

@@ -278,7 +278,7 @@ public static class StringResponseMessageXmlSerializer
     /// <returns>The <see cref="StringResponseMessage"/> contained by the current element or null.</returns>
     [MethodImpl(MethodImplOptions.AggressiveInlining)] 
     public static StringResponseMessage GetStringResponseMessageFromElement(this XmlElement xmlElement, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-        => new(xmlElement, defaultPrefix ?? XmlElementExtensions.DefaultNamespacePrefix , nsmgr ?? xmlElement.DefaultNamespaceManager(XmlElementExtensions.DefaultNamespacePrefix,XmlElementExtensions.DefaultNamespaceUri));
+        => new(xmlElement, defaultPrefix ?? "ns" , nsmgr ?? xmlElement.DefaultNamespaceManager("ns","urn:ieee:std:2030.5:ns"));
 
 
     /// <summary>
@@ -291,7 +291,7 @@ public static class StringResponseMessageXmlSerializer
     /// <returns>The <see cref="StringResponseMessage"/> contained by the current element property or null.</returns>
     [MethodImpl(MethodImplOptions.AggressiveInlining)] 
     public static StringResponseMessage GetStringResponseMessageFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-        => xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? XmlElementExtensions.DefaultNamespacePrefix , nsmgr ?? xmlElement.DefaultNamespaceManager(XmlElementExtensions.DefaultNamespacePrefix,XmlElementExtensions.DefaultNamespaceUri), GetStringResponseMessageFromElement);
+        => xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? "ns" , nsmgr ?? xmlElement.DefaultNamespaceManager("ns","urn:ieee:std:2030.5:ns"), GetStringResponseMessageFromElement);
 
 
     /// <summary>
@@ -304,7 +304,7 @@ public static class StringResponseMessageXmlSerializer
     /// <returns>The <see cref="StringResponseMessage"/> contained by the current element or null.</returns>
     [MethodImpl(MethodImplOptions.AggressiveInlining)] 
     public static StringResponseMessage TryGetStringResponseMessageFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-        => xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? XmlElementExtensions.DefaultNamespacePrefix , nsmgr ?? xmlElement.DefaultNamespaceManager(XmlElementExtensions.DefaultNamespacePrefix,XmlElementExtensions.DefaultNamespaceUri), GetStringResponseMessageFromElement);
+        => xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? "ns" , nsmgr ?? xmlElement.DefaultNamespaceManager("ns","urn:ieee:std:2030.5:ns"), GetStringResponseMessageFromElement);
     
     
     /// <summary>
@@ -317,7 +317,7 @@ public static class StringResponseMessageXmlSerializer
     /// <returns>The <see cref="IReadOnlyList{StringResponseMessage}"/> contained by the current element or null.</returns>
     [MethodImpl(MethodImplOptions.AggressiveInlining)] 
     public static IReadOnlyList<StringResponseMessage> GetStringResponseMessageArrayFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-        => xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? XmlElementExtensions.DefaultNamespacePrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(XmlElementExtensions.DefaultNamespacePrefix,XmlElementExtensions.DefaultNamespaceUri), GetStringResponseMessageFromElement);
+        => xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns","urn:ieee:std:2030.5:ns"), GetStringResponseMessageFromElement);
 
 
     /// <summary>
@@ -330,7 +330,7 @@ public static class StringResponseMessageXmlSerializer
     /// <returns>The <see cref="IReadOnlyList{StringResponseMessage}"/> contained by the current element property or null.</returns>
     [MethodImpl(MethodImplOptions.AggressiveInlining)] 
     public static IReadOnlyList<StringResponseMessage> TryGetStringResponseMessageArrayFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-        => xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? XmlElementExtensions.DefaultNamespacePrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(XmlElementExtensions.DefaultNamespacePrefix,XmlElementExtensions.DefaultNamespaceUri), GetStringResponseMessageFromElement);
+        => xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns","urn:ieee:std:2030.5:ns"), GetStringResponseMessageFromElement);
     #endregion
 }
 

@@ -30,6 +30,15 @@ using Torrinix.Messaging;
 using Torrinix.Telemetry;
 using Torrinix.Text.Json;
 using Microsoft.Extensions.DependencyInjection;
+using AddDeviceCertificateRequest = Torrinix.Actors.SigningAuthorities.Devices.Selmelix.Requests.AddDeviceCertificateRequest;
+using AddDeviceCertificateRequestMessage = Torrinix.Actors.SigningAuthorities.Devices.Selmelix.Requests.AddDeviceCertificateRequestMessage;
+using AddDeviceRequest = Torrinix.Actors.SigningAuthorities.Devices.Selmelix.Requests.AddDeviceRequest;
+using AddDeviceRequestMessage = Torrinix.Actors.SigningAuthorities.Devices.Selmelix.Requests.AddDeviceRequestMessage;
+using IAddDeviceCertificateRequest = Torrinix.Actors.SigningAuthorities.Devices.Selmelix.Requests.IAddDeviceCertificateRequest;
+using IAddDeviceRequest = Torrinix.Actors.SigningAuthorities.Devices.Selmelix.Requests.IAddDeviceRequest;
+using IAddDeviceRequestMessage = Torrinix.Actors.SigningAuthorities.Devices.Selmelix.Requests.IAddDeviceRequestMessage;
+using ISelmelixDevice = Torrinix.Actors.Devices.Selmelix.ISelmelixDevice;
+using SelmelixDevice = Torrinix.Actors.Devices.Selmelix.SelmelixDevice;
 
 namespace Torrinix.Actors.SigningAuthorities;
 
@@ -129,7 +138,7 @@ public sealed record SigningAuthorityController : VirtualActorController, ISigni
         Guard.Throw.NullReferenceException(!signingAuthorityCertificate.TryGetIssuerIdentifier(out var issuerId), "IssuerName");
             
         var response = await TorrinixGraphClient.Applications.Torrinix[issuerId].Devices.Request()
-            .AddDeviceCertificateAsync(new AddDeviceCertificateRequest(certificateVertex, device), cancellationToken).ConfigureAwait(false);
+            .AddDeviceCertificateAsync(new Applications.TorrinixApplications.Requests.AddDeviceCertificateRequest(certificateVertex, device), cancellationToken).ConfigureAwait(false);
         Guard.Throw.NullReferenceException(!response, "Device allocation failed");
 
         // Edges to the device are added only when this authority has no device with this id yet.
@@ -189,32 +198,22 @@ public sealed record SigningAuthorityController : VirtualActorController, ISigni
 
         var certificateVertex = certificate.ToCertificateVertex(Guid.NewGuid());
         
-        // New devices start with model 0 and site 0 and have no configuration or status. A default
+        // New devices have no configuration or status. A default
         // site and configuration are attached afterwards by the message handler. The serial number
         // is stored in upper case, so serial numbers that differ only in letter case end up as the
         // same stored value.
         var device = new SelmelixDevice(
             deviceId,
             request.Device.Location,
-            model: 0,
+            logLevel: request.Device.LogLevel,
             name: request.Device.Name,
             ownerId: TorrinixGraphClient.TorrinixContext.PrincipalId,
             serialNumber: request.Device.SerialNumber.ToUpper(),
-            siteId: 0,
-            status: null,
-            billingAddress: request.Device.Address,
+            transactionUpdateDefaultFrequencySec: request.Device.TransactionUpdateDefaultFrequencySec,
+            address: request.Device.Address,
             color: request.Device.Color,
-            configuration: null,
-            deviceCode: null,
-            deviceStatus: null,
-            enabledEvents: null,
-            firmwareSegmentId: null,
-            eventAvailability: null,
-            firmware: null,
-            geoFence: null,
-            hostnames: null,
             isSim: request.Device.IsSim,
-            deviceModel: request.Device.Model
+            model: request.Device.Model
         );
 
         Guard.Throw.NullReferenceException(!signingAuthorityCertificate.TryGetIssuerIdentifier(out var issuerId), "IssuerName");
@@ -243,7 +242,7 @@ public sealed record SigningAuthorityController : VirtualActorController, ISigni
 
     private async ValueTask<AddDeviceResponseMessage> OnAddDeviceAsync(AddDeviceRequestMessage message, CancellationToken cancellationToken)
     {
-        using var operation = Telemetry.Telemetry.TrackOperation<SigningAuthorityController>(operationName: nameof(OnAddDeviceAsync));
+        using var operation = Telemetry.Telemetry.TrackOperation<SigningAuthorityController>(operation: nameof(OnAddDeviceAsync));
 
         try
         {
@@ -297,14 +296,7 @@ public sealed record SigningAuthorityController : VirtualActorController, ISigni
             device.Name,
             null,
             1000d,
-            TimeZoneId: null,
-            enabledEvents: null,
-            geoFence: null,
-            notificationSubscriptions: null,
-            hostnames: null,
-            isChargingScheduleEnabled: null,
-            createdAt: null,
-            siteArea: UnitOfArea.SquareFoot
+            unitOfArea: UnitOfArea.SquareFoot
             );
 
         // The site is created first so that its id can be used to attach the device.
@@ -314,29 +306,15 @@ public sealed record SigningAuthorityController : VirtualActorController, ISigni
 
     private async Task CreateDefaultConfigurationAsync(SelmelixDevice device, CancellationToken cancellationToken = default)
     {
-        // The default configuration has only a suspended-EV maximum current of 25 and the device's
-        // own latitude and longitude; every other setting is left null.
+        // The default configuration has only the device's own latitude and longitude; every other
+        // setting is left null.
         var configurationComponents = new List<IComponentConfiguration>
         {
             new SelmelixDeviceConfiguration(
                 device.Id,
                 true,
-                maximumSafeCurrent: null,
-                suspendedEVMaximumCurrent: 25,
-                chargingProfiles: null,
-                reportingInterval: null,
-                gridPower: null,
-                acChargingProtocol: null,
-                dcChargingProtocol: null,
-                isPerformanceModeEnabled: null,
-                isOCPPEnabled: null,
-                isEVSEIDEnabled: null,
-                isRFIDBillingEnabled: null,
-                isDemandMeasurementEnabled: null,
-                isSoftStartEnabled: null,
-                isAvailable: null,
-                Latitude: device.Location.Latitude(),
-                Longitude: device.Location.Longitude()
+                latitude: device.Location.Latitude(),
+                longitude: device.Location.Longitude()
                 )
         };
 
@@ -367,8 +345,8 @@ public sealed record SigningAuthorityController : VirtualActorController, ISigni
             }
 
             // Add Device to company
-            var deviceEdge = new Torrinix.Actors.Companies.Support.Edges.SelmelixDevice(id: Guid.NewGuid(), destinationType: GraphTypeExtensions.DiscriminatorForType<SelmelixDevice>(), sourceId: deviceId, destinationId: defaultSupportCompany.Id);            
-            var companyEdge = new Torrinix.Actors.Devices.Edges.SupportCompany(id: deviceEdge.Id, destinationType: GraphTypeExtensions.DiscriminatorForType<Torrinix.Actors.Companies.Support.SupportCompany>(), sourceId: deviceId, destinationId: defaultSupportCompany.Id);
+            var deviceEdge = new Torrinix.Actors.Companies.Support.Edges.SelmelixDevice(Guid.NewGuid(), GraphTypeExtensions.DiscriminatorForType<SelmelixDevice>(), deviceId, defaultSupportCompany.Id);            
+            var companyEdge = new Torrinix.Actors.Devices.Edges.SupportCompany(deviceEdge.Id, GraphTypeExtensions.DiscriminatorForType<Torrinix.Actors.Companies.Support.SupportCompany>(), deviceId, defaultSupportCompany.Id);
             await TorrinixGraphClient.Edges.AddAsync(deviceEdge, companyEdge, cancellationToken).ConfigureAwait(false);
         }
         catch (Exception exc)
@@ -397,8 +375,8 @@ public sealed record SigningAuthorityController : VirtualActorController, ISigni
             }
 
             // Add Device to group
-            var deviceEdge = new Torrinix.Actors.Groups.Edges.Device(DateTimeOffset.UtcNow, id: Guid.NewGuid(), destinationType: GraphTypeExtensions.DiscriminatorForType<SelmelixDevice>(), sourceId: deviceId, destinationId: defaultGroup.Id);
-            var groupEdge = new Torrinix.Actors.Devices.Edges.SelmelixGroup(id: deviceEdge.Id, destinationType: GraphTypeExtensions.DiscriminatorForType<Torrinix.Actors.Groups.SelmelixGroup>(), sourceId: deviceId, destinationId: defaultGroup.Id);
+            var deviceEdge = new Torrinix.Actors.Groups.Edges.Device(DateTimeOffset.UtcNow, Guid.NewGuid(), GraphTypeExtensions.DiscriminatorForType<SelmelixDevice>(), deviceId, defaultGroup.Id);
+            var groupEdge = new Torrinix.Actors.Devices.Edges.SelmelixGroup(deviceEdge.Id, GraphTypeExtensions.DiscriminatorForType<Torrinix.Actors.Groups.SelmelixGroup>(), deviceId, defaultGroup.Id);
             await TorrinixGraphClient.Edges.AddAsync(deviceEdge, groupEdge, cancellationToken).ConfigureAwait(false);
         }
         catch (Exception exc)
@@ -410,7 +388,7 @@ public sealed record SigningAuthorityController : VirtualActorController, ISigni
 
     private async ValueTask<AddDeviceCertificateResponseMessage> OnAddSelmelixCertificateAsync(AddDeviceCertificateRequestMessage message, CancellationToken cancellationToken)
     {
-        using var operation = Telemetry.Telemetry.TrackOperation<SigningAuthorityController>(operationName: nameof(OnAddSelmelixCertificateAsync));
+        using var operation = Telemetry.Telemetry.TrackOperation<SigningAuthorityController>(operation: nameof(OnAddSelmelixCertificateAsync));
 
         try
         {
@@ -461,7 +439,7 @@ public sealed record SigningAuthorityController : VirtualActorController, ISigni
 
     private async ValueTask<AllocateDeviceResponseMessage> OnAllocateSelmelixDeviceAsync(AllocateSelmelixRequestMessage message, CancellationToken cancellationToken)
     {
-        using var operation = Telemetry.Telemetry.TrackOperation<SigningAuthorityController>(operationName: nameof(OnAllocateSelmelixDeviceAsync));
+        using var operation = Telemetry.Telemetry.TrackOperation<SigningAuthorityController>(operation: nameof(OnAllocateSelmelixDeviceAsync));
 
         try
         {
@@ -642,7 +620,7 @@ public sealed record SigningAuthorityController : VirtualActorController, ISigni
             /// <returns>A task that upon completion returns the certificate chain.</returns>
             public async Task<X509Certificate2Collection> CreateIfNotExistsAsync(IAllocateSelmelixRequest request, CancellationToken cancellationToken = default)
             {
-                using var operation = Telemetry.Telemetry.TrackOperation<SigningAuthorityController>(operationName: nameof(CreateIfNotExistsAsync));
+                using var operation = Telemetry.Telemetry.TrackOperation<SigningAuthorityController>(operation: nameof(CreateIfNotExistsAsync));
 
                 try
                 {              
@@ -674,7 +652,7 @@ public sealed record SigningAuthorityController : VirtualActorController, ISigni
             /// <returns>A task that upon completion returns the certificate chain.</returns>
             public async Task<X509Certificate2Collection> AddSelmelixCertificateAsync(IAddDeviceCertificateRequest request, CancellationToken cancellationToken = default)
             {
-                using var operation = Telemetry.Telemetry.TrackOperation<SigningAuthorityController>(operationName: nameof(AddSelmelixCertificateAsync));
+                using var operation = Telemetry.Telemetry.TrackOperation<SigningAuthorityController>(operation: nameof(AddSelmelixCertificateAsync));
 
                 try
                 {

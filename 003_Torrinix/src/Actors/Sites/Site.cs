@@ -9,7 +9,6 @@ using System.Xml.Serialization;
 using Torrinix.Graph.Vertices;
 using System.Text.Json.Serialization;
 using Torrinix.Text.Json;
-using Torrinix.Xml.Serialization;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 

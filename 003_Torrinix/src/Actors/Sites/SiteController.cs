@@ -23,17 +23,22 @@ using Torrinix.Actors.Responses;
 using Torrinix.Actors.Sites;
 using Torrinix.Actors.Sites.Edges;
 using Torrinix.Actors.Sites.Requests;
+using AddAutomaticTranferSwitchRequestMessage = Torrinix.Actors.Sites.Requests.AddAutomaticTranferSwitchRequestMessage;
+using AddEnergyStorageSystemRequestMessage = Torrinix.Actors.Sites.Requests.AddEnergyStorageSystemRequestMessage;
+using AddHomeEnergyMonitorRequestMessage = Torrinix.Actors.Sites.Requests.AddHomeEnergyMonitorRequestMessage;
+using AddHomeRequestMessage = Torrinix.Actors.Sites.Requests.AddHomeRequestMessage;
+using AddHvacDeviceRequestMessage = Torrinix.Actors.Sites.Requests.AddHvacDeviceRequestMessage;
+using AddSolarPanelRequestMessage = Torrinix.Actors.Sites.Requests.AddSolarPanelRequestMessage;
+using AddTransformerRequestMessage = Torrinix.Actors.Sites.Requests.AddTransformerRequestMessage;
+using AddUninterruptiblePowerSupplyRequestMessage = Torrinix.Actors.Sites.Requests.AddUninterruptiblePowerSupplyRequestMessage;
 using Torrinix.Actors.Sites.Residential;
 using Torrinix.Actors.Utilities.Contracts;
 using Torrinix.Actors.Utilities.Contracts.Edges;
-using Torrinix.Environments;
 using Torrinix.GeoEncoding;
 using Torrinix.GeoEncoding.Azure;
 using Torrinix.Graph;
-using Torrinix.Graph.Configuration;
 using Torrinix.Graph.Edges;
 using Torrinix.Graph.Vertices;
-using Torrinix.Graph.Vertices.Containers;
 using Torrinix.Messaging;
 using Torrinix.Text.Json;
 
@@ -43,14 +48,6 @@ using Torrinix.Text.Json;
 namespace Torrinix.Actors.Sites;
 
 [GenerateWrapper]
-[JsonBaseTypeProvider(typeof(ResourceTypeExtensions), nameof(ResourceTypeExtensions.BuildBaseType))]
-[JsonBaseTypeProvider(typeof(SiteZoneJsonSerializer), nameof(SiteZoneJsonSerializer.GetBaseType))]
-[JsonBaseTypeProvider(typeof(SiteJsonSerializer), nameof(SiteJsonSerializer.GetBaseType))]
-[VertexController<Site>(
-    EndpointName = "Sites",
-    Visibility = "Local",
-    Hierarchy = "Site",
-    Serializer = typeof(SiteJsonSerializer))]
 public abstract partial record SiteController : VirtualActorController, ISite
 {
     #region IGeoEncoded
@@ -182,6 +179,12 @@ public abstract partial record SiteController : VirtualActorController, ISite
         public partial record CollectionRequest<T> : EdgeCollectionRequest<Device, T, CollectionRequest<T>>
             where T : Vertex, IEdgeDevice
         {
+            internal CollectionRequest(Guid controllerId, TorrinixGraphClient torrinixGraphClient, ResourceAllocator<T> allocator)
+                : base(controllerId, torrinixGraphClient, allocator) { }
+
+            internal CollectionRequest(Guid controllerId, TorrinixGraphClient torrinixGraphClient, ResourceAllocator<T> allocator, Expression<Func<Device, bool>> edgeExpression)
+                : base(controllerId, torrinixGraphClient, allocator, edgeExpression) { }
+
             public CollectionRequest<TOut> OfType<TOut>() where TOut : EdgeDevice =>
                 new(ControllerId, TorrinixGraphClient, element =>
                         Guard.Verify.IsNotNull(Allocator.Invoke(element) as TOut, typeof(TOut).Name),
@@ -481,16 +484,19 @@ public abstract partial record SiteController : VirtualActorController, ISite
         /// <inheritdoc cref="CollectionRequest{T}" />
         public CollectionRequest<Utilities.Contracts.UtilityContract>
             Request() =>
-            new(controllerId, torrinixGraphClient, UtilityContractJsonSerializer.GetUtilityContract);
+            new(controllerId, torrinixGraphClient, Utilities.Contracts.UtilityContractJsonSerializer.GetUtilityContract);
 
         /// <inheritdoc cref="CollectionRequest{T}" />
         internal CollectionRequest<UtilityContractController> Controller() =>
-            new(controllerId, torrinixGraphClient, UtilityContractJsonSerializer.GetUtilityContractController);
+            new(controllerId, torrinixGraphClient, Utilities.Contracts.UtilityContractJsonSerializer.GetUtilityContractController);
 
         [GeneratedCode("GraphWrapperGenerator.Core", "8.1.72.0")]
         public partial record CollectionRequest<T> : EdgeCollectionRequest<Edges.UtilityContract, T, CollectionRequest<T>>
-            where T : Vertex, IUtilityContract
+            where T : Vertex, Utilities.Contracts.IUtilityContract
         {
+            internal CollectionRequest(Guid controllerId, TorrinixGraphClient torrinixGraphClient, ResourceAllocator<T> allocator)
+                : base(controllerId, torrinixGraphClient, allocator) { }
+
             /// <inheritdoc />
             public async Task<bool> AddAsync(IAddUtilityContractRequest request,
                 CancellationToken cancellationToken = default)
@@ -597,7 +603,7 @@ public abstract partial record SiteController : VirtualActorController, ISite
                         .Residential[Id]
                             .Devices
                                 .Request()
-                                    .SingleOrDefaultEdge<Actors.Sites.Edges.Device>(e =>
+                                    .SingleOrDefaultEdge(e =>
                                         e.RelatedPartitionKey == type)
                                             .GetAsync(cancellationToken)
                                             .ConfigureAwait(false)

@@ -2,7 +2,6 @@ using System.Text.Json;
 using System.Text.Json.Serialization;
 using System.Xml;
 using System.Xml.Serialization;
-using Torrinix.Environments;
 using Torrinix.Graph;
 using Torrinix.Text.Json;
 // ReSharper disable ConvertCastToLocalFunction

@@ -7,10 +7,11 @@ using Torrinix.Actors.Edges;
 using Torrinix.Actors.Requests;
 using Torrinix.Actors.Responses;
 using Torrinix.Actors.Tariffs.Requests;
+using RemoveFromRoleRequestMessage = Torrinix.Actors.Tariffs.Requests.RemoveFromRoleRequestMessage;
+using RoleRequest = Torrinix.Actors.Tariffs.Requests.RoleRequest;
 using Torrinix.Graph;
 using Torrinix.Graph.Edges;
 using Torrinix.Graph.Responses;
-using Torrinix.Graph.Telemetry;
 using Torrinix.Graph.Vertices;
 using Torrinix.Messaging;
 using Torrinix.Principals;
@@ -72,16 +73,16 @@ public sealed record TariffManagementController : VirtualActorController, ITarif
         // controller as target. Both halves are removed together.
         var outEdge = await TorrinixGraphClient.Edges.ExecuteQueryAsync<EdgeOut>(new QuerySpec(
                     "SELECT * FROM c WHERE c.r = @relationship AND c.rid = @rid",
-                    new QuerySpecParameter("@rid", request.PrincipalId.ToString()),
-                    new QuerySpecParameter("@relationship", OutEdgeDescriminatorForRoleQualifier[request.Role])),
+                    new[] { new QuerySpecParameter("@rid", request.PrincipalId.ToString()),
+                    new QuerySpecParameter("@relationship", OutEdgeDescriminatorForRoleQualifier[request.Role]) }),
                 Id.ToString(), json => EdgeOutJsonSerializer.GetEdgeOut(json),
                 cancellationToken: cancellationToken)
             .ConfigureAwait(false);
 
         var inEdge = await TorrinixGraphClient.Edges.ExecuteQueryAsync<EdgeIn>(new QuerySpec(
                     "SELECT * FROM c WHERE c.r = @relationship AND c.rid = @rid",
-                    new QuerySpecParameter("@rid", Id.ToString()),
-                    new QuerySpecParameter("@relationship", InEdgeDescriminatorForRoleQualifier[request.Role])),
+                    new[] { new QuerySpecParameter("@rid", Id.ToString()),
+                    new QuerySpecParameter("@relationship", InEdgeDescriminatorForRoleQualifier[request.Role]) }),
                 request.PrincipalId.ToString(), json => EdgeInJsonSerializer.GetEdgeIn(json),
                 cancellationToken: cancellationToken)
             .ConfigureAwait(false);
@@ -254,7 +255,11 @@ public sealed record TariffManagementController : VirtualActorController, ITarif
         public record CollectionRequest<T> : EdgeCollectionRequest<Edges.ActorRole,
             T,
             CollectionRequest<T>>
-            where T : Vertex, ITorrinixPrincipal;
+            where T : Vertex, ITorrinixPrincipal
+        {
+            internal CollectionRequest(Guid controllerId, TorrinixGraphClient torrinixGraphClient, ResourceAllocator<T> allocator)
+                : base(controllerId, torrinixGraphClient, allocator) { }
+        }
     }
 
     public class CollectionRequestBuilder : VertexCollectionRequestBuilder

@@ -26,7 +26,7 @@ namespace Torrinix.Actors.Utilities
     #region Requests
     private async ValueTask<BooleanResponseMessage> OnAddCSIPAggregatorAsync(AddCSIPAggregatorRequestMessage message, CancellationToken cancellationToken)
     {
-      using var operation = Telemetry.Telemetry.TrackOperation<UtilityController>(nameof(OnAddCSIPAggregatorAsync));
+      using var operation = Telemetry.Telemetry.TrackOperation<UtilityController>(operation: nameof(OnAddCSIPAggregatorAsync));
       try
       {
         #region set up the csip aggregator definition
@@ -86,7 +86,7 @@ namespace Torrinix.Actors.Utilities
 
     private async ValueTask<BooleanResponseMessage> OnAddUtilityContractAsync(AddUtilityContractRequestMessage message, CancellationToken cancellationToken)
     {
-      using var operation = Telemetry.Telemetry.TrackOperation<UtilityController>(nameof(OnAddUtilityContractAsync));
+      using var operation = Telemetry.Telemetry.TrackOperation<UtilityController>(operation: nameof(OnAddUtilityContractAsync));
       try
       {
         #region set up the contract description
@@ -279,6 +279,9 @@ namespace Torrinix.Actors.Utilities
 
       public record CollectionRequest<T> : EdgeCollectionRequest<Actors.Utilities.Edges.CSIPAggregator, T, CollectionRequest<T>> where T : Vertex, ICSIPAggregator
       {
+        internal CollectionRequest(Guid controllerId, TorrinixGraphClient torrinixGraphClient, ResourceAllocator<T> allocator)
+          : base(controllerId, torrinixGraphClient, allocator) { }
+
         #region EdgeCollectionRequest<T,R,S> Overrides
 
         /// <summary>
@@ -288,7 +291,7 @@ namespace Torrinix.Actors.Utilities
         /// </summary>
         public async Task<bool> AddAsync(ICSIPAggregatorDefinition csipAggregator, CancellationToken cancellationToken = default)
         {
-          using var operation = Telemetry.Telemetry.TrackOperation<UtilityController>(nameof(AddAsync));
+          using var operation = Telemetry.Telemetry.TrackOperation<UtilityController>(operation: nameof(AddAsync));
           try
           {
             // The controller is disposed asynchronously when this method returns, after the
@@ -347,6 +350,9 @@ namespace Torrinix.Actors.Utilities
 
       public record CollectionRequest<T> : EdgeCollectionRequest<Actors.Utilities.Edges.UtilityContract, T, CollectionRequest<T>> where T : Vertex, IUtilityContract
       {
+        internal CollectionRequest(Guid controllerId, TorrinixGraphClient torrinixGraphClient, ResourceAllocator<T> allocator)
+          : base(controllerId, torrinixGraphClient, allocator) { }
+
         #region EdgeCollectionRequest<T,R,S> Overrides
 
         /// <summary>
@@ -355,7 +361,7 @@ namespace Torrinix.Actors.Utilities
         /// </summary>
         public async Task<bool> AddAsync(IUtilityContractDefinition utilityContract, CancellationToken cancellationToken = default)
         {
-          using var operation = Telemetry.Telemetry.TrackOperation<UtilityController>(nameof(AddAsync));
+          using var operation = Telemetry.Telemetry.TrackOperation<UtilityController>(operation: nameof(AddAsync));
           try
           {
             await using var controller = await Torrinix.Graph.CollectionRequest.SafeGetControllerAsync<UtilityController>(GetControllerAsync).ConfigureAwait(false);

@@ -19,9 +19,9 @@ public static class WeatherForecastPointXmlSerializer
     {
         // The manager binds the default prefix to the default namespace. Without it, prefixed
         // child lookups in the constructor would have no namespace to resolve against.
-        return new WeatherForecastPoint(xmlElement, defaultPrefix ?? XmlElementExtensions.DefaultPrefix,
-            nsmgr ?? xmlElement.DefaultNamespaceManager(XmlElementExtensions.DefaultPrefix,
-                XmlElementExtensions.DefaultNamespace));
+        return new WeatherForecastPoint(xmlElement, defaultPrefix ?? "ns",
+            nsmgr ?? xmlElement.DefaultNamespaceManager("ns",
+                "urn:ieee:std:2030.5:ns"));
     }
 
     /// <summary>
@@ -36,9 +36,9 @@ public static class WeatherForecastPointXmlSerializer
         XmlNamespaceManager? nsmgr = null)
     {
         return xmlElement.GetObjectFromElement(propertyName,
-            defaultPrefix ?? XmlElementExtensions.DefaultPrefix,
-            nsmgr ?? xmlElement.DefaultNamespaceManager(XmlElementExtensions.DefaultPrefix,
-                XmlElementExtensions.DefaultNamespace),
+            defaultPrefix ?? "ns",
+            nsmgr ?? xmlElement.DefaultNamespaceManager("ns",
+                "urn:ieee:std:2030.5:ns"),
             GetWeatherForecastPointFromElement);
     }
 
@@ -54,9 +54,9 @@ public static class WeatherForecastPointXmlSerializer
         XmlNamespaceManager? nsmgr = null)
     {
         return xmlElement.TryGetObjectFromElement(propertyName,
-            defaultPrefix ?? XmlElementExtensions.DefaultPrefix,
-            nsmgr ?? xmlElement.DefaultNamespaceManager(XmlElementExtensions.DefaultPrefix,
-                XmlElementExtensions.DefaultNamespace),
+            defaultPrefix ?? "ns",
+            nsmgr ?? xmlElement.DefaultNamespaceManager("ns",
+                "urn:ieee:std:2030.5:ns"),
             GetWeatherForecastPointFromElement);
     }
 
@@ -72,9 +72,9 @@ public static class WeatherForecastPointXmlSerializer
         XmlNamespaceManager? nsmgr = null)
     {
         return xmlElement.GetObjectArrayFromElement(propertyName,
-            defaultPrefix ?? XmlElementExtensions.DefaultPrefix,
-            nsmgr ?? xmlElement.DefaultNamespaceManager(XmlElementExtensions.DefaultPrefix,
-                XmlElementExtensions.DefaultNamespace),
+            defaultPrefix ?? "ns",
+            nsmgr ?? xmlElement.DefaultNamespaceManager("ns",
+                "urn:ieee:std:2030.5:ns"),
             GetWeatherForecastPointFromElement);
     }
 
@@ -86,9 +86,9 @@ public static class WeatherForecastPointXmlSerializer
         XmlNamespaceManager? nsmgr = null)
     {
         return xmlElement.TryGetObjectArrayFromElement(propertyName,
-            defaultPrefix ?? XmlElementExtensions.DefaultPrefix,
-            nsmgr ?? xmlElement.DefaultNamespaceManager(XmlElementExtensions.DefaultPrefix,
-                XmlElementExtensions.DefaultNamespace),
+            defaultPrefix ?? "ns",
+            nsmgr ?? xmlElement.DefaultNamespaceManager("ns",
+                "urn:ieee:std:2030.5:ns"),
             GetWeatherForecastPointFromElement);
     }
 }

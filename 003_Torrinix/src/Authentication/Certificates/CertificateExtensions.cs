@@ -12,9 +12,7 @@ using System.Text;
 using Torrinix.Actors.Applications;
 using Torrinix.Actors.Devices.Selmelix;
 using Torrinix.Authentication.Certificates.Asn;
-using Torrinix.Environments;
 using Torrinix.Graph;
-using Torrinix.Graph.Serialization;
 using Torrinix.Graph.Vertices;
 using Torrinix.Telemetry;
 using Microsoft.Extensions.DependencyInjection;
@@ -255,7 +253,7 @@ public static class CertificateExtensions
     /// <summary>
     /// Imports a PEM formatted certificate.
     /// </summary>
-    public static X509Certificate2 PemImportCertificate(string value) => new X509Certificate2(PemDecoder.DecodeSection(value, "CERTIFICATE"));
+    public static X509Certificate2 PemImportCertificate(this string value) => new X509Certificate2(PemDecoder.DecodeSection(value, "CERTIFICATE"));
 
     /// <summary>
     /// Imports a PEM formatted password protected certificate.
@@ -270,7 +268,7 @@ public static class CertificateExtensions
     /// <summary>
     /// Imports a PEM formatted certificate chain, the first one is signed by the next and so on.
     /// </summary>
-    public static X509Certificate2Collection PemImportCertificateCollection(string value)
+    public static X509Certificate2Collection PemImportCertificateCollection(this string value)
     {
         X509Certificate2Collection collection = new X509Certificate2Collection();
         foreach (var decodedChainElement in PemDecoder.DecodeChain(value, "CERTIFICATE"))
@@ -522,8 +520,8 @@ public static class CertificateExtensions
         var issuer = certificate.IssuerName.Name;
         var audience = uri;
         var claims = new[] { new Claim(Claims.Oid, objectIdentifier.ToString()), new Claim(Claims.Tid, tenantIdentifier.ToString()) };
-        // The expiry is the local time at creation, so the token is already at its expiry the
-        // moment it is written.
+        // Despite its name, this value is the issued-at time (iat); the token expires at the
+        // certificate's NotAfter.
         var expires = new DateTimeOffset(DateTime.Now).DateTime;
 
         // Issuer, audience, and nbf come from the certificate, so ValidateSelmelixDeviceToken can
@@ -1043,7 +1041,7 @@ public static class CertificateExtensions
         return builder.ToString();
     }
 
-    public static CertificateRequest PemImportCertificateRequest(string value) => CertificateRequestExtension.Decode(PemDecoder.DecodeSection(value, "CERTIFICATE REQUEST"));
+    public static CertificateRequest PemImportCertificateRequest(this string value) => CertificateRequestExtension.Decode(PemDecoder.DecodeSection(value, "CERTIFICATE REQUEST"));
 
     public static AsymmetricAlgorithm PemImportPrivateKey(string pemCertificate) => PemDecoder.LoadPrivateKey(pemCertificate);
 

@@ -25,26 +25,26 @@ public static class DataPointQualityXmlSerializer
         // Unlike DataPointXmlSerializer, a null nsmgr is passed on unchanged rather than replaced
         // with a default manager, so callers must provide one wherever the prefix has to be
         // resolved.
-        return element.GetEnumFromElement<DataPointQuality>(propertyName: propertyName, namespacePrefix: defaultPrefix ?? "ns", nsmgr: nsmgr);
+        return element.GetEnumFromElement<DataPointQuality>(propertyName: propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr);
     }
     
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static DataPointQuality? TryGetDataPointQualityFromElement(this XmlElement element, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
     {
         // Nullable result: for the optional lookup.
-        return element.TryGetEnumFromElement<DataPointQuality>(propertyName: propertyName, namespacePrefix: defaultPrefix ?? "ns", nsmgr: nsmgr);
+        return element.TryGetEnumFromElement<DataPointQuality>(propertyName: propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr);
     }
     
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<DataPointQuality> GetDataPointQualityArrayFromElement(this XmlElement element, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
     {
-        return element.GetEnumArrayFromElement<DataPointQuality>(propertyName: propertyName, namespacePrefix: defaultPrefix ?? "ns", nsmgr: nsmgr);
+        return element.GetEnumArrayFromElement<DataPointQuality>(propertyName: propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr);
     }
     
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<DataPointQuality> TryGetDataPointQualityArrayFromElement(this XmlElement element, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
     {
-        return element.TryGetEnumArrayFromElement<DataPointQuality>(propertyName: propertyName, namespacePrefix: defaultPrefix ?? "ns", nsmgr: nsmgr);
+        return element.TryGetEnumArrayFromElement<DataPointQuality>(propertyName: propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr);
     }
 
     /// <summary>
@@ -54,24 +54,24 @@ public static class DataPointQualityXmlSerializer
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static DataPointQuality GetDataPointQualityFromAttribute(this XmlElement element, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
     {
-        return element.GetEnumFromAttribute<DataPointQuality>(propertyName: propertyName, namespacePrefix: defaultPrefix ?? "ns", nsmgr: nsmgr);
+        return element.GetEnumFromAttribute<DataPointQuality>(propertyName: propertyName, namespaceName: defaultPrefix ?? "ns", nsmgr: nsmgr);
     }
     
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static DataPointQuality? TryGetDataPointQualityFromAttribute(this XmlElement element, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
     {
-        return element.TryGetEnumFromAttribute<DataPointQuality>(propertyName: propertyName, namespacePrefix: defaultPrefix ?? "ns", nsmgr: nsmgr);
+        return element.TryGetEnumFromAttribute<DataPointQuality>(propertyName: propertyName, namespaceName: defaultPrefix ?? "ns", nsmgr: nsmgr);
     }
     
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<DataPointQuality> GetDataPointQualityArrayFromAttribute(this XmlElement element, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
     {
-        return element.GetEnumArrayFromAttribute<DataPointQuality>(propertyName: propertyName, namespacePrefix: defaultPrefix ?? "ns", nsmgr: nsmgr);
+        return element.GetEnumArrayFromAttribute<DataPointQuality>(propertyName: propertyName, namespaceName: defaultPrefix ?? "ns", nsmgr: nsmgr);
     }
     
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<DataPointQuality> TryGetDataPointQualityArrayFromAttribute(this XmlElement element, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
     {
-        return element.TryGetEnumArrayFromAttribute<DataPointQuality>(propertyName: propertyName, namespacePrefix: defaultPrefix ?? "ns", nsmgr: nsmgr);
+        return element.TryGetEnumArrayFromAttribute<DataPointQuality>(propertyName: propertyName, namespaceName: defaultPrefix ?? "ns", nsmgr: nsmgr);
     }
 }

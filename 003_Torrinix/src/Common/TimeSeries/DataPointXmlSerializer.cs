@@ -16,7 +16,7 @@ public static class DataPointXmlSerializer
     {
         // A null nsmgr builds a fresh manager per call, so callers parsing many elements can pass
         // one in to avoid rebuilding it each time.
-        return new DataPoint(xmlElement, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(namespacePrefix: "ns", namespaceUri: "urn:ieee:std:2030.5:ns"));
+        return new DataPoint(xmlElement, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", defaultNamespace: "urn:ieee:std:2030.5:ns"));
     }
     
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
@@ -24,7 +24,7 @@ public static class DataPointXmlSerializer
     {
         // Passes the parameterless overload as the per-element factory, so the child element found
         // by propertyName is parsed exactly like a top-level one.
-        return xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(namespacePrefix: "ns", namespaceUri: "urn:ieee:std:2030.5:ns"), GetDataPointFromElement);
+        return xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", defaultNamespace: "urn:ieee:std:2030.5:ns"), GetDataPointFromElement);
     }
     
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
@@ -32,7 +32,7 @@ public static class DataPointXmlSerializer
     {
         // Same lookup as the Get variant but through the TryGet helper, meant for optional child
         // elements.
-        return xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(namespacePrefix: "ns", namespaceUri: "urn:ieee:std:2030.5:ns"), GetDataPointFromElement);
+        return xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", defaultNamespace: "urn:ieee:std:2030.5:ns"), GetDataPointFromElement);
     }
     
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
@@ -40,12 +40,12 @@ public static class DataPointXmlSerializer
     {
         // Each matching child element is parsed with the same factory; the prefix and manager
         // resolved here are shared by all of them.
-        return xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(namespacePrefix: "ns", namespaceUri: "urn:ieee:std:2030.5:ns"), GetDataPointFromElement);
+        return xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", defaultNamespace: "urn:ieee:std:2030.5:ns"), GetDataPointFromElement);
     }
     
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<DataPoint> TryGetDataPointArrayFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix = default, XmlNamespaceManager nsmgr = default)
     {
-        return xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(namespacePrefix: "ns", namespaceUri: "urn:ieee:std:2030.5:ns"), GetDataPointFromElement);
+        return xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", defaultNamespace: "urn:ieee:std:2030.5:ns"), GetDataPointFromElement);
     }
 }

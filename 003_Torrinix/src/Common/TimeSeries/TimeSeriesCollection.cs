@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System;
-using System.Guard;
+using static System.Guard;
 using System.Linq;
 using Torrinix.Resources;
 

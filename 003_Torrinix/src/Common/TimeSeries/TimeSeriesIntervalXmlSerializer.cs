@@ -22,26 +22,26 @@ public static class TimeSeriesIntervalXmlSerializer
     public static TimeSeriesInterval GetTimeSeriesIntervalFromElement(this XmlElement element, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
     {
         // The prefix must be bound in nsmgr, because no default manager is created here.
-        return element.GetEnumFromElement<TimeSeriesInterval>(propertyName: propertyName, namespacePrefix: defaultPrefix ?? "ns", nsmgr: nsmgr);
+        return element.GetEnumFromElement<TimeSeriesInterval>(propertyName: propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr);
     }
     
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static TimeSeriesInterval? TryGetTimeSeriesIntervalFromElement(this XmlElement element, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
     {
         // Nullable return for the optional lookup, in contrast to the Get overload.
-        return element.TryGetEnumFromElement<TimeSeriesInterval>(propertyName: propertyName, namespacePrefix: defaultPrefix ?? "ns", nsmgr: nsmgr);
+        return element.TryGetEnumFromElement<TimeSeriesInterval>(propertyName: propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr);
     }
     
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<TimeSeriesInterval> GetTimeSeriesIntervalArrayFromElement(this XmlElement element, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
     {
-        return element.GetEnumArrayFromElement<TimeSeriesInterval>(propertyName: propertyName, namespacePrefix: defaultPrefix ?? "ns", nsmgr: nsmgr);
+        return element.GetEnumArrayFromElement<TimeSeriesInterval>(propertyName: propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr);
     }
     
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<TimeSeriesInterval> TryGetTimeSeriesIntervalArrayFromElement(this XmlElement element, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
     {
-        return element.TryGetEnumArrayFromElement<TimeSeriesInterval>(propertyName: propertyName, namespacePrefix: defaultPrefix ?? "ns", nsmgr: nsmgr);
+        return element.TryGetEnumArrayFromElement<TimeSeriesInterval>(propertyName: propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr);
     }
 
     /// <summary>
@@ -50,24 +50,24 @@ public static class TimeSeriesIntervalXmlSerializer
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static TimeSeriesInterval GetTimeSeriesIntervalFromAttribute(this XmlElement element, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
     {
-        return element.GetEnumFromAttribute<TimeSeriesInterval>(propertyName: propertyName, namespacePrefix: defaultPrefix ?? "ns", nsmgr: nsmgr);
+        return element.GetEnumFromAttribute<TimeSeriesInterval>(propertyName: propertyName, namespaceName: defaultPrefix ?? "ns", nsmgr: nsmgr);
     }
     
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static TimeSeriesInterval? TryGetTimeSeriesIntervalFromAttribute(this XmlElement element, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
     {
-        return element.TryGetEnumFromAttribute<TimeSeriesInterval>(propertyName: propertyName, namespacePrefix: defaultPrefix ?? "ns", nsmgr: nsmgr);
+        return element.TryGetEnumFromAttribute<TimeSeriesInterval>(propertyName: propertyName, namespaceName: defaultPrefix ?? "ns", nsmgr: nsmgr);
     }
     
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<TimeSeriesInterval> GetTimeSeriesIntervalArrayFromAttribute(this XmlElement element, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
     {
-        return element.GetEnumArrayFromAttribute<TimeSeriesInterval>(propertyName: propertyName, namespacePrefix: defaultPrefix ?? "ns", nsmgr: nsmgr);
+        return element.GetEnumArrayFromAttribute<TimeSeriesInterval>(propertyName: propertyName, namespaceName: defaultPrefix ?? "ns", nsmgr: nsmgr);
     }
     
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<TimeSeriesInterval> TryGetTimeSeriesIntervalArrayFromAttribute(this XmlElement element, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
     {
-        return element.TryGetEnumArrayFromAttribute<TimeSeriesInterval>(propertyName: propertyName, namespacePrefix: defaultPrefix ?? "ns", nsmgr: nsmgr);
+        return element.TryGetEnumArrayFromAttribute<TimeSeriesInterval>(propertyName: propertyName, namespaceName: defaultPrefix ?? "ns", nsmgr: nsmgr);
     }
 }

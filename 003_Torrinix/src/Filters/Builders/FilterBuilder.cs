@@ -1,8 +1,8 @@
-using Torrinix.Filters.Internal;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
+using Torrinix.Filters.Internal;
 #nullable enable
 namespace Torrinix.Filters.Builders {
     /// <summary>

@@ -7,7 +7,7 @@ namespace Torrinix.Filters.Builders;
 /// builder as their parent so Attach returns here.
 /// </summary>
 internal class GroupedConditionBuilder<T, TParent>
-    : IGroupedConditionBuilder<T, TParent>
+    : IGroupedConditionBuilder<T, TParent>, IConditionBuilder<T, TParent>, IGroupedConditionBuilder
 {
     private readonly TParent parent;
     private readonly ParameterExpression parameter;

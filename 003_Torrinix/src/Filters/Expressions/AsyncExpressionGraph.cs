@@ -93,7 +93,7 @@ namespace Torrinix.Filters.Expressions
                 {
                     // Child graphs get the raw value rather than this state. Each child builds its
                     // own state sized by its own counters.
-                    await Task.WhenAll(filters.Values.Select(f => f.OnNextAsync(state)).Concat(descendents.Values.Select(d => d.OnNextAsync(value)))).ConfigureAwait(false);
+                    await Task.WhenAll(filters.Values.Select(f => ((IAsyncObserver<AsyncExpressionState<T>>)f).OnNextAsync(state)).Concat(descendents.Values.Select(d => d.OnNextAsync(value)))).ConfigureAwait(false);
                 }
                 catch (Exception)
                 {

@@ -12,7 +12,6 @@ using Torrinix.Text.Json;
 
 namespace Torrinix.GeoEncoding.Azure
 {
-    public interface IElevationResponse : IGraphSerializable { }
     [XmlType("ElevationResponse", Namespace = "urn:ieee:std:2030.5:ns")]
 
     public sealed record ElevationResponse : IElevationResponse

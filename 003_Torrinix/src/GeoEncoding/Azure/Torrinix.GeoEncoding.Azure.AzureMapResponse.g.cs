@@ -1,7 +1,6 @@
 using Torrinix;
 using Torrinix.Graph;
 using Torrinix.Text.Json;
-using Torrinix.Xml;
 using System;
 using System.Collections;
 using System.Collections.Concurrent;
@@ -74,8 +73,8 @@ namespace Torrinix.GeoEncoding.Azure
         #region Serialization
         public void ToJson(Utf8JsonWriter writer)
         {
-            _ = writer.WriteObjectArray<IAddressResponse>("results", this.Results);
-            _ = writer.WriteObject<IAzureMapSummary>("summary", Summary);
+            writer.WriteObjectArray<IAddressResponse>("results", this.Results);
+            writer.WriteObject<IAzureMapSummary>("summary", Summary);
         }
 
         public async ValueTask ToXmlAsync(System.Xml.XmlWriter writer)
@@ -93,8 +92,8 @@ namespace Torrinix.GeoEncoding.Azure
 
         public async ValueTask WriteXmlElementsAsync(XmlWriter writer)
         {
-            _ = await writer.WriteObjectArrayToElementAsync<IAddressResponse>("results", null, null, this.Results).ConfigureAwait(false);
-            _ = await writer.WriteObjectToElementAsync<IAzureMapSummary>("summary", null, null, Summary).ConfigureAwait(false);
+            await writer.WriteObjectArrayToElementAsync<IAddressResponse>("results", null, null, this.Results).ConfigureAwait(false);
+            await writer.WriteObjectToElementAsync<IAzureMapSummary>("summary", null, null, Summary).ConfigureAwait(false);
         }
         #endregion Serialization
         #region Equality

@@ -1,7 +1,6 @@
 using Torrinix;
 using Torrinix.Graph;
 using Torrinix.Text.Json;
-using Torrinix.Xml;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Collections.Immutable;

@@ -1,7 +1,6 @@
 using Torrinix;
 using Torrinix.Graph;
 using Torrinix.Text.Json;
-using Torrinix.Xml;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Immutable;
@@ -71,8 +70,8 @@ namespace Torrinix.GeoEncoding.Azure
         #region Serialization
         public void ToJson(Utf8JsonWriter writer)
         {
-            _ = writer.SafeWriteDouble("lat", Latitude);
-            _ = writer.SafeWriteDouble("lon", Longitude);
+            writer.SafeWriteDouble("lat", Latitude);
+            writer.SafeWriteDouble("lon", Longitude);
         }
 
         public async ValueTask ToXmlAsync(System.Xml.XmlWriter writer)
@@ -90,8 +89,8 @@ namespace Torrinix.GeoEncoding.Azure
 
         public async ValueTask WriteXmlElementsAsync(XmlWriter writer)
         {
-            _ = await writer.SafeWriteDoubleToElementAsync("lat", null, null, Latitude).ConfigureAwait(false);
-            _ = await writer.SafeWriteDoubleToElementAsync("lon", null, null, Longitude).ConfigureAwait(false);
+            await writer.SafeWriteDoubleToElementAsync("lat", null, null, Latitude).ConfigureAwait(false);
+            await writer.SafeWriteDoubleToElementAsync("lon", null, null, Longitude).ConfigureAwait(false);
         }
         #endregion Serialization
     }

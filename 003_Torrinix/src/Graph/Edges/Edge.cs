@@ -11,13 +11,7 @@ using System.Threading.Tasks;
 using System.Xml;
 using System.Xml.Serialization;
 using Torrinix;
-using Torrinix.Exceptions;
-using Torrinix.Extensions;
-using Torrinix.Graph.Clients;
-using Torrinix.Net;
 using Torrinix.Text.Json;
-using Torrinix.Xml.Serialization;
-using Torrinix.Xml;
 using System.ComponentModel.DataAnnotations;
 
 namespace Torrinix.Graph.Edges;

@@ -81,8 +81,29 @@ namespace Torrinix.Graph.Edges
             TorrinixGraphClient torrinixGraphClient,
             Expression<Func<TEdge, bool>> edgeExpression,
             ResourceAllocator<TVertex> allocator,
-            EdgeType? edgeType,
+            EdgeType? edgeType = null,
             Expression<Func<TVertex, bool>> vertexExpression = null) : base(controllerId, torrinixGraphClient, edgeExpression, allocator, edgeType, vertexExpression) { }
+
+        /// <summary>
+        /// A request over every edge of the vertex.
+        /// </summary>
+        protected private EdgeCollectionRequest(Guid controllerId,
+            TorrinixGraphClient torrinixGraphClient,
+            ResourceAllocator<TVertex> allocator) : base(controllerId, torrinixGraphClient, null!, allocator, null) { }
+
+        /// <summary>
+        /// A request over the edges of the vertex that match <paramref name="edgeExpression"/>.
+        /// </summary>
+        protected private EdgeCollectionRequest(Guid controllerId,
+            TorrinixGraphClient torrinixGraphClient,
+            ResourceAllocator<TVertex> allocator,
+            Expression<Func<TEdge, bool>>? edgeExpression) : base(controllerId, torrinixGraphClient, edgeExpression!, allocator, null) { }
+
+        /// <summary>
+        /// A request over every edge of the vertex; each vertex is read as the type its discriminator names.
+        /// </summary>
+        protected private EdgeCollectionRequest(Guid controllerId,
+            TorrinixGraphClient torrinixGraphClient) : base(controllerId, torrinixGraphClient, null!, static e => (TVertex)e.GetVertex(), null) { }
 
         /// <summary>
         /// Adds the specified expression to the request.
@@ -93,10 +114,9 @@ namespace Torrinix.Graph.Edges
         {
             // Copies the record first so that this builder keeps its own filter and can be reused
             // to build other queries.
-            var request = this with { };
             // With no earlier filter, the new expression is used alone; otherwise the two filters
             // are combined, so every call narrows the result further.
-            request.VertexExpression = request.VertexExpression?.AndAlso(expression) ?? expression;
+            var request = this with { VertexExpression = VertexExpression?.AndAlso(expression) ?? expression };
             // The cast holds only if TBuilder is the concrete type of this record, which the
             // self-referencing constraint expects of subclasses.
             return (TBuilder)request;

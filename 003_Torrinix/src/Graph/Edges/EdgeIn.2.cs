@@ -6,8 +6,6 @@ using System.Text.Json;
 using System.Xml;
 using System.Xml.Serialization;
 using Torrinix.Text.Json;
-using Torrinix.Xml;
-using Torrinix.Xml.Serialization;
 
 namespace Torrinix.Graph.Edges;
 

@@ -11,7 +11,6 @@ using Torrinix.Actors.Devices.Edges;
 using Torrinix.Actors.Edges;
 using Torrinix.Actors.Groups.Edges;
 using Torrinix.Actors.HesApplications.Edges;
-using Torrinix.Actors.Plc.Edges;
 using Torrinix.Actors.SigningAuthorities.Edges;
 using Torrinix.Actors.Sites.Edges;
 using Torrinix.Actors.Utilities.Edges;
@@ -25,7 +24,7 @@ namespace Torrinix.Graph.Edges;
 /// <summary>
 /// Describes an edge extending only from this node.
 /// </summary>
-[XmlType(Namespace = Namespaces.SepNamespace, TypeName = nameof(EdgeOut))]
+[XmlType(Namespace = "urn:ieee:std:2030.5:ns", TypeName = nameof(EdgeOut))]
 public abstract record EdgeOut : Edge, IEdgeOut
 {
     /// <summary>
@@ -99,7 +98,7 @@ public abstract record EdgeOut : Edge, IEdgeOut
         // The wrapper element is always named EdgeOut in the smart-energy namespace, whatever the
         // concrete edge type is; the "r" child element is what tells readers which kind to
         // rebuild.
-        await writer.WriteStartElementAsync(null, nameof(EdgeOut), Namespaces.SepNamespace).ConfigureAwait(false);
+        await writer.WriteStartElementAsync(null, nameof(EdgeOut), "urn:ieee:std:2030.5:ns").ConfigureAwait(false);
         await WriteXmlAttributesAsync(writer).ConfigureAwait(false);
         await WriteXmlElementsAsync(writer).ConfigureAwait(false);
         await writer.WriteEndElementAsync().ConfigureAwait(false);

@@ -1,4 +1,3 @@
-using Torrinix.Actors.Plc.Edges;
 using Torrinix.Actors.SigningAuthorities.Edges;
 using Torrinix.Actors.Sites.Edges;
 using Torrinix.Actors.Utilities.Edges;
@@ -16,9 +15,7 @@ using Torrinix.Actors.Devices.Selmelix.Edges;
 using Torrinix.Actors.Groups.Edges;
 using Torrinix.Actors.HesApplications.Edges;
 using Torrinix.Text.Json;
-using Torrinix.Actors.Plc;
 using Torrinix.Actors.Devices.Selmelix;
-using Torrinix.Actors.Plc.Evse.Edges;
 using Torrinix.Principals.ServicePrincipals.Edges;
 
 namespace Torrinix.Graph.Edges;

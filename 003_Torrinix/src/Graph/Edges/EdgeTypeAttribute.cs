@@ -5,7 +5,7 @@ namespace Torrinix.Graph.Edges
     /// <summary>
     /// Marks a specific instance as an edge with a specific <see cref="EdgeType"/>.
     /// </summary>
-    [AttributeUsage(AttributeTargets.Class, AllowMultiple = false)]
+    [AttributeUsage(AttributeTargets.Class | AttributeTargets.Interface, AllowMultiple = false)]
     public sealed class EdgeTypeAttribute : Attribute
     {
         /// <summary>

@@ -46,7 +46,7 @@ public static class EdgeXmlSerializer
     /// <returns>The specified edge instance.</returns>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static Edge GetEdgeFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null) =>
-        xmlElement.GetObjectFromElement<Edge>(propertyName, defaultPrefix ?? "ns", nsmgr ?? XmlSerializationExtensions.DefaultNamespaceManager(xmlElement, "ns", Namespaces.SepNamespace), GetEdgeFromElement);
+        xmlElement.GetObjectFromElement<Edge>(propertyName, defaultPrefix ?? "ns", nsmgr ?? XmlSerializationExtensions.DefaultNamespaceManager(xmlElement, "ns", "urn:ieee:std:2030.5:ns"), GetEdgeFromElement);
 
     /// <summary>
     /// Attempts to retrieve an edge from a child element.
@@ -58,7 +58,7 @@ public static class EdgeXmlSerializer
     /// <returns>The specified edge instance or <b>NULL</b> if the element was not set.</returns>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static Edge? TryGetEdgeFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null) =>
-        xmlElement.TryGetObjectFromElement<Edge>(propertyName, defaultPrefix ?? "ns", nsmgr ?? XmlSerializationExtensions.DefaultNamespaceManager(xmlElement, "ns", Namespaces.SepNamespace), GetEdgeFromElement);
+        xmlElement.TryGetObjectFromElement<Edge>(propertyName, defaultPrefix ?? "ns", nsmgr ?? XmlSerializationExtensions.DefaultNamespaceManager(xmlElement, "ns", "urn:ieee:std:2030.5:ns"), GetEdgeFromElement);
 
     /// <summary>
     /// Retrieves an array of edges from a child element.
@@ -70,7 +70,7 @@ public static class EdgeXmlSerializer
     /// <returns>The deserialized array of <see cref="Edge"/> instances.</returns>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<Edge> GetEdgeArrayFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null) =>
-        xmlElement.GetObjectArrayFromElement<Edge>(propertyName, defaultPrefix ?? "ns", nsmgr ?? XmlSerializationExtensions.DefaultNamespaceManager(xmlElement, "ns", Namespaces.SepNamespace), GetEdgeFromElement);
+        xmlElement.GetObjectArrayFromElement<Edge>(propertyName, defaultPrefix ?? "ns", nsmgr ?? XmlSerializationExtensions.DefaultNamespaceManager(xmlElement, "ns", "urn:ieee:std:2030.5:ns"), GetEdgeFromElement);
 
     /// <summary>
     /// Attempts to retrieve an array of edges from a child element.
@@ -82,5 +82,5 @@ public static class EdgeXmlSerializer
     /// <returns>The deserialized array of <see cref="Edge"/> instances or <b><see langword="null"/></b> if the element is missing.</returns>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<Edge>? TryGetEdgeArrayFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null) =>
-        xmlElement.TryGetObjectArrayFromElement<Edge>(propertyName, defaultPrefix ?? "ns", nsmgr ?? XmlSerializationExtensions.DefaultNamespaceManager(xmlElement, "ns", Namespaces.SepNamespace), GetEdgeFromElement);
+        xmlElement.TryGetObjectArrayFromElement<Edge>(propertyName, defaultPrefix ?? "ns", nsmgr ?? XmlSerializationExtensions.DefaultNamespaceManager(xmlElement, "ns", "urn:ieee:std:2030.5:ns"), GetEdgeFromElement);
 }

@@ -89,7 +89,7 @@ public static class TorrinixGraphExtensions
                     ValidTo = DateTime.UtcNow.AddYears(10)
                 },
                 2,
-                hostName.SubjectAlternativeNameForVertex<SigningAuthority>(newSigningAuthorityId));
+                CertificateExtensions.SubjectAlternativeNameForVertex<SigningAuthority>(hostName, newSigningAuthorityId));
         }
         else
         {
@@ -221,7 +221,7 @@ public static class TorrinixGraphExtensions
                     ValidTo = DateTime.UtcNow.AddYears(10)
                 },
                 2,
-                hostName.SubjectAlternativeNameForVertex<SigningAuthority>(newSigningAuthorityId));
+                CertificateExtensions.SubjectAlternativeNameForVertex<SigningAuthority>(hostName, newSigningAuthorityId));
 
             // Setting FriendlyName is supported only on Windows. On other platforms it throws, so
             // it is skipped there.

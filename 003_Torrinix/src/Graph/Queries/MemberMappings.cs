@@ -79,7 +79,7 @@ internal static class MemberMappings
   /// <summary>
   /// Throws on an empty string, because Substring(0, 1) needs at least one character.
   /// </summary>
-  private static string ToCamelCase(this string value)
+  internal static string ToCamelCase(this string value)
     => $"{value.Substring(0, 1).ToLower()}{value[1..]}";
 
   internal static IEnumerable<PropertyInfo> Properties(this TypeInfo t, HashSet<string>? deduplicate = null)

@@ -6,13 +6,10 @@ using System.Text.Json;
 using System.Xml;
 using System.Xml.Serialization;
 using Torrinix;
-using Torrinix.Data.Messages;
-using Torrinix.Graph.Messages;
 using Torrinix.Graph.Requests;
 using Torrinix.Logging;
 using Torrinix.Messaging;
 using Torrinix.Text.Json;
-using Torrinix.Xml.Serialization;
 
 
 /// <summary>

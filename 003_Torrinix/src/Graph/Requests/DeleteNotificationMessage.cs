@@ -1,4 +1,3 @@
-using Torrinix.Data.Messages;
 using Torrinix.Logging;
 using Torrinix.Messaging;
 using System.Text;

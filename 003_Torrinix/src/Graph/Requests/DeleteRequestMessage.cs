@@ -1,8 +1,5 @@
-using Torrinix.Data.Messages;
-using Torrinix.Graph.Messages;
 using Torrinix.Messaging;
 using Torrinix.Text.Json;
-using Torrinix.Xml.Serialization;
 using System.Text;
 using System.Text.Json;
 using System.Text.Json.Serialization;

@@ -6,12 +6,9 @@ using System.Text.Json;
 using System.Xml;
 using System.Xml.Serialization;
 using Torrinix;
-using Torrinix.Data.Messages;
-using Torrinix.Graph.Messages;
 using Torrinix.Graph.Requests;
 using Torrinix.Messaging;
 using Torrinix.Text.Json;
-using Torrinix.Xml.Serialization;
 
 /// <summary>
 /// JSON read helpers; each builds instances with the internal JSON constructor, which needs a

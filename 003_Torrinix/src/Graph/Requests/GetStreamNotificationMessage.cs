@@ -4,15 +4,12 @@ using System.Text.Json.Serialization;
 using System.Text.Json;
 using System.Xml;
 using System.Xml.Serialization;
-using Torrinix.Config;
 using Torrinix.Messaging;
 using Torrinix.Text.Json;
-using Torrinix.Xml.Serialization;
-using Torrinix.Extensions;
 
 namespace Torrinix.Graph.Requests;
 
-[XmlType(Namespace = XmlConstants.DefaultNamespace, TypeName = nameof(GetStreamNotificationMessage))]
+[XmlType(Namespace = "urn:ieee:std:2030.5:ns", TypeName = nameof(GetStreamNotificationMessage))]
 public sealed record GetStreamNotificationMessage: NotificationMessage
 {
     /// <summary>
@@ -37,7 +34,7 @@ public sealed record GetStreamNotificationMessage: NotificationMessage
 
     public override async ValueTask ToXmlAsync(XmlWriter writer)
     {
-        await writer.WriteStartElementAsync(null, nameof(GetStreamNotificationMessage), XmlConstants.DefaultNamespace).ConfigureAwait(false);
+        await writer.WriteStartElementAsync(null, nameof(GetStreamNotificationMessage), "urn:ieee:std:2030.5:ns").ConfigureAwait(false);
 
         // Attributes go out before child elements, as XmlWriter requires.
         await WriteXmlAttributesAsync(writer).ConfigureAwait(false);

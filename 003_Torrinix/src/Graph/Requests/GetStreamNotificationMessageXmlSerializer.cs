@@ -32,7 +32,7 @@ public static class GetStreamNotificationMessageXmlSerializer
         => new
         (
             xmlElement,
-            defaultPrefix ?? XmlSerializationExtensions.DefaultNamespaceIdentifier,
+            defaultPrefix ?? "ns",
             nsmgr ?? xmlElement.DefaultNamespaceManager()
         );
 
@@ -59,7 +59,7 @@ public static class GetStreamNotificationMessageXmlSerializer
         => xmlElement.GetObjectFromElement
         (
             propertyName,
-            defaultPrefix ?? XmlSerializationExtensions.DefaultNamespaceIdentifier,
+            defaultPrefix ?? "ns",
             nsmgr ?? xmlElement.DefaultNamespaceManager(),
             GetGetStreamNotificationMessageFromElement
         );
@@ -85,7 +85,7 @@ public static class GetStreamNotificationMessageXmlSerializer
         => xmlElement.TryGetObjectFromElement
         (
             propertyName,
-            defaultPrefix ?? XmlSerializationExtensions.DefaultNamespaceIdentifier,
+            defaultPrefix ?? "ns",
             nsmgr ?? xmlElement.DefaultNamespaceManager(),
             GetGetStreamNotificationMessageFromElement
         );
@@ -111,7 +111,7 @@ public static class GetStreamNotificationMessageXmlSerializer
         => xmlElement.GetObjectArrayFromElement
         (
             propertyName,
-            defaultPrefix ?? XmlSerializationExtensions.DefaultNamespaceIdentifier,
+            defaultPrefix ?? "ns",
             nsmgr ?? xmlElement.DefaultNamespaceManager(),
             GetGetStreamNotificationMessageFromElement
         );
@@ -140,7 +140,7 @@ public static class GetStreamNotificationMessageXmlSerializer
     => xmlElement.TryGetObjectArrayFromElement
     (
         propertyName,
-        defaultPrefix ?? XmlSerializationExtensions.DefaultNamespaceIdentifier,
+        defaultPrefix ?? "ns",
         nsmgr ?? xmlElement.DefaultNamespaceManager(),
         GetGetStreamNotificationMessageFromElement
     );

@@ -13,7 +13,8 @@ public enum GraphContainer
     Edges,
     Vertices,
     Messages,
-    DeviceTelemetry
+    DeviceTelemetry,
+    Actors
 }
 
 /// <summary>

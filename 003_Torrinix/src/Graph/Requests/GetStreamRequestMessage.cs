@@ -4,11 +4,8 @@ using System.Text.Json.Serialization;
 using System.Text.Json;
 using System.Xml;
 using System.Xml.Serialization;
-using Torrinix.Config;
 using Torrinix.Messaging;
 using Torrinix.Text.Json;
-using Torrinix.Xml.Serialization;
-using Torrinix.Extensions;
 
 namespace Torrinix.Graph.Requests;
 
@@ -18,7 +15,7 @@ namespace Torrinix.Graph.Requests;
 /// </summary>
 public interface IGetStreamRequestMessage: IRequestMessage<IGetStreamRequest>;
 
-[XmlType(Namespace = XmlConstants.DefaultNamespace, TypeName = nameof(GetStreamRequestMessage))]
+[XmlType(Namespace = "urn:ieee:std:2030.5:ns", TypeName = nameof(GetStreamRequestMessage))]
 public sealed record GetStreamRequestMessage: RequestMessage<IGetStreamRequest>, IGetStreamRequestMessage
 {
     /// <summary>
@@ -59,7 +56,7 @@ public sealed record GetStreamRequestMessage: RequestMessage<IGetStreamRequest>,
         // The element is written with a null prefix in the default namespace, so the writer
         // chooses the prefix. Its name matches the XmlType TypeName above, which is what the XML
         // reader side looks for.
-        await writer.WriteStartElementAsync(null, nameof(GetStreamRequestMessage), XmlConstants.DefaultNamespace).ConfigureAwait(false);
+        await writer.WriteStartElementAsync(null, nameof(GetStreamRequestMessage), "urn:ieee:std:2030.5:ns").ConfigureAwait(false);
 
         // Attributes must be written before any child content. XmlWriter rejects attributes once
         // an element has content, so this call has to stay ahead of WriteXmlElementsAsync.
@@ -156,43 +153,43 @@ public static class GetStreamRequestMessageXmlSerializer
     public static GetStreamRequestMessage GetGetStreamRequestMessageFromElement(this XmlElement xmlElement,
                                                                                          string? defaultPrefix = null,
                                                                                          XmlNamespaceManager? nsmgr = null) => new GetStreamRequestMessage(xmlElement,
-                                                                                                                                                                         defaultPrefix ?? XmlConstants.DefaultPrefix,
-                                                                                                                                                                         nsmgr ?? xmlElement.DefaultNamespaceManager(XmlConstants.DefaultPrefix,
-                                                                                                                                                                                                                             XmlConstants.DefaultNamespace));
+                                                                                                                                                                         defaultPrefix ?? "ns",
+                                                                                                                                                                         nsmgr ?? xmlElement.DefaultNamespaceManager("ns",
+                                                                                                                                                                                                                             "urn:ieee:std:2030.5:ns"));
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static GetStreamRequestMessage GetGetStreamRequestMessageFromElement(this XmlElement xmlElement, string propertyName,
                                                                                          string? defaultPrefix = null,
                                                                                          XmlNamespaceManager? nsmgr = null) => xmlElement.GetObjectFromElement(propertyName,
-                                                                                                                                                              defaultPrefix ?? XmlConstants.DefaultPrefix,
-                                                                                                                                                              nsmgr ?? xmlElement.DefaultNamespaceManager(XmlConstants.DefaultPrefix,
-                                                                                                                                                                                                                  XmlConstants.DefaultNamespace),
+                                                                                                                                                              defaultPrefix ?? "ns",
+                                                                                                                                                              nsmgr ?? xmlElement.DefaultNamespaceManager("ns",
+                                                                                                                                                                                                                  "urn:ieee:std:2030.5:ns"),
                                                                                                                                                               GetGetStreamRequestMessageFromElement);
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static GetStreamRequestMessage? TryGetGetStreamRequestMessageFromElement(this XmlElement xmlElement, string propertyName,
                                                                                                  string? defaultPrefix = null,
                                                                                                  XmlNamespaceManager? nsmgr = null) => xmlElement.TryGetObjectFromElement(propertyName,
-                                                                                                                                                 defaultPrefix ?? XmlConstants.DefaultPrefix,
-                                                                                                                                                 nsmgr ?? xmlElement.DefaultNamespaceManager(XmlConstants.DefaultPrefix,
-                                                                                                                                                                                     XmlConstants.DefaultNamespace),
+                                                                                                                                                 defaultPrefix ?? "ns",
+                                                                                                                                                 nsmgr ?? xmlElement.DefaultNamespaceManager("ns",
+                                                                                                                                                                                     "urn:ieee:std:2030.5:ns"),
                                                                                                                                                  GetGetStreamRequestMessageFromElement);
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<GetStreamRequestMessage> GetGetStreamRequestMessageArrayFromElement(this XmlElement xmlElement, string propertyName,
                                                                                          string? defaultPrefix = null,
                                                                                          XmlNamespaceManager? nsmgr = null) => xmlElement.GetObjectArrayFromElement(propertyName,
-                                                                                                                                                                    defaultPrefix ?? XmlConstants.DefaultPrefix,
-                                                                                                                                                                    nsmgr ?? xmlElement.DefaultNamespaceManager(XmlConstants.DefaultPrefix,
-                                                                                                                                                                                                                        XmlConstants.DefaultNamespace),
+                                                                                                                                                                    defaultPrefix ?? "ns",
+                                                                                                                                                                    nsmgr ?? xmlElement.DefaultNamespaceManager("ns",
+                                                                                                                                                                                                                        "urn:ieee:std:2030.5:ns"),
                                                                                                                                                                     GetGetStreamRequestMessageFromElement);
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<GetStreamRequestMessage>? TryGetGetStreamRequestMessageArrayFromElement(this XmlElement xmlElement, string propertyName,
                                                                                                  string? defaultPrefix = null,
                                                                                                  XmlNamespaceManager? nsmgr = null) => xmlElement.TryGetObjectArrayFromElement(propertyName,
-                                                                                                                                                 defaultPrefix ?? XmlConstants.DefaultPrefix,
-                                                                                                                                                 nsmgr ?? xmlElement.DefaultNamespaceManager(XmlConstants.DefaultPrefix,
-                                                                                                                                                                                     XmlConstants.DefaultNamespace),
+                                                                                                                                                 defaultPrefix ?? "ns",
+                                                                                                                                                 nsmgr ?? xmlElement.DefaultNamespaceManager("ns",
+                                                                                                                                                                                     "urn:ieee:std:2030.5:ns"),
                                                                                                                                                  GetGetStreamRequestMessageFromElement);
 }

@@ -6,8 +6,6 @@ using System.Runtime.CompilerServices;
 using System.Xml;
 using System.Xml.Serialization;
 using Torrinix;
-using Torrinix.Serialization.Graph;
-using Torrinix.Serialization.Graph.Attributes;
 
 
 namespace Torrinix.Graph.Requests;
@@ -84,7 +82,7 @@ public static class GraphContainerXmlSerializer
 
     /// <summary>
     /// A null defaultPrefix falls back to the literal "ns", not to
-    /// XmlSerializationConstants.DEFAULT_PREFIX as the object serializers do; keep this in mind
+    /// "ns" as the object serializers do; keep this in mind
     /// when mixing the two.
     /// </summary>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]

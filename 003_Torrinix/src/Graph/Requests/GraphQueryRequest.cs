@@ -105,8 +105,8 @@ namespace Torrinix.Graph.Requests
             await base.WriteXmlElementsAsync(writer).ConfigureAwait(false);
             // The element names here must match the names the XML constructor reads ("query",
             // "tpk") for a round trip to succeed.
-            await writer.WriteObjectToElementAsync("query", defaultPrefix: null, null, QuerySpec).ConfigureAwait(false);
-            await writer.WriteStringToElementAsync("tpk", defaultPrefix: null, null, PartitionKey).ConfigureAwait(false);
+            await writer.WriteObjectToElementAsync("query", propertyPrefix: null, null, QuerySpec).ConfigureAwait(false);
+            await writer.WriteStringToElementAsync("tpk", propertyPrefix: null, null, PartitionKey).ConfigureAwait(false);
         }
 
         #endregion XML Serialization

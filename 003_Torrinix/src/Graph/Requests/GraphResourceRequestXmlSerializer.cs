@@ -32,7 +32,7 @@ public static class GraphResourceRequestXmlSerializer
         => new
         (
             xmlElement,
-            defaultPrefix ?? XmlSerializationExtensions.DefaultNamespaceIdentifier,
+            defaultPrefix ?? "ns",
             nsmgr ?? xmlElement.DefaultNamespaceManager()
         );
 
@@ -59,7 +59,7 @@ public static class GraphResourceRequestXmlSerializer
         => xmlElement.GetObjectFromElement
         (
             propertyName,
-            defaultPrefix ?? XmlSerializationExtensions.DefaultNamespaceIdentifier,
+            defaultPrefix ?? "ns",
             nsmgr ?? xmlElement.DefaultNamespaceManager(),
             GetGraphResourceRequestFromElement
         );
@@ -85,7 +85,7 @@ public static class GraphResourceRequestXmlSerializer
         => xmlElement.TryGetObjectFromElement
         (
             propertyName,
-            defaultPrefix ?? XmlSerializationExtensions.DefaultNamespaceIdentifier,
+            defaultPrefix ?? "ns",
             nsmgr ?? xmlElement.DefaultNamespaceManager(),
             GetGraphResourceRequestFromElement
         );
@@ -111,7 +111,7 @@ public static class GraphResourceRequestXmlSerializer
         => xmlElement.GetObjectArrayFromElement
         (
             propertyName,
-            defaultPrefix ?? XmlSerializationExtensions.DefaultNamespaceIdentifier,
+            defaultPrefix ?? "ns",
             nsmgr ?? xmlElement.DefaultNamespaceManager(),
             GetGraphResourceRequestFromElement
         );
@@ -140,7 +140,7 @@ public static class GraphResourceRequestXmlSerializer
     => xmlElement.TryGetObjectArrayFromElement
     (
         propertyName,
-        defaultPrefix ?? XmlSerializationExtensions.DefaultNamespaceIdentifier,
+        defaultPrefix ?? "ns",
         nsmgr ?? xmlElement.DefaultNamespaceManager(),
         GetGraphResourceRequestFromElement
     );

@@ -8,7 +8,6 @@ using System.Text.Json.Serialization;
 using System.Threading.Tasks;
 using Torrinix;
 using Torrinix.Text.Json;
-using Torrinix.Serialization.Graph;
 
 namespace Torrinix.Graph.Requests;
 
@@ -163,7 +162,7 @@ public static class GraphTokenRequestXmlSerializer
     )
         => new(
             xmlElement,
-            defaultPrefix ?? XmlSerializationConstants.DEFAULT_PREFIX,
+            defaultPrefix ?? "ns",
             nsmgr ?? xmlElement.DefaultNamespaceManager()
         );
 
@@ -179,7 +178,7 @@ public static class GraphTokenRequestXmlSerializer
     )
         => xmlElement.GetObjectFromElement(
             propertyName,
-            defaultPrefix ?? XmlSerializationConstants.DEFAULT_PREFIX,
+            defaultPrefix ?? "ns",
             nsmgr ?? xmlElement.DefaultNamespaceManager(),
             GetGraphTokenRequestFromElement
         );
@@ -193,7 +192,7 @@ public static class GraphTokenRequestXmlSerializer
     )
         => xmlElement.TryGetObjectFromElement(
             propertyName,
-            defaultPrefix ?? XmlSerializationConstants.DEFAULT_PREFIX,
+            defaultPrefix ?? "ns",
             nsmgr ?? xmlElement.DefaultNamespaceManager(),
             GetGraphTokenRequestFromElement
         );
@@ -207,7 +206,7 @@ public static class GraphTokenRequestXmlSerializer
     )
         => xmlElement.GetObjectArrayFromElement(
             propertyName,
-            defaultPrefix ?? XmlSerializationConstants.DEFAULT_PREFIX,
+            defaultPrefix ?? "ns",
             nsmgr ?? xmlElement.DefaultNamespaceManager(),
             GetGraphTokenRequestFromElement
         );
@@ -221,7 +220,7 @@ public static class GraphTokenRequestXmlSerializer
     )
         => xmlElement.TryGetObjectArrayFromElement(
             propertyName,
-            defaultPrefix ?? XmlSerializationConstants.DEFAULT_PREFIX,
+            defaultPrefix ?? "ns",
             nsmgr ?? xmlElement.DefaultNamespaceManager(),
             GetGraphTokenRequestFromElement
         );

@@ -3,8 +3,6 @@ using System;
 using System.Text;
 using System.Xml;
 using System.Text.Json;
-using Torrinix.Data.Json;
-using Torrinix.Data.Xml;
 using Torrinix.Messaging;
 
 namespace Torrinix.Graph.Requests;

@@ -7,10 +7,6 @@ using NSET = System.Xml.XmlNamespaceManager;
 using System.Xml;
 using System.Xml.Serialization;
 using Torrinix;
-using Torrinix.Serialization.Graph;
-using Torrinix.Serialization.Graph.Xml.Serialization;
-using Torrinix.Serialization.Graph.Text.Json;
-using Torrinix.Serialization.Graph.Attributes;
 
 namespace Torrinix.Graph.Requests;
 
@@ -87,7 +83,7 @@ public static class PatchNotificationMessageXmlSerializer
     )
         => new(
             xmlElement,
-            defaultPrefix ?? XmlSerializationConstants.DEFAULT_PREFIX,
+            defaultPrefix ?? "ns",
             nsmgr ?? xmlElement.DefaultNamespaceManager()
         );
 
@@ -104,7 +100,7 @@ public static class PatchNotificationMessageXmlSerializer
     )
         => xmlElement.GetObjectFromElement(
             propertyName,
-            defaultPrefix ?? XmlSerializationConstants.DEFAULT_PREFIX,
+            defaultPrefix ?? "ns",
             nsmgr ?? xmlElement.DefaultNamespaceManager(),
             GetPatchNotificationMessageFromElement
         );
@@ -118,7 +114,7 @@ public static class PatchNotificationMessageXmlSerializer
     )
         => xmlElement.TryGetObjectFromElement(
             propertyName,
-            defaultPrefix ?? XmlSerializationConstants.DEFAULT_PREFIX,
+            defaultPrefix ?? "ns",
             nsmgr ?? xmlElement.DefaultNamespaceManager(),
             GetPatchNotificationMessageFromElement
         );
@@ -135,7 +131,7 @@ public static class PatchNotificationMessageXmlSerializer
     )
         => xmlElement.GetObjectArrayFromElement(
             propertyName,
-            defaultPrefix ?? XmlSerializationConstants.DEFAULT_PREFIX,
+            defaultPrefix ?? "ns",
             nsmgr ?? xmlElement.DefaultNamespaceManager(),
             GetPatchNotificationMessageFromElement
         );
@@ -149,7 +145,7 @@ public static class PatchNotificationMessageXmlSerializer
     )
         => xmlElement.TryGetObjectArrayFromElement(
             propertyName,
-            defaultPrefix ?? XmlSerializationConstants.DEFAULT_PREFIX,
+            defaultPrefix ?? "ns",
             nsmgr ?? xmlElement.DefaultNamespaceManager(),
             GetPatchNotificationMessageFromElement
         );

@@ -6,9 +6,7 @@ using System.Text.Json.Serialization;
 using System.Threading.Tasks;
 using System.Xml;
 using System.Xml.Serialization;
-using Torrinix.Data.Json;
 using Torrinix.Messaging;
-using Torrinix.Data.Xml;
 
 namespace Torrinix.Graph.Requests;
 

@@ -4,15 +4,9 @@ using System.Text.Json;
 using System.Text.Json.Serialization;
 using System.Xml;
 using System.Xml.Serialization;
-using Torrinix.Abstractions;
-using Torrinix.Config;
-using Torrinix.Features.Common.Models;
 using Torrinix.Messaging;
 using Torrinix.Text.Json;
-using Torrinix.Utils;
-using Torrinix.Xml.Serialization;
 using Microsoft.Extensions.Logging;
-using Torrinix.Extensions;
 
 namespace Torrinix.Graph.Requests;
 
@@ -58,7 +52,7 @@ public static class PutNotificationMessageJsonSerializer
 
 /// <summary>
 /// Each XML helper treats a null defaultPrefix or nsmgr as "use the defaults". When nsmgr is
-/// omitted, it is built from XmlConstants.DefaultPrefix even if the caller passed a different
+/// omitted, it is built from "ns" even if the caller passed a different
 /// defaultPrefix. A custom prefix therefore only resolves if the caller also supplies a manager
 /// that maps it.
 /// </summary>
@@ -72,9 +66,9 @@ public static class PutNotificationMessageXmlSerializer
     public static PutNotificationMessage GetPutNotificationMessageFromElement(this XmlElement xmlElement,
                                                                                          string? defaultPrefix = null,
                                                                                          XmlNamespaceManager? nsmgr = null) => new PutNotificationMessage(xmlElement,
-                                                                                                                                                                         defaultPrefix ?? XmlConstants.DefaultPrefix,
-                                                                                                                                                                         nsmgr ?? xmlElement.DefaultNamespaceManager(XmlConstants.DefaultPrefix,
-                                                                                                                                                                                                                             XmlConstants.DefaultNamespace));
+                                                                                                                                                                         defaultPrefix ?? "ns",
+                                                                                                                                                                         nsmgr ?? xmlElement.DefaultNamespaceManager("ns",
+                                                                                                                                                                                                                             "urn:ieee:std:2030.5:ns"));
 
     /// <summary>
     /// Looks up the child named propertyName and parses it. Passing
@@ -85,9 +79,9 @@ public static class PutNotificationMessageXmlSerializer
     public static PutNotificationMessage GetPutNotificationMessageFromElement(this XmlElement xmlElement, string propertyName,
                                                                                          string? defaultPrefix = null,
                                                                                          XmlNamespaceManager? nsmgr = null) => xmlElement.GetObjectFromElement(propertyName,
-                                                                                                                                                              defaultPrefix ?? XmlConstants.DefaultPrefix,
-                                                                                                                                                              nsmgr ?? xmlElement.DefaultNamespaceManager(XmlConstants.DefaultPrefix,
-                                                                                                                                                                                                                  XmlConstants.DefaultNamespace),
+                                                                                                                                                              defaultPrefix ?? "ns",
+                                                                                                                                                              nsmgr ?? xmlElement.DefaultNamespaceManager("ns",
+                                                                                                                                                                                                                  "urn:ieee:std:2030.5:ns"),
                                                                                                                                                               GetPutNotificationMessageFromElement);
 
     /// <summary>
@@ -98,9 +92,9 @@ public static class PutNotificationMessageXmlSerializer
     public static PutNotificationMessage? TryGetPutNotificationMessageFromElement(this XmlElement xmlElement, string propertyName,
                                                                                                  string? defaultPrefix = null,
                                                                                                  XmlNamespaceManager? nsmgr = null) => xmlElement.TryGetObjectFromElement(propertyName,
-                                                                                                                                                 defaultPrefix ?? XmlConstants.DefaultPrefix,
-                                                                                                                                                 nsmgr ?? xmlElement.DefaultNamespaceManager(XmlConstants.DefaultPrefix,
-                                                                                                                                                                                     XmlConstants.DefaultNamespace),
+                                                                                                                                                 defaultPrefix ?? "ns",
+                                                                                                                                                 nsmgr ?? xmlElement.DefaultNamespaceManager("ns",
+                                                                                                                                                                                     "urn:ieee:std:2030.5:ns"),
                                                                                                                                                  GetPutNotificationMessageFromElement);
 
     /// <summary>
@@ -111,9 +105,9 @@ public static class PutNotificationMessageXmlSerializer
     public static IReadOnlyList<PutNotificationMessage> GetPutNotificationMessageArrayFromElement(this XmlElement xmlElement, string propertyName,
                                                                                          string? defaultPrefix = null,
                                                                                          XmlNamespaceManager? nsmgr = null) => xmlElement.GetObjectArrayFromElement(propertyName,
-                                                                                                                                                                    defaultPrefix ?? XmlConstants.DefaultPrefix,
-                                                                                                                                                                    nsmgr ?? xmlElement.DefaultNamespaceManager(XmlConstants.DefaultPrefix,
-                                                                                                                                                                                                                        XmlConstants.DefaultNamespace),
+                                                                                                                                                                    defaultPrefix ?? "ns",
+                                                                                                                                                                    nsmgr ?? xmlElement.DefaultNamespaceManager("ns",
+                                                                                                                                                                                                                        "urn:ieee:std:2030.5:ns"),
                                                                                                                                                                     GetPutNotificationMessageFromElement);
 
     /// <summary>
@@ -123,8 +117,8 @@ public static class PutNotificationMessageXmlSerializer
     public static IReadOnlyList<PutNotificationMessage>? TryGetPutNotificationMessageArrayFromElement(this XmlElement xmlElement, string propertyName,
                                                                                                  string? defaultPrefix = null,
                                                                                                  XmlNamespaceManager? nsmgr = null) => xmlElement.TryGetObjectArrayFromElement(propertyName,
-                                                                                                                                                 defaultPrefix ?? XmlConstants.DefaultPrefix,
-                                                                                                                                                 nsmgr ?? xmlElement.DefaultNamespaceManager(XmlConstants.DefaultPrefix,
-                                                                                                                                                                                     XmlConstants.DefaultNamespace),
+                                                                                                                                                 defaultPrefix ?? "ns",
+                                                                                                                                                 nsmgr ?? xmlElement.DefaultNamespaceManager("ns",
+                                                                                                                                                                                     "urn:ieee:std:2030.5:ns"),
                                                                                                                                                  GetPutNotificationMessageFromElement);
 }

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Text.Json;
-using Torrinix.Exceptions;
 using Torrinix.Text.Json;
 
 namespace Torrinix.Graph.Requests;

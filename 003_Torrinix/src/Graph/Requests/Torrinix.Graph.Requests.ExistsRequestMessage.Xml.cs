@@ -3,7 +3,6 @@ using System.Runtime.CompilerServices;
 using System.Security;
 using System.Xml;
 using System.Xml.Serialization;
-using Torrinix.Exceptions;
 
 namespace Torrinix.Graph.Requests;
 

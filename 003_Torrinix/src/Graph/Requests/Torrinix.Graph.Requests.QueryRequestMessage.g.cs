@@ -5,7 +5,6 @@ using System.Runtime.CompilerServices;
 using System.Text;
 using Torrinix.Graph;
 using Torrinix.Messaging;
-using Torrinix.Xml.Serialization;
 using System.Text.Json;
 using Torrinix.Text.Json;
 using System.Text.Json.Serialization;

@@ -236,7 +236,7 @@ public static class UpdateVertexNotificationMessageXmlSerializer
     {
         // With no prefix or manager given, "ns" is bound to the 2030.5 namespace, so elements
         // written by ToXmlAsync are found by the same prefix.
-        return new UpdateVertexNotificationMessage(xmlElement, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(prefix: "ns", namespaceURI: "urn:ieee:std:2030.5:ns"));
+        return new UpdateVertexNotificationMessage(xmlElement, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", defaultNamespace: "urn:ieee:std:2030.5:ns"));
     }
 
     /// <summary>
@@ -250,7 +250,7 @@ public static class UpdateVertexNotificationMessageXmlSerializer
     {
         // The resolved prefix and manager are passed to the callback, so child parsing uses the
         // same bindings as the outer element.
-        return xmlElement.GetObjectFromElement(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(prefix: "ns", namespaceURI: "urn:ieee:std:2030.5:ns"), static (e, p, n) => e.GetUpdateVertexNotificationMessageFromElement(p, n));
+        return xmlElement.GetObjectFromElement(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", defaultNamespace: "urn:ieee:std:2030.5:ns"), static (e, p, n) => e.GetUpdateVertexNotificationMessageFromElement(p, n));
     }
 
     /// <summary>
@@ -262,7 +262,7 @@ public static class UpdateVertexNotificationMessageXmlSerializer
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static UpdateVertexNotificationMessage? TryGetUpdateVertexNotificationMessageFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
     {
-        return xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(prefix: "ns", namespaceURI: "urn:ieee:std:2030.5:ns"), static (e, p, n) => e.GetUpdateVertexNotificationMessageFromElement(p, n));
+        return xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", defaultNamespace: "urn:ieee:std:2030.5:ns"), static (e, p, n) => e.GetUpdateVertexNotificationMessageFromElement(p, n));
     }
 
     /// <summary>
@@ -274,7 +274,7 @@ public static class UpdateVertexNotificationMessageXmlSerializer
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<UpdateVertexNotificationMessage> GetUpdateVertexNotificationMessageArrayFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
     {
-        return xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(prefix: "ns", namespaceURI: "urn:ieee:std:2030.5:ns"), static (e, p, n) => e.GetUpdateVertexNotificationMessageFromElement(p, n));
+        return xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", defaultNamespace: "urn:ieee:std:2030.5:ns"), static (e, p, n) => e.GetUpdateVertexNotificationMessageFromElement(p, n));
     }
 
     /// <summary>
@@ -290,6 +290,6 @@ public static class UpdateVertexNotificationMessageXmlSerializer
     {
         // This returns null when the named list is missing, where the non-Try overload returns a
         // list.
-        return xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(prefix: "ns", namespaceURI: "urn:ieee:std:2030.5:ns"), static (e, p, n) => e.GetUpdateVertexNotificationMessageFromElement(p, n));
+        return xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", defaultNamespace: "urn:ieee:std:2030.5:ns"), static (e, p, n) => e.GetUpdateVertexNotificationMessageFromElement(p, n));
     }
 }

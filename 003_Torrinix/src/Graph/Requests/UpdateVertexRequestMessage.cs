@@ -246,7 +246,7 @@ public static class UpdateVertexRequestMessageXmlSerializer
     {
         // When no prefix or namespace manager is given, "ns" is bound to the 2030.5 namespace, and
         // the request child is then looked up through that manager.
-        return new UpdateVertexRequestMessage(xmlElement, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(prefix: "ns", namespaceURI: "urn:ieee:std:2030.5:ns"));
+        return new UpdateVertexRequestMessage(xmlElement, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", defaultNamespace: "urn:ieee:std:2030.5:ns"));
     }
 
     /// <summary>
@@ -260,7 +260,7 @@ public static class UpdateVertexRequestMessageXmlSerializer
     {
         // The resolved prefix and manager are handed on to the callback, so nested lookups use the
         // same namespace bindings as the outer element.
-        return xmlElement.GetObjectFromElement(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(prefix: "ns", namespaceURI: "urn:ieee:std:2030.5:ns"), static (e, p, n) => e.GetUpdateVertexRequestMessageFromElement(p, n));
+        return xmlElement.GetObjectFromElement(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", defaultNamespace: "urn:ieee:std:2030.5:ns"), static (e, p, n) => e.GetUpdateVertexRequestMessageFromElement(p, n));
     }
 
     /// <summary>
@@ -272,7 +272,7 @@ public static class UpdateVertexRequestMessageXmlSerializer
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static UpdateVertexRequestMessage? TryGetUpdateVertexRequestMessageFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
     {
-        return xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(prefix: "ns", namespaceURI: "urn:ieee:std:2030.5:ns"), static (e, p, n) => e.GetUpdateVertexRequestMessageFromElement(p, n));
+        return xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", defaultNamespace: "urn:ieee:std:2030.5:ns"), static (e, p, n) => e.GetUpdateVertexRequestMessageFromElement(p, n));
     }
 
     /// <summary>
@@ -284,7 +284,7 @@ public static class UpdateVertexRequestMessageXmlSerializer
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<UpdateVertexRequestMessage> GetUpdateVertexRequestMessageArrayFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
     {
-        return xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(prefix: "ns", namespaceURI: "urn:ieee:std:2030.5:ns"), static (e, p, n) => e.GetUpdateVertexRequestMessageFromElement(p, n));
+        return xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", defaultNamespace: "urn:ieee:std:2030.5:ns"), static (e, p, n) => e.GetUpdateVertexRequestMessageFromElement(p, n));
     }
 
     /// <summary>
@@ -299,6 +299,6 @@ public static class UpdateVertexRequestMessageXmlSerializer
     public static IReadOnlyList<UpdateVertexRequestMessage>? TryGetUpdateVertexRequestMessageArrayFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
     {
         // This returns null when the named list is absent, while the non-Try form returns a list.
-        return xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(prefix: "ns", namespaceURI: "urn:ieee:std:2030.5:ns"), static (e, p, n) => e.GetUpdateVertexRequestMessageFromElement(p, n));
+        return xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", defaultNamespace: "urn:ieee:std:2030.5:ns"), static (e, p, n) => e.GetUpdateVertexRequestMessageFromElement(p, n));
     }
 }

@@ -9,7 +9,7 @@ namespace Torrinix.Graph.ResourceTokens;
 
 /// <summary>
 /// XML helpers for HttpHeaders. A missing prefix falls back to
-/// XmlSerializationExtensions.DefaultPrefix, and a missing namespace manager falls back to one
+/// "ns", and a missing namespace manager falls back to one
 /// built from the element.
 /// </summary>
 public static class HttpHeadersXmlSerializer
@@ -24,7 +24,7 @@ public static class HttpHeadersXmlSerializer
         // as the converter for child elements.
         return new HttpHeaders(
             xmlElement,
-            defaultPrefix: defaultPrefix ?? XmlSerializationExtensions.DefaultPrefix,
+            defaultPrefix: defaultPrefix ?? "ns",
             nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager());
     }
 
@@ -39,7 +39,7 @@ public static class HttpHeadersXmlSerializer
         // with the same bindings as its parent.
         return xmlElement.GetObjectFromElement(
             propertyName,
-            defaultPrefix: defaultPrefix ?? XmlSerializationExtensions.DefaultPrefix,
+            defaultPrefix: defaultPrefix ?? "ns",
             nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(),
             GetHttpHeadersFromElement);
     }
@@ -54,7 +54,7 @@ public static class HttpHeadersXmlSerializer
         // Returns null when the named child element is absent.
         return xmlElement.TryGetObjectFromElement(
             propertyName,
-            defaultPrefix: defaultPrefix ?? XmlSerializationExtensions.DefaultPrefix,
+            defaultPrefix: defaultPrefix ?? "ns",
             nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(),
             GetHttpHeadersFromElement);
     }
@@ -68,7 +68,7 @@ public static class HttpHeadersXmlSerializer
     {
         return xmlElement.GetObjectArrayFromElement(
             propertyName,
-            defaultPrefix: defaultPrefix ?? XmlSerializationExtensions.DefaultPrefix,
+            defaultPrefix: defaultPrefix ?? "ns",
             nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(),
             GetHttpHeadersFromElement);
     }
@@ -84,7 +84,7 @@ public static class HttpHeadersXmlSerializer
         // an empty one.
         return xmlElement.TryGetObjectArrayFromElement(
             propertyName,
-            defaultPrefix: defaultPrefix ?? XmlSerializationExtensions.DefaultPrefix,
+            defaultPrefix: defaultPrefix ?? "ns",
             nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(),
             GetHttpHeadersFromElement);
     }

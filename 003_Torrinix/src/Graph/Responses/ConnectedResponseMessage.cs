@@ -48,7 +48,7 @@ namespace Torrinix.Graph.Responses {
         /// The result element is looked up with an empty prefix, while the given defaultPrefix goes
         /// to the base class for the shared message fields.
         /// </summary>
-        internal ConnectedResponseMessage(in XmlElement xmlElement, string? defaultPrefix, in XmlNamespaceManager nsmgr) : base(result: xmlElement.TryGetConnectedResponseFromElement("result", "", nsmgr), xmlElement: xmlElement, defaultPrefix: defaultPrefix, nsmgr: nsmgr) { }
+        internal ConnectedResponseMessage(in XmlElement xmlElement, string? defaultPrefix, in XmlNamespaceManager nsmgr) : base(result: xmlElement.TryGetConnectedResponseFromElement("result", "", nsmgr), xmlElement: xmlElement, defaultNamespace: defaultPrefix ?? "ns", nsmgr: nsmgr) { }
 
         /// <inheritdoc />
         public override void ToJson(Utf8JsonWriter writer) => base.ToJson(writer: writer);

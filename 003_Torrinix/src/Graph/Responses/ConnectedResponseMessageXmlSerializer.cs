@@ -25,7 +25,7 @@ public static class ConnectedResponseMessageXmlSerializer
         // one in lets a whole document share a single set of prefix bindings.
         return new ConnectedResponseMessage(
             xmlElement,
-            defaultPrefix: defaultPrefix ?? XmlSerializationExtensions.DefaultPrefix,
+            defaultPrefix: defaultPrefix ?? "ns",
             nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager());
     }
 
@@ -40,7 +40,7 @@ public static class ConnectedResponseMessageXmlSerializer
         // read with the same bindings as their parent.
         return xmlElement.GetObjectFromElement(
             propertyName,
-            defaultPrefix: defaultPrefix ?? XmlSerializationExtensions.DefaultPrefix,
+            defaultPrefix: defaultPrefix ?? "ns",
             nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(),
             GetConnectedResponseMessageFromElement);
     }
@@ -55,7 +55,7 @@ public static class ConnectedResponseMessageXmlSerializer
         // Gives null for an absent child element, which is how optional messages are represented.
         return xmlElement.TryGetObjectFromElement(
             propertyName,
-            defaultPrefix: defaultPrefix ?? XmlSerializationExtensions.DefaultPrefix,
+            defaultPrefix: defaultPrefix ?? "ns",
             nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(),
             GetConnectedResponseMessageFromElement);
     }
@@ -69,7 +69,7 @@ public static class ConnectedResponseMessageXmlSerializer
     {
         return xmlElement.GetObjectArrayFromElement(
             propertyName,
-            defaultPrefix: defaultPrefix ?? XmlSerializationExtensions.DefaultPrefix,
+            defaultPrefix: defaultPrefix ?? "ns",
             nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(),
             GetConnectedResponseMessageFromElement);
     }
@@ -83,7 +83,7 @@ public static class ConnectedResponseMessageXmlSerializer
     {
         return xmlElement.TryGetObjectArrayFromElement(
             propertyName,
-            defaultPrefix: defaultPrefix ?? XmlSerializationExtensions.DefaultPrefix,
+            defaultPrefix: defaultPrefix ?? "ns",
             nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(),
             GetConnectedResponseMessageFromElement);
     }

@@ -8,8 +8,6 @@ using System.Threading.Tasks;
 using System.Xml;
 using System.Xml.Serialization;
 using Torrinix.Actors.Authorization;
-using Torrinix.Factories.Serialization;
-using Torrinix.Lexicons;
 using Torrinix.Messaging;
 using Torrinix.Text.Json;
 

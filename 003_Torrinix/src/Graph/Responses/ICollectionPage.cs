@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 namespace Torrinix.Graph.Responses;
 
-public interface ICollectionPage<T>
+public interface ICollectionPage<T> : IList<T>
 {
     /// <summary>
     /// Items of one page only.

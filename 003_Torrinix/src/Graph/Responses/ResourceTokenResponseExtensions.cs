@@ -2,7 +2,6 @@ using System;
 using System.Text.Json;
 using System.Text.Json.Serialization;
 using System.Xml.Serialization;
-using Torrinix.Factories.Serialization;
 using Torrinix.Graph;
 using Torrinix.Messaging;
 

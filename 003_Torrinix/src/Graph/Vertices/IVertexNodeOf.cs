@@ -1,4 +1,3 @@
-using Torrinix.Graph.Resources.Vertices;
 using Microsoft.Extensions.Caching.Memory;
 using Microsoft.Extensions.Logging;
 using System.Collections.Immutable;

@@ -17,7 +17,7 @@ namespace Torrinix.Graph.Vertices;
 /// Vertex represents the base class from which all graph vertices inherit.
 /// </summary>
 [XmlType(TypeName="Vertex", Namespace="urn:ieee:std:2030.5:ns")]
-public abstract record Vertex : Resource
+public abstract record Vertex : Resource, IVertex
 {
 #region Properties
 

@@ -3,7 +3,7 @@ using System.Runtime.CompilerServices;
 using System.Security.Authentication;
 using System.Text;
 using System.Text.Json;
-using System.Guard;
+using static System.Guard;
 using Torrinix.Actors.Devices.Selmelix.Protocol.OCPP.Requests;
 using Torrinix.Actors.Devices.Selmelix.Protocol.Requests;
 using Torrinix.Actors.Responses;
@@ -150,6 +150,71 @@ public abstract record VertexController : Vertex, IAsyncDisposable, ITelemetryTy
             return $"Required scope: '{request.Type}' not assigned to caller.";
         }
     }
+    /// <summary>
+    /// Runs a request that arrived as a message through this controller's handler for its type: the
+    /// instance method (of this type or a base) taking (TRequest, CancellationToken) and returning
+    /// ValueTask&lt;TResponse&gt;, by way of <see cref="HandleRequestAsync{TRequest,TResponse}"/>. A request
+    /// with no handler, or a failure no handler answers, gives an <see cref="ErrorResponseMessage"/>.
+    /// </summary>
+    public virtual async ValueTask<ResponseMessage> OnRequestAsync(RequestMessage requestMessage, CancellationToken cancellationToken)
+    {
+        try
+        {
+            var handler = FindRequestHandler(GetType(), requestMessage.GetType());
+
+            if (handler is null)
+            {
+                return ErrorResponseMessage.ForException(requestMessage, RequestException.NotImplemented(requestMessage.Type));
+            }
+
+            var dispatch = DispatchMethod.MakeGenericMethod(requestMessage.GetType(), handler.ReturnType.GetGenericArguments()[0]);
+
+            return await ((ValueTask<ResponseMessage>)dispatch.Invoke(this, [requestMessage, handler, cancellationToken])!).ConfigureAwait(false);
+        }
+        catch (Exception e)
+        {
+            return ErrorResponseMessage.ForException(requestMessage, RequestException.FromException(e is System.Reflection.TargetInvocationException { InnerException: { } inner } ? inner : e));
+        }
+    }
+
+    private static readonly System.Reflection.MethodInfo DispatchMethod =
+        typeof(VertexController).GetMethod(nameof(DispatchAsync), System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)!;
+
+    private async ValueTask<ResponseMessage> DispatchAsync<TRequest, TResponse>(TRequest request, System.Reflection.MethodInfo handler, CancellationToken cancellationToken)
+        where TRequest : RequestMessage where TResponse : ResponseMessage
+    {
+        // The response type's own ForException(request, exception) answers failures; without one
+        // the failure is rethrown and answered by OnRequestAsync.
+        var forException = typeof(TResponse).GetMethod("ForException", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static,
+            [typeof(TRequest), typeof(RequestException)]);
+
+        return await HandleRequestAsync<TRequest, TResponse>(request,
+            handler.CreateDelegate<RequestHandler<TRequest, TResponse>>(this),
+            (r, e) => forException?.Invoke(null, [r, e]) as TResponse ?? throw e,
+            cancellationToken).ConfigureAwait(false);
+    }
+
+    private static System.Reflection.MethodInfo? FindRequestHandler(Type controllerType, Type requestType)
+    {
+        for (var type = controllerType; type is not null; type = type.BaseType)
+        {
+            var handler = type.GetMethods(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly)
+                .FirstOrDefault(m => m.GetParameters() is [{ } request, { } token]
+                    && request.ParameterType == requestType
+                    && token.ParameterType == typeof(CancellationToken)
+                    && m.ReturnType.IsGenericType
+                    && m.ReturnType.GetGenericTypeDefinition() == typeof(ValueTask<>)
+                    && typeof(ResponseMessage).IsAssignableFrom(m.ReturnType.GetGenericArguments()[0]));
+
+            if (handler is not null)
+            {
+                return handler;
+            }
+        }
+
+        return null;
+    }
+
     /// <summary>
     /// Only the vertex contents may change; a request that alters Id or Type is turned into a
     /// failed BooleanResponseMessage, not thrown.

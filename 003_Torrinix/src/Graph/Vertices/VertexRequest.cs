@@ -57,9 +57,9 @@ public record VertexRequest<T> where T : Vertex
             // The controller is disposed when this method exits, whether the update succeeds or
             // throws.
             await using var controller = await CollectionRequest.SafeGetControllerAsync(GetControllerAsync).ConfigureAwait(false);
-            var message = new UpdateVertexRequestMessage(connectedResponse: controller.Context.ConnectedResponse,
-              vertexId: controller.Id,
-              updatedVertex);
+            var message = new UpdateVertexRequestMessage(correlation: controller.Context.ConnectedResponse,
+              actorId: controller.Id,
+              request: updatedVertex);
             var response = await controller.HandleRequestAsync<UpdateVertexRequestMessage, BooleanResponseMessage>(message,
               controller.OnUpdateAsync,
               BooleanResponseMessage.ForException,

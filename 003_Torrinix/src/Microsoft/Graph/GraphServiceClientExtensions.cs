@@ -10,6 +10,15 @@ using Torrinix.Actors.Applications.ClientApplications;
 using Torrinix.Actors.Authorization;
 using Torrinix.Graph;
 using Torrinix.Telemetry;
+using Microsoft.Graph.Applications.Item.Owners;
+using Microsoft.Graph.Models;
+using Microsoft.Graph.Models.ODataErrors;
+using Microsoft.Graph.ServicePrincipals.Item;
+using Microsoft.Graph.ServicePrincipals.Item.AppRoleAssignedTo;
+using Microsoft.Graph.Users;
+using Microsoft.Kiota.Abstractions;
+using Group = Microsoft.Graph.Models.Group;
+using Process = System.Diagnostics.Process;
 using TorrinixResourceAccess = Torrinix.Principals.ServicePrincipals.ResourceAccess;
 
 namespace Microsoft.Graph;
@@ -67,10 +76,10 @@ internal static class GraphServiceClientExtensions
     /// Adds an owner by object id only. The owner is sent as a reference.
     /// </summary>
     public static Task AddApplicationOwnerAsync(this GraphServiceClient graphServiceClient, string applicationId, Guid ownerId)
-        => graphServiceClient.Applications[applicationId].Owners.References.Request().AddAsync(new DirectoryObject {Id = ownerId.ToString()});
+        => graphServiceClient.Applications[applicationId].Owners.Ref.PostAsync(new ReferenceCreate {OdataId = $"https://graph.microsoft.com/v1.0/directoryObjects/{ownerId}"});
 
     public static Task AddApplicationOwnerAsync(this GraphServiceClient graphServiceClient, string applicationId, DirectoryObject owner)
-        => graphServiceClient.Applications[applicationId].Owners.References.Request().AddAsync(owner);
+        => graphServiceClient.Applications[applicationId].Owners.Ref.PostAsync(new ReferenceCreate {OdataId = $"https://graph.microsoft.com/v1.0/directoryObjects/{owner.Id}"});
 
     /// <summary>
     /// Returns the existing assignment of this role to this principal, or creates one, so repeated
@@ -104,7 +113,7 @@ internal static class GraphServiceClientExtensions
                     ResourceId = Guid.Parse(servicePrincipal.Id)
                 };
                 
-                return await servicePrincipalBuilder.AppRoleAssignments.Request().AddAsync(assignment, cancellationToken).ConfigureAwait(false);
+                return (await servicePrincipalBuilder.AppRoleAssignments.PostAsync(assignment, cancellationToken: cancellationToken).ConfigureAwait(false))!;
             }
         }
         catch(Exception e)
@@ -118,8 +127,8 @@ internal static class GraphServiceClientExtensions
     /// </summary>
     public static async Task AddOrUpdateAuthorizedApplicationsAsync(this GraphServiceClient graphServiceClient, string targetApplicationId, IEnumerable<string> authorizedApplications, bool addAsOwner, bool grantAccess, CancellationToken cancellationToken = default)
     {
-        var application = await graphServiceClient.Applications[targetApplicationId].Request().GetAsync(cancellationToken).ConfigureAwait(false);
-        await graphServiceClient.AddOrUpdateAuthorizedApplicationsAsync(application, authorizedApplications, addAsOwner, grantAccess, cancellationToken).ConfigureAwait(false);
+        var application = await graphServiceClient.Applications[targetApplicationId].GetAsync(cancellationToken: cancellationToken).ConfigureAwait(false);
+        await graphServiceClient.AddOrUpdateAuthorizedApplicationsAsync(application!, authorizedApplications, addAsOwner, grantAccess, cancellationToken).ConfigureAwait(false);
     }
 
     /// <summary>
@@ -142,7 +151,7 @@ internal static class GraphServiceClientExtensions
                 preAuthorizedApplications.Add(authorizedApplication, new PreAuthorizedApplication
                                                                      {
                                                                          AppId = authorizedApplication,
-                                                                         DelegatedPermissionIds = new[] {permissionScope.Id.ToString()}
+                                                                         DelegatedPermissionIds = [permissionScope.Id.ToString()]
                                                                      });
             }
 
@@ -161,17 +170,17 @@ internal static class GraphServiceClientExtensions
                                 {
                                     Api = new ApiApplication
                                           {
-                                              PreAuthorizedApplications = preAuthorizedApplications.Values
+                                              PreAuthorizedApplications = preAuthorizedApplications.Values.ToList()
                                           }
                                 };
 
         // Keeps the caller's in-memory object in step with what is sent.
-        targetApplication.Api.PreAuthorizedApplications = preAuthorizedApplications.Values;
+        targetApplication.Api.PreAuthorizedApplications = preAuthorizedApplications.Values.ToList();
 
-        await graphServiceClient.Applications[targetApplication.Id].Request().UpdateAsync(updateApplication, cancellationToken).ConfigureAwait(false);
+        await graphServiceClient.Applications[targetApplication.Id].PatchAsync(updateApplication, cancellationToken: cancellationToken).ConfigureAwait(false);
     }
 
-    public static Task AddServicePrincipalOwnerAsync(this GraphServiceClient graphServiceClient, string principalId, DirectoryObject owner) => graphServiceClient.ServicePrincipals[principalId].Owners.References.Request().AddAsync(owner);
+    public static Task AddServicePrincipalOwnerAsync(this GraphServiceClient graphServiceClient, string principalId, DirectoryObject owner) => graphServiceClient.ServicePrincipals[principalId].Owners.Ref.PostAsync(new ReferenceCreate {OdataId = $"https://graph.microsoft.com/v1.0/directoryObjects/{owner.Id}"});
 
     /// <summary>
     /// Replaces the client's entry for the target with every scope the target exposes, and keeps
@@ -187,12 +196,12 @@ internal static class GraphServiceClientExtensions
                                                                  new RequiredResourceAccess
                                                                  {
                                                                      ResourceAppId = targetApplication.AppId,
-                                                                     ResourceAccess = targetApplication.Api.Oauth2PermissionScopes.Select(scope => new ResourceAccess {Id = scope.Id, Type = "Scope"})
+                                                                     ResourceAccess = targetApplication.Api.Oauth2PermissionScopes.Select(scope => new ResourceAccess {Id = scope.Id, Type = "Scope"}).ToList()
                                                                  }
-                                                             }.Concat(clientApplication.RequiredResourceAccess.Where(r => r.ResourceAppId != targetApplication.AppId))
+                                                             }.Concat(clientApplication.RequiredResourceAccess.Where(r => r.ResourceAppId != targetApplication.AppId)).ToList()
                                 };
         
-        await graphServiceClient.Applications[clientApplication.Id].Request().UpdateAsync(updateApplication).ConfigureAwait(false);
+        await graphServiceClient.Applications[clientApplication.Id].PatchAsync(updateApplication).ConfigureAwait(false);
     }
 
     /// <summary>
@@ -230,14 +239,14 @@ internal static class GraphServiceClientExtensions
                 else
                 {
                     Torrinix.Telemetry.Telemetry.TrackTrace($"{nameof(GraphServiceClientExtensions)}: Removing '{existingAssignment.PrincipalDisplayName}' from {MapppedRoleQualifier(existingAssignment.AppRoleId)} role for application '{verifiedDomain.Name}/{servicePrincipal.DisplayName}'.", TorrinixLogLevel.Information);
-                    await servicePrincipalBuilder.AppRoleAssignedTo[existingAssignment.Id].Request().DeleteAsync().ConfigureAwait(false);
+                    await servicePrincipalBuilder.AppRoleAssignedTo[existingAssignment.Id].DeleteAsync().ConfigureAwait(false);
                 }
             }
             else
             {
                 Torrinix.Telemetry.Telemetry.TrackTrace($"{nameof(GraphServiceClientExtensions)}: Removing '{existingAssignment.PrincipalDisplayName}' from {MapppedRoleQualifier(existingAssignment.AppRoleId)} role for application '{verifiedDomain.Name}/{servicePrincipal.DisplayName}'.", TorrinixLogLevel.Information);
 
-                await servicePrincipalBuilder.AppRoleAssignedTo[existingAssignment.Id].Request().DeleteAsync().ConfigureAwait(false);
+                await servicePrincipalBuilder.AppRoleAssignedTo[existingAssignment.Id].DeleteAsync().ConfigureAwait(false);
             }
         }
 
@@ -259,9 +268,9 @@ internal static class GraphServiceClientExtensions
                     var principalName = await graphServiceClient.SafePrincipalNameAsync(principalId);
                     
                     Torrinix.Telemetry.Telemetry.TrackTrace($"{nameof(GraphServiceClientExtensions)}: Adding principal '{principalName}' to {MapppedRoleQualifier(kp.Key)} role for application '{verifiedDomain.Name}/{servicePrincipal.DisplayName}'", TorrinixLogLevel.Trace);
-                    await servicePrincipalBuilder.AppRoleAssignments.Request().AddAsync(appRoleAssignment).ConfigureAwait(false);
+                    await servicePrincipalBuilder.AppRoleAssignments.PostAsync(appRoleAssignment).ConfigureAwait(false);
                 }
-                catch(ServiceException e) when ((int) e.StatusCode == 400)
+                catch(ApiException e) when (e.ResponseStatusCode == 400)
                 {
                     var principalName = await graphServiceClient.SafePrincipalNameAsync(principalId);
                     
@@ -296,7 +305,7 @@ internal static class GraphServiceClientExtensions
         var clientServicePrincipal = results.ServicePrincipal;
         // One owners request is reused for both checks. IsOwnerAsync walks the pages but does not
         // change this request.
-        var collectionRequest = graphServiceClient.Applications[clientApplication.Id].Owners.Request();
+        var collectionRequest = graphServiceClient.Applications[clientApplication.Id].Owners;
 
         // Role assignments are made only if the client's principal has more than three recognised
         // roles. See TryGetAppRoles.
@@ -330,9 +339,9 @@ internal static class GraphServiceClientExtensions
             Guard.Throw.ArgumentNullException(appRoleAssignmentId is null, nameof(appRoleAssignmentId));
 
             var servicePrincipalBuilder = graphServiceClient.ServicePrincipals[servicePrincipal.Id];
-            var assignment = await servicePrincipalBuilder.AppRoleAssignedTo[appRoleAssignmentId].Request().GetAsync().ConfigureAwait(false) ?? throw RequestException.NotFound();
+            var assignment = await servicePrincipalBuilder.AppRoleAssignedTo[appRoleAssignmentId].GetAsync().ConfigureAwait(false) ?? throw RequestException.NotFound();
 
-            await servicePrincipalBuilder.AppRoleAssignedTo[assignment.Id].Request().DeleteAsync().ConfigureAwait(false);
+            await servicePrincipalBuilder.AppRoleAssignedTo[assignment.Id].DeleteAsync().ConfigureAwait(false);
             
             return assignment;
         }
@@ -353,14 +362,14 @@ internal static class GraphServiceClientExtensions
             var servicePrincipalBuilder = graphServiceClient.ServicePrincipals[servicePrincipal.Id];
             // Only the first page of assignments is read here, so a match on a later page counts
             // as not found.
-            var assignments = await servicePrincipalBuilder.AppRoleAssignedTo.Request().GetAsync().ConfigureAwait(false);
+            var assignments = (await servicePrincipalBuilder.AppRoleAssignedTo.GetAsync().ConfigureAwait(false))?.Value ?? [];
             var has = appRoles.TryGetValue(roleQualifier, out var appRole);
             
             Guard.Throw.ArgumentException(has is false);
 
             var assignment = assignments.FirstOrDefault(a => a.PrincipalId == principalId && (a.AppRoleId == appRole!.Id)) ?? throw RequestException.NotFound();
 
-            await servicePrincipalBuilder.AppRoleAssignedTo[assignment.Id].Request().DeleteAsync().ConfigureAwait(false);
+            await servicePrincipalBuilder.AppRoleAssignedTo[assignment.Id].DeleteAsync().ConfigureAwait(false);
             
             return assignment;
         }
@@ -376,14 +385,14 @@ internal static class GraphServiceClientExtensions
     /// </summary>
     public static async Task ExecuteApplicationAdminConsentAsync(this GraphServiceClient graphServiceClient, string servicePrincipalId, Guid resourceId, IEnumerable<Guid> appRoleIds)
     {
-        var grantRequest = graphServiceClient.ServicePrincipals[servicePrincipalId].AppRoleAssignedTo.Request();
+        var grantRequest = graphServiceClient.ServicePrincipals[servicePrincipalId].AppRoleAssignedTo;
         var existingGrants = new List<AppRoleAssignment>();
+        var page = await grantRequest.GetAsync().ConfigureAwait(false);
 
-        while(grantRequest is not null)
+        while(page is not null)
         {
-            var page = await grantRequest.GetAsync().ConfigureAwait(false);
-            existingGrants.AddRange(page);
-            grantRequest = page.NextPageRequest;
+            existingGrants.AddRange(page.Value ?? []);
+            page = page.OdataNextLink is null ? null : await grantRequest.WithUrl(page.OdataNextLink).GetAsync().ConfigureAwait(false);
         }
 
         var principalId = Guid.Parse(servicePrincipalId);
@@ -397,7 +406,7 @@ internal static class GraphServiceClientExtensions
             {
                 // Adds each role id that is missing. Duplicate ids in appRoleIds would be posted
                 // twice, since existing is not updated.
-                await graphServiceClient.ServicePrincipals[servicePrincipalId].AppRoleAssignedTo.Request().AddAsync(new AppRoleAssignment
+                await graphServiceClient.ServicePrincipals[servicePrincipalId].AppRoleAssignedTo.PostAsync(new AppRoleAssignment
                 {
                     ResourceId = resourceId,
                     AppRoleId = appRoleId,
@@ -432,13 +441,13 @@ internal static class GraphServiceClientExtensions
             try
             {
                 var existingGrants = new List<OAuth2PermissionGrant>();
-                var grantRequest = graphServiceClient.Oauth2PermissionGrants.Request().Filter($"ClientId eq '{EscapeFilterValue(servicePrincipalId)}'");
+                var grantRequest = graphServiceClient.Oauth2PermissionGrants;
+                var page = await grantRequest.GetAsync(r => r.QueryParameters.Filter = $"ClientId eq '{EscapeFilterValue(servicePrincipalId)}'").ConfigureAwait(false);
 
-                while(grantRequest is not null)
+                while(page is not null)
                 {
-                    var page = await grantRequest.GetAsync().ConfigureAwait(false);
-                    existingGrants.AddRange(page);
-                    grantRequest = page.NextPageRequest;
+                    existingGrants.AddRange(page.Value ?? []);
+                    page = page.OdataNextLink is null ? null : await grantRequest.WithUrl(page.OdataNextLink).GetAsync().ConfigureAwait(false);
                 }
 
                 // At most one grant per client and resource pair is expected. SingleOrDefault
@@ -447,7 +456,7 @@ internal static class GraphServiceClientExtensions
 
                 if(existingGrant is null)
                 {
-                    await graphServiceClient.Oauth2PermissionGrants.Request().AddAsync(upsertPermissionGrants).ConfigureAwait(false);
+                    await graphServiceClient.Oauth2PermissionGrants.PostAsync(upsertPermissionGrants).ConfigureAwait(false);
 
                     break;
                 }
@@ -456,12 +465,12 @@ internal static class GraphServiceClientExtensions
                 // b" and "b a" lead to an update.
                 if(upsertPermissionGrants.Scope != existingGrant.Scope)
                 {
-                    await graphServiceClient.Oauth2PermissionGrants[existingGrant.Id].Request().UpdateAsync(upsertPermissionGrants).ConfigureAwait(false);
+                    await graphServiceClient.Oauth2PermissionGrants[existingGrant.Id].PatchAsync(upsertPermissionGrants).ConfigureAwait(false);
                 }
 
                 break;
             }
-            catch(ServiceException e) when(e.Error.Code == "Request_ResourceNotFound" && retries < 5)
+            catch(ODataError e) when(e.Error?.Code == "Request_ResourceNotFound" && retries < 5)
             {
                 retries++;
                 await Task.Delay(TimeSpan.FromSeconds(10)).ConfigureAwait(false);
@@ -472,17 +481,17 @@ internal static class GraphServiceClientExtensions
     /// <summary>
     /// Reads every page of assignments granted on this service principal into one immutable list.
     /// </summary>
-    public static async Task<ImmutableList<AppRoleAssignment>> GetAllAppRoleAssignmentsAsync(this IServicePrincipalRequestBuilder servicePrincipalBuilder)
+    public static async Task<ImmutableList<AppRoleAssignment>> GetAllAppRoleAssignmentsAsync(this ServicePrincipalItemRequestBuilder servicePrincipalBuilder)
     {
         var result = ImmutableList<AppRoleAssignment>.Empty.ToBuilder();
-        var assignments = await servicePrincipalBuilder.AppRoleAssignedTo.Request().GetAsync().ConfigureAwait(false);
+        var assignments = await servicePrincipalBuilder.AppRoleAssignedTo.GetAsync().ConfigureAwait(false);
 
-        result.AddRange(assignments.CurrentPage);
+        result.AddRange(assignments?.Value ?? []);
 
-        while(assignments.NextPageRequest is not null)
+        while(assignments?.OdataNextLink is not null)
         {
-            assignments = await assignments.NextPageRequest.GetAsync().ConfigureAwait(false);
-            result.AddRange(assignments.CurrentPage);
+            assignments = await servicePrincipalBuilder.AppRoleAssignedTo.WithUrl(assignments.OdataNextLink).GetAsync().ConfigureAwait(false);
+            result.AddRange(assignments?.Value ?? []);
         }
 
         return result.ToImmutable();
@@ -493,18 +502,19 @@ internal static class GraphServiceClientExtensions
     /// </summary>
     public static async IAsyncEnumerable<AppRoleAssignment> GetAllAppRoleAssignmentsAsync(this GraphServiceClient graphServiceClient, Guid servicePrincipalId, [EnumeratorCancellation] CancellationToken cancellationToken)
     {
-        var requestBuilder = graphServiceClient.ServicePrincipals[servicePrincipalId.ToString()].AppRoleAssignedTo.Request();
+        AppRoleAssignedToRequestBuilder? requestBuilder = graphServiceClient.ServicePrincipals[servicePrincipalId.ToString()].AppRoleAssignedTo;
 
         while(requestBuilder is not null && cancellationToken.IsCancellationRequested is false)
         {
             var collection = await requestBuilder.GetAsync().ConfigureAwait(false);
+            var page = collection?.Value ?? [];
 
-            for(var i = 0; i < collection.Count && cancellationToken.IsCancellationRequested is false; ++i)
+            for(var i = 0; i < page.Count && cancellationToken.IsCancellationRequested is false; ++i)
             {
-                yield return collection[i];
+                yield return page[i];
             }
 
-            requestBuilder = collection.NextPageRequest;
+            requestBuilder = collection?.OdataNextLink is null ? null : requestBuilder.WithUrl(collection.OdataNextLink);
         }
     }
 
@@ -513,7 +523,7 @@ internal static class GraphServiceClientExtensions
     /// </summary>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static async Task<Application?> GetApplicationForAppIdAsync(this GraphServiceClient graphServiceClient, string appId, CancellationToken cancellationToken = default)
-        => (await graphServiceClient.Applications.Request().Filter($"AppId eq '{EscapeFilterValue(appId)}'").GetAsync(cancellationToken).ConfigureAwait(false)).SingleOrDefault();
+        => (await graphServiceClient.Applications.GetAsync(r => r.QueryParameters.Filter = $"AppId eq '{EscapeFilterValue(appId)}'", cancellationToken).ConfigureAwait(false))?.Value?.SingleOrDefault();
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static Task<Application?> GetApplicationForAppIdAsync(this GraphServiceClient graphServiceClient, Guid appId, CancellationToken cancellationToken = default)
@@ -521,7 +531,7 @@ internal static class GraphServiceClientExtensions
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static async Task<Application?> GetApplicationForDisplayNameAsync(this GraphServiceClient graphServiceClient, string displayName, CancellationToken cancellationToken = default)
-        => (await graphServiceClient.Applications.Request().Filter($"DisplayName eq '{EscapeFilterValue(displayName)}'").GetAsync(cancellationToken).ConfigureAwait(false)).SingleOrDefault();
+        => (await graphServiceClient.Applications.GetAsync(r => r.QueryParameters.Filter = $"DisplayName eq '{EscapeFilterValue(displayName)}'", cancellationToken).ConfigureAwait(false))?.Value?.SingleOrDefault();
 
     /// <summary>
     /// Maps channels whose display name parses as a RoleQualifier to that role. Two channels
@@ -533,13 +543,12 @@ internal static class GraphServiceClientExtensions
 
         try
         {
-            var requestBuilder = graphServiceClient.Teams[team.Id].Channels.Request();
+            var requestBuilder = graphServiceClient.Teams[team.Id].Channels;
+            var collection = await requestBuilder.GetAsync(cancellationToken: cancellationToken).ConfigureAwait(false);
 
-            while(requestBuilder is not null)
+            while(collection is not null)
             {
-                var collection = await requestBuilder.GetAsync(cancellationToken).ConfigureAwait(false);
-
-                foreach(var channel in collection)
+                foreach(var channel in collection.Value ?? [])
                 {
                     if(Enum.TryParse<RoleQualifier>(channel.DisplayName, out var role))
                     {
@@ -547,10 +556,10 @@ internal static class GraphServiceClientExtensions
                     }
                 }
 
-                requestBuilder = collection.NextPageRequest;
+                collection = collection.OdataNextLink is null ? null : await requestBuilder.WithUrl(collection.OdataNextLink).GetAsync(cancellationToken: cancellationToken).ConfigureAwait(false);
             }
         }
-        catch(ServiceException e) when((int) e.StatusCode == 404)
+        catch(ApiException e) when(e.ResponseStatusCode == 404)
         {
             // ignore
         }
@@ -559,7 +568,7 @@ internal static class GraphServiceClientExtensions
     }
 
     public static async Task<User?> GetGraphUserAsync(this GraphServiceClient graphClient, string upn, CancellationToken cancellationToken = default)
-        => (await graphClient.Users.Request().Filter($"UserPrincipalName eq '{EscapeFilterValue(upn)}'").GetAsync(cancellationToken).ConfigureAwait(false)).FirstOrDefault();
+        => (await graphClient.Users.GetAsync(r => r.QueryParameters.Filter = $"UserPrincipalName eq '{EscapeFilterValue(upn)}'", cancellationToken).ConfigureAwait(false))?.Value?.FirstOrDefault();
 
     /// <summary>
     /// Resolves the signed-in Windows user's UPN through whoami and looks that user up in Graph.
@@ -613,33 +622,32 @@ internal static class GraphServiceClientExtensions
     /// </summary>
     public static async IAsyncEnumerable<Application> GetOwnedApplicationsAsync(this GraphServiceClient graphServiceClient, ServicePrincipal servicePrincipal, [EnumeratorCancellation] CancellationToken cancellationToken)
     {
-        var requestBuilder = graphServiceClient.ServicePrincipals[servicePrincipal.Id].OwnedObjects.Request();
+        var requestBuilder = graphServiceClient.ServicePrincipals[servicePrincipal.Id].OwnedObjects;
+        var objects = await requestBuilder.GetAsync(cancellationToken: cancellationToken).ConfigureAwait(false);
 
-        while(requestBuilder is not null)
+        while(objects is not null)
         {
-            var objects = await requestBuilder.GetAsync(cancellationToken).ConfigureAwait(false);
-
-            foreach(var servicePrincipalObject in objects)
+            foreach(var servicePrincipalObject in objects.Value ?? [])
             {
                 // Owned objects can be of other types. Only applications are fetched in full.
-                if(servicePrincipalObject.ODataType == "#microsoft.graph.application")
+                if(servicePrincipalObject.OdataType == "#microsoft.graph.application")
                 {
-                    var application = await graphServiceClient.Applications[servicePrincipalObject.Id].Request().GetAsync(cancellationToken).ConfigureAwait(false);
+                    var application = await graphServiceClient.Applications[servicePrincipalObject.Id].GetAsync(cancellationToken: cancellationToken).ConfigureAwait(false);
                     
-                    if(application.AppId != servicePrincipal.AppId)
+                    if(application!.AppId != servicePrincipal.AppId)
                     {
                         yield return application;
                     }
                 }
             }
 
-            requestBuilder = objects.NextPageRequest;
+            objects = objects.OdataNextLink is null ? null : await requestBuilder.WithUrl(objects.OdataNextLink).GetAsync(cancellationToken: cancellationToken).ConfigureAwait(false);
         }
     }
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static async Task<ServicePrincipal?> GetServicePrincipalForAppIdAsync(this GraphServiceClient graphServiceClient, string appId, CancellationToken cancellationToken = default)
-        => (await graphServiceClient.ServicePrincipals.Request().Filter($"AppId eq '{EscapeFilterValue(appId)}'").GetAsync(cancellationToken).ConfigureAwait(false)).SingleOrDefault();
+        => (await graphServiceClient.ServicePrincipals.GetAsync(r => r.QueryParameters.Filter = $"AppId eq '{EscapeFilterValue(appId)}'", cancellationToken).ConfigureAwait(false))?.Value?.SingleOrDefault();
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static Task<ServicePrincipal?> GetServicePrincipalForAppIdAsync(this GraphServiceClient graphServiceClient, Guid appId, CancellationToken cancellationToken = default)
@@ -655,9 +663,9 @@ internal static class GraphServiceClientExtensions
     /// </summary>
     public static async Task<User?> GetUserBySignInNameAsync(this GraphServiceClient graphServiceClient, string userId, IEnumerable<VerifiedDomain> domains, CancellationToken cancellationToken = default)
     {
-        var users = (await Task.WhenAll(domains.Select(domain => graphServiceClient.Users.Request()
-                                                                                     .Filter($"identities/any(c:c/issuerAssignedId eq '{EscapeFilterValue(userId)}' and c/issuer eq '{domain.Name}')")
-                                                                                     .GetAsync(cancellationToken))).ConfigureAwait(false)).SelectMany(n => n).FirstOrDefault();
+        var users = (await Task.WhenAll(domains.Select(domain => graphServiceClient.Users
+                                                                                     .GetAsync(r => r.QueryParameters.Filter = $"identities/any(c:c/issuerAssignedId eq '{EscapeFilterValue(userId)}' and c/issuer eq '{domain.Name}')",
+                                                                                               cancellationToken))).ConfigureAwait(false)).SelectMany(n => n?.Value ?? []).FirstOrDefault();
 
         return users ?? await graphServiceClient.SafeGetUserByUpnOrMailAsync(userId, cancellationToken);
     }
@@ -679,7 +687,7 @@ internal static class GraphServiceClientExtensions
             AsyncLock.Release();
         }
 
-        // Every ServiceException leads to another attempt. Without a server hint the delay is
+        // Every Graph error (ApiException) leads to another attempt. Without a server hint the delay is
         // attempt times five seconds: 0, 5, 10 and so on. Only cancellation or another kind of
         // exception stops it.
         async Task<IEnumerable<VerifiedDomain>> SafeGetAsync(int attempt = 0)
@@ -687,26 +695,26 @@ internal static class GraphServiceClientExtensions
             try
             {
                 var domains = new List<VerifiedDomain>();
-                var query = graphServiceClient.Organization.Request();
+                var query = graphServiceClient.Organization;
+                var collection = await query.GetAsync(cancellationToken: cancellationToken).ConfigureAwait(false);
 
-                while(query is not null)
+                while(collection is not null)
                 {
-                    var collection = await query.GetAsync(cancellationToken).ConfigureAwait(false);
-                    var organization = collection.FirstOrDefault();
+                    var organization = collection.Value?.FirstOrDefault();
 
                     if(organization?.VerifiedDomains is not null)
                     {
-                        // Only domains with IsVerified set to true count. Null and false are
-                        // skipped.
-                        domains.AddRange(organization.VerifiedDomains.Where(o => o.IsVerified == true));
+                        // The organization lists only verified domains; the Graph model has no
+                        // IsVerified flag to filter on.
+                        domains.AddRange(organization.VerifiedDomains);
                     }
 
-                    query = collection.NextPageRequest;
+                    collection = collection.OdataNextLink is null ? null : await query.WithUrl(collection.OdataNextLink).GetAsync(cancellationToken: cancellationToken).ConfigureAwait(false);
                 }
 
                 return domains;
             }
-            catch(ServiceException e)
+            catch(ApiException e)
             {
                 var delay = e.TryGetRetryDelay(TimeSpan.FromSeconds(attempt * 5));
 
@@ -737,7 +745,7 @@ internal static class GraphServiceClientExtensions
 
             if(addAsOwner)
             {
-                if(await graphServiceClient.Applications[clientApplication.Id].Owners.Request().IsOwnerAsync(targetServicePrincipal.Id, cancellationToken).ConfigureAwait(false) is false)
+                if(await graphServiceClient.Applications[clientApplication.Id].Owners.IsOwnerAsync(targetServicePrincipal.Id, cancellationToken).ConfigureAwait(false) is false)
                 {
                     await graphServiceClient.AddApplicationOwnerAsync(clientApplication.Id, targetServicePrincipal).ConfigureAwait(false);
                 }
@@ -748,18 +756,18 @@ internal static class GraphServiceClientExtensions
     /// <summary>
     /// True if the id appears on any page of owners. Stops at the first page that has it.
     /// </summary>
-    public static async Task<bool> IsOwnerAsync(this IApplicationOwnersCollectionWithReferencesRequest request, string userOrServicePrincipalId, CancellationToken cancellationToken = default)
+    public static async Task<bool> IsOwnerAsync(this OwnersRequestBuilder request, string userOrServicePrincipalId, CancellationToken cancellationToken = default)
     {
-        while(request is not null)
-        {
-            var page = await request.GetAsync(cancellationToken).ConfigureAwait(false);
+        var page = await request.GetAsync(cancellationToken: cancellationToken).ConfigureAwait(false);
 
-            if(page.Any(o => o.Id == userOrServicePrincipalId))
+        while(page is not null)
+        {
+            if(page.Value?.Any(o => o.Id == userOrServicePrincipalId) == true)
             {
                 return true;
             }
 
-            request = page.NextPageRequest;
+            page = page.OdataNextLink is null ? null : await request.WithUrl(page.OdataNextLink).GetAsync(cancellationToken: cancellationToken).ConfigureAwait(false);
         }
 
         return false;
@@ -807,10 +815,10 @@ internal static class GraphServiceClientExtensions
 
         var updateContainer = new Application
                               {
-                                  RequiredResourceAccess = requiredResources.Values
+                                  RequiredResourceAccess = requiredResources.Values.ToList()
                               };
 
-        await graphServiceClient.Applications[application.Id].Request().UpdateAsync(updateContainer, cancellationToken).ConfigureAwait(false);
+        await graphServiceClient.Applications[application.Id].PatchAsync(updateContainer, cancellationToken: cancellationToken).ConfigureAwait(false);
     }
 
     public static async Task PrunePreAutnorizedApplicationsFromApplicationAsync(this GraphServiceClient graphServiceClient, IEnumerable<GraphServiceClient> graphServiceClients, string appId, CancellationToken cancellationToken)
@@ -845,11 +853,11 @@ internal static class GraphServiceClientExtensions
                               {
                                   Api = new ApiApplication
                                         {
-                                            PreAuthorizedApplications = preAuthorizedApplications.Values
+                                            PreAuthorizedApplications = preAuthorizedApplications.Values.ToList()
                                         }
                               };
 
-        await graphServiceClient.Applications[application.Id].Request().UpdateAsync(updateContainer, cancellationToken).ConfigureAwait(false);
+        await graphServiceClient.Applications[application.Id].PatchAsync(updateContainer, cancellationToken: cancellationToken).ConfigureAwait(false);
     }
 
     /// <summary>
@@ -873,21 +881,21 @@ internal static class GraphServiceClientExtensions
     public static async Task<ConversationMember> SafeAddUserToChannelAsync(this GraphServiceClient graphServiceClient, AppRoleAssignment assignment, Team team, Channel channel, IEnumerable<string>? roles = null, CancellationToken cancellationToken = default)
     {
         // Two members with the same display name make SingleOrDefault throw.
-        var member = (await graphServiceClient.Teams[team.Id].Channels[channel.Id].Members.Request().Filter($"DisplayName eq '{EscapeFilterValue(assignment.PrincipalDisplayName)}'").GetAsync(cancellationToken).ConfigureAwait(false)).SingleOrDefault();
+        var member = (await graphServiceClient.Teams[team.Id].Channels[channel.Id].Members.GetAsync(r => r.QueryParameters.Filter = $"DisplayName eq '{EscapeFilterValue(assignment.PrincipalDisplayName)}'", cancellationToken).ConfigureAwait(false))?.Value?.SingleOrDefault();
 
         if(member is null)
         {
             // Channel membership needs team membership, so the team step comes first.
             await graphServiceClient.SafeAddUserToTeamAsync(assignment, team, roles, cancellationToken).ConfigureAwait(false);
 
-            return await graphServiceClient.Teams[team.Id].Channels[channel.Id].Members.Request().AddAsync(new AadUserConversationMember
+            return (await graphServiceClient.Teams[team.Id].Channels[channel.Id].Members.PostAsync(new AadUserConversationMember
                                                                                                                  {
-                                                                                                                     Roles = roles ?? DefaultRoles,
+                                                                                                                     Roles = (roles ?? DefaultRoles).ToList(),
                                                                                                                      AdditionalData = new Dictionary<string, object>
                                                                                                                                       {
                                                                                                                                           {"user@odata.bind", $"https://graph.microsoft.com/beta/users/{assignment.PrincipalId}"}
                                                                                                                                       }
-                                                                                                                 }, cancellationToken).ConfigureAwait(false);
+                                                                                                                 }, cancellationToken: cancellationToken).ConfigureAwait(false))!;
         }
 
         return member;
@@ -895,20 +903,20 @@ internal static class GraphServiceClientExtensions
 
     public static async Task<ConversationMember> SafeAddUserToChannelAsync(this GraphServiceClient graphServiceClient, User user, Team team, Channel channel, IEnumerable<string>? roles = null, CancellationToken cancellationToken = default)
     {
-        var member = (await graphServiceClient.Teams[team.Id].Channels[channel.Id].Members.Request().Filter($"DisplayName eq '{EscapeFilterValue(user.DisplayName)}'").GetAsync(cancellationToken).ConfigureAwait(false)).SingleOrDefault();
+        var member = (await graphServiceClient.Teams[team.Id].Channels[channel.Id].Members.GetAsync(r => r.QueryParameters.Filter = $"DisplayName eq '{EscapeFilterValue(user.DisplayName)}'", cancellationToken).ConfigureAwait(false))?.Value?.SingleOrDefault();
 
         if(member is null)
         {
             await graphServiceClient.SafeAddUserToTeamAsync(user, team, roles, cancellationToken).ConfigureAwait(false);
 
-            return await graphServiceClient.Teams[team.Id].Channels[channel.Id].Members.Request().AddAsync(new AadUserConversationMember
+            return (await graphServiceClient.Teams[team.Id].Channels[channel.Id].Members.PostAsync(new AadUserConversationMember
                                                                                                              {
-                                                                                                                 Roles = roles ?? DefaultRoles,
+                                                                                                                 Roles = (roles ?? DefaultRoles).ToList(),
                                                                                                                  AdditionalData = new Dictionary<string, object>
                                                                                                                                   {
                                                                                                                                       {"user@odata.bind", "https://graph.microsoft.com/beta/users/" + user.Id}
                                                                                                                                   }
-                                                                                                             }, cancellationToken).ConfigureAwait(false);
+                                                                                                             }, cancellationToken: cancellationToken).ConfigureAwait(false))!;
         }
 
         return member;
@@ -921,18 +929,18 @@ internal static class GraphServiceClientExtensions
     public static async Task<ConversationMember> SafeAddUserToTeamAsync(this GraphServiceClient graphServiceClient, AppRoleAssignment assignment, Team team, IEnumerable<string>? roles = null, CancellationToken cancellationToken = default)
     {
         // Check that user has not been previously added (wild assumption -- this is not 100% safe)
-        var member = (await graphServiceClient.Teams[team.Id].Members.Request().Filter($"DisplayName eq '{EscapeFilterValue(assignment.PrincipalDisplayName)}'").GetAsync(cancellationToken).ConfigureAwait(false)).SingleOrDefault();
+        var member = (await graphServiceClient.Teams[team.Id].Members.GetAsync(r => r.QueryParameters.Filter = $"DisplayName eq '{EscapeFilterValue(assignment.PrincipalDisplayName)}'", cancellationToken).ConfigureAwait(false))?.Value?.SingleOrDefault();
 
         if(member is null)
         {
-            return await graphServiceClient.Teams[team.Id].Members.Request().AddAsync(new AadUserConversationMember
+            return (await graphServiceClient.Teams[team.Id].Members.PostAsync(new AadUserConversationMember
                                                                                         {
-                                                                                            Roles = roles ?? DefaultRoles,
+                                                                                            Roles = (roles ?? DefaultRoles).ToList(),
                                                                                             AdditionalData = new Dictionary<string, object>
                                                                                                              {
                                                                                                                  {"user@odata.bind", $"https://graph.microsoft.com/beta/users/{assignment.PrincipalId}"}
                                                                                                              }
-                                                                                        }, cancellationToken).ConfigureAwait(false);
+                                                                                        }, cancellationToken: cancellationToken).ConfigureAwait(false))!;
         }
 
         return member;
@@ -941,18 +949,18 @@ internal static class GraphServiceClientExtensions
     public static async Task<ConversationMember> SafeAddUserToTeamAsync(this GraphServiceClient graphServiceClient, User user, Team team, IEnumerable<string>? roles = null, CancellationToken cancellationToken = default)
     {
         // Check that user has not been previously added (wild assumption -- this is not 100% safe)
-        var member = (await graphServiceClient.Teams[team.Id].Members.Request().Filter($"DisplayName eq '{EscapeFilterValue(user.DisplayName)}'").GetAsync(cancellationToken).ConfigureAwait(false)).SingleOrDefault();
+        var member = (await graphServiceClient.Teams[team.Id].Members.GetAsync(r => r.QueryParameters.Filter = $"DisplayName eq '{EscapeFilterValue(user.DisplayName)}'", cancellationToken).ConfigureAwait(false))?.Value?.SingleOrDefault();
 
         if(member is null)
         {
-            return await graphServiceClient.Teams[team.Id].Members.Request().AddAsync(new AadUserConversationMember
+            return (await graphServiceClient.Teams[team.Id].Members.PostAsync(new AadUserConversationMember
                                                                                         {
-                                                                                            Roles = roles ?? DefaultRoles,
+                                                                                            Roles = (roles ?? DefaultRoles).ToList(),
                                                                                             AdditionalData = new Dictionary<string, object>
                                                                                                              {
                                                                                                                  {"user@odata.bind", "https://graph.microsoft.com/beta/users/" + user.Id}
                                                                                                              }
-                                                                                        }, cancellationToken).ConfigureAwait(false);
+                                                                                        }, cancellationToken: cancellationToken).ConfigureAwait(false))!;
         }
 
         return member;
@@ -964,7 +972,7 @@ internal static class GraphServiceClientExtensions
     /// </summary>
     public static async Task<Group?> SafeGetGroupAsync(this GraphServiceClient graphServiceClient, ServicePrincipal servicePrincipal, CancellationToken cancellationToken = default)
     {
-        return (await graphServiceClient.Groups.Request().Filter($"MailNickname eq '{EscapeFilterValue(servicePrincipal.SafeMailNickName())}'").GetAsync(cancellationToken).ConfigureAwait(false)).SingleOrDefault();
+        return (await graphServiceClient.Groups.GetAsync(r => r.QueryParameters.Filter = $"MailNickname eq '{EscapeFilterValue(servicePrincipal.SafeMailNickName())}'", cancellationToken).ConfigureAwait(false))?.Value?.SingleOrDefault();
     }
 
     /// <summary>
@@ -973,11 +981,11 @@ internal static class GraphServiceClientExtensions
     /// </summary>
     public static async Task<ServicePrincipal> SafeGetServicePrincipalForApplicationAsync(this GraphServiceClient graphServiceClient, Guid applicationId, string displayName, CancellationToken cancellationToken = default)
     {
-        return await graphServiceClient.GetServicePrincipalForAppIdAsync(applicationId, cancellationToken).ConfigureAwait(false) ?? await graphServiceClient.ServicePrincipals.Request().AddAsync(new ServicePrincipal
+        return await graphServiceClient.GetServicePrincipalForAppIdAsync(applicationId, cancellationToken).ConfigureAwait(false) ?? (await graphServiceClient.ServicePrincipals.PostAsync(new ServicePrincipal
                                                                                                                                                                                            {
                                                                                                                                                                                                AppId = applicationId.ToString(),
                                                                                                                                                                                                DisplayName = displayName
-                                                                                                                                                                                           }, cancellationToken).ConfigureAwait(false);
+                                                                                                                                                                                           }, cancellationToken: cancellationToken).ConfigureAwait(false))!;
     }
 
     /// <summary>
@@ -987,9 +995,9 @@ internal static class GraphServiceClientExtensions
     {
         try
         {
-            return await graphServiceClient.Groups[group.Id].Team.Request().GetAsync(cancellationToken).ConfigureAwait(false);
+            return await graphServiceClient.Groups[group.Id].Team.GetAsync(cancellationToken: cancellationToken).ConfigureAwait(false);
         }
-        catch(ServiceException e) when(e.StatusCode is HttpStatusCode.Unauthorized or HttpStatusCode.Forbidden or HttpStatusCode.NotFound)
+        catch(ApiException e) when((HttpStatusCode) e.ResponseStatusCode is HttpStatusCode.Unauthorized or HttpStatusCode.Forbidden or HttpStatusCode.NotFound)
         {
             return null;
         }
@@ -1004,7 +1012,7 @@ internal static class GraphServiceClientExtensions
         try
         {
             var filter = FilterByUpn(upnOrMail);
-            var border = await graphServiceClient.Users.Request().Filter(filter).UserFirstOrDefaultAsync(cancellationToken).ConfigureAwait(false);
+            var border = await graphServiceClient.Users.UserFirstOrDefaultAsync(filter, cancellationToken).ConfigureAwait(false);
             
             if(border is not null)
                 return border;
@@ -1012,14 +1020,14 @@ internal static class GraphServiceClientExtensions
             // Second attempt with the domain part of the text replaced. If the input has no such
             // text, the first query simply runs again.
             filter = FilterByUpn(upnOrMail.Replace("primary.example", "legacy.example"));
-            border = await graphServiceClient.Users.Request().Filter(filter).UserFirstOrDefaultAsync(cancellationToken).ConfigureAwait(false);
+            border = await graphServiceClient.Users.UserFirstOrDefaultAsync(filter, cancellationToken).ConfigureAwait(false);
             
             if(border is not null)
                 return border;
             
-            return await graphServiceClient.Users.Request().Filter($"Mail eq '{EscapeFilterValue(upnOrMail)}'").UserFirstOrDefaultAsync(cancellationToken).ConfigureAwait(false);
+            return await graphServiceClient.Users.UserFirstOrDefaultAsync($"Mail eq '{EscapeFilterValue(upnOrMail)}'", cancellationToken).ConfigureAwait(false);
         }
-        catch(ServiceException e) when(e.StatusCode == HttpStatusCode.BadRequest)
+        catch(ApiException e) when((HttpStatusCode) e.ResponseStatusCode == HttpStatusCode.BadRequest)
         {
             // In the specific case of guest accounts that were invited into the domain under a different user principal name,
             // the guest account would initially have a user principal name with an #EXT# suffix,
@@ -1027,21 +1035,20 @@ internal static class GraphServiceClientExtensions
             // This makes it necessary to get all users and compare their user principal names and mails to find a match.
             var filterName = $"{upnOrMail.Replace("@", "_")}#EXT#@";
             var filterNameAlt = filterName.Replace("primary.example", "legacy.example");
-            var query = graphServiceClient.Users.Request();
+            var query = graphServiceClient.Users;
+            var page = await query.GetAsync(cancellationToken: cancellationToken).ConfigureAwait(false);
 
-            while(query is not null)
+            while(page is not null)
             {
-                var page = await query.GetAsync(cancellationToken).ConfigureAwait(false);
-
                 // Compares UPN and mail case-insensitively, or matches the guest prefix. Two
                 // matches on one page make SingleOrDefault throw.
-                var user = page.SingleOrDefault(u => string.Compare(u.UserPrincipalName, upnOrMail, true) == 0 ||
+                var user = page.Value?.SingleOrDefault(u => string.Compare(u.UserPrincipalName, upnOrMail, true) == 0 ||
                                                      string.Compare(u.Mail, upnOrMail, true) == 0 ||
                                                      u.UserPrincipalName.StartsWith(filterName) ||
                                                      u.UserPrincipalName.StartsWith(filterNameAlt));
 
                 if(user is not null) return user;
-                query = page.NextPageRequest;
+                page = page.OdataNextLink is null ? null : await query.WithUrl(page.OdataNextLink).GetAsync(cancellationToken: cancellationToken).ConfigureAwait(false);
             }
 
             return null;
@@ -1056,11 +1063,11 @@ internal static class GraphServiceClientExtensions
     {
         try
         {
-            return await graphServiceClient.Users[principalId.ToString()].Request().GetAsync(cancellationToken).ConfigureAwait(false);
+            return await graphServiceClient.Users[principalId.ToString()].GetAsync(cancellationToken: cancellationToken).ConfigureAwait(false);
         }
         catch(Exception)
         {
-            return await graphServiceClient.ServicePrincipals[principalId.ToString()].Request().GetAsync(cancellationToken).ConfigureAwait(false);
+            return await graphServiceClient.ServicePrincipals[principalId.ToString()].GetAsync(cancellationToken: cancellationToken).ConfigureAwait(false);
         }
     }
 
@@ -1077,17 +1084,17 @@ internal static class GraphServiceClientExtensions
     {
         try
         {
-            var user = await graphServiceClient.Users[principalId.ToString()].Request().GetAsync(cancellationToken).ConfigureAwait(false);
+            var user = await graphServiceClient.Users[principalId.ToString()].GetAsync(cancellationToken: cancellationToken).ConfigureAwait(false);
             
-            return user.UserPrincipalName;
+            return user!.UserPrincipalName!;
         }
         catch(Exception)
         {
             try
             {
-                var servicePrincipal = await graphServiceClient.ServicePrincipals[principalId.ToString()].Request().GetAsync(cancellationToken).ConfigureAwait(false);
+                var servicePrincipal = await graphServiceClient.ServicePrincipals[principalId.ToString()].GetAsync(cancellationToken: cancellationToken).ConfigureAwait(false);
 
-                return servicePrincipal.DisplayName;
+                return servicePrincipal!.DisplayName!;
             }
             catch(Exception)
             {
@@ -1153,17 +1160,18 @@ internal static class GraphServiceClientExtensions
     /// <summary>
     /// Walks the pages until one holds a user. A page with two users throws.
     /// </summary>
-    private static async Task<User?> UserFirstOrDefaultAsync(this IGraphServiceUsersCollectionRequest query, CancellationToken cancellationToken)
+    private static async Task<User?> UserFirstOrDefaultAsync(this UsersRequestBuilder query, string filter, CancellationToken cancellationToken)
     {
-        while(query is not null)
+        var page = await query.GetAsync(r => r.QueryParameters.Filter = filter, cancellationToken).ConfigureAwait(false);
+
+        while(page is not null)
         {
-            var page = await query.GetAsync(cancellationToken).ConfigureAwait(false);
-            var user = page.SingleOrDefault();
+            var user = page.Value?.SingleOrDefault();
 
             if(user is not null)
                 return user;
 
-            query = page.NextPageRequest;
+            page = page.OdataNextLink is null ? null : await query.WithUrl(page.OdataNextLink).GetAsync(cancellationToken: cancellationToken).ConfigureAwait(false);
         }
 
         return null;
@@ -1180,6 +1188,15 @@ internal static class GraphServiceClientExtensions
         return $"{nameof(User.UserPrincipalName)} eq '{EscapeFilterValue(upnOrMail)}' or startswith({nameof(User.UserPrincipalName)},'{filterName}')";
     }
     
+    /// <summary>
+    /// The server's Retry-After hint in seconds when the response has one, otherwise the given
+    /// delay.
+    /// </summary>
+    private static TimeSpan TryGetRetryDelay(this ApiException exception, TimeSpan defaultDelay)
+        => exception.ResponseHeaders.TryGetValue("Retry-After", out var values) && int.TryParse(values.FirstOrDefault(), out var seconds)
+            ? TimeSpan.FromSeconds(seconds)
+            : defaultDelay;
+
     /// <summary>
     /// Null becomes an empty string, so the filter compares against ''.
     /// </summary>
@@ -1202,8 +1219,8 @@ internal static class GraphServiceClientExtensions
     /// </summary>
     private static async Task<(Application Application, ServicePrincipal ServicePrincipal)?> GetExistingApplicationAsync(this GraphServiceClient graphServiceClient, string displayName, CancellationToken cancellationToken = default)
     {
-        var applications = await graphServiceClient.Applications.Request().Filter($"DisplayName eq '{EscapeFilterValue(displayName)}'").GetAsync(cancellationToken).ConfigureAwait(false);
-        var clientApplication = applications.SingleOrDefault();
+        var applications = await graphServiceClient.Applications.GetAsync(r => r.QueryParameters.Filter = $"DisplayName eq '{EscapeFilterValue(displayName)}'", cancellationToken).ConfigureAwait(false);
+        var clientApplication = applications?.Value?.SingleOrDefault();
 
         if(clientApplication is not null)
         {
@@ -1224,7 +1241,7 @@ internal static class GraphServiceClientExtensions
     /// </summary>
     private static AppRole AppRolesForNewApplication(RoleQualifier roleQualifier) => new()
                                                                                      {
-                                                                                         AllowedMemberTypes = new[] {"User"},
+                                                                                         AllowedMemberTypes = ["User"],
                                                                                          Description = $"{roleQualifier} application role",
                                                                                          DisplayName = roleQualifier.ToString(),
                                                                                          Id = Guid.NewGuid(),
@@ -1241,7 +1258,7 @@ internal static class GraphServiceClientExtensions
     {
         // Exactly one service principal must be named "Microsoft Graph", or Single throws.
         async Task<string> GetMsGraphServicePrincipalId()
-            => (await graphServiceClient.ServicePrincipals.Request().Filter("DisplayName eq 'Microsoft Graph'").GetAsync(cancellationToken).ConfigureAwait(false)).Single().Id;
+            => (await graphServiceClient.ServicePrincipals.GetAsync(r => r.QueryParameters.Filter = "DisplayName eq 'Microsoft Graph'", cancellationToken).ConfigureAwait(false))!.Value!.Single().Id!;
 
         // Four roles, which is enough for TryGetAppRoles to succeed on the new principal.
         var principalRoles = new[]
@@ -1258,20 +1275,20 @@ internal static class GraphServiceClientExtensions
 
         var applicationToAdd = new Application
                                {
-                                   AppRoles = principalRoles.Select(AppRolesForNewApplication),
+                                   AppRoles = principalRoles.Select(AppRolesForNewApplication).ToList(),
                                    DisplayName = clientApplicationName,
-                                   RequiredResourceAccess = new[]
+                                   RequiredResourceAccess = new List<RequiredResourceAccess>
                                                             {
                                                                 new RequiredResourceAccess
                                                                 {
                                                                     ResourceAppId = MsGraphAppId,
-                                                                    ResourceAccess = TorrinixResourceAccess.DelegatedGraphResources().Select(s => s.Convert())
+                                                                    ResourceAccess = TorrinixResourceAccess.DelegatedGraphResources().Select(s => s.Convert()).ToList()
                                                                 },
                                                                 new RequiredResourceAccess
                                                                 {
                                                                     ResourceAppId = torrinixApplication.AppId,
                                                                     ResourceAccess = requiresApplicationPermissions == true
-                                                                                         ? new ResourceAccess[]
+                                                                                         ? new List<ResourceAccess>
                                                                                            {
                                                                                                new()
                                                                                                {
@@ -1282,7 +1299,7 @@ internal static class GraphServiceClientExtensions
                                                                                                    Type = "Role"
                                                                                                }
                                                                                            }
-                                                                                         : torrinixApplication.Api.Oauth2PermissionScopes.Select(scope => new ResourceAccess {Id = scope.Id, Type = "Scope"})
+                                                                                         : torrinixApplication.Api.Oauth2PermissionScopes.Select(scope => new ResourceAccess {Id = scope.Id, Type = "Scope"}).ToList()
                                                                 }
                                                             }
                                };
@@ -1299,7 +1316,7 @@ internal static class GraphServiceClientExtensions
                                                                {
                                                                    EnableAccessTokenIssuance = true,
                                                                    EnableIdTokenIssuance = true,
-                                                                   ODataType = null
+                                                                   OdataType = null
                                                                }
                                    };
             
@@ -1307,17 +1324,17 @@ internal static class GraphServiceClientExtensions
             // only. This replaces the list built above.
             if(requiresApplicationPermissions.HasValue is false)
             {
-                applicationToAdd.RequiredResourceAccess = new[]
+                applicationToAdd.RequiredResourceAccess = new List<RequiredResourceAccess>
                                                           {
                                                               new RequiredResourceAccess
                                                               {
                                                                   ResourceAppId = MsGraphAppId,
-                                                                  ResourceAccess = TorrinixResourceAccess.DelegatedGraphResources().Select(s => s.Convert())
+                                                                  ResourceAccess = TorrinixResourceAccess.DelegatedGraphResources().Select(s => s.Convert()).ToList()
                                                               },
                                                               new RequiredResourceAccess
                                                               {
                                                                   ResourceAppId = torrinixApplication.AppId,
-                                                                  ResourceAccess = torrinixApplication.Api.Oauth2PermissionScopes.Select(scope => new ResourceAccess {Id = scope.Id, Type = "Scope"})
+                                                                  ResourceAccess = torrinixApplication.Api.Oauth2PermissionScopes.Select(scope => new ResourceAccess {Id = scope.Id, Type = "Scope"}).ToList()
                                                               }
                                                           };
             }
@@ -1329,7 +1346,7 @@ internal static class GraphServiceClientExtensions
             applicationToAdd.IsFallbackPublicClient = true;
             applicationToAdd.PublicClient = new PublicClientApplication
                                             {
-                                                RedirectUris = new[]
+                                                RedirectUris = new List<string>
                                                                {
                                                                    "http://localhost",
                                                                    "urn:ietf:wg:oauth:2.0:oob",
@@ -1338,13 +1355,13 @@ internal static class GraphServiceClientExtensions
                                             };
         }
 
-        var application = await graphServiceClient.Applications.Request().AddAsync(applicationToAdd, cancellationToken).ConfigureAwait(false);
+        var application = (await graphServiceClient.Applications.PostAsync(applicationToAdd, cancellationToken: cancellationToken).ConfigureAwait(false))!;
         // The service principal must exist before any consent can name it as the client.
-        var servicePrincipal = await graphServiceClient.ServicePrincipals.Request().AddAsync(new ServicePrincipal
+        var servicePrincipal = (await graphServiceClient.ServicePrincipals.PostAsync(new ServicePrincipal
                                                                                               {
                                                                                                   AppId = application.AppId,
                                                                                                   DisplayName = application.DisplayName
-                                                                                              }, cancellationToken).ConfigureAwait(false);
+                                                                                              }, cancellationToken: cancellationToken).ConfigureAwait(false))!;
         
         var msGraphServicePrincipalId = await GetMsGraphServicePrincipalId().ConfigureAwait(false);
         var requiredTorrinixScopes = new[] {"user_impersonation"};

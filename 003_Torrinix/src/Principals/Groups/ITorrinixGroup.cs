@@ -1,5 +1,4 @@
 using Torrinix.CodeGeneration;
-using Torrinix.Graph.Resources.Vertices;
 using System;
 using System.Text.Json.Serialization;
 

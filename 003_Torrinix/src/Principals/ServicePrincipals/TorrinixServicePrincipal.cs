@@ -78,7 +78,7 @@ internal class ResourceAccess
     /// Only the role id and type cross into the Graph SDK object; Scope and Description are local
     /// labels, matching their JsonIgnore marks.
     /// </summary>
-    public Microsoft.Graph.ResourceAccess Convert() => new Microsoft.Graph.ResourceAccess()
+    public Microsoft.Graph.Models.ResourceAccess Convert() => new Microsoft.Graph.Models.ResourceAccess()
     {
         Id  = AppRoleId,
         Type = Type
@@ -280,35 +280,35 @@ public static class TorrinixServicePrincipalXmlSerializer
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static TorrinixServicePrincipal GetTorrinixServicePrincipalFromElement(this XmlElement xmlElement,
         string defaultPrefix = null, XmlNamespaceManager nsmgr = null)
-        => new(xmlElement, defaultPrefix ?? Namespaces.DefaultPrefix,
-            nsmgr ?? xmlElement.DefaultNamespaceManager(Namespaces.DefaultPrefix, Namespaces.IEEE2030_5));
+        => new(xmlElement, defaultPrefix ?? "ns",
+            nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"));
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static TorrinixServicePrincipal GetTorrinixServicePrincipalFromElement(this XmlElement xmlElement,
         string propertyName, string defaultPrefix = null, XmlNamespaceManager nsmgr = null)
-        => xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? Namespaces.DefaultPrefix,
-            nsmgr ?? xmlElement.DefaultNamespaceManager(Namespaces.DefaultPrefix, Namespaces.IEEE2030_5),
+        => xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? "ns",
+            nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"),
             GetTorrinixServicePrincipalFromElement);
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static TorrinixServicePrincipal TryGetTorrinixServicePrincipalFromElement(this XmlElement xmlElement,
         string propertyName, string defaultPrefix = null, XmlNamespaceManager nsmgr = null)
-        => xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? Namespaces.DefaultPrefix,
-            nsmgr ?? xmlElement.DefaultNamespaceManager(Namespaces.DefaultPrefix, Namespaces.IEEE2030_5),
+        => xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? "ns",
+            nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"),
             GetTorrinixServicePrincipalFromElement);
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<TorrinixServicePrincipal> GetTorrinixServicePrincipalArrayFromElement(this XmlElement xmlElement,
         string propertyName, string defaultPrefix = null, XmlNamespaceManager nsmgr = null)
-        => xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? Namespaces.DefaultPrefix,
-            nsmgr ?? xmlElement.DefaultNamespaceManager(Namespaces.DefaultPrefix, Namespaces.IEEE2030_5),
+        => xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns",
+            nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"),
             GetTorrinixServicePrincipalFromElement);
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<TorrinixServicePrincipal> TryGetTorrinixServicePrincipalArrayFromElement(this XmlElement xmlElement,
         string propertyName, string defaultPrefix = null, XmlNamespaceManager nsmgr = null)
-        => xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? Namespaces.DefaultPrefix,
-            nsmgr ?? xmlElement.DefaultNamespaceManager(Namespaces.DefaultPrefix, Namespaces.IEEE2030_5),
+        => xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns",
+            nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"),
             GetTorrinixServicePrincipalFromElement);
 
 }

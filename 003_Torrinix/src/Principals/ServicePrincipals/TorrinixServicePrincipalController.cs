@@ -1,4 +1,5 @@
 using System.Xml.Serialization;
+using Torrinix.Actors.Applications;
 using Torrinix.Actors.Applications.TorrinixApplications.Requests;
 using Torrinix.Actors.Applications.Edges;
 using Torrinix.Actors.Authorization;
@@ -7,7 +8,6 @@ using Torrinix.Actors.Requests;
 using Torrinix.Actors.Responses;
 using Torrinix.Authentication.Certificates;
 using Torrinix.Authentication.Certificates.Edges;
-using Torrinix.Diagnostics.Checks;
 using Torrinix.Environments;
 using Torrinix.Graph;
 using Torrinix.Graph.Edges;
@@ -22,7 +22,16 @@ using Torrinix.Resources;
 using Torrinix.Telemetry;
 using Torrinix.Text.Json;
 using Microsoft.Graph;
+using Microsoft.Graph.Models;
+using Microsoft.Graph.ServicePrincipals.Item.AppRoleAssignedTo;
+using Microsoft.Graph.Users.Item;
+using Microsoft.Extensions.Hosting;
 using Microsoft.IdentityModel.JsonWebTokens;
+using Microsoft.Kiota.Abstractions;
+using ServicePrincipal = Microsoft.Graph.Models.ServicePrincipal;
+using AddDeviceRequestMessage = Torrinix.Principals.ServicePrincipals.Requests.AddDeviceRequestMessage;
+using AddDeviceCertificateRequestMessage = Torrinix.Principals.ServicePrincipals.Requests.AddDeviceCertificateRequestMessage;
+using AddToRoleRequestMessage = Torrinix.Principals.ServicePrincipals.Requests.AddToRoleRequestMessage;
 using System.Collections.Immutable;
 using System.IO.Compression;
 using System.Net;
@@ -62,7 +71,7 @@ namespace Torrinix.Principals.ServicePrincipals
             Telemetry.Telemetry.TrackTrace($"{nameof(TorrinixServicePrincipalController)}: Role assignment synchronization starting: '{verifiedDomain.Name}/{servicePrincipal.DisplayName}'...", TorrinixLogLevel.Debug);
             Guid applicationId = Guid.Parse(servicePrincipal.AppId!);
 
-            IServicePrincipalAppRoleAssignedToCollectionRequest? graphAssignmentRequest = graphServiceClient.ServicePrincipals[servicePrincipal.Id].AppRoleAssignedTo.Request();
+            AppRoleAssignedToRequestBuilder? graphAssignmentRequest = graphServiceClient.ServicePrincipals[servicePrincipal.Id].AppRoleAssignedTo;
             // Only app roles whose display name parses as a RoleQualifier are mapped; any other
             // app role is left out, so its assignments fall through to the invalid-assignment
             // warning. A null role id maps to Guid.Empty, and two roles sharing an id make
@@ -83,8 +92,8 @@ namespace Torrinix.Principals.ServicePrincipals
 
             while (graphAssignmentRequest is not null)
             {
-                IServicePrincipalAppRoleAssignedToCollectionPage? graphAssignments = await graphAssignmentRequest.GetAsync(cancellationToken).ConfigureAwait(false);
-                foreach (AppRoleAssignment graphAssignment in graphAssignments)
+                AppRoleAssignmentCollectionResponse? graphAssignments = await graphAssignmentRequest.GetAsync(cancellationToken: cancellationToken).ConfigureAwait(false);
+                foreach (AppRoleAssignment graphAssignment in graphAssignments?.Value ?? [])
                 {
                     if (assignmentPredicate(graphAssignment))
                         if (graphAssignment.PrincipalId is not null && appRoles.TryGetValue(graphAssignment.AppRoleId ?? Guid.Empty, out RoleQualifier roleQualifier))
@@ -137,9 +146,9 @@ namespace Torrinix.Principals.ServicePrincipals
                     }
                 }
 
-                // Graph returns assignments in pages. A null NextPageRequest ends the loop after
+                // Graph returns assignments in pages. A null OdataNextLink ends the loop after
                 // the last page.
-                graphAssignmentRequest = graphAssignments.NextPageRequest;
+                graphAssignmentRequest = graphAssignments?.OdataNextLink is null ? null : graphAssignmentRequest.WithUrl(graphAssignments.OdataNextLink);
             }
 
             // The leftover edges are only logged here. Nothing in this method deletes them,
@@ -199,14 +208,14 @@ namespace Torrinix.Principals.ServicePrincipals
                     {
                         DisplayName = servicePrincipal.DisplayName,
                         Description = servicePrincipal.DisplayName,
-                        MailNickname = graphServiceClient.SafeMailNickName(servicePrincipal),
+                        MailNickname = servicePrincipal.SafeMailNickName(),
                         Visibility = "Private",
-                        GroupTypes = new string[] { "Unified" },
+                        GroupTypes = new List<string> { "Unified" },
                         MailEnabled = true,
                         SecurityEnabled = true,
                         AdditionalData = new Dictionary<string, object>() { ["owners@odata.bind"] = groupOwners.ToArray(), ["members@odata.bind"] = groupMembers.ToArray() }
                     };
-                    group = await graphServiceClient.Groups.Request().AddAsync(group).ConfigureAwait(false);
+                    group = await graphServiceClient.Groups.PostAsync(group).ConfigureAwait(false);
                 }
 
                 try
@@ -220,26 +229,26 @@ namespace Torrinix.Principals.ServicePrincipals
                             {
                                 AllowCreateUpdateChannels = false,
                                 AllowDeleteChannels = false,
-                                ODataType = null
+                                OdataType = null
                             },
                             MemberSettings = new TeamMemberSettings()
                             {
                                 AllowCreateUpdateChannels = false,
-                                ODataType = null
+                                OdataType = null
                             },
                             MessagingSettings = new TeamMessagingSettings()
                             {
                                 AllowUserEditMessages = true,
                                 AllowUserDeleteMessages = true,
-                                ODataType = null
+                                OdataType = null
                             },
                             FunSettings = new TeamFunSettings()
                             {
                                 AllowGiphy = true,
                                 GiphyContentRating = GiphyRatingType.Strict,
-                                ODataType = null
+                                OdataType = null
                             },
-                            ODataType = null
+                            OdataType = null
                         };
 
                         // PUT on the group's team can return 404 while a newly created group is
@@ -274,7 +283,7 @@ namespace Torrinix.Principals.ServicePrincipals
                         }
                     }
                 }
-                catch (ServiceException serviceException) when (serviceException.StatusCode is System.Net.HttpStatusCode.Unauthorized or System.Net.HttpStatusCode.Forbidden)
+                catch (ApiException serviceException) when ((HttpStatusCode)serviceException.ResponseStatusCode is System.Net.HttpStatusCode.Unauthorized or System.Net.HttpStatusCode.Forbidden)
                 {
                     Telemetry.Telemetry.TrackTrace($"{nameof(TorrinixServicePrincipalController)}: Microsoft Teams support for application '{servicePrincipal.DisplayName}' is not available.", TorrinixLogLevel.Warning);
                 }
@@ -286,9 +295,9 @@ namespace Torrinix.Principals.ServicePrincipals
                     try
                     {
                         Telemetry.Telemetry.TrackTrace($"{nameof(TorrinixServicePrincipalController)}:  Team: '{group.DisplayName}' (attempt: {attempt})", TorrinixLogLevel.Trace);
-                        return await graphServiceClient.Groups[group.Id].Team.Request().PutAsync(team).ConfigureAwait(false);
+                        return (await graphServiceClient.Groups[group.Id].Team.PutAsync(team).ConfigureAwait(false))!;
                     }
-                    catch (ServiceException ex) when (ex.StatusCode == HttpStatusCode.NotFound && attempt < 5)
+                    catch (ApiException ex) when ((HttpStatusCode)ex.ResponseStatusCode == HttpStatusCode.NotFound && attempt < 5)
                     {
                         await Task.Delay(5000).ConfigureAwait(false);
                         attempt = attempt + 1;
@@ -301,15 +310,15 @@ namespace Torrinix.Principals.ServicePrincipals
                     try
                     {
                         Telemetry.Telemetry.TrackTrace($"{nameof(TorrinixServicePrincipalController)}: Creating Channel: '{team.DisplayName}/{roleQualifier}' (attempt: {attempt})", TorrinixLogLevel.Trace);
-                        return await graphServiceClient.Teams[team.Id].Channels.Request().AddAsync(new Channel()
+                        return (await graphServiceClient.Teams[team.Id].Channels.PostAsync(new Channel()
                         {
                             DisplayName = $"{roleQualifier}",
                             Description = $"Application {roleQualifier} channel",
                             MembershipType = ChannelMembershipType.Private,
                             Members = CreateChannelMembers(owner)
-                        }, cancellationToken).ConfigureAwait(false);
+                        }, cancellationToken: cancellationToken).ConfigureAwait(false))!;
                     }
-                    catch (ServiceException ex) when ((ex.StatusCode == HttpStatusCode.NotFound || ex.StatusCode == HttpStatusCode.BadGateway) && attempt < 5)
+                    catch (ApiException ex) when (((HttpStatusCode)ex.ResponseStatusCode == HttpStatusCode.NotFound || (HttpStatusCode)ex.ResponseStatusCode == HttpStatusCode.BadGateway) && attempt < 5)
                     {
                         await Retry.ExponentialWaitAsync(++attempt, cancellationToken).ConfigureAwait(false);
                         return await SafeCreateChannelAsync(team, roleQualifier, owner, attempt, cancellationToken).ConfigureAwait(false);
@@ -318,20 +327,20 @@ namespace Torrinix.Principals.ServicePrincipals
 
                 // A private channel must be created with at least one owner member. The owner is
                 // bound through its Graph users URL.
-                static IChannelMembersCollectionPage CreateChannelMembers(User owner)
+                static List<ConversationMember> CreateChannelMembers(User owner)
                 {
-                    ChannelMembersCollectionPage members = new ChannelMembersCollectionPage();
+                    List<ConversationMember> members = new List<ConversationMember>();
                     members.Add(new AadUserConversationMember()
                     {
-                        Roles = new string[] { "owner" },
+                        Roles = new List<string> { "owner" },
                         AdditionalData = new Dictionary<string, object>() { ["user@odata.bind"] = $"https://graph.microsoft.com/beta/users('{owner.Id}')" }
                     });
                     return members;
                 }
             }
-            catch (ServiceException ex)
+            catch (ApiException ex)
             {
-                Telemetry.Telemetry.TrackTrace($"{nameof(TorrinixServicePrincipalController)}: {ex.StatusCode} ", TorrinixLogLevel.Error);
+                Telemetry.Telemetry.TrackTrace($"{nameof(TorrinixServicePrincipalController)}: {(HttpStatusCode)ex.ResponseStatusCode} ", TorrinixLogLevel.Error);
                 throw;
             }
         }
@@ -347,7 +356,7 @@ namespace Torrinix.Principals.ServicePrincipals
             switch (assignment.PrincipalType)
             {
                 case "User":
-                    User? user = await graphServiceClient.Users[principalId.ToString()].Request().GetAsync(cancellationToken).ConfigureAwait(false);
+                    User? user = await graphServiceClient.Users[principalId.ToString()].GetAsync(cancellationToken: cancellationToken).ConfigureAwait(false);
                     // DisplayName is preferred. When it is empty, the name falls back to
                     // "GivenName Surname" trimmed, so with both names missing it becomes an empty
                     // string.
@@ -362,11 +371,11 @@ namespace Torrinix.Principals.ServicePrincipals
                     return new TorrinixUser(principalId, this.TenantId, user.UserPrincipalName!, null, name1);
 
                 case "ServicePrincipal":
-                    ServicePrincipal? servicePrincipal = await graphServiceClient.ServicePrincipals[principalId.ToString()].Request().GetAsync(cancellationToken).ConfigureAwait(false);
+                    ServicePrincipal? servicePrincipal = await graphServiceClient.ServicePrincipals[principalId.ToString()].GetAsync(cancellationToken: cancellationToken).ConfigureAwait(false);
                     return new TorrinixServicePrincipal(this.ApplicationId, principalId, Context.TenantId, servicePrincipal.DisplayName, TenantId, null);
 
                 case "Group":
-                    Group? group = await graphServiceClient.Groups[principalId.ToString()].Request().GetAsync(cancellationToken).ConfigureAwait(false);
+                    Group? group = await graphServiceClient.Groups[principalId.ToString()].GetAsync(cancellationToken: cancellationToken).ConfigureAwait(false);
                     return new TorrinixGroup(principalId, group.DisplayName, Context.AccountId, this.TenantId);
 
                 // Any PrincipalType other than User, ServicePrincipal or Group throws here, and
@@ -565,12 +574,12 @@ namespace Torrinix.Principals.ServicePrincipals
                     if (teamChannels.Count > 0)
                     {
                         Guid applicationId = Guid.Parse(servicePrincipal.AppId!);
-                        IServicePrincipalAppRoleAssignedToCollectionRequest? graphAssignmentRequest = graphServiceClient.ServicePrincipals[servicePrincipal.Id].AppRoleAssignedTo.Request();
+                        AppRoleAssignedToRequestBuilder? graphAssignmentRequest = graphServiceClient.ServicePrincipals[servicePrincipal.Id].AppRoleAssignedTo;
                         var appRoles = servicePrincipal.AppRoles.Where(appRole => Enum.TryParse<RoleQualifier>(appRole.DisplayName, out _)).ToDictionary(a => a.Id ?? Guid.Empty, a => Enum.Parse<RoleQualifier>(a.DisplayName));
                         while (graphAssignmentRequest is not null)
                         {
-                            IServicePrincipalAppRoleAssignedToCollectionPage? appRoleAssignments = await graphAssignmentRequest.GetAsync().ConfigureAwait(false);
-                            foreach (AppRoleAssignment assignment in appRoleAssignments)
+                            AppRoleAssignmentCollectionResponse? appRoleAssignments = await graphAssignmentRequest.GetAsync().ConfigureAwait(false);
+                            foreach (AppRoleAssignment assignment in appRoleAssignments?.Value ?? [])
                             {
                                 if (assignment.PrincipalId is not null && appRoles.TryGetValue(assignment.AppRoleId ?? Guid.Empty, out RoleQualifier roleQualifier))
                                 {
@@ -596,7 +605,7 @@ namespace Torrinix.Principals.ServicePrincipals
                                 }
                                 Telemetry.Telemetry.TrackTrace($"{nameof(TorrinixServicePrincipalController)}: ", TorrinixLogLevel.Warning);
                             }
-                            graphAssignmentRequest = appRoleAssignments.NextPageRequest;
+                            graphAssignmentRequest = appRoleAssignments?.OdataNextLink is null ? null : graphAssignmentRequest.WithUrl(appRoleAssignments.OdataNextLink);
 
                         }
                     }
@@ -615,7 +624,7 @@ namespace Torrinix.Principals.ServicePrincipals
             {
                 graphServiceClient ??= await Context.GetGraphServiceClientAsync().ConfigureAwait(false);
                 // The lookup uses this vertex Id as the Graph object id of the service principal.
-                ServicePrincipal? servicePrincipal2 = await graphServiceClient.ServicePrincipals[Id.ToString()].Request().GetAsync().ConfigureAwait(false);
+                ServicePrincipal? servicePrincipal2 = await graphServiceClient.ServicePrincipals[Id.ToString()].GetAsync().ConfigureAwait(false);
                 return servicePrincipal = servicePrincipal2;
             }
             return servicePrincipal;
@@ -671,7 +680,7 @@ namespace Torrinix.Principals.ServicePrincipals
                     throw RequestException.Conflict(Strings.RequestException_UserExists);
                 }
 
-                user = await graphServiceClient.Users.Request().AddAsync(new User()
+                user = await graphServiceClient.Users.PostAsync(new User()
                 {
                     AccountEnabled = true,
                     CreationType = "LocalAccount",
@@ -696,7 +705,7 @@ namespace Torrinix.Principals.ServicePrincipals
                     GivenName = request.GivenName,
                     Surname = request.Surname,
                     DisplayName = request.DisplayName
-                }, cancellationToken).ConfigureAwait(false);
+                }, cancellationToken: cancellationToken).ConfigureAwait(false);
 
                 User graphUser = Guard.Verify.IsNotNull(user);
                 Guid userId = Guid.Parse(graphUser.Id);
@@ -761,9 +770,9 @@ namespace Torrinix.Principals.ServicePrincipals
                 IEnumerable<VerifiedDomain> verifiedDomains = await GetDomainsAsync();
                 // Extension attributes come back only when they are named explicitly in $select.
                 // Each one is prefixed with extension_{appId}_.
-                User? graphUser = await graphServiceClient.Users[message.UserProfileId.ToString()].Request().Select(
-                    $"id,displayName,identities,userPrincipalName,{GetCompleteAttributeName(nameof(UserProfile.UserCompletedConfigurationWizard))},{GetCompleteAttributeName(nameof(UserProfile.UserAcceptedMobileTerms))},{GetCompleteAttributeName(nameof(UserProfile.MobileTermsAcceptanceDate))},{GetCompleteAttributeName(nameof(UserProfile.UnitOfMeasurement))},{GetCompleteAttributeName(nameof(UserProfile.ResidentialSiteId))},{GetCompleteAttributeName(nameof(UserProfile.SelmelixDeviceId))},{GetCompleteAttributeName(nameof(UserProfile.Language))},{GetCompleteAttributeName(nameof(UserProfile.IsTester))},{GetCompleteAttributeName(nameof(UserProfile.ActiveFeatures))}")
-                    .GetAsync(cancellationToken).ConfigureAwait(false);
+                User? graphUser = await graphServiceClient.Users[message.UserProfileId.ToString()].GetAsync(r => r.QueryParameters.Select = (
+                    $"id,displayName,identities,userPrincipalName,{GetCompleteAttributeName(nameof(UserProfile.UserCompletedConfigurationWizard))},{GetCompleteAttributeName(nameof(UserProfile.UserAcceptedMobileTerms))},{GetCompleteAttributeName(nameof(UserProfile.MobileTermsAcceptanceDate))},{GetCompleteAttributeName(nameof(UserProfile.UnitOfMeasurement))},{GetCompleteAttributeName(nameof(UserProfile.ResidentialSiteId))},{GetCompleteAttributeName(nameof(UserProfile.SelmelixDeviceId))},{GetCompleteAttributeName(nameof(UserProfile.Language))},{GetCompleteAttributeName(nameof(UserProfile.IsTester))},{GetCompleteAttributeName(nameof(UserProfile.ActiveFeatures))}").Split(','),
+                    cancellationToken).ConfigureAwait(false);
 
                 if (graphUser is null)
                 {
@@ -790,17 +799,17 @@ namespace Torrinix.Principals.ServicePrincipals
                 graphUser.AdditionalData.TryGetValue(GetCompleteAttributeName(nameof(UserProfile.MobileTermsAcceptanceDate)), out object? mobileTermsAcceptanceDate);
                 graphUser.AdditionalData.TryGetValue(GetCompleteAttributeName(nameof(UserProfile.ActiveFeatures)), out object? activeFeatures);
 
-                // These casts assume that every attribute present was deserialized as a
-                // JsonElement. A value of any other type throws InvalidCastException.
-                JsonElement? userCompletedConfigurationWizard2 = (JsonElement?)userCompletedConfigurationWizard;
-                JsonElement? unitOfMeasurement2 = (JsonElement?)unitOfMeasurement;
-                JsonElement? residentialSiteId2 = (JsonElement?)residentialSiteId;
-                JsonElement? selmelixDeviceId2 = (JsonElement?)selmelixDeviceId;
-                JsonElement? language2 = (JsonElement?)language;
-                JsonElement? isTester2 = (JsonElement?)isTester;
-                JsonElement? userAcceptedMobileTerms2 = (JsonElement?)userAcceptedMobileTerms;
-                JsonElement? mobileTermsAcceptanceDate2 = (JsonElement?)mobileTermsAcceptanceDate;
-                JsonElement? activeFeatures2 = (JsonElement?)activeFeatures;
+                // The Graph client reads extension attributes as plain values (string, bool,
+                // date); each is turned back into a JsonElement for the reads below.
+                JsonElement? userCompletedConfigurationWizard2 = ToJsonElement(userCompletedConfigurationWizard);
+                JsonElement? unitOfMeasurement2 = ToJsonElement(unitOfMeasurement);
+                JsonElement? residentialSiteId2 = ToJsonElement(residentialSiteId);
+                JsonElement? selmelixDeviceId2 = ToJsonElement(selmelixDeviceId);
+                JsonElement? language2 = ToJsonElement(language);
+                JsonElement? isTester2 = ToJsonElement(isTester);
+                JsonElement? userAcceptedMobileTerms2 = ToJsonElement(userAcceptedMobileTerms);
+                JsonElement? mobileTermsAcceptanceDate2 = ToJsonElement(mobileTermsAcceptanceDate);
+                JsonElement? activeFeatures2 = ToJsonElement(activeFeatures);
                 DateTimeOffset? expiration2 = default;
                 // An acceptance date that cannot be parsed is treated as absent.
                 if (mobileTermsAcceptanceDate2.HasValue && ((JsonElement)mobileTermsAcceptanceDate2).TryGetDateTimeOffset(out var value))
@@ -848,9 +857,9 @@ namespace Torrinix.Principals.ServicePrincipals
                 await Context.GetGraphServiceClientAsync().ConfigureAwait(false);
                 await GetDomainsAsync();
 
-                IUserRequest requestBuilder = graphServiceClient.Users[updatedUserProfile.UserId].Request();
+                UserItemRequestBuilder requestBuilder = graphServiceClient.Users[updatedUserProfile.UserId];
 
-                User? graphUser = await requestBuilder.GetAsync(cancellationToken).ConfigureAwait(false);
+                User? graphUser = await requestBuilder.GetAsync(cancellationToken: cancellationToken).ConfigureAwait(false);
 
                 if (graphUser is null)
                 {
@@ -897,7 +906,7 @@ namespace Torrinix.Principals.ServicePrincipals
 
                 try
                 {
-                    await requestBuilder.UpdateAsync(user, cancellationToken).ConfigureAwait(false);
+                    await requestBuilder.PatchAsync(user, cancellationToken: cancellationToken).ConfigureAwait(false);
                 }
                 catch (ClientException)
                 {
@@ -938,6 +947,9 @@ namespace Torrinix.Principals.ServicePrincipals
                 return BooleanResponseMessage.ForException(message, RequestException.FromException(ex));
             }
         }
+
+        private static JsonElement? ToJsonElement(object? value)
+            => value is null ? null : value as JsonElement? ?? JsonSerializer.SerializeToElement(value);
 
         private static string GetCompleteAttributeName(string attributeName)
         {
@@ -1210,6 +1222,11 @@ namespace Torrinix.Principals.ServicePrincipals
             /// </summary>
             public record CollectionRequest : EdgeCollectionRequest<Edges.Certificate, Authentication.Certificates.Certificate, CertificateCollectionRequestBuilder.CollectionRequest>
             {
+                internal CollectionRequest(Guid controllerId, TorrinixGraphClient torrinixGraphClient)
+                    : base(controllerId, torrinixGraphClient, e => e.Relationship == GraphTypeExtensions.DiscriminatorForType<Edges.Certificate>(), Authentication.Certificates.CertificateJsonSerializer.GetCertificate, EdgeType.Out)
+                {
+                }
+
                 private Task<TorrinixServicePrincipalController> GetControllerAsync() => TorrinixGraphClient.Principals.ServicePrincipals[ControllerId].Controller().GetAsync();
             }
         }
@@ -1241,6 +1258,11 @@ namespace Torrinix.Principals.ServicePrincipals
             /// </summary>
             public record CollectionRequest<T> : EdgeCollectionRequest<Edges.Device, T, DeviceCollectionRequestBuilder.CollectionRequest<T>> where T : Vertex, IEdgeDevice
             {
+                internal CollectionRequest(Guid controllerId, TorrinixGraphClient torrinixGraphClient, ResourceAllocator<T> allocator)
+                    : base(controllerId, torrinixGraphClient, e => e.Relationship == GraphTypeExtensions.DiscriminatorForType<Edges.Device>(), allocator, EdgeType.Out)
+                {
+                }
+
                 /// <summary>
                 /// Provisions a new device.
                 /// </summary>

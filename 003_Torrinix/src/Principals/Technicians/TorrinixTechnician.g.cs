@@ -16,22 +16,15 @@ using System.Xml.XPath;
 using System.Linq.Expressions;
 
 using Torrinix;
-using Torrinix.Graph.Parameters;
-using Torrinix.Graph.RequestBuilders;
-using Torrinix.Graph.Serialization;
 using Torrinix.Graph.Vertices;
 using Torrinix.Graph;
 using Torrinix.Principals;
-using Torrinix.Security.Claims;
 using Torrinix;
 using Torrinix.Graph;
 using Torrinix.Graph;
-using Torrinix.Graph.Serialization;
 using Torrinix.Text.Json;
 using Torrinix.Text.Json;
 using Torrinix.Text.Json;
-using Torrinix.Xml.Serialization;
-using Torrinix.Xml.Serialization;
 
 namespace Torrinix.Principals.Technicians;
 
@@ -135,18 +128,18 @@ public static class TorrinixTechnicianXmlSerializer
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static TorrinixTechnician? GetTorrinixTechnicianFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-        => xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), e => e.GetTorrinixTechnicianFromElement());
+        => xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetTorrinixTechnicianFromElement);
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static TorrinixTechnician? TryGetTorrinixTechnicianFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-        => xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), e => e.GetTorrinixTechnicianFromElement());
+        => xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetTorrinixTechnicianFromElement);
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<TorrinixTechnician>? GetTorrinixTechnicianArrayFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-        => xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), e => e.GetTorrinixTechnicianFromElement());
+        => xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetTorrinixTechnicianFromElement);
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<TorrinixTechnician>? TryGetTorrinixTechnicianArrayFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-        => xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), e => e.GetTorrinixTechnicianFromElement());
+        => xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetTorrinixTechnicianFromElement);
     #endregion
 }

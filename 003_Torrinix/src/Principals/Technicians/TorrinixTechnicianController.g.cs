@@ -12,22 +12,15 @@ using System.Xml.Serialization;
 using System.Xml.XPath;
 
 using Torrinix;
-using Torrinix.Graph.Parameters;
-using Torrinix.Graph.RequestBuilders;
-using Torrinix.Graph.Serialization;
 using Torrinix.Graph.Vertices;
 using Torrinix.Graph;
 using Torrinix.Principals;
-using Torrinix.Security.Claims;
 using Torrinix;
 using Torrinix.Graph;
 using Torrinix.Graph;
-using Torrinix.Graph.Serialization;
 using Torrinix.Text.Json;
 using Torrinix.Text.Json;
 using Torrinix.Text.Json;
-using Torrinix.Xml.Serialization;
-using Torrinix.Xml.Serialization;
 
 namespace Torrinix.Principals.Technicians;
 

@@ -12,9 +12,6 @@ using System.Xml.Serialization;
 using Torrinix;
 using Torrinix.Graph;
 using Torrinix.Text.Json;
-using Torrinix.Types;
-using Torrinix.Xml;
-using Torrinix.Xml.Serialization;
 
 
 
@@ -93,7 +90,7 @@ public sealed record AssociateDeviceRequest : IAssociateDeviceRequest
         // The child is written with no prefix, so it is resolved against the namespace of the
         // enclosing element.
         await writer.WriteStringToElementAsync(
-            "serialNumber", prefix: null, defaultPrefix: null, SerialNumber)
+            "serialNumber", null, null, SerialNumber)
         .ConfigureAwait(false);
     }
 
@@ -152,32 +149,32 @@ public static class AssociateDeviceRequestXmlSerializer
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static AssociateDeviceRequest GetAssociateDeviceRequestFromElement(this XmlElement xmlElement,
             string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-        => new(xmlElement, defaultPrefix ?? Torrinix.Xhtml.C2030_5.DefaultPrefix,
+        => new(xmlElement, defaultPrefix ?? "ns",
             nsmgr ?? xmlElement.DefaultNamespaceManager());
     
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static AssociateDeviceRequest GetAssociateDeviceRequestFromElement(this XmlElement xmlElement, string propertyName,
             string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-        => xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? Torrinix.Xhtml.C2030_5.DefaultPrefix,
+        => xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? "ns",
             nsmgr ?? xmlElement.DefaultNamespaceManager(), GetAssociateDeviceRequestFromElement);
     
     
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static AssociateDeviceRequest TryGetAssociateDeviceRequestFromElement(this XmlElement xmlElement, string propertyName,
             string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-        => xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? Torrinix.Xhtml.C2030_5.DefaultPrefix,
+        => xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? "ns",
             nsmgr ?? xmlElement.DefaultNamespaceManager(), GetAssociateDeviceRequestFromElement);
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<AssociateDeviceRequest> GetAssociateDeviceRequestArrayFromElement(this XmlElement xmlElement,
             string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-        => xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? Torrinix.Xhtml.C2030_5.DefaultPrefix,
+        => xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns",
                 nsmgr ?? xmlElement.DefaultNamespaceManager(), GetAssociateDeviceRequestFromElement);
     
     
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<AssociateDeviceRequest> TryGetAssociateDeviceRequestArrayFromElement(this XmlElement xmlElement,
             string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-        => xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? Torrinix.Xhtml.C2030_5.DefaultPrefix,
+        => xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns",
             nsmgr ?? xmlElement.DefaultNamespaceManager(), GetAssociateDeviceRequestFromElement);
 }

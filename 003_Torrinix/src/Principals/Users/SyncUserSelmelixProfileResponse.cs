@@ -11,9 +11,6 @@ using System.Xml.Serialization;
 using Torrinix;
 using Torrinix.Graph;
 using Torrinix.Text.Json;
-using Torrinix.Types;
-using Torrinix.Xml;
-using Torrinix.Xml.Serialization;
 
 
 
@@ -85,7 +82,7 @@ public sealed record SyncUserSelmelixProfileResponse : ISyncUserSelmelixProfileR
         // The profile may be null here; the Safe helper is used so an empty response can still be
         // written.
         await writer.SafeWriteObjectToElementAsync(
-            "selmelixProfile", prefix: null, defaultPrefix: null, SelmelixProfile)
+            "selmelixProfile", null, null, SelmelixProfile)
         .ConfigureAwait(false);
     }
 

@@ -7,8 +7,6 @@ using System.Xml.Serialization;
 
 using Torrinix;
 using Torrinix.Text.Json;
-using Torrinix.Xml;
-using Torrinix.Xml.Serialization;
 
 namespace Torrinix.Principals.Users;
 
@@ -72,7 +70,7 @@ public static class TorrinixUserXmlSerializer
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static TorrinixUser GetTorrinixUserFromElement(this XmlElement xmlElement,
             string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-        => new(xmlElement, defaultPrefix ?? Torrinix.Xhtml.C2030_5.DefaultPrefix,
+        => new(xmlElement, defaultPrefix ?? "ns",
             nsmgr ?? xmlElement.DefaultNamespaceManager());
     
     /// <summary>
@@ -82,14 +80,14 @@ public static class TorrinixUserXmlSerializer
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static TorrinixUser GetTorrinixUserFromElement(this XmlElement xmlElement, string propertyName,
             string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-        => xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? Torrinix.Xhtml.C2030_5.DefaultPrefix,
+        => xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? "ns",
             nsmgr ?? xmlElement.DefaultNamespaceManager(), GetTorrinixUserFromElement);
     
     
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static TorrinixUser TryGetTorrinixUserFromElement(this XmlElement xmlElement, string propertyName,
             string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-        => xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? Torrinix.Xhtml.C2030_5.DefaultPrefix,
+        => xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? "ns",
             nsmgr ?? xmlElement.DefaultNamespaceManager(), GetTorrinixUserFromElement);
 
     /// <summary>
@@ -98,13 +96,13 @@ public static class TorrinixUserXmlSerializer
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<TorrinixUser> GetTorrinixUserArrayFromElement(this XmlElement xmlElement,
             string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-        => xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? Torrinix.Xhtml.C2030_5.DefaultPrefix,
+        => xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns",
                 nsmgr ?? xmlElement.DefaultNamespaceManager(), GetTorrinixUserFromElement);
     
     
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<TorrinixUser> TryGetTorrinixUserArrayFromElement(this XmlElement xmlElement,
             string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-        => xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? Torrinix.Xhtml.C2030_5.DefaultPrefix,
+        => xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns",
             nsmgr ?? xmlElement.DefaultNamespaceManager(), GetTorrinixUserFromElement);
 }

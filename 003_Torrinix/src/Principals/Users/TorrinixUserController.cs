@@ -17,12 +17,10 @@ using Torrinix.Graph.Vertices;
 using Torrinix.Messaging;
 using Torrinix.Principals.Users.Requests;
 using Torrinix.Principals.Users.Responses;
-using Torrinix.Providers.Authentication;
 using Torrinix.Providers.PushNotification;
 using Torrinix.Telemetry;
 using Torrinix.Text.Json;
 using Microsoft.Graph;
-using static System.Guard.Verify;
 
 namespace Torrinix.Principals.Users;
 
@@ -186,7 +184,7 @@ public sealed record TorrinixUserController : TorrinixUserOrGroupController, ITo
             // The user is re-read from the vertex container so the update starts from the stored
             // state rather than from this controller's fields.
             var controller = await TorrinixGraphClient.VertexContainer.GetAsync<TorrinixUser>(message.Request.Id, TorrinixUserJsonSerializer.GetTorrinixUser, cancellationToken);
-            IsNotNull(controller );
+            Guard.Verify.IsNotNull(controller );
             // The copy changes only the profile and keeps every other stored field, so other
             // properties are not overwritten by this update.
             var updatedController = controller with
@@ -390,8 +388,8 @@ public sealed record TorrinixUserController : TorrinixUserOrGroupController, ITo
                         {
                             try
                             {
-                                var user = await graphClient.Users[torrinixUser.Id.ToString()].Request()
-                                    .GetAsync(cancellationToken)
+                                var user = await graphClient.Users[torrinixUser.Id.ToString()]
+                                    .GetAsync(cancellationToken: cancellationToken)
                                     .ConfigureAwait(false);
 
                                 // Only users the tenant directory returns are kept. A stored
@@ -402,14 +400,14 @@ public sealed record TorrinixUserController : TorrinixUserOrGroupController, ITo
                                     results.Add(torrinixUser);
                                 }
                             }
-                            catch (ServiceException ex) when (ex.StatusCode == System.Net.HttpStatusCode.Unauthorized)
+                            catch (Microsoft.Kiota.Abstractions.ApiException ex) when (ex.ResponseStatusCode == (int)System.Net.HttpStatusCode.Unauthorized)
                             {
                                 // An Unauthorized reply stops the checks for the rest of this
                                 // tenant's users, so none of them are added to the result. The
                                 // outer loop then carries on with the next tenant.
                                 break;
                             }
-                            catch (ServiceException ex) when (ex.StatusCode == System.Net.HttpStatusCode.NotFound)
+                            catch (Microsoft.Kiota.Abstractions.ApiException ex) when (ex.ResponseStatusCode == (int)System.Net.HttpStatusCode.NotFound)
                             { }
                         }
                     }
@@ -451,7 +449,7 @@ public sealed record TorrinixUserController : TorrinixUserOrGroupController, ITo
 
                 // The token is fetched inside the delegate, so a token is requested for each
                 // outgoing Graph request rather than once when the client is built.
-                return new GraphServiceClient(new DelegateAuthenticationProvider(async requestMessage =>
+                return new GraphServiceClient(new DelegateGraphAuthenticationProvider(async requestMessage =>
                 {
                     var result = await torrinixContext.AcquireAccessToken(scopes)
                         .WithAuthority($"https://login.microsoftonline.com/{tenantId}/")
@@ -460,10 +458,9 @@ public sealed record TorrinixUserController : TorrinixUserOrGroupController, ITo
                     
                     // An empty or null access token fails here, before any request is sent with a
                     // blank bearer header.
-                    var token = IsNotEmptyOrNull( result.AccessToken);
+                    var token = Guard.Verify.IsNotEmptyOrNull( result.AccessToken);
 
-                    requestMessage.Headers.Authorization =
-                        new System.Net.Http.Headers.AuthenticationHeaderValue("bearer", token);
+                    requestMessage.Headers.Add("Authorization", $"bearer {token}");
                 }));
             }
         }
@@ -555,12 +552,12 @@ public sealed record TorrinixUserController : TorrinixUserOrGroupController, ITo
                     
                     // Load the profile from the local vertex container if possible
                     var result = await torrinixGraphClient.VertexContainer.GetAsync<TorrinixUser>(id, TorrinixUserJsonSerializer.GetTorrinixUser, cancellationToken);
-                    IsNotNull(result);
+                    Guard.Verify.IsNotNull(result);
                     // A stored profile that is not a UserProfile makes the cast give null, and the
                     // check then throws. The sync fallback is not tried in that case.
                     if (result.SelmelixProfile is not null)
                     {
-                        return IsNotNull(result.SelmelixProfile as UserProfile);
+                        return Guard.Verify.IsNotNull(result.SelmelixProfile as UserProfile);
                     }
                     
                     // The sync request goes to the next handler in the pipeline. Its result must
@@ -569,7 +566,7 @@ public sealed record TorrinixUserController : TorrinixUserOrGroupController, ITo
                     var response = (await controller.HandleRequestAsync(message, controller.OnSyncUserSelmelixProfileAsync,
                         SyncUserSelmelixProfileResponseMessage.ForException, cancellationToken).ConfigureAwait(false));
                     response.EnsureSuccess();
-                    return IsNotNull(response.Result.SelmelixProfile as UserProfile);
+                    return Guard.Verify.IsNotNull(response.Result.SelmelixProfile as UserProfile);
 
                 }
                 catch (Exception e)

@@ -27,4 +27,19 @@ public enum PushNotificationActions
     /// Driven by redirection to Hes application.
     /// </summary>
     HesApplication = 3,
+
+    /// <summary>
+    /// No redirection.
+    /// </summary>
+    None = 4,
+
+    /// <summary>
+    /// Driven by redirection to the end of a parking session.
+    /// </summary>
+    CompleteParking = 5,
+
+    /// <summary>
+    /// Driven by redirection to the end of a vehicle-to-grid parking session.
+    /// </summary>
+    CompleteV2GParking = 6,
 }

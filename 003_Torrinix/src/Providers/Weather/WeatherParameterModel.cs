@@ -1,9 +1,9 @@
-using Torrinix.Actors.Weather;
+using Torrinix.Actors.Weather.WeatherProvider;
 
 namespace Torrinix.Providers.Weather;
 
 public class WeatherParameterModel {
-    public WeatherProvider.WeatherParameter Parameter {
+    public WeatherParameter Parameter {
         get;
         set;
     }

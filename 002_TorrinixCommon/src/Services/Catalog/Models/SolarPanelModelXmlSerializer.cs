@@ -42,7 +42,7 @@ public static class SolarPanelModelXmlSerializer
             propertyName: propertyName,
             defaultPrefix: defaultPrefix ?? "ns",
             nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(),
-            alloc: GetSolarPanelModelFromElement
+            allocator: GetSolarPanelModelFromElement
         );
 
     /// <summary>
@@ -60,7 +60,7 @@ public static class SolarPanelModelXmlSerializer
             propertyName: propertyName,
             defaultPrefix: defaultPrefix ?? "ns",
             nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(),
-            alloc: GetSolarPanelModelFromElement
+            allocator: GetSolarPanelModelFromElement
         );
 
     /// <summary>
@@ -78,7 +78,7 @@ public static class SolarPanelModelXmlSerializer
             propertyName: propertyName,
             defaultPrefix: defaultPrefix ?? "ns",
             nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(),
-            alloc: GetSolarPanelModelFromElement
+            allocator: GetSolarPanelModelFromElement
         );
 
     /// <summary>
@@ -95,6 +95,6 @@ public static class SolarPanelModelXmlSerializer
             propertyName: propertyName,
             defaultPrefix: defaultPrefix ?? "ns",
             nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(),
-            alloc: GetSolarPanelModelFromElement
+            allocator: GetSolarPanelModelFromElement
         );
 }

@@ -1,3 +1,8 @@
+using System.Xml;
+using System.Xml.Serialization;
+using Torrinix.Text.Json;
+using System.Collections.Immutable;
+
 namespace Torrinix.Common.Services.Catalog.Models;
 
 /// <summary>

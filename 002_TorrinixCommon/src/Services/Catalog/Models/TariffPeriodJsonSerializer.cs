@@ -1,3 +1,7 @@
+using System.Xml;
+using System.Xml.Serialization;
+using Torrinix.Text.Json;
+using System.Collections.Immutable;
 using System.Runtime.CompilerServices;
 
 namespace Torrinix.Common.Services.Catalog.Models;

@@ -40,7 +40,7 @@ public static class TariffRateXmlSerializer
             propertyName: propertyName,
             defaultPrefix: defaultPrefix ?? "ns",
             nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(),
-            alloc: GetTariffRateFromElement
+            allocator: GetTariffRateFromElement
         );
 
     /// <summary>
@@ -57,7 +57,7 @@ public static class TariffRateXmlSerializer
             propertyName: propertyName,
             defaultPrefix: defaultPrefix ?? "ns",
             nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(),
-            alloc: GetTariffRateFromElement
+            allocator: GetTariffRateFromElement
         );
 
     /// <summary>
@@ -74,7 +74,7 @@ public static class TariffRateXmlSerializer
             propertyName: propertyName,
             defaultPrefix: defaultPrefix ?? "ns",
             nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(),
-            alloc: GetTariffRateFromElement
+            allocator: GetTariffRateFromElement
         );
 
     /// <summary>
@@ -91,6 +91,6 @@ public static class TariffRateXmlSerializer
             propertyName: propertyName,
             defaultPrefix: defaultPrefix ?? "ns",
             nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(),
-            alloc: GetTariffRateFromElement
+            allocator: GetTariffRateFromElement
         );
 }

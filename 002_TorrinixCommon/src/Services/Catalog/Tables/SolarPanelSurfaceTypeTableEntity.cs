@@ -37,7 +37,7 @@ public class SolarPanelSurfaceTypeTableEntity : ISolarPanelSurfaceTypeTableEntit
     public string RowKey { get; set; } = default!;
     public DateTimeOffset? Timestamp { get; set; } = default!;
     /// <summary>
-    /// Keys map by name: PartitionKey becomes SurfaceName and RowKey becomes Description, so
+    /// Keys map by name: PartitionKey becomes Kind and RowKey becomes Index, so
     /// renaming either key changes the model's text.
     /// </summary>
     public SolarPanelSurfaceTypeModel ToSolarPanelSurfaceTypeModelMap()
@@ -45,9 +45,9 @@ public class SolarPanelSurfaceTypeTableEntity : ISolarPanelSurfaceTypeTableEntit
         string PartitionKey = this.PartitionKey;
         string RowKey = this.RowKey;
         return new SolarPanelSurfaceTypeModel (
-            AlbedoValue: AlbedoValue,
-            Description: RowKey,
-            SurfaceName: PartitionKey
+            albedoValue: AlbedoValue,
+            index: RowKey,
+            kind: PartitionKey
             );
     }
 }

@@ -1,4 +1,5 @@
 using AutoMapper;
+using Torrinix.Common.Services.HistoricalData.Models;
 using Torrinix.Common.Services.HistoricalData.Tables;
 using Torrinix.Graph.Responses;
 using Torrinix.Providers.HistoricalData.Models;
@@ -14,7 +15,7 @@ public class HistoricalDataMappingProfile : Profile
         CreateMap(typeof(PagedResult<>), typeof(PagedResult<>));
 
         CreateMap<MessageTableEntity, MessageModel>()
-            .ForCtorParam("Timestamp",
+            .ForCtorParam("timestamp",
                 opt => opt.MapFrom(src => DateTimeOffset.FromUnixTimeSeconds(src.MessageTimestamp)));
 
         // Mapping to the interface builds the concrete MessageModel.
@@ -22,16 +23,16 @@ public class HistoricalDataMappingProfile : Profile
             .As<MessageModel>();
 
         CreateMap<TelemetryTableEntity, TelemetryModel>()
-            .ForCtorParam("Data",
+            .ForCtorParam("data",
                 opt => opt.MapFrom(src => src.Data))
-            .ForCtorParam("Timestamp",
+            .ForCtorParam("timestamp",
                 opt => opt.MapFrom(src => DateTimeOffset.FromUnixTimeSeconds(src.TelemetryTimestamp)));
 
         CreateMap<TelemetryTableEntity, ITelemetryModel>()
             .As<TelemetryModel>();
 
         CreateMap<TelemetryInIntervalTableEntity, TelemetryInIntervalModel>()
-            .ForCtorParam("Timestamp",
+            .ForCtorParam("timestamp",
                 opt => opt.MapFrom(src => DateTimeOffset.FromUnixTimeSeconds(src.TelemetryTimestamp)));
 
         CreateMap<TelemetryInIntervalTableEntity, ITelemetryInIntervalModel>()

@@ -228,7 +228,7 @@ namespace Torrinix.Common.Services.Tariff.Openei
                  JsonSerializer.Serialize(item.Energyweekendschedule),
                  item.Label,
                  JsonSerializer.Serialize(item.Revisions),
-                 TariffSource.Openei,
+                 TariffSource.OpenEI,
                  JsonSerializer.Serialize(tariffRoot, JsonSerializerOptions),
                  item.Uri,
                  item.Source,
@@ -249,7 +249,7 @@ namespace Torrinix.Common.Services.Tariff.Openei
         {
             // Characters not allowed in table keys are replaced with a space. The 200 ms timeout
             // makes Regex throw rather than run without limit.
-            return Regex.Replace(key, @"[/|#]", " ", RegexOptions.None, TimeSpan.FromMilliseconds(200));
+            return Regex.Replace(key, @"[/\\|#?]", " ", RegexOptions.None, TimeSpan.FromMilliseconds(200));
         }
     }
 }

@@ -188,13 +188,13 @@ public static class MeteomaticsHelper
             var parameterValues = new List<WeatherParameterModel>();
 
             // Column i (from 1) maps to parameter i-1, so the columns must follow the order of
-            // parameters. Values are parsed with the current culture.
+            // parameters. Values are parsed with the invariant culture.
             for (var i = 1; i < values.Length; i++)
             {
                 var parameterValue = new WeatherParameterModel
                 {
                     Parameter = parameterList[i - 1],
-                    Value = Convert.ToDouble(values[i])
+                    Value = Convert.ToDouble(values[i], CultureInfo.InvariantCulture)
                 };
 
                 parameterValues.Add(parameterValue);
@@ -235,7 +235,7 @@ public static class MeteomaticsHelper
             var parameterValue = new WeatherParameterModel
             {
                 Parameter = parameterList[i - 3],
-                Value = Convert.ToDouble(values[i])
+                Value = Convert.ToDouble(values[i], CultureInfo.InvariantCulture)
             };
 
             parameterValues.Add(parameterValue);

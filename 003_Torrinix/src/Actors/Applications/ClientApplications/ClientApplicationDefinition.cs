@@ -4,9 +4,7 @@ using System.Text.Json.Serialization;
 using System.Xml;
 using System.Xml.Serialization;
 using Torrinix.Configuration;
-using Torrinix.Extensions;
 using Torrinix.Text.Json;
-using Torrinix.Xml.Serialization;
 
 namespace Torrinix.Actors.Applications.ClientApplications;
 

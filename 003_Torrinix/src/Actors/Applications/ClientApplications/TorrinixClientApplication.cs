@@ -2,7 +2,6 @@ using Torrinix.Actors.Authorization;
 using Torrinix.Graph;
 using Torrinix.Graph.Vertices;
 using Torrinix.Text.Json;
-using Torrinix.Xml.Serialization;
 using System.Runtime.CompilerServices;
 using System.Text;
 using System.Text.Json;

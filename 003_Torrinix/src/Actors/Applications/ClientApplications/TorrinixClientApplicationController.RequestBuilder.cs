@@ -2,6 +2,7 @@ using System;
 using System.Threading;
 using System.Threading.Tasks;
 using Torrinix.Actors.Applications.ClientApplications.Requests;
+using Torrinix.Actors.Applications.ClientApplications.Responses;
 using Torrinix.Actors.Configuration;
 using Torrinix.Actors.Responses;
 using Torrinix.Graph;
@@ -11,7 +12,6 @@ using Torrinix.Messaging;
 using Torrinix.Telemetry;
 using Torrinix.Text.Json;
 using static Torrinix.Resources.Strings;
-using static Torrinix.Resources.SR;
 
 #pragma warning disable
 
@@ -191,10 +191,10 @@ public sealed partial record TorrinixClientApplicationController
                     // The head-end application is checked only when a new id is given and it
                     // differs from the stored one. Clearing the id (setting it to null) or keeping
                     // the same id skips the lookup. A changed id must point to an existing
-                    // DerFlexibilityApp, or an ArgumentException is thrown before any update
+                    // DerFlexibility app, or an ArgumentException is thrown before any update
                     // message is sent.
                     if (updatedClientApplication.HesApplicationId.HasValue && controller.HesApplicationId != updatedClientApplication.HesApplicationId)
-                        await EnsureHesApplicationTypeAsync(updatedClientApplication.HesApplicationId.Value, HesApplicationType.DerFlexibilityApp);
+                        await EnsureHesApplicationTypeAsync(updatedClientApplication.HesApplicationId.Value, HesApplicationType.DerFlexibility);
 
                     var message = new UpdateVertexRequestMessage(controller.Context.ConnectedResponse, controller.Id, updatedClientApplication);
                     var responseMessage = await controller.HandleRequestAsync<UpdateVertexRequestMessage, BooleanResponseMessage>(message, controller.OnUpdateAsync, BooleanResponseMessage.ForException, cancellationToken).ConfigureAwait(false);
@@ -255,8 +255,8 @@ public sealed partial record TorrinixClientApplicationController
                 // This lookup does not receive the caller's cancellation token, so it cannot be
                 // cancelled from UpdateAsync.
                 var hesApplication = await TorrinixGraphClient.HesApplications[applicationId].Request().GetAsync().ConfigureAwait(false);
-                Guard.Throw.ArgumentException(hesApplication == null, Format(ArgumentException_HesApplicationNotFound, applicationId));
-                Guard.Throw.ArgumentException(hesApplication!.AppType != hesApplicationType, Format(ArgumentException_InvalidHesApplicationType, applicationId, hesApplicationType));
+                Guard.Throw.ArgumentException(hesApplication == null, string.Format(ArgumentException_HesApplicationNotFound, applicationId));
+                Guard.Throw.ArgumentException(hesApplication!.AppType != hesApplicationType, string.Format(ArgumentException_InvalidHesApplicationType, applicationId, hesApplicationType));
             }
 
             /// <summary>

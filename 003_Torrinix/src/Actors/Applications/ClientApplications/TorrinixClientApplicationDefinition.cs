@@ -1,9 +1,7 @@
 using Torrinix.Actors.Authorization;
-using Torrinix.Actors.Users;
 using Torrinix.Graph;
 using Torrinix.Graph.Vertices;
 using Torrinix.Text.Json;
-using Torrinix.Xml.Serialization;
 using System.Text;
 using System.Text.Json;
 using System.Text.Json.Serialization;

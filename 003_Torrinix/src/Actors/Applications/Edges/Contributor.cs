@@ -108,24 +108,24 @@ public static class ContributorJsonSerializer {
     /// Always builds a Contributor without checking a discriminator, so the caller must already
     /// know that the element holds one.
     /// </summary>
-    [MethodImpl(options: MethodImplOptions.AggressiveInlining)]
+    [MethodImpl(methodImplOptions: MethodImplOptions.AggressiveInlining)]
     public static Contributor? GetContributor(this JsonElement element) => new Contributor(json: element);
 
 
-    [MethodImpl(options: MethodImplOptions.AggressiveInlining)]
+    [MethodImpl(methodImplOptions: MethodImplOptions.AggressiveInlining)]
     public static Contributor? GetContributor(this JsonElement element, string propertyName) => element.GetObject(propertyName: propertyName, allocator: element => element.GetContributor());
 
-    [MethodImpl(options: MethodImplOptions.AggressiveInlining)]
+    [MethodImpl(methodImplOptions: MethodImplOptions.AggressiveInlining)]
     public static Contributor? TryGetContributor(this JsonElement element, string propertyName) => element.TryGetObject(propertyName: propertyName, allocator: element => element.GetContributor());
 
 
-    [MethodImpl(options: MethodImplOptions.AggressiveInlining)]
+    [MethodImpl(methodImplOptions: MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<Contributor>? GetContributorArray(this JsonElement element) => element.GetObjectArray<Contributor>(allocator: element => element.GetContributor());
 
-    [MethodImpl(options: MethodImplOptions.AggressiveInlining)]
+    [MethodImpl(methodImplOptions: MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<Contributor>? GetContributorArray(this JsonElement element, string propertyName) => element.GetObjectArray<Contributor>(propertyName: propertyName, allocator: element => element.GetContributor());
 
-    [MethodImpl(options: MethodImplOptions.AggressiveInlining)]
+    [MethodImpl(methodImplOptions: MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<Contributor>? TryGetContributorArray(this JsonElement element, string propertyName) => element.TryGetObjectArray<Contributor>(propertyName: propertyName, allocator: element => element.GetContributor());
     #endregion
 }

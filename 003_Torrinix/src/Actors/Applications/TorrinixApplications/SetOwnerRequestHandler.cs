@@ -8,13 +8,10 @@ using Torrinix.Actors.Edges;
 using Torrinix.Actors.HesApplications;
 using Torrinix.Actors.Responses;
 using Torrinix.Actors.Sites.Residential;
-using Torrinix.Environments;
 using Torrinix.Graph;
-using Torrinix.Graph.Diagnostics;
 using Torrinix.Graph.Edges;
 using Torrinix.Principals;
 using Torrinix.Principals.Edges;
-using Torrinix.Principals.HesApplications.Installations.Requests;
 using Torrinix.Principals.Users;
 using Torrinix.Providers.CustomerService;
 using Torrinix.Telemetry;
@@ -38,7 +35,7 @@ internal class SetOwnerRequestHandler
     {
         // Any exception, including one that outlives the retries, is tracked and returned as a
         // failed response. It is not rethrown.
-        using var operation = TrackOperation<TorrinixApplicationController>(operationName: nameof(SetDeviceOwnerAsync));
+        using var operation = TrackOperation<TorrinixApplicationController>(operation: nameof(SetDeviceOwnerAsync));
 
         try
         {
@@ -107,7 +104,7 @@ internal class SetOwnerRequestHandler
             await AssociateAssetAsync(newOwnerId, serialNumber, cancellationToken)
                         .ConfigureAwait(false);
 
-            return new BooleanResponseMessage(message, resultValue: true);
+            return new BooleanResponseMessage(message, result: true);
         }
         catch (Exception ex)
         {
@@ -243,25 +240,23 @@ internal class SetOwnerRequestHandler
         // both halves of one link.
         var authOut = await torrinixGraphClient.Edges.ExecuteQueryAsync(
             new QuerySpec(
-                text: $"SELECT * FROM c WHERE c.rid = @rid AND c.r = @relationship",
+                query: $"SELECT * FROM c WHERE c.rid = @rid AND c.r = @relationship",
                 parameters: new[] {
                         new QuerySpecParameter(name: "@rid", value: userId.ToString()),
                         new QuerySpecParameter(name: "@relationship",value: GraphTypeExtensions.DiscriminatorForType<Torrinix.Actors.Edges.Administrator>()) }),
-                        requestContinuation: null,
-                        obtainIdFrom: targetId.ToString(),
+                        partition: targetId.ToString(),
                         cancellationToken: default,
-                        deserializer: r => EdgeOutJsonSerializer.GetEdgeOut(r)).ConfigureAwait(false);
+                        allocator: r => EdgeOutJsonSerializer.GetEdgeOut(r)).ConfigureAwait(false);
 
         var authIn = await torrinixGraphClient.Edges.ExecuteQueryAsync(
             new QuerySpec(
-                text: $"SELECT * FROM c WHERE c.rid = @rid AND c.r = @relationship",
+                query: $"SELECT * FROM c WHERE c.rid = @rid AND c.r = @relationship",
                 parameters: new[] {
                         new QuerySpecParameter(name: "@rid", value: targetId.ToString()),
                         new QuerySpecParameter(name: "@relationship",value: GraphTypeExtensions.DiscriminatorForType<Torrinix.Principals.Edges.Administrator>()) }),
-                        requestContinuation: null,
-                        obtainIdFrom: userId.ToString(),
+                        partition: userId.ToString(),
                         cancellationToken: default,
-                        deserializer: r => EdgeInJsonSerializer.GetEdgeIn(r)).ConfigureAwait(false);
+                        allocator: r => EdgeInJsonSerializer.GetEdgeIn(r)).ConfigureAwait(false);
 
         // A null query result becomes an empty set so callers can count and enumerate without null
         // checks.
@@ -327,7 +322,7 @@ internal class SetOwnerRequestHandler
 
         // Both edge sets empty means no administrator link exists in either direction, which
         // counts as consistent, so a caller can go on and add a fresh link.
-        if (edges.Value.authOut.IsNullOrEmpty() && edges.Value.authIn.IsNullOrEmpty())
+        if (edges.Value.authOut.IsEmpty && edges.Value.authIn.IsEmpty)
         {
             // No relationship is found between user and target, consider as consistent.
             return true;

@@ -2,8 +2,6 @@ using Torrinix.Actors.Applications.TorrinixApplications.Requests;
 using Torrinix.Actors.Applications.TorrinixApplications.Responses;
 using Torrinix.Actors.Responses;
 using Torrinix.Actors.SigningAuthorities;
-using Torrinix.Funcs;
-using Torrinix.Graph.Messaging;
 using Torrinix.Messaging;
 using Torrinix.Telemetry;
 using System.Security.Cryptography.X509Certificates;

@@ -42,7 +42,7 @@ public sealed partial record TorrinixApplicationController
     /// </summary>
     private async ValueTask<bool> AddDeviceFromRequestAsync(IAddDeviceRequest request, CancellationToken cancellationToken)
     {
-        using var operation = Telemetry.TrackOperation<TorrinixApplicationController>();
+        using var operation = Telemetry.Telemetry.TrackOperation<TorrinixApplicationController>();
 
         try
         {
@@ -81,7 +81,7 @@ public sealed partial record TorrinixApplicationController
     }
     private async ValueTask<BooleanResponseMessage> OnAddDeviceAsync(AddDeviceRequestMessage message, CancellationToken cancellationToken)
     {
-        using var operation = Telemetry.TrackOperation<TorrinixApplicationController>();
+        using var operation = Telemetry.Telemetry.TrackOperation<TorrinixApplicationController>();
         try
         {
             // When validation or edge creation fails, the service principal is never contacted and
@@ -105,7 +105,7 @@ public sealed partial record TorrinixApplicationController
     }
     private async ValueTask<BooleanResponseMessage> OnCreateDeviceForSigningAuthorityRequestAsync(CreateDeviceForSigningAuthorityRequestMessage message, CancellationToken cancellationToken)
     {
-        using var operation = Telemetry.TrackOperation<TorrinixApplicationController>();
+        using var operation = Telemetry.Telemetry.TrackOperation<TorrinixApplicationController>();
         try
         {
             // Reuses the add-device path by copying the certificate and device from the signing
@@ -132,7 +132,7 @@ public sealed partial record TorrinixApplicationController
     /// </summary>
     private async ValueTask<BooleanResponseMessage> OnAddDeviceCertificateAsync(AddDeviceCertificateRequestMessage message, CancellationToken cancellationToken)
     {
-        using var operation = Telemetry.TrackOperation<TorrinixApplicationController>();
+        using var operation = Telemetry.Telemetry.TrackOperation<TorrinixApplicationController>();
         try
         {
             var request = message.Request;
@@ -167,7 +167,7 @@ public sealed partial record TorrinixApplicationController
     /// </summary>
     private async ValueTask<BooleanResponseMessage> OnSetDeviceOwnerRequetsAsync(SetDeviceOwnerRequestMessage message, CancellationToken cancellationToken)
     {
-        using var operation = Telemetry.TrackOperation<TorrinixApplicationController>();
+        using var operation = Telemetry.Telemetry.TrackOperation<TorrinixApplicationController>();
         try
         {
             return await TorrinixGraphClient.TorrinixContext.GetRequiredService<IRequestForwarder>().NextAsync<SetDeviceOwnerRequestMessage, BooleanResponseMessage>(message, TimeSpan.FromSeconds(30), cancellationToken);
@@ -183,7 +183,7 @@ public sealed partial record TorrinixApplicationController
     /// </summary>
     private async ValueTask<BooleanResponseMessage> OnSetDeviceOwnerAsync(SetDeviceOwnerRequestMessage message, CancellationToken cancellationToken)
     {
-        using var operation = Telemetry.TrackOperation<TorrinixApplicationController>();
+        using var operation = Telemetry.Telemetry.TrackOperation<TorrinixApplicationController>();
 
         try
         {
@@ -198,7 +198,7 @@ public sealed partial record TorrinixApplicationController
     }
     private async ValueTask<BlobLocationResponseMessage> OnGetFirmwareLocationAsync(FirmwareUploadRequestMessage message, CancellationToken cancellationToken)
     {
-        using var operation = Telemetry.TrackOperation<TorrinixApplicationController>();
+        using var operation = Telemetry.Telemetry.TrackOperation<TorrinixApplicationController>();
         try
         {
             // Requests a firmware location carrying every storage permission.
@@ -216,7 +216,7 @@ public sealed partial record TorrinixApplicationController
     /// </summary>
     private async ValueTask<BlobLocationResponseMessage> OnGetFirmwareLocationRequestAsync(FirmwareUploadRequestMessage message, CancellationToken cancellationToken)
     {
-        using var operation = Telemetry.TrackOperation<TorrinixApplicationController>();
+        using var operation = Telemetry.Telemetry.TrackOperation<TorrinixApplicationController>();
         try
         {
             return await TorrinixGraphClient.TorrinixContext.GetRequiredService<IRequestForwarder>().NextAsync<FirmwareUploadRequestMessage, BlobLocationResponseMessage>(message, TimeSpan.FromSeconds(30), cancellationToken);
@@ -229,7 +229,7 @@ public sealed partial record TorrinixApplicationController
     }
     private async ValueTask<FirmwareListResponseMessage> OnGetFirmwareListAsync(FirmwareListRequestMessage message, CancellationToken cancellationToken)
     {
-        using var operation = Telemetry.TrackOperation<TorrinixApplicationController>();
+        using var operation = Telemetry.Telemetry.TrackOperation<TorrinixApplicationController>();
         try
         {
             var firmwares = await TorrinixGraphClient.TorrinixContext.GetRequiredService<IFirmwareHandler>().GetStoredFirmwaresAsync(message.Request, cancellationToken);
@@ -247,7 +247,7 @@ public sealed partial record TorrinixApplicationController
     /// </summary>
     private async ValueTask<FirmwareListResponseMessage> OnGetFirmwareListRequestAsync(FirmwareListRequestMessage message, CancellationToken cancellationToken)
     {
-        using var operation = Telemetry.TrackOperation<TorrinixApplicationController>();
+        using var operation = Telemetry.Telemetry.TrackOperation<TorrinixApplicationController>();
         try
         {
             return await TorrinixGraphClient.TorrinixContext.GetRequiredService<IRequestForwarder>().NextAsync<FirmwareListRequestMessage, FirmwareListResponseMessage>(message, TimeSpan.FromSeconds(30), cancellationToken);
@@ -261,7 +261,7 @@ public sealed partial record TorrinixApplicationController
 
     private async ValueTask<BooleanResponseMessage> OnAddHesApplicationAsync(AddHesApplicationRequestMessage message, CancellationToken cancellationToken)
     {
-        using var operation = Telemetry.TrackOperation<TorrinixApplicationController>();
+        using var operation = Telemetry.Telemetry.TrackOperation<TorrinixApplicationController>();
 
         try
         {
@@ -279,7 +279,7 @@ public sealed partial record TorrinixApplicationController
     }
     private async ValueTask<BooleanResponseMessage> OnRemoveSigningAuthorityAsync(RemoveSigningAuthorityRequestMessage message, CancellationToken cancellationToken)
     {
-        using var operation = Telemetry.TrackOperation<TorrinixApplicationController>();
+        using var operation = Telemetry.Telemetry.TrackOperation<TorrinixApplicationController>();
         try
         {
             // No timeout is passed here, unlike the 30-second forwards elsewhere.
@@ -293,7 +293,7 @@ public sealed partial record TorrinixApplicationController
     }
     private async ValueTask<CreateSigningAuthorityForPrincipalResponseMessage> OnCreateSigningAuthorityForPrincipalAsync(CreateSigningAuthorityForPrincipalRequestMessage message, CancellationToken cancellationToken)
     {
-        using var operation = Telemetry.TrackOperation<TorrinixApplicationController>();
+        using var operation = Telemetry.Telemetry.TrackOperation<TorrinixApplicationController>();
         try
         {
             // No timeout is passed here.
@@ -308,7 +308,7 @@ public sealed partial record TorrinixApplicationController
     }
     private async ValueTask<GetSigningAuthorityCertificateResponseMessage> OnGetSigningAuthorityCertificateAsync(GetSigningAuthorityCertificateRequestMessage message, CancellationToken cancellationToken)
     {
-        using var operation = Telemetry.TrackOperation<TorrinixApplicationController>();
+        using var operation = Telemetry.Telemetry.TrackOperation<TorrinixApplicationController>();
         try
         {
             // Forwards the request to the next handler with a 30-second timeout.
@@ -322,7 +322,7 @@ public sealed partial record TorrinixApplicationController
     }
     private async ValueTask<AllocateSigningAuthorityResponseMessage> OnAllocateSigningAuthorityAsync(AllocateSigningAuthorityRequestMessage message, CancellationToken cancellationToken)
     {
-        using var operation = Telemetry.TrackOperation<TorrinixApplicationController>();
+        using var operation = Telemetry.Telemetry.TrackOperation<TorrinixApplicationController>();
         try
         {
             var request = message.Request;
@@ -336,7 +336,7 @@ public sealed partial record TorrinixApplicationController
             // anything is written.
             Guard.Throw.ArgumentException(!certificateRequest.TryGetObjectIdentifier(out Guid id), nameof(Id));
             var signingAuthority = new SigningAuthorities.SigningAuthority(id, request.SigningAuthority.Name, TorrinixGraphClient.TorrinixContext.AccountId, request.SigningAuthority.Description, null, request.SigningAuthority.HashTags);
-            Telemetry.TrackTrace($"{nameof(TorrinixApplicationController)}: Creating the Intermediate Signing Authority. Name: {signingAuthority.Name}, Id: {signingAuthority.Id}");
+            Telemetry.Telemetry.TrackTrace($"{nameof(TorrinixApplicationController)}: Creating the Intermediate Signing Authority. Name: {signingAuthority.Name}, Id: {signingAuthority.Id}");
             // The issued certificate is valid for one year and allows at most two further CA
             // levels beneath it; its subject alternative name ties it to the signing authority
             // vertex with the id taken from the request.
@@ -347,17 +347,17 @@ public sealed partial record TorrinixApplicationController
                 // partway leaves the earlier writes in place and the caller receives an exception
                 // response.
                 await TorrinixGraphClient.VertexContainer.CreateAsync(signingAuthority, cancellationToken).ConfigureAwait(false);
-                Telemetry.TrackTrace($"{nameof(TorrinixApplicationController)}: Creating the relationship between Torrinix and the Intermediate Signing Authority. Name: {signingAuthority.Name}, Id: {signingAuthority.Id}");
+                Telemetry.Telemetry.TrackTrace($"{nameof(TorrinixApplicationController)}: Creating the relationship between Torrinix and the Intermediate Signing Authority. Name: {signingAuthority.Name}, Id: {signingAuthority.Id}");
                 // The two edges share one id, so each direction of the link between this
                 // application and the signing authority refers to the same relationship.
-                var torrinixToIntermediateSigningAuthority = new Torrinix.Actors.Applications.TorrinixApplications.Edges.SigningAuthority(Guid.NewGuid(), GraphTypeExtensions.DiscriminatorForType(typeof(ISigningAuthority)), id, Id);
+                var torrinixToIntermediateSigningAuthority = new Torrinix.Actors.Applications.TorrinixApplications.Edges.SigningAuthority(Guid.NewGuid(), GraphTypeExtensions.DiscriminatorForType(typeof(SigningAuthorities.ISigningAuthority)), id, Id);
                 var intermediateSigningAuthorityToTorrinix = new Actors.SigningAuthorities.Edges.Application(torrinixToIntermediateSigningAuthority.Id, Type, id, Id);
                 await TorrinixGraphClient.Edges.AddAsync(torrinixToIntermediateSigningAuthority, intermediateSigningAuthorityToTorrinix, cancellationToken).ConfigureAwait(false);
 
-                Telemetry.TrackTrace($"{nameof(TorrinixApplicationController)}: Adding Intermediate Signing Authority's certificate.");
+                Telemetry.Telemetry.TrackTrace($"{nameof(TorrinixApplicationController)}: Adding Intermediate Signing Authority's certificate.");
                 Authentication.Certificates.Certificate signingAuthorityCertificate = intermediateCertificate.ToCertificateVertex(Guid.NewGuid());
                 await TorrinixGraphClient.VertexContainer.CreateAsync(signingAuthorityCertificate, cancellationToken).ConfigureAwait(false);
-                Telemetry.TrackTrace($"{nameof(TorrinixApplicationController)}: Adding the relationship between the Intermediate Signing Authority and the Certificate.");
+                Telemetry.Telemetry.TrackTrace($"{nameof(TorrinixApplicationController)}: Adding the relationship between the Intermediate Signing Authority and the Certificate.");
                 // As above, both directions of the certificate link reuse one edge id.
                 var certificateToSigningAuthorityCertificate = new Actors.SigningAuthorities.Edges.Certificate(Guid.NewGuid(), signingAuthorityCertificate.Type, signingAuthorityCertificate.Id, signingAuthorityCertificate.Thumbprint, signingAuthority.Id);
                 var signingAuthorityCertificateToCertificate = new Authentication.Certificates.Edges.SigningAuthority(certificateToSigningAuthorityCertificate.Id, signingAuthority.Type, signingAuthorityCertificate.Id, signingAuthority.Id);

@@ -4,21 +4,17 @@ using Torrinix.Actors.Applications.TorrinixApplications.Responses;
 using Torrinix.Actors.Companies.Support;
 using Torrinix.Actors.Companies.Support.Requests;
 using Torrinix.Actors.Edges;
-using Torrinix.Actors.Machines;
 using Torrinix.Actors.Responses;
 using Torrinix.Actors.SigningAuthorities;
 using Torrinix.Actors.Tariffs;
-using Torrinix.Actors.Tariffs.Edges;
 using Torrinix.Actors.Tariffs.Requests;
 using Torrinix.Actors.Tariffs.Responses;
 using Torrinix.Authentication.Certificates;
-using Torrinix.Authentication.Certificates.Exceptions;
 using Torrinix.Authentication.Certificates.Requests;
 using Torrinix.Authentication.Certificates.Responses;
 using Torrinix.Graph;
 using Torrinix.Graph.Vertices;
 using Torrinix.Messaging;
-using Torrinix.Principals.AccountsStore;
 using Torrinix.Principals.Edges;
 using Torrinix.Providers;
 using Torrinix.Resources;
@@ -32,7 +28,6 @@ using ApplicationController = Torrinix.Actors.Applications.ApplicationController
 using TorrinixUser = Torrinix.Principals.Users.TorrinixUser;
 using Certificate = Torrinix.Authentication.Certificates.Certificate;
 
-using Request = Torrinix.Authentication.Certificates.Requests.Request;
 
 namespace Torrinix.Actors.Applications.TorrinixApplications;
 

@@ -312,6 +312,13 @@ public sealed partial record TorrinixApplicationController
         public record CollectionRequest
             : Graph.Edges.EdgeCollectionRequest<Edges.Certificate, Authentication.Certificates.Certificate, CollectionRequest>
         {
+            /// <summary>
+            /// Restricts edges to the outgoing certificate edges of the application.
+            /// </summary>
+            internal CollectionRequest(Guid controllerId, TorrinixGraphClient torrinixGraphClient) : base(controllerId, torrinixGraphClient, e => e.Relationship == GraphTypeExtensions.DiscriminatorForType<Edges.Certificate>(), static e => (Authentication.Certificates.Certificate)e.GetVertex(), Graph.Edges.EdgeType.Out)
+            {
+            }
+
             /// <inheritdoc />
             protected override Type EqualityContract
                 => typeof(CollectionRequest);
@@ -393,6 +400,13 @@ public sealed partial record TorrinixApplicationController
             : Graph.Edges.EdgeCollectionRequest<Edges.ClientApplication, T, CollectionRequest<T>>
             where T : Vertex, ClientApplications.ITorrinixClientApplication
         {
+            /// <summary>
+            /// Restricts edges to the outgoing client application edges of the application.
+            /// </summary>
+            internal CollectionRequest(Guid controllerId, TorrinixGraphClient torrinixGraphClient, ResourceAllocator<T> allocator) : base(controllerId, torrinixGraphClient, e => e.Relationship == GraphTypeExtensions.DiscriminatorForType<Edges.ClientApplication>(), allocator, Graph.Edges.EdgeType.Out)
+            {
+            }
+
             /// <inheritdoc />
             protected override Type EqualityContract
                 => typeof(CollectionRequest<T>);
@@ -476,13 +490,8 @@ public sealed partial record TorrinixApplicationController
                     var clientApplicationDefinition
                         = new TorrinixClientApplicationDefinition(isSpa,
                             applicationName,
-                            RedirectUris: null,
-                            Components: null,
-                            ManagementNodeId: null,
-                            RequiresPartyAssociation: null,
-                            SessionDuration: null,
-                            RequiresApplicationPermissions: requiresApplicationPermissions,
-                            Role: role);
+                            requiresApplicationPermissionsType: requiresApplicationPermissions,
+                            role: role);
 
                     var request = new AddClientApplicationRequestMessage((IMessage)controller.Context.ConnectedResponse, controller.Id, clientApplicationDefinition);
                     // When a request forwarder is present, the message is forwarded and the
@@ -514,7 +523,7 @@ public sealed partial record TorrinixApplicationController
                             var graphServiceClient = await parent.torrinixGraphClient.TorrinixContext.GetGraphServiceClientAsync().ConfigureAwait(false);
 
                             // Create a new client secret for the application.
-                            var passwordCredential = new PasswordCredential
+                            var passwordCredential = new Microsoft.Graph.Models.PasswordCredential
                             {
                                 DisplayName = "TorrinixClientAppSecret",
                                 EndDateTime = DateTimeOffset.UtcNow.AddYears(1),
@@ -525,15 +534,15 @@ public sealed partial record TorrinixApplicationController
                             // id returned by the create request, and only the first page of the
                             // result is read. An appId names a single registration, so at most one
                             // match is expected.
-                            var fedAdminClient = await graphServiceClient.Applications.Request().Filter($"appId eq '{response.Result}'").GetAsync(cancellationToken);
+                            var fedAdminClient = await graphServiceClient.Applications.GetAsync(requestConfiguration => requestConfiguration.QueryParameters.Filter = $"appId eq '{response.Result}'", cancellationToken);
                             // If no registration matches, this throws NotFound even though the
                             // client application was already created. A later call for the same
                             // name then goes through the "if not exists" path again.
-                            var remotedAdminClient = fedAdminClient.CurrentPage.FirstOrDefault() ?? throw RequestException.NotFound($"Couldn't find App registration with app id {response.Result}");
+                            var remotedAdminClient = fedAdminClient.Value.FirstOrDefault() ?? throw RequestException.NotFound($"Couldn't find App registration with app id {response.Result}");
                             // The directory generates the secret value when the password is added
                             // and returns it only in this response. This is the only point where
                             // the secret text can be captured.
-                            var graphClientAppSecret = await graphServiceClient.Applications[remotedAdminClient.Id].AddPassword(passwordCredential).Request().PostAsync(cancellationToken);
+                            var graphClientAppSecret = await graphServiceClient.Applications[remotedAdminClient.Id].AddPassword.PostAsync(new Microsoft.Graph.Applications.Item.AddPassword.AddPasswordPostRequestBody { PasswordCredential = passwordCredential }, cancellationToken: cancellationToken);
                             secretText = graphClientAppSecret.SecretText;
                         }
 
@@ -639,6 +648,13 @@ public sealed partial record TorrinixApplicationController
         public partial record CollectionRequest
             : Graph.Edges.EdgeCollectionRequest<Devices.Edges.SelmelixGroup, Groups.SelmelixGroup, CollectionRequest>
         {
+            /// <summary>
+            /// Restricts edges to the Selmelix group edges of the application.
+            /// </summary>
+            internal CollectionRequest(Guid controllerId, TorrinixGraphClient torrinixGraphClient) : base(controllerId, torrinixGraphClient, e => e.Relationship == GraphTypeExtensions.DiscriminatorForType<Devices.Edges.SelmelixGroup>(), static e => (Groups.SelmelixGroup)e.GetVertex(), Graph.Edges.EdgeType.In)
+            {
+            }
+
             /// <inheritdoc />
             protected override Type EqualityContract
                 => typeof(CollectionRequest);

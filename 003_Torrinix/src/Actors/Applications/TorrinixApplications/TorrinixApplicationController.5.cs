@@ -9,34 +9,15 @@ using Torrinix.Actors.Applications.TorrinixApplications.Requests;
 using Torrinix.Actors.Companies.Support;
 using Torrinix.Actors.Configuration;
 using Torrinix.Actors.Devices.Edges;
-using Torrinix.Actors.Environments.Commands;
-using Torrinix.Actors.Environments.Configuration;
-using Torrinix.Actors.Environments.Http;
-using Torrinix.Actors.Environments.LiveData;
-using Torrinix.Actors.Environments.Package;
-using Torrinix.Actors.Environments.Policies;
-using Torrinix.Actors.Environments.Resources;
-using Torrinix.Actors.Environments.Secrets;
-using Torrinix.Actors.Environments.Services;
-using Torrinix.Actors.Environments.Tenants;
-using Torrinix.Actors.Policies.Access;
-using Torrinix.Actors.Policies.Role;
-using Torrinix.Actors.Recommendations;
 using Torrinix.Actors.Responses;
 using Torrinix.Actors.SigningAuthorities;
 using Torrinix.Actors.Tariffs;
-using Torrinix.Actors.Users.Edges;
-using Torrinix.Aspects.Logging;
 using Torrinix.Graph;
 using Torrinix.Graph.Edges;
-using Torrinix.Graph.Serialization;
-using Torrinix.Graph.Transactions;
 using Torrinix.Graph.Vertices;
 using Torrinix.Messaging;
 using Torrinix.Resources;
 using Torrinix.Telemetry;
-using Torrinix.Telemetry.Aspects;
-using Torrinix.Transactions;
 using Microsoft.Extensions.Logging;
 
 namespace Torrinix.Actors.Applications.TorrinixApplications
@@ -62,6 +43,13 @@ namespace Torrinix.Actors.Applications.TorrinixApplications
 
             public record CollectionRequest : EdgeCollectionRequest<Devices.Edges.SupportCompany, Companies.Support.SupportCompany, TorrinixApplicationController.SupportCompaniesCollectionRequestBuilder.CollectionRequest>
             {
+                /// <summary>
+                /// Restricts edges to the support company edges of the application.
+                /// </summary>
+                internal CollectionRequest(Guid controllerId, TorrinixGraphClient torrinixGraphClient) : base(controllerId, torrinixGraphClient, e => e.Relationship == GraphTypeExtensions.DiscriminatorForType<Devices.Edges.SupportCompany>(), static e => (Companies.Support.SupportCompany)e.GetVertex(), EdgeType.In)
+                {
+                }
+
                 /// <summary>
                 /// EqualityContract is pinned to this nested type so record equality compares
                 /// requests of this type only.
@@ -180,6 +168,13 @@ namespace Torrinix.Actors.Applications.TorrinixApplications
             public partial record CollectionRequest : EdgeCollectionRequest<Edge, Vertex, TorrinixApplicationController.TariffCollectionRequestBuilder.CollectionRequest>
             {
                 /// <summary>
+                /// A request over every edge of the application.
+                /// </summary>
+                internal CollectionRequest(Guid controllerId, TorrinixGraphClient torrinixGraphClient) : base(controllerId, torrinixGraphClient)
+                {
+                }
+
+                /// <summary>
                 /// EqualityContract is pinned to this nested type, as it is for the other
                 /// collection requests.
                 /// </summary>
@@ -194,6 +189,13 @@ namespace Torrinix.Actors.Applications.TorrinixApplications
             /// </summary>
             public partial record CollectionRequest : EdgeCollectionRequest<Edges.SigningAuthority, SigningAuthorities.SigningAuthority, TorrinixApplicationController.SigningAuthorityCollectionRequestBuilder.CollectionRequest>
             {
+                /// <summary>
+                /// Restricts edges to the outgoing signing authority edges of the application.
+                /// </summary>
+                internal CollectionRequest(Guid controllerId, TorrinixGraphClient torrinixGraphClient) : base(controllerId, torrinixGraphClient, e => e.Relationship == GraphTypeExtensions.DiscriminatorForType<Edges.SigningAuthority>(), static e => (SigningAuthorities.SigningAuthority)e.GetVertex(), EdgeType.Out)
+                {
+                }
+
                 /// <summary>
                 /// Adds the signing authority to the application.
                 /// </summary>

@@ -3,14 +3,12 @@ using Torrinix.Actors.Applications.TorrinixApplications.Requests;
 using Torrinix.Actors.Applications.TorrinixApplications.Responses;
 using Torrinix.Actors.Applications.Edges;
 using Torrinix.Actors.Responses;
-using Torrinix.Actors.Services.KeyVaults;
 using Torrinix.Actors.SigningAuthorities;
 using Torrinix.Actors.Tariffs;
 using Torrinix.Actors.Tariffs.Requests;
 using Torrinix.Actors.Tariffs.Responses;
 using Torrinix.Graph;
 using Torrinix.Graph.Edges;
-using Torrinix.Graph.Messaging;
 using Torrinix.Graph.Vertices;
 using Torrinix.Messaging;
 using Torrinix.Principals.Users;
@@ -350,6 +348,13 @@ namespace Torrinix.Actors.Applications.TorrinixApplications
                 EdgeCollectionRequest<ApplicationRole, T,
                     CollectionRequest<T>> where T : Vertex, ITorrinixUser
             {
+                /// <summary>
+                /// Restricts edges to the outgoing role edges of the application.
+                /// </summary>
+                internal CollectionRequest(Guid controllerId, TorrinixGraphClient torrinixGraphClient, ResourceAllocator<T> allocator) : base(controllerId, torrinixGraphClient, ApplicationController.RoleCollectionRequestBuilder.IsInRole, allocator, EdgeType.Out)
+                {
+                }
+
                 /// <inheritdoc />
                 protected override Type EqualityContract
                     => typeof(CollectionRequest<T>);

@@ -1,28 +1,14 @@
-using Torrinix.ApplicationInsights;
 using Torrinix.Authentication.Certificates;
-using Torrinix.Actors.Objects;
 using Torrinix.Actors.SigningAuthorities;
-using Torrinix.Graph.Clients;
 using Microsoft.Extensions.Options;
 using System.Security.Cryptography.X509Certificates;
 using Torrinix.Graph.Vertices;
 using Torrinix.Graph;
 using Torrinix.Messaging;
-using Torrinix.Models;
-using Torrinix.Cryptography.Extensions;
 using Torrinix.Actors;
 using Microsoft.ApplicationInsights.DataContracts;
 using Torrinix.Actors.Applications.TorrinixApplications.Requests;
 using Torrinix.Actors.Applications.TorrinixApplications.Responses;
-using Torrinix.Graph.Models.Queries;
-using Torrinix.Graph.Models;
-using Torrinix.Actors.Mixins;
-using Torrinix.Actors.SigningAuthorities.Requests;
-using Torrinix.Events;
-using Torrinix.Messaging.Events;
-using Torrinix.Extensions;
-using Torrinix.Cryptography.KeyVault;
-using Torrinix.Security.Keyvault;
 
 namespace Torrinix.Actors.Applications.TorrinixApplications;
 /// <summary>
@@ -31,9 +17,9 @@ namespace Torrinix.Actors.Applications.TorrinixApplications;
 public sealed partial record TorrinixApplicationController
 {
     /// <inheritdoc/>
-    public partial async ValueTask<CreateSigningAuthorityForPrincipalResponseMessage> OnCreateSigningAuthorityForPrincipalRequestAsync(CreateSigningAuthorityForPrincipalRequestMessage message, CancellationToken cancellationToken)
+    public async ValueTask<CreateSigningAuthorityForPrincipalResponseMessage> OnCreateSigningAuthorityForPrincipalRequestAsync(CreateSigningAuthorityForPrincipalRequestMessage message, CancellationToken cancellationToken)
     {
-        using var tracker = Torrinix.Telemetry.Telemetry.TrackOperation<TorrinixApplicationController>(operationName: nameof(OnCreateSigningAuthorityForPrincipalRequestAsync));
+        using var tracker = Torrinix.Telemetry.Telemetry.TrackOperation<TorrinixApplicationController>(operation: nameof(OnCreateSigningAuthorityForPrincipalRequestAsync));
         try
         {
             var keyVaultService = Context.GetRequiredService<IApplicationKeyVaultService>();
@@ -55,7 +41,7 @@ public sealed partial record TorrinixApplicationController
                 }
                 else
                 {
-                    Guard.Throw.ArgumentException(sa.IsRemoved == true, $"Signing Authority exists already but its certificat is absent");
+                    Guard.Throw.ArgumentException(cert is null, $"Signing Authority exists already but its certificat is absent");
                 }                
             }
 

@@ -31,6 +31,13 @@ public sealed partial record TorrinixApplicationController
             where T : Vertex, IEdgeDevice
         {
             /// <summary>
+            /// Restricts edges to the outgoing device edges of the application.
+            /// </summary>
+            internal CollectionRequest(Guid controllerId, TorrinixGraphClient torrinixGraphClient, ResourceAllocator<T> allocator) : base(controllerId, torrinixGraphClient, e => e.Relationship == GraphTypeExtensions.DiscriminatorForType<Device>(), allocator, EdgeType.Out)
+            {
+            }
+
+            /// <summary>
             /// Adds a new device to the torrinix application.
             /// </summary>
             /// <param name="identifier">Device asset identifier.</param>
@@ -39,7 +46,7 @@ public sealed partial record TorrinixApplicationController
             /// <exception cref="Torrinix.Transactions.ConcurrencyException"></exception>
             /// <exception cref="Torrinix.Streams.StreamWriteException"></exception>
             public async Task<BooleanResponseMessage> AddAsync(
-                IAssetIdentifier identifier,
+                IAddDeviceRequest identifier,
                 CancellationToken cancellationToken = default)
             {
                 // The operation is disposed when the method returns, so every path, including a
@@ -57,14 +64,14 @@ public sealed partial record TorrinixApplicationController
                     // handler acts on behalf of this controller.
                     var requestMessage = new AddDeviceRequestMessage(controller.Context.ConnectedResponse, controller.Id, identifier);
                     // When a request forwarder is set, the message is passed on to it instead of
-                    // being handled locally; otherwise OnAddDeviceRequestAsync handles it, and any
+                    // being handled locally; otherwise OnAddDeviceAsync handles it, and any
                     // exception it raises becomes a failed response through
                     // BooleanResponseMessage.ForException.
                     var responseMessage = controller.requestForwarder is not null
                         ? await controller.requestForwarder.NextAsync<AddDeviceRequestMessage, BooleanResponseMessage>(requestMessage, null, cancellationToken).ConfigureAwait(false)
                         : await controller.HandleRequestAsync<AddDeviceRequestMessage, BooleanResponseMessage>(
                             requestMessage,
-                            controller.OnAddDeviceRequestAsync,
+                            controller.OnAddDeviceAsync,
                             BooleanResponseMessage.ForException,
                             cancellationToken).ConfigureAwait(false);
 

@@ -1,11 +1,11 @@
 using Torrinix.Actors.HesApplications;
 using Torrinix.Actors.HesApplications.Requests;
 using Torrinix.Actors.Responses;
+using Torrinix.Graph.Edges;
 using Torrinix.Messaging;
 
 namespace Torrinix.Actors.Applications.TorrinixApplications
 {
-    using Vertices;
 
     public sealed partial record TorrinixApplicationController
     {
@@ -19,7 +19,7 @@ namespace Torrinix.Actors.Applications.TorrinixApplications
                 /// </summary>
                 public async Task<HesApplication> AddAsync(HesApplicationDefinition hesAppDefinition, CancellationToken cancellationToken = default)
                 {
-                    using var operation = Telemetry.TrackOperation<TorrinixApplicationController>();
+                    using var operation = Telemetry.Telemetry.TrackOperation<TorrinixApplicationController>();
                     try
                     {
                         // Runs before the controller is acquired, so a duplicate definition fails
@@ -42,16 +42,12 @@ namespace Torrinix.Actors.Applications.TorrinixApplications
                             appCompensation: hesAppDefinition.AppCompensation,
                             appType: hesAppDefinition.AppType,
                             category: hesAppDefinition.Category,
-                            creator: null,
                             developerId: hesAppDefinition.DeveloperId,
                             executionContext: hesAppDefinition.ExecutionContext,
-                            extensions: null,
                             images: hesAppDefinition.Images,
-                            isFirstParty: null,
                             localizedDescription: hesAppDefinition.LocalizedDescription,
                             permissions: hesAppDefinition.Permissions,
                             redirectUri: encodedRedirectUri,
-                            revokationTime: null,
                             roleScopes: null,
                             thumbnailImage: hesAppDefinition.ThumbnailImage);
 

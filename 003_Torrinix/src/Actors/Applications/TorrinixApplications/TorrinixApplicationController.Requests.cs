@@ -1,10 +1,7 @@
-using Torrinix.Actors.Applications.TorrinixApplications.Constants;
 using Torrinix.Actors.Applications.TorrinixApplications.Requests;
 using Torrinix.Actors.Devices;
-using Torrinix.Actors.Devices.Constants;
 using Torrinix.Actors.Devices.Edges;
 using Torrinix.Actors.Groups;
-using Torrinix.Actors.Permissions;
 using Torrinix.Actors.Responses;
 using Torrinix.Configuration;
 using Torrinix.Graph;
@@ -33,35 +30,6 @@ namespace Torrinix.Actors.Applications.TorrinixApplications
                 /// </summary>
                 protected override Type EqualityContract => typeof(CollectionRequest<T>);
 
-                /// <summary>
-                /// Add device to <see cref="TorrinixApplicationController"/> group
-                /// </summary>
-                /// <param name="request">Request to add a device to an application</param>
-                /// <param name="cancellationToken">to cancel a request</param>
-                internal async Task<bool> AddAsync(IAddDeviceRequest request, CancellationToken cancellationToken = default)
-                {
-                    using var operation  = Torrinix.Telemetry.Telemetry.TrackOperation<TorrinixApplicationController>();
-
-                    // The controller is disposed asynchronously when the method exits, after the
-                    // response has been read.
-                    await using var controller = await SafeGetControllerAsync<TorrinixApplicationController>(GetControllerAsync).ConfigureAwait(continueOnCapturedContext: false);
-                    
-                    var message = new AddDeviceRequestMessage(controller.Context.ConnectedResponse, controller.Id, request);
-
-                    // When a forwarder is set the request is passed on to it; otherwise this
-                    // controller handles the message itself, and failures become a
-                    // BooleanResponseMessage through ForException.
-                    var response = controller.requestForwarder != null
-                        ? await controller.requestForwarder.NextAsync<AddDeviceRequestMessage, BooleanResponseMessage>(message, cancellationToken: cancellationToken).ConfigureAwait(continueOnCapturedContext: false)
-                        : await controller.HandleRequestAsync(message, controller.OnAddDeviceAsync, BooleanResponseMessage.ForException, cancellationToken).ConfigureAwait(continueOnCapturedContext: false);
-
-                    // Throws on a failed response, so Result is only returned for a successful
-                    // request.
-                    response.EnsureSuccess();
-
-                    return response.Result;
-                }
-
                 internal async Task<bool> CreateDeviceForSigningAuthorityAsync(ICreateDeviceForSigningAuthorityRequest request, CancellationToken cancellationToken = default)
                 {
                     using var operation = Torrinix.Telemetry.Telemetry.TrackOperation<TorrinixApplicationController>();
@@ -70,8 +38,7 @@ namespace Torrinix.Actors.Applications.TorrinixApplications
 
                     var message = new CreateDeviceForSigningAuthorityRequestMessage(controller.Context.ConnectedResponse, controller.Id, request);
 
-                    // Unlike AddAsync, the forwarded request is given an explicit 30-second
-                    // timeout.
+                    // The forwarded request is given an explicit 30-second timeout.
                     var response = controller.requestForwarder != null
                         ? await controller.requestForwarder.NextAsync<CreateDeviceForSigningAuthorityRequestMessage, BooleanResponseMessage>(message, TimeSpan.FromSeconds(30), cancellationToken: cancellationToken).ConfigureAwait(continueOnCapturedContext: false)
                         : await controller.HandleRequestAsync(message, controller.OnCreateDeviceForSigningAuthorityRequestAsync, BooleanResponseMessage.ForException, cancellationToken).ConfigureAwait(continueOnCapturedContext: false);

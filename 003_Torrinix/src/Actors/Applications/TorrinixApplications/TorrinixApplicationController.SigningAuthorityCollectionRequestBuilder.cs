@@ -3,16 +3,14 @@ using Torrinix.Actors.Applications.TorrinixApplications.Edges;
 using Torrinix.Actors.Responses;
 using Torrinix.Authentication.Certificates;
 using Torrinix.Messaging;
-using Torrinix.Routing;
+using Torrinix.Graph.Edges;
 
 namespace Torrinix.Actors.Applications.TorrinixApplications;
 
-using Torrinix.Actors.Applications.TorrinixApplications.Messages;
 using Torrinix.Actors.Applications.TorrinixApplications.Responses;
 using Torrinix.Actors.SigningAuthorities;
 using Requests;
 using Responses;
-using Vertices;
 
 public sealed partial record TorrinixApplicationController
 {
@@ -49,7 +47,7 @@ public sealed partial record TorrinixApplicationController
                 AllocateSigningAuthorityRequest request,
                 CancellationToken cancellationToken = default)
             {
-                using var operation = Telemetry.TrackOperation<TorrinixApplicationController>();
+                using var operation = Telemetry.Telemetry.TrackOperation<TorrinixApplicationController>();
                 try
                 {
                     await using var controller = await SafeGetControllerAsync(GetControllerAsync).ConfigureAwait(false);
@@ -95,7 +93,7 @@ public sealed partial record TorrinixApplicationController
                 CreateSigningAuthorityForPrincipalRequest request,
                 CancellationToken cancellationToken = default)
             {
-                using var operation = Telemetry.TrackOperation<TorrinixApplicationController>();
+                using var operation = Telemetry.Telemetry.TrackOperation<TorrinixApplicationController>();
                 try
                 {
                     await using var controller = await SafeGetControllerAsync(GetControllerAsync).ConfigureAwait(false);
@@ -133,7 +131,7 @@ public sealed partial record TorrinixApplicationController
                 GetSigningAuthorityCertificateRequest request,
                 CancellationToken cancellationToken = default)
             {
-                using var operation = Telemetry.TrackOperation<TorrinixApplicationController>();
+                using var operation = Telemetry.Telemetry.TrackOperation<TorrinixApplicationController>();
                 try
                 {
                     await using var controller = await SafeGetControllerAsync(GetControllerAsync).ConfigureAwait(false);
@@ -167,7 +165,7 @@ public sealed partial record TorrinixApplicationController
                 RemoveSigningAuthorityRequest request,
                 CancellationToken cancellationToken = default)
             {
-                using var operation = Telemetry.TrackOperation<TorrinixApplicationController>();
+                using var operation = Telemetry.Telemetry.TrackOperation<TorrinixApplicationController>();
                 try
                 {
                     await using var controller = await SafeGetControllerAsync(GetControllerAsync).ConfigureAwait(false);

@@ -9,7 +9,6 @@ using Torrinix.Actors.Applications.ClientApplications.Edges;
 using Torrinix.Actors.Authorization;
 using Torrinix.Actors.Groups;
 using Torrinix.Actors.Responses;
-using Torrinix.Actors.Variables;
 using Torrinix.Authentication;
 using Torrinix.Authentication.Certificates;
 using Torrinix.Graph;
@@ -159,7 +158,7 @@ public sealed partial record TorrinixApplicationController : ApplicationControll
     /// </summary>
     private async ValueTask<GuidResponseMessage> OnCreateClientApplicationIfNotExistsAsync(AddClientApplicationRequestMessage message, CancellationToken cancellationToken)
     {
-        using var operation = Telemetry.Telemetry.TrackOperation<TorrinixApplicationController>(default, nameof(OnCreateClientApplicationIfNotExistsAsync));
+        using var operation = Telemetry.Telemetry.TrackOperation<TorrinixApplicationController>(operation: nameof(OnCreateClientApplicationIfNotExistsAsync));
 
         try
         {
@@ -199,7 +198,7 @@ public sealed partial record TorrinixApplicationController : ApplicationControll
             // Same paired pattern for the link between this application and the new client
             // application: the reverse edge reuses edge.Id.
             var edge = new ClientApplication(Guid.NewGuid(), GraphTypeExtensions.DiscriminatorForType<ITorrinixClientApplication>(), clientApplicationId, Id);
-            var spApplicationEdge = new TorrinixApplication(edge.Id, Type, clientApplicationId, Id);
+            var spApplicationEdge = new ClientApplications.Edges.TorrinixApplication(edge.Id, Type, clientApplicationId, Id);
             await TorrinixGraphClient.Edges.AddAsync(edge, spApplicationEdge, cancellationToken).ConfigureAwait(false);
 
             return new GuidResponseMessage(message, clientApplicationId);
@@ -217,7 +216,7 @@ public sealed partial record TorrinixApplicationController : ApplicationControll
     /// </summary>
     private async ValueTask<BooleanResponseMessage> OnAddSelmelixGroupAsync(AddSelmelixGroupRequestMessage message, CancellationToken cancellationToken)
     {
-        using var operation = Telemetry.Telemetry.TrackOperation<TorrinixApplicationController>(default, nameof(OnAddSelmelixGroupAsync));
+        using var operation = Telemetry.Telemetry.TrackOperation<TorrinixApplicationController>(operation: nameof(OnAddSelmelixGroupAsync));
 
         try
         {

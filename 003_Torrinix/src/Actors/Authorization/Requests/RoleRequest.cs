@@ -9,6 +9,7 @@ using System.Xml;
 using System.Xml.Serialization;
 using Torrinix.Actors.Authorization;
 using Torrinix.Graph;
+using Torrinix.Actors.Requests;
 namespace Torrinix.Actors.Authorization.Requests;
 /// <summary>
 /// RoleRequest

@@ -94,9 +94,9 @@ public sealed record AddSelmelixDeviceRequest
 
 
   public async ValueTask WriteXmlElementsAsync(XmlWriter writer) {
-    await writer.WriteGuidToElementAsync("deviceId", defaultPrefix: null, ns: null, DeviceId).ConfigureAwait(false);
-    await writer.WriteStringToElementAsync("lFDI", defaultPrefix: null, ns: null, LFDI).ConfigureAwait(false);
-    await writer.SafeWriteObjectArrayToElementAsync("mirrorUsagePoints", defaultPrefix: null, ns: null, MirrorUsagePoints).ConfigureAwait(false);
+    await writer.WriteGuidToElementAsync("deviceId", null, null, DeviceId).ConfigureAwait(false);
+    await writer.WriteStringToElementAsync("lFDI", null, null, LFDI).ConfigureAwait(false);
+    await writer.SafeWriteObjectArrayToElementAsync("mirrorUsagePoints", null, null, MirrorUsagePoints).ConfigureAwait(false);
   }
 
 

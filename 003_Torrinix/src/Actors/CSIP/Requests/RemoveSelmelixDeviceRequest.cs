@@ -88,7 +88,7 @@ public sealed record RemoveSelmelixDeviceRequest
   public async ValueTask WriteXmlElementsAsync(XmlWriter writer) {
     // No namespace is given, so the child element falls under the namespace declared on the start
     // element.
-    await writer.WriteGuidToElementAsync("deviceId", defaultPrefix: null, ns: null, DeviceId).ConfigureAwait(false);
+    await writer.WriteGuidToElementAsync("deviceId", null, null, DeviceId).ConfigureAwait(false);
   }
 
 

@@ -18,7 +18,6 @@ using Torrinix.Actors.Devices;
 using Torrinix.Actors.Devices.Selmelix;
 using Torrinix.Actors.Devices.Edges;
 using Torrinix.Actors.Responses;
-using Torrinix.Environments;
 using Torrinix.Graph;
 using Torrinix.Graph.Edges;
 using Torrinix.Graph.Requests;
@@ -448,13 +447,19 @@ namespace Torrinix.Actors.Companies.Support
 			}
 
 			public CollectionRequest<Devices.Selmelix.SelmelixDevice> Request() =>
-				new(controllerId, torrinixGraphClient, SelmelixDeviceJsonSerializer.GetSelmelixDevice);
+				new(controllerId, torrinixGraphClient, Devices.Selmelix.SelmelixDeviceJsonSerializer.GetSelmelixDevice);
 
 			internal CollectionRequest<SelmelixDeviceController> Controller() =>
-				new(controllerId, torrinixGraphClient, SelmelixDeviceJsonSerializer.GetSelmelixDeviceController);
+				new(controllerId, torrinixGraphClient, Devices.Selmelix.SelmelixDeviceJsonSerializer.GetSelmelixDeviceController);
 
 			public partial record CollectionRequest<T> : EdgeCollectionRequest<Edges.SelmelixDevice, T, CollectionRequest<T>> where T : Vertex, IEdgeDevice
 			{
+				internal CollectionRequest(Guid controllerId, TorrinixGraphClient torrinixGraphClient, ResourceAllocator<T> allocator)
+					: base(controllerId, torrinixGraphClient, allocator) { }
+
+				internal CollectionRequest(Guid controllerId, TorrinixGraphClient torrinixGraphClient, ResourceAllocator<T> allocator, Expression<Func<Edges.SelmelixDevice, bool>> edgeExpression)
+					: base(controllerId, torrinixGraphClient, allocator, edgeExpression) { }
+
 				/// <summary>
 				/// The target type is checked to be concrete before its discriminator filters
 				/// edges; a vertex that does not cast to the type fails verification.
@@ -653,6 +658,12 @@ namespace Torrinix.Actors.Companies.Support
 
 			public partial record CollectionRequest<T> : EdgeCollectionRequest<ActorRole, T, CollectionRequest<T>> where T : Vertex, ITorrinixPrincipal
 			{
+				internal CollectionRequest(Guid controllerId, TorrinixGraphClient torrinixGraphClient, ResourceAllocator<T> allocator)
+					: base(controllerId, torrinixGraphClient, allocator) { }
+
+				internal CollectionRequest(Guid controllerId, TorrinixGraphClient torrinixGraphClient, ResourceAllocator<T> allocator, Expression<Func<ActorRole, bool>> edgeExpression)
+					: base(controllerId, torrinixGraphClient, allocator, edgeExpression) { }
+
 				public CollectionRequest<TOut> OfType<TOut>() where TOut : TorrinixPrincipal =>
 					new(ControllerId,
 						TorrinixGraphClient,
@@ -952,7 +963,7 @@ namespace Torrinix.Actors.Companies.Support
 					{
 						// The default flag is set both in the configuration and on the definition,
 						// so either check sees the company as default.
-						var configuration = new SupportCompanyConfiguration(id: Guid.NewGuid(), isDefault: true, name: DefaultSupportCompanyName);
+						var configuration = new SupportCompanyConfiguration(id: Guid.NewGuid(), isInstalled: true, isDefault: true, name: DefaultSupportCompanyName);
 
 						var definition = new SupportCompanyDefinition(name: DefaultSupportCompanyName)
 						{

@@ -1,3 +1,5 @@
+using Torrinix.Actors.Configuration;
+
 namespace Torrinix.Actors.Companies.Support;
 
 /// <summary>

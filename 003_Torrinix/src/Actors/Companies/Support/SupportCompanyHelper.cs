@@ -7,7 +7,7 @@ internal static class SupportCompanyHelper
     /// of another type, or a Configuration that is not a SupportCompanyConfiguration, throws
     /// InvalidCastException.
     /// </summary>
-    internal static SupportCompany SetIsDefaultInConfiguration( ISupportCompany supportCompany )
+    internal static SupportCompany SetIsDefaultInConfiguration( this ISupportCompany supportCompany )
     {
         // With no configuration there is nothing to sync, so the company is returned unchanged.
         if (supportCompany.Configuration == null)

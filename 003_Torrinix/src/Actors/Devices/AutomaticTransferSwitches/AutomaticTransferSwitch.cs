@@ -6,9 +6,7 @@ using System.Xml;
 using System.Xml.Serialization;
 using Torrinix.Actors.Configuration;
 using Torrinix.Text.Json;
-using Torrinix.Xml.Serialization;
 using Torrinix.Graph;
-using Torrinix.Graph.Conventions;
 using Torrinix.Graph.Edges;
 using Torrinix.Graph.Vertices;
 

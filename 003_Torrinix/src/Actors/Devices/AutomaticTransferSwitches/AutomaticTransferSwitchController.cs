@@ -5,7 +5,6 @@ using System.Xml.Serialization;
 using Torrinix.Actors.Configuration;
 using Torrinix.Text.Json;
 using Torrinix.Graph;
-using Torrinix.Graph.Conventions;
 
 namespace Torrinix.Actors.Devices.AutomaticTransferSwitches
 {

@@ -1,7 +1,6 @@
 using System.Runtime.CompilerServices;
 using System.Xml;
 using System.Xml.Serialization;
-using Torrinix.Xml.Serialization;
 
 namespace Torrinix.Actors.Devices.AutomaticTransferSwitches;
 

@@ -9,7 +9,6 @@ using System.Xml.Serialization;
 using System.Text.Json.Serialization;
 using Torrinix.Graph.Edges;
 using Torrinix.Text.Json;
-using Torrinix.Xml.Serialization;
 
 namespace Torrinix.Actors.Devices.Edges;
 
@@ -17,7 +16,7 @@ namespace Torrinix.Actors.Devices.Edges;
 /// The XML type name and namespace must match the element name written in ToXmlAsync so that
 /// reading and writing round-trip.
 /// </summary>
-[XmlType(TypeName = "SelmelixDevice", Namespace = XmlAnnotationPrefix.Namespace2030_5)]
+[XmlType(TypeName = "SelmelixDevice", Namespace = "urn:ieee:std:2030.5:ns")]
 public sealed record SelmelixDevice : EdgeIn, ISelmelixDevice
 {
     /// <summary>
@@ -54,7 +53,7 @@ public sealed record SelmelixDevice : EdgeIn, ISelmelixDevice
     /// </summary>
     public override async ValueTask ToXmlAsync(XmlWriter writer)
     {
-        await writer.WriteStartElementAsync(null, "SelmelixDevice", XmlAnnotationPrefix.Namespace2030_5).ConfigureAwait(false);
+        await writer.WriteStartElementAsync(null, "SelmelixDevice", "urn:ieee:std:2030.5:ns").ConfigureAwait(false);
         await WriteXmlAttributesAsync(writer).ConfigureAwait(false);
         await WriteXmlElementsAsync(writer).ConfigureAwait(false);
         await writer.WriteEndElementAsync().ConfigureAwait(false);
@@ -144,21 +143,21 @@ public static class SelmelixDeviceXmlSerializer
 {
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static SelmelixDevice GetSelmelixDeviceFromElement(this XmlElement xmlElement, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-        => new(xmlElement, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", XmlAnnotationPrefix.Namespace2030_5));
+        => new(xmlElement, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"));
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static SelmelixDevice GetSelmelixDeviceFromElement(this XmlElement xmlElement,  string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-        => xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", XmlAnnotationPrefix.Namespace2030_5), GetSelmelixDeviceFromElement);
+        => xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetSelmelixDeviceFromElement);
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static SelmelixDevice? TryGetSelmelixDeviceFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-        => xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", XmlAnnotationPrefix.Namespace2030_5), GetSelmelixDeviceFromElement);
+        => xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetSelmelixDeviceFromElement);
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<SelmelixDevice> GetSelmelixDeviceArrayFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-        => xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", XmlAnnotationPrefix.Namespace2030_5), GetSelmelixDeviceFromElement);
+        => xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetSelmelixDeviceFromElement);
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<SelmelixDevice>? TryGetSelmelixDeviceArrayFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-        => xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", XmlAnnotationPrefix.Namespace2030_5), GetSelmelixDeviceFromElement);
+        => xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetSelmelixDeviceFromElement);
 }

@@ -8,7 +8,6 @@ using System.Xml.Serialization;
 using System.Text.Json.Serialization;
 using Torrinix.Graph.Edges;
 using Torrinix.Text.Json;
-using Torrinix.Xml.Serialization;
 
 namespace Torrinix.Actors.Devices.Edges;
 
@@ -16,7 +15,7 @@ namespace Torrinix.Actors.Devices.Edges;
 /// The XML type name and namespace must match the element name written in ToXmlAsync so that
 /// reading and writing round-trip.
 /// </summary>
-[XmlType(TypeName = "TorrinixApplication", Namespace = XmlAnnotationPrefix.Namespace2030_5)]
+[XmlType(TypeName = "TorrinixApplication", Namespace = "urn:ieee:std:2030.5:ns")]
 public sealed record TorrinixApplication : EdgeIn, ITorrinixApplication
 {
     /// <summary>
@@ -49,7 +48,7 @@ public sealed record TorrinixApplication : EdgeIn, ITorrinixApplication
     /// </summary>
     public override async ValueTask ToXmlAsync(XmlWriter writer)
     {
-        await writer.WriteStartElementAsync(null, "TorrinixApplication", XmlAnnotationPrefix.Namespace2030_5).ConfigureAwait(false);
+        await writer.WriteStartElementAsync(null, "TorrinixApplication", "urn:ieee:std:2030.5:ns").ConfigureAwait(false);
         await WriteXmlAttributesAsync(writer).ConfigureAwait(false);
         await WriteXmlElementsAsync(writer).ConfigureAwait(false);
         await writer.WriteEndElementAsync().ConfigureAwait(false);

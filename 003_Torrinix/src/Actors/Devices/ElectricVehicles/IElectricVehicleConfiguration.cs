@@ -4,7 +4,7 @@ using System.Text.Json.Serialization;
 using Torrinix.Actors.Configuration;
 using Torrinix.Graph;
 
-[ConfigurableComponentType(configurationItemName: ConfigurableComponentType.EV)]
+[ConfigurableComponentType(type: ConfigurableComponentType.EV)]
 public partial interface IElectricVehicleConfiguration : IComponentConfiguration
 {
     /// <summary>

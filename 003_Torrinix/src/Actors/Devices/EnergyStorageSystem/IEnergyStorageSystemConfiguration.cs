@@ -4,7 +4,7 @@ using System.Text.Json.Serialization;
 
 namespace Torrinix.Actors.Devices.EnergyStorageSystem;
 
-[ConfigurableComponentType(configurationItemName: ConfigurableComponentType.ESS)]
+[ConfigurableComponentType(type: ConfigurableComponentType.ESS)]
 public partial interface IEnergyStorageSystemConfiguration : IComponentConfiguration
 {
     /// <summary>

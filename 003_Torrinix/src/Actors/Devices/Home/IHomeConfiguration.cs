@@ -4,7 +4,7 @@ using Torrinix.Actors.Configuration;
 using Torrinix.Graph;
 using System.Text.Json.Serialization;
 
-[ConfigurableComponentType(configurationItemName: ConfigurableComponentType.Home)]
+[ConfigurableComponentType(type: ConfigurableComponentType.Home)]
 public partial interface IHomeConfiguration : IComponentConfiguration
 {
     /// <summary>

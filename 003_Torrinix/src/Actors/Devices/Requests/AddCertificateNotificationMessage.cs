@@ -8,7 +8,6 @@ using System.Xml.Serialization;
 using Torrinix.Messaging;
 using Torrinix.Text.Json;
 using System.Text.Json;
-using Torrinix.XML;
 
 using System.Xml;
 using System.Xml.Schema;

@@ -10,7 +10,6 @@ using System.Collections.Generic;
 using System.Text.Json.Serialization;
 using System.Xml.Schema;
 using System.Linq;
-using Torrinix.XML;
 using System.Xml.Schema;
 using System.Text.Json.Nodes;
 using System.Runtime.CompilerServices;
@@ -18,9 +17,7 @@ using Microsoft.Extensions.Options;
 using Microsoft.Extensions.Primitives;
 using Microsoft.ApplicationInsights.Channel;
 using System.Collections.Generic;
-using Torrinix.Authentication.Devices.Providers;
 using System.Xml.Serialization;
-using Torrinix.Authentication.Providers;
 
 namespace Torrinix.Actors.Devices.Requests;
 

@@ -9,16 +9,13 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text.Json;
 using System.Xml.Serialization;
-using Torrinix.XML;
 using Torrinix.Text.Json;
 using Microsoft.Extensions.Options;
 using Microsoft.Extensions.Primitives;
 using System.Xml;
 using Microsoft.ApplicationInsights.Channel;
 using System.Collections.Generic;
-using Torrinix.Authentication.Devices.Providers;
 using System.Xml.Schema;
-using Torrinix.Authentication.Providers;
 
 namespace Torrinix.Actors.Devices.Requests;
 
@@ -40,7 +37,7 @@ public static class AddCertificateRequestMessageXmlSerializer
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static AddCertificateRequestMessage GetAddCertificateRequestMessageFromElement(this XmlElement xmlElement, string defaultPrefix = "ns", XmlNamespaceManager? nsmgr  = null)
     {            
-        var tmp = new AddCertificateRequestMessage(xmlElement, defaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", defaultNamespace: "urn:ieee:std:2030.5:ns"));
+        var tmp = new AddCertificateRequestMessage(xmlElement, defaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"));
         return tmp;
     }
 
@@ -59,7 +56,7 @@ public static class AddCertificateRequestMessageXmlSerializer
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static AddCertificateRequestMessage GetAddCertificateRequestMessageFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix = "ns", XmlNamespaceManager? nsmgr = null)
     {
-        return xmlElement.GetObjectFromElement(propertyName, defaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", defaultNamespace: "urn:ieee:std:2030.5:ns"), allocator: GetAddCertificateRequestMessageFromElement);
+        return xmlElement.GetObjectFromElement(propertyName, defaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), allocator: GetAddCertificateRequestMessageFromElement);
     }
 
 
@@ -77,7 +74,7 @@ public static class AddCertificateRequestMessageXmlSerializer
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static AddCertificateRequestMessage? TryGetAddCertificateRequestMessageFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix = "ns", XmlNamespaceManager? nsmgr = null)
     {
-        return xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", defaultNamespace: "urn:ieee:std:2030.5:ns"), allocator: GetAddCertificateRequestMessageFromElement);
+        return xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), allocator: GetAddCertificateRequestMessageFromElement);
     }
 
     /// <summary>
@@ -94,7 +91,7 @@ public static class AddCertificateRequestMessageXmlSerializer
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<AddCertificateRequestMessage> GetAddCertificateRequestMessageArrayFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix = "ns", XmlNamespaceManager? nsmgr = null)
     {
-        return xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", defaultNamespace: "urn:ieee:std:2030.5:ns"), allocator: GetAddCertificateRequestMessageFromElement);
+        return xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), allocator: GetAddCertificateRequestMessageFromElement);
     }
 
 
@@ -112,7 +109,7 @@ public static class AddCertificateRequestMessageXmlSerializer
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<AddCertificateRequestMessage>? TryGetAddCertificateRequestMessageArrayFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix = "ns", XmlNamespaceManager? nsmgr = null)
     {
-        return xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", defaultNamespace: "urn:ieee:std:2030.5:ns"), allocator: GetAddCertificateRequestMessageFromElement);
+        return xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), allocator: GetAddCertificateRequestMessageFromElement);
     }
 
 }

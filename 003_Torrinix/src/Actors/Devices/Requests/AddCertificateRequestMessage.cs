@@ -9,7 +9,6 @@ using Torrinix.Authentication.Certificates;
 using Torrinix.Messaging;
 using Torrinix.Text.Json;
 using System.Text.Json;
-using Torrinix.XML;
 
 using System.Xml;
 using System.Xml.Schema;
@@ -43,7 +42,7 @@ public sealed record AddCertificateRequestMessage : RequestMessage<ICertificate>
 
 
     internal AddCertificateRequestMessage(JsonElement json) : base(json.GetCertificate("request"), json) { }
-    internal AddCertificateRequestMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr) : base(xmlElement.GetCertificateFromElement("request",nsmgr: nsmgr), xmlElement: xmlElement, defaultPrefix: defaultPrefix, nsmgr: nsmgr) { }
+    internal AddCertificateRequestMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr) : base(xmlElement.GetCertificateFromElement("request",nsmgr: nsmgr), xmlElement: xmlElement, defaultPrefix, nsmgr: nsmgr) { }
 
     public override void ToJson(Utf8JsonWriter writer)
     {

@@ -8,12 +8,8 @@ using System.Runtime.CompilerServices;
 using System.Collections.Generic;
 using System.Collections.Immutable;
 using Torrinix.Messaging;
-using Torrinix.Enumerations;
-using Torrinix.Collections;
 using Torrinix.Graph;
 using Torrinix.Text.Json;
-using Torrinix.Xml.Serialization;
-using Torrinix.Math.Numerics;
 
 #nullable enable
 
@@ -47,7 +43,7 @@ public static class DeviceEchoNotificationMessageXmlSerializer
     /// <param name="defaultPrefix">The default namespace prefix.</param>
     /// <param name="nsmgr">The namespace manager.</param>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static global::Torrinix.Actors.Devices.Requests.DeviceEchoNotificationMessage GetDeviceEchoNotificationMessageFromElement(this System.Xml.XmlElement xmlElement, string propertyName, string? defaultPrefix = default, System.Xml.XmlNamespaceManager? nsmgr = default) { return Torrinix.Xml.Serialization.XmlElementExtensions.GetObjectFromElement(xmlElement, propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), static (xmlElement, defaultPrefix, nsmgr) => GetDeviceEchoNotificationMessageFromElement(xmlElement, defaultPrefix, nsmgr)); }
+    public static global::Torrinix.Actors.Devices.Requests.DeviceEchoNotificationMessage GetDeviceEchoNotificationMessageFromElement(this System.Xml.XmlElement xmlElement, string propertyName, string? defaultPrefix = default, System.Xml.XmlNamespaceManager? nsmgr = default) { return System.Xml.Serialization.XmlElementExtensions.GetObjectFromElement(xmlElement, propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), static (xmlElement, defaultPrefix, nsmgr) => GetDeviceEchoNotificationMessageFromElement(xmlElement, defaultPrefix, nsmgr)); }
 
     /// <summary>
     /// Gets a <see cref="global::Torrinix.Actors.Devices.Requests.DeviceEchoNotificationMessage"/> from the specified child <paramref name="propertyName"/>.
@@ -58,7 +54,7 @@ public static class DeviceEchoNotificationMessageXmlSerializer
     /// <param name="defaultPrefix">The default namespace prefix.</param>
     /// <param name="nsmgr">The namespace manager.</param>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static global::Torrinix.Actors.Devices.Requests.DeviceEchoNotificationMessage? TryGetDeviceEchoNotificationMessageFromElement(this System.Xml.XmlElement xmlElement, string propertyName, string? defaultPrefix = default, System.Xml.XmlNamespaceManager? nsmgr = default) { return Torrinix.Xml.Serialization.XmlElementExtensions.TryGetObjectFromElement(xmlElement, propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), static (xmlElement, defaultPrefix, nsmgr) => GetDeviceEchoNotificationMessageFromElement(xmlElement, defaultPrefix, nsmgr)); }
+    public static global::Torrinix.Actors.Devices.Requests.DeviceEchoNotificationMessage? TryGetDeviceEchoNotificationMessageFromElement(this System.Xml.XmlElement xmlElement, string propertyName, string? defaultPrefix = default, System.Xml.XmlNamespaceManager? nsmgr = default) { return System.Xml.Serialization.XmlElementExtensions.TryGetObjectFromElement(xmlElement, propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), static (xmlElement, defaultPrefix, nsmgr) => GetDeviceEchoNotificationMessageFromElement(xmlElement, defaultPrefix, nsmgr)); }
 
     /// <summary>
     /// Gets an <see cref="global::System.Collections.Generic.IReadOnlyList{T}"/> from the specified child <paramref name="propertyName"/>.
@@ -69,7 +65,7 @@ public static class DeviceEchoNotificationMessageXmlSerializer
     /// <param name="defaultPrefix">The default namespace prefix.</param>
     /// <param name="nsmgr">The namespace manager.</param>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static global::System.Collections.Generic.IReadOnlyList<global::Torrinix.Actors.Devices.Requests.DeviceEchoNotificationMessage> GetDeviceEchoNotificationMessageArrayFromElement(this System.Xml.XmlElement xmlElement, string propertyName, string? defaultPrefix = default, System.Xml.XmlNamespaceManager? nsmgr = default) { return Torrinix.Xml.Serialization.XmlElementExtensions.GetObjectArrayFromElement(xmlElement, propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), static (xmlElement, defaultPrefix, nsmgr) => GetDeviceEchoNotificationMessageFromElement(xmlElement, defaultPrefix, nsmgr)); }
+    public static global::System.Collections.Generic.IReadOnlyList<global::Torrinix.Actors.Devices.Requests.DeviceEchoNotificationMessage> GetDeviceEchoNotificationMessageArrayFromElement(this System.Xml.XmlElement xmlElement, string propertyName, string? defaultPrefix = default, System.Xml.XmlNamespaceManager? nsmgr = default) { return System.Xml.Serialization.XmlElementExtensions.GetObjectArrayFromElement(xmlElement, propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), static (xmlElement, defaultPrefix, nsmgr) => GetDeviceEchoNotificationMessageFromElement(xmlElement, defaultPrefix, nsmgr)); }
 
     /// <summary>
     /// Gets an <see cref="global::System.Collections.Generic.IReadOnlyList{T}"/> from the specified child <paramref name="propertyName"/>.
@@ -80,7 +76,7 @@ public static class DeviceEchoNotificationMessageXmlSerializer
     /// <param name="defaultPrefix">The default namespace prefix.</param>
     /// <param name="nsmgr">The namespace manager.</param>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static global::System.Collections.Generic.IReadOnlyList<global::Torrinix.Actors.Devices.Requests.DeviceEchoNotificationMessage>? TryGetDeviceEchoNotificationMessageArrayFromElement(this System.Xml.XmlElement xmlElement, string propertyName, string? defaultPrefix = default, System.Xml.XmlNamespaceManager? nsmgr = default) { return Torrinix.Xml.Serialization.XmlElementExtensions.TryGetObjectArrayFromElement(xmlElement, propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), static (xmlElement, defaultPrefix, nsmgr) => GetDeviceEchoNotificationMessageFromElement(xmlElement, defaultPrefix, nsmgr)); }
+    public static global::System.Collections.Generic.IReadOnlyList<global::Torrinix.Actors.Devices.Requests.DeviceEchoNotificationMessage>? TryGetDeviceEchoNotificationMessageArrayFromElement(this System.Xml.XmlElement xmlElement, string propertyName, string? defaultPrefix = default, System.Xml.XmlNamespaceManager? nsmgr = default) { return System.Xml.Serialization.XmlElementExtensions.TryGetObjectArrayFromElement(xmlElement, propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), static (xmlElement, defaultPrefix, nsmgr) => GetDeviceEchoNotificationMessageFromElement(xmlElement, defaultPrefix, nsmgr)); }
 }
 #pragma warning restore 219, 112
 

@@ -9,12 +9,8 @@ using System.Xml.Serialization;
 using System.Runtime.CompilerServices;
 using System.Collections.Immutable;
 using Torrinix.Messaging;
-using Torrinix.Enumerations;
-using Torrinix.Collections;
 using Torrinix.Graph;
 using Torrinix.Text.Json;
-using Torrinix.Xml.Serialization;
-using Torrinix.Math.Numerics;
 
 #nullable enable
 
@@ -24,7 +20,7 @@ using Torrinix.Math.Numerics;
 /// Represents a message for requesting configuration data from a device.
 /// </summary>
 [global::System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:ieee:std:2030.5:ns", TypeName = "GetConfigurationRequestMessage")]
-public sealed record GetConfigurationRequestMessage : global::Torrinix.Messaging.RequestMessage<global::Torrinix.Actors.Devices.IConfigurationRequest>, IGetConfigurationRequestMessage
+public sealed record GetConfigurationRequestMessage : global::Torrinix.Messaging.RequestMessage<global::Torrinix.Actors.Devices.Requests.IConfigurationRequest>, IGetConfigurationRequestMessage
 {
     /// <summary>
     /// Equality includes the runtime type, so this record never compares equal to another request
@@ -42,7 +38,7 @@ public sealed record GetConfigurationRequestMessage : global::Torrinix.Messaging
     public GetConfigurationRequestMessage(
         global::Torrinix.Messaging.IMessage correlation,
         System.Guid actorId,
-        Torrinix.Actors.Devices.IConfigurationRequest request,
+        Torrinix.Actors.Devices.Requests.IConfigurationRequest request,
         global::Torrinix.Messaging.RequestSource? source = default)
         : base(
         correlation,
@@ -146,7 +142,7 @@ public sealed record GetConfigurationRequestMessage : global::Torrinix.Messaging
     {
         // The reference check is a shortcut; otherwise the base comparison decides, and that
         // comparison also checks EqualityContract.
-        return (object)this == other || base.Equals((global::Torrinix.Messaging.RequestMessage<global::Torrinix.Actors.Devices.IConfigurationRequest>?)other);
+        return (object)this == other || base.Equals((global::Torrinix.Messaging.RequestMessage<global::Torrinix.Actors.Devices.Requests.IConfigurationRequest>?)other);
     }
 
     /// <summary>

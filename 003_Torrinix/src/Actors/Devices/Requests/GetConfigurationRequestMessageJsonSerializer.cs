@@ -7,12 +7,8 @@ using System.Runtime.CompilerServices;
 using System.Collections.Generic;
 using System.Collections.Immutable;
 using Torrinix.Messaging;
-using Torrinix.Enumerations;
-using Torrinix.Collections;
 using Torrinix.Graph;
 using Torrinix.Text.Json;
-using Torrinix.Xml.Serialization;
-using Torrinix.Math.Numerics;
 
 #nullable enable
 

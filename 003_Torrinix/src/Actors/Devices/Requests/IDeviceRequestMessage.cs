@@ -1,9 +1,15 @@
 using Torrinix.Graph;
 using Torrinix.Messaging;
-using Torrinix.Graph.Binary;
 using System.Text.Json.Serialization;
 
 namespace Torrinix.Actors.Devices.Requests;
+
+/// <summary>
+/// A request message that is forwarded to the device itself.
+/// </summary>
+public interface IDeviceRequestMessage : IRequestMessage
+{
+}
 
 /// <summary>
 /// T must be graph serializable so the wrapped request can travel with the message.

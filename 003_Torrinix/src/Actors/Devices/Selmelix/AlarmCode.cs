@@ -5,13 +5,9 @@ using System.Text;
 using System.Threading.Tasks;
 using System.Xml;
 using System.Xml.Serialization;
-using Torrinix.IO.Extensions;
 using System.Text.Json.Serialization;
 using System.Text.Json;
-using System.Text.Json.Encodings;
-using System.Text.Json.Encodings.Extensions;
 using Torrinix.Text.Json;
-using Torrinix.Text.Json.Extensions;
 
 namespace Torrinix.Actors.Devices.Selmelix;
 

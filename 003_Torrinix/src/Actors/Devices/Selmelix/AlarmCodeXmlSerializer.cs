@@ -5,15 +5,10 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Xml;
 using System.Xml.Serialization;
-using Torrinix.IO.Extensions;
 using System.Net.Http;
-using Torrinix.Net.Http.Extensions;
 using System.Text.Json.Serialization;
 using System.Text.Json;
-using System.Text.Json.Encodings;
-using System.Text.Json.Encodings.Extensions;
 using Torrinix.Text.Json;
-using Torrinix.Text.Json.Extensions;
 
 namespace Torrinix.Actors.Devices.Selmelix;
 

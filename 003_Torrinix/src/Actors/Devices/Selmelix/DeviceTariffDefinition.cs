@@ -99,9 +99,9 @@ namespace Torrinix.Actors.Devices.Selmelix
 
         public async ValueTask WriteXmlElementsAsync(XmlWriter writer)
         {
-            await writer.WriteStringToElementAsync(prefix: default, propertyName: "name", defaultPrefix: default, value: TariffName).ConfigureAwait(false);
-            await writer.SafeWriteStringToElementAsync(prefix: default, propertyName: "tariff", defaultPrefix: default, value: TariffStructure).ConfigureAwait(false);
-            await writer.WriteStringToElementAsync(prefix: default, propertyName: "utility", defaultPrefix: default, value: Utility).ConfigureAwait(false);
+            await writer.WriteStringToElementAsync("name", default, default, TariffName).ConfigureAwait(false);
+            await writer.SafeWriteStringToElementAsync("tariff", default, default, TariffStructure).ConfigureAwait(false);
+            await writer.WriteStringToElementAsync("utility", default, default, Utility).ConfigureAwait(false);
         }
 
         [JsonPropertyName("name")]

@@ -18,7 +18,7 @@ namespace Torrinix.Actors.Devices.Selmelix
         /// </summary>
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public static DeviceTariffDefinition GetDeviceTariffDefinitionFromElement(this XmlElement xmlElement, string? defaultPrefix = default, XmlNamespaceManager? nsmgr = default)
-            => new DeviceTariffDefinition(xmlElement, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? XmlSerializationExtensions.DefaultNamespaceManager(xmlElement, prefix: "ns", "urn:ieee:std:2030.5:ns"));
+            => new DeviceTariffDefinition(xmlElement, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? XmlSerializationExtensions.DefaultNamespaceManager(xmlElement, "ns", "urn:ieee:std:2030.5:ns"));
 
         /// <summary>
         /// Reads a named child element. The prefix and namespace manager chosen here are also
@@ -26,11 +26,11 @@ namespace Torrinix.Actors.Devices.Selmelix
         /// </summary>
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public static DeviceTariffDefinition GetDeviceTariffDefinitionFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = default, XmlNamespaceManager? nsmgr = default)
-            => xmlElement.GetObjectFromElement<DeviceTariffDefinition>(propertyName: propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? XmlSerializationExtensions.DefaultNamespaceManager(xmlElement, prefix: "ns", "urn:ieee:std:2030.5:ns"), GetDeviceTariffDefinitionFromElement);
+            => xmlElement.GetObjectFromElement<DeviceTariffDefinition>(propertyName: propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? XmlSerializationExtensions.DefaultNamespaceManager(xmlElement, "ns", "urn:ieee:std:2030.5:ns"), GetDeviceTariffDefinitionFromElement);
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public static DeviceTariffDefinition? TryGetDeviceTariffDefinitionFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = default, XmlNamespaceManager? nsmgr = default)
-            => xmlElement.TryGetObjectFromElement<DeviceTariffDefinition>(propertyName: propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? XmlSerializationExtensions.DefaultNamespaceManager(xmlElement, prefix: "ns", "urn:ieee:std:2030.5:ns"), GetDeviceTariffDefinitionFromElement);
+            => xmlElement.TryGetObjectFromElement<DeviceTariffDefinition>(propertyName: propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? XmlSerializationExtensions.DefaultNamespaceManager(xmlElement, "ns", "urn:ieee:std:2030.5:ns"), GetDeviceTariffDefinitionFromElement);
 
         /// <summary>
         /// Both array forms build each item with GetDeviceTariffDefinitionFromElement, so they
@@ -38,10 +38,10 @@ namespace Torrinix.Actors.Devices.Selmelix
         /// </summary>
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public static IReadOnlyList<DeviceTariffDefinition> GetDeviceTariffDefinitionArrayFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = default, XmlNamespaceManager? nsmgr = default)
-            => xmlElement.GetObjectArrayFromElement<DeviceTariffDefinition>(propertyName: propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? XmlSerializationExtensions.DefaultNamespaceManager(xmlElement, prefix: "ns", "urn:ieee:std:2030.5:ns"), GetDeviceTariffDefinitionFromElement);
+            => xmlElement.GetObjectArrayFromElement<DeviceTariffDefinition>(propertyName: propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? XmlSerializationExtensions.DefaultNamespaceManager(xmlElement, "ns", "urn:ieee:std:2030.5:ns"), GetDeviceTariffDefinitionFromElement);
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public static IReadOnlyList<DeviceTariffDefinition>? TryGetDeviceTariffDefinitionArrayFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = default, XmlNamespaceManager? nsmgr = default)
-            => xmlElement.TryGetObjectArrayFromElement<DeviceTariffDefinition>(propertyName: propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? XmlSerializationExtensions.DefaultNamespaceManager(xmlElement, prefix: "ns", "urn:ieee:std:2030.5:ns"), GetDeviceTariffDefinitionFromElement);
+            => xmlElement.TryGetObjectArrayFromElement<DeviceTariffDefinition>(propertyName: propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? XmlSerializationExtensions.DefaultNamespaceManager(xmlElement, "ns", "urn:ieee:std:2030.5:ns"), GetDeviceTariffDefinitionFromElement);
     }
 }

@@ -13,7 +13,6 @@ using System.Xml.Schema;
 using System.Xml.Serialization;
 using Torrinix.Graph;
 using Torrinix.Text.Json;
-using Torrinix.Xml;
 
 namespace Torrinix.Actors.Devices.Selmelix;
 

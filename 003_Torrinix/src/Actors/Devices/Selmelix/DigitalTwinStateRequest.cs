@@ -10,7 +10,6 @@ using System.Text.Json.Serialization;
 using Torrinix.Text.Json;
 
 using static System.Text.Json.JsonSerializer;
-using Torrinix.Primitives;
 using System.Threading.Tasks;
 using System.Xml.Serialization;
 using static System.Threading.Tasks.Task;

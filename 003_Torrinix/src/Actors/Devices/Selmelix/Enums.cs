@@ -190,16 +190,6 @@ public enum DischargingPriority : int
 }
 
 [JsonStringEnum(JsonStringEnumFormat.Int)]
-public enum EvAvailabilityForecastResultResponseStatus : int
-{
-    /// <summary>
-    /// Only these two outcomes are defined.
-    /// </summary>
-    Accepted = 0,
-    Rejected = 1
-}
-
-[JsonStringEnum(JsonStringEnumFormat.Int)]
 public enum EventActionType : int
 {
     /// <summary>
@@ -228,7 +218,8 @@ public enum EventSeverityType : int
     Major = 0,
     Minor = 1,
     Functional = 2,
-    Unknown = 3
+    Unknown = 3,
+    Warning = 4
 }
 
 [JsonStringEnum(JsonStringEnumFormat.Int)]

@@ -1,7 +1,5 @@
-using Torrinix.Actors.Devices.Shared;
 using Torrinix.Graph;
 using Torrinix.Text.Json;
-using Torrinix.Xml.Serialization;
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
@@ -10,7 +8,7 @@ using System.Text.Json.Serialization;
 using System.Threading.Tasks;
 using System.Xml;
 using System.Xml.Serialization;
-using Measurand = Torrinix.Actors.Devices.Shared.Measurand;
+using Measurand = Torrinix.Actors.Devices.Selmelix.Measurand;
 
 namespace Torrinix.Actors.Devices.Selmelix
 {
@@ -22,64 +20,64 @@ namespace Torrinix.Actors.Devices.Selmelix
     public static class MeasurandXmlSerializer
     {
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
-        public static Torrinix.Actors.Devices.Shared.Measurand GetMeasurandFromElement(this XmlElement element)
+        public static Torrinix.Actors.Devices.Selmelix.Measurand GetMeasurandFromElement(this XmlElement element)
         {
-            return XmlElementExtensions.GetStringEnumFromElement<Torrinix.Actors.Devices.Shared.Measurand>(element);
+            return XmlElementExtensions.GetStringEnumFromElement<Torrinix.Actors.Devices.Selmelix.Measurand>(element);
         }
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
-        public static Torrinix.Actors.Devices.Shared.Measurand GetMeasurandFromElement(this XmlElement element, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
+        public static Torrinix.Actors.Devices.Selmelix.Measurand GetMeasurandFromElement(this XmlElement element, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
         {
             // The "ns" fallback only matches if nsmgr maps that prefix to the intended namespace.
             // This overload does not build a manager itself, so nsmgr must already be set up.
-            return XmlElementExtensions.GetStringEnumFromElement<Torrinix.Actors.Devices.Shared.Measurand>(element, propertyName, defaultPrefix ?? "ns", nsmgr);
+            return XmlElementExtensions.GetStringEnumFromElement<Torrinix.Actors.Devices.Selmelix.Measurand>(element, propertyName, defaultPrefix ?? "ns", nsmgr);
         }
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
-        public static Torrinix.Actors.Devices.Shared.Measurand? TryGetMeasurandFromElement(this XmlElement element, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
+        public static Torrinix.Actors.Devices.Selmelix.Measurand? TryGetMeasurandFromElement(this XmlElement element, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
         {
             // The nullable return lets a caller tell "not read" apart from the enum's default
             // value.
-            return XmlElementExtensions.TryGetStringEnumFromElement<Torrinix.Actors.Devices.Shared.Measurand>(element, propertyName, defaultPrefix ?? "ns", nsmgr);
+            return XmlElementExtensions.TryGetStringEnumFromElement<Torrinix.Actors.Devices.Selmelix.Measurand>(element, propertyName, defaultPrefix ?? "ns", nsmgr);
         }
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
-        public static IReadOnlyList<Torrinix.Actors.Devices.Shared.Measurand> GetMeasurandArrayFromElement(this XmlElement element, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
+        public static IReadOnlyList<Torrinix.Actors.Devices.Selmelix.Measurand> GetMeasurandArrayFromElement(this XmlElement element, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
         {
-            return XmlElementExtensions.GetStringEnumArrayFromElement<Torrinix.Actors.Devices.Shared.Measurand>(element, propertyName, defaultPrefix ?? "ns", nsmgr);
+            return XmlElementExtensions.GetStringEnumArrayFromElement<Torrinix.Actors.Devices.Selmelix.Measurand>(element, propertyName, defaultPrefix ?? "ns", nsmgr);
         }
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
-        public static IReadOnlyList<Torrinix.Actors.Devices.Shared.Measurand> TryGetMeasurandArrayFromElement(this XmlElement element, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
+        public static IReadOnlyList<Torrinix.Actors.Devices.Selmelix.Measurand> TryGetMeasurandArrayFromElement(this XmlElement element, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
         {
-            return XmlElementExtensions.TryGetStringEnumArrayFromElement<Torrinix.Actors.Devices.Shared.Measurand>(element, propertyName, defaultPrefix ?? "ns", nsmgr);
+            return XmlElementExtensions.TryGetStringEnumArrayFromElement<Torrinix.Actors.Devices.Selmelix.Measurand>(element, propertyName, defaultPrefix ?? "ns", nsmgr);
         }
 
         /// <summary>
         /// Same as the element readers, but the value comes from an attribute named propertyName.
         /// </summary>
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
-        public static Torrinix.Actors.Devices.Shared.Measurand GetMeasurandFromAttribute(this XmlElement element, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
+        public static Torrinix.Actors.Devices.Selmelix.Measurand GetMeasurandFromAttribute(this XmlElement element, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
         {
-            return XmlAttributeExtensions.GetStringEnumFromAttribute<Torrinix.Actors.Devices.Shared.Measurand>(element, propertyName, defaultPrefix ?? "ns", nsmgr);
+            return XmlAttributeExtensions.GetStringEnumFromAttribute<Torrinix.Actors.Devices.Selmelix.Measurand>(element, propertyName, defaultPrefix ?? "ns", nsmgr);
         }
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
-        public static Torrinix.Actors.Devices.Shared.Measurand? TryGetMeasurandFromAttribute(this XmlElement element, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
+        public static Torrinix.Actors.Devices.Selmelix.Measurand? TryGetMeasurandFromAttribute(this XmlElement element, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
         {
-            return XmlAttributeExtensions.TryGetStringEnumFromAttribute<Torrinix.Actors.Devices.Shared.Measurand>(element, propertyName, defaultPrefix ?? "ns", nsmgr);
+            return XmlAttributeExtensions.TryGetStringEnumFromAttribute<Torrinix.Actors.Devices.Selmelix.Measurand>(element, propertyName, defaultPrefix ?? "ns", nsmgr);
         }
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
-        public static IReadOnlyList<Torrinix.Actors.Devices.Shared.Measurand> GetMeasurandArrayFromAttribute(this XmlElement element, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
+        public static IReadOnlyList<Torrinix.Actors.Devices.Selmelix.Measurand> GetMeasurandArrayFromAttribute(this XmlElement element, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
         {
-            return XmlAttributeExtensions.GetStringEnumArrayFromAttribute<Torrinix.Actors.Devices.Shared.Measurand>(element, propertyName, defaultPrefix ?? "ns", nsmgr);
+            return XmlAttributeExtensions.GetStringEnumArrayFromAttribute<Torrinix.Actors.Devices.Selmelix.Measurand>(element, propertyName, defaultPrefix ?? "ns", nsmgr);
         }
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
-        public static IReadOnlyList<Torrinix.Actors.Devices.Shared.Measurand> TryGetMeasurandArrayFromAttribute(this XmlElement element, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
+        public static IReadOnlyList<Torrinix.Actors.Devices.Selmelix.Measurand> TryGetMeasurandArrayFromAttribute(this XmlElement element, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
         {
-            return XmlAttributeExtensions.TryGetStringEnumArrayFromAttribute<Torrinix.Actors.Devices.Shared.Measurand>(element, propertyName, defaultPrefix ?? "ns", nsmgr);
+            return XmlAttributeExtensions.TryGetStringEnumArrayFromAttribute<Torrinix.Actors.Devices.Selmelix.Measurand>(element, propertyName, defaultPrefix ?? "ns", nsmgr);
         }
     }
 }

@@ -3,10 +3,7 @@ using System.Runtime.CompilerServices;
 using System.Xml;
 using System.Xml.Schema;
 using System.Xml.Serialization;
-using Torrinix.Collections;
-using Torrinix.Net.Http;
 using Torrinix.Text;
-using Torrinix.Xml.Serialization;
 
 namespace Torrinix.Actors.Devices.Selmelix
 {

@@ -143,17 +143,17 @@ public sealed record FirmwareDefinition : IFirmwareDefinition, IGraphSerializabl
     /// </summary>
     public async ValueTask WriteXmlElementsAsync(XmlWriter writer)
     {
-        await writer.SafeWriteStringToElementAsync("currentVersion", value: CurrentVersion).ConfigureAwait(false);
-        await writer.SafeWriteInt64ToElementAsync("firmwareUpdateDate", value: FirmwareUpdateDate).ConfigureAwait(false);
-        await writer.SafeWriteObjectArrayToElementAsync("firmwareVersions", value: FirmwareVersions).ConfigureAwait(false);
-        await writer.SafeWriteBooleanToElementAsync("isSynced", value: IsSynced).ConfigureAwait(false);
-        await writer.SafeWriteInt64ToElementAsync("targetRequestId", value: TargetRequestId).ConfigureAwait(false);
-        await writer.SafeWriteStringToElementAsync("targetVersion", value: TargetVersion).ConfigureAwait(false);
-        await writer.SafeWriteInt64ToElementAsync("targetVersionInstallationDate", value: TargetVersionInstallationDate).ConfigureAwait(false);
-        await writer.SafeWriteDecimalToElementAsync("targetVersionInstallationProgress", value: TargetVersionInstallationProgress).ConfigureAwait(false);
-        await writer.SafeWriteInt64ToElementAsync("targetVersionRequestDate", value: TargetVersionRequestDate).ConfigureAwait(false);
-        await writer.SafeWriteStringEnumToElementAsync("targetVersionStatus", value: TargetVersionStatus).ConfigureAwait(false);
-        await writer.SafeWriteInt64ToElementAsync("targetVersionStatusUpdateDate", value: TargetVersionStatusUpdateDate).ConfigureAwait(false);
+        await writer.SafeWriteStringToElementAsync("currentVersion", null, null, CurrentVersion).ConfigureAwait(false);
+        await writer.SafeWriteInt64ToElementAsync("firmwareUpdateDate", null, null, FirmwareUpdateDate).ConfigureAwait(false);
+        await writer.SafeWriteObjectArrayToElementAsync("firmwareVersions", null, null, FirmwareVersions).ConfigureAwait(false);
+        await writer.SafeWriteBooleanToElementAsync("isSynced", null, null, IsSynced).ConfigureAwait(false);
+        await writer.SafeWriteInt64ToElementAsync("targetRequestId", null, null, TargetRequestId).ConfigureAwait(false);
+        await writer.SafeWriteStringToElementAsync("targetVersion", null, null, TargetVersion).ConfigureAwait(false);
+        await writer.SafeWriteInt64ToElementAsync("targetVersionInstallationDate", null, null, TargetVersionInstallationDate).ConfigureAwait(false);
+        await writer.SafeWriteDecimalToElementAsync("targetVersionInstallationProgress", null, null, TargetVersionInstallationProgress).ConfigureAwait(false);
+        await writer.SafeWriteInt64ToElementAsync("targetVersionRequestDate", null, null, TargetVersionRequestDate).ConfigureAwait(false);
+        await writer.SafeWriteStringEnumToElementAsync("targetVersionStatus", null, null, TargetVersionStatus).ConfigureAwait(false);
+        await writer.SafeWriteInt64ToElementAsync("targetVersionStatusUpdateDate", null, null, TargetVersionStatusUpdateDate).ConfigureAwait(false);
     }
 
     [JsonPropertyName("currentVersion")]

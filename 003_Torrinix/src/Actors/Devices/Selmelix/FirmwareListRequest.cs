@@ -5,9 +5,7 @@ using System.Xml;
 using System.Xml.Serialization;
 
 using Torrinix.Graph;
-using Torrinix.Threading.Tasks;
 using Torrinix.Text.Json;
-using Torrinix.Xml.Serialization;
 
 namespace Torrinix.Actors.Devices.Selmelix;
 

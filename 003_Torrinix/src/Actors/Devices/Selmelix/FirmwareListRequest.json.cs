@@ -4,10 +4,8 @@ using System.Runtime.CompilerServices;
 using System.Text.Json;
 using System.Xml.Serialization;
 
-using Torrinix.Extensions;
 using Torrinix.Graph;
 using Torrinix.Text.Json;
-using Torrinix.Xml.Serialization;
 // ReSharper disable All
 
 namespace Torrinix.Actors.Devices.Selmelix;

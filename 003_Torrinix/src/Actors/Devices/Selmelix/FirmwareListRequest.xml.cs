@@ -7,7 +7,6 @@ using System.Xml;
 using System.Xml.Serialization;
 
 using Torrinix.Graph;
-using Torrinix.Xml.Serialization;
 // ReSharper disable All
 
 namespace Torrinix.Actors.Devices.Selmelix;

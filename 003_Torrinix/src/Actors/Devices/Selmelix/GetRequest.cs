@@ -1,6 +1,5 @@
 using TorrinixId = System.String;
 using Torrinix.Graph;
-using Torrinix.Xml;
 using System.Threading.Tasks;
 using System.Xml;
 using System.Xml.Serialization;

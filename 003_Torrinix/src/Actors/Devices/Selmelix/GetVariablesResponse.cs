@@ -13,7 +13,7 @@ using Torrinix.Text.Json;
 
 namespace Torrinix.Actors.Devices.Selmelix;
 
-[XmlType("GetVariablesResponse", Namespace = Namespace2030_5.Uri)]
+[XmlType("GetVariablesResponse", Namespace = "urn:ieee:std:2030.5:ns")]
 public sealed record GetVariablesResponse :
     IGetVariablesResponse,
     IEquatable<GetVariablesResponse>
@@ -49,7 +49,7 @@ public sealed record GetVariablesResponse :
     public async ValueTask ToXmlAsync(XmlWriter writer)
     {
         await writer
-            .WriteStartElementAsync(null, "GetVariablesResponse", Namespace2030_5.Uri)
+            .WriteStartElementAsync(null, "GetVariablesResponse", "urn:ieee:std:2030.5:ns")
             .ConfigureAwait(false);
         await WriteXmlAttributesAsync(writer).ConfigureAwait(false);
         // Attributes must be written before child elements, because XmlWriter accepts attributes
@@ -66,7 +66,7 @@ public sealed record GetVariablesResponse :
 
     public async ValueTask WriteXmlElementsAsync(XmlWriter writer)
     {
-        await writer.WriteObjectArrayToElementAsync("getVariableResult",
+        await writer.WriteObjectArrayToElementAsync("getVariableResult", null, null,
             values: VariablesResult)
             .ConfigureAwait(false);
     }

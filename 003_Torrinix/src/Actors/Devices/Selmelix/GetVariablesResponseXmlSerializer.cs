@@ -11,19 +11,19 @@ namespace Torrinix.Actors.Devices.Selmelix;
 public static class GetVariablesResponseXmlSerializer
 {
     /// <summary>
-    /// A null prefix falls back to Namespace2030_5.DefaultNsPrefix and a null manager to the
+    /// A null prefix falls back to "ns" and a null manager to the
     /// element's default namespace manager.
     /// </summary>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static GetVariablesResponse GetGetVariablesResponseFromElement(this XmlElement xmlElement,
         string? defaultPrefix = default, XmlNamespaceManager? nsmgr = default)
-        => new(xmlElement, defaultPrefix ?? Namespace2030_5.DefaultNsPrefix,
+        => new(xmlElement, defaultPrefix ?? "ns",
             nsmgr ?? xmlElement.DefaultNamespaceManager());
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static GetVariablesResponse GetGetVariablesResponseFromElement(this XmlElement xmlElement,
         string propertyName, string? defaultPrefix = default, XmlNamespaceManager? nsmgr = default)
-        => xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? Namespace2030_5.DefaultNsPrefix,
+        => xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? "ns",
             nsmgr ?? xmlElement.DefaultNamespaceManager(), GetGetVariablesResponseFromElement);
 
     /// <summary>
@@ -32,7 +32,7 @@ public static class GetVariablesResponseXmlSerializer
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static GetVariablesResponse? TryGetGetVariablesResponseFromElement(this XmlElement xmlElement,
         string propertyName, string? defaultPrefix = default, XmlNamespaceManager? nsmgr = default)
-        => xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? Namespace2030_5.DefaultNsPrefix,
+        => xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? "ns",
             nsmgr ?? xmlElement.DefaultNamespaceManager(), GetGetVariablesResponseFromElement);
 
 
@@ -40,7 +40,7 @@ public static class GetVariablesResponseXmlSerializer
     public static IReadOnlyList<GetVariablesResponse> GetGetVariablesResponseArrayFromElement(
         this XmlElement xmlElement, string propertyName, string? defaultPrefix = default,
         XmlNamespaceManager? nsmgr = default)
-        => xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? Namespace2030_5.DefaultNsPrefix,
+        => xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns",
             nsmgr ?? xmlElement.DefaultNamespaceManager(), GetGetVariablesResponseFromElement);
 
 
@@ -51,6 +51,6 @@ public static class GetVariablesResponseXmlSerializer
     public static IReadOnlyList<GetVariablesResponse>? TryGetGetVariablesResponseArrayFromElement(
         this XmlElement xmlElement, string propertyName, string? defaultPrefix = default,
         XmlNamespaceManager? nsmgr = default)
-        => xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? Namespace2030_5.DefaultNsPrefix,
+        => xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns",
             nsmgr ?? xmlElement.DefaultNamespaceManager(), GetGetVariablesResponseFromElement);
 }

@@ -1,5 +1,4 @@
 using static Torrinix.Text.Json.JsonElementExtensions;
-using static Torrinix.Xml.Schema.XsdValidationExtensions;
 using static System.Xml.XmlSerializationExtensions;
 using static System.Xml.Serialization.XmlElementExtensions;
 using static System.EnumerableExtensions;

@@ -10,7 +10,7 @@ using System.Text.Json.Serialization.Metadata;
 namespace Torrinix.Actors.Devices.Selmelix
 {
 	[GenerateInterface]
-    public partial interface ISelmelixDeviceDefinition : IEdgeDeviceDefinition, IVirtualActorDefinition
+    public partial interface ISelmelixDeviceDefinition : IEdgeDeviceDefinition, IVirtualActorDefinition, IGeoEncoded
     {
         [JsonPropertyName("activeControlStatus")]
         IReadOnlyList<ISelmelixControlStatus> ActiveControlStatus { get; }

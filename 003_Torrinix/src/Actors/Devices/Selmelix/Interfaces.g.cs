@@ -222,7 +222,7 @@ namespace Torrinix.Actors.Devices.Selmelix
         /// <summary>
         /// The transaction data.
         /// </summary>
-        ITransaction TransactionData { get; }
+        Protocol.OCPP.ITransaction TransactionData { get; }
         /// <summary>
         /// The trigger reason.
         /// </summary>

@@ -1,5 +1,3 @@
-using Torrinix.Graph.Messaging;
-using Torrinix.Models.Identifiers;
 using System;
 using System.Collections.Generic;
 using System.Collections.Immutable;
@@ -12,7 +10,6 @@ using static System.Net.WebRequestMethods;
 using System.Xml;
 using System.Xml.Serialization;
 using System.Xml.Schema;
-using Torrinix.Xml.Serialization;
 using Torrinix.Text.Json;
 
 

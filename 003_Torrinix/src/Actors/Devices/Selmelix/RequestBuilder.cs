@@ -69,7 +69,7 @@ public sealed partial record SelmelixDeviceController
                     // GetDeviceTelemetryInIntervalAsync, not the filter's own dates, so any
                     // adjustment that helper makes to the range carries through. No storage
                     // location lookup is needed on this path.
-                    if (energyProductionFilter.Interval == Protocol.OCPP.EnergyProductionInterval.Hourly)
+                    if (energyProductionFilter.Interval == Protocol.OCPP.EnergyDataInterval.Hourly)
                     {
                         var (fromDate, toDate, deviceIntervalTelemetries) = await GetDeviceTelemetryInIntervalAsync(
                                 energyProductionFilter.FromDate,
@@ -209,7 +209,7 @@ public sealed partial record SelmelixDeviceController
                     // Same hourly split as in GetEnergyProductionDataAsync: savings are computed
                     // from raw interval telemetry over the range returned by the helper, and no
                     // storage location is fetched.
-                    if (energyProductionFilter.Interval == Protocol.OCPP.EnergyProductionInterval.Hourly)
+                    if (energyProductionFilter.Interval == Protocol.OCPP.EnergyDataInterval.Hourly)
                     {
                         var (fromDate, toDate, deviceIntervalTelemetries) = await GetDeviceTelemetryInIntervalAsync(
                             energyProductionFilter.FromDate,
@@ -315,7 +315,7 @@ public sealed partial record SelmelixDeviceController
                         // method exits, including on exceptions, so it must not be kept past this
                         // method.
                         await using var controller =
-                            await SafeGetControllerAsync<SelmelixDeviceController>(GetControllerAsync);
+                            await CollectionRequest.SafeGetControllerAsync<SelmelixDeviceController>(GetControllerAsync);
 
                         var getLogRequest =
                             new Protocol.OCPP.Requests.GetLogRequestMessage(
@@ -361,7 +361,7 @@ public sealed partial record SelmelixDeviceController
                     try
                     {
                         await using var controller =
-                            await SafeGetControllerAsync<SelmelixDeviceController>(GetControllerAsync);
+                            await CollectionRequest.SafeGetControllerAsync<SelmelixDeviceController>(GetControllerAsync);
 
                         var getVariablesRequest =
                             new Protocol.OCPP.Requests.GetVariablesRequestMessage(
@@ -402,7 +402,7 @@ public sealed partial record SelmelixDeviceController
                     try
                     {
                         await using var controller =
-                            await SafeGetControllerAsync<SelmelixDeviceController>(GetControllerAsync);
+                            await CollectionRequest.SafeGetControllerAsync<SelmelixDeviceController>(GetControllerAsync);
 
                         var getControlRequest =
                             new Protocol.Requests.SelmelixControlRequestMessage(controller.Context.ConnectedResponse, Id,
@@ -441,7 +441,7 @@ public sealed partial record SelmelixDeviceController
                     try
                     {
                         await using var controller =
-                            await SafeGetControllerAsync<SelmelixDeviceController>(GetControllerAsync);
+                            await CollectionRequest.SafeGetControllerAsync<SelmelixDeviceController>(GetControllerAsync);
 
                         var selmelixHesApplicationRequest =
                             new Protocol.Requests.SelmelixHesApplicationRequestMessage(
@@ -481,7 +481,7 @@ public sealed partial record SelmelixDeviceController
                     try
                     {
                         await using var controller =
-                            await SafeGetControllerAsync<SelmelixDeviceController>(GetControllerAsync);
+                            await CollectionRequest.SafeGetControllerAsync<SelmelixDeviceController>(GetControllerAsync);
 
                         var getControlRequest =
                             new Protocol.Requests.SelmelixControlGrainRequestMessage(controller.Context.ConnectedResponse,
@@ -513,7 +513,7 @@ public sealed partial record SelmelixDeviceController
                     try
                     {
                         await using var controller =
-                            await SafeGetControllerAsync<SelmelixDeviceController>(GetControllerAsync);
+                            await CollectionRequest.SafeGetControllerAsync<SelmelixDeviceController>(GetControllerAsync);
 
                         var selmelixControlCleanDataRequest =
                             new Protocol.Requests.SelmelixControlCleanDataRequestMessage(

@@ -6,12 +6,10 @@ using Torrinix.Actors.Devices.Selmelix.Protocol;
 using Torrinix.Actors.Devices.Selmelix.Protocol.OCPP;
 using Torrinix.Actors.Devices.Selmelix.Protocol.Requests;
 using Torrinix.Actors.Devices.Selmelix.Requests;
-using Torrinix.Actors.Messages;
 using Torrinix.Actors.Responses;
 using Torrinix.Graph;
 using Torrinix.Graph.Responses;
-using Torrinix.Graph.Serialization;
-using Torrinix.Graph.Vertices.Requests.Base;
+using Torrinix.Graph.Vertices;
 using Torrinix.Providers;
 using Torrinix.Text.Json;
 
@@ -21,8 +19,8 @@ public sealed partial record SelmelixDeviceController
 {
     public sealed partial record RequestBuilder
     {
-        public sealed partial record SelmelixDeviceRequest<T>(GraphRequest<T> Request) :
-            EntityRequest<T>(Request) where T : Vertex, ISelmelixDevice
+        public sealed partial record SelmelixDeviceRequest<T> :
+            EdgeDeviceController.RequestBuilder.EntityRequest<T> where T : Vertex, ISelmelixDevice
         {
             public async Task<PagedResult<TransactionDefinition>> GetPagedTransactionsAsync(
                 TransactionsFilter filter,
@@ -46,7 +44,7 @@ public sealed partial record SelmelixDeviceController
                             // by phase id from highest to lowest; a null phase list yields null,
                             // which the check below treats the same as empty.
                             var filteredPhases = transaction.Phases?
-                                .Where(p => p.Power is > 0)
+                                .Where(p => p.EnergyWh is > 0)
                                 .OrderByDescending(p => p.PhaseId)
                                 .ToList();
 
@@ -93,11 +91,11 @@ public sealed partial record SelmelixDeviceController
                     var sqlQuery = new StringBuilder("SELECT * FROM c WHERE c.t = 'Out'");
                     // Only outgoing edges whose discriminator matches Transaction are read; the
                     // type name is embedded in the query text, not passed as a parameter.
-                    sqlQuery.AppendFormat(" AND c.r='{0}'", typeof(Transaction).DiscriminatorForType());
+                    sqlQuery.AppendFormat(" AND c.r='{0}'", typeof(Edges.Transaction).DiscriminatorForType());
 
                     var transactions =
-                        await TorrinixGraphClient.Edges.ExecuteQueryAsync<Transaction>(new QuerySpec(sqlQuery.ToString()), Id.ToString(),
-                                AllocateTransaction, null, cancellationToken)
+                        await TorrinixGraphClient.Edges.ExecuteQueryAsync<Edges.Transaction>(new QuerySpec(sqlQuery.ToString()), Id.ToString(),
+                                Edges.TransactionJsonSerializer.GetTransaction, null, cancellationToken)
                             .ConfigureAwait(false);
 
                     foreach (var transaction in transactions)
@@ -140,7 +138,7 @@ public sealed partial record SelmelixDeviceController
                     // Unlike the edge query above, no cancellation token is passed to this query.
                     var transactions = await TorrinixGraphClient.Messages
                         .ExecuteQueryAsync<SelmelixTransactionEventRequestMessage>(
-                            new QuerySpec(sqlQuery.ToString()), Id.ToString(), AllocateTransactionEventRequestMessage)
+                            new QuerySpec(sqlQuery.ToString()), Id.ToString(), SelmelixTransactionEventRequestMessageJsonSerializer.GetSelmelixTransactionEventRequestMessage)
                         .ConfigureAwait(false);
 
                     foreach (var transaction in transactions)
@@ -221,7 +219,7 @@ public sealed partial record SelmelixDeviceController
 
                     var forecastResult =
                         (await TorrinixGraphClient.Messages.ExecuteQueryAsync<SelmelixSolarForecastResultRequestMessage>(
-                            new QuerySpec(sqlQuery.ToString()), Id.ToString(), AllocateSolarForecastResult).ConfigureAwait(false)).FirstOrDefault();
+                            new QuerySpec(sqlQuery.ToString()), Id.ToString(), SelmelixSolarForecastResultRequestMessageJsonSerializer.GetSelmelixSolarForecastResultRequestMessage).ConfigureAwait(false)).FirstOrDefault();
 
                     // When no forecast has been stored yet, the result is null and not an
                     // exception.
@@ -270,7 +268,7 @@ public sealed partial record SelmelixDeviceController
                     var forecastResult =
                         (await TorrinixGraphClient.Messages
                             .ExecuteQueryAsync<SelmelixEvAvailabilityForecastResultRequestMessage>(
-                                new QuerySpec(sqlQuery.ToString()), Id.ToString(), AllocateEvAvailabilityForecastResult).ConfigureAwait(false)).FirstOrDefault();
+                                new QuerySpec(sqlQuery.ToString()), Id.ToString(), SelmelixEvAvailabilityForecastResultRequestMessageJsonSerializer.GetSelmelixEvAvailabilityForecastResultRequestMessage).ConfigureAwait(false)).FirstOrDefault();
 
                     // When no availability forecast has been stored, the result is null.
                     if (forecastResult == null)
@@ -316,7 +314,7 @@ public sealed partial record SelmelixDeviceController
 
                     var forecastResult =
                         (await TorrinixGraphClient.Messages.ExecuteQueryAsync<SelmelixLoadForecastResultRequestMessage>(
-                            new QuerySpec(sqlQuery.ToString()), Id.ToString(), AllocateLoadForecastResult).ConfigureAwait(false)).FirstOrDefault();
+                            new QuerySpec(sqlQuery.ToString()), Id.ToString(), SelmelixLoadForecastResultRequestMessageJsonSerializer.GetSelmelixLoadForecastResultRequestMessage).ConfigureAwait(false)).FirstOrDefault();
 
                     // When no load forecast has been stored, the result is null.
                     if (forecastResult == null)
@@ -397,9 +395,9 @@ public sealed partial record SelmelixDeviceController
                     }
 
                     var provider = TorrinixGraphClient.TorrinixContext.GetRequiredService<ISelmelixAnalysisDataProvider>();
-                    // Minute resolution is computed from interval telemetry, so the analytics
+                    // Hourly data is computed from interval telemetry, so the analytics
                     // location is never requested on this path.
-                    if (energyProductionFilter.Interval is IntervalType.Minutes)
+                    if (energyProductionFilter.Interval is EnergyDataInterval.Hourly)
                     {
                         // The calculated bounds can differ from the filter dates, and those bounds
                         // are the ones passed to the conversion.

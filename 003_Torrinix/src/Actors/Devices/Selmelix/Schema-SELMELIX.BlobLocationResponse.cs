@@ -82,8 +82,8 @@ public BlobLocationResponse(Uri location, string? remotePath = null)
     {
         // Child order here, location then remotePath, is the order in which the elements appear in
         // the output.
-        await writer.WriteUriToElementAsync("location", uriValue: Location).ConfigureAwait(false);
-        await writer.SafeWriteStringToElementAsync("remotePath", stringValue: RemotePath).ConfigureAwait(false);
+        await writer.WriteUriToElementAsync("location", null, null, Location).ConfigureAwait(false);
+        await writer.SafeWriteStringToElementAsync("remotePath", null, null, RemotePath).ConfigureAwait(false);
     }
 
     /// <inheritdoc />

@@ -67,7 +67,7 @@ public SelmelixAlterGridStateRequest(bool isOffGrid)
     public async ValueTask WriteXmlElementsAsync(XmlWriter writer)
     {
         // The boolean is always written, so a false value is sent explicitly rather than left out.
-        await writer.WriteBooleanToElementAsync("isOffGrid", booleanValue: IsOffGrid).ConfigureAwait(false);
+        await writer.WriteBooleanToElementAsync("isOffGrid", null, null, IsOffGrid).ConfigureAwait(false);
     }
 
     /// <inheritdoc />

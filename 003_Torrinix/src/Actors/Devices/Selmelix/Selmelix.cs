@@ -542,7 +542,12 @@ public enum TransactionType
     /// <summary>
     /// The unknown.
     /// </summary>
-    Unknown
+    Unknown,
+
+    /// <summary>
+    /// The vehicle-to-grid current, both ways.
+    /// </summary>
+    V2GBidirectional
 }
 
 /// <summary>

@@ -10,7 +10,6 @@ using System.Xml.Serialization;
 using System.Text.Json;
 using System.Text.Json.Serialization;
 using System;
-using Torrinix.Actors.Extensions;
 using Torrinix.Actors.Devices.Selmelix.Controls;
 
 namespace Torrinix.Actors.Devices.Selmelix

@@ -87,8 +87,8 @@ namespace Torrinix.Actors.Devices.Selmelix
 
         public async ValueTask WriteXmlElementsAsync(XmlWriter writer)
         {
-            await writer.WriteStringEnumToElementAsync(prefix: default, propertyName: "dataType", defaultPrefix: default, value: DataType).ConfigureAwait(false);
-            await writer.WriteStringEnumToElementAsync(prefix: default, propertyName: "permissions", defaultPrefix: default, value: Permissions).ConfigureAwait(false);
+            await writer.WriteStringEnumToElementAsync("dataType", default, default, DataType).ConfigureAwait(false);
+            await writer.WriteStringEnumToElementAsync("permissions", default, default, Permissions).ConfigureAwait(false);
         }
 
         [JsonPropertyName("dataType")]

@@ -84,8 +84,8 @@ public sealed record SelmelixDataUriResponse
         // Passing a default namespace here writes location without naming a namespace of its own.
         await writer.WriteUriToElementAsync(
             "location",
-            language: default,
-            namespaceUri: default,
+            default,
+            default,
             this.Location).ConfigureAwait(false);
     }
 

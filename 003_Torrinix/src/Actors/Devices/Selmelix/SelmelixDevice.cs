@@ -257,28 +257,28 @@ public sealed record SelmelixDevice
         // Base child elements come first, before the device-specific elements below.
         await base.WriteXmlElementsAsync(writer).ConfigureAwait(false);
 
-        await writer.SafeWriteObjectArrayToElementAsync("activeControlStatus", ns:null, objs:ActiveControlStatus).ConfigureAwait(false);
-        await writer.SafeWriteInt64ToElementAsync("bootDate", ns:null, val:LastBootDate).ConfigureAwait(false);
-        await writer.SafeWriteStringToElementAsync("color", ns:null, val:Color).ConfigureAwait(false);
-        await writer.SafeWriteObjectToElementAsync("eventAvailability", ns:null, obj:EventAvailability).ConfigureAwait(false);
-        await writer.SafeWriteObjectToElementAsync("firmware", ns:null, obj:Firmware).ConfigureAwait(false);
-        await writer.SafeWriteBooleanToElementAsync("isSim", ns:null, val:IsSim).ConfigureAwait(false);
-        await writer.SafeWriteInt64ToElementAsync("logDate", ns:null, val:LastLogRetrievalDate).ConfigureAwait(false);
-        await writer.WriteUInt32ToElementAsync("logLevel", ns:null, val:LogLevel).ConfigureAwait(false);
-        await writer.SafeWriteStringEnumToElementAsync("model", ns:null, val:Model).ConfigureAwait(false);
-        await writer.SafeWriteInt32ToElementAsync("passcode", ns:null, val:Passcode).ConfigureAwait(false);
+        await writer.SafeWriteObjectArrayToElementAsync("activeControlStatus", null, null, ActiveControlStatus).ConfigureAwait(false);
+        await writer.SafeWriteInt64ToElementAsync("bootDate", null, null, LastBootDate).ConfigureAwait(false);
+        await writer.SafeWriteStringToElementAsync("color", null, null, Color).ConfigureAwait(false);
+        await writer.SafeWriteObjectToElementAsync("eventAvailability", null, null, EventAvailability).ConfigureAwait(false);
+        await writer.SafeWriteObjectToElementAsync("firmware", null, null, Firmware).ConfigureAwait(false);
+        await writer.SafeWriteBooleanToElementAsync("isSim", null, null, IsSim).ConfigureAwait(false);
+        await writer.SafeWriteInt64ToElementAsync("logDate", null, null, LastLogRetrievalDate).ConfigureAwait(false);
+        await writer.WriteUInt32ToElementAsync("logLevel", null, null, LogLevel).ConfigureAwait(false);
+        await writer.SafeWriteStringEnumToElementAsync("model", null, null, Model).ConfigureAwait(false);
+        await writer.SafeWriteInt32ToElementAsync("passcode", null, null, Passcode).ConfigureAwait(false);
         // SerialNumber and Location use the non-Safe writers, matching the Get readers in the XML
         // constructor.
-        await writer.WriteStringToElementAsync("serialNumber", ns:null, val:SerialNumber).ConfigureAwait(false);
-        await writer.SafeWriteObjectToElementAsync("status", ns:null, obj:DeviceStatus).ConfigureAwait(false);
-        await writer.WriteInt32ToElementAsync("transactionUpdateDefaultFrequencySec", ns:null, val:TransactionUpdateDefaultFrequencySec).ConfigureAwait(false);
-        await writer.SafeWriteBooleanToElementAsync("useMockData", ns:null, val:UseMockData).ConfigureAwait(false);
-        await writer.SafeWriteObjectToElementAsync("configuration", ns:null, obj:Configuration).ConfigureAwait(false);
-        await writer.SafeWriteObjectToElementAsync("address", ns:null, obj:Address).ConfigureAwait(false);
-        await writer.SafeWriteInt32ArrayToElementAsync("elevation", ns:null, arr:Elevation).ConfigureAwait(false);
-        await writer.SafeWriteStringToElementAsync("entityType", ns:null, val:EntityType).ConfigureAwait(false);
-        await writer.SafeWriteObjectArrayToElementAsync("geocodePoints", ns:null, objs:GeocodePoints).ConfigureAwait(false);
-        await writer.WriteObjectToElementAsync("location", ns:null, obj:Location).ConfigureAwait(false);
+        await writer.WriteStringToElementAsync("serialNumber", null, null, SerialNumber).ConfigureAwait(false);
+        await writer.SafeWriteObjectToElementAsync("status", null, null, DeviceStatus).ConfigureAwait(false);
+        await writer.WriteInt32ToElementAsync("transactionUpdateDefaultFrequencySec", null, null, TransactionUpdateDefaultFrequencySec).ConfigureAwait(false);
+        await writer.SafeWriteBooleanToElementAsync("useMockData", null, null, UseMockData).ConfigureAwait(false);
+        await writer.SafeWriteObjectToElementAsync("configuration", null, null, Configuration).ConfigureAwait(false);
+        await writer.SafeWriteObjectToElementAsync("address", null, null, Address).ConfigureAwait(false);
+        await writer.SafeWriteInt32ArrayToElementAsync("elevation", null, null, Elevation).ConfigureAwait(false);
+        await writer.SafeWriteStringToElementAsync("entityType", null, null, EntityType).ConfigureAwait(false);
+        await writer.SafeWriteObjectArrayToElementAsync("geocodePoints", null, null, GeocodePoints).ConfigureAwait(false);
+        await writer.WriteObjectToElementAsync("location", null, null, Location).ConfigureAwait(false);
     }
     
 

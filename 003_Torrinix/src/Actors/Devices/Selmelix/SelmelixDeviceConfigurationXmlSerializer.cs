@@ -13,19 +13,19 @@ namespace Torrinix.Actors.Devices.Selmelix;
 public static class SelmelixDeviceConfigurationXmlSerializer
 {
     /// <summary>
-    /// A null prefix falls back to Namespace2030_5.DefaultNsPrefix and a null manager to the
+    /// A null prefix falls back to "ns" and a null manager to the
     /// element's default namespace manager, so callers may pass neither.
     /// </summary>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static SelmelixDeviceConfiguration GetSelmelixDeviceConfigurationFromElement(this XmlElement xmlElement,
         string? defaultPrefix = default, XmlNamespaceManager? nsmgr = default)
-        => new(xmlElement, defaultPrefix ?? Namespace2030_5.DefaultNsPrefix,
+        => new(xmlElement, defaultPrefix ?? "ns",
             nsmgr ?? xmlElement.DefaultNamespaceManager());
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static SelmelixDeviceConfiguration GetSelmelixDeviceConfigurationFromElement(this XmlElement xmlElement,
         string propertyName, string? defaultPrefix = default, XmlNamespaceManager? nsmgr = default)
-        => xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? Namespace2030_5.DefaultNsPrefix,
+        => xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? "ns",
             nsmgr ?? xmlElement.DefaultNamespaceManager(), GetSelmelixDeviceConfigurationFromElement);
 
     /// <summary>
@@ -35,7 +35,7 @@ public static class SelmelixDeviceConfigurationXmlSerializer
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static SelmelixDeviceConfiguration? TryGetSelmelixDeviceConfigurationFromElement(this XmlElement xmlElement,
         string propertyName, string? defaultPrefix = default, XmlNamespaceManager? nsmgr = default)
-        => xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? Namespace2030_5.DefaultNsPrefix,
+        => xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? "ns",
             nsmgr ?? xmlElement.DefaultNamespaceManager(), GetSelmelixDeviceConfigurationFromElement);
 
 
@@ -43,7 +43,7 @@ public static class SelmelixDeviceConfigurationXmlSerializer
     public static IReadOnlyList<SelmelixDeviceConfiguration> GetSelmelixDeviceConfigurationArrayFromElement(
         this XmlElement xmlElement, string propertyName, string? defaultPrefix = default,
         XmlNamespaceManager? nsmgr = default)
-        => xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? Namespace2030_5.DefaultNsPrefix,
+        => xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns",
             nsmgr ?? xmlElement.DefaultNamespaceManager(), GetSelmelixDeviceConfigurationFromElement);
 
 
@@ -55,6 +55,6 @@ public static class SelmelixDeviceConfigurationXmlSerializer
     public static IReadOnlyList<SelmelixDeviceConfiguration>? TryGetSelmelixDeviceConfigurationArrayFromElement(
         this XmlElement xmlElement, string propertyName, string? defaultPrefix = default,
         XmlNamespaceManager? nsmgr = default)
-        => xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? Namespace2030_5.DefaultNsPrefix,
+        => xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns",
             nsmgr ?? xmlElement.DefaultNamespaceManager(), GetSelmelixDeviceConfigurationFromElement);
 }

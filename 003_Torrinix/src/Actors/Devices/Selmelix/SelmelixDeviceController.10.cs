@@ -19,7 +19,7 @@ public sealed partial record SelmelixDeviceController : EdgeDeviceController, IS
 {
     public sealed partial record RequestBuilder : VertexRequestBuilder
     {
-        public sealed partial record SelmelixDeviceRequest<T> : EntityRequest<T> where T : Vertex, ISelmelixDevice
+        public sealed partial record SelmelixDeviceRequest<T> : EdgeDeviceController.RequestBuilder.EntityRequest<T> where T : Vertex, ISelmelixDevice
         {
             /// <summary>
             ///     Will send a NotifyEventRequest

@@ -14,19 +14,11 @@ using Torrinix.Actors.Devices.Selmelix.Protocol.Requests;
 using Torrinix.Actors.Devices.Selmelix.Protocol.Responses;
 using Torrinix.Actors.Devices.Selmelix.Requests;
 using Torrinix.Actors.Devices.Selmelix.Responses;
-using Torrinix.Actors.Devices.Selmelix.Serialization;
-using Torrinix.Actors.Devices.Selmelix.Validation;
-using Torrinix.Actors.Devices.States;
-using Torrinix.Actors.Exceptions;
 using Torrinix.Actors.HesApplications.Requests;
 using Torrinix.Actors.HesApplications.Responses;
 using Torrinix.Actors.Requests;
 using Torrinix.Actors.Responses;
-using Torrinix.Actors.Users.Requests;
-using Torrinix.Actors.Users.Responses;
-using Torrinix.Environments;
 using Torrinix.Graph;
-using Torrinix.Graph.Exceptions;
 using Torrinix.Graph.Requests;
 using Torrinix.Graph.Responses;
 using Torrinix.Graph.Vertices;
@@ -72,7 +64,7 @@ public sealed partial record SelmelixDeviceController : EdgeDeviceController, IS
       {
         // Selects only the stored definition of each record whose discriminator marks it as a
         // transaction, so the result deserializes straight into TransactionDefinition.
-        StringBuilder sqlBuilder = new($"SELECT value c.definition FROM c where c.r = '{GraphTypeExtensions.DiscriminatorForType<Transaction>()}'");
+        StringBuilder sqlBuilder = new($"SELECT value c.definition FROM c where c.r = '{GraphTypeExtensions.DiscriminatorForType<Edges.Transaction>()}'");
 
         var options = new JsonSerializerOptions
         {
@@ -137,7 +129,8 @@ public sealed partial record SelmelixDeviceController : EdgeDeviceController, IS
         // through unchanged.
         if (filter.ChargingState is EvChargingState.Charging or EvChargingState.Discharging)
         {
-          result?.Entries.RemoveAll(x => x.Activities.Any(x => x.ChargingState == filter.ChargingState));
+          if (result is not null)
+            result = new PagedResult<TransactionDefinition>(result.Results.Where(x => !x.Phases.Any(x => x.ChargingState == filter.ChargingState)).ToList(), result.ContinuationToken, result.PageSize);
         }
 
         return result;

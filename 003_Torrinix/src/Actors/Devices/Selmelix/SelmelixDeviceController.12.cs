@@ -34,7 +34,7 @@ public sealed partial record SelmelixDeviceController :
         /// Provides forecast data operations for the SELMELIX device controller.
         /// </summary>
         public sealed partial record ForecastDataRequest<T>
-            : RequestBuilder.EntityRequest<T>
+            : EdgeDeviceController.RequestBuilder.EntityRequest<T>
             where T : Vertex, ISelmelixDevice
         {
             /// <summary>
@@ -146,7 +146,7 @@ public sealed partial record SelmelixDeviceController :
         /// Provides historical data operations for the SELMELIX device controller.
         /// </summary>
         public sealed record HistoricalDataRequest<T>
-            : RequestBuilder.EntityRequest<T>
+            : EdgeDeviceController.RequestBuilder.EntityRequest<T>
             where T : Vertex, ISelmelixDevice
         {
             /// <summary>

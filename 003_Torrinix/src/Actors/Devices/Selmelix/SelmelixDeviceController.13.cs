@@ -29,7 +29,7 @@ public sealed partial record SelmelixDeviceController : EdgeDeviceController, IS
         AddHesAppInstallationRequestMessage message, CancellationToken cancellationToken)
     {
         using var t = Telemetry.Telemetry.TrackOperation<SelmelixDeviceController>(
-            operationName: nameof(OnAddHesAppInstallationAsync));
+            operation: nameof(OnAddHesAppInstallationAsync));
 
         try
         {
@@ -87,7 +87,7 @@ public sealed partial record SelmelixDeviceController : EdgeDeviceController, IS
         UpdateHesAppInstallationRequestMessage message, CancellationToken cancellationToken)
     {
         using var t = Telemetry.Telemetry.TrackOperation<SelmelixDeviceController>(
-            operationName: nameof(OnUpdateHesAppInstallationRequestMessageAsync));
+            operation: nameof(OnUpdateHesAppInstallationRequestMessageAsync));
 
         try
         {

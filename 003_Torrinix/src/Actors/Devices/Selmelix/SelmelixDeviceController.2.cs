@@ -3,17 +3,14 @@ using Torrinix.Actors.Devices.Selmelix.Edges;
 using Torrinix.Actors.Devices.Selmelix.Protocol.Requests;
 using Torrinix.Actors.Devices.Selmelix.Protocol.Responses;
 using Torrinix.Actors.Responses;
-using Torrinix.Environments;
 using Torrinix.Graph;
 using Torrinix.Messaging;
 using Torrinix.Telemetry;
 using System.Collections.Concurrent;
-using Torrinix.Actors.Devices.Selmelix.Configuration;
 using Torrinix.Actors.Devices.Transformer;
 using Torrinix.Actors.Devices.SolarPanels;
 using Torrinix.Actors.Devices.Selmelix.Requests;
 using Torrinix.Actors.Devices.Edges;
-using Torrinix.Actors.Sites.Requests;
 using Torrinix.Actors.Devices.Requests;
 using Torrinix.Actors.Devices.Selmelix.Protocol.OCPP.Requests;
 using Torrinix.Actors.Devices.Selmelix.Protocol.OCPP.Responses;
@@ -26,7 +23,7 @@ public sealed partial record SelmelixDeviceController : EdgeDeviceController, IS
 {
     private async ValueTask<AddEdgeDeviceResponseMessage> OnAddTransformerAsync(AddTransformerRequestMessage message, CancellationToken cancellationToken)
     {
-        using var operation = Telemetry.TrackOperation<SelmelixDeviceController>();
+        using var operation = Telemetry.Telemetry.TrackOperation<SelmelixDeviceController>();
 
         try
         {
@@ -49,7 +46,7 @@ public sealed partial record SelmelixDeviceController : EdgeDeviceController, IS
 
     private async ValueTask<AddEdgeDeviceResponseMessage> OnAddSolarPanelAsync(AddSolarPanelRequestMessage message, CancellationToken cancellationToken)
     {
-        using var operation = Telemetry.TrackOperation<SelmelixDeviceController>();
+        using var operation = Telemetry.Telemetry.TrackOperation<SelmelixDeviceController>();
 
         try
         {
@@ -79,7 +76,7 @@ public sealed partial record SelmelixDeviceController : EdgeDeviceController, IS
     private async Task<EdgeDevice> AddDeviceAsync(EdgeDevice device, CancellationToken cancellationToken)
     {
 
-        var selmelixDevice = new SelmelixDevice(Guid.NewGuid(), Type, device.Id, Id);
+        var selmelixDevice = new Devices.Edges.SelmelixDevice(Guid.NewGuid(), Type, device.Id, Id);
 
         Device deviceEdge = new Device(DateTimeOffset.UtcNow, selmelixDevice.Id, device.Type, device.Id, Id);
         {
@@ -91,9 +88,9 @@ public sealed partial record SelmelixDeviceController : EdgeDeviceController, IS
         return added;
     }
 
-    private async ValueTask<BooleanResponseMessage> OnRemoveEdgeDeviceAsync(RemoveEdgeDeviceRequestMessage message, CancellationToken cancellationToken)
+    private async ValueTask<BooleanResponseMessage> OnRemoveEdgeDeviceAsync(Sites.Requests.RemoveEdgeDeviceRequestMessage message, CancellationToken cancellationToken)
     {
-        using var operation = Telemetry.TrackOperation<SelmelixDeviceController>();
+        using var operation = Telemetry.Telemetry.TrackOperation<SelmelixDeviceController>();
 
         try
         {
@@ -102,11 +99,11 @@ public sealed partial record SelmelixDeviceController : EdgeDeviceController, IS
 
             var query = new QuerySpec("SELECT * FROM c WHERE c.rid = @deviceId", new QuerySpecParameter("@deviceId", deviceId.ToString()));
 
-            var outEdge = await TorrinixGraphClient.Edges.ExecuteQueryAsync<Device>(query, Id.ToString(), AllocateDevice);
+            var outEdge = await TorrinixGraphClient.Edges.ExecuteQueryAsync<Device>(query, Id.ToString(), DeviceJsonSerializer.GetDevice);
 
 
             var query1 = new QuerySpec("SELECT * FROM c WHERE c.rid = @deviceId", new QuerySpecParameter("@deviceId", Id.ToString()));
-            var edges = await TorrinixGraphClient.Edges.ExecuteQueryAsync<SelmelixDevice>(query1, deviceId.ToString(), AllocateSelmelixDevice);
+            var edges = await TorrinixGraphClient.Edges.ExecuteQueryAsync<Devices.Edges.SelmelixDevice>(query1, deviceId.ToString(), Devices.Edges.SelmelixDeviceJsonSerializer.GetSelmelixDevice);
 
             await TorrinixGraphClient.Edges.RemoveAsync(outEdge.First(), edges.First(), cancellationToken).ConfigureAwait(false);
 
@@ -147,7 +144,7 @@ public sealed partial record SelmelixDeviceController : EdgeDeviceController, IS
 
     private async ValueTask<BooleanResponseMessage> OnAddTransactionAsync(AddTransactionRequestMessage message, CancellationToken cancellationToken)
     {
-        using var operation = Telemetry.TrackOperation<SelmelixDeviceController>();
+        using var operation = Telemetry.Telemetry.TrackOperation<SelmelixDeviceController>();
 
         try
         {
@@ -169,13 +166,13 @@ public sealed partial record SelmelixDeviceController : EdgeDeviceController, IS
 
     private async ValueTask<BooleanResponseMessage> OnRemoveTransactionAsync(RemoveTransactionRequestMessage message, CancellationToken cancellationToken)
     {
-        using var operation = Telemetry.TrackOperation<TorrinixGraph>();
+        using var operation = Telemetry.Telemetry.TrackOperation<TorrinixGraph>();
 
         try
         {
             var query = new QuerySpec("SELECT * FROM c WHERE c.t = 'Out' AND c.r = @transactionType AND c.definition.id = @transactionId ", new QuerySpecParameter("@transactionType", GraphTypeExtensions.DiscriminatorForType<Transaction>()), new QuerySpecParameter("@transactionId", message.Request.Id));
 
-            var outEdge = await this.TorrinixGraphClient.Edges.ExecuteQueryAsync<Transaction>(query, Id.ToString(), AllocateTransaction, cancellationToken: cancellationToken).ConfigureAwait(false);
+            var outEdge = await this.TorrinixGraphClient.Edges.ExecuteQueryAsync<Transaction>(query, Id.ToString(), TransactionJsonSerializer.GetTransaction, cancellationToken: cancellationToken).ConfigureAwait(false);
 
             await Task.WhenAll(outEdge.Select(x => {
                     return this.TorrinixGraphClient.Edges.RemoveAsync(x, cancellationToken);
@@ -192,7 +189,7 @@ public sealed partial record SelmelixDeviceController : EdgeDeviceController, IS
 
     private async ValueTask<BooleanResponseMessage> OnSetConfigurationAsync(SetConfigurationRequestMessage message, CancellationToken cancellationToken)
     {
-        using var operation = Telemetry.TrackOperation<SelmelixDeviceController>();
+        using var operation = Telemetry.Telemetry.TrackOperation<SelmelixDeviceController>();
 
         try
         {
@@ -202,7 +199,7 @@ public sealed partial record SelmelixDeviceController : EdgeDeviceController, IS
 
             var query = new QuerySpec(queryText.ToString());
 
-            var edges = await TorrinixGraphClient.Edges.ExecuteQueryAsync<DeviceConfiguration>(query, Id.ToString(), AllocateDeviceConfiguration, cancellationToken: cancellationToken).ConfigureAwait(false);
+            var edges = await TorrinixGraphClient.Edges.ExecuteQueryAsync<DeviceConfiguration>(query, Id.ToString(), DeviceConfigurationJsonSerializer.GetDeviceConfiguration, cancellationToken: cancellationToken).ConfigureAwait(false);
 
             var edge = edges.FirstOrDefault();
 
@@ -235,7 +232,7 @@ public sealed partial record SelmelixDeviceController : EdgeDeviceController, IS
 
     private async ValueTask<SelmelixControlResponseMessage> OnSendControlAsync(SelmelixControlRequestMessage message, CancellationToken cancellationToken)
     {
-        using var operation = Telemetry.TrackOperation<SelmelixDeviceController>();
+        using var operation = Telemetry.Telemetry.TrackOperation<SelmelixDeviceController>();
 
         try
         {
@@ -251,7 +248,7 @@ public sealed partial record SelmelixDeviceController : EdgeDeviceController, IS
 
     private async ValueTask<BooleanResponseMessage> OnAlterGridStateAsync(SelmelixAlterGridStateRequestMessage message, CancellationToken cancellationToken)
     {
-        using var operation = Telemetry.TrackOperation<SelmelixDeviceController>();
+        using var operation = Telemetry.Telemetry.TrackOperation<SelmelixDeviceController>();
 
         try
         {
@@ -267,7 +264,7 @@ public sealed partial record SelmelixDeviceController : EdgeDeviceController, IS
 
     private async ValueTask<DigitalTwinStateResponseMessage> OnAlterDigitalTwinStateAsync(AlterDigitalTwinStateRequestMessage message, CancellationToken cancellationToken)
     {
-        using var operation = Telemetry.TrackOperation<SelmelixDeviceController>();
+        using var operation = Telemetry.Telemetry.TrackOperation<SelmelixDeviceController>();
 
         try
         {
@@ -283,7 +280,7 @@ public sealed partial record SelmelixDeviceController : EdgeDeviceController, IS
 
     private async ValueTask<DigitalTwinStateResponseMessage> OnGetDigitalTwinStateAsync(GetDigitalTwinStateRequestMessage message, CancellationToken cancellationToken)
     {
-        using var operation = Telemetry.TrackOperation<SelmelixDeviceController>();
+        using var operation = Telemetry.Telemetry.TrackOperation<SelmelixDeviceController>();
 
         try
         {
@@ -299,7 +296,7 @@ public sealed partial record SelmelixDeviceController : EdgeDeviceController, IS
 
     private async ValueTask<SelmelixHesApplicationResponseMessage> OnSendHesApplicationRequestAsync(SelmelixHesApplicationRequestMessage message, CancellationToken cancellationToken)
     {
-        using var operation = Telemetry.TrackOperation<SelmelixDeviceController>();
+        using var operation = Telemetry.Telemetry.TrackOperation<SelmelixDeviceController>();
 
         try
         {
@@ -315,7 +312,7 @@ public sealed partial record SelmelixDeviceController : EdgeDeviceController, IS
 
     private async ValueTask<GetControlsResponseMessage> OnGetControlsAsync(GetControlsRequestMessage message, CancellationToken cancellationToken)
     {
-        using var operation = Telemetry.TrackOperation<SelmelixDeviceController>();
+        using var operation = Telemetry.Telemetry.TrackOperation<SelmelixDeviceController>();
 
         try
         {
@@ -331,7 +328,7 @@ public sealed partial record SelmelixDeviceController : EdgeDeviceController, IS
 
     private async ValueTask<SelmelixCompositeScheduleResponseMessage> OnGetCompositeScheduleAsync(SelmelixCompositeScheduleRequestMessage message, CancellationToken cancellationToken)
     {
-        using var operation = Telemetry.TrackOperation<SelmelixDeviceController>();
+        using var operation = Telemetry.Telemetry.TrackOperation<SelmelixDeviceController>();
 
         try
         {

@@ -302,12 +302,12 @@ public partial record SelmelixDeviceController
         /// controller objects over the same edges for internal callers.
         /// </summary>
         public CollectionRequest<Torrinix.Actors.HesApplications.HesApplicationInstallation> Request() =>
-            new(controllerId, torrinixGraphClient, HesApplicationInstallationJsonSerializer.GetHesApplicationInstallation);
+            new(controllerId, torrinixGraphClient, HesApplications.HesApplicationInstallationJsonSerializer.GetHesApplicationInstallation);
 
 
 
         internal CollectionRequest<HesApplicationInstallationController> Controller() =>
-            new(controllerId, torrinixGraphClient, HesApplicationInstallationJsonSerializer.GetHesApplicationInstallationController);
+            new(controllerId, torrinixGraphClient, HesApplications.HesApplicationInstallationJsonSerializer.GetHesApplicationInstallationController);
 
         public partial record CollectionRequest<T> : EdgeCollectionRequest<Edges.HesApplicationInstallation, T, CollectionRequest<T>>
             where T : Vertex, IHesApplicationInstallation
@@ -317,6 +317,9 @@ public partial record SelmelixDeviceController
             /// never compare equal.
             /// </summary>
             protected override Type EqualityContract => typeof(CollectionRequest<T>);
+
+            internal CollectionRequest(Guid controllerId, TorrinixGraphClient torrinixGraphClient, ResourceAllocator<T> allocator)
+                : base(controllerId, torrinixGraphClient, allocator) { }
 
             /// <summary>
             /// Runs the permission check through the controller first, and only on success reads

@@ -9,16 +9,10 @@ using Torrinix.Actors.Devices.ElectricVehicles;
 using Torrinix.Actors.Devices.EnergyStorageSystem;
 using Torrinix.Actors.Devices.HVACs;
 using Torrinix.Actors.Devices.Home;
-using Torrinix.Actors.Devices.InverterBasedResources;
-using Torrinix.Actors.Devices.Photovoltaics;
 using Torrinix.Actors.Devices.UninterruptiblePowerSupplies;
-using Torrinix.Actors.Networking.DomainNameServices;
-using Torrinix.Actors.Networking.VirtualPrivateNetworks;
 using Torrinix.Actors.Responses;
 using Torrinix.Graph;
-using Torrinix.Graph.Diagnostics;
 using Torrinix.Graph.Edges;
-using Torrinix.Graph.Events;
 using Torrinix.Graph.Requests;
 using Torrinix.Graph.Responses;
 using Torrinix.Graph.Vertices;
@@ -157,13 +151,19 @@ namespace Torrinix.Actors.Devices.Selmelix
             {
                 private static readonly Expression<Func<Device, bool>> IsValidRelationship;
 
+                internal CollectionRequest(Guid controllerId, TorrinixGraphClient torrinixGraphClient, ResourceAllocator<T> allocator)
+                    : base(controllerId, torrinixGraphClient, allocator) { }
+
+                internal CollectionRequest(Guid controllerId, TorrinixGraphClient torrinixGraphClient, ResourceAllocator<T> allocator, Expression<Func<Device, bool>> edgeExpression)
+                    : base(controllerId, torrinixGraphClient, allocator, edgeExpression) { }
+
                 public CollectionRequest<TOut> OfType<TOut>() where TOut : EdgeDevice
                 {
                     // The returned request filters edges by RelatedPartitionKey, matching only
                     // those whose key equals the discriminator of TOut. ValidateType is applied to
                     // TOut before its discriminator is taken.
                     return new CollectionRequest<TOut>(ControllerId, TorrinixGraphClient,
-                        EdgeDeviceJsonSerializer.Get<TOut>(), e =>
+                        AllocateDevice<TOut>, e =>
                             e.RelatedPartitionKey == GraphTypeExtensions.DiscriminatorForType(ValidateType<TOut>()));
                 }
                 
@@ -201,7 +201,7 @@ namespace Torrinix.Actors.Devices.Selmelix
                             // The devices are read only after the permission check has succeeded.
                             // The controller is still alive here and is disposed only after this
                             // await finishes.
-                            return await HandleGetAsync(cancellationToken);
+                            return await base.GetAsync(cancellationToken);
                         }
                         finally
                         {

@@ -4,14 +4,11 @@ using System.Runtime.CompilerServices;
 using System.Text.Json;
 
 using Torrinix.Actors.Devices.Selmelix.Activities;
-using Torrinix.Actors.Devices.Selmelix.Commands;
-using Torrinix.Actors.Devices.Selmelix.Reports.Activities;
 using Torrinix.Actors.Devices.Selmelix.Requests;
 using Torrinix.Actors.Devices.Selmelix.Responses;
 using Torrinix.Actors.Devices.Transformer;
 using Torrinix.Actors.Devices.HomeEnergyMonitor;
 using Torrinix.Actors.Devices.SolarPanels;
-using Torrinix.Actors.Administration.Authentication.Requests;
 using Torrinix.Actors.Responses;
 
 
@@ -20,11 +17,7 @@ using Torrinix.Graph.Edges;
 using Torrinix.Graph.Vertices;
 using Torrinix.Messaging;
 using Torrinix.Providers;
-using Torrinix.Collections;
 
-using Torrinix.Actors.Workers.Workflows;
-using Torrinix.Actors.Workers;
-using Torrinix.Actors.Workers.Requests;
 
 namespace Torrinix.Actors.Devices.Selmelix;
 

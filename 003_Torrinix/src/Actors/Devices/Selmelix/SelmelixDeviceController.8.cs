@@ -8,22 +8,17 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Xml.Serialization;
 using Torrinix.Actors.Configuration;
-using Torrinix.Actors.Devices.Cylectus;
-using Torrinix.Actors.Devices.Cylectus.Components;
 using Torrinix.Actors.Devices.Selmelix.Components;
 using Torrinix.GeoEncoding;
 using Torrinix.Graph.Vertices;
 using Torrinix.Telemetry;
-using Torrinix.Web;
 
 namespace Torrinix.Actors.Devices.Selmelix;
 public sealed partial record SelmelixDeviceController : EdgeDeviceController, ISelmelixDevice
 {
     public sealed partial record RequestBuilder : VertexRequestBuilder
     {
-        public sealed partial record SelmelixDeviceRequest<T>(
-            IRequestBuilder Parent,
-            Dictionary<string, string>.ValueCollection Arguments) : EdgeDeviceController.RequestBuilder.EntityRequest<T>(Parent, Arguments) where T : Vertex, ISelmelixDevice
+        public sealed partial record SelmelixDeviceRequest<T> : EdgeDeviceController.RequestBuilder.EntityRequest<T> where T : Vertex, ISelmelixDevice
         {
 
             /// <summary>

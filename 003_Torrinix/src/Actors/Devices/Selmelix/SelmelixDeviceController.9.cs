@@ -5,7 +5,6 @@ using System.Runtime.CompilerServices;
 using Torrinix.Actors.Devices.Selmelix.Protocol;
 using Torrinix.Actors.Devices.Selmelix.Protocol.OCPP;
 using Torrinix.GeoEncoding;
-using static Torrinix.Actors.Devices.Selmelix.Protocol.OCPP.Constants;
 
 using Torrinix.Telemetry;
 using Torrinix.Graph;
@@ -18,14 +17,10 @@ using Torrinix.Actors.Devices.Selmelix.Protocol.OCPP.Responses;
 using Torrinix.Graph.Vertices;
 using Torrinix.Messaging;
 using Torrinix.Actors.Responses;
-using Torrinix.Directory;
-using Torrinix.Actors.Connectors.Protocol.OCPP.Common;
-using Torrinix.Actors.Devices.Selmelix.Services;
 
 namespace Torrinix.Actors.Devices.Selmelix;
 
 using OCPP = Torrinix.Actors.Devices.Selmelix.Protocol.OCPP;
-using Services = global::Torrinix.Actors.Devices.Selmelix.Services;
 
 public sealed partial record SelmelixDeviceController : EdgeDeviceController, ISelmelixDevice
 {
@@ -376,11 +371,11 @@ public sealed partial record SelmelixDeviceController : EdgeDeviceController, IS
                     LogStatusNotificationRequestMessage? request = null;
 
                     var controller = await GetCachedControllerAsync();
-                    // The request names this request's Id as releaser, using named arguments.
+                    // The request names this request's Id as the actor id, using named arguments.
                     request =
                                 new LogStatusNotificationRequestMessage(
-                                        connectedResponse: controller.Context.ConnectedResponse,
-                                        releaser: this.Id,
+                                        controller.Context.ConnectedResponse,
+                                        actorId: this.Id,
                                         request: message);
 
                     // The response type comes from the LogStatusNotification message family, not

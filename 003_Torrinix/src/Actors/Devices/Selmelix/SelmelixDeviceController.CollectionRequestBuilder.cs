@@ -32,16 +32,16 @@ public sealed partial record SelmelixDeviceController
         /// Prepares collection request for installed hes apps onto the current <see cref="SelmelixDeviceController"/>.
         /// </summary>
         /// <typeparam name="T">Select type of collection.</typeparam>
-        public partial record CollectionRequest<T> : EdgeCollectionRequest<HesApplicationInstallation, T, CollectionRequest<T>>
+        public partial record CollectionRequest<T> : EdgeCollectionRequest<Edges.HesApplicationInstallation, T, CollectionRequest<T>>
             where T : Vertex, IHesApplicationInstallation
         {
             /// <summary>
             /// Filters edges to those whose relationship discriminator is the installation type, so
             /// other edge kinds from the device are excluded.
             /// </summary>
-            private static readonly Expression<Func<HesApplicationInstallation, bool>>
+            private static readonly Expression<Func<Edges.HesApplicationInstallation, bool>>
                 IsValidRelationship = (e) =>
-                    e.Relationship == GraphTypeExtensions.DiscriminatorForType<HesApplicationInstallation>();
+                    e.Relationship == GraphTypeExtensions.DiscriminatorForType<Edges.HesApplicationInstallation>();
             
             /// <summary>
             /// Installs a <see cref="IHesApplication"/> onto a <see cref="ISelmelixDeviceController"/> via an
@@ -67,7 +67,7 @@ public sealed partial record SelmelixDeviceController
       
                     // The controller is disposed asynchronously at the end of the method, after
                     // the response has been handled.
-                    await using var controller = await SafeGetControllerAsync<SelmelixDeviceController>(GetControllerAsync)
+                    await using var controller = await CollectionRequest.SafeGetControllerAsync<SelmelixDeviceController>(GetControllerAsync)
                         .ConfigureAwait(false);
                     
                     var app = await TorrinixGraphClient.HesApplications[appVersion.ApplicationId]
@@ -93,7 +93,7 @@ public sealed partial record SelmelixDeviceController
                     // dependencies nor as duplicates below. The sequence stays lazy and is
                     // enumerated again by each query that follows.
                     var currentInstallations = (await base.GetAsync(cancellationToken))
-                        .Where(i => i.IsRemoved != true);
+                        .Where(i => ((IVirtualActor)i).IsRemoved != true);
                     // Only installations whose configuration is marked installed count, so pending
                     // or uninstalled entries do not satisfy a dependency.
                     var installedVersions = currentInstallations.Where(i =>
@@ -214,7 +214,7 @@ public sealed partial record SelmelixDeviceController
                 
                 try
                 {
-                    await using var controller = await SafeGetControllerAsync<SelmelixDeviceController>(GetControllerAsync);
+                    await using var controller = await CollectionRequest.SafeGetControllerAsync<SelmelixDeviceController>(GetControllerAsync);
 
                     var request = new HesApplicationRequestMessage(
                         controller.Context.ConnectedResponse,
@@ -322,25 +322,34 @@ public sealed partial record SelmelixDeviceController
             {
                 // This call and the update, uninstall and suspend calls below are not traced in
                 // telemetry, so their failures reach the caller without being recorded.
-                await using var controller = await SafeGetControllerAsync<SelmelixDeviceController>(GetControllerAsync)
+                await using var controller = await CollectionRequest.SafeGetControllerAsync<SelmelixDeviceController>(GetControllerAsync)
                     .ConfigureAwait(false);
 
-                var request = new UpdateHesAppInstallationConfigurationRequestMessage(
+                // The handler replaces the whole configuration, so the stored one is kept and only
+                // its definition is swapped.
+                var installation = await TorrinixGraphClient.Devices.Selmelix[controller.Id].Applications.Request()
+                    .Single(i => i.Id == appInstallationId)
+                    .GetAsync(cancellationToken).ConfigureAwait(false);
+                var configuration = installation.Configuration is ApplicationConfiguration current
+                    ? current with { Definition = definition }
+                    : new ApplicationConfiguration(appInstallationId, true, definition);
+
+                var request = new UpdateHesAppInstallationRequestMessage(
                     controller.Context.ConnectedResponse,
                     controller.Id,
-                    new HesAppInstallationDefinitionUpdate(appInstallationId, definition));
+                    new HesAppInstallationUpdateRequest(configuration, appInstallationId));
 
                 var response = await controller
-                    .HandleRequestAsync<UpdateHesAppInstallationConfigurationRequestMessage,
-                        UpdateHesAppInstallationConfigurationResponseMessage>(
+                    .HandleRequestAsync<UpdateHesAppInstallationRequestMessage,
+                        UpdateHesAppInstallationResponseMessage>(
                         request,
-                        controller.OnUpdateHesAppInstallationConfigurationAsync,
-                        UpdateHesAppInstallationConfigurationResponseMessage.ForException, cancellationToken)
+                        controller.OnUpdateHesAppInstallationRequestMessageAsync,
+                        UpdateHesAppInstallationResponseMessage.ForException, cancellationToken)
                     .ConfigureAwait(false);
 
                 if (response.Succeeded())
                 {
-                    return response.AppInstallation;
+                    return response.Result;
                 }
                 else
                 {
@@ -358,7 +367,7 @@ public sealed partial record SelmelixDeviceController
                 Guid appInstallationId,
                 CancellationToken cancellationToken = default)
             {
-                await using var controller = await SafeGetControllerAsync<SelmelixDeviceController>(GetControllerAsync)
+                await using var controller = await CollectionRequest.SafeGetControllerAsync<SelmelixDeviceController>(GetControllerAsync)
                     .ConfigureAwait(false);
 
                 var request = new UninstallHesAppInstallationRequestMessage(
@@ -376,7 +385,7 @@ public sealed partial record SelmelixDeviceController
                 // On success, returns the installation that came back in the response.
                 if (response.Succeeded())
                 {
-                    return response.AppInstallation;
+                    return response.Result;
                 }
                 else
                 {
@@ -396,17 +405,17 @@ public sealed partial record SelmelixDeviceController
                 SuspendedReason suspendedReason,
                 CancellationToken cancellationToken = default)
             {
-                await using var controller = await SafeGetControllerAsync<SelmelixDeviceController>(GetControllerAsync)
+                await using var controller = await CollectionRequest.SafeGetControllerAsync<SelmelixDeviceController>(GetControllerAsync)
                     .ConfigureAwait(false);
                 var request =
                     new SuspendHesAppInstallationRequestMessage(controller.Context.ConnectedResponse, controller.Id,
-                        new HesAppInstallationRequest(appInstallationId, suspendedReason));
+                        new HesAppInstallationSuspendRequest(appInstallationId, suspendedReason));
 
                 var response = await controller
-                    .HandleRequestAsync<SuspendHesAppInstallationRequestMessage, SuspendHesAppInstallationResponseMessage>(
+                    .HandleRequestAsync<SuspendHesAppInstallationRequestMessage, BooleanResponseMessage>(
                         request,
                         controller.OnSuspendHesAppInstallationAsync,
-                        SuspendHesAppInstallationResponseMessage.ForException, cancellationToken).ConfigureAwait(false);
+                        BooleanResponseMessage.ForException, cancellationToken).ConfigureAwait(false);
 
                 // Returns true only on success. A failure is always thrown and never returned as
                 // false.
@@ -434,7 +443,7 @@ public sealed partial record SelmelixDeviceController
                 
                 try
                 {
-                    await using var controller = await SafeGetControllerAsync<SelmelixDeviceController>(GetControllerAsync)
+                    await using var controller = await CollectionRequest.SafeGetControllerAsync<SelmelixDeviceController>(GetControllerAsync)
                         .ConfigureAwait(false);
                     
                     var request = new RemoveHesAppInstallationRequestMessage(controller.Context.ConnectedResponse,

@@ -25,7 +25,7 @@ namespace Torrinix.Actors.Devices.Selmelix
                 {
                     // Every call here is wrapped in a tracked operation that is disposed when the
                     // method ends, so failures are recorded before they are swallowed or rethrown.
-                    using var operation = Telemetry.TrackOperation<SelmelixDeviceController>();
+                    using var operation = Telemetry.Telemetry.TrackOperation<SelmelixDeviceController>();
 
                     try
                     {
@@ -55,7 +55,7 @@ namespace Torrinix.Actors.Devices.Selmelix
                 /// <inheritdoc />
                 public async Task<IReadOnlyList<IScheduledControl>> GetCompositeScheduleAsync(DateTimeOffset startDateUtc, DateTimeOffset endDateUtc, CancellationToken cancellationToken = default)
                 {
-                    using var operation = Telemetry.TrackOperation<SelmelixDeviceController>();
+                    using var operation = Telemetry.Telemetry.TrackOperation<SelmelixDeviceController>();
 
                     try
                     {
@@ -84,7 +84,7 @@ namespace Torrinix.Actors.Devices.Selmelix
                 /// <inheritdoc />
                 public async Task<ISetVariablesResponse> SetConfigurationValuesDeviceAsync(SetVariablesRequest message, CancellationToken cancellationToken = default)
                 {
-                    using var operation = Telemetry.TrackOperation<SelmelixDeviceController>();
+                    using var operation = Telemetry.Telemetry.TrackOperation<SelmelixDeviceController>();
 
                     try
                     {
@@ -114,7 +114,7 @@ namespace Torrinix.Actors.Devices.Selmelix
                 /// <inheritdoc />
                 public async Task<IConfigurationDefinition> SetConfigurationGrainAsync(IReadOnlyList<Configuration.IComponentConfiguration> components, CancellationToken cancellationToken = default)
                 {
-                    using var operation = Telemetry.TrackOperation<SelmelixDeviceController>();
+                    using var operation = Telemetry.Telemetry.TrackOperation<SelmelixDeviceController>();
 
                     try
                     {
@@ -145,7 +145,7 @@ namespace Torrinix.Actors.Devices.Selmelix
                 /// <inheritdoc />
                 public async Task<IDeviceDetailsResponse> DeviceDetailsRequestAsync(CancellationToken cancellationToken = default)
                 {
-                    using var operation = Telemetry.TrackOperation<SelmelixDeviceController>();
+                    using var operation = Telemetry.Telemetry.TrackOperation<SelmelixDeviceController>();
 
                     try
                     {
@@ -173,7 +173,7 @@ namespace Torrinix.Actors.Devices.Selmelix
                 /// <inheritdoc />
                 public async Task<SelmelixDevice> GetSelmelixDeviceAsync(CancellationToken cancellationToken = default)
                 {
-                    using var operation = Telemetry.TrackOperation<SelmelixDeviceController>();
+                    using var operation = Telemetry.Telemetry.TrackOperation<SelmelixDeviceController>();
 
                     try
                     {
@@ -201,7 +201,7 @@ namespace Torrinix.Actors.Devices.Selmelix
                 {
                     // Only this overload passes Id to the tracked operation, so its telemetry can
                     // be told apart per device.
-                    using var operation = Telemetry.TrackOperation<SelmelixDeviceController>(Id);
+                    using var operation = Telemetry.Telemetry.TrackOperation<SelmelixDeviceController>(Id);
 
                     try
                     {
@@ -218,7 +218,7 @@ namespace Torrinix.Actors.Devices.Selmelix
                         // list.
                         var querySpec = "SELECT TOP 1 * FROM c WHERE c.t = 1 order by c.ts desc";
 
-                        var selmelixDeviceTelemetry = await controller.TorrinixGraphClient.Telemetries.ExecuteQueryAsync<SelmelixDeviceTelemetry>(new QuerySpec(querySpec), controller.Id.ToString(), AllocateTelemetry).ConfigureAwait(false);
+                        var selmelixDeviceTelemetry = await controller.TorrinixGraphClient.Telemetries.ExecuteQueryAsync<SelmelixDeviceTelemetry>(new QuerySpec(querySpec), controller.Id.ToString(), SelmelixDeviceTelemetryJsonSerializer.GetSelmelixDeviceTelemetry).ConfigureAwait(false);
 
                         // When the device has no stored readings, the query yields nothing and
                         // this returns null even though the return type is non-nullable.
@@ -234,7 +234,7 @@ namespace Torrinix.Actors.Devices.Selmelix
                 /// <inheritdoc />
                 public async Task<Tuple<DateTimeOffset, DateTimeOffset, ImmutableList<SelmelixDeviceTelemetry>>> GetDeviceTelemetryAsync(DateTimeOffset from, DateTimeOffset to, CancellationToken cancellationToken = default)
                 {
-                    using var operation = Telemetry.TrackOperation<SelmelixDeviceController>();
+                    using var operation = Telemetry.Telemetry.TrackOperation<SelmelixDeviceController>();
 
                     try
                     {
@@ -251,7 +251,7 @@ namespace Torrinix.Actors.Devices.Selmelix
                         // document timestamp and not the reading time.
                         var querySpec = $"{"SELECT * FROM c"} WHERE c.t = 1 AND c.ts > {from.ToUnixTimeMilliseconds()} AND c.ts <= {to.ToUnixTimeMilliseconds()} ORDER BY c._ts DESC";
 
-                        var selmelixDeviceTelemetries = await controller.TorrinixGraphClient.Telemetries.ExecuteQueryAsync<SelmelixDeviceTelemetry>(new QuerySpec(querySpec), controller.Id.ToString(), AllocateTelemetries).ConfigureAwait(false);
+                        var selmelixDeviceTelemetries = await controller.TorrinixGraphClient.Telemetries.ExecuteQueryAsync<SelmelixDeviceTelemetry>(new QuerySpec(querySpec), controller.Id.ToString(), SelmelixDeviceTelemetryJsonSerializer.GetSelmelixDeviceTelemetry).ConfigureAwait(false);
 
                         // The requested bounds go back beside the rows, so a caller can tell which
                         // window an empty list covers.

@@ -13,8 +13,6 @@ using Torrinix.Actors.Devices.Requests;
 using Torrinix.Actors.Responses;
 using Torrinix.Graph;
 using Torrinix.Graph.Edges;
-using Torrinix.Graph.Json.Serialization;
-using Torrinix.Graph.Serialization;
 using Torrinix.Graph.Vertices;
 using Torrinix.Text.Json;
 
@@ -46,7 +44,7 @@ namespace Torrinix.Actors.Devices.Selmelix
                 /// <returns>The configuration of the Selmelix device.</returns>
                 public async Task<IConfigurationDefinition?> GetConfigurationAsync(CancellationToken cancellationToken = default)
                 {
-                    using var operation = Telemetry.Telemetry.TrackOperation<TorrinixGraph>(name: nameof(GetConfigurationAsync));
+                    using var operation = Telemetry.Telemetry.TrackOperation<TorrinixGraph>(operation: nameof(GetConfigurationAsync));
                     try
                     {
                         // The controller is asynchronously disposed when the method exits,
@@ -66,7 +64,7 @@ namespace Torrinix.Actors.Devices.Selmelix
                         response.EnsureSuccess();
                         
                         // Query for configurations...
-                        var queryText = new StringBuilder($"SELECT * FROM c WHERE c.t = '{EdgeTypes.Out}'");
+                        var queryText = new StringBuilder($"SELECT * FROM c WHERE c.t = '{EdgeType.Out}'");
                         // Narrows outgoing edges to those whose discriminator marks them as
                         // DeviceConfiguration, so other edge kinds are never deserialized as
                         // configurations.
@@ -76,7 +74,7 @@ namespace Torrinix.Actors.Devices.Selmelix
                         // key, so only outgoing configuration edges of this vertex are read.
                         var configurations = await TorrinixGraphClient.Edges.ExecuteQueryAsync(
                             new QuerySpec(queryText.ToString()),
-                            Id.ToString(), new ResourceAllocator<DeviceConfiguration>(SerializerOptions), cancellationToken: cancellationToken).ConfigureAwait(false);
+                            Id.ToString(), SelmelixDeviceController.GetDeviceConfiguration, cancellationToken: cancellationToken).ConfigureAwait(false);
                         // Only the first matching configuration is returned; when the query yields
                         // no rows the result is null rather than an exception.
                         return configurations.Any() ? configurations.First().Configuration : default;

@@ -41,7 +41,7 @@ public sealed partial record SelmelixDeviceController
                     // EnsureSuccess makes this a gate: if the role check fails it throws, so the
                     // storage location below is never requested. The result value is not used
                     // otherwise; dropping the call would let unauthorized callers reach storage.
-                    var result = (await controller.HandleRequestAsync<SelmelixActivityLogAddRequestMessage, BooleanResponseMessage>(request, controller.OnSelmelixActivityAddCheckRolePermissionsAsync, BooleanResponseMessage.ForException, cancellationToken).ConfigureAwait(false)).EnsureSuccess();
+                    (await controller.HandleRequestAsync<SelmelixActivityLogAddRequestMessage, BooleanResponseMessage>(request, controller.OnSelmelixActivityAddCheckRolePermissionsAsync, BooleanResponseMessage.ForException, cancellationToken).ConfigureAwait(false)).EnsureSuccess();
 
                     // Storage permission tracks the operation: Update here, Delete for removal,
                     // Read for listing, single fetch and diagnostic logs. Changing it can give the
@@ -67,7 +67,7 @@ public sealed partial record SelmelixDeviceController
                     await using var controller = await CollectionRequest.SafeGetControllerAsync(GetControllerAsync);
                     var request = new SelmelixActivityLogDeleteRequestMessage(controller.Context.ConnectedResponse, Id, new SelmelixActivityLogDeleteRequest(), null);
                     // Permission failure throws here, before any delete location is fetched.
-                    var result = (await controller.HandleRequestAsync<SelmelixActivityLogDeleteRequestMessage, BooleanResponseMessage>(request, controller.OnSelmelixActivityDeleteCheckRolePermissionsAsync, BooleanResponseMessage.ForException, cancellationToken).ConfigureAwait(false)).EnsureSuccess();
+                    (await controller.HandleRequestAsync<SelmelixActivityLogDeleteRequestMessage, BooleanResponseMessage>(request, controller.OnSelmelixActivityDeleteCheckRolePermissionsAsync, BooleanResponseMessage.ForException, cancellationToken).ConfigureAwait(false)).EnsureSuccess();
 
                     var uri = await TorrinixGraphClient.Devices.Selmelix[Id].Request().GetSelmelixDataLocationAsync(SelmelixDataType.ActivityLog, SelmelixStoragePermissions.Delete, cancellationToken).ConfigureAwait(false);
                     // The category goes to the provider as its enum member name, so renaming a
@@ -92,7 +92,7 @@ public sealed partial record SelmelixDeviceController
                     var request = new SelmelixActivityLogGetRequestMessage(controller.Context.ConnectedResponse, Id, new SelmelixActivityLogGetRequest(), null);
                     // The same Get permission check as the single-item fetch; listing and fetching
                     // share one role rule.
-                    var result = (await controller.HandleRequestAsync<SelmelixActivityLogGetRequestMessage, BooleanResponseMessage>(request, controller.OnSelmelixActivityGetCheckRolePermissionsAsync, BooleanResponseMessage.ForException, cancellationToken).ConfigureAwait(false)).EnsureSuccess();
+                    (await controller.HandleRequestAsync<SelmelixActivityLogGetRequestMessage, BooleanResponseMessage>(request, controller.OnSelmelixActivityGetCheckRolePermissionsAsync, BooleanResponseMessage.ForException, cancellationToken).ConfigureAwait(false)).EnsureSuccess();
 
                     var uri = await TorrinixGraphClient.Devices.Selmelix[Id].Request().GetSelmelixDataLocationAsync(SelmelixDataType.ActivityLog, SelmelixStoragePermissions.Read, cancellationToken).ConfigureAwait(false);
                     // Paging and filtering are left to the provider; this method only passes the
@@ -116,7 +116,7 @@ public sealed partial record SelmelixDeviceController
                     var request = new SelmelixGetLogRequestMessage(controller.Context.ConnectedResponse, Id, new SelmelixGetLogRequest(), null);
                     // Diagnostic logs have their own permission check, separate from the activity
                     // log checks.
-                    var result = (await controller.HandleRequestAsync<SelmelixGetLogRequestMessage, BooleanResponseMessage>(request, controller.OnSelmelixGetLogCheckRolePermissionsAsync, BooleanResponseMessage.ForException, cancellationToken).ConfigureAwait(false)).EnsureSuccess();
+                    (await controller.HandleRequestAsync<SelmelixGetLogRequestMessage, BooleanResponseMessage>(request, controller.OnSelmelixGetLogCheckRolePermissionsAsync, BooleanResponseMessage.ForException, cancellationToken).ConfigureAwait(false)).EnsureSuccess();
 
                     // Reads DiagnosticLog storage, not ActivityLog, with Read permission only.
                     var uri = await TorrinixGraphClient.Devices.Selmelix[Id].Request().GetSelmelixDataLocationAsync(SelmelixDataType.DiagnosticLog, SelmelixStoragePermissions.Read, cancellationToken).ConfigureAwait(false);
@@ -140,7 +140,7 @@ public sealed partial record SelmelixDeviceController
                 {
                     await using var controller = await CollectionRequest.SafeGetControllerAsync(GetControllerAsync);
                     var request = new SelmelixActivityLogGetRequestMessage(controller.Context.ConnectedResponse, Id, new SelmelixActivityLogGetRequest(), null);
-                    var result = (await controller.HandleRequestAsync<SelmelixActivityLogGetRequestMessage, BooleanResponseMessage>(request, controller.OnSelmelixActivityGetCheckRolePermissionsAsync, BooleanResponseMessage.ForException, cancellationToken).ConfigureAwait(false)).EnsureSuccess();
+                    (await controller.HandleRequestAsync<SelmelixActivityLogGetRequestMessage, BooleanResponseMessage>(request, controller.OnSelmelixActivityGetCheckRolePermissionsAsync, BooleanResponseMessage.ForException, cancellationToken).ConfigureAwait(false)).EnsureSuccess();
 
                     var uri = await TorrinixGraphClient.Devices.Selmelix[Id].Request().GetSelmelixDataLocationAsync(SelmelixDataType.ActivityLog, SelmelixStoragePermissions.Read, cancellationToken).ConfigureAwait(false);
                     // Both keys are sent as strings; the category uses its enum member name, as in
@@ -230,7 +230,8 @@ public sealed partial record SelmelixDeviceController
                     // Unlike the transaction and configuration methods, this one calls
                     // EnsureSuccess, so a response that is not a success throws instead of
                     // returning its Result.
-                    var result = (await controller.HandleRequestAsync<ForecastUpdateNotificationRequestMessage, BooleanResponseMessage>(request, controller.OnForecastUpdateNotificationRequestAsync, BooleanResponseMessage.ForException, cancellationToken).ConfigureAwait(false)).EnsureSuccess();
+                    var result = await controller.HandleRequestAsync<ForecastUpdateNotificationRequestMessage, BooleanResponseMessage>(request, controller.OnForecastUpdateNotificationRequestAsync, BooleanResponseMessage.ForException, cancellationToken).ConfigureAwait(false);
+                    result.EnsureSuccess();
                     return result.Result;
                 }
                 catch (Exception ex)

@@ -7,7 +7,6 @@ using Torrinix.Actors.Devices.AutomaticTransferSwitches;
 using Torrinix.Actors.Devices.Selmelix.Extensions;
 using Torrinix.Actors.Devices.Selmelix.Requests;
 using Torrinix.Actors.Devices.Selmelix.Responses;
-using Torrinix.Actors.Devices.Selmelix.Validators;
 using Torrinix.Actors.Devices.ElectricVehicles;
 using Torrinix.Actors.Devices.EnergyStorageSystem;
 using Torrinix.Actors.Devices.HomeEnergyMonitor;
@@ -21,8 +20,6 @@ using Torrinix.Actors.Responses;
 using Torrinix.GeoEncoding;
 using Torrinix.GeoEncoding.Azure;
 using Torrinix.Graph;
-using Torrinix.Graph.Abstractions;
-using Torrinix.Graph.Discoveries;
 using Torrinix.Messaging;
 using Torrinix.Principals.Edges;
 using Torrinix.Telemetry;
@@ -33,60 +30,11 @@ public sealed partial record SelmelixDeviceController : EdgeDeviceController, IS
 {
     public const string DeviceStreamNamespace = nameof(ISelmelixDevice);
 
-    public override string Type => (string)GetPropertyValue(nameof(ISelmelixDevice.Type));
-
-    public IComponentConfiguration Configuration
-    {
-        get =>
-            (IComponentConfiguration)GetPropertyValue(nameof(IVirtualActorDefinition.Configuration));
-        init => Properties[nameof(IVirtualActorDefinition.Configuration)] = value;
-    }
-    private readonly IReadOnlyList<ISelmelixControlStatus> controlStatuses;
-    private readonly long? startedAt;
-    private readonly string entitlementId;
-    private readonly ISelmelixEventAvailability eventAvailability;
-    private readonly IFirmwareDefinition firmware;
-    private readonly bool? isConnected;
-    private readonly long? lastSeen;
-    private readonly uint revision;
-    private readonly DeviceModel? model;
-    private readonly int? timeZoneOffset;
-    private readonly string serialNumber;
-    private readonly ISelmelixDeviceStatus status;
-    private readonly int version;
-    private readonly bool? isCommissioned;
-    private readonly IComponentConfiguration configuration;
-    private readonly IAddress address;
-    private readonly IReadOnlyList<int> areaCodes;
-    private readonly string countryCode;
-    private readonly IReadOnlyList<IGeometry> geometries;
-    private readonly IGeometry location;
-
     private async static ValueTask<BooleanResponseMessage>
         OnGetHesAppCheckRolePermissionsAsync(GetHesAppInstallationRequestMessage message,
                                              CancellationToken cancellationToken)
     {
         return await Task.FromResult(new BooleanResponseMessage(message, true));
-    }
-
-    private async ValueTask<UpdateHesAppInstallationResponseMessage>
-        OnUpdateHesAppInstallationRequestMessageAsync(UpdateHesAppInstallationRequestMessage message
-                                                    , CancellationToken cancellationToken)
-    {
-        await TorrinixGraphClient.HesApplicatiosInstallations[message.Request.Id]
-                               .Request()
-                               .UpdateAsync((HesApplicationInstallation)message.Request, cancellationToken)
-                               .ConfigureAwait(false);
-        return new UpdateHesAppInstallationResponseMessage(message, message.Request, true);
-    }
-
-    private async ValueTask<AddHesAppInstallationResponseMessage>
-        OnAddHesAppInstallationAsync(AddHesAppInstallationRequestMessage message
-                                   , CancellationToken cancellationToken)
-    {
-        var installation = await AddHesApplicationInstallationAsync(message.Request, cancellationToken);
-
-        return new AddHesAppInstallationResponseMessage(message, installation, true);
     }
 
     private async Task<HesApplicationInstallation>

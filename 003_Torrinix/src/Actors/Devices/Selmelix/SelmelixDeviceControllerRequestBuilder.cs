@@ -43,7 +43,7 @@ public sealed partial record SelmelixDeviceController
                     var result = ImmutableList<SelmelixDeviceIntervalTelemetry>.Empty.ToBuilder();
                     // Disposal at the end of the method happens after the query below has finished
                     // enumerating.
-                    await using var controller = await SafeGetControllerAsync<SelmelixDeviceController>(GetControllerAsync);
+                    await using var controller = await CollectionRequest.SafeGetControllerAsync<SelmelixDeviceController>(GetControllerAsync);
                     // The telemetry request goes through the controller first to check role
                     // permissions. EnsureSuccess throws when that fails, so no query runs for a
                     // caller without access.
@@ -78,7 +78,7 @@ public sealed partial record SelmelixDeviceController
                     var queryBuilder = new StringBuilder("SELECT * FROM c");
                     // Only one telemetry type is selected. The value is written as its integer
                     // because the stored field holds a number.
-                    queryBuilder.Append($" WHERE c.t = {(int)TelemetryType.M2T6}");
+                    queryBuilder.Append($" WHERE c.t = {(int)DeviceTelemetryType.InInterval}");
                     // The lower bound is exclusive and the upper bound inclusive. Each hourly
                     // record is therefore counted once when adjacent windows share an edge.
                     queryBuilder.Append($" AND c.ts > {fromDate.ToUnixTimeMilliseconds().ToString()}");
@@ -88,7 +88,7 @@ public sealed partial record SelmelixDeviceController
                     // in the request message.
                     foreach (var item in await controller.TorrinixGraphClient.Telemetries
                                  .ExecuteQueryAsync<SelmelixDeviceIntervalTelemetry>(
-                                     new QuerySpec(queryBuilder.ToString()), controller.Id.ToString()))
+                                     new QuerySpec(queryBuilder.ToString()), controller.Id.ToString(), SelmelixDeviceIntervalTelemetryJsonSerializer.GetSelmelixDeviceIntervalTelemetry))
                     {
                         result.Add(item);
                     }
@@ -112,7 +112,7 @@ public sealed partial record SelmelixDeviceController
 
                 try
                 {
-                    await using var controller = await SafeGetControllerAsync<SelmelixDeviceController>(GetControllerAsync);
+                    await using var controller = await CollectionRequest.SafeGetControllerAsync<SelmelixDeviceController>(GetControllerAsync);
 
                     var entryMessage = new SelmelixResetRequestMessage(controller.Context.ConnectedResponse!, Id, message);
 
@@ -143,7 +143,7 @@ public sealed partial record SelmelixDeviceController
 
                 try
                 {
-                    await using var controller = await SafeGetControllerAsync<SelmelixDeviceController>(GetControllerAsync);
+                    await using var controller = await CollectionRequest.SafeGetControllerAsync<SelmelixDeviceController>(GetControllerAsync);
 
                     var entryMessage = new ChangeAvailabilityRequestMessage(controller.Context.ConnectedResponse!, Id,
                         message);
@@ -178,7 +178,7 @@ public sealed partial record SelmelixDeviceController
 
                 try
                 {
-                    await using var controller = await SafeGetControllerAsync<SelmelixDeviceController>(GetControllerAsync);
+                    await using var controller = await CollectionRequest.SafeGetControllerAsync<SelmelixDeviceController>(GetControllerAsync);
 
                     var entryMessage = new ChangeAvailabilityGrainRequestMessage(controller.Context.ConnectedResponse!,
                         Id,
@@ -211,7 +211,7 @@ public sealed partial record SelmelixDeviceController
 
                 try
                 {
-                    await using var controller = await SafeGetControllerAsync<SelmelixDeviceController>(GetControllerAsync);
+                    await using var controller = await CollectionRequest.SafeGetControllerAsync<SelmelixDeviceController>(GetControllerAsync);
 
                     var entryMessage = new SelmelixGrainResetRequestMessage(controller.Context.ConnectedResponse!, Id,
                         message);
@@ -240,7 +240,7 @@ public sealed partial record SelmelixDeviceController
 
                 try
                 {
-                    await using var controller = await SafeGetControllerAsync<SelmelixDeviceController>(GetControllerAsync);
+                    await using var controller = await CollectionRequest.SafeGetControllerAsync<SelmelixDeviceController>(GetControllerAsync);
 
                     var entryMessage = new UpdateFirmwareRequestMessage(controller.Context.ConnectedResponse!, Id,
                         message);
@@ -271,7 +271,7 @@ public sealed partial record SelmelixDeviceController
                 {
                     // Unlike most methods here, this controller is not taken with await using. It
                     // is not disposed within this method.
-                    var controller = await SafeGetControllerAsync<SelmelixDeviceController>(GetControllerAsync);
+                    var controller = await CollectionRequest.SafeGetControllerAsync<SelmelixDeviceController>(GetControllerAsync);
 
                     var entryMessage = new SelmelixUpdateFirmwareRequestMessage(controller.Context.ConnectedResponse!, Id,
                         message);
@@ -309,7 +309,7 @@ public sealed partial record SelmelixDeviceController
                 {
                     // This controller is also obtained without await using, so it is not disposed
                     // within this method.
-                    var controller = await SafeGetControllerAsync<SelmelixDeviceController>(GetControllerAsync);
+                    var controller = await CollectionRequest.SafeGetControllerAsync<SelmelixDeviceController>(GetControllerAsync);
 
                     // The request ID must match the install currently scheduled for this firmware.
                     // A missing firmware record also fails here, because null never equals the ID.
@@ -363,7 +363,7 @@ public sealed partial record SelmelixDeviceController
 
                 try
                 {
-                    await using var controller = await SafeGetControllerAsync<SelmelixDeviceController>(GetControllerAsync);
+                    await using var controller = await CollectionRequest.SafeGetControllerAsync<SelmelixDeviceController>(GetControllerAsync);
 
                     var entryMessage = new SelmelixTriggerMessageRequestMessage(controller.Context.ConnectedResponse!, Id,
                         message);

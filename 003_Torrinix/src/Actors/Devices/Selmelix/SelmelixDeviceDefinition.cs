@@ -1,7 +1,6 @@
 using Torrinix.Actors.Configuration;
 using Torrinix.GeoEncoding;
 using Torrinix.GeoEncoding.Azure;
-using Torrinix.Graph.Converters;
 using Torrinix.Text.Json;
 using System;
 using System.Collections;

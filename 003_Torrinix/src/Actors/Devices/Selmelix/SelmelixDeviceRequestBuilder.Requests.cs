@@ -1,3 +1,7 @@
+using Torrinix.Actors.Authorization;
+using Torrinix.Actors.Responses;
+using Torrinix.Principals;
+
 namespace Torrinix.Actors.Devices.Selmelix;
 
 public sealed partial record SelmelixDeviceController
@@ -15,7 +19,7 @@ public sealed partial record SelmelixDeviceController
             /// <param name="request">The request message containing details about the command to set the device owner.</param>
             /// <param name="cancellationToken">An optional cancellation token to observe for cancellation requests.</param>
             /// <returns>The response from the Selmelix device, indicating the result of the owner assignment.</returns>
-            public async Task<bool> SetOwnerRequestAsync(Requests.ISetOwnerRequest request,
+            public async Task<bool> SetOwnerRequestAsync(ISetOwnerRequest request,
                 CancellationToken cancellationToken = default)
             {
                 // The telemetry operation spans controller acquisition, the request and result
@@ -27,7 +31,7 @@ public sealed partial record SelmelixDeviceController
                     // The controller is disposed asynchronously when this method exits, on success
                     // or on failure. The request must therefore be fully awaited inside this
                     // block, and the controller must not be captured for later use.
-                    await using var controller = await SafeGetControllerAsync(GetControllerAsync);
+                    await using var controller = await CollectionRequest.SafeGetControllerAsync(GetControllerAsync);
                     // The message carries the controller's current connected response and this
                     // builder's Id. It is built only after the controller is obtained, so it
                     // reflects the context at the moment of the call.
@@ -39,7 +43,7 @@ public sealed partial record SelmelixDeviceController
                     var result = await controller.HandleRequestAsync(
                         setOwnerRequest,
                         controller.OnSetOwnerRequestAsync,
-                        e => BooleanResponseMessage.ForException(e),
+                        BooleanResponseMessage.ForException,
                         cancellationToken).ConfigureAwait(false);
 
                     // A failed result, including one made by the exception factory above, becomes
@@ -70,15 +74,15 @@ public sealed partial record SelmelixDeviceController
                 try
                 {
                     
-                    await using var controller = await SafeGetControllerAsync(GetControllerAsync);
+                    await using var controller = await CollectionRequest.SafeGetControllerAsync(GetControllerAsync);
                     // The owner info request carries no parameters. A fresh empty request object
                     // is sent on each call.
-                    var ownerInfoRequestMessage = new Requests.OwnerInfoRequestMessage(controller.Context.ConnectedResponse, Id, new Actors.Devices.Responses.OwnerInfoRequest());
+                    var ownerInfoRequestMessage = new Requests.OwnerInfoRequestMessage(controller.Context.ConnectedResponse, Id, new OwnerInfoRequest());
 
                     var result = await controller.HandleRequestAsync(
                         ownerInfoRequestMessage,
                         controller.OnOwnerInfoRequestMessageAsync,
-                        e => Responses.OwnerInfoResponseMessage.ForException(e),
+                        Responses.OwnerInfoResponseMessage.ForException,
                         cancellationToken).ConfigureAwait(false);
 
                     result.EnsureSuccess();
@@ -107,7 +111,7 @@ public sealed partial record SelmelixDeviceController
                 try
                 {
                     
-                    await using var controller = await SafeGetControllerAsync(GetControllerAsync);
+                    await using var controller = await CollectionRequest.SafeGetControllerAsync(GetControllerAsync);
                     // The display message from the caller is wrapped without any checks. Any
                     // validation is left to the controller handler.
                     var setDisplayMessageRequestMessage = new Protocol.OCPP.Requests.SetDisplayMessageRequestMessage(controller.Context.ConnectedResponse, Id, message);
@@ -115,7 +119,7 @@ public sealed partial record SelmelixDeviceController
                     var result = await controller.HandleRequestAsync(
                         setDisplayMessageRequestMessage,
                         controller.OnSetDisplayMessageAsync,
-                        e => Protocol.OCPP.Responses.SetDisplayMessageResponseMessage.ForException(e),
+                        Protocol.OCPP.Responses.SetDisplayMessageResponseMessage.ForException,
                         cancellationToken).ConfigureAwait(false);
 
                     result.EnsureSuccess();
@@ -141,7 +145,7 @@ public sealed partial record SelmelixDeviceController
                 try
                 {
                     
-                    await using var controller = await SafeGetControllerAsync(GetControllerAsync);
+                    await using var controller = await CollectionRequest.SafeGetControllerAsync(GetControllerAsync);
                     // The caller supplies the whole start transaction request, trigger source
                     // included. Unlike the stop overload, nothing is added from the controller
                     // context.
@@ -150,7 +154,7 @@ public sealed partial record SelmelixDeviceController
                     var result = await controller.HandleRequestAsync(
                         requestStartTransactionMessage,
                         controller.OnRequestStartTransactionRequestAsync,
-                        e => Protocol.OCPP.Responses.RequestStartTransactionResponseMessage.ForException(e),
+                        Protocol.OCPP.Responses.RequestStartTransactionResponseMessage.ForException,
                         cancellationToken).ConfigureAwait(false);
 
                     result.EnsureSuccess();
@@ -177,7 +181,7 @@ public sealed partial record SelmelixDeviceController
                 try
                 {
                     
-                    await using var controller = await SafeGetControllerAsync(GetControllerAsync);
+                    await using var controller = await CollectionRequest.SafeGetControllerAsync(GetControllerAsync);
                     // The caller's stop request, with its own trigger source, is forwarded
                     // unchanged.
                     var requestStopTransactionMessage = new Protocol.Requests.SelmelixStopTransactionRequestMessage(controller.Context.ConnectedResponse, Id, message);
@@ -185,7 +189,7 @@ public sealed partial record SelmelixDeviceController
                     var result = await controller.HandleRequestAsync(
                         requestStopTransactionMessage,
                         controller.OnRequestStopTransactionRequestAsync,
-                        e => Protocol.OCPP.Responses.RequestStopTransactionResponseMessage.ForException(e),
+                        Protocol.OCPP.Responses.RequestStopTransactionResponseMessage.ForException,
                         cancellationToken).ConfigureAwait(false);
 
                     result.EnsureSuccess();
@@ -211,7 +215,7 @@ public sealed partial record SelmelixDeviceController
                 try
                 {
                     
-                    await using var controller = await SafeGetControllerAsync(GetControllerAsync);
+                    await using var controller = await CollectionRequest.SafeGetControllerAsync(GetControllerAsync);
                     // The stop request is always tagged as a remote trigger carrying the account
                     // id of the current controller context, so the caller cannot choose the
                     // trigger source through this overload. The transaction id is passed through
@@ -222,7 +226,7 @@ public sealed partial record SelmelixDeviceController
                     var result = await controller.HandleRequestAsync(
                         requestStopTransactionMessage,
                         controller.OnRequestStopTransactionRequestAsync,
-                        e => Protocol.OCPP.Responses.RequestStopTransactionResponseMessage.ForException(e),
+                        Protocol.OCPP.Responses.RequestStopTransactionResponseMessage.ForException,
                         cancellationToken).ConfigureAwait(false);
 
                     // The same success check applies to every request in this class. A device-side
@@ -250,17 +254,17 @@ public sealed partial record SelmelixDeviceController
                 using var operation = Telemetry.Telemetry.TrackOperation<SelmelixDeviceController>();
                 try
                 {
-                    await using var controller = await SafeGetControllerAsync(GetControllerAsync);
+                    await using var controller = await CollectionRequest.SafeGetControllerAsync(GetControllerAsync);
                     // Like the stop calls, the start-phase request is stamped with a remote
                     // trigger source from the controller's account id. The mode and target given
                     // by the caller are forwarded as they are.
-                    var startRequestMessage = new Protocol.SelmelixStartPhaseRequest(mode, target, new TriggerSource(TriggerSourceType.Remote, controller.Context.AccountId.ToString()));
+                    var startRequestMessage = new SelmelixStartPhaseRequest(mode, target, new TriggerSource(TriggerSourceType.Remote, controller.Context.AccountId.ToString()));
                     var requestMessage = new Protocol.Requests.SelmelixStartPhaseRequestMessage(controller.Context.ConnectedResponse, Id, startRequestMessage);
 
                     var result = await controller.HandleRequestAsync(
                         requestMessage,
                         controller.OnStartSelmelixPhaseRequestAsync,
-                        e => Protocol.Responses.SelmelixStartPhaseResponseMessage.ForException(e),
+                        Protocol.Responses.SelmelixStartPhaseResponseMessage.ForException,
                         cancellationToken).ConfigureAwait(false);
 
                     result.EnsureSuccess();
@@ -285,17 +289,17 @@ public sealed partial record SelmelixDeviceController
                 using var operation = Telemetry.Telemetry.TrackOperation<SelmelixDeviceController>();
                 try
                 {
-                    await using var controller = await SafeGetControllerAsync(GetControllerAsync);
+                    await using var controller = await CollectionRequest.SafeGetControllerAsync(GetControllerAsync);
                     // Stopping a phase takes only the target type. The trigger source is built the
                     // same way as for starting a phase, so both ends of a phase record the same
                     // account.
-                    var stopRequestMessage = new Protocol.SelmelixStopPhaseRequest(targetType, new TriggerSource(TriggerSourceType.Remote, controller.Context.AccountId.ToString()));
+                    var stopRequestMessage = new SelmelixStopPhaseRequest(targetType, new TriggerSource(TriggerSourceType.Remote, controller.Context.AccountId.ToString()));
                     var requestMessage = new Protocol.Requests.SelmelixStopPhaseRequestMessage(controller.Context.ConnectedResponse, Id, stopRequestMessage);
 
                     var result = await controller.HandleRequestAsync(
                         requestMessage,
                         controller.OnStopSelmelixPhaseRequestAsync,
-                        e => Protocol.Responses.SelmelixStopPhaseResponseMessage.ForException(e),
+                        Protocol.Responses.SelmelixStopPhaseResponseMessage.ForException,
                         cancellationToken).ConfigureAwait(false);
 
                     result.EnsureSuccess();
@@ -318,7 +322,7 @@ public sealed partial record SelmelixDeviceController
                 try
                 {
                     
-                    await using var controller = await SafeGetControllerAsync(GetControllerAsync);
+                    await using var controller = await CollectionRequest.SafeGetControllerAsync(GetControllerAsync);
                     // The requested permissions default to Read when the caller leaves them out.
                     // Asking for wider access has to be explicit.
                     var dataUriRequestMessage = new Requests.SelmelixDataUriRequestMessage(controller.Context.ConnectedResponse, Id, new SelmelixDataUriRequest(dataType, permissions));
@@ -326,7 +330,7 @@ public sealed partial record SelmelixDeviceController
                     var result = await controller.HandleRequestAsync(
                         dataUriRequestMessage,
                         controller.OnGetSelmelixDataLocationAsync,
-                        e => Responses.SelmelixDataUriResponseMessage.ForException(e),
+                        Responses.SelmelixDataUriResponseMessage.ForException,
                         cancellationToken).ConfigureAwait(false);
 
                     result.EnsureSuccess();

@@ -8,7 +8,6 @@ using System.Text.Json.Serialization;
 using System.Xml;
 using System.Xml.Serialization;
 using Torrinix.Graph;
-using Torrinix.Graph.Helpers;
 using Torrinix.Text.Json;
 using Microsoft.Extensions.Logging;
 
@@ -91,7 +90,7 @@ public sealed record SelmelixDeviceTelemetry : DeviceTelemetry, ISelmelixDeviceT
         // Base elements must come before "data" so the element order matches what the XML readers
         // expect.
         await base.WriteXmlElementsAsync(writer).ConfigureAwait(false);
-        await writer.WriteObjectToElementAsync("data", parent: null, prefix: null, Data).ConfigureAwait(false);
+        await writer.WriteObjectToElementAsync("data", null, null, Data).ConfigureAwait(false);
     }
 
     /// <summary>

@@ -12,7 +12,7 @@ namespace Torrinix.Actors.Devices.Selmelix;
 /// the type mapping that XmlSerializer-based readers expect.
 /// </summary>
 [XmlTypeAttribute(Namespace = "urn:ieee:std:2030.5:ns", TypeName = "SelmelixDeviceTelemetryView")]
-public sealed record SelmelixDeviceTelemetryView : ISelmelixDeviceTelemetryView, IGraphSerializable, IXmlSerialize, IJsonSerialize
+public sealed partial record SelmelixDeviceTelemetryView : ISelmelixDeviceTelemetryView, IGraphSerializable, IXmlSerialize, IJsonSerialize
 {
     /// <summary>
     /// Represents an automatic transfer switch, which enables seamless transition between power sources during outages.
@@ -251,7 +251,7 @@ public sealed record SelmelixDeviceTelemetryView : ISelmelixDeviceTelemetryView,
         this.PvState = Torrinix.Actors.Devices.Selmelix.Components.CommunicationStateJsonSerializer.TryGetCommunicationState(json, "pvState");
         // Status is required. ToJson writes it as a string enum, so this reader must accept the
         // string form.
-        this.Status = Torrinix.Graph.DeviceStatusJsonSerializer.GetDeviceStatus(json, "status");
+        this.Status = Torrinix.Actors.Devices.Selmelix.DeviceStatusJsonSerializer.GetDeviceStatus(json, "status");
         this.V2h = Torrinix.Text.Json.JsonElementExtensions.TryGetBoolean(json, "v2h");
     }
 
@@ -292,7 +292,7 @@ public sealed record SelmelixDeviceTelemetryView : ISelmelixDeviceTelemetryView,
         this.PvState = Torrinix.Actors.Devices.Selmelix.Components.CommunicationStateXmlSerializer.TryGetCommunicationStateFromElement(xmlElement, "pvState", "", nsmgr);
         // Status is required. It is written with the string-enum element helper, so this reader
         // must accept the string form.
-        this.Status = Torrinix.Graph.DeviceStatusXmlSerializer.GetDeviceStatusFromElement(xmlElement, "status", "", nsmgr);
+        this.Status = Torrinix.Actors.Devices.Selmelix.DeviceStatusXmlSerializer.GetDeviceStatusFromElement(xmlElement, "status", "", nsmgr);
         this.V2h = System.Xml.Serialization.XmlElementExtensions.TryGetBooleanFromElement(xmlElement, "v2h", defaultPrefix, nsmgr);
     }
 

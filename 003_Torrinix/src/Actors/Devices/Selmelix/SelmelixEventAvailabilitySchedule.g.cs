@@ -61,8 +61,8 @@ public sealed record SelmelixEventAvailabilitySchedule
 
     public async ValueTask WriteXmlElementsAsync(XmlWriter writer)
     {
-        await writer.WriteDateTimeOffsetToElementAsync("lastUpdate", value: this.LastUpdate).ConfigureAwait(false);
-        await writer.WriteObjectArrayToElementAsync("scheduleInterval", value: this.ScheduleInterval).ConfigureAwait(false);
+        await writer.WriteDateTimeOffsetToElementAsync("lastUpdate", null, null, this.LastUpdate).ConfigureAwait(false);
+        await writer.WriteObjectArrayToElementAsync("scheduleInterval", null, null, this.ScheduleInterval).ConfigureAwait(false);
     }
 
     [JsonPropertyName("lastUpdate")]

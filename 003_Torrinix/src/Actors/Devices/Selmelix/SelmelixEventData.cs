@@ -1,5 +1,3 @@
-using Torrinix.Models.Identifiers;
-using Torrinix.Xml.Serialization;
 using Torrinix.Text.Json;
 using System;
 using System.Collections.Generic;

@@ -9,9 +9,7 @@ using System.Threading.Tasks;
 using System.Xml;
 using System.Xml.Serialization;
 using Torrinix.Graph;
-using Torrinix.Net.Http;
 using Torrinix.Text.Json;
-using Torrinix.Web;
 
 namespace Torrinix.Actors.Devices.Selmelix
 {

@@ -82,8 +82,8 @@ public sealed record SelmelixGrainResetRequest
         // round-trip.
         await writer.WriteGuidToElementAsync(
             "id",
-            language: default,
-            namespaceUri: default,
+            default,
+            default,
             this.Id).ConfigureAwait(false);
     }
 

@@ -11,10 +11,6 @@ using System.Threading.Channels;
 using System.Xml;
 using System.Xml.Serialization;
 using Torrinix.Actors.Devices.Selmelix.Protocol.OCPP;
-using Torrinix.Core.Endpoints;
-using Torrinix.Endpoints;
-using Torrinix.Events;
-using Torrinix.Events.Types;
 using Torrinix.Graph;
 using Torrinix.Text.Json;
 
@@ -43,7 +39,7 @@ namespace Torrinix.Actors.Devices.Selmelix
 	}
 	/// <summary>
 	/// XML readers for DeviceStatus. Unlike the object readers, these require a namespace manager,
-	/// and when no prefix is given they use the literal "ns" rather than the XmlN2030 prefix.
+	/// and when no prefix is given they use the literal "ns".
 	/// </summary>
 	public static class DeviceStatusXmlSerializer
 	{

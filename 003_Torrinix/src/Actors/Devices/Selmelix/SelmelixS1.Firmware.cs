@@ -8,7 +8,6 @@ using System.Text.Json;
 using System.Text.Json.Serialization;
 using System.Xml;
 using System.Xml.Serialization;
-using Torrinix.Core.Actors;
 using Torrinix.Graph;
 using Torrinix.Text.Json;
 
@@ -42,7 +41,7 @@ namespace Torrinix.Actors.Devices.Selmelix
 	}
 	/// <summary>
 	/// XML readers for FirmwareListResponse. When the caller passes no prefix or namespace manager,
-	/// each one falls back to the XmlN2030 prefix and a manager built from this element for that
+	/// each one falls back to the "ns" prefix and a manager built from this element for that
 	/// namespace.
 	/// </summary>
 	public static class FirmwareListResponseXmlSerializer
@@ -56,7 +55,7 @@ namespace Torrinix.Actors.Devices.Selmelix
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
 		public static FirmwareListResponse GetFirmwareListResponseFromElement(this XmlElement xmlElement,
 			string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-			=> new FirmwareListResponse(xmlElement, defaultPrefix ?? Torrinix.Graph.XmlN2030.NamespacePrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(Torrinix.Graph.XmlN2030.NamespacePrefix, Torrinix.Graph.XmlN2030.Namespace));
+			=> new FirmwareListResponse(xmlElement, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"));
 
 		/// <summary>
 		/// Passes the parameterless reader as the item factory, so the named and direct paths build
@@ -65,12 +64,12 @@ namespace Torrinix.Actors.Devices.Selmelix
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
 		public static FirmwareListResponse GetFirmwareListResponseFromElement(this XmlElement xmlElement, string propertyName,
 			string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-			=> xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? Torrinix.Graph.XmlN2030.NamespacePrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(Torrinix.Graph.XmlN2030.NamespacePrefix, Torrinix.Graph.XmlN2030.Namespace), GetFirmwareListResponseFromElement);
+			=> xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetFirmwareListResponseFromElement);
 
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
 		public static FirmwareListResponse? TryGetFirmwareListResponseFromElement(this XmlElement xmlElement, string propertyName,
 			string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-			=> xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? Torrinix.Graph.XmlN2030.NamespacePrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(Torrinix.Graph.XmlN2030.NamespacePrefix, Torrinix.Graph.XmlN2030.Namespace), GetFirmwareListResponseFromElement);
+			=> xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetFirmwareListResponseFromElement);
 
 		/// <summary>
 		/// The defaults are resolved once here and handed to the generic array reader for every
@@ -79,12 +78,12 @@ namespace Torrinix.Actors.Devices.Selmelix
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
 		public static IReadOnlyList<FirmwareListResponse> GetFirmwareListResponseArrayFromElement(this XmlElement xmlElement, string propertyName,
 			string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-			=> xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? Torrinix.Graph.XmlN2030.NamespacePrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(Torrinix.Graph.XmlN2030.NamespacePrefix, Torrinix.Graph.XmlN2030.Namespace), GetFirmwareListResponseFromElement);
+			=> xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetFirmwareListResponseFromElement);
 
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
 		public static IReadOnlyList<FirmwareListResponse>? TryGetFirmwareListResponseArrayFromElement(this XmlElement xmlElement, string propertyName,
 			string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-			=> xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? Torrinix.Graph.XmlN2030.NamespacePrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(Torrinix.Graph.XmlN2030.NamespacePrefix, Torrinix.Graph.XmlN2030.Namespace), GetFirmwareListResponseFromElement);
+			=> xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetFirmwareListResponseFromElement);
 #pragma warning restore CA1305 // Specify IFormatProvider
 		#endregion
 	}

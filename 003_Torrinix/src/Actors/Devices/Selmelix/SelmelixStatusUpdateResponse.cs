@@ -7,7 +7,6 @@ using System.Text.Json.Serialization;
 using System.Xml;
 using System.Xml.Serialization;
 using Torrinix.Graph;
-using Torrinix.Graph.Helpers;
 using Torrinix.Text.Json;
 using Microsoft.Extensions.Logging;
 
@@ -92,7 +91,7 @@ public sealed record SelmelixStatusUpdateResponse : ISelmelixStatusUpdateRespons
     {
         // The string enum form mirrors the reader in the XML constructor, so a written value reads
         // back unchanged.
-        await writer.WriteStringEnumToElementAsync("status", parent: null, prefix: null, Status).ConfigureAwait(false);
+        await writer.WriteStringEnumToElementAsync("status", null, null, Status).ConfigureAwait(false);
     }
 
     /// <summary>

@@ -7,7 +7,6 @@ using System.Threading.Tasks;
 using System.Xml;
 using System.Xml.Serialization;
 using Torrinix.Actors.Devices.Selmelix.Protocol.OCPP;
-using Torrinix.Core.Actors;
 using Torrinix.Graph;
 using Torrinix.Text.Json;
 
@@ -122,7 +121,7 @@ namespace Torrinix.Actors.Devices.Selmelix
 	}
 	/// <summary>
 	/// XML readers for SelmelixStopPhaseResponse, with prefix and manager defaults that fall back to
-	/// XmlN2030. The constructor ignores the prefix when it reads "status".
+	/// "ns" and the IEEE 2030.5 namespace. The constructor ignores the prefix when it reads "status".
 	/// </summary>
 	public static class SelmelixStopPhaseResponseXmlSerializer
 	{
@@ -135,27 +134,27 @@ namespace Torrinix.Actors.Devices.Selmelix
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
 		public static SelmelixStopPhaseResponse GetSelmelixStopPhaseResponseFromElement(this XmlElement xmlElement,
 			string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-			=> new SelmelixStopPhaseResponse(xmlElement, defaultPrefix ?? Torrinix.Graph.XmlN2030.NamespacePrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(Torrinix.Graph.XmlN2030.NamespacePrefix, Torrinix.Graph.XmlN2030.Namespace));
+			=> new SelmelixStopPhaseResponse(xmlElement, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"));
 
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
 		public static SelmelixStopPhaseResponse GetSelmelixStopPhaseResponseFromElement(this XmlElement xmlElement, string propertyName,
 			string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-			=> xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? Torrinix.Graph.XmlN2030.NamespacePrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(Torrinix.Graph.XmlN2030.NamespacePrefix, Torrinix.Graph.XmlN2030.Namespace), GetSelmelixStopPhaseResponseFromElement);
+			=> xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetSelmelixStopPhaseResponseFromElement);
 
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
 		public static SelmelixStopPhaseResponse? TryGetSelmelixStopPhaseResponseFromElement(this XmlElement xmlElement, string propertyName,
 			string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-			=> xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? Torrinix.Graph.XmlN2030.NamespacePrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(Torrinix.Graph.XmlN2030.NamespacePrefix, Torrinix.Graph.XmlN2030.Namespace), GetSelmelixStopPhaseResponseFromElement);
+			=> xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetSelmelixStopPhaseResponseFromElement);
 
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
 		public static IReadOnlyList<SelmelixStopPhaseResponse> GetSelmelixStopPhaseResponseArrayFromElement(this XmlElement xmlElement, string propertyName,
 			string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-			=> xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? Torrinix.Graph.XmlN2030.NamespacePrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(Torrinix.Graph.XmlN2030.NamespacePrefix, Torrinix.Graph.XmlN2030.Namespace), GetSelmelixStopPhaseResponseFromElement);
+			=> xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetSelmelixStopPhaseResponseFromElement);
 
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
 		public static IReadOnlyList<SelmelixStopPhaseResponse>? TryGetSelmelixStopPhaseResponseArrayFromElement(this XmlElement xmlElement, string propertyName,
 			string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-			=> xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? Torrinix.Graph.XmlN2030.NamespacePrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(Torrinix.Graph.XmlN2030.NamespacePrefix, Torrinix.Graph.XmlN2030.Namespace), GetSelmelixStopPhaseResponseFromElement);
+			=> xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetSelmelixStopPhaseResponseFromElement);
 #pragma warning restore CA1305 // Specify IFormatProvider
 		#endregion
 	}

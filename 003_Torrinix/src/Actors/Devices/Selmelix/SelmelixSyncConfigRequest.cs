@@ -7,8 +7,6 @@ using System.Xml.Serialization;
 using System.Text.Json;
 using System.Text.Json.Serialization;
 using System;
-using Torrinix.Exceptions;
-using Torrinix.Actors.Extensions;
 
 namespace Torrinix.Actors.Devices.Selmelix
 {

@@ -12,7 +12,6 @@ using Torrinix.Actors.Configuration;
 using Torrinix.Text.Json;
 
 using static System.Text.Json.JsonSerializer;
-using Torrinix.Primitives;
 using System.Threading.Tasks;
 using System.Collections.Immutable;
 using static System.Threading.Tasks.Task;

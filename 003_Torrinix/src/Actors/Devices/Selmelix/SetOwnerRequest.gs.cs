@@ -13,18 +13,7 @@ using System.Xml.Schema;
 using Torrinix.Actors;
 using Torrinix.Actors.Devices.Selmelix.Protocol.OCPP;
 using Torrinix.Text.Json;
-using Torrinix.Security.Cryptography;
-using Torrinix.Security.Cryptography.Certificates;
-using Torrinix.Net.Http.Headers;
-using Torrinix.Xml.Serialization;
-using Torrinix.Xml.Serialization.Schema;
-using Torrinix.Xml.Serialization.Metadata;
 using Torrinix.Graph;
-using Torrinix.Graph.Core;
-using Torrinix.Utils;
-using static Torrinix.Semantics.AsyncDisposableTriple;
-using IBytesResource = Torrinix.Semantics.BytesResource;
-using IXmlDoc = Torrinix.Xml.XmlDoc;
 
 namespace Torrinix.Actors.Devices.Selmelix
 {

@@ -17,7 +17,7 @@ namespace Torrinix.Actors.Devices.Selmelix;
 /// Result of one set-variable request: the base component, variable and attribute plus the status
 /// the station reported.
 /// </summary>
-[XmlType("SetVariableResult", Namespace = Namespace2030_5.Uri)]
+[XmlType("SetVariableResult", Namespace = "urn:ieee:std:2030.5:ns")]
 public sealed record SetVariableResult : VariableResultBase, ISetVariableResult
 {
     private readonly SetVariableStatus _attributeStatus;
@@ -59,7 +59,7 @@ public sealed record SetVariableResult : VariableResultBase, ISetVariableResult
     /// <inheritdoc />
     public override async ValueTask ToXmlAsync(XmlWriter writer)
     {
-        await writer.WriteStartElementAsync(null, "SetVariableResult", Namespace2030_5.Uri)
+        await writer.WriteStartElementAsync(null, "SetVariableResult", "urn:ieee:std:2030.5:ns")
             .ConfigureAwait(false);
         // Attributes must be written before child elements while the start tag is still open.
         await WriteXmlAttributesAsync(writer).ConfigureAwait(false);
@@ -74,7 +74,7 @@ public sealed record SetVariableResult : VariableResultBase, ISetVariableResult
         // Base elements come first; the status element is written last, in the same order as the
         // JSON.
         await base.WriteXmlElementsAsync(writer).ConfigureAwait(false);
-        await writer.WriteStringEnumToElementAsync("attributeStatus", value: AttributeStatus)
+        await writer.WriteStringEnumToElementAsync("attributeStatus", null, null, AttributeStatus)
             .ConfigureAwait(false);
     }
 

@@ -9,7 +9,6 @@ using System.Text;
 using System.Runtime.CompilerServices;
 using Microsoft.Graph.Models;
 using System.Xml;
-using Torrinix.Xml;
 
 namespace Torrinix.Actors.Devices.Selmelix;
 

@@ -6,8 +6,6 @@ using System.Xml.Serialization;
 
 using Torrinix.Actors.Configuration;
 using Torrinix.Graph;
-using Torrinix.Threading.Tasks;
-using Torrinix.Xml.Serialization;
 
 namespace Torrinix.Actors.Devices.Selmelix;
 

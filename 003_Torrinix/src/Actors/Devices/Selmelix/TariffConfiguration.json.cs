@@ -6,10 +6,8 @@ using System.Text.Json;
 using System.Xml.Serialization;
 
 using Torrinix.Actors.Configuration;
-using Torrinix.Extensions;
 using Torrinix.Graph;
 using Torrinix.Text.Json;
-using Torrinix.Xml.Serialization;
 // ReSharper disable All
 
 namespace Torrinix.Actors.Devices.Selmelix;

@@ -6,7 +6,6 @@ using System.Xml.Serialization;
 
 using Torrinix.Actors.Configuration;
 using Torrinix.Graph;
-using Torrinix.Xml.Serialization;
 // ReSharper disable All
 
 namespace Torrinix.Actors.Devices.Selmelix;

@@ -9,7 +9,6 @@ using Torrinix.Graph;
 using System.Xml;
 using System.Xml.Serialization;
 using System.Runtime.CompilerServices;
-using Torrinix.Mapping.Interfaces;
 using static System.Xml.XmlSerializationExtensions;
 using System.Threading.Tasks;
 using static System.Xml.Serialization.AsyncXmlElementExtensions;

@@ -50,22 +50,22 @@ namespace Torrinix.Actors.Devices.Selmelix
         /// </summary>
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
         public static TriggerMessageStatus GetTriggerMessageStatusFromAttribute(this XmlElement element, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
-              => element.GetStringEnumFromAttribute<TriggerMessageStatus>(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr);
+              => element.GetStringEnumFromAttribute<TriggerMessageStatus>(propertyName, defaultPrefix ?? "ns", nsmgr);
         /// <summary>
         /// Returns null when the attribute is absent.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
         public static TriggerMessageStatus? TryGetTriggerMessageStatusFromAttribute(this XmlElement element, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
-              => element.TryGetStringEnumFromAttribute<TriggerMessageStatus>(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr);
+              => element.TryGetStringEnumFromAttribute<TriggerMessageStatus>(propertyName, defaultPrefix ?? "ns", nsmgr);
         /// <summary>
         /// Reads a list of statuses from the attribute form, using the same "ns" fallback as the
         /// element readers.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
         public static System.Collections.Generic.IReadOnlyList<TriggerMessageStatus> GetTriggerMessageStatusArrayFromAttribute(this XmlElement element, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
-              => element.GetStringEnumArrayFromAttribute<TriggerMessageStatus>(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr);
+              => element.GetStringEnumArrayFromAttribute<TriggerMessageStatus>(propertyName, defaultPrefix ?? "ns", nsmgr);
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
         public static System.Collections.Generic.IReadOnlyList<TriggerMessageStatus> TryGetTriggerMessageStatusArrayFromAttribute(this XmlElement element, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
-              => element.TryGetStringEnumArrayFromAttribute<TriggerMessageStatus>(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr);
+              => element.TryGetStringEnumArrayFromAttribute<TriggerMessageStatus>(propertyName, defaultPrefix ?? "ns", nsmgr);
     }
 }

@@ -1,4 +1,3 @@
-using Torrinix.Intervals;
 using Torrinix.Text.Json;
 using System.Collections.Concurrent;
 using System.Runtime.CompilerServices;

@@ -1,5 +1,3 @@
-using Torrinix.Intervals;
-using Torrinix.Xml.Serialization;
 using System.Collections.Concurrent;
 using System.Runtime.CompilerServices;
 using System.Xml;

@@ -4,7 +4,7 @@ using Torrinix.Actors.Configuration;
 using Torrinix.Graph;
 using System.Text.Json.Serialization;
 
-[ConfigurableComponentType(configurationItemName: ConfigurableComponentType.PV)]
+[ConfigurableComponentType(type: ConfigurableComponentType.PV)]
 public partial interface ISolarPanelConfiguration : IComponentConfiguration
 {
     /// <summary>

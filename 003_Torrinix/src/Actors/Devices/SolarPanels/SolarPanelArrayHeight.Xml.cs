@@ -52,20 +52,20 @@ public static class SolarPanelArrayHeightXmlSerializer
     {
         // Reads the value from an attribute instead of a child element; it must name an enum
         // member.
-        return element.GetStringEnumFromAttribute<SolarPanelArrayHeight>(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr);
+        return element.GetStringEnumFromAttribute<SolarPanelArrayHeight>(propertyName, defaultPrefix ?? "ns", nsmgr);
     }
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static SolarPanelArrayHeight? TryGetSolarPanelArrayHeightFromAttribute(this XmlElement element, string propertyName, string? defaultPrefix, XmlNamespaceManager nsmgr)
     {
-        return element.TryGetStringEnumFromAttribute<SolarPanelArrayHeight>(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr);
+        return element.TryGetStringEnumFromAttribute<SolarPanelArrayHeight>(propertyName, defaultPrefix ?? "ns", nsmgr);
     }
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<SolarPanelArrayHeight> GetSolarPanelArrayHeightArrayFromAttribute(this XmlElement element, string propertyName, string? defaultPrefix, XmlNamespaceManager nsmgr)
     {
         // Reads several values from one attribute; how they are split is left to the helper.
-        return (IReadOnlyList<SolarPanelArrayHeight>)element.GetStringEnumArrayFromAttribute<SolarPanelArrayHeight>(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr);
+        return (IReadOnlyList<SolarPanelArrayHeight>)element.GetStringEnumArrayFromAttribute<SolarPanelArrayHeight>(propertyName, defaultPrefix ?? "ns", nsmgr);
     }
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
@@ -73,6 +73,6 @@ public static class SolarPanelArrayHeightXmlSerializer
     {
         // Not nullable, unlike TryGetSolarPanelArrayHeightFromAttribute; its result for a missing
         // attribute comes from the helper.
-        return (IReadOnlyList<SolarPanelArrayHeight>)element.TryGetStringEnumArrayFromAttribute<SolarPanelArrayHeight>(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr);
+        return (IReadOnlyList<SolarPanelArrayHeight>)element.TryGetStringEnumArrayFromAttribute<SolarPanelArrayHeight>(propertyName, defaultPrefix ?? "ns", nsmgr);
     }
 }

@@ -3,7 +3,6 @@ namespace Torrinix.Actors.Devices.SolarPanels;
 using Torrinix.Actors.Configuration;
 using Torrinix.Graph;
 using Torrinix.Graph.Vertices;
-using Torrinix.Patterns;
 using Torrinix.Text.Json;
 using System.Text.Json;
 using System.Text.Json.Serialization;

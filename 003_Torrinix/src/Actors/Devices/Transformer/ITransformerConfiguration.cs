@@ -4,7 +4,7 @@ using Torrinix.Actors.Configuration;
 using Torrinix.Graph;
 using System.Text.Json.Serialization;
 
-[ConfigurableComponentType(configurationItemName: ConfigurableComponentType.Transformer)]
+[ConfigurableComponentType(type: ConfigurableComponentType.Transformer)]
 public partial interface ITransformerConfiguration : IComponentConfiguration
 {
     /// <summary>

@@ -7,9 +7,7 @@ using System.Xml;
 using System.Xml.Serialization;
 using Torrinix.Actors.Configuration;
 using Torrinix.Graph;
-using Torrinix.Graph.Serialization;
 using Torrinix.Text.Json;
-using Torrinix.Text.Json.Serialization;
 
 namespace Torrinix.Actors.Devices.Transformer;
 

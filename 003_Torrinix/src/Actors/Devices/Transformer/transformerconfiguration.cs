@@ -94,8 +94,8 @@ namespace Torrinix.Actors.Devices.Transformer
    await base.WriteXmlElementsAsync(writer).ConfigureAwait(false);
    // A null namespace and prefix place the flag in the namespace already in scope on the enclosing
    // element.
-   await writer.SafeWriteBooleanToElementAsync(ElementLocalName: "ac1_installed", NamespaceUri: null, NsPrefix: null, Value: IsAC1Installed).ConfigureAwait(false);
-   await writer.SafeWriteBooleanToElementAsync(ElementLocalName: "ac2_installed", NamespaceUri: null, NsPrefix: null, Value: IsAC2Installed).ConfigureAwait(false);
+   await writer.SafeWriteBooleanToElementAsync("ac1_installed", null, null, IsAC1Installed).ConfigureAwait(false);
+   await writer.SafeWriteBooleanToElementAsync("ac2_installed", null, null, IsAC2Installed).ConfigureAwait(false);
   }
   [JsonPropertyNameAttribute("ac1_installed")]
   [XmlElement("ac1_installed")]

@@ -4,7 +4,7 @@ using System.Text.Json.Serialization;
 
 namespace Torrinix.Actors.Devices.UninterruptiblePowerSupplies;
 
-[ConfigurableComponentType(configurationItemName: ConfigurableComponentType.UPS)]
+[ConfigurableComponentType(type: ConfigurableComponentType.UPS)]
 public partial interface IUninterruptiblePowerSupplyConfiguration : IComponentConfiguration
 {
     /// <summary>

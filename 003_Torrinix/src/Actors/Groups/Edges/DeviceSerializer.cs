@@ -19,23 +19,23 @@ public static class DeviceJsonSerializer {
     
     [MethodImpl(methodImplOptions: MethodImplOptions.AggressiveInlining)]
     public static Device GetDevice(this JsonElement element, string propertyName) 
-        => element.GetObject(propertyName: propertyName, getter: static e => e.GetDevice());
+        => element.GetObject(propertyName: propertyName, allocator: static e => e.GetDevice());
 
     [MethodImpl(methodImplOptions: MethodImplOptions.AggressiveInlining)]
     public static Device? TryGetDevice(this JsonElement element, string propertyName) 
-        => element.TryGetObject(propertyName: propertyName, getter: static e => e.GetDevice());
+        => element.TryGetObject(propertyName: propertyName, allocator: static e => e.GetDevice());
 
     [MethodImpl(methodImplOptions: MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<Device> GetDeviceArray(this JsonElement element) 
-        => element.GetObjectArray(getter: static e => e.GetDevice());
+        => element.GetObjectArray(allocator: static e => e.GetDevice());
     
     [MethodImpl(methodImplOptions: MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<Device> GetDeviceArray(this JsonElement element, string propertyName) 
-        => element.GetObjectArray(propertyName: propertyName, getter: static e => e.GetDevice());
+        => element.GetObjectArray(propertyName: propertyName, allocator: static e => e.GetDevice());
 
     [MethodImpl(methodImplOptions: MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<Device>? TryGetDeviceArray(this JsonElement element, string propertyName) 
-        => element.TryGetObjectArray(propertyName: propertyName, getter: static e => e.GetDevice());
+        => element.TryGetObjectArray(propertyName: propertyName, allocator: static e => e.GetDevice());
 }
 
 /// <summary>

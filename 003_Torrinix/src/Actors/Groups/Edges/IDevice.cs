@@ -1,5 +1,4 @@
 using Torrinix.CodeGeneration;
-using Torrinix.Actors.Groups.Vertices;
 using Torrinix.Graph;
 using Torrinix.Graph.Edges;
 

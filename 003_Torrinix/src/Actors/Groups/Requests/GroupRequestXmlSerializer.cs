@@ -45,7 +45,7 @@ public static class GroupRequestXmlSerializer
         // propertyName is parsed by the same constructor path. The null defaults are resolved
         // again here because GetObjectFromElement gets the values before the allocator applies its
         // own fallbacks.
-        return xmlElement.GetObjectFromElement(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(), allocator: xmlElement.GetGroupRequestFromElement);
+        return xmlElement.GetObjectFromElement(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(), allocator: GetGroupRequestFromElement);
     }
 
     /// <summary>
@@ -63,7 +63,7 @@ public static class GroupRequestXmlSerializer
         // Same lookup as GetGroupRequestFromElement with a property name, but it goes through
         // TryGetObjectFromElement. How an absent or unreadable child is handled depends on that
         // helper and not on this wrapper.
-        return xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(), allocator: xmlElement.GetGroupRequestFromElement);
+        return xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(), allocator: GetGroupRequestFromElement);
     }
 
     /// <summary>
@@ -80,7 +80,7 @@ public static class GroupRequestXmlSerializer
     {
         // Each item in the list is built by the single-element overload with the resolved prefix
         // and manager. The result is read-only, and the summary states that it may be empty.
-        return xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(), allocator: xmlElement.GetGroupRequestFromElement);
+        return xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(), allocator: GetGroupRequestFromElement);
     }
 
     /// <summary>
@@ -97,6 +97,6 @@ public static class GroupRequestXmlSerializer
     {
         // The list variant of the Try form. It reuses the same allocator, so an item parsed here
         // matches one parsed by the non-Try list reader.
-        return xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(), allocator: xmlElement.GetGroupRequestFromElement);
+        return xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(), allocator: GetGroupRequestFromElement);
     }
 }

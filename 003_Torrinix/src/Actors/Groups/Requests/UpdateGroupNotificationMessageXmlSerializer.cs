@@ -41,7 +41,7 @@ public static class UpdateGroupNotificationMessageXmlSerializer
     {
         // Finds the child named propertyName and parses it with the single-element overload, using
         // the same resolved prefix and manager.
-        return xmlElement.GetObjectFromElement(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(), allocator: xmlElement.GetUpdateGroupNotificationMessageFromElement);
+        return xmlElement.GetObjectFromElement(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(), allocator: GetUpdateGroupNotificationMessageFromElement);
     }
 
     /// <summary>
@@ -58,7 +58,7 @@ public static class UpdateGroupNotificationMessageXmlSerializer
     {
         // Same as the overload above except that a missing child is handled by
         // TryGetObjectFromElement.
-        return xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(), allocator: xmlElement.GetUpdateGroupNotificationMessageFromElement);
+        return xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(), allocator: GetUpdateGroupNotificationMessageFromElement);
     }
 
     /// <summary>
@@ -75,7 +75,7 @@ public static class UpdateGroupNotificationMessageXmlSerializer
     {
         // Each entry under propertyName becomes a notification through the single-element
         // overload, and the result may be empty.
-        return xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(), allocator: xmlElement.GetUpdateGroupNotificationMessageFromElement);
+        return xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(), allocator: GetUpdateGroupNotificationMessageFromElement);
     }
 
     /// <summary>
@@ -92,6 +92,6 @@ public static class UpdateGroupNotificationMessageXmlSerializer
     {
         // The list variant of the Try form. Its items are parsed the same way as by the non-Try
         // list reader.
-        return xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(), allocator: xmlElement.GetUpdateGroupNotificationMessageFromElement);
+        return xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(), allocator: GetUpdateGroupNotificationMessageFromElement);
     }
 }

@@ -3,7 +3,6 @@ using System.Text.Json.Serialization;
 using System.Xml;
 using System.Xml.Serialization;
 using Torrinix.Actors.Applications.TorrinixApplications.Requests;
-using Torrinix.Actors.Groups.Responses;
 using Torrinix.Graph;
 using Torrinix.Messaging;
 using Torrinix.Text.Json;

@@ -41,7 +41,7 @@ public static class UpdateGroupRequestMessageXmlSerializer
     {
         // Finds the child named propertyName and parses it with the single-element overload. The
         // resolved prefix and manager are used both for the lookup and for the allocator.
-        return xmlElement.GetObjectFromElement(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(), allocator: xmlElement.GetUpdateGroupRequestMessageFromElement);
+        return xmlElement.GetObjectFromElement(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(), allocator: GetUpdateGroupRequestMessageFromElement);
     }
 
     /// <summary>
@@ -58,7 +58,7 @@ public static class UpdateGroupRequestMessageXmlSerializer
     {
         // Same as the overload above except that a missing child is handled by
         // TryGetObjectFromElement.
-        return xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(), allocator: xmlElement.GetUpdateGroupRequestMessageFromElement);
+        return xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(), allocator: GetUpdateGroupRequestMessageFromElement);
     }
 
     /// <summary>
@@ -75,7 +75,7 @@ public static class UpdateGroupRequestMessageXmlSerializer
     {
         // Each entry found under propertyName is turned into a message by the single-element
         // overload, and the list may be empty.
-        return xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(), allocator: xmlElement.GetUpdateGroupRequestMessageFromElement);
+        return xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(), allocator: GetUpdateGroupRequestMessageFromElement);
     }
 
     /// <summary>
@@ -92,6 +92,6 @@ public static class UpdateGroupRequestMessageXmlSerializer
     {
         // The list variant of the Try form. Its items are parsed exactly as in
         // GetUpdateGroupRequestMessageArrayFromElement.
-        return xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(), allocator: xmlElement.GetUpdateGroupRequestMessageFromElement);
+        return xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(), allocator: GetUpdateGroupRequestMessageFromElement);
     }
 }

@@ -36,7 +36,7 @@ namespace Torrinix.Actors.HesApplications.Configurations {
         {
             get
             {
-                return global::Torrinix.Actors.Configuration.HesApplicationType.DerFlexibilityApp;
+                return global::Torrinix.Actors.Configuration.HesApplicationType.DerFlexibility;
             }
         }        
 

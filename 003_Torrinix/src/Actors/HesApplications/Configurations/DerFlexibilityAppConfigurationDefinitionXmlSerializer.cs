@@ -3,7 +3,6 @@ using System.Runtime.CompilerServices;
 using System.Xml;
 using System.Xml.Serialization;
 using Torrinix.Actors.Configuration;
-using Torrinix.Extensions;
 
 
 namespace Torrinix.Actors.HesApplications.Configurations;

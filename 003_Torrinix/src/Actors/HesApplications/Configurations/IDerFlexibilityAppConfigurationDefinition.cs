@@ -9,7 +9,7 @@ namespace Torrinix.Actors.HesApplications.Configurations;
 /// Defines the strongly typed configuration for a DER-Flexibility application within an HES installation.
 /// This class corresponds to the JSON schema named app-config__hes_der-flexibility_v0.x.
 /// </summary>
-[ConfigurableApplicationType(HesApplicationType.DerFlexibilityApp)]
+[ConfigurableApplicationType(HesApplicationType.DerFlexibility)]
 public interface IDerFlexibilityAppConfigurationDefinition : IApplicationConfigurationDefinition
 {
     /// <summary>

@@ -8,7 +8,7 @@ namespace Torrinix.Actors.HesApplications.Configurations;
 /// Defines the strongly typed configuration for an EV-Availability-Forecast application within an HES installation.
 /// This class corresponds to the JSON schema named app-config__hes_ev-availability-forecast_v0.x.
 /// </summary>
-[ConfigurableApplicationType(HesApplicationType.EvAvailabilityForecastApp)]
+[ConfigurableApplicationType(HesApplicationType.EvAvailabilityForecast)]
 public interface IEvAvailabilityForecastAppConfigurationDefinition : IApplicationConfigurationDefinition
 {
     /// <summary>

@@ -8,7 +8,7 @@ namespace Torrinix.Actors.HesApplications.Configurations;
 /// Defines the strongly typed configuration for a Load-Forecast application within an HES installation.
 /// This class corresponds to the JSON schema named app-config__hes_load-forecast_v0.x.
 /// </summary>
-[ConfigurableApplicationType(HesApplicationType.LoadForecastApp)]
+[ConfigurableApplicationType(HesApplicationType.LoadForecast)]
 public interface ILoadForecastAppConfigurationDefinition : IApplicationConfigurationDefinition 
 {
     /// <summary>

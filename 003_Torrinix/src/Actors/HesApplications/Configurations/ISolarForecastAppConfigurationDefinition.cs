@@ -9,7 +9,7 @@ namespace Torrinix.Actors.HesApplications.Configurations;
 /// Defines the strongly typed configuration for a Solar-Forecast application within an HES installation.
 /// This class correponds to the JSON schema named app-config__hes_solar-forecast_v0.x.
 /// </summary>
-[ConfigurableApplicationType(HesApplicationType.SolarForecastApp)]
+[ConfigurableApplicationType(HesApplicationType.SolarForecast)]
 public interface ISolarForecastAppConfigurationDefinition : IApplicationConfigurationDefinition
 {
     /// <summary>

@@ -122,7 +122,7 @@ public sealed record SolarForecastAppConfigurationDefinition : ApplicationConfig
     /// <inheritdoc/>
     [JsonPropertyName("type")]
     [XmlElement("type")]
-    public override HesApplicationType Type => HesApplicationType.SolarForecastApp;
+    public override HesApplicationType Type => HesApplicationType.SolarForecast;
 
     /// <inheritdoc />
     public override string ToString()

@@ -1,5 +1,4 @@
 using Torrinix.Actors.Configuration;
-using Torrinix.Extensions;
 using Torrinix.Text.Json;
 using System.Collections.Immutable;
 using System.Runtime.CompilerServices;

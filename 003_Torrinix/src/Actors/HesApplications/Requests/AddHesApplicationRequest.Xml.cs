@@ -55,8 +55,8 @@ namespace Torrinix.Actors.HesApplications.Requests
         {
             await writer.WriteObjectToElementAsync(
                 "hesApplication",
-                prefix: default,
-                ns: default,
+                default,
+                default,
                 HesApplication
             ).ConfigureAwait(false);
         }

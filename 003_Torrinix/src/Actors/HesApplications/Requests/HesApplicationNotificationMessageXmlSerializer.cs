@@ -11,7 +11,7 @@ namespace Torrinix.Actors.HesApplications.Requests
     /// Extension helpers that build HesApplicationNotificationMessage instances from XML, filling
     /// in the "ns" prefix and the element's default namespace manager when the caller passes null.
     /// </summary>
-    public static class HesApplicationNotificationMessageXmlSerializer
+    public static partial class HesApplicationNotificationMessageXmlSerializer
     {
         /// <summary>
         /// Reads the given element itself as the message. The other overloads pass this method in

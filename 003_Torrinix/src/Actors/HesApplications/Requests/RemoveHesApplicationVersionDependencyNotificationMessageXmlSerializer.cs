@@ -16,7 +16,7 @@ public static class RemoveHesApplicationVersionDependencyNotificationMessageXmlS
     /// namespace manager, so the two stay in step.
     /// </summary>
     private const string _prefix = "ns";
-    private const string _namespace = LocalNamespaces.ieee_std_2030_5_ns;
+    private const string _namespace = "urn:ieee:std:2030.5:ns";
 
     #region Get Nested Xml Methods
 

@@ -10,13 +10,9 @@ using Torrinix.Actors;
 using Torrinix.Actors.HesApplications;
 using Torrinix.Actors.HesApplications.Requests;
 using Torrinix.Actors.HesApplications.Responses;
-using Torrinix.Actors.Performances;
 using Torrinix.Graph;
 using Torrinix.Messaging;
 using Torrinix.Text.Json;
-using Torrinix.Utilities;
-using Torrinix.Xml;
-using Torrinix.Xml.Schema.Serialization;
 using NotNullAttribute = System.Diagnostics.CodeAnalysis.NotNullAttribute;
 
 namespace Torrinix.Actors.HesApplications.Requests;

@@ -11,8 +11,6 @@ using System.Text.Json.Serialization;
 using Torrinix.Text.Json;
 using Torrinix.Messaging;
 using Torrinix.Graph;
-using Torrinix.Text.Json.Serialization;
-using Torrinix.Xml.Serialization;
 using Torrinix.Actors.HesApplications.Requests;
 
 //This file has been generated

@@ -12,7 +12,7 @@ namespace Torrinix.Actors.HesApplications.Requests;
 /// Notification sent once an update request has a response; it adds no fields of its own beyond the
 /// base.
 /// </summary>
-[XmlType("UpdateHesApplicationVersionNotificationMessage", Namespace = LocalNamespaces.ieee_std_2030_5_ns)]
+[XmlType("UpdateHesApplicationVersionNotificationMessage", Namespace = "urn:ieee:std:2030.5:ns")]
 public sealed record UpdateHesApplicationVersionNotificationMessage : NotificationMessage, IEquatable<UpdateHesApplicationVersionNotificationMessage>
 {
     protected override Type EqualityContract => typeof(UpdateHesApplicationVersionNotificationMessage);
@@ -54,7 +54,7 @@ public sealed record UpdateHesApplicationVersionNotificationMessage : Notificati
     /// </summary>
     public override async ValueTask ToXmlAsync(XmlWriter writer)
     {
-        await writer.WriteStartElementAsync(null, "UpdateHesApplicationVersionNotificationMessage", LocalNamespaces.ieee_std_2030_5_ns).ConfigureAwait(false);
+        await writer.WriteStartElementAsync(null, "UpdateHesApplicationVersionNotificationMessage", "urn:ieee:std:2030.5:ns").ConfigureAwait(false);
 
         await WriteXmlAttributesAsync(writer).ConfigureAwait(false);
         await WriteXmlElementsAsync(writer).ConfigureAwait(false);

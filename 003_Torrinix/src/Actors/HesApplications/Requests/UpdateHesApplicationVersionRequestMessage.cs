@@ -12,7 +12,7 @@ namespace Torrinix.Actors.HesApplications.Requests;
 /// Request to update an installed application version; it carries an
 /// IAddHesApplicationVersionRequest payload, so an update reuses the add request's shape.
 /// </summary>
-[XmlType("UpdateHesApplicationVersionRequestMessage", Namespace = LocalNamespaces.ieee_std_2030_5_ns)]
+[XmlType("UpdateHesApplicationVersionRequestMessage", Namespace = "urn:ieee:std:2030.5:ns")]
 public sealed record UpdateHesApplicationVersionRequestMessage : RequestMessage<IAddHesApplicationVersionRequest>, IUpdateHesApplicationVersionRequestMessage, IEquatable<UpdateHesApplicationVersionRequestMessage>
 {
     /// <summary>
@@ -44,7 +44,7 @@ public sealed record UpdateHesApplicationVersionRequestMessage : RequestMessage<
     internal UpdateHesApplicationVersionRequestMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr) : base(
             request: xmlElement.GetAddHesApplicationVersionRequestFromElement("request", defaultPrefix: "", nsmgr: nsmgr)!,
             xmlElement: xmlElement,
-            defaultPrefix: defaultPrefix,
+            defaultPrefix,
             nsmgr: nsmgr)
     {
     }
@@ -64,7 +64,7 @@ public sealed record UpdateHesApplicationVersionRequestMessage : RequestMessage<
     /// </summary>
     public override async ValueTask ToXmlAsync(XmlWriter writer)
     {
-        await writer.WriteStartElementAsync(null, "UpdateHesApplicationVersionRequestMessage", LocalNamespaces.ieee_std_2030_5_ns).ConfigureAwait(false);
+        await writer.WriteStartElementAsync(null, "UpdateHesApplicationVersionRequestMessage", "urn:ieee:std:2030.5:ns").ConfigureAwait(false);
 
         await WriteXmlAttributesAsync(writer).ConfigureAwait(false);
         await WriteXmlElementsAsync(writer).ConfigureAwait(false);

@@ -12,7 +12,7 @@ namespace Torrinix.Actors.HesApplications.Requests;
 public static class UpdateHesApplicationVersionRequestMessageXmlSerializer
 {
     private const string _prefix = "ns";
-    private const string _namespace = LocalNamespaces.ieee_std_2030_5_ns;
+    private const string _namespace = "urn:ieee:std:2030.5:ns";
 
     #region Get Nested Xml Methods
 

@@ -11,13 +11,9 @@ using System.Runtime.CompilerServices;
 using Torrinix.Actors;
 using Torrinix.Actors.HesApplications;
 using Torrinix.Actors.HesApplications.Responses;
-using Torrinix.Actors.Performances;
 using Torrinix.Graph;
 using Torrinix.Messaging;
 using Torrinix.Text.Json;
-using Torrinix.Utilities;
-using Torrinix.Xml;
-using Torrinix.Xml.Schema.Serialization;
 using NotNullAttribute = System.Diagnostics.CodeAnalysis.NotNullAttribute;
 
 namespace Torrinix.Actors.HesApplications.Responses;
@@ -28,6 +24,13 @@ public sealed record AddHesApplicationVersionResponseMessage : ResponseMessage<I
 {
     /// <inheritdoc/>
     protected override Type EqualityContract => typeof(AddHesApplicationVersionResponseMessage);
+
+    /// <summary>
+    /// Builds a successful response to <paramref name="request"/> that carries <paramref name="result"/>.
+    /// </summary>
+    public AddHesApplicationVersionResponseMessage(IRequestMessage request, IHesApplicationVersion result) : base(request, result)
+    {
+    }
 
     /// <inheritdoc/>
     private AddHesApplicationVersionResponseMessage(IRequestMessage request, RequestException error) : base(request, error) { }

@@ -7,7 +7,7 @@ namespace Torrinix.Actors.Sites.Edges;
 
 /// <summary>
 /// Extension helpers that build a UtilityContract from an XmlElement, defaulting the prefix to
-/// Ns.Prefix and the namespace manager to the element's own.
+/// "ns" and the namespace manager to the element's own.
 /// </summary>
 public static class UtilityContractXmlSerializer
 {
@@ -16,31 +16,31 @@ public static class UtilityContractXmlSerializer
 	{
 		// Null arguments fall back to defaults, so explicitly passing null has the same effect as
 		// omitting the argument.
-		return new UtilityContract( xmlElement, defaultPrefix ?? Ns.Prefix, nsmgr ?? xmlElement.DefaultNamespaceManager() );
+		return new UtilityContract( xmlElement, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager() );
 	}
 
 	[MethodImpl( MethodImplOptions.AggressiveInlining )]
 	public static UtilityContract GetUtilityContractFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = default, XmlNamespaceManager? nsmgr = default)
 	{
-		return xmlElement.GetObjectFromElement( propertyName, defaultPrefix ?? Ns.Prefix, nsmgr ?? xmlElement.DefaultNamespaceManager(), GetUtilityContractFromElement );
+		return xmlElement.GetObjectFromElement( propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(), GetUtilityContractFromElement );
 	}
 
 	[MethodImpl( MethodImplOptions.AggressiveInlining )]
 	public static UtilityContract TryGetUtilityContractFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = default, XmlNamespaceManager? nsmgr = default)
 	{
 		// The return type is not marked nullable here, unlike the array Try variant.
-		return xmlElement.TryGetObjectFromElement( propertyName, defaultPrefix ?? Ns.Prefix, nsmgr ?? xmlElement.DefaultNamespaceManager(), GetUtilityContractFromElement );
+		return xmlElement.TryGetObjectFromElement( propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(), GetUtilityContractFromElement );
 	}
 
 	[MethodImpl( MethodImplOptions.AggressiveInlining )]
 	public static IReadOnlyList<UtilityContract> GetUtilityContractArrayFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = default, XmlNamespaceManager? nsmgr = default)
 	{
-		return xmlElement.GetObjectArrayFromElement( propertyName, defaultPrefix ?? Ns.Prefix, nsmgr ?? xmlElement.DefaultNamespaceManager(), GetUtilityContractFromElement );
+		return xmlElement.GetObjectArrayFromElement( propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(), GetUtilityContractFromElement );
 	}
 
 	[MethodImpl( MethodImplOptions.AggressiveInlining )]
 	public static IReadOnlyList<UtilityContract>? TryGetUtilityContractArrayFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = default, XmlNamespaceManager? nsmgr = default)
 	{
-		return xmlElement.TryGetObjectArrayFromElement( propertyName, defaultPrefix ?? Ns.Prefix, nsmgr ?? xmlElement.DefaultNamespaceManager(), GetUtilityContractFromElement );
+		return xmlElement.TryGetObjectArrayFromElement( propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(), GetUtilityContractFromElement );
 	}
 }

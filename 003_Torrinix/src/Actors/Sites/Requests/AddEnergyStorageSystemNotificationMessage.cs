@@ -10,7 +10,6 @@ using System.Xml.Serialization;
 using Torrinix.Graph;
 using Torrinix.Messaging;
 using Torrinix.Text.Json;
-using Torrinix.Xml;
 
 namespace Torrinix.Actors.Sites.Requests
 {

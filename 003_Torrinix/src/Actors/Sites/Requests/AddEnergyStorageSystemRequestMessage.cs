@@ -1,9 +1,7 @@
 namespace Torrinix.Actors.Sites.Requests;
 
 using Torrinix.Actors.Devices.EnergyStorageSystem;
-using Torrinix.Extensions;
 using Torrinix.Messaging;
-using Torrinix.Platforms;
 using Torrinix.Text.Json;
 using System.Net.Http.Headers;
 using System.Text;

@@ -4,7 +4,6 @@ using System.Xml;
 using System.Xml.Serialization;
 using Torrinix;
 using Torrinix.Graph;
-using Torrinix.Xml;
 
 namespace Torrinix.Actors.Sites.Requests
 {

@@ -6,7 +6,6 @@ using System.Xml.Serialization;
 using System.Threading.Tasks;
 using System.Text.Json.Serialization;
 
-using Torrinix.Xml;
 using Torrinix.Text;
 
 using Torrinix.Actors.Sites.Requests;

@@ -16,7 +16,6 @@ using Torrinix.Messaging;
 using Torrinix.Actors;
 using Torrinix.Actors.Devices;
 using Torrinix.Actors.Devices.Home;
-using Torrinix.Extensions;
 using Torrinix.Graph;
 
 

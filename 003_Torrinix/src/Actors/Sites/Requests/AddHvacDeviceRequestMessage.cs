@@ -11,7 +11,6 @@ using Torrinix.Actors.Devices.HVACs;
 using Torrinix.Graph;
 using Torrinix.Messaging;
 using Torrinix.Text.Json;
-using Torrinix.Xml;
 
 namespace Torrinix.Actors.Sites.Requests
 {

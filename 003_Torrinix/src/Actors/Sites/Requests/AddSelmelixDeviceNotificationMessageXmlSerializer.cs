@@ -67,7 +67,7 @@ namespace Torrinix.Actors.Sites.Requests
         {
             // A null result from the array helper becomes a shared empty array, so this method
             // never returns null.
-            return xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetAddSelmelixDeviceNotificationMessageFromElement) ?? Array.Empty<AddSelmelixDeviceNotificationMessage>();
+            return (IReadOnlyList<AddSelmelixDeviceNotificationMessage>?)xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetAddSelmelixDeviceNotificationMessageFromElement) ?? Array.Empty<AddSelmelixDeviceNotificationMessage>();
         }
 
         /// <summary>Tries to create an enumeration of objects named <paramref name="propertyName"/> from <paramref name="xmlElement"/>, else empty enumeration when not found.</summary>
@@ -81,7 +81,7 @@ namespace Torrinix.Actors.Sites.Requests
         public static IReadOnlyList<AddSelmelixDeviceNotificationMessage> TryGetAddSelmelixDeviceNotificationMessageArrayFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
         {
             // Same empty-array fallback; only the helper called differs from the Get form.
-            return xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetAddSelmelixDeviceNotificationMessageFromElement) ?? Array.Empty<AddSelmelixDeviceNotificationMessage>();
+            return (IReadOnlyList<AddSelmelixDeviceNotificationMessage>?)xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetAddSelmelixDeviceNotificationMessageFromElement) ?? Array.Empty<AddSelmelixDeviceNotificationMessage>();
         }
     }
 }

@@ -69,7 +69,7 @@ namespace Torrinix.Actors.Sites.Requests
         {
             // If the array helper returns null, the result is replaced with a shared empty array,
             // so callers of this method never see null.
-            return xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetAddSelmelixDeviceRequestMessageFromElement) ?? Array.Empty<AddSelmelixDeviceRequestMessage>();
+            return (IReadOnlyList<AddSelmelixDeviceRequestMessage>?)xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetAddSelmelixDeviceRequestMessageFromElement) ?? Array.Empty<AddSelmelixDeviceRequestMessage>();
         }
 
         /// <summary>Tries to create an enumeration of objects named <paramref name="propertyName"/> from <paramref name="xmlElement"/>, else empty enumeration when not found.</summary>
@@ -84,7 +84,7 @@ namespace Torrinix.Actors.Sites.Requests
         {
             // Same null-to-empty fallback as above; the Try form differs only in which array
             // helper it calls.
-            return xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetAddSelmelixDeviceRequestMessageFromElement) ?? Array.Empty<AddSelmelixDeviceRequestMessage>();
+            return (IReadOnlyList<AddSelmelixDeviceRequestMessage>?)xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetAddSelmelixDeviceRequestMessageFromElement) ?? Array.Empty<AddSelmelixDeviceRequestMessage>();
         }
     }
 }

@@ -1,6 +1,5 @@
 using System.Runtime.CompilerServices;
 using System.Text.Json;
-using Torrinix.Actors.Devices.Photovoltaics;
 using Torrinix.Messaging;
 using Torrinix.Text.Json;
 using Torrinix.Graph;

@@ -1,7 +1,6 @@
 using System.Runtime.CompilerServices;
 using System.Xml;
 // ReSharper disable once RedundantUsingDirective
-using Torrinix.Actors.Devices.Photovoltaics;
 using System.Xml.Serialization;
 using Torrinix.Graph;
 

@@ -124,31 +124,31 @@ namespace Torrinix.Actors.Sites.Requests
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
         public static AddUninterruptiblePowerSupplyNotificationMessage GetAddUninterruptiblePowerSupplyNotificationMessageFromElement(this System.Xml.XmlElement xmlElement, string defaultPrefix = null, System.Xml.XmlNamespaceManager nsmgr = null)
         {
-            return new AddUninterruptiblePowerSupplyNotificationMessage(xmlElement, defaultPrefix ?? XmlSerialization.DefaultNamespacePrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(XmlSerialization.DefaultNamespacePrefix, XmlSerialization.DefaultNamespace));
+            return new AddUninterruptiblePowerSupplyNotificationMessage(xmlElement, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"));
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
         public static AddUninterruptiblePowerSupplyNotificationMessage GetAddUninterruptiblePowerSupplyNotificationMessageFromElement(this System.Xml.XmlElement xmlElement, string propertyName, string defaultPrefix = null, System.Xml.XmlNamespaceManager nsmgr = null)
         { 
-            return xmlElement.GetObjectFromElement<AddUninterruptiblePowerSupplyNotificationMessage>(propertyName, defaultPrefix ?? XmlSerialization.DefaultNamespacePrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(XmlSerialization.DefaultNamespacePrefix, XmlSerialization.DefaultNamespace), static (element, defaultPrefix, nsmgr) => element.GetAddUninterruptiblePowerSupplyNotificationMessageFromElement(defaultPrefix, nsmgr));
+            return xmlElement.GetObjectFromElement<AddUninterruptiblePowerSupplyNotificationMessage>(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), static (element, defaultPrefix, nsmgr) => element.GetAddUninterruptiblePowerSupplyNotificationMessageFromElement(defaultPrefix, nsmgr));
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
         public static AddUninterruptiblePowerSupplyNotificationMessage TryGetAddUninterruptiblePowerSupplyNotificationMessageFromElement(this System.Xml.XmlElement xmlElement, string propertyName, string defaultPrefix = null, System.Xml.XmlNamespaceManager nsmgr = null)
         {
-            return xmlElement.TryGetObjectFromElement<AddUninterruptiblePowerSupplyNotificationMessage>(propertyName, defaultPrefix ?? XmlSerialization.DefaultNamespacePrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(XmlSerialization.DefaultNamespacePrefix, XmlSerialization.DefaultNamespace), static (element, defaultPrefix, nsmgr) => element.GetAddUninterruptiblePowerSupplyNotificationMessageFromElement(defaultPrefix, nsmgr));
+            return xmlElement.TryGetObjectFromElement<AddUninterruptiblePowerSupplyNotificationMessage>(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), static (element, defaultPrefix, nsmgr) => element.GetAddUninterruptiblePowerSupplyNotificationMessageFromElement(defaultPrefix, nsmgr));
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
         public static IReadOnlyList<AddUninterruptiblePowerSupplyNotificationMessage> GetAddUninterruptiblePowerSupplyNotificationMessageArrayFromElement(this System.Xml.XmlElement xmlElement, string propertyName, string defaultPrefix = null, System.Xml.XmlNamespaceManager nsmgr = null)
         {
-            return xmlElement.GetObjectArrayFromElement<AddUninterruptiblePowerSupplyNotificationMessage>(propertyName, defaultPrefix ?? XmlSerialization.DefaultNamespacePrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(XmlSerialization.DefaultNamespacePrefix, XmlSerialization.DefaultNamespace), static (element, defaultPrefix, nsmgr) => element.GetAddUninterruptiblePowerSupplyNotificationMessageFromElement(defaultPrefix, nsmgr));
+            return xmlElement.GetObjectArrayFromElement<AddUninterruptiblePowerSupplyNotificationMessage>(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), static (element, defaultPrefix, nsmgr) => element.GetAddUninterruptiblePowerSupplyNotificationMessageFromElement(defaultPrefix, nsmgr));
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
         public static IReadOnlyList<AddUninterruptiblePowerSupplyNotificationMessage> TryGetAddUninterruptiblePowerSupplyNotificationMessageArrayFromElement(this System.Xml.XmlElement xmlElement, string propertyName, string defaultPrefix = null, System.Xml.XmlNamespaceManager nsmgr = null)
         {
-            return xmlElement.TryGetObjectArrayFromElement<AddUninterruptiblePowerSupplyNotificationMessage>(propertyName, defaultPrefix ?? XmlSerialization.DefaultNamespacePrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(XmlSerialization.DefaultNamespacePrefix, XmlSerialization.DefaultNamespace), static (element, defaultPrefix, nsmgr) => element.GetAddUninterruptiblePowerSupplyNotificationMessageFromElement(defaultPrefix, nsmgr));
+            return xmlElement.TryGetObjectArrayFromElement<AddUninterruptiblePowerSupplyNotificationMessage>(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), static (element, defaultPrefix, nsmgr) => element.GetAddUninterruptiblePowerSupplyNotificationMessageFromElement(defaultPrefix, nsmgr));
         }
     }
 }

@@ -52,31 +52,31 @@ namespace Torrinix.Actors.Sites.Requests
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
         public static AddUninterruptiblePowerSupplyRequestMessage GetAddUninterruptiblePowerSupplyRequestMessageFromElement(this System.Xml.XmlElement xmlElement, string defaultPrefix = null, System.Xml.XmlNamespaceManager nsmgr = null)
         {
-            return new AddUninterruptiblePowerSupplyRequestMessage(xmlElement, defaultPrefix ?? XmlSerialization.DefaultNamespacePrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(XmlSerialization.DefaultNamespacePrefix, XmlSerialization.DefaultNamespace));
+            return new AddUninterruptiblePowerSupplyRequestMessage(xmlElement, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"));
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
         public static AddUninterruptiblePowerSupplyRequestMessage GetAddUninterruptiblePowerSupplyRequestMessageFromElement(this System.Xml.XmlElement xmlElement, string propertyName, string defaultPrefix = null, System.Xml.XmlNamespaceManager nsmgr = null)
         { 
-            return xmlElement.GetObjectFromElement<AddUninterruptiblePowerSupplyRequestMessage>(propertyName, defaultPrefix ?? XmlSerialization.DefaultNamespacePrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(XmlSerialization.DefaultNamespacePrefix, XmlSerialization.DefaultNamespace), static (element, defaultPrefix, nsmgr) => element.GetAddUninterruptiblePowerSupplyRequestMessageFromElement(defaultPrefix, nsmgr));
+            return xmlElement.GetObjectFromElement<AddUninterruptiblePowerSupplyRequestMessage>(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), static (element, defaultPrefix, nsmgr) => element.GetAddUninterruptiblePowerSupplyRequestMessageFromElement(defaultPrefix, nsmgr));
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
         public static AddUninterruptiblePowerSupplyRequestMessage TryGetAddUninterruptiblePowerSupplyRequestMessageFromElement(this System.Xml.XmlElement xmlElement, string propertyName, string defaultPrefix = null, System.Xml.XmlNamespaceManager nsmgr = null)
         {
-            return xmlElement.TryGetObjectFromElement<AddUninterruptiblePowerSupplyRequestMessage>(propertyName, defaultPrefix ?? XmlSerialization.DefaultNamespacePrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(XmlSerialization.DefaultNamespacePrefix, XmlSerialization.DefaultNamespace), static (element, defaultPrefix, nsmgr) => element.GetAddUninterruptiblePowerSupplyRequestMessageFromElement(defaultPrefix, nsmgr));
+            return xmlElement.TryGetObjectFromElement<AddUninterruptiblePowerSupplyRequestMessage>(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), static (element, defaultPrefix, nsmgr) => element.GetAddUninterruptiblePowerSupplyRequestMessageFromElement(defaultPrefix, nsmgr));
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
         public static IReadOnlyList<AddUninterruptiblePowerSupplyRequestMessage> GetAddUninterruptiblePowerSupplyRequestMessageArrayFromElement(this System.Xml.XmlElement xmlElement, string propertyName, string defaultPrefix = null, System.Xml.XmlNamespaceManager nsmgr = null)
         {
-            return xmlElement.GetObjectArrayFromElement<AddUninterruptiblePowerSupplyRequestMessage>(propertyName, defaultPrefix ?? XmlSerialization.DefaultNamespacePrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(XmlSerialization.DefaultNamespacePrefix, XmlSerialization.DefaultNamespace), static (element, defaultPrefix, nsmgr) => element.GetAddUninterruptiblePowerSupplyRequestMessageFromElement(defaultPrefix, nsmgr));
+            return xmlElement.GetObjectArrayFromElement<AddUninterruptiblePowerSupplyRequestMessage>(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), static (element, defaultPrefix, nsmgr) => element.GetAddUninterruptiblePowerSupplyRequestMessageFromElement(defaultPrefix, nsmgr));
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
         public static IReadOnlyList<AddUninterruptiblePowerSupplyRequestMessage> TryGetAddUninterruptiblePowerSupplyRequestMessageArrayFromElement(this System.Xml.XmlElement xmlElement, string propertyName, string defaultPrefix = null, System.Xml.XmlNamespaceManager nsmgr = null)
         {
-            return xmlElement.TryGetObjectArrayFromElement<AddUninterruptiblePowerSupplyRequestMessage>(propertyName, defaultPrefix ?? XmlSerialization.DefaultNamespacePrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(XmlSerialization.DefaultNamespacePrefix, XmlSerialization.DefaultNamespace), static (element, defaultPrefix, nsmgr) => element.GetAddUninterruptiblePowerSupplyRequestMessageFromElement(defaultPrefix, nsmgr));
+            return xmlElement.TryGetObjectArrayFromElement<AddUninterruptiblePowerSupplyRequestMessage>(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), static (element, defaultPrefix, nsmgr) => element.GetAddUninterruptiblePowerSupplyRequestMessageFromElement(defaultPrefix, nsmgr));
         }
     }
 }

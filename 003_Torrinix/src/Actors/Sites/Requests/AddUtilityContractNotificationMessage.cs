@@ -1,8 +1,6 @@
 namespace Torrinix.Actors.Sites.Requests;
 
-using Torrinix.Extensions;
 using Torrinix.Messaging;
-using Torrinix.Platforms;
 using Torrinix.Text.Json;
 using System.Net.Http.Headers;
 using System.Runtime.CompilerServices;
@@ -158,25 +156,25 @@ public static class AddUtilityContractNotificationMessageXmlSerializer
 {
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static AddUtilityContractNotificationMessage GetAddUtilityContractNotificationMessageFromElement(this XmlElement xmlElement, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-        => new(xmlElement, defaultPrefix ?? XmlNames.ieee2030DefaultNamespacePrefix, nsmgr ?? XmlSerializationExtensions.DefaultNamespaceManager(xmlElement, XmlNames.ieee2030DefaultNamespacePrefix, XmlNamespaces.ieee2030));
+        => new(xmlElement, defaultPrefix ?? "ns", nsmgr ?? XmlSerializationExtensions.DefaultNamespaceManager(xmlElement, "ns", "urn:ieee:std:2030.5:ns"));
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static AddUtilityContractNotificationMessage GetAddUtilityContractNotificationMessageFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-        => xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? XmlNames.ieee2030DefaultNamespacePrefix, nsmgr ?? XmlSerializationExtensions.DefaultNamespaceManager(xmlElement, XmlNames.ieee2030DefaultNamespacePrefix, XmlNamespaces.ieee2030), "",
+        => xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? XmlSerializationExtensions.DefaultNamespaceManager(xmlElement, "ns", "urn:ieee:std:2030.5:ns"),
                                                 static (element, defaultPrefix, nsmgr) => element.GetAddUtilityContractNotificationMessageFromElement(defaultPrefix, nsmgr));
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static AddUtilityContractNotificationMessage TryGetAddUtilityContractNotificationMessageFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-        => xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? XmlNames.ieee2030DefaultNamespacePrefix, nsmgr ?? XmlSerializationExtensions.DefaultNamespaceManager(xmlElement, XmlNames.ieee2030DefaultNamespacePrefix, XmlNamespaces.ieee2030), "",
+        => xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? XmlSerializationExtensions.DefaultNamespaceManager(xmlElement, "ns", "urn:ieee:std:2030.5:ns"),
                                                 static (element, defaultPrefix, nsmgr) => element.GetAddUtilityContractNotificationMessageFromElement(defaultPrefix, nsmgr));
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<AddUtilityContractNotificationMessage> GetAddUtilityContractNotificationMessageArrayFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-        => xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? XmlNames.ieee2030DefaultNamespacePrefix, nsmgr ?? XmlSerializationExtensions.DefaultNamespaceManager(xmlElement, XmlNames.ieee2030DefaultNamespacePrefix, XmlNamespaces.ieee2030), "",
+        => xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? XmlSerializationExtensions.DefaultNamespaceManager(xmlElement, "ns", "urn:ieee:std:2030.5:ns"),
                                                 static (element, defaultPrefix, nsmgr) => element.GetAddUtilityContractNotificationMessageFromElement(defaultPrefix, nsmgr));
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<AddUtilityContractNotificationMessage> TryGetAddUtilityContractNotificationMessageArrayFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-        => xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? XmlNames.ieee2030DefaultNamespacePrefix, nsmgr ?? XmlSerializationExtensions.DefaultNamespaceManager(xmlElement, XmlNames.ieee2030DefaultNamespacePrefix, XmlNamespaces.ieee2030), "",
+        => xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? XmlSerializationExtensions.DefaultNamespaceManager(xmlElement, "ns", "urn:ieee:std:2030.5:ns"),
                                                 static (element, defaultPrefix, nsmgr) => element.GetAddUtilityContractNotificationMessageFromElement(defaultPrefix, nsmgr));
 } // AddUtilityContractNotificationMessageXmlSerializer

@@ -1,7 +1,5 @@
 namespace Torrinix.Actors.Sites.Requests;
 
-using Torrinix.Extensions;
-using Torrinix.Platforms;
 using Torrinix.Text.Json;
 using System.Net.Http.Headers;
 using System.Runtime.CompilerServices;
@@ -65,7 +63,7 @@ public static class AddUtilityContractRequestMessageXmlSerializer
     /// </summary>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static AddUtilityContractRequestMessage GetAddUtilityContractRequestMessageFromElement(this XmlElement xmlElement, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-        => new(xmlElement, defaultPrefix ?? XmlNames.ieee2030DefaultNamespacePrefix, nsmgr ?? XmlSerializationExtensions.DefaultNamespaceManager(xmlElement, XmlNames.ieee2030DefaultNamespacePrefix, XmlNamespaces.ieee2030));
+        => new(xmlElement, defaultPrefix ?? "ns", nsmgr ?? XmlSerializationExtensions.DefaultNamespaceManager(xmlElement, "ns", "urn:ieee:std:2030.5:ns"));
 
     /// <summary>
     /// The empty string passed to GetObjectFromElement is the same for every XML reader here; the
@@ -74,12 +72,12 @@ public static class AddUtilityContractRequestMessageXmlSerializer
     /// </summary>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static AddUtilityContractRequestMessage GetAddUtilityContractRequestMessageFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-        => xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? XmlNames.ieee2030DefaultNamespacePrefix, nsmgr ?? XmlSerializationExtensions.DefaultNamespaceManager(xmlElement, XmlNames.ieee2030DefaultNamespacePrefix, XmlNamespaces.ieee2030), "",
+        => xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? XmlSerializationExtensions.DefaultNamespaceManager(xmlElement, "ns", "urn:ieee:std:2030.5:ns"),
                                                 static (element, defaultPrefix, nsmgr) => element.GetAddUtilityContractRequestMessageFromElement(defaultPrefix, nsmgr));
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static AddUtilityContractRequestMessage TryGetAddUtilityContractRequestMessageFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-        => xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? XmlNames.ieee2030DefaultNamespacePrefix, nsmgr ?? XmlSerializationExtensions.DefaultNamespaceManager(xmlElement, XmlNames.ieee2030DefaultNamespacePrefix, XmlNamespaces.ieee2030), "",
+        => xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? XmlSerializationExtensions.DefaultNamespaceManager(xmlElement, "ns", "urn:ieee:std:2030.5:ns"),
                                                 static (element, defaultPrefix, nsmgr) => element.GetAddUtilityContractRequestMessageFromElement(defaultPrefix, nsmgr));
 
     /// <summary>
@@ -88,11 +86,11 @@ public static class AddUtilityContractRequestMessageXmlSerializer
     /// </summary>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<AddUtilityContractRequestMessage> GetAddUtilityContractRequestMessageArrayFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-        => xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? XmlNames.ieee2030DefaultNamespacePrefix, nsmgr ?? XmlSerializationExtensions.DefaultNamespaceManager(xmlElement, XmlNames.ieee2030DefaultNamespacePrefix, XmlNamespaces.ieee2030), "",
+        => xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? XmlSerializationExtensions.DefaultNamespaceManager(xmlElement, "ns", "urn:ieee:std:2030.5:ns"),
                                                 static (element, defaultPrefix, nsmgr) => element.GetAddUtilityContractRequestMessageFromElement(defaultPrefix, nsmgr));
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<AddUtilityContractRequestMessage> TryGetAddUtilityContractRequestMessageArrayFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-        => xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? XmlNames.ieee2030DefaultNamespacePrefix, nsmgr ?? XmlSerializationExtensions.DefaultNamespaceManager(xmlElement, XmlNames.ieee2030DefaultNamespacePrefix, XmlNamespaces.ieee2030), "",
+        => xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? XmlSerializationExtensions.DefaultNamespaceManager(xmlElement, "ns", "urn:ieee:std:2030.5:ns"),
                                                 static (element, defaultPrefix, nsmgr) => element.GetAddUtilityContractRequestMessageFromElement(defaultPrefix, nsmgr));
 } // AddUtilityContractRequestMessageXmlSerializer

@@ -12,19 +12,8 @@ using System.Diagnostics.CodeAnalysis;
 using Torrinix;
 using Torrinix.Messaging;
 using Torrinix.Actors.Devices.ElectricVehicles;
-using Torrinix.Contractors;
-using Torrinix.Interactions;
-using Torrinix.ObjectModel;
-using static Torrinix.Utilities.Ensure;
-using Torrinix.TypeConversions;
 using Torrinix.Graph;
-using Torrinix.Graph.TypeConversions;
-using Torrinix.Xml;
-using Torrinix.Xml.Arrays;
-using Torrinix.Xml.Serialization;
-using Torrinix.Helpers;
 using Torrinix.Text.Json;
-using Torrinix.Support.HttpProblems;
 namespace Torrinix.Actors.Sites.Requests
 {
     /// <summary>
@@ -61,15 +50,15 @@ namespace Torrinix.Actors.Sites.Requests
         /// caller-supplied nsmgr is used as is and must already map the prefix it is paired with.
         /// </summary>
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
-        public static RemoveEdgeDeviceRequestMessage GetRemoveEdgeDeviceRequestMessageFromElement(this XmlElement xmlElement, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null) => new(xmlElement, defaultPrefix ??= "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(namespaceUri: "urn:ieee:std:2030.5:ns", defaultPrefix: defaultPrefix));
+        public static RemoveEdgeDeviceRequestMessage GetRemoveEdgeDeviceRequestMessageFromElement(this XmlElement xmlElement, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null) => new(xmlElement, defaultPrefix ??= "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(defaultNamespace: "urn:ieee:std:2030.5:ns", defaultPrefix: defaultPrefix));
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
-        public static RemoveEdgeDeviceRequestMessage GetRemoveEdgeDeviceRequestMessageFromElement( this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null) => xmlElement.GetObjectFromElement(propertyName, defaultPrefix ??= "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(namespaceUri: "urn:ieee:std:2030.5:ns", defaultPrefix: defaultPrefix),GetRemoveEdgeDeviceRequestMessageFromElement);
+        public static RemoveEdgeDeviceRequestMessage GetRemoveEdgeDeviceRequestMessageFromElement( this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null) => xmlElement.GetObjectFromElement(propertyName, defaultPrefix ??= "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(defaultNamespace: "urn:ieee:std:2030.5:ns", defaultPrefix: defaultPrefix),GetRemoveEdgeDeviceRequestMessageFromElement);
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
-        public static RemoveEdgeDeviceRequestMessage TryGetRemoveEdgeDeviceRequestMessageFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null) => xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ??= "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(namespaceUri: "urn:ieee:std:2030.5:ns", defaultPrefix: defaultPrefix), GetRemoveEdgeDeviceRequestMessageFromElement);
+        public static RemoveEdgeDeviceRequestMessage TryGetRemoveEdgeDeviceRequestMessageFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null) => xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ??= "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(defaultNamespace: "urn:ieee:std:2030.5:ns", defaultPrefix: defaultPrefix), GetRemoveEdgeDeviceRequestMessageFromElement);
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
-        public static IReadOnlyList<RemoveEdgeDeviceRequestMessage> GetRemoveEdgeDeviceRequestMessageArrayFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null) => xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ??= "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(namespaceUri: "urn:ieee:std:2030.5:ns", defaultPrefix: defaultPrefix), GetRemoveEdgeDeviceRequestMessageFromElement);
+        public static IReadOnlyList<RemoveEdgeDeviceRequestMessage> GetRemoveEdgeDeviceRequestMessageArrayFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null) => xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ??= "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(defaultNamespace: "urn:ieee:std:2030.5:ns", defaultPrefix: defaultPrefix), GetRemoveEdgeDeviceRequestMessageFromElement);
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
-        public static IReadOnlyList<RemoveEdgeDeviceRequestMessage> TryGetRemoveEdgeDeviceRequestMessageArrayFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null,XmlNamespaceManager? nsmgr = null) => xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ??= "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(namespaceUri: "urn:ieee:std:2030.5:ns", defaultPrefix: defaultPrefix), GetRemoveEdgeDeviceRequestMessageFromElement);
+        public static IReadOnlyList<RemoveEdgeDeviceRequestMessage> TryGetRemoveEdgeDeviceRequestMessageArrayFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null,XmlNamespaceManager? nsmgr = null) => xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ??= "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(defaultNamespace: "urn:ieee:std:2030.5:ns", defaultPrefix: defaultPrefix), GetRemoveEdgeDeviceRequestMessageFromElement);
     } /* RemoveEdgeDeviceRequestMessageXmlSerializer */
 } /* Torrinix.Actors.Sites.Requests */
 namespace Torrinix.Actors.Sites.Requests
@@ -173,15 +162,15 @@ namespace Torrinix.Actors.Sites.Requests
         /// null when no prefix is given.
         /// </summary>
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
-        public static RemoveEdgeDeviceNotificationMessage GetRemoveEdgeDeviceNotificationMessageFromElement(this XmlElement xmlElement, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null) => new(xmlElement, defaultPrefix ??= "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(namespaceUri: "urn:ieee:std:2030.5:ns", defaultPrefix: defaultPrefix));
+        public static RemoveEdgeDeviceNotificationMessage GetRemoveEdgeDeviceNotificationMessageFromElement(this XmlElement xmlElement, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null) => new(xmlElement, defaultPrefix ??= "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(defaultNamespace: "urn:ieee:std:2030.5:ns", defaultPrefix: defaultPrefix));
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
-        public static RemoveEdgeDeviceNotificationMessage GetRemoveEdgeDeviceNotificationMessageFromElement( this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null) => xmlElement.GetObjectFromElement(propertyName, defaultPrefix ??= "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(namespaceUri: "urn:ieee:std:2030.5:ns", defaultPrefix: defaultPrefix),GetRemoveEdgeDeviceNotificationMessageFromElement);
+        public static RemoveEdgeDeviceNotificationMessage GetRemoveEdgeDeviceNotificationMessageFromElement( this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null) => xmlElement.GetObjectFromElement(propertyName, defaultPrefix ??= "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(defaultNamespace: "urn:ieee:std:2030.5:ns", defaultPrefix: defaultPrefix),GetRemoveEdgeDeviceNotificationMessageFromElement);
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
-        public static RemoveEdgeDeviceNotificationMessage TryGetRemoveEdgeDeviceNotificationMessageFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null) => xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ??= "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(namespaceUri: "urn:ieee:std:2030.5:ns", defaultPrefix: defaultPrefix), GetRemoveEdgeDeviceNotificationMessageFromElement);
+        public static RemoveEdgeDeviceNotificationMessage TryGetRemoveEdgeDeviceNotificationMessageFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null) => xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ??= "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(defaultNamespace: "urn:ieee:std:2030.5:ns", defaultPrefix: defaultPrefix), GetRemoveEdgeDeviceNotificationMessageFromElement);
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
-        public static IReadOnlyList<RemoveEdgeDeviceNotificationMessage> GetRemoveEdgeDeviceNotificationMessageArrayFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null) => xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ??= "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(namespaceUri: "urn:ieee:std:2030.5:ns", defaultPrefix: defaultPrefix), GetRemoveEdgeDeviceNotificationMessageFromElement);
+        public static IReadOnlyList<RemoveEdgeDeviceNotificationMessage> GetRemoveEdgeDeviceNotificationMessageArrayFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null) => xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ??= "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(defaultNamespace: "urn:ieee:std:2030.5:ns", defaultPrefix: defaultPrefix), GetRemoveEdgeDeviceNotificationMessageFromElement);
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
-        public static IReadOnlyList<RemoveEdgeDeviceNotificationMessage> TryGetRemoveEdgeDeviceNotificationMessageArrayFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null,XmlNamespaceManager? nsmgr = null) => xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ??= "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(namespaceUri: "urn:ieee:std:2030.5:ns", defaultPrefix: defaultPrefix), GetRemoveEdgeDeviceNotificationMessageFromElement);
+        public static IReadOnlyList<RemoveEdgeDeviceNotificationMessage> TryGetRemoveEdgeDeviceNotificationMessageArrayFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null,XmlNamespaceManager? nsmgr = null) => xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ??= "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(defaultNamespace: "urn:ieee:std:2030.5:ns", defaultPrefix: defaultPrefix), GetRemoveEdgeDeviceNotificationMessageFromElement);
     } /* RemoveEdgeDeviceNotificationMessageXmlSerializer */
 } /* Torrinix.Actors.Sites.Requests */
 namespace Torrinix.Actors.Sites.Requests

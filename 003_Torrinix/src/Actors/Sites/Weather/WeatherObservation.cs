@@ -5,8 +5,6 @@ using System.Text.Json;
 using System.Xml;
 using System.Xml.Serialization;
 using Torrinix.Text.Json;
-using Torrinix.Xml;
-using Torrinix.Xml.Serialization;
 
 namespace Torrinix.Actors.Sites.Weather
 {
@@ -60,7 +58,7 @@ namespace Torrinix.Actors.Sites.Weather
 		/// </summary>
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
 		public static WeatherObservation GetWeatherObservationFromElement(this XmlElement xmlElement, string? defaultPrefix = default, XmlNamespaceManager? nsmgr = default)
-			=> new(xmlElement, defaultPrefix ?? XmlIEEE2030_5_2023Schema.DefaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager());
+			=> new(xmlElement, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager());
 
 		/// <summary>
 		/// The method group is passed as the factory for the child element named by propertyName;

@@ -83,10 +83,10 @@ public sealed record RemoveTariffManagementRequest : IRemoveTariffManagementRequ
     )
     {
         await writer.WriteGuidToElementAsync(
-            localName: "id",
-            ns: null,
-            prefix: null,
-            value: Id
+            "id",
+            null,
+            null,
+            Id
             ).ConfigureAwait(continueOnCapturedContext: false);
     }
 
@@ -178,7 +178,7 @@ public static class RemoveTariffManagementRequestXmlSerializer
         new Torrinix.Actors.Tariffs.Requests.RemoveTariffManagementRequest(
             xmlElement,
             defaultPrefix: defaultPrefix ?? "ns",
-            nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", ns: "urn:ieee:std:2030.5:ns")
+            nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", defaultNamespace: "urn:ieee:std:2030.5:ns")
             );
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
@@ -191,7 +191,7 @@ public static class RemoveTariffManagementRequestXmlSerializer
         xmlElement.GetObjectFromElement(
             propertyName,
             defaultPrefix: defaultPrefix ?? "ns",
-            nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", ns: "urn:ieee:std:2030.5:ns"),
+            nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", defaultNamespace: "urn:ieee:std:2030.5:ns"),
             GetRemoveTariffManagementRequestFromElement
             );
 
@@ -205,7 +205,7 @@ public static class RemoveTariffManagementRequestXmlSerializer
         xmlElement.TryGetObjectFromElement(
             propertyName,
             defaultPrefix: defaultPrefix ?? "ns",
-            nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", ns: "urn:ieee:std:2030.5:ns"),
+            nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", defaultNamespace: "urn:ieee:std:2030.5:ns"),
             GetRemoveTariffManagementRequestFromElement
             );
 
@@ -219,7 +219,7 @@ public static class RemoveTariffManagementRequestXmlSerializer
         xmlElement.GetObjectArrayFromElement(
             propertyName,
             defaultPrefix: defaultPrefix ?? "ns",
-            nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", ns: "urn:ieee:std:2030.5:ns"),
+            nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", defaultNamespace: "urn:ieee:std:2030.5:ns"),
             GetRemoveTariffManagementRequestFromElement
             );
 
@@ -233,7 +233,7 @@ public static class RemoveTariffManagementRequestXmlSerializer
         xmlElement.TryGetObjectArrayFromElement(
             propertyName,
             defaultPrefix: defaultPrefix ?? "ns",
-            nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", ns: "urn:ieee:std:2030.5:ns"),
+            nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", defaultNamespace: "urn:ieee:std:2030.5:ns"),
             GetRemoveTariffManagementRequestFromElement
             );
 }

@@ -10,6 +10,11 @@ using Torrinix.Messaging;
 
 namespace Torrinix.Actors.Tariffs.Requests;
 
+[JsonImplementationTypeOverride(Type = "Actors/Tariffs/Requests/RemoveTariffManagement")]
+public interface IRemoveTariffManagementRequestMessage : IRequestMessage<IRemoveTariffManagementRequest>
+{
+}
+
 [XmlType(Namespace = "urn:ieee:std:2030.5:ns", TypeName = "RemoveTariffManagementRequestMessage")]
 #if HAFNIUM_ACTORS
 [MessagePack.MessagePackObject]
@@ -209,7 +214,7 @@ public static class RemoveTariffManagementRequestMessageXmlSerializer
         new Torrinix.Actors.Tariffs.Requests.RemoveTariffManagementRequestMessage(
             xmlElement,
             defaultPrefix: defaultPrefix ?? "ns",
-            nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", ns: "urn:ieee:std:2030.5:ns")
+            nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", defaultNamespace: "urn:ieee:std:2030.5:ns")
             );
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
@@ -222,7 +227,7 @@ public static class RemoveTariffManagementRequestMessageXmlSerializer
         xmlElement.GetObjectFromElement(
             propertyName,
             defaultPrefix: defaultPrefix ?? "ns",
-            nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", ns: "urn:ieee:std:2030.5:ns"),
+            nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", defaultNamespace: "urn:ieee:std:2030.5:ns"),
             GetRemoveTariffManagementRequestMessageFromElement
             );
 
@@ -236,7 +241,7 @@ public static class RemoveTariffManagementRequestMessageXmlSerializer
         xmlElement.TryGetObjectFromElement(
             propertyName,
             defaultPrefix: defaultPrefix ?? "ns",
-            nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", ns: "urn:ieee:std:2030.5:ns"),
+            nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", defaultNamespace: "urn:ieee:std:2030.5:ns"),
             GetRemoveTariffManagementRequestMessageFromElement
             );
 
@@ -250,7 +255,7 @@ public static class RemoveTariffManagementRequestMessageXmlSerializer
         xmlElement.GetObjectArrayFromElement(
             propertyName,
             defaultPrefix: defaultPrefix ?? "ns",
-            nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", ns: "urn:ieee:std:2030.5:ns"),
+            nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", defaultNamespace: "urn:ieee:std:2030.5:ns"),
             GetRemoveTariffManagementRequestMessageFromElement
             );
 
@@ -264,7 +269,7 @@ public static class RemoveTariffManagementRequestMessageXmlSerializer
         xmlElement.TryGetObjectArrayFromElement(
             propertyName,
             defaultPrefix: defaultPrefix ?? "ns",
-            nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", ns: "urn:ieee:std:2030.5:ns"),
+            nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", defaultNamespace: "urn:ieee:std:2030.5:ns"),
             GetRemoveTariffManagementRequestMessageFromElement
             );
 }

@@ -63,7 +63,7 @@ namespace Torrinix.Actors.Tariffs.Requests
 		{
 			// A null prefix and namespace let the writer put "tariff" in the namespace already in
 			// scope from the parent element.
-			await writer.WriteObjectToElementAsync("tariff", prefix: null, ns: null, this.Tariff).ConfigureAwait(false);
+			await writer.WriteObjectToElementAsync("tariff", null, null, this.Tariff).ConfigureAwait(false);
 		}
 
 		[XmlElement("tariff")]

@@ -26,6 +26,8 @@ public sealed record TariffsResponseMessage : ResponseMessage<ITariffsResponse>,
     /// </summary>
     protected override Type? EqualityContract => typeof(TariffsResponseMessage);
 
+    public TariffsResponseMessage(IRequestMessage request, ITariffsResponse result) : base(request, result) { }
+
     /// <summary>
     /// Private so that error responses are created only through ForException.
     /// </summary>

@@ -105,18 +105,13 @@ public sealed record UtilityContract
 
         // Passing a null prefix and namespace lets the child elements inherit the UtilityContract
         // namespace from their parent.
-        await writer.SafeWriteStringToElementAsync("description", writePrefix: null,
-            writeNamespace: null, Description).ConfigureAwait(false);
-        await writer.SafeWriteStringArrayToElementAsync("hashTags", writePrefix: null,
-            writeNamespace: null, HashTags).ConfigureAwait(false);
-        await writer.SafeWriteBooleanToElementAsync("isRemoved", writePrefix: null,
-            writeNamespace: null, IsRemoved).ConfigureAwait(false);
+        await writer.SafeWriteStringToElementAsync("description", null, null, Description).ConfigureAwait(false);
+        await writer.SafeWriteStringArrayToElementAsync("hashTags", null, null, HashTags).ConfigureAwait(false);
+        await writer.SafeWriteBooleanToElementAsync("isRemoved", null, null, IsRemoved).ConfigureAwait(false);
         // Name is written unconditionally, while the Safe writers are expected to omit null
         // optional members.
-        await writer.WriteStringToElementAsync("name", writePrefix: null,
-            writeNamespace: null, Name).ConfigureAwait(false);
-        await writer.SafeWriteDateTimeOffsetToElementAsync("removedDate", writePrefix: null,
-            writeNamespace: null, RemovedDate).ConfigureAwait(false);
+        await writer.WriteStringToElementAsync("name", null, null, Name).ConfigureAwait(false);
+        await writer.SafeWriteDateTimeOffsetToElementAsync("removedDate", null, null, RemovedDate).ConfigureAwait(false);
     }
 
     /// <inheritdoc />

@@ -213,7 +213,7 @@ public sealed partial record UtilityContractController
                 CancellationToken cancellationToken = default)
             { 
                 using IDependencyTelemetry? operation = 
-                    Torrinix.Telemetry.Telemetry.TrackOperation<UtilityContractController>(id: null);
+                    Torrinix.Telemetry.Telemetry.TrackOperation<UtilityContractController>(actorId: null);
 
                 // The catch block records the failure and rethrows, so a failed add surfaces as an
                 // exception and this method never returns false.

@@ -3,6 +3,7 @@ using System.Text.Json;
 using System.Text.Json.Serialization;
 using System.Xml;
 using System.Xml.Serialization;
+using JetBrains.Annotations;
 using Torrinix.Graph;
 using Torrinix.Text.Json;
 

@@ -358,6 +358,9 @@ public sealed partial record WeatherProviderController : VirtualActorController,
         public partial record CollectionRequest<T> :
             EdgeCollectionRequest<Edges.WeatherStation, T, CollectionRequest<T>> where T : Vertex, WeatherStation.IWeatherStation
         {
+            internal CollectionRequest(Guid controllerId, TorrinixGraphClient torrinixGraphClient, ResourceAllocator<T> allocator)
+                : base(controllerId, torrinixGraphClient, allocator) { }
+
             /// <summary>
             /// There could be multiple links to the same weather station. Therefore, we filter the collection to only include relationships to the station itself.
             /// </summary>
@@ -461,7 +464,7 @@ public sealed partial record WeatherProviderController : VirtualActorController,
                     frequencyValue: weatherProvider.FrequencyValue,
                     id: Guid.NewGuid(),
                     name: weatherProvider.Name,
-                    accountId: TorrinixGraphClient.TorrinixContext.AccountId,
+                    ownerId: TorrinixGraphClient.TorrinixContext.AccountId,
                     parameters: weatherProvider.Parameters,
                     reminderInMinutes: weatherProvider.ReminderInMinutes,
                     stationsPerQuery: weatherProvider.StationsPerQuery,

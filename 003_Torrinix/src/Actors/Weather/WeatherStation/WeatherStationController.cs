@@ -416,7 +416,7 @@ public sealed partial record WeatherStationController : VirtualActorController, 
                 // not from the definition.
                 return base.AddAsync<WeatherStation>(new WeatherStation(Guid.NewGuid(),
                     weatherStation.Location, weatherStation.Name, TorrinixGraphClient.TorrinixContext.AccountId,
-                    weatherStation.StationId, UseMockData: weatherStation.UseMockData), default);
+                    weatherStation.StationId, useMockData: weatherStation.UseMockData), default);
             }
 
             #region Equatable
@@ -476,14 +476,17 @@ public sealed partial record WeatherStationController : VirtualActorController, 
         }
 
         public CollectionRequest<Devices.Selmelix.SelmelixDevice> Request() =>
-            new(controllerId, torrinixGraphClient, SelmelixDeviceJsonSerializer.GetSelmelixDevice);
+            new(controllerId, torrinixGraphClient, Devices.Selmelix.SelmelixDeviceJsonSerializer.GetSelmelixDevice);
 
         internal CollectionRequest<SelmelixDeviceController> Controller() =>
-            new(controllerId, torrinixGraphClient, SelmelixDeviceJsonSerializer.GetSelmelixDeviceController);
+            new(controllerId, torrinixGraphClient, Devices.Selmelix.SelmelixDeviceJsonSerializer.GetSelmelixDeviceController);
 
         public partial record CollectionRequest<T> : EdgeCollectionRequest<Edges.SelmelixDevice, T, CollectionRequest<T>>
-            where T : Vertex, ISelmelixDevice
+            where T : Vertex, Devices.Selmelix.ISelmelixDevice
         {
+            internal CollectionRequest(Guid controllerId, TorrinixGraphClient torrinixGraphClient, ResourceAllocator<T> allocator)
+                : base(controllerId, torrinixGraphClient, allocator) { }
+
             public async Task<bool> AddAsync(AddSelmelixDeviceRequest request,
                 CancellationToken cancellationToken = default)
             {

@@ -4,7 +4,6 @@ using System.Formats.Asn1;
 using System.Security.Cryptography;
 using System.Security.Cryptography.Asn1;
 using System.Security.Cryptography.X509Certificates;
-using System.Security.Cryptography.X509Certificates.Asn1;
 using Torrinix.Resources;
 namespace Torrinix.Authentication.Certificates.Asn;
 public static class CertificateRequestExtension
@@ -19,7 +18,7 @@ public static class CertificateRequestExtension
 		var asnCertificationRequest = CertificationRequestAsn.Decode(encoded, AsnEncodingRules.DER);
 		if (asnCertificationRequest.SignatureAlgorithm.Parameters.HasValue)
 		{
-			Internal.Cryptography.Helpers.ValidateDer(asnCertificationRequest.SignatureAlgorithm.Parameters.GetValueOrDefault());
+			Helpers.ValidateDer(asnCertificationRequest.SignatureAlgorithm.Parameters.GetValueOrDefault());
 		}
 		SubjectPublicKeyInfoAsn spki = asnCertificationRequest.CertificationRequestInfo.SubjectPublicKeyInfo;
 		FromECPublicKey(spki.SubjectPublicKey, spki.Algorithm, out ECParameters ecParameters);

@@ -21,7 +21,7 @@ namespace Torrinix.Filters.Expressions.Serialization
         public static AndAlsoExpression
             GetAndAlsoExpressionFromElement(this XmlElement xmlElement, string defaultPrefix = null,
                 XmlNamespaceManager nsmgr = null) => new AndAlsoExpression(xmlElement,
-            defaultPrefix ?? DatedValues.Xml2030_5_NamespacePrefix,
+            defaultPrefix ?? "ns",
             nsmgr ?? xmlElement.DefaultNamespaceManager());
 
         /// <summary>
@@ -36,7 +36,7 @@ namespace Torrinix.Filters.Expressions.Serialization
         public static AndAlsoExpression
             GetAndAlsoExpressionFromElement(this XmlElement xmlElement, string propertyName,
                 string defaultPrefix = null, XmlNamespaceManager nsmgr = null) => xmlElement.GetObjectFromElement(
-            propertyName, defaultPrefix ?? DatedValues.Xml2030_5_NamespacePrefix,
+            propertyName, defaultPrefix ?? "ns",
             nsmgr ?? xmlElement.DefaultNamespaceManager(),
             GetAndAlsoExpressionFromElement);
 
@@ -52,7 +52,7 @@ namespace Torrinix.Filters.Expressions.Serialization
         public static AndAlsoExpression
             TryGetAndAlsoExpressionFromElement(this XmlElement xmlElement, string propertyName,
                 string defaultPrefix = null, XmlNamespaceManager nsmgr = null) => xmlElement.TryGetObjectFromElement(
-            propertyName, defaultPrefix ?? DatedValues.Xml2030_5_NamespacePrefix,
+            propertyName, defaultPrefix ?? "ns",
             nsmgr ?? xmlElement.DefaultNamespaceManager(),
             GetAndAlsoExpressionFromElement);
 
@@ -68,7 +68,7 @@ namespace Torrinix.Filters.Expressions.Serialization
         public static IReadOnlyList<AndAlsoExpression> GetAndAlsoExpressionArrayFromElement(this XmlElement xmlElement,
             string propertyName, string defaultPrefix = null, XmlNamespaceManager nsmgr = null) =>
             xmlElement.GetObjectArrayFromElement(propertyName,
-                defaultPrefix ?? DatedValues.Xml2030_5_NamespacePrefix,
+                defaultPrefix ?? "ns",
                 nsmgr ?? xmlElement.DefaultNamespaceManager(),
                 GetAndAlsoExpressionFromElement);
 
@@ -84,7 +84,7 @@ namespace Torrinix.Filters.Expressions.Serialization
         public static IReadOnlyList<AndAlsoExpression> TryGetAndAlsoExpressionArrayFromElement(this XmlElement xmlElement,
             string propertyName, string defaultPrefix = null,
             XmlNamespaceManager nsmgr = null) => xmlElement.TryGetObjectArrayFromElement(propertyName,
-            defaultPrefix ?? DatedValues.Xml2030_5_NamespacePrefix,
+            defaultPrefix ?? "ns",
             nsmgr ?? xmlElement.DefaultNamespaceManager(),
             GetAndAlsoExpressionFromElement);
     }

@@ -50,13 +50,13 @@ public static class BinaryExpressionJsonSerializer
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static BinaryExpression GetBinaryExpression(this JsonElement element, string propertyName)
     {
-        return element.GetObject(propertyName, defaultObject: GetBinaryExpression);
+        return element.GetObject(propertyName, allocator: GetBinaryExpression);
     }
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static BinaryExpression TryGetBinaryExpression(this JsonElement element, string propertyName)
     {
-        return element.TryGetObject(propertyName, defaultObject: GetBinaryExpression);
+        return element.TryGetObject(propertyName, allocator: GetBinaryExpression);
     }
 
     /// <summary>
@@ -66,19 +66,19 @@ public static class BinaryExpressionJsonSerializer
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<BinaryExpression> GetBinaryExpressionArray(this JsonElement element)
     {
-        return element.GetObjectArray(defaultObject: GetBinaryExpression);
+        return element.GetObjectArray(allocator: GetBinaryExpression);
     }
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<BinaryExpression> GetBinaryExpressionArray(this JsonElement element, string propertyName)
     {
-        return element.GetObjectArray(propertyName, defaultObject: GetBinaryExpression);
+        return element.GetObjectArray(propertyName, allocator: GetBinaryExpression);
     }
 
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<BinaryExpression> TryGetBinaryExpressionArray(this JsonElement element, string propertyName)
     {
-        return element.TryGetObjectArray(propertyName, defaultObject: GetBinaryExpression);
+        return element.TryGetObjectArray(propertyName, allocator: GetBinaryExpression);
     }
 }

@@ -83,6 +83,12 @@ internal partial class ConstantExpression<T>
     }
 
     /// <inheritdoc />
+    public bool Equals(ConstantExpression<T>? other)
+    {
+        return other is not null && EqualityComparer<T?>.Default.Equals(Value, other.Value);
+    }
+
+    /// <inheritdoc />
     public override int GetHashCode()
     {
         unchecked

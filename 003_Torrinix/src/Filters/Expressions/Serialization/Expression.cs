@@ -1,4 +1,5 @@
 using Torrinix.Graph;
+using Torrinix.Graph.Queries;
 using Torrinix.Text.Json;
 using System.Linq.Expressions;
 using System.Text.Json;

@@ -67,7 +67,7 @@ namespace Torrinix.Filters.Expressions.Serialization
             string propertyName,
             string? defaultPrefix = null,
             XmlNamespaceManager? nsmgr = null)
-            => xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), static element => element.GetExpressionFromElement());
+            => xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), static (e, p, n) => e.GetExpressionFromElement(p, n));
 
 		/// <summary>
 		/// Tries the get object from element.
@@ -82,7 +82,7 @@ namespace Torrinix.Filters.Expressions.Serialization
             string propertyName,
             string? defaultPrefix = null,
             XmlNamespaceManager? nsmgr = null)
-            => xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), static element => element.GetExpressionFromElement());
+            => xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), static (e, p, n) => e.GetExpressionFromElement(p, n));
 
 		/// <summary>
 		/// Gets the object array from element.
@@ -97,7 +97,7 @@ namespace Torrinix.Filters.Expressions.Serialization
             string propertyName,
             string? defaultPrefix = null,
             XmlNamespaceManager? nsmgr = null)
-            => xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), static element => element.GetExpressionFromElement());
+            => xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), static (e, p, n) => e.GetExpressionFromElement(p, n));
 
 		/// <summary>
 		/// Tries the get object from element.
@@ -112,6 +112,6 @@ namespace Torrinix.Filters.Expressions.Serialization
             string propertyName,
             string? defaultPrefix = null,
             XmlNamespaceManager? nsmgr = null)
-            => xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), static element => element.GetExpressionFromElement());
+            => xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), static (e, p, n) => e.GetExpressionFromElement(p, n));
 	}
 }

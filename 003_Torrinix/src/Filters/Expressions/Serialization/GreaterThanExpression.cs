@@ -1,4 +1,3 @@
-using Torrinix.Collections;
 using System.Linq.Expressions;
 using System.Text.Json;
 using System.Text.Json.Serialization;
@@ -82,7 +81,7 @@ public sealed class GreaterThanExpression : BinaryExpression, IGreaterThanExpres
     {
         // Base hash times the FNV prime plus the NodeType hash, so a different operator over the
         // same operands usually hashes differently.
-        return (base.GetHashCode() * FNV1AConstants.FNVPrime) + (NodeType).GetHashCode();
+        return (base.GetHashCode() * 16777619) + (NodeType).GetHashCode();
     }
 
     public static bool operator ==(GreaterThanExpression? a, GreaterThanExpression? b)

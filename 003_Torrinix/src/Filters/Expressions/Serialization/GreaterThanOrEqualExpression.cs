@@ -1,4 +1,3 @@
-using Torrinix.Collections;
 using System.Linq.Expressions;
 using System.Text.Json;
 using System.Text.Json.Serialization;
@@ -79,7 +78,7 @@ public sealed class GreaterThanOrEqualExpression : BinaryExpression, IGreaterTha
     {
         // Mixes the base hash with NodeType through the FNV prime, matching the fields Equals
         // compares.
-        return (base.GetHashCode() * FNV1AConstants.FNVPrime) + (NodeType).GetHashCode();
+        return (base.GetHashCode() * 16777619) + (NodeType).GetHashCode();
     }
 
     public static bool operator ==(GreaterThanOrEqualExpression? a, GreaterThanOrEqualExpression? b)

@@ -52,7 +52,7 @@ public interface IExpression : IGraphSerializable
 {
     ExpressionType NodeType { get; }
 
-    Expression ToExpression();
+    System.Linq.Expressions.Expression ToExpression();
 }
 
 [ExpressionType( ExpressionType.Lambda )]
@@ -94,7 +94,7 @@ public interface IMemberInfo : IGraphSerializable
     /// <summary>
     /// The types array is used to pick among overloads; default means none are given.
     /// </summary>
-    MemberInfo ToMemberInfo(Type[] types = default);
+    System.Reflection.MemberInfo ToMemberInfo(Type[] types = default);
 }
 
 [ExpressionType( ExpressionType.Call)]

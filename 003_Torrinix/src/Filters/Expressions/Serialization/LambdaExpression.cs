@@ -1,4 +1,4 @@
-using Torrinix.Collections;
+using Torrinix.Graph.Queries;
 using Torrinix.Text.Json;
 using System.Collections.Immutable;
 using System.Linq.Expressions;
@@ -120,7 +120,7 @@ public sealed class LambdaExpression : Expression, ILambdaExpression, IEquatable
     {
         // Combines the base hash, body and node type, and an order-dependent hash of the
         // parameters, matching the fields Equals uses.
-        return (base.GetHashCode() * FNV1AConstants.FNVPrime) + (Body, NodeType).GetHashCode() + Parameters.GetSequentalHashCode();
+        return (base.GetHashCode() * 16777619) + (Body, NodeType).GetHashCode() + Parameters.GetSequentalHashCode();
     }
 
     public static bool operator ==(LambdaExpression? a, LambdaExpression? b)

@@ -1,4 +1,3 @@
-using Torrinix.Collections;
 using System.Linq.Expressions;
 using System.Text.Json;
 using System.Text.Json.Serialization;
@@ -72,7 +71,7 @@ public sealed class LessThanExpression : BinaryExpression, ILessThanExpression, 
     public override int GetHashCode()
     {
         // Base hash times the FNV prime plus the NodeType hash, matching what Equals compares.
-        return (base.GetHashCode() * FNV1AConstants.FNVPrime) + (NodeType).GetHashCode();
+        return (base.GetHashCode() * 16777619) + (NodeType).GetHashCode();
     }
 
     public static bool operator ==(LessThanExpression? a, LessThanExpression? b)

@@ -21,7 +21,7 @@ namespace Torrinix.Filters.Expressions.Serialization
         public static LessThanExpression
             GetLessThanExpressionFromElement(this XmlElement xmlElement, string defaultPrefix = null,
                 XmlNamespaceManager nsmgr = null) => new LessThanExpression(xmlElement,
-            defaultPrefix ?? DatedValues.Xml2030_5_NamespacePrefix,
+            defaultPrefix ?? "ns",
             nsmgr ?? xmlElement.DefaultNamespaceManager());
 
         /// <summary>
@@ -36,7 +36,7 @@ namespace Torrinix.Filters.Expressions.Serialization
         public static LessThanExpression
             GetLessThanExpressionFromElement(this XmlElement xmlElement, string propertyName,
                 string defaultPrefix = null, XmlNamespaceManager nsmgr = null) => xmlElement.GetObjectFromElement(
-            propertyName, defaultPrefix ?? DatedValues.Xml2030_5_NamespacePrefix,
+            propertyName, defaultPrefix ?? "ns",
             nsmgr ?? xmlElement.DefaultNamespaceManager(),
             GetLessThanExpressionFromElement);
 
@@ -52,7 +52,7 @@ namespace Torrinix.Filters.Expressions.Serialization
         public static LessThanExpression
             TryGetLessThanExpressionFromElement(this XmlElement xmlElement, string propertyName,
                 string defaultPrefix = null, XmlNamespaceManager nsmgr = null) => xmlElement.TryGetObjectFromElement(
-            propertyName, defaultPrefix ?? DatedValues.Xml2030_5_NamespacePrefix,
+            propertyName, defaultPrefix ?? "ns",
             nsmgr ?? xmlElement.DefaultNamespaceManager(),
             GetLessThanExpressionFromElement);
 
@@ -68,7 +68,7 @@ namespace Torrinix.Filters.Expressions.Serialization
         public static IReadOnlyList<LessThanExpression> GetLessThanExpressionArrayFromElement(this XmlElement xmlElement,
             string propertyName, string defaultPrefix = null,
             XmlNamespaceManager nsmgr = null) => xmlElement.GetObjectArrayFromElement(propertyName,
-            defaultPrefix ?? DatedValues.Xml2030_5_NamespacePrefix,
+            defaultPrefix ?? "ns",
             nsmgr ?? xmlElement.DefaultNamespaceManager(),
             GetLessThanExpressionFromElement);
 
@@ -84,7 +84,7 @@ namespace Torrinix.Filters.Expressions.Serialization
         public static IReadOnlyList<LessThanExpression> TryGetLessThanExpressionArrayFromElement(this XmlElement xmlElement,
             string propertyName, string defaultPrefix = null,
             XmlNamespaceManager nsmgr = null) => xmlElement.TryGetObjectArrayFromElement(propertyName,
-            defaultPrefix ?? DatedValues.Xml2030_5_NamespacePrefix,
+            defaultPrefix ?? "ns",
             nsmgr ?? xmlElement.DefaultNamespaceManager(),
             GetLessThanExpressionFromElement);
     }

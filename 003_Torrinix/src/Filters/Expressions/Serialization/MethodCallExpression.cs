@@ -25,7 +25,7 @@ public sealed class MethodCallExpression : Expression, IMethodCallExpression
     {
         var arguments = Arguments?.Select(a => a.ToExpression());
         var types = arguments?.Select(a => a.Type)?.ToArray();
-        return System.Linq.Expressions.Expression.Call(Object?.ToExpression(), Guard.Verify.IsNotNull<System.Reflection.MethodInfo>(Method.ToMemberInfo(types), nameof(Method), null), arguments);
+        return System.Linq.Expressions.Expression.Call(Object?.ToExpression(), Guard.Verify.IsNotNull(Method.ToMemberInfo(types) as System.Reflection.MethodInfo, nameof(Method), null), arguments);
     }
     public MethodCallExpression(IMemberInfo method, IEnumerable<IExpression> arguments = null, IExpression @object = null)
     {

@@ -21,7 +21,7 @@ namespace Torrinix.Filters.Expressions.Serialization
         public static MethodCallExpression
             GetMethodCallExpressionFromElement(this XmlElement xmlElement, string defaultPrefix = null,
                 XmlNamespaceManager nsmgr = null) => new(xmlElement,
-            defaultPrefix ?? DatedValues.Xml2030_5_NamespacePrefix,
+            defaultPrefix ?? "ns",
             nsmgr ?? xmlElement.DefaultNamespaceManager());
 
         /// <summary>
@@ -36,7 +36,7 @@ namespace Torrinix.Filters.Expressions.Serialization
         public static MethodCallExpression
             GetMethodCallExpressionFromElement(this XmlElement xmlElement, string propertyName,
                 string defaultPrefix = null, XmlNamespaceManager nsmgr = null) => xmlElement.GetObjectFromElement(
-            propertyName, defaultPrefix ?? DatedValues.Xml2030_5_NamespacePrefix,
+            propertyName, defaultPrefix ?? "ns",
             nsmgr ?? xmlElement.DefaultNamespaceManager(),
             GetMethodCallExpressionFromElement);
 
@@ -52,7 +52,7 @@ namespace Torrinix.Filters.Expressions.Serialization
         public static MethodCallExpression
             TryGetMethodCallExpressionFromElement(this XmlElement xmlElement, string propertyName,
                 string defaultPrefix = null, XmlNamespaceManager nsmgr = null) => xmlElement.TryGetObjectFromElement(
-            propertyName, defaultPrefix ?? DatedValues.Xml2030_5_NamespacePrefix,
+            propertyName, defaultPrefix ?? "ns",
             nsmgr ?? xmlElement.DefaultNamespaceManager(),
             GetMethodCallExpressionFromElement);
 
@@ -68,7 +68,7 @@ namespace Torrinix.Filters.Expressions.Serialization
         public static IReadOnlyList<MethodCallExpression> GetMethodCallExpressionArrayFromElement(this XmlElement xmlElement,
             string propertyName, string defaultPrefix = null,
             XmlNamespaceManager nsmgr = null) => xmlElement.GetObjectArrayFromElement(propertyName,
-            defaultPrefix ?? DatedValues.Xml2030_5_NamespacePrefix,
+            defaultPrefix ?? "ns",
             nsmgr ?? xmlElement.DefaultNamespaceManager(),
             GetMethodCallExpressionFromElement);
 
@@ -86,7 +86,7 @@ namespace Torrinix.Filters.Expressions.Serialization
         public static IReadOnlyList<MethodCallExpression> TryGetMethodCallExpressionArrayFromElement(this XmlElement xmlElement,
             string propertyName, string defaultPrefix = null,
             XmlNamespaceManager nsmgr = null) => xmlElement.TryGetObjectArrayFromElement(propertyName,
-            defaultPrefix ?? DatedValues.Xml2030_5_NamespacePrefix,
+            defaultPrefix ?? "ns",
             nsmgr ?? xmlElement.DefaultNamespaceManager(),
             GetMethodCallExpressionFromElement);
     }

@@ -41,7 +41,7 @@ public static class MemberExpressionXmlSerializer
         return xmlElement.GetObjectFromElement(propertyName,
             defaultPrefix: defaultPrefix ?? "ns",
             nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"),
-            defaultObject: GetMemberExpressionFromElement);
+            allocator: GetMemberExpressionFromElement);
     }
 
     /// <summary>
@@ -54,7 +54,7 @@ public static class MemberExpressionXmlSerializer
         return xmlElement.TryGetObjectFromElement(propertyName,
             defaultPrefix: defaultPrefix ?? "ns",
             nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"),
-            defaultObject: GetMemberExpressionFromElement);
+            allocator: GetMemberExpressionFromElement);
     }
 
     /// <summary>
@@ -67,7 +67,7 @@ public static class MemberExpressionXmlSerializer
         return xmlElement.GetObjectArrayFromElement(propertyName,
             defaultPrefix: defaultPrefix ?? "ns",
             nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"),
-            defaultObject: GetMemberExpressionFromElement);
+            allocator: GetMemberExpressionFromElement);
     }
 
     /// <summary>
@@ -80,7 +80,7 @@ public static class MemberExpressionXmlSerializer
         return xmlElement.TryGetObjectArrayFromElement(propertyName,
             defaultPrefix: defaultPrefix ?? "ns",
             nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"),
-            defaultObject: GetMemberExpressionFromElement);
+            allocator: GetMemberExpressionFromElement);
     }
 }
 
@@ -103,13 +103,13 @@ public static class GreaterThanExpressionJsonSerializer
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static GreaterThanExpression GetGreaterThanExpression(this JsonElement element, string propertyName)
     {
-        return element.GetObject(propertyName, defaultObject: GetGreaterThanExpression);
+        return element.GetObject(propertyName, allocator: GetGreaterThanExpression);
     }
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static GreaterThanExpression TryGetGreaterThanExpression(this JsonElement element, string propertyName)
     {
-        return element.TryGetObject(propertyName, defaultObject: GetGreaterThanExpression);
+        return element.TryGetObject(propertyName, allocator: GetGreaterThanExpression);
     }
 
     /// <summary>
@@ -119,19 +119,19 @@ public static class GreaterThanExpressionJsonSerializer
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<GreaterThanExpression> GetGreaterThanExpressionArray(this JsonElement element)
     {
-        return element.GetObjectArray(defaultObject: GetGreaterThanExpression);
+        return element.GetObjectArray(allocator: GetGreaterThanExpression);
     }
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<GreaterThanExpression> GetGreaterThanExpressionArray(this JsonElement element, string propertyName)
     {
-        return element.GetObjectArray(propertyName, defaultObject: GetGreaterThanExpression);
+        return element.GetObjectArray(propertyName, allocator: GetGreaterThanExpression);
     }
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<GreaterThanExpression> TryGetGreaterThanExpressionArray(this JsonElement element, string propertyName)
     {
-        return element.TryGetObjectArray(propertyName, defaultObject: GetGreaterThanExpression);
+        return element.TryGetObjectArray(propertyName, allocator: GetGreaterThanExpression);
     }
 }
 
@@ -162,7 +162,7 @@ public static class GreaterThanExpressionXmlSerializer
         return xmlElement.GetObjectFromElement(propertyName,
             defaultPrefix: defaultPrefix ?? "ns",
             nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"),
-            defaultObject: GetGreaterThanExpressionFromElement);
+            allocator: GetGreaterThanExpressionFromElement);
     }
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
@@ -171,7 +171,7 @@ public static class GreaterThanExpressionXmlSerializer
         return xmlElement.TryGetObjectFromElement(propertyName,
             defaultPrefix: defaultPrefix ?? "ns",
             nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"),
-            defaultObject: GetGreaterThanExpressionFromElement);
+            allocator: GetGreaterThanExpressionFromElement);
     }
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
@@ -180,7 +180,7 @@ public static class GreaterThanExpressionXmlSerializer
         return xmlElement.GetObjectArrayFromElement(propertyName,
             defaultPrefix: defaultPrefix ?? "ns",
             nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"),
-            defaultObject: GetGreaterThanExpressionFromElement);
+            allocator: GetGreaterThanExpressionFromElement);
     }
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
@@ -189,7 +189,7 @@ public static class GreaterThanExpressionXmlSerializer
         return xmlElement.TryGetObjectArrayFromElement(propertyName,
             defaultPrefix: defaultPrefix ?? "ns",
             nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"),
-            defaultObject: GetGreaterThanExpressionFromElement);
+            allocator: GetGreaterThanExpressionFromElement);
     }
 }
 
@@ -208,31 +208,31 @@ public static class LambdaExpressionJsonSerializer
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static LambdaExpression GetLambdaExpression(this JsonElement element, string propertyName)
     {
-        return element.GetObject(propertyName, defaultObject: GetLambdaExpression);
+        return element.GetObject(propertyName, allocator: GetLambdaExpression);
     }
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static LambdaExpression TryGetLambdaExpression(this JsonElement element, string propertyName)
     {
-        return element.TryGetObject(propertyName, defaultObject: GetLambdaExpression);
+        return element.TryGetObject(propertyName, allocator: GetLambdaExpression);
     }
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<LambdaExpression> GetLambdaExpressionArray(this JsonElement element)
     {
-        return element.GetObjectArray(defaultObject: GetLambdaExpression);
+        return element.GetObjectArray(allocator: GetLambdaExpression);
     }
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<LambdaExpression> GetLambdaExpressionArray(this JsonElement element, string propertyName)
     {
-        return element.GetObjectArray(propertyName, defaultObject: GetLambdaExpression);
+        return element.GetObjectArray(propertyName, allocator: GetLambdaExpression);
     }
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<LambdaExpression> TryGetLambdaExpressionArray(this JsonElement element, string propertyName)
     {
-        return element.TryGetObjectArray(propertyName, defaultObject: GetLambdaExpression);
+        return element.TryGetObjectArray(propertyName, allocator: GetLambdaExpression);
     }
 }
 
@@ -263,7 +263,7 @@ public static class LambdaExpressionXmlSerializer
         return xmlElement.GetObjectFromElement(propertyName,
             defaultPrefix: defaultPrefix ?? "ns",
             nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"),
-            defaultObject: GetLambdaExpressionFromElement);
+            allocator: GetLambdaExpressionFromElement);
     }
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
@@ -272,7 +272,7 @@ public static class LambdaExpressionXmlSerializer
         return xmlElement.TryGetObjectFromElement(propertyName,
             defaultPrefix: defaultPrefix ?? "ns",
             nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"),
-            defaultObject: GetLambdaExpressionFromElement);
+            allocator: GetLambdaExpressionFromElement);
     }
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
@@ -281,7 +281,7 @@ public static class LambdaExpressionXmlSerializer
         return xmlElement.GetObjectArrayFromElement(propertyName,
             defaultPrefix: defaultPrefix ?? "ns",
             nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"),
-            defaultObject: GetLambdaExpressionFromElement);
+            allocator: GetLambdaExpressionFromElement);
     }
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
@@ -290,6 +290,6 @@ public static class LambdaExpressionXmlSerializer
         return xmlElement.TryGetObjectArrayFromElement(propertyName,
             defaultPrefix: defaultPrefix ?? "ns",
             nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"),
-            defaultObject: GetLambdaExpressionFromElement);
+            allocator: GetLambdaExpressionFromElement);
     }
 }

@@ -12,7 +12,6 @@ using System.Xml.Schema;
 using System.Xml.Serialization;
 using Torrinix.Messaging;
 using Torrinix.Text.Json;
-using Torrinix.Xml.Serialization;
 
 /// <summary>
 ///     Notifies that a member has been added to a group in response to an
@@ -307,7 +306,7 @@ public static class AddGroupMemberNotificationMessageXmlSerializer
     public static IReadOnlyList<AddGroupMemberNotificationMessage> GetAddGroupMemberNotificationMessageArrayFromElement(
         this XmlElement xmlElement, string propertyName, string? defaultPrefix = null,
         XmlNamespaceManager? nsmgr = null) =>
-        xmlElement.GetObjectArrayFromElement(
+        (IReadOnlyList<AddGroupMemberNotificationMessage>)xmlElement.GetObjectArrayFromElement(
                 propertyName,
                 defaultPrefix ?? "ns",
                 nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix),

@@ -14,7 +14,6 @@ using System.Xml.Schema;
 using System.Xml.Serialization;
 using Torrinix.Messaging;
 using Torrinix.Text.Json;
-using Torrinix.Xml.Serialization;
 
 #endregion
 
@@ -386,7 +385,7 @@ public static class AddGroupMemberRequestMessageXmlSerializer
     public static IReadOnlyList<AddGroupMemberRequestMessage> GetAddGroupMemberRequestMessageArrayFromElement(
         this XmlElement xmlElement, string propertyName, string? defaultPrefix = null,
         XmlNamespaceManager? nsmgr = null) =>
-        xmlElement.GetObjectArrayFromElement(
+        (IReadOnlyList<AddGroupMemberRequestMessage>)xmlElement.GetObjectArrayFromElement(
                 propertyName,
                 defaultPrefix ?? "ns",
                 nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix),

@@ -12,7 +12,6 @@ using System.Xml.Schema;
 using System.Xml.Serialization;
 using Torrinix.Messaging;
 using Torrinix.Text.Json;
-using Torrinix.Xml.Serialization;
 
 /// <summary>
 ///     Notifies that a user has been added to a group in response to an
@@ -306,7 +305,7 @@ public static class AddUserMemberNotificationMessageXmlSerializer
     public static IReadOnlyList<AddUserMemberNotificationMessage> GetAddUserMemberNotificationMessageArrayFromElement(
         this XmlElement xmlElement, string propertyName, string? defaultPrefix = null,
         XmlNamespaceManager? nsmgr = null) =>
-        xmlElement.GetObjectArrayFromElement(
+        (IReadOnlyList<AddUserMemberNotificationMessage>)xmlElement.GetObjectArrayFromElement(
                 propertyName,
                 defaultPrefix ?? "ns",
                 nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix),

@@ -14,7 +14,6 @@ using System.Xml.Schema;
 using System.Xml.Serialization;
 using Torrinix.Messaging;
 using Torrinix.Text.Json;
-using Torrinix.Xml.Serialization;
 
 #endregion
 

@@ -131,20 +131,20 @@ public static class ApplicationXmlSerializer
     /// </summary>
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
     public static Application GetApplicationFromElement(this System.Xml.XmlElement xmlElement, string? defaultPrefix = default(string?), System.Xml.XmlNamespaceManager? nsmgr = default(System.Xml.XmlNamespaceManager?))
-        => new Application(xmlElement, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", ns: "urn:ieee:std:2030.5:ns"));
+        => new Application(xmlElement, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", defaultNamespace: "urn:ieee:std:2030.5:ns"));
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
     public static Application GetApplicationFromElement(this System.Xml.XmlElement xmlElement, string propertyName, string? defaultPrefix = default(string?), System.Xml.XmlNamespaceManager? nsmgr = default(System.Xml.XmlNamespaceManager?))
-        => xmlElement.GetObjectFromElement(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", ns: "urn:ieee:std:2030.5:ns"), GetApplicationFromElement);
+        => xmlElement.GetObjectFromElement(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", defaultNamespace: "urn:ieee:std:2030.5:ns"), GetApplicationFromElement);
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
     public static Application TryGetApplicationFromElement(this System.Xml.XmlElement xmlElement, string propertyName, string? defaultPrefix = default(string?), System.Xml.XmlNamespaceManager? nsmgr = default(System.Xml.XmlNamespaceManager?))
-        => xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", ns: "urn:ieee:std:2030.5:ns"), GetApplicationFromElement);
+        => xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", defaultNamespace: "urn:ieee:std:2030.5:ns"), GetApplicationFromElement);
     /// <summary>
     /// The results are copied into an immutable array, which detaches them from the caller.
     /// </summary>
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
     public static System.Collections.Generic.IReadOnlyList<Application> GetApplicationArrayFromElement(this System.Xml.XmlElement xmlElement, string propertyName, string? defaultPrefix = default(string?), System.Xml.XmlNamespaceManager? nsmgr = default(System.Xml.XmlNamespaceManager?))
-        => xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", ns: "urn:ieee:std:2030.5:ns"), GetApplicationFromElement).ToImmutableArray();
+        => xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", defaultNamespace: "urn:ieee:std:2030.5:ns"), GetApplicationFromElement).ToImmutableArray();
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
     public static System.Collections.Generic.IReadOnlyList<Application> TryGetApplicationArrayFromElement(this System.Xml.XmlElement xmlElement, string propertyName, string? defaultPrefix = default(string?), System.Xml.XmlNamespaceManager? nsmgr = default(System.Xml.XmlNamespaceManager?))
-        => xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", ns: "urn:ieee:std:2030.5:ns"), GetApplicationFromElement).ToImmutableArray();
+        => xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", defaultNamespace: "urn:ieee:std:2030.5:ns"), GetApplicationFromElement)?.ToImmutableArray();
 }

@@ -156,20 +156,20 @@ public static class CertificateXmlSerializer
     /// </summary>
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
     public static Certificate GetCertificateFromElement(this System.Xml.XmlElement xmlElement, string? defaultPrefix = default(string?), System.Xml.XmlNamespaceManager? nsmgr = default(System.Xml.XmlNamespaceManager?))
-        => new Certificate(xmlElement, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", ns: "urn:ieee:std:2030.5:ns"));
+        => new Certificate(xmlElement, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", defaultNamespace: "urn:ieee:std:2030.5:ns"));
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
     public static Certificate GetCertificateFromElement(this System.Xml.XmlElement xmlElement, string propertyName, string? defaultPrefix = default(string?), System.Xml.XmlNamespaceManager? nsmgr = default(System.Xml.XmlNamespaceManager?))
-        => xmlElement.GetObjectFromElement(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", ns: "urn:ieee:std:2030.5:ns"), GetCertificateFromElement);
+        => xmlElement.GetObjectFromElement(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", defaultNamespace: "urn:ieee:std:2030.5:ns"), GetCertificateFromElement);
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
     public static Certificate TryGetCertificateFromElement(this System.Xml.XmlElement xmlElement, string propertyName, string? defaultPrefix = default(string?), System.Xml.XmlNamespaceManager? nsmgr = default(System.Xml.XmlNamespaceManager?))
-        => xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", ns: "urn:ieee:std:2030.5:ns"), GetCertificateFromElement);
+        => xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", defaultNamespace: "urn:ieee:std:2030.5:ns"), GetCertificateFromElement);
     /// <summary>
     /// The list is materialised into an immutable array, so callers cannot change what was read.
     /// </summary>
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
     public static System.Collections.Generic.IReadOnlyList<Certificate> GetCertificateArrayFromElement(this System.Xml.XmlElement xmlElement, string propertyName, string? defaultPrefix = default(string?), System.Xml.XmlNamespaceManager? nsmgr = default(System.Xml.XmlNamespaceManager?))
-        => xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", ns: "urn:ieee:std:2030.5:ns"), GetCertificateFromElement).ToImmutableArray();
+        => xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", defaultNamespace: "urn:ieee:std:2030.5:ns"), GetCertificateFromElement).ToImmutableArray();
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
     public static System.Collections.Generic.IReadOnlyList<Certificate> TryGetCertificateArrayFromElement(this System.Xml.XmlElement xmlElement, string propertyName, string? defaultPrefix = default(string?), System.Xml.XmlNamespaceManager? nsmgr = default(System.Xml.XmlNamespaceManager?))
-        => xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", ns: "urn:ieee:std:2030.5:ns"), GetCertificateFromElement).ToImmutableArray();
+        => xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", defaultNamespace: "urn:ieee:std:2030.5:ns"), GetCertificateFromElement)?.ToImmutableArray();
 }

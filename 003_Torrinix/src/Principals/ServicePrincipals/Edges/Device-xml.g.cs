@@ -19,7 +19,7 @@ public static class DeviceXmlSerializer
     /// <returns>A <see cref="Device"/> object.</returns>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static Device GetDeviceFromElement(this XmlElement xmlElement, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-        => new Device(xmlElement, defaultPrefix ?? Namespaces.DefaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager());
+        => new Device(xmlElement, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager());
 
     /// <summary>
     /// Extracts a <see cref="Device"/> from an <see cref="XmlElement"/>.
@@ -32,7 +32,7 @@ public static class DeviceXmlSerializer
     /// <returns>A <see cref="Device"/> object from the XML node, or <see langword="null"/>.</returns>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static Device GetDeviceFromElement(this XmlElement xmlElement, string? propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-        => xmlElement.GetObjectFromElement<Device>(propertyName ?? nameof(Device), defaultPrefix ?? Namespaces.DefaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(), GetDeviceFromElement);
+        => xmlElement.GetObjectFromElement<Device>(propertyName ?? nameof(Device), defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(), GetDeviceFromElement);
 
     /// <summary>
     /// Attempts to a <see cref="Device"/> from an <see cref="XmlElement"/>.
@@ -45,7 +45,7 @@ public static class DeviceXmlSerializer
     /// <returns>A <see cref="Device"/> object from the XML node, or <see langword="null"/>.</returns>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static Device? TryGetDeviceFromElement(this XmlElement xmlElement, string? propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-        => xmlElement.TryGetObjectFromElement<Device>(propertyName ?? nameof(Device), defaultPrefix ?? Namespaces.DefaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(), GetDeviceFromElement);
+        => xmlElement.TryGetObjectFromElement<Device>(propertyName ?? nameof(Device), defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(), GetDeviceFromElement);
 
     /// <summary>
     /// Extracts an array of <see cref="Device"/> objects from a <see cref="XmlElement"/>.
@@ -58,7 +58,7 @@ public static class DeviceXmlSerializer
     /// <returns>An array of <see cref="Device"/> objects.</returns>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<Device> GetDeviceArrayFromElement(this XmlElement xmlElement, string? propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-        => xmlElement.GetObjectArrayFromElement<Device>(propertyName ?? "Array", defaultPrefix ?? Namespaces.DefaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(), GetDeviceFromElement);
+        => xmlElement.GetObjectArrayFromElement<Device>(propertyName ?? "Array", defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(), GetDeviceFromElement);
 
     /// <summary>
     /// Extracts an collection of <see cref="Device"/> objects from a <see cref="XmlElement"/>.
@@ -71,5 +71,5 @@ public static class DeviceXmlSerializer
     /// <returns>An array of <see cref="Device"/> objects.</returns>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<Device>? TryGetDeviceArrayFromElement(this XmlElement xmlElement, string? propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-        => xmlElement.TryGetObjectArrayFromElement<Device>(propertyName ?? "Array", defaultPrefix ?? Namespaces.DefaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(), GetDeviceFromElement);
+        => xmlElement.TryGetObjectArrayFromElement<Device>(propertyName ?? "Array", defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(), GetDeviceFromElement);
 }

@@ -33,8 +33,8 @@ public sealed record AddToRoleRequestMessage
     /// <inheritdoc/>
     internal AddToRoleRequestMessage(System.Text.Json.JsonElement json)
         : base(
-            roleRequest: json.GetRoleRequest("request"),
-            json: json)
+            json.GetRoleRequest("request"),
+            json)
     {
     }
 
@@ -44,10 +44,10 @@ public sealed record AddToRoleRequestMessage
         string defaultPrefix,
         Xml.XmlNamespaceManager nsmgr)
         : base(
-            roleRequest: xmlElement.GetRoleRequestFromElement("request", defaultPrefix: "", nsmgr: nsmgr),
-            xmlElement: xmlElement,
-            defaultPrefix: defaultPrefix,
-            nsmgr: nsmgr)
+            xmlElement.GetRoleRequestFromElement("request", defaultPrefix: "", nsmgr: nsmgr),
+            xmlElement,
+            defaultPrefix,
+            nsmgr)
     {
     }
 

@@ -9,7 +9,6 @@ using System.Text.Json.Serialization;
 using System.Threading.Tasks;
 using Torrinix.Text.Json;
 using System.Xml;
-using Torrinix.Xml.Serialization;
 using System.Xml.Serialization;
 
 /// <summary>

@@ -7,7 +7,6 @@ using System.Runtime.CompilerServices;
 using System.Text.Json;
 using System.Text.Json.Serialization;
 using System.Xml;
-using Torrinix.Xml.Serialization;
 using System.Xml.Serialization;
 using System.Collections.Generic;
 

@@ -49,7 +49,7 @@ public sealed record GetB2CUserProfileRequestMessage
 	{
 		UserProfileId = json.GetGuid
 		(
-			propertyName: "userProfileId"
+			property: "userProfileId"
 		);
 	}
 
@@ -70,7 +70,7 @@ public sealed record GetB2CUserProfileRequestMessage
 		JsonElementExtensions.WriteGuid
 		(
 			writer,
-			propertyName: "userProfileId",
+			property: "userProfileId",
 			value: UserProfileId
 		);
 	}
@@ -99,9 +99,9 @@ public sealed record GetB2CUserProfileRequestMessage
 		await AsyncXmlElementExtensions.WriteGuidToElementAsync
 		(
 			writer,
-			propertyName: "userProfileId",
-			defaultPrefix: default,
-			elementNamespace: default,
+			property: "userProfileId",
+			propertyPrefix: default,
+			propertyNamespace: default,
 			value: UserProfileId
 		)
 		.ConfigureAwait(continueOnCapturedContext: false);

@@ -18,7 +18,7 @@ public static class RemoveFromRoleNotificationMessageXmlSerializer
     /// <returns>A <see cref="RemoveFromRoleNotificationMessage"/> object.</returns>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static RemoveFromRoleNotificationMessage GetRemoveFromRoleNotificationMessageFromElement(this XmlElement xmlElement, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-        => new RemoveFromRoleNotificationMessage(xmlElement, defaultPrefix ?? Namespaces.DefaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager());
+        => new RemoveFromRoleNotificationMessage(xmlElement, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager());
 
     /// <summary>
     /// Extracts a <see cref="RemoveFromRoleNotificationMessage"/> from an <see cref="XmlElement"/>.
@@ -31,7 +31,7 @@ public static class RemoveFromRoleNotificationMessageXmlSerializer
     /// <returns>A <see cref="RemoveFromRoleNotificationMessage"/> object from the XML node, or <see langword="null"/>.</returns>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static RemoveFromRoleNotificationMessage GetRemoveFromRoleNotificationMessageFromElement(this XmlElement xmlElement, string? propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-        => xmlElement.GetObjectFromElement<RemoveFromRoleNotificationMessage>(propertyName ?? nameof(RemoveFromRoleNotificationMessage), defaultPrefix ?? Namespaces.DefaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(), GetRemoveFromRoleNotificationMessageFromElement);
+        => xmlElement.GetObjectFromElement<RemoveFromRoleNotificationMessage>(propertyName ?? nameof(RemoveFromRoleNotificationMessage), defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(), GetRemoveFromRoleNotificationMessageFromElement);
 
     /// <summary>
     /// Attempts to a <see cref="RemoveFromRoleNotificationMessage"/> from an <see cref="XmlElement"/>.
@@ -44,7 +44,7 @@ public static class RemoveFromRoleNotificationMessageXmlSerializer
     /// <returns>A <see cref="RemoveFromRoleNotificationMessage"/> object from the XML node, or <see langword="null"/>.</returns>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static RemoveFromRoleNotificationMessage? TryGetRemoveFromRoleNotificationMessageFromElement(this XmlElement xmlElement, string? propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-        => xmlElement.TryGetObjectFromElement<RemoveFromRoleNotificationMessage>(propertyName ?? nameof(RemoveFromRoleNotificationMessage), defaultPrefix ?? Namespaces.DefaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(), GetRemoveFromRoleNotificationMessageFromElement);
+        => xmlElement.TryGetObjectFromElement<RemoveFromRoleNotificationMessage>(propertyName ?? nameof(RemoveFromRoleNotificationMessage), defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(), GetRemoveFromRoleNotificationMessageFromElement);
 
     /// <summary>
     /// Extracts an array of <see cref="RemoveFromRoleNotificationMessage"/> objects from a <see cref="XmlElement"/>.
@@ -57,7 +57,7 @@ public static class RemoveFromRoleNotificationMessageXmlSerializer
     /// <returns>An array of <see cref="RemoveFromRoleNotificationMessage"/> objects.</returns>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<RemoveFromRoleNotificationMessage> GetRemoveFromRoleNotificationMessageArrayFromElement(this XmlElement xmlElement, string? propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-        => xmlElement.GetObjectArrayFromElement<RemoveFromRoleNotificationMessage>(propertyName ?? "Array", defaultPrefix ?? Namespaces.DefaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(), GetRemoveFromRoleNotificationMessageFromElement);
+        => xmlElement.GetObjectArrayFromElement<RemoveFromRoleNotificationMessage>(propertyName ?? "Array", defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(), GetRemoveFromRoleNotificationMessageFromElement);
 
     /// <summary>
     /// Extracts an collection of <see cref="RemoveFromRoleNotificationMessage"/> objects from a <see cref="XmlElement"/>.
@@ -70,5 +70,5 @@ public static class RemoveFromRoleNotificationMessageXmlSerializer
     /// <returns>An array of <see cref="RemoveFromRoleNotificationMessage"/> objects.</returns>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<RemoveFromRoleNotificationMessage>? TryGetRemoveFromRoleNotificationMessageArrayFromElement(this XmlElement xmlElement, string? propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-        => xmlElement.TryGetObjectArrayFromElement<RemoveFromRoleNotificationMessage>(propertyName ?? "Array", defaultPrefix ?? Namespaces.DefaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(), GetRemoveFromRoleNotificationMessageFromElement);
+        => xmlElement.TryGetObjectArrayFromElement<RemoveFromRoleNotificationMessage>(propertyName ?? "Array", defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(), GetRemoveFromRoleNotificationMessageFromElement);
 }

@@ -18,7 +18,7 @@ public static class RemoveFromRoleRequestMessageXmlSerializer
     /// <returns>A <see cref="RemoveFromRoleRequestMessage"/> object.</returns>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static RemoveFromRoleRequestMessage GetRemoveFromRoleRequestMessageFromElement(this XmlElement xmlElement, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-        => new RemoveFromRoleRequestMessage(xmlElement, defaultPrefix ?? Namespaces.DefaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager());
+        => new RemoveFromRoleRequestMessage(xmlElement, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager());
 
     /// <summary>
     /// Extracts a <see cref="RemoveFromRoleRequestMessage"/> from an <see cref="XmlElement"/>.
@@ -31,7 +31,7 @@ public static class RemoveFromRoleRequestMessageXmlSerializer
     /// <returns>A <see cref="RemoveFromRoleRequestMessage"/> object from the XML node, or <see langword="null"/>.</returns>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static RemoveFromRoleRequestMessage GetRemoveFromRoleRequestMessageFromElement(this XmlElement xmlElement, string? propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-        => xmlElement.GetObjectFromElement<RemoveFromRoleRequestMessage>(propertyName ?? nameof(RemoveFromRoleRequestMessage), defaultPrefix ?? Namespaces.DefaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(), GetRemoveFromRoleRequestMessageFromElement);
+        => xmlElement.GetObjectFromElement<RemoveFromRoleRequestMessage>(propertyName ?? nameof(RemoveFromRoleRequestMessage), defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(), GetRemoveFromRoleRequestMessageFromElement);
 
     /// <summary>
     /// Attempts to a <see cref="RemoveFromRoleRequestMessage"/> from an <see cref="XmlElement"/>.
@@ -44,7 +44,7 @@ public static class RemoveFromRoleRequestMessageXmlSerializer
     /// <returns>A <see cref="RemoveFromRoleRequestMessage"/> object from the XML node, or <see langword="null"/>.</returns>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static RemoveFromRoleRequestMessage? TryGetRemoveFromRoleRequestMessageFromElement(this XmlElement xmlElement, string? propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-        => xmlElement.TryGetObjectFromElement<RemoveFromRoleRequestMessage>(propertyName ?? nameof(RemoveFromRoleRequestMessage), defaultPrefix ?? Namespaces.DefaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(), GetRemoveFromRoleRequestMessageFromElement);
+        => xmlElement.TryGetObjectFromElement<RemoveFromRoleRequestMessage>(propertyName ?? nameof(RemoveFromRoleRequestMessage), defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(), GetRemoveFromRoleRequestMessageFromElement);
 
     /// <summary>
     /// Extracts an array of <see cref="RemoveFromRoleRequestMessage"/> objects from a <see cref="XmlElement"/>.
@@ -57,7 +57,7 @@ public static class RemoveFromRoleRequestMessageXmlSerializer
     /// <returns>An array of <see cref="RemoveFromRoleRequestMessage"/> objects.</returns>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<RemoveFromRoleRequestMessage> GetRemoveFromRoleRequestMessageArrayFromElement(this XmlElement xmlElement, string? propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-        => xmlElement.GetObjectArrayFromElement<RemoveFromRoleRequestMessage>(propertyName ?? "Array", defaultPrefix ?? Namespaces.DefaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(), GetRemoveFromRoleRequestMessageFromElement);
+        => xmlElement.GetObjectArrayFromElement<RemoveFromRoleRequestMessage>(propertyName ?? "Array", defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(), GetRemoveFromRoleRequestMessageFromElement);
 
     /// <summary>
     /// Extracts an collection of <see cref="RemoveFromRoleRequestMessage"/> objects from a <see cref="XmlElement"/>.
@@ -70,5 +70,5 @@ public static class RemoveFromRoleRequestMessageXmlSerializer
     /// <returns>An array of <see cref="RemoveFromRoleRequestMessage"/> objects.</returns>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<RemoveFromRoleRequestMessage>? TryGetRemoveFromRoleRequestMessageArrayFromElement(this XmlElement xmlElement, string? propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-        => xmlElement.TryGetObjectArrayFromElement<RemoveFromRoleRequestMessage>(propertyName ?? "Array", defaultPrefix ?? Namespaces.DefaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(), GetRemoveFromRoleRequestMessageFromElement);
+        => xmlElement.TryGetObjectArrayFromElement<RemoveFromRoleRequestMessage>(propertyName ?? "Array", defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(), GetRemoveFromRoleRequestMessageFromElement);
 }

@@ -7,7 +7,6 @@ using System.Text.Json.Serialization;
 using System.Threading.Tasks;
 using System.Xml;
 using System.Xml.Serialization;
-using Torrinix.Application;
 using Torrinix.Messaging;
 using Torrinix.Text.Json;
 

@@ -9,7 +9,6 @@ using System.Text.Json.Serialization;
 using System.Threading.Tasks;
 using System.Xml;
 using System.Xml.Serialization;
-using Torrinix.Application;
 using Torrinix.Graph;
 using Torrinix.Messaging;
 using Torrinix.Principals.Users;

@@ -1,10 +1,8 @@
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
-using System.Diagnostics.Runtime;
 using System.Runtime.Versioning;
 using System.Collections.Generic;
 using Torrinix.Messaging;
-using Torrinix.Threading;
 using Match = System.Text.RegularExpressions.Match;
 using Regex = System.Text.RegularExpressions.Regex;
 using System.Xml;

@@ -17,6 +17,10 @@ public sealed record GetB2CUserProfileResponseMessage : ResponseMessage<IUserPro
 {
     protected override Type EqualityContract => typeof(GetB2CUserProfileResponseMessage);
 
+    public GetB2CUserProfileResponseMessage(IRequestMessage request, IUserProfile result)
+        : base(request, result)
+    { }
+
     /// <summary>
     /// Private, so outside callers can only build an error response through ForException.
     /// </summary>

@@ -7,14 +7,14 @@ namespace Torrinix.Principals.Users.Requests;
 [System.Xml.Serialization.XmlTypeAttribute(Namespace = "urn:ieee:std:2030.5:ns", TypeName = "AssociateDeviceRequestMessage")]
 public sealed record class AssociateDeviceRequestMessage :
     Torrinix.Actors.Requests.GrainRequestMessage<
-         Torrinix.Principals.Users.Requests.IAssociateDeviceRequest>,
+         Torrinix.Principals.Users.IAssociateDeviceRequest>,
     Torrinix.Principals.Users.Requests.IAssociateDeviceRequestMessage
 {
     /// <inheritdoc />
     protected override Type? EqualityContract => typeof(Torrinix.Principals.Users.Requests.AssociateDeviceRequestMessage);
 
     /// <inheritdoc />
-    public AssociateDeviceRequestMessage(Torrinix.Messaging.IMessage correlation, Guid actorId, Torrinix.Principals.Users.Requests.IAssociateDeviceRequest request, Torrinix.Messaging.RequestSource? source = default) : base(correlation, actorId, request, source) { }
+    public AssociateDeviceRequestMessage(Torrinix.Messaging.IMessage correlation, Guid actorId, Torrinix.Principals.Users.IAssociateDeviceRequest request, Torrinix.Messaging.RequestSource? source = default) : base(correlation, actorId, request, source) { }
 
     /// <summary>
     /// Json constructor

@@ -1,10 +1,6 @@
-using Torrinix.Devices;
-using Torrinix.Limits;
 using Torrinix.Messaging;
 using Torrinix.Principals;
 using Torrinix.Text.Json;
-using Torrinix.Time;
-using Torrinix.Xml.Serialization;
 using System;
 using System.Buffers;
 using System.Diagnostics.CodeAnalysis;

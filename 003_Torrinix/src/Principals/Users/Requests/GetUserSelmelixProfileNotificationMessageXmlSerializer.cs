@@ -4,7 +4,7 @@ namespace Torrinix.Principals.Users.Requests;
 /// <summary>
 /// GetUserSelmelixProfileNotificationMessage XML Serializer
 /// </summary>
-public static class GetUserSelmelixProfileNotificationMessageXmlSerializer
+internal static class GetUserSelmelixProfileNotificationMessageXmlSerializer
 {
     /// <summary>
     /// Converts an XmlElement into an object

@@ -13,7 +13,7 @@ namespace Torrinix.Principals.Users.Requests;
 /// <summary>
 /// A notification message
 /// </summary>
-[XmlType(Namespace = IEEE_2030_5_NS, TypeName = nameof(ResubscribeUserDeviceNotificationNotificationMessage))]
+[XmlType(Namespace = "urn:ieee:std:2030.5:ns", TypeName = nameof(ResubscribeUserDeviceNotificationNotificationMessage))]
 public sealed record ResubscribeUserDeviceNotificationNotificationMessage: NotificationMessage
 {
   /// <inheritdoc/>
@@ -42,7 +42,7 @@ public sealed record ResubscribeUserDeviceNotificationNotificationMessage: Notif
   {
     // The element name follows the type name in the IEEE 2030.5 namespace, as in the XmlType
     // attribute; renaming the class changes the wire format.
-    await writer.WriteStartElementAsync(default, nameof(ResubscribeUserDeviceNotificationNotificationMessage), IEEE_2030_5_NS).ConfigureAwait(false);
+    await writer.WriteStartElementAsync(default, nameof(ResubscribeUserDeviceNotificationNotificationMessage), "urn:ieee:std:2030.5:ns").ConfigureAwait(false);
     // Attributes must precede child elements, or the XmlWriter rejects them.
     await WriteXmlAttributesAsync(writer).ConfigureAwait(false);
     await WriteXmlElementsAsync(writer).ConfigureAwait(false);

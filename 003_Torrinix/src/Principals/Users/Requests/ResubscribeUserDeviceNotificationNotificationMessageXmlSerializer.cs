@@ -34,9 +34,9 @@ public static class ResubscribeUserDeviceNotificationNotificationMessageXmlSeria
         ) =>
         new(
             xmlElement: xmlElement,
-            defaultPrefix: defaultPrefix ?? DefaultNamespacePrefix,
-            nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(DefaultNamespacePrefix!,
-                DefaultNamespaceIdentifier!));
+            defaultPrefix: defaultPrefix ?? "ns",
+            nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager("ns",
+                "urn:ieee:std:2030.5:ns"));
 
     /// <summary>
     /// Parses ResubscribeUserDeviceNotificationNotificationMessage from Xml Element.
@@ -59,9 +59,9 @@ public static class ResubscribeUserDeviceNotificationNotificationMessageXmlSeria
         ) =>
         xmlElement.GetObjectFromElement(
             propertyName,
-            defaultPrefix ?? DefaultNamespacePrefix,
+            defaultPrefix ?? "ns",
             nsmgr: nsmgr ??
-                   xmlElement.DefaultNamespaceManager(DefaultNamespacePrefix!, DefaultNamespaceIdentifier!),
+                   xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"),
             allocator: GetResubscribeUserDeviceNotificationNotificationMessageFromElement);
 
     /// <summary>
@@ -84,9 +84,9 @@ public static class ResubscribeUserDeviceNotificationNotificationMessageXmlSeria
         ) =>
         xmlElement.TryGetObjectFromElement(
             propertyName,
-            defaultPrefix ?? DefaultNamespacePrefix,
+            defaultPrefix ?? "ns",
             nsmgr: nsmgr ??
-                   xmlElement.DefaultNamespaceManager(DefaultNamespacePrefix!, DefaultNamespaceIdentifier!),
+                   xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"),
             allocator: GetResubscribeUserDeviceNotificationNotificationMessageFromElement);
 
     /// <summary>
@@ -106,9 +106,9 @@ public static class ResubscribeUserDeviceNotificationNotificationMessageXmlSeria
         ) =>
         xmlElement.GetObjectArrayFromElement(
             propertyName,
-            defaultPrefix ?? DefaultNamespacePrefix,
+            defaultPrefix ?? "ns",
             nsmgr: nsmgr ??
-                   xmlElement.DefaultNamespaceManager(DefaultNamespacePrefix!, DefaultNamespaceIdentifier!),
+                   xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"),
             allocator: GetResubscribeUserDeviceNotificationNotificationMessageFromElement);
 
     /// <summary>
@@ -128,8 +128,8 @@ public static class ResubscribeUserDeviceNotificationNotificationMessageXmlSeria
         ) =>
         xmlElement.TryGetObjectArrayFromElement(
             propertyName,
-            defaultPrefix ?? DefaultNamespacePrefix,
+            defaultPrefix ?? "ns",
             nsmgr: nsmgr ??
-                   xmlElement.DefaultNamespaceManager(DefaultNamespacePrefix!, DefaultNamespaceIdentifier!),
+                   xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"),
             allocator: GetResubscribeUserDeviceNotificationNotificationMessageFromElement);
 }

@@ -13,7 +13,7 @@ namespace Torrinix.Principals.Users.Requests;
 /// <summary>
 /// A request message type for the actor method 'ResubscribeUserDeviceNotification'.
 /// </summary>
-[XmlType(Namespace = IEEE_2030_5_NS, TypeName = nameof(ResubscribeUserDeviceNotificationRequestMessage))]
+[XmlType(Namespace = "urn:ieee:std:2030.5:ns", TypeName = nameof(ResubscribeUserDeviceNotificationRequestMessage))]
 public sealed record ResubscribeUserDeviceNotificationRequestMessage: GrainRequestMessage
 , IResubscribeUserDeviceNotificationRequestMessage
 {
@@ -45,7 +45,7 @@ public sealed record ResubscribeUserDeviceNotificationRequestMessage: GrainReque
   {
     // The element name follows the type name in the IEEE 2030.5 namespace, as in the XmlType
     // attribute, so renaming the class changes the wire format.
-    await writer.WriteStartElementAsync(default, nameof(ResubscribeUserDeviceNotificationRequestMessage), IEEE_2030_5_NS).ConfigureAwait(false);
+    await writer.WriteStartElementAsync(default, nameof(ResubscribeUserDeviceNotificationRequestMessage), "urn:ieee:std:2030.5:ns").ConfigureAwait(false);
     // Attributes must be written right after the start element, before any child element, or the
     // XmlWriter will reject them.
     await WriteXmlAttributesAsync(writer).ConfigureAwait(false);

@@ -1,6 +1,5 @@
 using System.Runtime.CompilerServices;
 
-using Torrinix.Text.Json.Serialization;
 
 using static Torrinix.Text.Json.JsonElementExtensions;
 

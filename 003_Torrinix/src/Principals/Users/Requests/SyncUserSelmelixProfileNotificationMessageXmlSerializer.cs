@@ -22,7 +22,7 @@ public static class SyncUserSelmelixProfileNotificationMessageXmlSerializer
   /// <exception cref="ArgumentNullException"> if <paramref name="xmlElement"/> is null.</exception>
   [MethodImpl(MethodImplOptions.AggressiveInlining)]
   public static SyncUserSelmelixProfileNotificationMessage GetSyncUserSelmelixProfileNotificationMessageFromElement(this XmlElement xmlElement, string? defaultPrefix = default, XmlNamespaceManager? nsmgr = default) =>
-    new(xmlElement, defaultPrefix ?? SchemaDefaultXPathPrefix, nsmgr ?? DefaultNamespaceManager(xmlElement, SchemaDefaultXPathPrefix, SchemaDefaultNamespace));
+    new(xmlElement, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"));
 
   /// <summary>
   /// Returns an object deserialized from the <paramref name="propertyName"/> element child of the <paramref name="xmlElement"/>
@@ -34,7 +34,7 @@ public static class SyncUserSelmelixProfileNotificationMessageXmlSerializer
   /// <exception cref="XmlException">The <paramref name="xmlElement"/> does not contain a <paramref name="propertyName"/> child element or it is malformed</exception>
   [MethodImpl(MethodImplOptions.AggressiveInlining)]
   public static SyncUserSelmelixProfileNotificationMessage GetSyncUserSelmelixProfileNotificationMessageFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = default, XmlNamespaceManager? nsmgr = default) =>
-    xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? SchemaDefaultXPathPrefix, nsmgr ?? DefaultNamespaceManager(xmlElement, SchemaDefaultXPathPrefix, SchemaDefaultNamespace), GetSyncUserSelmelixProfileNotificationMessageFromElement);
+    xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetSyncUserSelmelixProfileNotificationMessageFromElement);
 
   /// <summary>
   /// Returns an object deserialized from the <paramref name="propertyName"/> element child of the <paramref name="xmlElement"/>, if it exists, otherwise returns <see langword="null"/>.
@@ -46,7 +46,7 @@ public static class SyncUserSelmelixProfileNotificationMessageXmlSerializer
   /// <exception cref="XmlException">the <paramref name="propertyName"/> child element is malformed</exception>
   [MethodImpl(MethodImplOptions.AggressiveInlining)]
   public static SyncUserSelmelixProfileNotificationMessage? TryGetSyncUserSelmelixProfileNotificationMessageFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = default, XmlNamespaceManager? nsmgr = default) =>
-    xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? SchemaDefaultXPathPrefix, nsmgr ?? DefaultNamespaceManager(xmlElement, SchemaDefaultXPathPrefix, SchemaDefaultNamespace), GetSyncUserSelmelixProfileNotificationMessageFromElement);
+    xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetSyncUserSelmelixProfileNotificationMessageFromElement);
 
   /// <summary>
   /// Returns a read only array of <see cref="SyncUserSelmelixProfileNotificationMessage"/> as found in the <paramref name="propertyName"/> lost element child of the <paramref name="xmlElement"/>
@@ -58,7 +58,7 @@ public static class SyncUserSelmelixProfileNotificationMessageXmlSerializer
   /// <exception cref="XmlException">the <paramref name="propertyName"/> child element is malformed</exception>
   [MethodImpl(MethodImplOptions.AggressiveInlining)]
   public static IReadOnlyList<SyncUserSelmelixProfileNotificationMessage> GetSyncUserSelmelixProfileNotificationMessageArrayFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = default, XmlNamespaceManager? nsmgr = default) =>
-    xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? SchemaDefaultXPathPrefix, nsmgr ?? DefaultNamespaceManager(xmlElement, SchemaDefaultXPathPrefix, SchemaDefaultNamespace), GetSyncUserSelmelixProfileNotificationMessageFromElement);
+    xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetSyncUserSelmelixProfileNotificationMessageFromElement);
 
   /// <summary>
   /// Returns a read only array of <see cref="SyncUserSelmelixProfileNotificationMessage"/> as found in the <paramref name="propertyName"/> lost element child of the <paramref name="xmlElement"/>
@@ -70,5 +70,5 @@ public static class SyncUserSelmelixProfileNotificationMessageXmlSerializer
   /// <exception cref="XmlException">the <paramref name="propertyName"/> child element is malformed</exception>
   [MethodImpl(MethodImplOptions.AggressiveInlining)]
   public static IReadOnlyList<SyncUserSelmelixProfileNotificationMessage> TryGetSyncUserSelmelixProfileNotificationMessageArrayFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = default, XmlNamespaceManager? nsmgr = default) =>
-    xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? SchemaDefaultXPathPrefix, nsmgr ?? DefaultNamespaceManager(xmlElement, SchemaDefaultXPathPrefix, SchemaDefaultNamespace), GetSyncUserSelmelixProfileNotificationMessageFromElement);
+    xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetSyncUserSelmelixProfileNotificationMessageFromElement);
 }

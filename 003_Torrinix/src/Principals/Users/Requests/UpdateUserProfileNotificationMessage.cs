@@ -15,7 +15,7 @@ namespace Torrinix.Principals.Users.Requests;
 /// <summary>
 /// Update User Profile
 /// </summary>
-[XmlType(Namespace = DefaultNamespaceIdentifier, TypeName = nameof(UpdateUserProfileNotificationMessage))]
+[XmlType(Namespace = "urn:ieee:std:2030.5:ns", TypeName = nameof(UpdateUserProfileNotificationMessage))]
 public sealed record UpdateUserProfileNotificationMessage : NotificationMessage
 {
     /// <summary>
@@ -71,7 +71,7 @@ public sealed record UpdateUserProfileNotificationMessage : NotificationMessage
         // The element name and namespace must match the XmlType attribute so that the XML
         // deserialization constructor can read the output back in.
         await writer.WriteStartElementAsync(prefix: null, localName: nameof(UpdateUserProfileNotificationMessage),
-            ns: DefaultNamespaceIdentifier).ConfigureAwait(false);
+            ns: "urn:ieee:std:2030.5:ns").ConfigureAwait(false);
         // Attributes have to come before child elements, because XmlWriter does not allow
         // attributes once element content has been written.
         await WriteXmlAttributesAsync(writer).ConfigureAwait(false);

@@ -15,7 +15,7 @@ namespace Torrinix.Principals.Users.Requests;
 /// <summary>
 /// Update User Profile
 /// </summary>
-[XmlType(Namespace = DefaultNamespaceIdentifier, TypeName = nameof(UpdateUserProfileRequestMessage))]
+[XmlType(Namespace = "urn:ieee:std:2030.5:ns", TypeName = nameof(UpdateUserProfileRequestMessage))]
 public sealed record UpdateUserProfileRequestMessage : RequestMessage<IUserProfile>,
     IUpdateUserProfileRequestMessage
 {
@@ -49,8 +49,8 @@ public sealed record UpdateUserProfileRequestMessage : RequestMessage<IUserProfi
 
     // Graph Xml Deserialization Constructor
     internal UpdateUserProfileRequestMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
-        : base(xmlElement: xmlElement, request: xmlElement.GetUserProfileFromElement("request", nsmgr: nsmgr),
-            defaultPrefix: defaultPrefix, nsmgr: nsmgr)
+        : base(xmlElement.GetUserProfileFromElement("request", nsmgr: nsmgr), xmlElement,
+            defaultPrefix, nsmgr)
     {
     }
 
@@ -64,7 +64,7 @@ public sealed record UpdateUserProfileRequestMessage : RequestMessage<IUserProfi
         // The element name and namespace written here must match the XmlType attribute on the
         // class, or the XML readers will not find this element on the way back in.
         await writer.WriteStartElementAsync(prefix: null, localName: nameof(UpdateUserProfileRequestMessage),
-            ns: DefaultNamespaceIdentifier).ConfigureAwait(false);
+            ns: "urn:ieee:std:2030.5:ns").ConfigureAwait(false);
         // Attributes must be written before any child element. XmlWriter rejects attributes once
         // element content has started.
         await WriteXmlAttributesAsync(writer).ConfigureAwait(false);

@@ -32,9 +32,9 @@ public static class UpdateUserProfileRequestMessageXmlSerializer
             string? defaultPrefix = null,
             XmlNamespaceManager? nsmgr = null
         ) =>
-        new(xmlElement: xmlElement, defaultPrefix: defaultPrefix ?? DefaultNamespacePrefix,
-            nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(DefaultNamespacePrefix!,
-                DefaultNamespaceIdentifier!));
+        new(xmlElement: xmlElement, defaultPrefix: defaultPrefix ?? "ns",
+            nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager("ns",
+                "urn:ieee:std:2030.5:ns"));
 
     /// <summary>
     /// Parses UpdateUserProfileRequestMessage from Xml Element.
@@ -55,8 +55,8 @@ public static class UpdateUserProfileRequestMessageXmlSerializer
             string? defaultPrefix = null,
             XmlNamespaceManager? nsmgr = null
         ) =>
-        xmlElement.GetObjectFromElement(propertyName: propertyName, defaultPrefix: defaultPrefix ?? DefaultNamespacePrefix,
-            nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(DefaultNamespacePrefix!, DefaultNamespaceIdentifier!),
+        xmlElement.GetObjectFromElement(propertyName: propertyName, defaultPrefix: defaultPrefix ?? "ns",
+            nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"),
             allocator: GetUpdateUserProfileRequestMessageFromElement);
 
     /// <summary>
@@ -77,8 +77,8 @@ public static class UpdateUserProfileRequestMessageXmlSerializer
         string? defaultPrefix = null,
         XmlNamespaceManager? nsmgr = null
     ) =>
-        xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? DefaultNamespacePrefix,
-            nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(DefaultNamespacePrefix!, DefaultNamespaceIdentifier!),
+        xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? "ns",
+            nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"),
             allocator: GetUpdateUserProfileRequestMessageFromElement);
 
     /// <summary>
@@ -96,8 +96,8 @@ public static class UpdateUserProfileRequestMessageXmlSerializer
             string? defaultPrefix = null,
             XmlNamespaceManager? nsmgr = null
         ) =>
-        xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix: defaultPrefix ?? DefaultNamespacePrefix,
-            nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(DefaultNamespacePrefix!, DefaultNamespaceIdentifier!),
+        xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix: defaultPrefix ?? "ns",
+            nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"),
             allocator: GetUpdateUserProfileRequestMessageFromElement);
 
     /// <summary>
@@ -112,7 +112,7 @@ public static class UpdateUserProfileRequestMessageXmlSerializer
         string? defaultPrefix = null,
         XmlNamespaceManager? nsmgr = null
     ) =>
-        xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? DefaultNamespacePrefix,
-            nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(DefaultNamespacePrefix!, DefaultNamespaceIdentifier!),
+        xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns",
+            nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"),
             allocator: GetUpdateUserProfileRequestMessageFromElement);
 }

@@ -12,14 +12,14 @@ namespace Torrinix.Principals.Users.Requests;
 
 /// <summary>
 /// Extension methods that read an UpdateUserSelmelixProfileNotificationMessage from XML; a null
-/// prefix falls back to Global.DefaultPrefix and a null namespace manager to one built from the
+/// prefix falls back to "ns" and a null namespace manager to one built from the
 /// element itself.
 /// </summary>
 public static class UpdateUserSelmelixProfileNotificationMessageXmlSerializer
 {
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static UpdateUserSelmelixProfileNotificationMessage GetUpdateUserSelmelixProfileNotificationMessageFromElement(this XmlElement xmlElement, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-        => new(xmlElement, defaultPrefix ?? Global.DefaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager());
+        => new(xmlElement, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager());
 
     /// <summary>
     /// Reads the child element named propertyName and parses it with the single-element overload
@@ -27,7 +27,7 @@ public static class UpdateUserSelmelixProfileNotificationMessageXmlSerializer
     /// </summary>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static UpdateUserSelmelixProfileNotificationMessage GetUpdateUserSelmelixProfileNotificationMessageFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-        => xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? Global.DefaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(), GetUpdateUserSelmelixProfileNotificationMessageFromElement);
+        => xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(), GetUpdateUserSelmelixProfileNotificationMessageFromElement);
 
     /// <summary>
     /// Same as the required overload but returns null instead of a message when the property is
@@ -35,7 +35,7 @@ public static class UpdateUserSelmelixProfileNotificationMessageXmlSerializer
     /// </summary>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static UpdateUserSelmelixProfileNotificationMessage? TryGetUpdateUserSelmelixProfileNotificationMessageFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-        => xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? Global.DefaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(), GetUpdateUserSelmelixProfileNotificationMessageFromElement);
+        => xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(), GetUpdateUserSelmelixProfileNotificationMessageFromElement);
 
     /// <summary>
     /// Reads every element under propertyName as a message; each item is parsed with the
@@ -43,9 +43,9 @@ public static class UpdateUserSelmelixProfileNotificationMessageXmlSerializer
     /// </summary>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<UpdateUserSelmelixProfileNotificationMessage> GetUpdateUserSelmelixProfileNotificationMessageArrayFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-        => xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? Global.DefaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(), GetUpdateUserSelmelixProfileNotificationMessageFromElement);
+        => xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(), GetUpdateUserSelmelixProfileNotificationMessageFromElement);
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<UpdateUserSelmelixProfileNotificationMessage>? TryGetUpdateUserSelmelixProfileNotificationMessageArrayFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-        => xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? Global.DefaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(), GetUpdateUserSelmelixProfileNotificationMessageFromElement);
+        => xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(), GetUpdateUserSelmelixProfileNotificationMessageFromElement);
 }

@@ -4,7 +4,6 @@ using System.Text.Json;
 using System.Xml;
 using Torrinix.Actors.Requests;
 using Torrinix.Graph;
-using Torrinix.Notations;
 using System.Text;
 
 namespace Torrinix.Principals.Users.Requests;

@@ -1,8 +1,6 @@
 using System.Runtime.CompilerServices;
 using System.Xml;
 using System.Xml.Serialization;
-using Torrinix.Graph.Serialization.XML;
-using Torrinix.Graph.Serialization.XML.Messages;
 
 namespace Torrinix.Principals.Users.Requests;
 

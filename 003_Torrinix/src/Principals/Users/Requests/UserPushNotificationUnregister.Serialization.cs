@@ -17,7 +17,7 @@ namespace Torrinix.Principals.Users.Requests;
 /// Request to stop a user's push notifications, addressed to one actor; its XML type name and
 /// namespace must match the root element written by ToXmlAsync.
 /// </summary>
-[System.Xml.Serialization.XmlTypeAttribute(Namespace = Global.SEP2NA, TypeName = "UserPushNotificationUnregisterRequestMessage")]
+[System.Xml.Serialization.XmlTypeAttribute(Namespace = "urn:ieee:std:2030.5:ns", TypeName = "UserPushNotificationUnregisterRequestMessage")]
 public sealed record UserPushNotificationUnregisterRequestMessage : GrainRequestMessage<IUserPushNotificationUnregisterRequest>, IUserPushNotificationUnregisterRequestMessage
 {
     /// <summary>
@@ -47,7 +47,7 @@ public sealed record UserPushNotificationUnregisterRequestMessage : GrainRequest
     /// </summary>
     public async override ValueTask ToXmlAsync(XmlWriter writer)
     {
-        await writer.WriteStartElementAsync(null, nameof(UserPushNotificationUnregisterRequestMessage), Global.SEP2NA).ConfigureAwait(false);
+        await writer.WriteStartElementAsync(null, nameof(UserPushNotificationUnregisterRequestMessage), "urn:ieee:std:2030.5:ns").ConfigureAwait(false);
         await WriteXmlAttributesAsync(writer).ConfigureAwait(false);
         await WriteXmlElementsAsync(writer).ConfigureAwait(false);
         await writer.WriteEndElementAsync().ConfigureAwait(false);
@@ -139,23 +139,23 @@ public static class UserPushNotificationUnregisterRequestMessageXmlSerializer
 {
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static UserPushNotificationUnregisterRequestMessage GetUserPushNotificationUnregisterRequestMessageFromElement(this XmlElement xmlElement, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-        => new(xmlElement, defaultPrefix ?? Global.DefaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager());
+        => new(xmlElement, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager());
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static UserPushNotificationUnregisterRequestMessage GetUserPushNotificationUnregisterRequestMessageFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-        => xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? Global.DefaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(), GetUserPushNotificationUnregisterRequestMessageFromElement);
+        => xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(), GetUserPushNotificationUnregisterRequestMessageFromElement);
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static UserPushNotificationUnregisterRequestMessage? TryGetUserPushNotificationUnregisterRequestMessageFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-        => xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? Global.DefaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(), GetUserPushNotificationUnregisterRequestMessageFromElement);
+        => xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(), GetUserPushNotificationUnregisterRequestMessageFromElement);
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<UserPushNotificationUnregisterRequestMessage> GetUserPushNotificationUnregisterRequestMessageArrayFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-        => xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? Global.DefaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(), GetUserPushNotificationUnregisterRequestMessageFromElement);
+        => xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(), GetUserPushNotificationUnregisterRequestMessageFromElement);
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<UserPushNotificationUnregisterRequestMessage>? TryGetUserPushNotificationUnregisterRequestMessageArrayFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-        => xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? Global.DefaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(), GetUserPushNotificationUnregisterRequestMessageFromElement);
+        => xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(), GetUserPushNotificationUnregisterRequestMessageFromElement);
 }
 
 
@@ -163,7 +163,7 @@ public static class UserPushNotificationUnregisterRequestMessageXmlSerializer
 /// Notification emitted after an unregister request is handled; it carries the request, the
 /// response and the target actor through the base type.
 /// </summary>
-[System.Xml.Serialization.XmlTypeAttribute(Namespace = Global.SEP2NA, TypeName = "UserPushNotificationUnregisterNotificationMessage")]
+[System.Xml.Serialization.XmlTypeAttribute(Namespace = "urn:ieee:std:2030.5:ns", TypeName = "UserPushNotificationUnregisterNotificationMessage")]
 public sealed record UserPushNotificationUnregisterNotificationMessage : NotificationMessage
 {
     protected override Type EqualityContract => typeof(UserPushNotificationUnregisterNotificationMessage);
@@ -180,7 +180,7 @@ public sealed record UserPushNotificationUnregisterNotificationMessage : Notific
     /// </summary>
     public async override ValueTask ToXmlAsync(XmlWriter writer)
     {
-        await writer.WriteStartElementAsync(null, nameof(UserPushNotificationUnregisterNotificationMessage), Global.SEP2NA).ConfigureAwait(false);
+        await writer.WriteStartElementAsync(null, nameof(UserPushNotificationUnregisterNotificationMessage), "urn:ieee:std:2030.5:ns").ConfigureAwait(false);
         await WriteXmlAttributesAsync(writer).ConfigureAwait(false);
         await WriteXmlElementsAsync(writer).ConfigureAwait(false);
         await writer.WriteEndElementAsync().ConfigureAwait(false);

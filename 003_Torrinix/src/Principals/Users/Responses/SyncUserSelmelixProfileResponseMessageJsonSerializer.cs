@@ -1,14 +1,8 @@
-using Torrinix.Exceptions;
 using Torrinix.Messaging;
 using System.Runtime.CompilerServices;
 using System.Text.Json;
-using Torrinix.Clustering;
 using Torrinix.Graph;
-using Torrinix.Machines.Requests;
-using Torrinix.Machines.Responses;
 using Torrinix.Text.Json;
-using Torrinix.Time;
-using static Torrinix.Messaging.RequestIndices;
 
 namespace Torrinix.Principals.Users.Responses;
 

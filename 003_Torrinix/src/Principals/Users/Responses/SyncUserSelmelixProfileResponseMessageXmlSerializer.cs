@@ -1,10 +1,7 @@
 using System.Runtime.CompilerServices;
 using System.Xml;
 using System.Xml.Serialization;
-using Torrinix.Exceptions;
-using Torrinix.Graph.Serialization.XML;
 using Torrinix.Messaging;
-using Torrinix.Time;
 
 namespace Torrinix.Principals.Users.Responses;
 

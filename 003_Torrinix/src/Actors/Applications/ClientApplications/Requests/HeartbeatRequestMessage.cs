@@ -1,7 +1,6 @@
 using Torrinix.Actors.Requests;
 using Torrinix.Messaging;
 using Torrinix.Text.Json;
-using Torrinix.Xml.Serialization;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Text.Json;

@@ -7,9 +7,7 @@ using Torrinix.Actors.Applications.ClientApplications;
 using Torrinix.Actors.Requests;
 using Torrinix.Configuration;
 using Torrinix.Messaging;
-using Torrinix.Messaging.Correlations;
 using Torrinix.Text.Json;
-using Torrinix.Xml.Serialization;
 
 namespace Torrinix.Actors.Applications.ClientApplications.Requests;
 

@@ -14,9 +14,7 @@ using Torrinix;
 using Torrinix.Actors.Requests;
 using Torrinix.Graph;
 using Torrinix.Messaging;
-using Torrinix.Net.Http;
 using Torrinix.Text.Json;
-using Torrinix.Xml;
 
 namespace Torrinix.Actors.Applications.ClientApplications.Requests
 {

@@ -8,9 +8,7 @@ using Torrinix.Actors.Applications.ClientApplications;
 using Torrinix.Configuration;
 using Torrinix.Graph;
 using Torrinix.Messaging;
-using Torrinix.Messaging.Correlations;
 using Torrinix.Text.Json;
-using Torrinix.Xml.Serialization;
 
 namespace Torrinix.Actors.Applications.ClientApplications.Responses;
 
@@ -38,18 +36,18 @@ public sealed record HeartbeatResponseMessage : ResponseMessage<IClientApplicati
 
     /// <inheritdoc />
     internal HeartbeatResponseMessage(JsonElement json)
-        : base(json: json,
-            map: ClientApplicationHeartbeatResponseJsonSerializer.TryGetClientApplicationHeartbeatResponse(json, "result"))
+        : base(ClientApplicationHeartbeatResponseJsonSerializer.TryGetClientApplicationHeartbeatResponse(json, "result"),
+            json)
     { }
 
     /// <inheritdoc />
     internal HeartbeatResponseMessage(XmlElement xmlElement,
         string defaultPrefix,
         XmlNamespaceManager nsmgr)
-        : base(xmlElement: xmlElement,
-            defaultPrefix: defaultPrefix,
-            nsmgr: nsmgr,
-            map: ClientApplicationHeartbeatResponseXmlSerializer.TryGetClientApplicationHeartbeatResponseFromElement(xmlElement, "result", string.Empty, nsmgr))
+        : base(ClientApplicationHeartbeatResponseXmlSerializer.TryGetClientApplicationHeartbeatResponseFromElement(xmlElement, "result", string.Empty, nsmgr),
+            xmlElement,
+            defaultPrefix,
+            nsmgr)
     { }
 
     /// <inheritdoc />

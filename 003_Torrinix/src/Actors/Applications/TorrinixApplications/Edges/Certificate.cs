@@ -12,12 +12,8 @@ using System.Threading.Tasks;
 using System.Xml;
 using System.Xml.Schema;
 using System.Xml.Serialization;
-using Torrinix.Xml.Serialization;
 using Torrinix.Graph;
-using Torrinix.Mapping;
 using Torrinix.Text.Json;
-using Torrinix.Types;
-using Torrinix.Xml;
 using Torrinix.Graph.Edges;
 using System.Linq;
 
@@ -77,7 +73,7 @@ public sealed record Certificate: EdgeOut, ICertificate, IEquatable<Certificate>
     public override async System.Threading.Tasks.ValueTask WriteXmlElementsAsync(System.Xml.XmlWriter writer)
     {
         await base.WriteXmlElementsAsync(writer).ConfigureAwait(false);
-       await writer.WriteStringToElementAsync("thumbprint",prefix:null, ns: null, Thumbprint).ConfigureAwait(false);
+       await writer.WriteStringToElementAsync("thumbprint",null, null, Thumbprint).ConfigureAwait(false);
     }
 
     /// <summary>

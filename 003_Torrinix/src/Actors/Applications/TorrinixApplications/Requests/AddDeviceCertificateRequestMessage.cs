@@ -1,6 +1,5 @@
 #nullable enable
 using System.Text;
-using Torrinix.CommonEnumerations;
 
 namespace Torrinix.Actors.Applications.TorrinixApplications.Requests;
 

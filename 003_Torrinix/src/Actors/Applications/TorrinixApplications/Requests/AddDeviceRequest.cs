@@ -117,8 +117,8 @@ public record AddDeviceRequest
     )
     {
 		// Element order is "cer" then "device".
-		await writer.WriteObjectToElementAsync ("cer", value: Certificate).ConfigureAwait (false);
-		await writer.WriteObjectToElementAsync ("device", value: Device).ConfigureAwait (false);
+		await writer.WriteObjectToElementAsync ("cer", null, null, Certificate).ConfigureAwait (false);
+		await writer.WriteObjectToElementAsync ("device", null, null, Device).ConfigureAwait (false);
     }
 
     public override string ToString ()

@@ -137,7 +137,8 @@ public sealed record AddSelmelixGroupRequest : IAddSelmelixGroupRequest,  IGraph
     /// <summary>
     /// The copy constructor used by with-expressions copies only the group reference.
     /// </summary>
-    private AddSelmelixGroupRequest(AddSelmelixGroupRequest original): this(original._selmelixGroup)
+    private AddSelmelixGroupRequest(AddSelmelixGroupRequest original)
     {
+        _selmelixGroup = original._selmelixGroup;
     }
 }

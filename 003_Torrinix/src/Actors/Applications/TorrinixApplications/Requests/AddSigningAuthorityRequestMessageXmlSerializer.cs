@@ -20,7 +20,7 @@ namespace Torrinix.Actors.Applications.TorrinixApplications.Requests
         /// <returns>An instance of <see cref="AddSigningAuthorityRequestMessage" /> constructed from the xmlElement source content.</returns>
         /// <exception cref="MissingFieldException">Thrown when any field is missing.</exception>
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
-        public static AddSigningAuthorityRequestMessage GetAddSigningAuthorityRequestMessageFromElement(this XmlElement xmlElement, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null) => new AddSigningAuthorityRequestMessage(xmlElement, defaultPrefix ?? "ns", nsmgr ?? DefaultNamespaceManager(xmlElement, "ns", "urn:ieee:std:2030.5:ns"));
+        public static AddSigningAuthorityRequestMessage GetAddSigningAuthorityRequestMessageFromElement(this XmlElement xmlElement, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null) => new AddSigningAuthorityRequestMessage(xmlElement, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"));
 
         /// <summary>
         /// Returns instance of sub-element propertyName.  Used when this instance of this type represents a choice property among many in the parent instance.
@@ -32,7 +32,7 @@ namespace Torrinix.Actors.Applications.TorrinixApplications.Requests
         /// <returns>An instance of <see cref="AddSigningAuthorityRequestMessage" /> constructed from the xmlElement source content.</returns>
         /// <exception cref="MissingFieldException">Thrown when any field is missing.</exception>
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
-        public static AddSigningAuthorityRequestMessage GetAddSigningAuthorityRequestMessageFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null) => xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? DefaultNamespaceManager(xmlElement, "ns", "urn:ieee:std:2030.5:ns"), GetAddSigningAuthorityRequestMessageFromElement);
+        public static AddSigningAuthorityRequestMessage GetAddSigningAuthorityRequestMessageFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null) => xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetAddSigningAuthorityRequestMessageFromElement);
         
         /// <summary>
         /// Returns an instance of sub-element propertyName if and only if this type's element exists.
@@ -43,7 +43,7 @@ namespace Torrinix.Actors.Applications.TorrinixApplications.Requests
         /// <param name="nsmgr">(optional) The XmlNamespaceManager to use when searching for the given data.</param>
         /// <returns>An instance of <see cref="AddSigningAuthorityRequestMessage" /> constructed from the xmlElement source content.</returns>
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
-        public static AddSigningAuthorityRequestMessage? TryGetAddSigningAuthorityRequestMessageFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null) => xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? DefaultNamespaceManager(xmlElement, "ns", "urn:ieee:std:2030.5:ns"), GetAddSigningAuthorityRequestMessageFromElement);
+        public static AddSigningAuthorityRequestMessage? TryGetAddSigningAuthorityRequestMessageFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null) => xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetAddSigningAuthorityRequestMessageFromElement);
 
         /// <summary>
         /// Returns an array of <see cref="AddSigningAuthorityRequestMessage" /> from within propertyName.
@@ -55,7 +55,7 @@ namespace Torrinix.Actors.Applications.TorrinixApplications.Requests
         /// <returns>A list of <see cref="AddSigningAuthorityRequestMessage" /> constructed from the xmlElement source content.</returns>
         /// <exception cref="MissingFieldException">Thrown when any field is missing.</exception>
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
-        public static IReadOnlyList<AddSigningAuthorityRequestMessage> GetAddSigningAuthorityRequestMessageArrayFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null) => xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? DefaultNamespaceManager(xmlElement, "ns", "urn:ieee:std:2030.5:ns"), GetAddSigningAuthorityRequestMessageFromElement);
+        public static IReadOnlyList<AddSigningAuthorityRequestMessage> GetAddSigningAuthorityRequestMessageArrayFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null) => xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetAddSigningAuthorityRequestMessageFromElement);
 
         /// <summary>
         /// Returns an array of <see cref="AddSigningAuthorityRequestMessage" /> from within propertyName if and only if that element exists.
@@ -66,6 +66,6 @@ namespace Torrinix.Actors.Applications.TorrinixApplications.Requests
         /// <param name="nsmgr">(optional) The XmlNamespaceManager to use when searching for the given data.</param>
         /// <returns>A list of <see cref="AddSigningAuthorityRequestMessage" /> constructed from the xmlElement source content.</returns>
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
-        public static IReadOnlyList<AddSigningAuthorityRequestMessage>? TryGetAddSigningAuthorityRequestMessageArrayFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null) => xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? DefaultNamespaceManager(xmlElement, "ns", "urn:ieee:std:2030.5:ns"), GetAddSigningAuthorityRequestMessageFromElement);
+        public static IReadOnlyList<AddSigningAuthorityRequestMessage>? TryGetAddSigningAuthorityRequestMessageArrayFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null) => xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetAddSigningAuthorityRequestMessageFromElement);
     }
 }

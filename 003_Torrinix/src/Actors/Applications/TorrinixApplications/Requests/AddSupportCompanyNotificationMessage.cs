@@ -1,6 +1,5 @@
 using Torrinix.Messaging;
 using Torrinix.Text.Json;
-using Torrinix.Xml.Serialization;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
@@ -15,17 +14,11 @@ using System.Threading.Tasks;
 using System.Xml;
 using System.Xml.Schema;
 using System.Xml.Serialization;
-using Torrinix.Xml.Serialization;
 using Torrinix.Graph;
-using Torrinix.Mapping;
 using Torrinix.Text.Json;
-using Torrinix.Types;
-using Torrinix.Xml;
 using Torrinix.Actors.Applications.TorrinixApplications.Edges;
 using Torrinix.Graph;
 using System.Linq;
-using Torrinix.Actors.Applications.TorrinixApplications.Vertices;
-using Torrinix.Actors.Applications.Vertices;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
@@ -40,12 +33,8 @@ using System.Threading.Tasks;
 using System.Xml;
 using System.Xml.Schema;
 using System.Xml.Serialization;
-using Torrinix.Xml.Serialization;
 using Torrinix.Graph;
-using Torrinix.Mapping;
 using Torrinix.Text.Json;
-using Torrinix.Types;
-using Torrinix.Xml;
 
 namespace Torrinix.Actors.Applications.TorrinixApplications.Requests;
 

@@ -135,7 +135,8 @@ public sealed record AddSupportCompanyRequest : IAddSupportCompanyRequest,  IGra
     /// The copy constructor for with-expressions copies only the company reference, not a cloned
     /// company.
     /// </summary>
-    private AddSupportCompanyRequest(AddSupportCompanyRequest original): this(original._supportCompany)
+    private AddSupportCompanyRequest(AddSupportCompanyRequest original)
     {
+        _supportCompany = original._supportCompany;
     }
 }

@@ -6,7 +6,6 @@ using System.Xml;
 using System.Xml.Serialization;
 using Torrinix.Messaging;
 using Torrinix.Text.Json;
-using Torrinix.Xml.Serialization;
 using System.Runtime.CompilerServices;
 
 namespace Torrinix.Actors.Applications.TorrinixApplications.Requests;

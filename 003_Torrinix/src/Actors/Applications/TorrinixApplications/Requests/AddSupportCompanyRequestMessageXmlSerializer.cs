@@ -1,10 +1,7 @@
 using Torrinix.Messaging;
 using Torrinix.Text.Json;
-using Torrinix.Xml.Serialization;
 using Torrinix.Actors.Applications.TorrinixApplications.Edges;
 using Torrinix.Graph;
-using Torrinix.Actors.Applications.TorrinixApplications.Vertices;
-using Torrinix.Actors.Applications.Vertices;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Net.Http;
@@ -15,12 +12,8 @@ using System.Text.Json.Serialization;
 using System.Xml;
 using System.Xml.Schema;
 using System.Xml.Serialization;
-using Torrinix.Xml.Serialization;
 using Torrinix.Graph;
-using Torrinix.Mapping;
 using Torrinix.Text.Json;
-using Torrinix.Types;
-using Torrinix.Xml;
 
 namespace Torrinix.Actors.Applications.TorrinixApplications.Requests;
 

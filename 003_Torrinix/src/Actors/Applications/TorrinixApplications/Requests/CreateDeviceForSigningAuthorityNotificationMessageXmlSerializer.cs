@@ -1,8 +1,8 @@
 namespace Torrinix.Actors.Applications.TorrinixApplications.Requests;
 
 using System.Runtime.CompilerServices;
-using static Torrinix.Xml.Serialization.XmlElementExtensions;
-using static Torrinix.Xml.Serialization.XmlSerializationExtensions;
+using static System.Xml.Serialization.XmlElementExtensions;
+using static System.Xml.XmlSerializationExtensions;
 using System.Collections.Generic;
 using System.Xml;
 

@@ -3,7 +3,7 @@ namespace Torrinix.Actors.Applications.TorrinixApplications.Requests;
 /// <summary>
 /// Request to create a signing authority on behalf of a specific principal.
 /// </summary>
-[Serializable, XmlType(Namespace = Namespaces.IEEE2030_5, TypeName = nameof(CreateSigningAuthorityForPrincipalRequest))]
+[Serializable, XmlType(Namespace = "urn:ieee:std:2030.5:ns", TypeName = nameof(CreateSigningAuthorityForPrincipalRequest))]
 public sealed record CreateSigningAuthorityForPrincipalRequest : ICreateSigningAuthorityForPrincipalRequest
 {
 	/// <summary>
@@ -21,23 +21,23 @@ public sealed record CreateSigningAuthorityForPrincipalRequest : ICreateSigningA
 	{
 		// A missing designation reads as null. PrincipalId uses the non-try getter, so it is
 		// treated as required.
-		Designation = json.TryGetString(JsonPropertyName.designation);
-		PrincipalId = json.GetGuid(JsonPropertyName.principalId);
+		Designation = json.TryGetString("designation");
+		PrincipalId = json.GetGuid("principalId");
 	}
 
 	internal CreateSigningAuthorityForPrincipalRequest(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
 	{
 		// Same rule as JSON: designation is optional, principalId is required.
-		Designation = xmlElement.TryGetStringFromElement(XmlElementNames.designation, defaultPrefix, nsmgr);
-		PrincipalId = xmlElement.GetGuidFromElement(XmlElementNames.principalId, defaultPrefix, nsmgr);
+		Designation = xmlElement.TryGetStringFromElement("designation", defaultPrefix, nsmgr);
+		PrincipalId = xmlElement.GetGuidFromElement("principalId", defaultPrefix, nsmgr);
 	}
 
 	public void ToJson(Utf8JsonWriter writer)
 	{
 		// Written through the Safe helper because Designation may be null.
-		writer.SafeWriteString(JsonPropertyName.designation, Designation);
+		writer.SafeWriteString("designation", Designation);
 
-		writer.WriteGuid(JsonPropertyName.principalId, PrincipalId);
+		writer.WriteGuid("principalId", PrincipalId);
 	}
 
 	/// <summary>
@@ -46,7 +46,7 @@ public sealed record CreateSigningAuthorityForPrincipalRequest : ICreateSigningA
 	/// </summary>
 	public async ValueTask ToXmlAsync(XmlWriter writer)
 	{
-		await writer.WriteStartElementAsync(null, nameof(CreateSigningAuthorityForPrincipalRequest), Namespaces.IEEE2030_5)
+		await writer.WriteStartElementAsync(null, nameof(CreateSigningAuthorityForPrincipalRequest), "urn:ieee:std:2030.5:ns")
 				.ConfigureAwait(false);
 
 		await WriteXmlAttributesAsync(writer)
@@ -68,17 +68,17 @@ public sealed record CreateSigningAuthorityForPrincipalRequest : ICreateSigningA
 	{
 		// Null prefix and namespace are passed so the children take their namespace from the
 		// enclosing element.
-		await writer.SafeWriteStringToElementAsync(XmlElementNames.designation, null, null, Designation)
+		await writer.SafeWriteStringToElementAsync("designation", null, null, Designation)
 			.ConfigureAwait(false);
 
-		await writer.WriteGuidToElementAsync(XmlElementNames.principalId, null, null, PrincipalId)
+		await writer.WriteGuidToElementAsync("principalId", null, null, PrincipalId)
 			.ConfigureAwait(false);
 	}
 
-	[JsonPropertyName(JsonPropertyName.designation), XmlElement(XmlElementNames.designation)]
+	[JsonPropertyName("designation"), XmlElement("designation")]
 	public string? Designation { get; init; }
 
-	[JsonPropertyName(JsonPropertyName.principalId), XmlElement(XmlElementNames.principalId)]
+	[JsonPropertyName("principalId"), XmlElement("principalId")]
 	public Guid PrincipalId { get; init; }
 
 	public override string ToString()

@@ -42,7 +42,7 @@ public static class GetSigningAuthorityCertificateRequestXmlSerializer
 		this XmlElement xmlElement,
 		string? defaultPrefix = default,
 		XmlNamespaceManager? nsmgr = default)
-		=> new (xmlElement, defaultPrefix ?? Namespace.DefaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager());
+		=> new (xmlElement, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager());
 
 	[MethodImpl(MethodImplOptions.AggressiveInlining)]
 	public static GetSigningAuthorityCertificateRequest GetGetSigningAuthorityCertificateRequestFromElement(
@@ -50,7 +50,7 @@ public static class GetSigningAuthorityCertificateRequestXmlSerializer
 		string propertyName,
 		string? defaultPrefix = default,
 		XmlNamespaceManager? nsmgr = default) =>
-		xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? Namespace.DefaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(), GetGetSigningAuthorityCertificateRequestFromElement);
+		xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(), GetGetSigningAuthorityCertificateRequestFromElement);
 
 	[MethodImpl(MethodImplOptions.AggressiveInlining)]
 	public static GetSigningAuthorityCertificateRequest? TryGetGetSigningAuthorityCertificateRequestFromElement(
@@ -58,7 +58,7 @@ public static class GetSigningAuthorityCertificateRequestXmlSerializer
 		string propertyName,
 		string? defaultPrefix = default,
 		XmlNamespaceManager? nsmgr = default) =>
-		xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? Namespace.DefaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(), GetGetSigningAuthorityCertificateRequestFromElement);
+		xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(), GetGetSigningAuthorityCertificateRequestFromElement);
 
 	[MethodImpl(MethodImplOptions.AggressiveInlining)]
 	public static IReadOnlyList<GetSigningAuthorityCertificateRequest> GetGetSigningAuthorityCertificateRequestArrayFromElement(
@@ -66,7 +66,7 @@ public static class GetSigningAuthorityCertificateRequestXmlSerializer
 		string propertyName,
 		string? defaultPrefix = default,
 		XmlNamespaceManager? nsmgr = default) =>
-		xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? Namespace.DefaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(), GetGetSigningAuthorityCertificateRequestFromElement);
+		xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(), GetGetSigningAuthorityCertificateRequestFromElement);
 
 	[MethodImpl(MethodImplOptions.AggressiveInlining)]
 	public static IReadOnlyList<GetSigningAuthorityCertificateRequest>? TryGetGetSigningAuthorityCertificateRequestArrayFromElement(
@@ -74,5 +74,5 @@ public static class GetSigningAuthorityCertificateRequestXmlSerializer
 		string propertyName,
 		string? defaultPrefix = default,
 		XmlNamespaceManager? nsmgr = default) =>
-		xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? Namespace.DefaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(), GetGetSigningAuthorityCertificateRequestFromElement);
+		xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(), GetGetSigningAuthorityCertificateRequestFromElement);
 }

@@ -1,6 +1,5 @@
 using System.Diagnostics.CodeAnalysis;
 using System.Xml;
-using Torrinix.Xml.Serialization;
 using System.Runtime.CompilerServices;
 
 namespace Torrinix.Actors.Applications.TorrinixApplications.Requests;

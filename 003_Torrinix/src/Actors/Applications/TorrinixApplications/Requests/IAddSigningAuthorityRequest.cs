@@ -9,8 +9,6 @@ using System.Xml.Serialization;
 using Torrinix.Actors.SigningAuthorities;
 using Torrinix.Graph;
 using Torrinix.Text.Json;
-using Torrinix.Xml;
-using Torrinix.Xml.Serialization;
 
 // ReSharper disable once CheckNamespace
 namespace Torrinix.Actors.Applications.TorrinixApplications.Requests;
@@ -21,7 +19,7 @@ namespace Torrinix.Actors.Applications.TorrinixApplications.Requests;
 /// </summary>
 [JsonImplementationType(Type = "Actors/Applications/TorrinixApplications/Requests/AddSigningAuthority")]
 [XmlNamespace("urn:ieee:std:2030.5:ns")]
-public interface IAddSigningAuthorityRequest
+public interface IAddSigningAuthorityRequest : IGraphSerializable
 {
     [JsonPropertyName("cer")]
     [XmlElement("cer")]

@@ -6,8 +6,6 @@ using System.Text.Json.Serialization;
 using System.Threading.Tasks;
 using Torrinix.Messaging;
 using Torrinix.Text.Json;
-using Torrinix.Xml;
-using Torrinix.Xml.Serialization;
 using System.Xml;
 using System.Xml.Serialization;
 

@@ -4,7 +4,7 @@ namespace Torrinix.Actors.Applications.TorrinixApplications.Requests;
 /// The XML type name and namespace match the element name written by ToXmlAsync, so a written
 /// message reads back under the same name.
 /// </summary>
-[Serializable, XmlType(Namespace = Namespaces.IEEE2030_5, TypeName = nameof(KeepConnectionAliveNotificationMessage))]
+[Serializable, XmlType(Namespace = "urn:ieee:std:2030.5:ns", TypeName = nameof(KeepConnectionAliveNotificationMessage))]
 public sealed record KeepConnectionAliveNotificationMessage : NotificationMessage
 {
 	/// <summary>
@@ -42,7 +42,7 @@ public sealed record KeepConnectionAliveNotificationMessage : NotificationMessag
 	public override async ValueTask ToXmlAsync(XmlWriter writer)
 	{
 		// A null prefix lets the writer choose or reuse a prefix for the IEEE 2030.5 namespace.
-		await writer.WriteStartElementAsync(null, nameof(KeepConnectionAliveNotificationMessage), Namespaces.IEEE2030_5)
+		await writer.WriteStartElementAsync(null, nameof(KeepConnectionAliveNotificationMessage), "urn:ieee:std:2030.5:ns")
 							.ConfigureAwait(false);
 		await WriteXmlAttributesAsync(writer)
 				.ConfigureAwait(false);
@@ -56,7 +56,7 @@ public sealed record KeepConnectionAliveNotificationMessage : NotificationMessag
 	/// This fixed path is what marks the message as a keep-connection-alive message. Changing it
 	/// changes what readers expect in _rt.
 	/// </summary>
-	[JsonPropertyName(JsonPropertyName._rt), XmlElement(XmlElementNames._rt)]
+	[JsonPropertyName("_rt"), XmlElement("_rt")]
 	public override string RequestType => "Actors/Applications/TorrinixApplications/Requests/KeepConnectionAlive";
 
 	// ------------------------------------------------------------------ //
@@ -168,7 +168,7 @@ public static class KeepConnectionAliveNotificationMessageXmlSerializer
 		string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
 		=> new(
 			xmlElement,
-			defaultPrefix ?? XmlNamespaceConstants.DefaultSED2030NamespacePrefix,
+			defaultPrefix ?? "ns",
 			nsmgr ?? xmlElement.DefaultNamespaceManager());
 
 	[MethodImpl(MethodImplOptions.AggressiveInlining)]
@@ -176,7 +176,7 @@ public static class KeepConnectionAliveNotificationMessageXmlSerializer
 		string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
 		=> xmlElement.GetObjectFromElement(
 			propertyName,
-			defaultPrefix ?? XmlNamespaceConstants.DefaultSED2030NamespacePrefix,
+			defaultPrefix ?? "ns",
 			nsmgr ?? xmlElement.DefaultNamespaceManager(),
 			GetKeepConnectionAliveNotificationMessageFromElement);
 
@@ -185,7 +185,7 @@ public static class KeepConnectionAliveNotificationMessageXmlSerializer
 		string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
 		=> xmlElement.TryGetObjectFromElement(
 			propertyName,
-			defaultPrefix ?? XmlNamespaceConstants.DefaultSED2030NamespacePrefix,
+			defaultPrefix ?? "ns",
 			nsmgr ?? xmlElement.DefaultNamespaceManager(),
 			GetKeepConnectionAliveNotificationMessageFromElement);
 
@@ -198,7 +198,7 @@ public static class KeepConnectionAliveNotificationMessageXmlSerializer
 		string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
 		=> xmlElement.GetObjectArrayFromElement(
 			propertyName,
-			defaultPrefix ?? XmlNamespaceConstants.DefaultSED2030NamespacePrefix,
+			defaultPrefix ?? "ns",
 			nsmgr ?? xmlElement.DefaultNamespaceManager(),
 			GetKeepConnectionAliveNotificationMessageFromElement);
 
@@ -207,7 +207,7 @@ public static class KeepConnectionAliveNotificationMessageXmlSerializer
 		string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
 		=> xmlElement.TryGetObjectArrayFromElement(
 			propertyName,
-			defaultPrefix ?? XmlNamespaceConstants.DefaultSED2030NamespacePrefix,
+			defaultPrefix ?? "ns",
 			nsmgr ?? xmlElement.DefaultNamespaceManager(),
 			GetKeepConnectionAliveNotificationMessageFromElement);
 }

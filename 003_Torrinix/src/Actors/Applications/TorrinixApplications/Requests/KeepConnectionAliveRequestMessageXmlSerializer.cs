@@ -15,7 +15,7 @@ public static class KeepConnectionAliveRequestMessageXmlSerializer
 		string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
 		=> new(
 			xmlElement,
-			defaultPrefix ?? XmlNamespaceConstants.DefaultSED2030NamespacePrefix,
+			defaultPrefix ?? "ns",
 			nsmgr ?? xmlElement.DefaultNamespaceManager());
 
 	/// <summary>
@@ -27,7 +27,7 @@ public static class KeepConnectionAliveRequestMessageXmlSerializer
 		string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
 		=> xmlElement.GetObjectFromElement(
 			propertyName,
-			defaultPrefix ?? XmlNamespaceConstants.DefaultSED2030NamespacePrefix,
+			defaultPrefix ?? "ns",
 			nsmgr ?? xmlElement.DefaultNamespaceManager(),
 			GetKeepConnectionAliveRequestMessageFromElement);
 
@@ -39,7 +39,7 @@ public static class KeepConnectionAliveRequestMessageXmlSerializer
 		string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
 		=> xmlElement.TryGetObjectFromElement(
 			propertyName,
-			defaultPrefix ?? XmlNamespaceConstants.DefaultSED2030NamespacePrefix,
+			defaultPrefix ?? "ns",
 			nsmgr ?? xmlElement.DefaultNamespaceManager(),
 			GetKeepConnectionAliveRequestMessageFromElement);
 
@@ -52,7 +52,7 @@ public static class KeepConnectionAliveRequestMessageXmlSerializer
 		string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
 		=> xmlElement.GetObjectArrayFromElement(
 			propertyName,
-			defaultPrefix ?? XmlNamespaceConstants.DefaultSED2030NamespacePrefix,
+			defaultPrefix ?? "ns",
 			nsmgr ?? xmlElement.DefaultNamespaceManager(),
 			GetKeepConnectionAliveRequestMessageFromElement);
 
@@ -64,7 +64,7 @@ public static class KeepConnectionAliveRequestMessageXmlSerializer
 		string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
 		=> xmlElement.TryGetObjectArrayFromElement(
 			propertyName,
-			defaultPrefix ?? XmlNamespaceConstants.DefaultSED2030NamespacePrefix,
+			defaultPrefix ?? "ns",
 			nsmgr ?? xmlElement.DefaultNamespaceManager(),
 			GetKeepConnectionAliveRequestMessageFromElement);
 }

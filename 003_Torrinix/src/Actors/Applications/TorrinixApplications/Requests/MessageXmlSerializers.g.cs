@@ -12,7 +12,7 @@ public static class CreateDeviceForSigningAuthorityRequestMessageXmlSerializer
         this XmlElement xmlElement,
         string? defaultPrefix = default,
         XmlNamespaceManager? nsmgr = default)
-        => new (xmlElement, defaultPrefix ?? Namespace.DefaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager());
+        => new (xmlElement, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager());
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static CreateDeviceForSigningAuthorityRequestMessage GetCreateDeviceForSigningAuthorityRequestMessageFromElement(
@@ -20,7 +20,7 @@ public static class CreateDeviceForSigningAuthorityRequestMessageXmlSerializer
         string propertyName,
         string? defaultPrefix = default,
         XmlNamespaceManager? nsmgr = default) =>
-        xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? Namespace.DefaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(), GetCreateDeviceForSigningAuthorityRequestMessageFromElement);
+        xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(), GetCreateDeviceForSigningAuthorityRequestMessageFromElement);
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static CreateDeviceForSigningAuthorityRequestMessage? TryGetCreateDeviceForSigningAuthorityRequestMessageFromElement(
@@ -28,7 +28,7 @@ public static class CreateDeviceForSigningAuthorityRequestMessageXmlSerializer
         string propertyName,
         string? defaultPrefix = default,
         XmlNamespaceManager? nsmgr = default) =>
-        xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? Namespace.DefaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(), GetCreateDeviceForSigningAuthorityRequestMessageFromElement);
+        xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(), GetCreateDeviceForSigningAuthorityRequestMessageFromElement);
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<CreateDeviceForSigningAuthorityRequestMessage> GetCreateDeviceForSigningAuthorityRequestMessageArrayFromElement(
@@ -36,7 +36,7 @@ public static class CreateDeviceForSigningAuthorityRequestMessageXmlSerializer
         string propertyName,
         string? defaultPrefix = default,
         XmlNamespaceManager? nsmgr = default) =>
-        xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? Namespace.DefaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(), GetCreateDeviceForSigningAuthorityRequestMessageFromElement);
+        xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(), GetCreateDeviceForSigningAuthorityRequestMessageFromElement);
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<CreateDeviceForSigningAuthorityRequestMessage>? TryGetCreateDeviceForSigningAuthorityRequestMessageArrayFromElement(
@@ -44,5 +44,5 @@ public static class CreateDeviceForSigningAuthorityRequestMessageXmlSerializer
         string propertyName,
         string? defaultPrefix = default,
         XmlNamespaceManager? nsmgr = default) =>
-        xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? Namespace.DefaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(), GetCreateDeviceForSigningAuthorityRequestMessageFromElement);
+        xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(), GetCreateDeviceForSigningAuthorityRequestMessageFromElement);
 }

@@ -125,16 +125,16 @@ public sealed record SetDeviceOwnerRequest : ISetDeviceOwnerRequest, global::Tor
         // ns is left at its default, so the children are written without an explicit namespace of
         // their own.
         await writer.WriteGuidToElementAsync(
-            localName: "ownerId",
-            prefix: default,
-            ns: default,
-            value: OwnerId
+            "ownerId",
+            default,
+            default,
+            OwnerId
         ).ConfigureAwait(false);
         await writer.WriteStringToElementAsync(
-            localName: "serialNumber",
-            prefix: default,
-            ns: default,
-            value: SerialNumber
+            "serialNumber",
+            default,
+            default,
+            SerialNumber
         ).ConfigureAwait(false);
     }
 

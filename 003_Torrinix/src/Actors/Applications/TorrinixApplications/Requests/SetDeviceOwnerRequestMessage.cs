@@ -15,9 +15,6 @@ using System.Xml.Serialization;
 using System.Security.Cryptography;
 using System.Threading.Tasks;
 using System.ComponentModel.DataAnnotations;
-using global::Torrinix.Messaging.Fluent;
-using global::Torrinix.Messaging.Json;
-using global::Torrinix.Messaging.Xml;
 using global::Torrinix.Text.Json;
 using global::System.Diagnostics.CodeAnalysis;
 using global::Torrinix.Graph;
@@ -60,7 +57,7 @@ public sealed record SetDeviceOwnerRequestMessage : global::Torrinix.Messaging.R
     : base(
         request:  xmlElement.GetSetDeviceOwnerRequestFromElement("request", "", nsmgr),
         xmlElement: xmlElement,
-        defaultPrefix: defaultPrefix,
+        defaultPrefix,
         nsmgr: nsmgr
     )
     {

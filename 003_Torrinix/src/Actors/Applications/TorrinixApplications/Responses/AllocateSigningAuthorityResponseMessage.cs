@@ -20,6 +20,13 @@ public sealed partial record AllocateSigningAuthorityResponseMessage : ResponseM
     /// Records of another type never compare equal to this one, even with the same base members.
     /// </summary>
     protected override Type EqualityContract => typeof(AllocateSigningAuthorityResponseMessage);
+    /// <summary>
+    /// Builds a successful response to <paramref name="request"/> that carries <paramref name="result"/>.
+    /// </summary>
+    public AllocateSigningAuthorityResponseMessage(IRequestMessage request, ICertificateChainResult result) : base(request, result)
+    {
+    }
+
 
     private AllocateSigningAuthorityResponseMessage(IRequestMessage request, RequestException error)
         : base(request, error)

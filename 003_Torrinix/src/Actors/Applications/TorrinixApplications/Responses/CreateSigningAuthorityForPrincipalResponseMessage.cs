@@ -27,6 +27,13 @@ public sealed record CreateSigningAuthorityForPrincipalResponseMessage : Respons
 	/// <returns>The <see cref="CreateSigningAuthorityForPrincipalResponseMessage" />.</returns>
 	public static CreateSigningAuthorityForPrincipalResponseMessage ForException(RequestMessage request, RequestException e) => new CreateSigningAuthorityForPrincipalResponseMessage(request, e);
 	/// <summary>
+	/// Builds a successful response to <paramref name="request"/> that carries <paramref name="result"/>.
+	/// </summary>
+	public CreateSigningAuthorityForPrincipalResponseMessage(IRequestMessage request, ICreateSigningAuthorityForPrincipalResponse result) : base(request, result)
+	{
+	}
+
+	/// <summary>
 	/// Internal use for implementation only.
 	/// Build a response from an exception message.
 	/// </summary>

@@ -66,8 +66,8 @@ public sealed record GetSigningAuthorityCertificateResponse
 
 	public async ValueTask WriteXmlElementsAsync(XmlWriter writer)
 	{
-		await writer.WriteStringToElementAsync(localName: "certificateBase64Encoded", ns: default, prefix: default, value: CertificateBase64Encoded).ConfigureAwait(false);
-		await writer.WriteGuidToElementAsync(localName: "signingAuthorityId", ns: default, prefix: default, value: SigningAuthorityId).ConfigureAwait(false);
+		await writer.WriteStringToElementAsync("certificateBase64Encoded", default, default, CertificateBase64Encoded).ConfigureAwait(false);
+		await writer.WriteGuidToElementAsync("signingAuthorityId", default, default, SigningAuthorityId).ConfigureAwait(false);
 	}
 
 	[JsonPropertyName("certificateBase64Encoded")]

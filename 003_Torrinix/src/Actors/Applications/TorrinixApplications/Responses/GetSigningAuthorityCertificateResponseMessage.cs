@@ -27,6 +27,13 @@ public sealed record GetSigningAuthorityCertificateResponseMessage
         => typeof(GetSigningAuthorityCertificateResponseMessage);
 
     /// <summary>
+    /// Builds a successful response to <paramref name="request"/> that carries <paramref name="result"/>.
+    /// </summary>
+    public GetSigningAuthorityCertificateResponseMessage(IRequestMessage request, IGetSigningAuthorityCertificateResponse result) : base(request, result)
+    {
+    }
+
+    /// <summary>
     /// Private so the error path can only be built through ForException.
     /// </summary>
     private GetSigningAuthorityCertificateResponseMessage(

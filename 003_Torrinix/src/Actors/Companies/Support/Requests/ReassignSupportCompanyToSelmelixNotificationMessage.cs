@@ -6,8 +6,6 @@ using System.Xml;
 using System.Xml.Serialization;
 using Torrinix.Text.Json;
 using Torrinix.Messaging;
-using Torrinix.Messaging.Internal;
-using Torrinix.Xml.Serialization;
 
 #pragma warning disable
 

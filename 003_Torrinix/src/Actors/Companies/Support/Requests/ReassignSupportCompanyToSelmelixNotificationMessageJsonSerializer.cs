@@ -3,7 +3,6 @@ using System.Text.Json;
 using System.Collections.Concurrent;
 using System.Runtime.CompilerServices;
 using Torrinix.Text.Json;
-using Torrinix.Environments;
 
 namespace Torrinix.Actors.Companies.Support.Requests;
 

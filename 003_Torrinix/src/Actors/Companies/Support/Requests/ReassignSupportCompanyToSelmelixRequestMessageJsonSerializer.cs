@@ -2,9 +2,7 @@ using System.Collections.Concurrent;
 using System.Diagnostics.CodeAnalysis;
 using System.Text.Json;
 using System.Runtime.CompilerServices;
-using Torrinix.Environments;
 using Torrinix.Text.Json;
-using Torrinix.Xml.Serialization;
 
 namespace Torrinix.Actors.Companies.Support.Requests;
 

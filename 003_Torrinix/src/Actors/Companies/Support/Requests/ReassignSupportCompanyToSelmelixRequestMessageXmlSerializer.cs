@@ -4,12 +4,9 @@ using System.Collections.Concurrent;
 using System.Runtime.CompilerServices;
 using System.Diagnostics.CodeAnalysis;
 using Torrinix.Text.Json;
-using Torrinix.Environments;
 using Torrinix.Messaging;
 using System.Text.Json;
 using System.Xml.Schema;
-using Torrinix.Messaging.Internal;
-using Torrinix.Xml.Serialization;
 
 namespace Torrinix.Actors.Companies.Support.Requests;
 

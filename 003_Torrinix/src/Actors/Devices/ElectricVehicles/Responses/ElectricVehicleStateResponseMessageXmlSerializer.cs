@@ -7,7 +7,6 @@ using System.Text.Json.Serialization;
 using System.Xml;
 using System.Xml.Serialization;
 using Torrinix.Text.Json;
-using Torrinix.Xml.Serialization;
 
 namespace Torrinix.Actors.Devices.ElectricVehicles.Responses
 {
@@ -20,7 +19,7 @@ namespace Torrinix.Actors.Devices.ElectricVehicles.Responses
     {
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public static ElectricVehicleStateResponseMessage GetElectricVehicleStateResponseMessageFromElement(this XmlElement xmlElement, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-            => new(xmlElement, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", XmlAnnotationPrefix.Namespace2030_5));
+            => new(xmlElement, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"));
 
         /// <summary>
         /// Reads the child element named propertyName with the single-element reader above, passing
@@ -28,7 +27,7 @@ namespace Torrinix.Actors.Devices.ElectricVehicles.Responses
         /// </summary>
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public static ElectricVehicleStateResponseMessage GetElectricVehicleStateResponseMessageFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-            => xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", XmlAnnotationPrefix.Namespace2030_5), GetElectricVehicleStateResponseMessageFromElement);
+            => xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetElectricVehicleStateResponseMessageFromElement);
 
         /// <summary>
         /// Returns null instead of failing when the named child is absent, for optional message
@@ -36,7 +35,7 @@ namespace Torrinix.Actors.Devices.ElectricVehicles.Responses
         /// </summary>
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public static ElectricVehicleStateResponseMessage? TryGetElectricVehicleStateResponseMessageFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-            => xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", XmlAnnotationPrefix.Namespace2030_5), GetElectricVehicleStateResponseMessageFromElement);
+            => xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetElectricVehicleStateResponseMessageFromElement);
 
         /// <summary>
         /// Reads every repeated child named propertyName, each one through the single-element
@@ -44,13 +43,13 @@ namespace Torrinix.Actors.Devices.ElectricVehicles.Responses
         /// </summary>
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public static IReadOnlyList<ElectricVehicleStateResponseMessage> GetElectricVehicleStateResponseMessageArrayFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-            => xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", XmlAnnotationPrefix.Namespace2030_5), GetElectricVehicleStateResponseMessageFromElement);
+            => xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetElectricVehicleStateResponseMessageFromElement);
 
         /// <summary>
         /// Nullable variant of the array reader for optional repeated fields.
         /// </summary>
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public static IReadOnlyList<ElectricVehicleStateResponseMessage>? TryGetElectricVehicleStateResponseMessageArrayFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-            => xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", XmlAnnotationPrefix.Namespace2030_5), GetElectricVehicleStateResponseMessageFromElement);
+            => xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetElectricVehicleStateResponseMessageFromElement);
     }
 }

@@ -1,6 +1,5 @@
 using Torrinix.CodeGeneration;
 using Torrinix.Graph;
-using Torrinix.Graph.Binary;
 using Torrinix.Messaging;
 
 namespace Torrinix.Actors.Devices.ElectricVehicles.Responses;

@@ -5,7 +5,7 @@ using System.Text;
 using System.Text.Json;
 using System.Text.Json.Serialization;
 using System.Xml.Serialization;
-using JsonSerializable = System.Text.Json.Serialization.JsonSerializable;
+using Vertices = Torrinix.Graph.Vertices;
 
 namespace Torrinix.Actors.Devices.HVACs.AirConditioner;
 

@@ -4,7 +4,6 @@ using System.Text;
 using System.Text.Json;
 using System.Xml;
 using System.Xml.Serialization;
-using JsonSerializable = System.Text.Json.Serialization.JsonSerializable;
 
 namespace Torrinix.Actors.Devices.HVACs.AirConditioner;
 

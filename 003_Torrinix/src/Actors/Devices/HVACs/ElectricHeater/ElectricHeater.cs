@@ -6,8 +6,7 @@ using System.Text.Json.Serialization;
 using System.Xml;
 using System.Xml.Serialization;
 using Torrinix.Text.Json;
-using Torrinix.Xml.Serialization;
-using JsonSerializable = System.Text.Json.Serialization.JsonSerializable;
+using Vertices = Torrinix.Graph.Vertices;
 
 #pragma warning disable CS0660 // Type defines operator == or operator != but does not override Object.GetHashCode()
 #pragma warning disable CS0661 // Type defines operator == or operator != but does not override Object.Equals(object o)
@@ -251,7 +250,7 @@ public static class ElectricHeaterXmlSerializer
 	/// <returns>An instance of ElectricHeater.</returns>
 #pragma warning disable CA1054
 	[MethodImpl(MethodImplOptions.AggressiveInlining)]
-	public static ElectricHeater GetElectricHeaterFromElement(this XmlElement xmlElement, string? defaultPrefix = default, XmlNamespaceManager? nsmgr = default) => new(xmlElement, defaultPrefix ?? XmlSerializationExtensions.DefaultNamespacePrefix, nsmgr ?? xmlElement.DefaultNamespaceManager());
+	public static ElectricHeater GetElectricHeaterFromElement(this XmlElement xmlElement, string? defaultPrefix = default, XmlNamespaceManager? nsmgr = default) => new(xmlElement, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager());
 
 	/// <summary>
 	/// Converts a specified XmlElement to ElectricHeater entity.
@@ -262,7 +261,7 @@ public static class ElectricHeaterXmlSerializer
 	/// <param name="nsmgr">The <see cref="XmlNamespaceManager"/> for the XML document containing the node.</param>
 	/// <returns>An instance of ElectricHeater.</returns>
 	[MethodImpl(MethodImplOptions.AggressiveInlining)]
-	public static ElectricHeater GetElectricHeaterFromElement(this XmlElement xmlElement, string? propertyName, string? defaultPrefix = default, XmlNamespaceManager? nsmgr = default) => xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? XmlSerializationExtensions.DefaultNamespacePrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(), GetElectricHeaterFromElement);
+	public static ElectricHeater GetElectricHeaterFromElement(this XmlElement xmlElement, string? propertyName, string? defaultPrefix = default, XmlNamespaceManager? nsmgr = default) => xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(), GetElectricHeaterFromElement);
 
 	/// <summary>
 	/// Converts a specified XmlElement to ElectricHeater entity.
@@ -273,7 +272,7 @@ public static class ElectricHeaterXmlSerializer
 	/// <param name="nsmgr">The <see cref="XmlNamespaceManager"/> for the XML document containing the node.</param>
 	/// <returns>An instance of ElectricHeater, or default if the named property does not exist or the value type is incompatible.</returns>
 	[MethodImpl(MethodImplOptions.AggressiveInlining)]
-	public static ElectricHeater? TryGetElectricHeaterFromElement(this XmlElement xmlElement, string? propertyName, string? defaultPrefix = default, XmlNamespaceManager? nsmgr = default) => xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? XmlSerializationExtensions.DefaultNamespacePrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(), GetElectricHeaterFromElement);
+	public static ElectricHeater? TryGetElectricHeaterFromElement(this XmlElement xmlElement, string? propertyName, string? defaultPrefix = default, XmlNamespaceManager? nsmgr = default) => xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(), GetElectricHeaterFromElement);
 
 	/// <summary>
 	/// Converts a specified XmlElement to ElectricHeater entity.
@@ -284,7 +283,7 @@ public static class ElectricHeaterXmlSerializer
 	/// <param name="nsmgr">The <see cref="XmlNamespaceManager"/> for the XML document containing the node.</param>
 	/// <returns>An instance of ElectricHeater[].</returns>
 	[MethodImpl(MethodImplOptions.AggressiveInlining)]
-	public static IReadOnlyList<ElectricHeater> GetElectricHeaterArrayFromElement(this XmlElement xmlElement, string? propertyName, string? defaultPrefix = default, XmlNamespaceManager? nsmgr = default) => xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? XmlSerializationExtensions.DefaultNamespacePrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(), GetElectricHeaterFromElement);
+	public static IReadOnlyList<ElectricHeater> GetElectricHeaterArrayFromElement(this XmlElement xmlElement, string? propertyName, string? defaultPrefix = default, XmlNamespaceManager? nsmgr = default) => xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(), GetElectricHeaterFromElement);
 
 	/// <summary>
 	/// Converts a specified XmlElement to ElectricHeater entity.
@@ -295,6 +294,6 @@ public static class ElectricHeaterXmlSerializer
 	/// <param name="nsmgr">The <see cref="XmlNamespaceManager"/> for the XML document containing the node.</param>
 	/// <returns>An instance of ElectricHeater[], or default if the named property does not exist or the value type is incompatible.</returns>
 	[MethodImpl(MethodImplOptions.AggressiveInlining)]
-	public static IReadOnlyList<ElectricHeater?>? TryGetElectricHeaterArrayFromElement(this XmlElement xmlElement, string? propertyName, string? defaultPrefix = default, XmlNamespaceManager? nsmgr = default) => xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? XmlSerializationExtensions.DefaultNamespacePrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(), GetElectricHeaterFromElement);
+	public static IReadOnlyList<ElectricHeater?>? TryGetElectricHeaterArrayFromElement(this XmlElement xmlElement, string? propertyName, string? defaultPrefix = default, XmlNamespaceManager? nsmgr = default) => xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(), GetElectricHeaterFromElement);
 #pragma warning restore CA1054
 }

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using System.Text.Json;
-using Torrinix.Exceptions;
-using Torrinix.Exceptions.Validation;
 using Torrinix.Actors.Devices.Selmelix.Activities;
 using Torrinix.Text.Json;
 

@@ -1,7 +1,5 @@
 using System.Text.Json;
 using System.Xml;
-using Torrinix.Exceptions;
-using Torrinix.Exceptions.Validation;
 using Torrinix.Actors.Devices.Selmelix.Activities;
 using Torrinix.Text.Json;
 

@@ -2,8 +2,6 @@ using System;
 using System.Text.Json;
 using System.Xml;
 using System.Xml.Serialization;
-using Torrinix.Exceptions;
-using Torrinix.Exceptions.Validation;
 using Torrinix.Text.Json;
 
 namespace Torrinix.Actors.Devices.Selmelix.Activities

@@ -52,7 +52,7 @@ public static class ElectricalXmlSerializer
         this XmlElement xmlElement,
         string? defaultPrefix = null,
         XmlNamespaceManager? nsmgr = null
-    ) => new(xmlElement, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", defaultNamespaceUri: "urn:ieee:std:2030.5:ns"));
+    ) => new(xmlElement, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"));
 
     /// <summary>
     /// Passes GetElectricalFromElement as the per-element factory, so a nested element is read with
@@ -64,7 +64,7 @@ public static class ElectricalXmlSerializer
         string propertyName,
         string? defaultPrefix = null,
         XmlNamespaceManager? nsmgr = null
-    ) => xmlElement.GetObjectFromElement<Electrical>(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", defaultNamespaceUri: "urn:ieee:std:2030.5:ns"), GetElectricalFromElement);
+    ) => xmlElement.GetObjectFromElement<Electrical>(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetElectricalFromElement);
 
     /// <summary>
     /// Unlike the JSON TryGetElectrical, this one returns a nullable Electrical.
@@ -75,7 +75,7 @@ public static class ElectricalXmlSerializer
         string propertyName,
         string? defaultPrefix = null,
         XmlNamespaceManager? nsmgr = null
-    ) => xmlElement.TryGetObjectFromElement<Electrical>(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", defaultNamespaceUri: "urn:ieee:std:2030.5:ns"), GetElectricalFromElement);
+    ) => xmlElement.TryGetObjectFromElement<Electrical>(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetElectricalFromElement);
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<Electrical> GetElectricalArrayFromElement(
@@ -83,7 +83,7 @@ public static class ElectricalXmlSerializer
         string propertyName,
         string? defaultPrefix = null,
         XmlNamespaceManager? nsmgr = null
-    ) => xmlElement.GetObjectArrayFromElement<Electrical>(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", defaultNamespaceUri: "urn:ieee:std:2030.5:ns"), GetElectricalFromElement);
+    ) => xmlElement.GetObjectArrayFromElement<Electrical>(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetElectricalFromElement);
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<Electrical> TryGetElectricalArrayFromElement(
@@ -91,6 +91,6 @@ public static class ElectricalXmlSerializer
         string propertyName,
         string? defaultPrefix = null,
         XmlNamespaceManager? nsmgr = null
-    ) => xmlElement.TryGetObjectArrayFromElement<Electrical>(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", defaultNamespaceUri: "urn:ieee:std:2030.5:ns"), GetElectricalFromElement);
+    ) => xmlElement.TryGetObjectArrayFromElement<Electrical>(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetElectricalFromElement);
 
 }

@@ -80,8 +80,8 @@ public sealed record EnergyStorageSystem : Electrical, IEnergyStorageSystem
         // Child order is base elements first, then state and temp. Readers that depend on element
         // order rely on this sequence.
         await base.WriteXmlElementsAsync (writer).ConfigureAwait (false);
-        await writer.WriteStringEnumToElementAsync ("state", prefix: null, defaultValue: null, ChargingState).ConfigureAwait (false);
-        await writer.SafeWriteDoubleToElementAsync ("temp", prefix: null, defaultValue: null, Temp).ConfigureAwait (false);
+        await writer.WriteStringEnumToElementAsync ("state", null, null, ChargingState).ConfigureAwait (false);
+        await writer.SafeWriteDoubleToElementAsync ("temp", null, null, Temp).ConfigureAwait (false);
     }
 
     protected override bool PrintMembers (StringBuilder builder)

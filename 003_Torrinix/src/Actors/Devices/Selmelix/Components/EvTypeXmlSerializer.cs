@@ -1,8 +1,6 @@
 using System.Text.Json;
 using System.Xml;
-using Torrinix.Exceptions;
 using Torrinix.Text.Json;
-using Torrinix.Exceptions.Validation;
 
 namespace Torrinix.Actors.Devices.Selmelix.Components
 {

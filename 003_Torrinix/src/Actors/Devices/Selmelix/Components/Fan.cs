@@ -120,8 +120,8 @@ public sealed record Fan : IFan
     {
         // Element order id, rpm, tach follows the property order; readers that expect sequence
         // should see the same order.
-        await writer.SafeWriteStringToElementAsync($"id", namespaceURI: null, prefix: null, Id).ConfigureAwait(false);
-        await writer.SafeWriteDoubleToElementAsync($"rpm", namespaceURI: null, prefix: null, Rpm).ConfigureAwait(false);
-        await writer.SafeWriteDoubleToElementAsync($"tach", namespaceURI: null, prefix: null, Tach).ConfigureAwait(false);
+        await writer.SafeWriteStringToElementAsync($"id", null, null, Id).ConfigureAwait(false);
+        await writer.SafeWriteDoubleToElementAsync($"rpm", null, null, Rpm).ConfigureAwait(false);
+        await writer.SafeWriteDoubleToElementAsync($"tach", null, null, Tach).ConfigureAwait(false);
     }
 }

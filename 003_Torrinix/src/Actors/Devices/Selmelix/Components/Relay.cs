@@ -103,7 +103,7 @@ public sealed record Relay : IRelay
     /// <inheritdoc/>
     public async ValueTask WriteXmlElementsAsync(XmlWriter writer)
     {
-        await writer.WriteStringToElementAsync($"id", namespaceURI: null, prefix: null, Id).ConfigureAwait(false);
-        await writer.SafeWriteStringEnumToElementAsync($"state", namespaceURI: null, prefix: null, OperationState).ConfigureAwait(false);
+        await writer.WriteStringToElementAsync($"id", null, null, Id).ConfigureAwait(false);
+        await writer.SafeWriteStringEnumToElementAsync($"state", null, null, OperationState).ConfigureAwait(false);
     }
 }

@@ -1,7 +1,4 @@
 #nullable enable
-using Torrinix.Annotations;
-using Torrinix.Data.Errors;
-using Torrinix.Data.Results;
 using Torrinix.Graph;
 using Torrinix.Text.Json;
 using System;
@@ -15,7 +12,6 @@ using System.Text.Json.Serialization;
 using System.Threading.Tasks;
 using System.Xml;
 using System.Xml.Serialization;
-using System.Xml.Serialization.Sep2030_5;
 
 namespace Torrinix.Actors.Devices.Selmelix.Components;
 
@@ -51,7 +47,7 @@ public sealed record SelmelixTelemetry : ISelmelixTelemetry, IGraphSerializable,
     /// </summary>
     internal SelmelixTelemetry(JsonElement json)
     {
-        ActiveControls = ActiveControlTelemetryJsonSerializer.TryGetActiveControlTelemetryArray(json, "activeControls");
+        ActiveControls = Controls.ActiveControlTelemetryJsonSerializer.TryGetActiveControlTelemetryArray(json, "activeControls");
         Battery = EnergyStorageSystemJsonSerializer.TryGetEnergyStorageSystemArray(json, "ess");
         Buttons = ButtonJsonSerializer.TryGetButtonArray(json, "buttons");
         ElectricVehicle = ElectricVehicleStateJsonSerializer.TryGetElectricVehicleStateArray(json, "ev");
@@ -65,7 +61,7 @@ public sealed record SelmelixTelemetry : ISelmelixTelemetry, IGraphSerializable,
     {
         // The XML readers are passed an empty prefix rather than defaultPrefix, so child elements
         // are looked up through nsmgr with no prefix applied.
-        ActiveControls = ActiveControlTelemetryXmlSerializer.TryGetActiveControlTelemetryArrayFromElement(xmlElement, "activeControls", String.Empty, nsmgr);
+        ActiveControls = Controls.ActiveControlTelemetryXmlSerializer.TryGetActiveControlTelemetryArrayFromElement(xmlElement, "activeControls", String.Empty, nsmgr);
         Battery = EnergyStorageSystemXmlSerializer.TryGetEnergyStorageSystemArrayFromElement(xmlElement, "ess", String.Empty, nsmgr);
         Buttons = ButtonXmlSerializer.TryGetButtonArrayFromElement(xmlElement, "buttons", String.Empty, nsmgr);
         ElectricVehicle = ElectricVehicleStateXmlSerializer.TryGetElectricVehicleStateArrayFromElement(xmlElement, "ev", String.Empty, nsmgr);

@@ -9,6 +9,7 @@ using System.Xml;
 using System.Xml.Serialization;
 using Torrinix.Graph;
 using Torrinix.Text.Json;
+using Torrinix.Actors.Devices.Selmelix.Components;
 
 namespace Torrinix.Actors.Devices.Selmelix.Controls;
 

@@ -85,6 +85,11 @@ public enum ControlEventStatus
     MeterValuePeriodic,
 
     /// <summary>
+    /// Represents a control event that has been created and not yet sent to the device.
+    /// </summary>
+    Created,
+
+    /// <summary>
     /// Represents a control event that as rejected for some reason.
     /// </summary>
     EventExpiredRejected = 254,

@@ -62,8 +62,8 @@ public sealed record Control : ControlDefinition, IControl, IEquatable<Control>
 	/// <remarks>for internal deserialization</remarks>
 	internal Control( JsonElement json ) : base( json )
 	{
-		Id = json.GetString( nameof( Id ).ToCamelCase() );
-		IsDefault = json.TryGetBoolean( nameof( IsDefault ).ToCamelCase() );
+		Id = json.GetString( JsonNamingPolicy.CamelCase.ConvertName( nameof( Id ) ) );
+		IsDefault = json.TryGetBoolean( JsonNamingPolicy.CamelCase.ConvertName( nameof( IsDefault ) ) );
 	}
 
 	/// <summary>
@@ -84,8 +84,8 @@ public sealed record Control : ControlDefinition, IControl, IEquatable<Control>
 		// ControlDefinition ones; this method writes only properties, so the caller must open and
 		// close the enclosing JSON object.
 		base.ToJson( writer );
-		writer.WriteString( nameof( Id ).ToCamelCase(), Id );
-		writer.SafeWriteBoolean( nameof( IsDefault ).ToCamelCase(), IsDefault );
+		writer.WriteString( JsonNamingPolicy.CamelCase.ConvertName( nameof( Id ) ), Id );
+		writer.SafeWriteBoolean( JsonNamingPolicy.CamelCase.ConvertName( nameof( IsDefault ) ), IsDefault );
 	}
 
 	/// <inheritdoc />

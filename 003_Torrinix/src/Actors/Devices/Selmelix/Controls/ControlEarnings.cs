@@ -108,8 +108,8 @@ public sealed record ControlEarnings : IControlEarnings
 	public async ValueTask WriteXmlElementsAsync(XmlWriter writer)
 	{
 		// Child elements take the parent's namespace. Their order sets the order in the output.
-		await writer.SafeWriteStringToElementAsync(elementName: "finalCost", prefix: default, ns: default, value: FinalCost).ConfigureAwait(false);
-		await writer.SafeWriteStringToElementAsync(elementName: "priceDescription", prefix: default, ns: default, value: PriceDescription).ConfigureAwait(false);
-		await writer.SafeWriteStringToElementAsync(elementName: "runningCost", prefix: default, ns: default, value: RunningCost).ConfigureAwait(false);
+		await writer.SafeWriteStringToElementAsync("finalCost", default, default, FinalCost).ConfigureAwait(false);
+		await writer.SafeWriteStringToElementAsync("priceDescription", default, default, PriceDescription).ConfigureAwait(false);
+		await writer.SafeWriteStringToElementAsync("runningCost", default, default, RunningCost).ConfigureAwait(false);
 	}
 }

@@ -3,7 +3,6 @@ using System.Text.Json;
 using System.Collections.Generic;
 
 using System.Runtime.CompilerServices;
-using Torrinix.Extensions;
 using Torrinix.Text.Json;
 
 namespace Torrinix.Actors.Devices.Selmelix.Controls

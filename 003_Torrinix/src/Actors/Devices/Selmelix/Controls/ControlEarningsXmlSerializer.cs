@@ -4,7 +4,6 @@ using System.Text.Json;
 using System.Collections.Generic;
 
 using System.Runtime.CompilerServices;
-using Torrinix.Extensions;
 using System.ComponentModel.DataAnnotations;
 using System.Text.Json.Serialization;
 

@@ -115,9 +115,9 @@ public sealed record CurveValue : ICurveValue
 		// Child elements are written with the default prefix and namespace, so they inherit the
 		// namespace of the enclosing CurveValue element. Their order here (excitation, xValue,
 		// yValue) sets the order in the output.
-		await writer.SafeWriteBooleanToElementAsync(elementName: "excitation", prefix: default, ns: default, value: Excitation).ConfigureAwait(false);
-		await writer.WriteInt32ToElementAsync(elementName: "xValue", prefix: default, ns: default, value: XValue).ConfigureAwait(false);
-		await writer.WriteInt32ToElementAsync(elementName: "yValue", prefix: default, ns: default, value: YValue).ConfigureAwait(false);
+		await writer.SafeWriteBooleanToElementAsync("excitation", default, default, Excitation).ConfigureAwait(false);
+		await writer.WriteInt32ToElementAsync("xValue", default, default, XValue).ConfigureAwait(false);
+		await writer.WriteInt32ToElementAsync("yValue", default, default, YValue).ConfigureAwait(false);
 	}
 }
 
@@ -181,8 +181,8 @@ public static class CurveValueXmlSerializer
 		return new CurveValue(xmlElement,
 			defaultPrefix ?? "ns",
 			nsmgr ?? XmlSerializationExtensions.DefaultNamespaceManager(xmlElement,
-				prefix: "ns",
-				ns: "urn:ieee:std:2030.5:ns"));
+				"ns",
+				"urn:ieee:std:2030.5:ns"));
 	}
 
 	[MethodImpl(MethodImplOptions.AggressiveInlining)]
@@ -192,8 +192,8 @@ public static class CurveValueXmlSerializer
 		return xmlElement.GetObjectFromElement(propertyName,
 			defaultPrefix ?? "ns",
 			nsmgr ?? XmlSerializationExtensions.DefaultNamespaceManager(xmlElement,
-				prefix: "ns",
-				ns: "urn:ieee:std:2030.5:ns"),
+				"ns",
+				"urn:ieee:std:2030.5:ns"),
 			GetCurveValueFromElement);
 	}
 
@@ -204,8 +204,8 @@ public static class CurveValueXmlSerializer
 		return xmlElement.TryGetObjectFromElement(propertyName,
 			defaultPrefix ?? "ns",
 			nsmgr ?? XmlSerializationExtensions.DefaultNamespaceManager(xmlElement,
-				prefix: "ns",
-				ns: "urn:ieee:std:2030.5:ns"),
+				"ns",
+				"urn:ieee:std:2030.5:ns"),
 			GetCurveValueFromElement);
 	}
 
@@ -216,8 +216,8 @@ public static class CurveValueXmlSerializer
 		return xmlElement.GetObjectArrayFromElement(propertyName,
 			defaultPrefix ?? "ns",
 			nsmgr ?? XmlSerializationExtensions.DefaultNamespaceManager(xmlElement,
-				prefix: "ns",
-				ns: "urn:ieee:std:2030.5:ns"),
+				"ns",
+				"urn:ieee:std:2030.5:ns"),
 			GetCurveValueFromElement);
 	}
 
@@ -228,8 +228,8 @@ public static class CurveValueXmlSerializer
 		return xmlElement.TryGetObjectArrayFromElement(propertyName,
 			defaultPrefix ?? "ns",
 			nsmgr ?? XmlSerializationExtensions.DefaultNamespaceManager(xmlElement,
-				prefix: "ns",
-				ns: "urn:ieee:std:2030.5:ns"),
+				"ns",
+				"urn:ieee:std:2030.5:ns"),
 			GetCurveValueFromElement);
 	}
 }

@@ -24,8 +24,8 @@ public static class CurveXmlSerializer
 		XmlNamespaceManager? nsmgr = default)
 		=> new(
 			xmlElement,
-			defaultPrefix: defaultPrefix ?? ns.Namespaces.Prefix,
-			nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(ns.Namespaces.Prefix, ns.Namespaces.Iee2051)
+			defaultPrefix: defaultPrefix ?? "ns",
+			nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns")
 		);
 
 	/// <summary>
@@ -37,8 +37,8 @@ public static class CurveXmlSerializer
 		string? defaultPrefix = default,
 		XmlNamespaceManager? nsmgr = default)
 		=> xmlElement.GetObjectFromElement(propertyName,
-			defaultPrefix: defaultPrefix ?? ns.Namespaces.Prefix,
-			nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(ns.Namespaces.Prefix, ns.Namespaces.Iee2051),
+			defaultPrefix: defaultPrefix ?? "ns",
+			nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"),
 			GetCurveFromElement
 		);
 
@@ -51,8 +51,8 @@ public static class CurveXmlSerializer
 		string? defaultPrefix = default,
 		XmlNamespaceManager? nsmgr = default)
 		=> xmlElement.TryGetObjectFromElement(propertyName,
-			defaultPrefix: defaultPrefix ?? ns.Namespaces.Prefix,
-			nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(ns.Namespaces.Prefix, ns.Namespaces.Iee2051),
+			defaultPrefix: defaultPrefix ?? "ns",
+			nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"),
 			GetCurveFromElement
 		);
 
@@ -65,8 +65,8 @@ public static class CurveXmlSerializer
 		string? defaultPrefix = default,
 		XmlNamespaceManager? nsmgr = default)
 		=> xmlElement.GetObjectArrayFromElement(propertyName,
-			defaultPrefix: defaultPrefix ?? ns.Namespaces.Prefix,
-			nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(ns.Namespaces.Prefix, ns.Namespaces.Iee2051),
+			defaultPrefix: defaultPrefix ?? "ns",
+			nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"),
 			GetCurveFromElement
 		);
 
@@ -79,8 +79,8 @@ public static class CurveXmlSerializer
 		string? defaultPrefix = default,
 		XmlNamespaceManager? nsmgr = default)
 		=> xmlElement.TryGetObjectArrayFromElement(propertyName,
-			defaultPrefix: defaultPrefix ?? ns.Namespaces.Prefix,
-			nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(ns.Namespaces.Prefix, ns.Namespaces.Iee2051),
+			defaultPrefix: defaultPrefix ?? "ns",
+			nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"),
 			GetCurveFromElement
 		);
 }

@@ -63,8 +63,8 @@ public sealed record Interval : IInterval, IEquatable<Interval>
 	{
 		// Both fields are required: GetInt32 and GetInt64 read named properties, and there are no
 		// Try variants here, unlike IsDefault on Control.
-		Duration = json.GetInt32( nameof( Duration ).ToCamelCase() );
-		Start = json.GetInt64( nameof( Start ).ToCamelCase() );
+		Duration = json.GetInt32( JsonNamingPolicy.CamelCase.ConvertName( nameof( Duration ) ) );
+		Start = json.GetInt64( JsonNamingPolicy.CamelCase.ConvertName( nameof( Start ) ) );
 	}
 
 	/// <summary>
@@ -85,8 +85,8 @@ public sealed record Interval : IInterval, IEquatable<Interval>
 	{
 		// Only properties are written here; the caller supplies the enclosing object, just as with
 		// Control.ToJson.
-		writer.WriteInt32( nameof( Duration ).ToCamelCase(), Duration );
-		writer.WriteInt64( nameof( Start ).ToCamelCase(), Start );
+		writer.WriteInt32( JsonNamingPolicy.CamelCase.ConvertName( nameof( Duration ) ), Duration );
+		writer.WriteInt64( JsonNamingPolicy.CamelCase.ConvertName( nameof( Start ) ), Start );
 	}
 
 	/// <inheritdoc />

@@ -9,10 +9,9 @@ using System.Threading.Tasks;
 using System.Xml;
 using System.Xml.Schema;
 using System.Xml.Serialization;
-using Torrinix.Enumerables;
 using Torrinix.Graph.Edges;
 using Torrinix.Text.Json;
-using Torrinix.Xml;
+using Torrinix.Actors.HesApplications.Edges;
 
 namespace Torrinix.Actors.Devices.Selmelix.Edges;
 

@@ -4,7 +4,6 @@ using Torrinix.Graph;
 using Torrinix.Graph.Edges;
 using Torrinix.Actors.Devices.Selmelix.Protocol.OCPP;
 using Torrinix.CodeGeneration;
-using Torrinix.Graph.Query;
 
 namespace Torrinix.Actors.Devices.Selmelix.Edges;
 

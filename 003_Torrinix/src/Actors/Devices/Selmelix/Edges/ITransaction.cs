@@ -1,10 +1,8 @@
 using System.Text.Json.Serialization;
 using Microsoft.Extensions.Logging;
 using Torrinix.Graph;
-using Torrinix.Graph.Commands;
 using Torrinix.Graph.Edges;
 using Torrinix.Graph.Extensions;
-using Torrinix.Graph.QueryOperations;
 using Torrinix.Graph.Vertices;
 using Torrinix.Actors.Devices.Selmelix.Protocol.OCPP;
 using Torrinix.CodeGeneration;

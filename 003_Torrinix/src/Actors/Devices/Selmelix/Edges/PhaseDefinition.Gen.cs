@@ -77,7 +77,7 @@ namespace Torrinix.Actors.Devices.Selmelix.Edges
         	this.StartSoC = global::Torrinix.Text.Json.JsonElementExtensions.TryGetDecimal(json, "s_soc");
         	this.StoppedReason = global::Torrinix.Actors.Devices.Selmelix.Protocol.OCPP.StoppedReasonJsonSerializer.TryGetStoppedReason(json, "stoppedReason");
         	this.TriggerReason = global::Torrinix.Actors.Devices.Selmelix.Protocol.OCPP.TriggerReasonJsonSerializer.TryGetTriggerReason(json, "triggerReason");
-        	this.TriggerSource = global::Torrinix.Actors.Devices.Selmelix.Edges.TriggerSourceJsonSerializer.TryGetTriggerSource(json, "triggerSource");
+        	this.TriggerSource = global::Torrinix.Actors.Devices.Selmelix.TriggerSourceJsonSerializer.TryGetTriggerSource(json, "triggerSource");
         }
 
         /// <summary>
@@ -99,7 +99,7 @@ namespace Torrinix.Actors.Devices.Selmelix.Edges
         	this.StartSoC = global::System.Xml.Serialization.XmlElementExtensions.TryGetDecimalFromElement(xmlElement, "s_soc", defaultPrefix, nsmgr);
         	this.StoppedReason = global::Torrinix.Actors.Devices.Selmelix.Protocol.OCPP.StoppedReasonXmlSerializer.TryGetStoppedReasonFromElement(xmlElement, "stoppedReason", "", nsmgr);
         	this.TriggerReason = global::Torrinix.Actors.Devices.Selmelix.Protocol.OCPP.TriggerReasonXmlSerializer.TryGetTriggerReasonFromElement(xmlElement, "triggerReason", "", nsmgr);
-        	this.TriggerSource = global::Torrinix.Actors.Devices.Selmelix.Edges.TriggerSourceXmlSerializer.TryGetTriggerSourceFromElement(xmlElement, "triggerSource", "", nsmgr);
+        	this.TriggerSource = global::Torrinix.Actors.Devices.Selmelix.TriggerSourceXmlSerializer.TryGetTriggerSourceFromElement(xmlElement, "triggerSource", "", nsmgr);
         }
 
         /// <summary>
@@ -120,7 +120,7 @@ namespace Torrinix.Actors.Devices.Selmelix.Edges
         	global::Torrinix.Text.Json.JsonElementExtensions.WriteInt64(writer, "start", this.StartDate);
         	global::Torrinix.Text.Json.JsonElementExtensions.SafeWriteStringEnum(writer, "stoppedReason", this.StoppedReason);
         	global::Torrinix.Text.Json.JsonElementExtensions.SafeWriteStringEnum(writer, "triggerReason", this.TriggerReason);
-        	global::Torrinix.Text.Json.JsonElementExtensions.SafeWriteObject<global::Torrinix.Actors.Devices.Selmelix.Edges.ITriggerSource>(writer, "triggerSource", this.TriggerSource);
+        	global::Torrinix.Text.Json.JsonElementExtensions.SafeWriteObject<global::Torrinix.Actors.Devices.Selmelix.ITriggerSource>(writer, "triggerSource", this.TriggerSource);
         }
 
         /// <summary>
@@ -158,7 +158,7 @@ namespace Torrinix.Actors.Devices.Selmelix.Edges
         	await global::System.Xml.Serialization.AsyncXmlElementExtensions.WriteInt64ToElementAsync(writer, "start", null, null, this.StartDate).ConfigureAwait(false);
         	await global::System.Xml.Serialization.AsyncXmlElementExtensions.SafeWriteStringEnumToElementAsync(writer, "stoppedReason", null, null, this.StoppedReason).ConfigureAwait(false);
         	await global::System.Xml.Serialization.AsyncXmlElementExtensions.SafeWriteStringEnumToElementAsync(writer, "triggerReason", null, null, this.TriggerReason).ConfigureAwait(false);
-        	await global::System.Xml.Serialization.AsyncXmlElementExtensions.SafeWriteObjectToElementAsync<global::Torrinix.Actors.Devices.Selmelix.Edges.ITriggerSource>(writer, "triggerSource", null, null, this.TriggerSource).ConfigureAwait(false);
+        	await global::System.Xml.Serialization.AsyncXmlElementExtensions.SafeWriteObjectToElementAsync<global::Torrinix.Actors.Devices.Selmelix.ITriggerSource>(writer, "triggerSource", null, null, this.TriggerSource).ConfigureAwait(false);
         }
 
 		[global::System.Text.Json.Serialization.JsonPropertyName("chargingState")]
@@ -234,7 +234,7 @@ namespace Torrinix.Actors.Devices.Selmelix.Edges
 		/// </remarks>
 		[global::System.Text.Json.Serialization.JsonPropertyName("triggerSource")]
 		[XmlElement(ElementName = "triggerSource")]
-		public global::Torrinix.Actors.Devices.Selmelix.Edges.ITriggerSource? TriggerSource { get => this.triggerSource; init => this.triggerSource = value; }
+		public global::Torrinix.Actors.Devices.Selmelix.ITriggerSource? TriggerSource { get => this.triggerSource; init => this.triggerSource = value; }
 
         /// <summary>
         /// Scalars are compared through tuples with the structural comparer; the meter value list
@@ -368,7 +368,7 @@ namespace Torrinix.Actors.Devices.Selmelix.Edges
 		private readonly long startDate;
 		private readonly global::System.Nullable<global::Torrinix.Actors.Devices.Selmelix.Protocol.OCPP.StoppedReason> stoppedReason;
 		private readonly global::System.Nullable<global::Torrinix.Actors.Devices.Selmelix.Protocol.OCPP.TriggerReason> triggerReason;
-		private readonly global::Torrinix.Actors.Devices.Selmelix.Edges.ITriggerSource? triggerSource;
+		private readonly global::Torrinix.Actors.Devices.Selmelix.ITriggerSource? triggerSource;
 
         /// <summary>
         /// Kept private to match the record pattern; the record is sealed, so it only ever returns

@@ -6,8 +6,6 @@ using System.Text.Json.Serialization;
 using System.Xml;
 using System.Xml.Schema;
 using System.Xml.Serialization;
-using Torrinix.Enumerables;
-using Torrinix.Xml;
 
 namespace Torrinix.Actors.Devices.Selmelix.Edges;
 

@@ -1,8 +1,6 @@
 using Torrinix.Actors.Configuration;
-using Torrinix.Actors.Devices.Andlight.NestThermostat;
 using Torrinix.Actors.HesApplications;
 using Torrinix.Actors.HesApplications.Configurations;
-using static Torrinix.Actors.Devices.Selmelix.SelmelixOperationMode;
 
 namespace Torrinix.Actors.Devices.Selmelix.Extensions;
 
@@ -14,7 +12,7 @@ public static class SelmelixDeviceApplicationExtension
         // and is a DER flexibility app; the method never returns false.
         Guard.Throw.ArgumentNullException(appHesInstallation == null, $"Installation {appHesInstallation?.Id} not found.");
         Guard.Throw.ArgumentException(appHesInstallation.Status != ApplicationStatus.Installed, $"Cannot enrolled a not installed version {appHesInstallation.VersionId}.");
-        Guard.Throw.ArgumentException(appHesInstallation.Configuration.Definition?.Type != HesApplicationType.DerFlexibilityApp, $"Application type {appHesInstallation.Configuration.Definition?.Type} cannot be enrolled.");
+        Guard.Throw.ArgumentException(appHesInstallation.Configuration.Definition?.Type != HesApplicationType.DerFlexibility, $"Application type {appHesInstallation.Configuration.Definition?.Type} cannot be enrolled.");
         return true;
     }
 

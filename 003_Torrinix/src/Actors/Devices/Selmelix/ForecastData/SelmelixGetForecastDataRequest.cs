@@ -8,8 +8,6 @@ using System.Xml;
 using System.Xml.Serialization;
 using Torrinix.Graph;
 using Torrinix.Text.Json;
-using Torrinix.Xml;
-using Torrinix.Xml.Serialization;
 
 namespace Torrinix.Actors.Devices.Selmelix.ForecastData
 {
@@ -104,7 +102,7 @@ namespace Torrinix.Actors.Devices.Selmelix.ForecastData
         {
             // The child element takes no prefix or namespace of its own and so inherits the
             // namespace of the enclosing element.
-            await writer.SafeWriteStringToElementAsync("type", prefix: default, ns: default, Type).ConfigureAwait(false);
+            await writer.SafeWriteStringToElementAsync("type", default, default, Type).ConfigureAwait(false);
         }
 
         /// <summary>

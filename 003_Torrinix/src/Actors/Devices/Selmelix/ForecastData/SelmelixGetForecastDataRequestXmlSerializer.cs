@@ -3,8 +3,6 @@ using System.Runtime.CompilerServices;
 using System.Text.Json;
 using System.Xml;
 using Torrinix.Text.Json;
-using Torrinix.Xml;
-using Torrinix.Xml.Serialization;
 
 namespace Torrinix.Actors.Devices.Selmelix.ForecastData
 {

@@ -2,14 +2,8 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Text.Json;
-using Torrinix.Actors.Conservation.Apps.OperationModes;
-using Torrinix.Actors.Devices.Andlight.NestThermostat;
-using Torrinix.Actors.Devices.Selmelix.Goals;
-using Torrinix.Actors.Devices.Selmelix.OperationModeEvents;
 using Torrinix.Actors.HesApplications.Configurations;
 using Torrinix.Text.Json;
-using Torrinix.Xml;
-using Torrinix.Xml.Serialization;
 
 namespace Torrinix.Actors.Devices.Selmelix.HistoricalData
 {

@@ -9,8 +9,9 @@ using System.Xml;
 using System.Xml.Serialization;
 using Torrinix.Graph;
 using Torrinix.Text.Json;
+using Torrinix.Actors.Devices.Selmelix.Protocol.OCPP;
 
-namespace Torrinix.Actors.Devices.Selmelix.Protocol
+namespace Torrinix.Actors.Devices.Selmelix.Protocol.OCPP
 {
 	/// <summary>
 	/// One energy-saving reading over the span from StartDate to EndDate. The same member names are

@@ -3,7 +3,7 @@ using System.Runtime.CompilerServices;
 using System.Text.Json;
 using Torrinix.Text.Json;
 
-namespace Torrinix.Actors.Devices.Selmelix.Protocol
+namespace Torrinix.Actors.Devices.Selmelix.Protocol.OCPP
 {
 	/// <summary>
 	/// Extension methods that read EnergySavingDataPoint objects from JSON, all through the

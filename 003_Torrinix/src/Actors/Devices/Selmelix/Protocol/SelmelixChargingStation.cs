@@ -101,11 +101,11 @@ public sealed record SelmelixChargingStation : ISelmelixChargingStation, IGraphS
 	/// </summary>
 	public async ValueTask WriteXmlElementsAsync(XmlWriter writer)
 	{
-		await writer.SafeWriteStringToElementAsync("firmwareVersion", defaultPrefix: null, nsmgr: null, FirmwareVersion).ConfigureAwait(false);
-		await writer.SafeWriteObjectArrayToElementAsync("firmwareVersions", defaultPrefix: null, nsmgr: null, FirmwareVersions).ConfigureAwait(false);
-		await writer.WriteStringToElementAsync("model", defaultPrefix: null, nsmgr: null, Model).ConfigureAwait(false);
-		await writer.SafeWriteStringToElementAsync("serialNumber", defaultPrefix: null, nsmgr: null, SerialNumber).ConfigureAwait(false);
-		await writer.WriteStringToElementAsync("vendorName", defaultPrefix: null, nsmgr: null, VendorName).ConfigureAwait(false);
+		await writer.SafeWriteStringToElementAsync("firmwareVersion", null, null, FirmwareVersion).ConfigureAwait(false);
+		await writer.SafeWriteObjectArrayToElementAsync("firmwareVersions", null, null, FirmwareVersions).ConfigureAwait(false);
+		await writer.WriteStringToElementAsync("model", null, null, Model).ConfigureAwait(false);
+		await writer.SafeWriteStringToElementAsync("serialNumber", null, null, SerialNumber).ConfigureAwait(false);
+		await writer.WriteStringToElementAsync("vendorName", null, null, VendorName).ConfigureAwait(false);
 	}
 
 	[JsonPropertyName("firmwareVersion")]

@@ -3,10 +3,7 @@ using System.Text.Json;
 using System.Xml;
 using System.Xml.Serialization;
 using Torrinix.Graph;
-using Torrinix.Integration.Ieee2030_5.Protocol.Base;
-using Torrinix.Integration.Ieee2030_5.Protocol.Pricing.Base;
 using Torrinix.Text.Json;
-using Torrinix.Xml.Serialization;
 
 namespace Torrinix.Actors.Devices.Selmelix.Protocol;
 
@@ -31,26 +28,26 @@ public static class SelmelixStartTransactionRequestXmlSerializer
 	/// </summary>
 	[MethodImpl(MethodImplOptions.AggressiveInlining)]
 	public static SelmelixStartTransactionRequest GetSelmelixStartTransactionRequestFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix = null, XmlNamespaceManager nsmgr = null) =>
-		xmlElement.GetObjectFromElement<SelmelixStartTransactionRequest>(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), allocate: GetSelmelixStartTransactionRequestFromElement);
+		xmlElement.GetObjectFromElement<SelmelixStartTransactionRequest>(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetSelmelixStartTransactionRequestFromElement);
 	
 	/// <summary>
 	/// Try convert a child <see cref="XmlElement"/> containing <see cref="SelmelixStartTransactionRequest"/> at <paramref name="propertyName"/>
 	/// </summary>
 	[MethodImpl(MethodImplOptions.AggressiveInlining)]
 	public static SelmelixStartTransactionRequest TryGetSelmelixStartTransactionRequestFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix = null, XmlNamespaceManager nsmgr = null) =>
-		xmlElement.TryGetObjectFromElement<SelmelixStartTransactionRequest>(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), allocate: GetSelmelixStartTransactionRequestFromElement);
+		xmlElement.TryGetObjectFromElement<SelmelixStartTransactionRequest>(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetSelmelixStartTransactionRequestFromElement);
 	
 	/// <summary>
 	/// Try convert all child <see cref="XmlElement"/> containing <see cref="SelmelixStartTransactionRequest"/> at <paramref name="propertyName"/>
 	/// </summary>
 	[MethodImpl(MethodImplOptions.AggressiveInlining)]
 	public static IReadOnlyList<SelmelixStartTransactionRequest> GetSelmelixStartTransactionRequestArrayFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix = null, XmlNamespaceManager nsmgr = null) =>
-		xmlElement.GetObjectArrayFromElement<SelmelixStartTransactionRequest>(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), allocate: GetSelmelixStartTransactionRequestFromElement);
+		xmlElement.GetObjectArrayFromElement<SelmelixStartTransactionRequest>(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetSelmelixStartTransactionRequestFromElement);
 	
 	/// <summary>
 	/// Try convert all child <see cref="XmlElement"/> containing <see cref="SelmelixStartTransactionRequest"/> at <paramref name="propertyName"/>
 	/// </summary>
 	[MethodImpl(MethodImplOptions.AggressiveInlining)]
 	public static IReadOnlyList<SelmelixStartTransactionRequest> TryGetSelmelixStartTransactionRequestArrayFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix = null, XmlNamespaceManager nsmgr = null) =>
-		xmlElement.TryGetObjectArrayFromElement<SelmelixStartTransactionRequest>(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), allocate: GetSelmelixStartTransactionRequestFromElement);
+		xmlElement.TryGetObjectArrayFromElement<SelmelixStartTransactionRequest>(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetSelmelixStartTransactionRequestFromElement);
 }

@@ -12,7 +12,6 @@ namespace Torrinix.Actors.Devices.Selmelix.Protocol
     using System.Xml.Serialization;
     using System.Text.Json;
     using System.Text.Json.Serialization;
-    using Torrinix.Environments;
     using Torrinix.Graph;
     using Torrinix.Text.Json;
     

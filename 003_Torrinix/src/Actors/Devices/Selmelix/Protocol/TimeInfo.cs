@@ -5,10 +5,7 @@ using System.Text.Json.Serialization;
 using System.Xml;
 using System.Xml.Serialization;
 using Torrinix.Graph;
-using Torrinix.Integration.Ieee2030_5.Protocol.Base;
-using Torrinix.Integration.Ieee2030_5.Protocol.Common.v110;
 using Torrinix.Text.Json;
-using Torrinix.Xml.Serialization;
 
 namespace Torrinix.Actors.Devices.Selmelix.Protocol;
 
@@ -24,7 +21,7 @@ namespace Torrinix.Actors.Devices.Selmelix.Protocol;
 /// diff, dstEndTime, dstStartTime and offset. Renaming a key in one place without the others breaks
 /// round trips in that format.
 /// </summary>
-[XmlType(TypeName = "TimeInfo", Namespace = global::Torrinix.Integration.Ieee2030_5.Types.Constants.NamespaceString)]
+[XmlType(TypeName = "TimeInfo", Namespace = "urn:ieee:std:2030.5:ns")]
 public sealed record TimeInfo : ITimeInfo, global::Torrinix.Graph.IGraphSerializable
 {
 
@@ -90,7 +87,7 @@ public sealed record TimeInfo : ITimeInfo, global::Torrinix.Graph.IGraphSerializ
     {
 		// Only the outer element carries the namespace. The children below are written with a null
 		// prefix and namespace.
-		await writer.WriteStartElementAsync(null, "TimeInfo", global::Torrinix.Integration.Ieee2030_5.Types.Constants.NamespaceString).ConfigureAwait(false);
+		await writer.WriteStartElementAsync(null, "TimeInfo", "urn:ieee:std:2030.5:ns").ConfigureAwait(false);
 		await WriteXmlAttributesAsync(writer).ConfigureAwait(false);
 		await WriteXmlElementsAsync(writer).ConfigureAwait(false);
 		await writer.WriteEndElementAsync().ConfigureAwait(false);
@@ -108,10 +105,10 @@ public sealed record TimeInfo : ITimeInfo, global::Torrinix.Graph.IGraphSerializ
 	public async ValueTask WriteXmlElementsAsync(XmlWriter writer)
 	{
 		// Elements are written in the same order the readers and the JSON writer use.
-		await writer.WriteInt32ToElementAsync("diff", prefix: null, ns: null, value: DifferenceSeconds).ConfigureAwait(false);
-		await writer.WriteInt64ToElementAsync("dstEndTime", prefix: null, ns: null, value: DstEndTime).ConfigureAwait(false);
-		await writer.WriteInt64ToElementAsync("dstStartTime", prefix: null, ns: null, value: DstStartTime).ConfigureAwait(false);
-		await writer.WriteInt32ToElementAsync("offset", prefix: null, ns: null, value: Offset).ConfigureAwait(false);
+		await writer.WriteInt32ToElementAsync("diff", null, null, DifferenceSeconds).ConfigureAwait(false);
+		await writer.WriteInt64ToElementAsync("dstEndTime", null, null, DstEndTime).ConfigureAwait(false);
+		await writer.WriteInt64ToElementAsync("dstStartTime", null, null, DstStartTime).ConfigureAwait(false);
+		await writer.WriteInt32ToElementAsync("offset", null, null, Offset).ConfigureAwait(false);
 	}
 
 	/// <summary>
@@ -270,26 +267,26 @@ public static class TimeInfoXmlSerializer
 	/// </summary>
 	[MethodImpl(MethodImplOptions.AggressiveInlining)]
 	public static TimeInfo GetTimeInfoFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix = null, XmlNamespaceManager nsmgr = null) =>
-		xmlElement.GetObjectFromElement<TimeInfo>(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), allocate: GetTimeInfoFromElement);
+		xmlElement.GetObjectFromElement<TimeInfo>(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetTimeInfoFromElement);
 	
 	/// <summary>
 	/// Try convert a child <see cref="XmlElement"/> containing <see cref="TimeInfo"/> at <paramref name="propertyName"/>
 	/// </summary>
 	[MethodImpl(MethodImplOptions.AggressiveInlining)]
 	public static TimeInfo TryGetTimeInfoFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix = null, XmlNamespaceManager nsmgr = null) =>
-		xmlElement.TryGetObjectFromElement<TimeInfo>(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), allocate: GetTimeInfoFromElement);
+		xmlElement.TryGetObjectFromElement<TimeInfo>(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetTimeInfoFromElement);
 	
 	/// <summary>
 	/// Try convert all child <see cref="XmlElement"/> containing <see cref="TimeInfo"/> at <paramref name="propertyName"/>
 	/// </summary>
 	[MethodImpl(MethodImplOptions.AggressiveInlining)]
 	public static IReadOnlyList<TimeInfo> GetTimeInfoArrayFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix = null, XmlNamespaceManager nsmgr = null) =>
-		xmlElement.GetObjectArrayFromElement<TimeInfo>(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), allocate: GetTimeInfoFromElement);
+		xmlElement.GetObjectArrayFromElement<TimeInfo>(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetTimeInfoFromElement);
 	
 	/// <summary>
 	/// Try convert all child <see cref="XmlElement"/> containing <see cref="TimeInfo"/> at <paramref name="propertyName"/>
 	/// </summary>
 	[MethodImpl(MethodImplOptions.AggressiveInlining)]
 	public static IReadOnlyList<TimeInfo> TryGetTimeInfoArrayFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix = null, XmlNamespaceManager nsmgr = null) =>
-		xmlElement.TryGetObjectArrayFromElement<TimeInfo>(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), allocate: GetTimeInfoFromElement);
+		xmlElement.TryGetObjectArrayFromElement<TimeInfo>(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetTimeInfoFromElement);
 }

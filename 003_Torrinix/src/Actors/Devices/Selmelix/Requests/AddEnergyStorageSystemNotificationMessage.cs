@@ -1,8 +1,6 @@
 using Torrinix.Actors.Devices.EnergyStorageSystem;
 using Torrinix.Messaging;
 using Torrinix.Text.Json;
-using Torrinix.Xml;
-using Torrinix.Xml.Serialization;
 using System;
 using System.Text;
 using System.Text.Json;

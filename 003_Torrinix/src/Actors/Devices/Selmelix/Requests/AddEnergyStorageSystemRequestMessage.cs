@@ -3,8 +3,6 @@
 using Torrinix.Actors.Devices.EnergyStorageSystem;
 using Torrinix.Messaging;
 using Torrinix.Text.Json;
-using Torrinix.Xml;
-using Torrinix.Xml.Serialization;
 using System;
 using System.Runtime.CompilerServices;
 using System.Text;

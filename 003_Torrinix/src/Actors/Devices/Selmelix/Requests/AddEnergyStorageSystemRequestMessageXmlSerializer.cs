@@ -1,5 +1,3 @@
-using Torrinix.Xml;
-using Torrinix.Xml.Serialization;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Xml;

@@ -18,7 +18,7 @@ public static class AddHesAppInstallationNotificationMessageXmlSerializer
 	/// </summary>
 	[MethodImpl(MethodImplOptions.AggressiveInlining)]
 	public static AddHesAppInstallationNotificationMessage GetAddHesAppInstallationNotificationMessageFromElement(this XmlElement xmlElement, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-		=> new(xmlElement, defaultPrefix ?? Constants.DefaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager());
+		=> new(xmlElement, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager());
 
 	/// <summary>
 	/// Looks up the child element named propertyName and parses it with the overload above, passing
@@ -26,26 +26,26 @@ public static class AddHesAppInstallationNotificationMessageXmlSerializer
 	/// </summary>
 	[MethodImpl(MethodImplOptions.AggressiveInlining)]
 	public static AddHesAppInstallationNotificationMessage GetAddHesAppInstallationNotificationMessageFromElement(this XmlElement xmlElement, string? propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-		=> xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? Constants.DefaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(), GetAddHesAppInstallationNotificationMessageFromElement);
+		=> xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(), GetAddHesAppInstallationNotificationMessageFromElement);
 
 	/// <summary>
 	/// Lenient variant of the child lookup for an element that may be missing.
 	/// </summary>
 	[MethodImpl(MethodImplOptions.AggressiveInlining)]
 	public static AddHesAppInstallationNotificationMessage TryGetAddHesAppInstallationNotificationMessageFromElement(this XmlElement xmlElement, string? propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-		=> xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? Constants.DefaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(), GetAddHesAppInstallationNotificationMessageFromElement);
+		=> xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(), GetAddHesAppInstallationNotificationMessageFromElement);
 
 	/// <summary>
 	/// Reads every child named propertyName as one message each.
 	/// </summary>
 	[MethodImpl(MethodImplOptions.AggressiveInlining)]
 	public static IReadOnlyList<AddHesAppInstallationNotificationMessage> GetAddHesAppInstallationNotificationMessageArrayFromElement(this XmlElement xmlElement, string? propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-		=> xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? Constants.DefaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(), GetAddHesAppInstallationNotificationMessageFromElement);
+		=> xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(), GetAddHesAppInstallationNotificationMessageFromElement);
 
 	/// <summary>
 	/// Lenient array variant for a child collection that may be missing.
 	/// </summary>
 	[MethodImpl(MethodImplOptions.AggressiveInlining)]
 	public static IReadOnlyList<AddHesAppInstallationNotificationMessage> TryGetAddHesAppInstallationNotificationMessageArrayFromElement(this XmlElement xmlElement, string? propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-		=> xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? Constants.DefaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(), GetAddHesAppInstallationNotificationMessageFromElement);
+		=> xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(), GetAddHesAppInstallationNotificationMessageFromElement);
 }

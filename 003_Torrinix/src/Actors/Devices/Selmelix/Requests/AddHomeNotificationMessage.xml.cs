@@ -21,7 +21,7 @@ public static class AddHomeNotificationMessageXmlSerializer
     , XmlNamespaceManager nsmgr = null!)
     => new(
       xmlElement
-      , defaultPrefix ?? global::Torrinix.Xml.Serialization.Constants.IeeeStd20305NamespacePrefix
+      , defaultPrefix ?? "ns"
       , nsmgr ?? xmlElement.DefaultNamespaceManager());
 
   /// <summary>
@@ -36,7 +36,7 @@ public static class AddHomeNotificationMessageXmlSerializer
     , XmlNamespaceManager nsmgr = null!)
     => xmlElement.GetObjectFromElement(
          propertyName
-         , defaultPrefix ?? global::Torrinix.Xml.Serialization.Constants.IeeeStd20305NamespacePrefix
+         , defaultPrefix ?? "ns"
          , nsmgr ?? xmlElement.DefaultNamespaceManager()
          , static (e, ns, nsmgr) => e.GetAddHomeNotificationMessageFromElement(ns, nsmgr));
 
@@ -51,7 +51,7 @@ public static class AddHomeNotificationMessageXmlSerializer
     , XmlNamespaceManager nsmgr = null!)
     => xmlElement.TryGetObjectFromElement(
          propertyName
-         , defaultPrefix ?? global::Torrinix.Xml.Serialization.Constants.IeeeStd20305NamespacePrefix
+         , defaultPrefix ?? "ns"
          , nsmgr ?? xmlElement.DefaultNamespaceManager()
          , static (e, ns, nsmgr) => e.GetAddHomeNotificationMessageFromElement(ns, nsmgr));
 
@@ -66,7 +66,7 @@ public static class AddHomeNotificationMessageXmlSerializer
     , XmlNamespaceManager nsmgr = null!)
     => xmlElement.GetObjectArrayFromElement(
          propertyName
-         , defaultPrefix ?? global::Torrinix.Xml.Serialization.Constants.IeeeStd20305NamespacePrefix
+         , defaultPrefix ?? "ns"
          , nsmgr ?? xmlElement.DefaultNamespaceManager()
          , static (e, ns, nsmgr) => e.GetAddHomeNotificationMessageFromElement(ns, nsmgr));
 
@@ -78,7 +78,7 @@ public static class AddHomeNotificationMessageXmlSerializer
     , XmlNamespaceManager nsmgr = null!)
     => xmlElement.TryGetObjectArrayFromElement(
          propertyName
-         , defaultPrefix ?? global::Torrinix.Xml.Serialization.Constants.IeeeStd20305NamespacePrefix
+         , defaultPrefix ?? "ns"
          , nsmgr ?? xmlElement.DefaultNamespaceManager()
          , static (e, ns, nsmgr) => e.GetAddHomeNotificationMessageFromElement(ns, nsmgr));
 }

@@ -1,10 +1,7 @@
 #pragma warning disable CS1591
 
 using Torrinix.Messaging;
-using Torrinix.Sunspec;
 using Torrinix.Text.Json;
-using Torrinix.Xml;
-using Torrinix.Xml.Serialization;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Text.Json;

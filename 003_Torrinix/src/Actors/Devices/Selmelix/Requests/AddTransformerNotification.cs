@@ -5,8 +5,6 @@ using System.Xml;
 using System.Xml.Serialization;
 using Torrinix.Messaging;
 using Torrinix.Text.Json;
-using Torrinix.Types;
-using Torrinix.Xml;
 
 namespace Torrinix.Actors.Devices.Selmelix.Requests;
 

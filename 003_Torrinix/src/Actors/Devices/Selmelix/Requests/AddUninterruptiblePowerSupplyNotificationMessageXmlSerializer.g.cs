@@ -1,6 +1,5 @@
 using Torrinix.Actors.Devices.HVACs;
 using Torrinix.Actors.Devices.UninterruptiblePowerSupplies;
-using Torrinix.Environments;
 using Torrinix.Messaging;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;

@@ -9,8 +9,6 @@ using System.Xml.Serialization;
 using Torrinix.Actors.Devices.Selmelix.Requests;
 using Torrinix.Messaging;
 using Torrinix.Text.Json;
-using Torrinix.Time;
-using Torrinix.Xml.Serialization;
 
 namespace Torrinix.Actors.Devices.Selmelix.Requests;
 

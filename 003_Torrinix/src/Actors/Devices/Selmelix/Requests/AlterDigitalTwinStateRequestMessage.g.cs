@@ -9,13 +9,9 @@ using System.Threading.Tasks;
 using System.Xml;
 using System.Xml.Serialization;
 using Torrinix.Actors.Devices.Selmelix.Requests;
-using Torrinix.Actors.Devices.Enumerations;
 using Torrinix.Actors.Devices.Requests;
-using Torrinix.Extensions;
 using Torrinix.Messaging;
 using Torrinix.Text.Json;
-using Torrinix.Time;
-using Torrinix.Xml.Serialization;
 
 namespace Torrinix.Actors.Devices.Selmelix.Requests;
 

@@ -6,7 +6,6 @@ using System.Threading.Tasks;
 using System.Xml;
 using System.Xml.Serialization;
 using Torrinix.Messaging;
-using Torrinix.Xml;
 
 namespace Torrinix.Actors.Devices.Selmelix.Requests;
 

@@ -7,7 +7,6 @@ using System.Xml;
 using System.Xml.Serialization;
 using Torrinix.Actors.Requests;
 using Torrinix.Messaging;
-using Torrinix.Xml;
 
 namespace Torrinix.Actors.Devices.Selmelix.Requests;
 

@@ -5,16 +5,10 @@ using System.Xml.Serialization;
 using Microsoft.Extensions.Options;
 using Torrinix;
 using Torrinix.Actors.Devices.Selmelix.Requests;
-using Torrinix.Selmelix;
-using Torrinix.Settings;
 using Torrinix.Text.Json;
-using Torrinix.Xml;
 using Torrinix.Messaging;
 using Torrinix.Graph;
-using Torrinix.Xml.Serialization;
-using Torrinix.Net.Http.Headers;
 using Torrinix.Actors;
-using Torrinix.Buffers;
 using Torrinix.Text;
 
 namespace Torrinix.Actors.Devices.Selmelix.Requests;

@@ -10,13 +10,11 @@ using System.Xml.Serialization;
 using Microsoft.Graph;
 using Torrinix.Actors.Devices.Selmelix.Requests;
 using Torrinix.Text.Json;
-using CommandResponseMessage = Torrinix.Messaging.CommandResponseMessage;
-using GroupNotificationMessageCore = Torrinix.Messaging.GroupNotificationMessageCore<Torrinix.Actors.Devices.Selmelix.Requests.IFirmwareUploadRequestMessage>;
 using IMessage = Torrinix.Messaging.IMessage;
 using IRequestMessage = Torrinix.Messaging.IRequestMessage;
 using IResponseMessage = Torrinix.Messaging.IResponseMessage;
 using NotificationMessage = Torrinix.Messaging.NotificationMessage;
-using RequestMessage = Torrinix.Messaging.RequestMessage<Torrinix.Actors.Devices.Selmelix.Requests.IFirmwareUploadRequest>;
+using RequestMessage = Torrinix.Messaging.RequestMessage<Torrinix.Actors.Devices.Selmelix.IFirmwareUploadRequest>;
 
 #nullable enable
 

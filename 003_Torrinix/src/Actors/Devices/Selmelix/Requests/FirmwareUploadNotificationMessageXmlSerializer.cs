@@ -7,7 +7,6 @@ using System.Xml;
 using System.Xml.Serialization;
 using Torrinix.Actors.Devices.Selmelix.Requests;
 using Env = System.Environment;
-using Torrinix.Xml.Serialization;
 
 namespace Torrinix.Actors.Devices.Selmelix.Requests;
 /// <summary>

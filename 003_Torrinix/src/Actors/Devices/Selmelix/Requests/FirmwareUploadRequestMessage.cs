@@ -9,16 +9,12 @@ using System.Xml;
 using System.Xml.Serialization;
 using Microsoft.Graph;
 using Torrinix.Actors.Devices.Selmelix.Requests;
-using Torrinix.Actors.Devices.Meters.Requests;
 using Torrinix.Text.Json;
-using Torrinix.Xml.Serialization;
-using GroupNotificationMessage = Torrinix.Messaging.GroupNotificationMessage;
-using IGroupNotificationMessage = Torrinix.Messaging.IGroupNotificationMessage;
 using IMessage = Torrinix.Messaging.IMessage;
 using IRequestMessage = Torrinix.Messaging.IRequestMessage;
 using IResponseMessage = Torrinix.Messaging.IResponseMessage;
 using NotificationMessage = Torrinix.Messaging.NotificationMessage;
-using RequestMessage = Torrinix.Messaging.RequestMessage<Torrinix.Actors.Devices.Selmelix.Requests.IFirmwareUploadRequest>;
+using RequestMessage = Torrinix.Messaging.RequestMessage<Torrinix.Actors.Devices.Selmelix.IFirmwareUploadRequest>;
 using RequestSource = Torrinix.Messaging.RequestSource;
 
 #nullable enable

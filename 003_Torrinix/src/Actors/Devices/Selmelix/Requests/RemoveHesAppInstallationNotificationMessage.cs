@@ -12,17 +12,14 @@ namespace Torrinix.Actors.Devices.Selmelix.Requests
     using System.Xml.Serialization;
     using System.Xml;
     using global::Torrinix;
-    using global::Torrinix.Enums;
-    using global::Torrinix.Extensions;
     using global::Torrinix.Messaging;
-    using global::Torrinix.Xml.Serialization;
 
     /// <summary>
     /// RemoveHesAppInstallationNotificationMessage message object.
     /// </summary>
     #pragma warning disable 1591
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "urn:ieee:std:2030.5:ns", TypeName = "RemoveHesAppInstallationNotificationMessage")]
-    public sealed record RemoveHesAppInstallationNotificationMessage : global::Torrinix.Messaging.NotificationMessage<global::Torrinix.Actors.Devices.Selmelix.Requests.IHesAppInstallationRequest>
+    public sealed record RemoveHesAppInstallationNotificationMessage : global::Torrinix.Messaging.NotificationMessage<global::Torrinix.Actors.Devices.Selmelix.IHesAppInstallationRequest>
     {
         /// <inheritdoc/>
         protected override Type EqualityContract => typeof(RemoveHesAppInstallationNotificationMessage);
@@ -34,14 +31,14 @@ namespace Torrinix.Actors.Devices.Selmelix.Requests
         /// <param name="response">The response object returned from the request.</param>
         /// <param name="targetActorId">The Torrinix.Actor identifier of the actor that the notification should go to.</param>
         /// <returns>A new RemoveHesAppInstallationNotificationMessage message.</returns>
-        public RemoveHesAppInstallationNotificationMessage(global::Torrinix.Actors.Devices.Selmelix.Requests.IRemoveHesAppInstallationRequestMessage request, global::Torrinix.Messaging.IResponseMessage response, System.Guid targetActorId) : base(request, ((global::Torrinix.Messaging.IRequestMessage<global::Torrinix.Actors.Devices.Selmelix.Requests.IHesAppInstallationRequest>)request).Request, response, targetActorId) { }
+        public RemoveHesAppInstallationNotificationMessage(global::Torrinix.Actors.Devices.Selmelix.Requests.IRemoveHesAppInstallationRequestMessage request, global::Torrinix.Messaging.IResponseMessage response, System.Guid targetActorId) : base(request, ((global::Torrinix.Messaging.IRequestMessage<global::Torrinix.Actors.Devices.Selmelix.IHesAppInstallationRequest>)request).Request, response, targetActorId) { }
 
         /// <summary>
         /// Rebuilds the notification from JSON, taking the request body from the "request" property
         /// and the rest of the envelope from the same element.
         /// </summary>
         internal RemoveHesAppInstallationNotificationMessage(JsonElement json)
-            : base((global::Torrinix.Actors.Devices.Selmelix.Requests.IHesAppInstallationRequest)global::Torrinix.Actors.Devices.Selmelix.Requests.HesAppInstallationRequestJsonSerializer.GetHesAppInstallationRequest(json, "request"), json)
+            : base((global::Torrinix.Actors.Devices.Selmelix.IHesAppInstallationRequest)global::Torrinix.Actors.Devices.Selmelix.HesAppInstallationRequestJsonSerializer.GetHesAppInstallationRequest(json, "request"), json)
 
         {
             
@@ -52,7 +49,7 @@ namespace Torrinix.Actors.Devices.Selmelix.Requests
         /// envelope with the caller's prefix.
         /// </summary>
         internal RemoveHesAppInstallationNotificationMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
-            : base((global::Torrinix.Actors.Devices.Selmelix.Requests.IHesAppInstallationRequest)global::Torrinix.Actors.Devices.Selmelix.Requests.HesAppInstallationRequestXmlSerializer.GetHesAppInstallationRequestFromElement(xmlElement, "request", "", nsmgr), xmlElement, defaultPrefix, nsmgr)
+            : base((global::Torrinix.Actors.Devices.Selmelix.IHesAppInstallationRequest)global::Torrinix.Actors.Devices.Selmelix.HesAppInstallationRequestXmlSerializer.GetHesAppInstallationRequestFromElement(xmlElement, "request", "", nsmgr), xmlElement, defaultPrefix, nsmgr)
         {
             
         }

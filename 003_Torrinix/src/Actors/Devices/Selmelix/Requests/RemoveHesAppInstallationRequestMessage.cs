@@ -12,17 +12,14 @@ namespace Torrinix.Actors.Devices.Selmelix.Requests
     using System.Xml.Serialization;
     using System.Xml;
     using global::Torrinix;
-    using global::Torrinix.Enums;
-    using global::Torrinix.Extensions;
     using global::Torrinix.Messaging;
-    using global::Torrinix.Xml.Serialization;
 
     /// <summary>
     /// RemoveHesAppInstallationRequestMessage message object.
     /// </summary>
     #pragma warning disable 1591
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "urn:ieee:std:2030.5:ns", TypeName = "RemoveHesAppInstallationRequestMessage")]
-    public sealed record RemoveHesAppInstallationRequestMessage : global::Torrinix.Messaging.RequestMessage<global::Torrinix.Actors.Devices.Selmelix.Requests.IHesAppInstallationRequest>, global::Torrinix.Actors.Devices.Selmelix.Requests.IRemoveHesAppInstallationRequestMessage
+    public sealed record RemoveHesAppInstallationRequestMessage : global::Torrinix.Messaging.RequestMessage<global::Torrinix.Actors.Devices.Selmelix.IHesAppInstallationRequest>, global::Torrinix.Actors.Devices.Selmelix.Requests.IRemoveHesAppInstallationRequestMessage
     {
         /// <inheritdoc/>
         protected override Type EqualityContract => typeof(RemoveHesAppInstallationRequestMessage);
@@ -35,7 +32,7 @@ namespace Torrinix.Actors.Devices.Selmelix.Requests
         /// <param name="request">The request object used for the request.</param>
         /// <param name="source">The diagnostic source of the message.</param>
         /// <returns>A new RemoveHesAppInstallationRequestMessage message.</returns>
-        public RemoveHesAppInstallationRequestMessage(global::Torrinix.Messaging.IMessage correlation, System.Guid actorId, global::Torrinix.Actors.Devices.Selmelix.Requests.IHesAppInstallationRequest request, global::Torrinix.Messaging.RequestSource? source = default) : base(correlation, actorId, request, source) { }
+        public RemoveHesAppInstallationRequestMessage(global::Torrinix.Messaging.IMessage correlation, System.Guid actorId, global::Torrinix.Actors.Devices.Selmelix.IHesAppInstallationRequest request, global::Torrinix.Messaging.RequestSource? source = default) : base(correlation, actorId, request, source) { }
 
         /// <summary>
         /// The request body comes from the "request" property and the base constructor reads the
@@ -43,7 +40,7 @@ namespace Torrinix.Actors.Devices.Selmelix.Requests
         /// IHesAppInstallationRequest as the base type expects.
         /// </summary>
         internal RemoveHesAppInstallationRequestMessage(JsonElement json)
-            : base((global::Torrinix.Actors.Devices.Selmelix.Requests.IHesAppInstallationRequest)global::Torrinix.Actors.Devices.Selmelix.Requests.HesAppInstallationRequestJsonSerializer.GetHesAppInstallationRequest(json, "request"), json)
+            : base((global::Torrinix.Actors.Devices.Selmelix.IHesAppInstallationRequest)global::Torrinix.Actors.Devices.Selmelix.HesAppInstallationRequestJsonSerializer.GetHesAppInstallationRequest(json, "request"), json)
 
         {
             
@@ -55,7 +52,7 @@ namespace Torrinix.Actors.Devices.Selmelix.Requests
         /// handling.
         /// </summary>
         internal RemoveHesAppInstallationRequestMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
-            : base((global::Torrinix.Actors.Devices.Selmelix.Requests.IHesAppInstallationRequest)global::Torrinix.Actors.Devices.Selmelix.Requests.HesAppInstallationRequestXmlSerializer.GetHesAppInstallationRequestFromElement(xmlElement, "request", "", nsmgr), xmlElement, defaultPrefix, nsmgr)
+            : base((global::Torrinix.Actors.Devices.Selmelix.IHesAppInstallationRequest)global::Torrinix.Actors.Devices.Selmelix.HesAppInstallationRequestXmlSerializer.GetHesAppInstallationRequestFromElement(xmlElement, "request", "", nsmgr), xmlElement, defaultPrefix, nsmgr)
         {
             
         }

@@ -6,8 +6,6 @@ namespace Torrinix.Actors.Devices.Selmelix.Requests
     using System.Runtime.CompilerServices;
     using System.Text.Json;
     using global::Torrinix;
-    using global::Torrinix.Enums;
-    using global::Torrinix.Extensions;
     using global::Torrinix.Messaging;
     using global::Torrinix.Text.Json;
 

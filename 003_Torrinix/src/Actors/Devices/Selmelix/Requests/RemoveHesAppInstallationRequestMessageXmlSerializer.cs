@@ -7,10 +7,7 @@ namespace Torrinix.Actors.Devices.Selmelix.Requests
     using System.Xml;
     using System.Xml.Serialization;
     using global::Torrinix;
-    using global::Torrinix.Enums;
-    using global::Torrinix.Extensions;
     using global::Torrinix.Messaging;
-    using global::Torrinix.Xml.Serialization;
 
     /// <summary>
     /// Reads RemoveHesAppInstallationRequestMessage from XML, defaulting prefix "ns" to the IEEE

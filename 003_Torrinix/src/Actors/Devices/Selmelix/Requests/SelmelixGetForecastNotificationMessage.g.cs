@@ -4,11 +4,7 @@ using System.Text.Json;
 using System.Text.Json.Serialization;
 using System.Xml;
 using System.Xml.Serialization;
-using Torrinix.Actors.Meters;
-using Torrinix.Definitions;
 using Torrinix.Text.Json;
-using Torrinix.Time;
-using Torrinix.Xml.Serialization;
 using Microsoft.Extensions.Logging;
 
 namespace Torrinix.Actors.Devices.Selmelix.Requests;

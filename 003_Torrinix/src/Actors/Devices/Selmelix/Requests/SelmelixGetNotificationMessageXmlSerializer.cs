@@ -9,7 +9,7 @@ namespace Torrinix.Actors.Devices.Selmelix.Requests;
 
 /// <summary>
 /// XML readers for SelmelixGetNotificationMessage; a null prefix or manager falls back to
-/// XmlSerializationExtensions.Ns and the element's default namespace manager.
+/// "ns" and the element's default namespace manager.
 /// </summary>
 public static class SelmelixGetNotificationMessageXmlSerializer
 {
@@ -20,7 +20,7 @@ public static class SelmelixGetNotificationMessageXmlSerializer
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static SelmelixGetNotificationMessage GetSelmelixGetNotificationMessageFromElement(this XmlElement xmlElement,
         string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null) =>
-        new(xmlElement, defaultPrefix ?? XmlSerializationExtensions.Ns,
+        new(xmlElement, defaultPrefix ?? "ns",
             nsmgr ?? xmlElement.DefaultNamespaceManager());
 
     /// <summary>
@@ -30,7 +30,7 @@ public static class SelmelixGetNotificationMessageXmlSerializer
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static SelmelixGetNotificationMessage GetSelmelixGetNotificationMessageFromElement(this XmlElement xmlElement,
         string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null) =>
-        xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? XmlSerializationExtensions.Ns,
+        xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? "ns",
                 nsmgr ?? xmlElement.DefaultNamespaceManager(),
                 GetSelmelixGetNotificationMessageFromElement);
 
@@ -40,7 +40,7 @@ public static class SelmelixGetNotificationMessageXmlSerializer
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static SelmelixGetNotificationMessage? TryGetSelmelixGetNotificationMessageFromElement(this XmlElement xmlElement,
         string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null) =>
-        xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? XmlSerializationExtensions.Ns,
+        xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? "ns",
                 nsmgr ?? xmlElement.DefaultNamespaceManager(),
                 GetSelmelixGetNotificationMessageFromElement);
 
@@ -51,14 +51,14 @@ public static class SelmelixGetNotificationMessageXmlSerializer
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<SelmelixGetNotificationMessage> GetSelmelixGetNotificationMessageArrayFromElement(
         this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null) =>
-        xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? XmlSerializationExtensions.Ns,
+        xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns",
                 nsmgr ?? xmlElement.DefaultNamespaceManager(),
                 GetSelmelixGetNotificationMessageFromElement);
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<SelmelixGetNotificationMessage>? TryGetSelmelixGetNotificationMessageArrayFromElement(
         this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null) =>
-        xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? XmlSerializationExtensions.Ns,
+        xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns",
                 nsmgr ?? xmlElement.DefaultNamespaceManager(),
                 GetSelmelixGetNotificationMessageFromElement);
 }

@@ -14,13 +14,13 @@ namespace Torrinix.Actors.Devices.Selmelix.Requests;
 public static class SelmelixGetRequestMessageXmlSerializer
 {
     /// <summary>
-    /// A null prefix becomes XmlSerializationExtensions.Ns and a null manager comes from the
+    /// A null prefix becomes "ns" and a null manager comes from the
     /// element's own document, so callers may pass neither.
     /// </summary>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static SelmelixGetRequestMessage GetSelmelixGetRequestMessageFromElement(this XmlElement xmlElement,
         string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null) =>
-        new(xmlElement, defaultPrefix ?? XmlSerializationExtensions.Ns,
+        new(xmlElement, defaultPrefix ?? "ns",
             nsmgr ?? xmlElement.DefaultNamespaceManager());
 
     /// <summary>
@@ -30,7 +30,7 @@ public static class SelmelixGetRequestMessageXmlSerializer
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static SelmelixGetRequestMessage GetSelmelixGetRequestMessageFromElement(this XmlElement xmlElement,
         string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null) =>
-        xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? XmlSerializationExtensions.Ns,
+        xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? "ns",
                 nsmgr ?? xmlElement.DefaultNamespaceManager(),
                 GetSelmelixGetRequestMessageFromElement);
 
@@ -41,7 +41,7 @@ public static class SelmelixGetRequestMessageXmlSerializer
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static SelmelixGetRequestMessage? TryGetSelmelixGetRequestMessageFromElement(this XmlElement xmlElement,
         string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null) =>
-        xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? XmlSerializationExtensions.Ns,
+        xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? "ns",
                 nsmgr ?? xmlElement.DefaultNamespaceManager(),
                 GetSelmelixGetRequestMessageFromElement);
 
@@ -51,14 +51,14 @@ public static class SelmelixGetRequestMessageXmlSerializer
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<SelmelixGetRequestMessage> GetSelmelixGetRequestMessageArrayFromElement(
         this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null) =>
-        xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? XmlSerializationExtensions.Ns,
+        xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns",
                 nsmgr ?? xmlElement.DefaultNamespaceManager(),
                 GetSelmelixGetRequestMessageFromElement);
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<SelmelixGetRequestMessage>? TryGetSelmelixGetRequestMessageArrayFromElement(
         this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null) =>
-        xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? XmlSerializationExtensions.Ns,
+        xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns",
                 nsmgr ?? xmlElement.DefaultNamespaceManager(),
                 GetSelmelixGetRequestMessageFromElement);
 }

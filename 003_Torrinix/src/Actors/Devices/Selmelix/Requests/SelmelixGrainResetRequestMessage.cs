@@ -4,12 +4,10 @@ using System.Text.Json;
 using System.Text.Json.Serialization;
 using System.Xml;
 using System.Xml.Serialization;
-using Torrinix.Actors.Exceptions;
 using Torrinix.Actors.Requests;
 using Torrinix.Graph;
 using Torrinix.Messaging;
 using Torrinix.Text.Json;
-using Torrinix.Xml.Serialization;
 
 
 namespace Torrinix.Actors.Devices.Selmelix.Requests;

@@ -11,7 +11,7 @@ namespace  Torrinix.Actors.Devices.Selmelix.Requests;
 /// XML type name and namespace must stay aligned with the element written by ToXmlAsync.
 /// </summary>
 [XmlType(TypeName = "UninstallHesAppInstallationNotificationMessage", Namespace = "urn:ieee:std:2030.5:ns")]
-public sealed record UninstallHesAppInstallationNotificationMessage : global::Torrinix.Messaging.NotificationMessage<global::Torrinix.Actors.Devices.Selmelix.Requests.IHesAppInstallationRequest>
+public sealed record UninstallHesAppInstallationNotificationMessage : global::Torrinix.Messaging.NotificationMessage<global::Torrinix.Actors.Devices.Selmelix.IHesAppInstallationRequest>
                                                                     , System.IEquatable<UninstallHesAppInstallationNotificationMessage>
 {
   #region Properties

@@ -13,7 +13,7 @@ namespace Torrinix.Actors.Devices.Selmelix.Requests;
 /// from one will not be read by the other.
 /// </summary>
 [XmlType(TypeName = "UninstallHesAppInstallationRequestMessage", Namespace = "urn:ieee:std:2030.5:ns")]
-public sealed record UninstallHesAppInstallationRequestMessage : global::Torrinix.Messaging.RequestMessage<global::Torrinix.Actors.Devices.Selmelix.Requests.IHesAppInstallationRequest>,
+public sealed record UninstallHesAppInstallationRequestMessage : global::Torrinix.Messaging.RequestMessage<global::Torrinix.Actors.Devices.Selmelix.IHesAppInstallationRequest>,
                                                                  global::Torrinix.Actors.Devices.Selmelix.Requests.IUninstallHesAppInstallationRequestMessage,
                                                                  System.IEquatable<UninstallHesAppInstallationRequestMessage>
 {
@@ -40,7 +40,7 @@ public sealed record UninstallHesAppInstallationRequestMessage : global::Torrini
   public UninstallHesAppInstallationRequestMessage(
     global::Torrinix.Messaging.IMessage                                                 correlation
     , global::System.Guid                                                             actorId
-    , global::Torrinix.Actors.Devices.Selmelix.Requests.IHesAppInstallationRequest         request
+    , global::Torrinix.Actors.Devices.Selmelix.IHesAppInstallationRequest         request
     , global::Torrinix.Messaging.RequestSource?                                         source = null)
     : base(
       correlation

@@ -17,7 +17,7 @@ public static class UninstallHesAppInstallationRequestMessageXmlSerializer
     , XmlNamespaceManager nsmgr = null!)
     => new(
       xmlElement
-      , defaultPrefix ?? global::Torrinix.Xml.Serialization.Constants.IeeeStd20305NamespacePrefix
+      , defaultPrefix ?? "ns"
       , nsmgr ?? xmlElement.DefaultNamespaceManager());
 
   /// <summary>
@@ -32,7 +32,7 @@ public static class UninstallHesAppInstallationRequestMessageXmlSerializer
     , XmlNamespaceManager nsmgr = null!)
     => xmlElement.GetObjectFromElement(
       propertyName
-      , defaultPrefix ?? global::Torrinix.Xml.Serialization.Constants.IeeeStd20305NamespacePrefix
+      , defaultPrefix ?? "ns"
       , nsmgr ?? xmlElement.DefaultNamespaceManager()
       , static (e, ns, nsmgr) => e.GetUninstallHesAppInstallationRequestMessageFromElement(ns, nsmgr));
 
@@ -47,7 +47,7 @@ public static class UninstallHesAppInstallationRequestMessageXmlSerializer
     , XmlNamespaceManager nsmgr = null!)
     => xmlElement.TryGetObjectFromElement(
       propertyName
-      , defaultPrefix ?? global::Torrinix.Xml.Serialization.Constants.IeeeStd20305NamespacePrefix
+      , defaultPrefix ?? "ns"
       , nsmgr ?? xmlElement.DefaultNamespaceManager()
       , static (e, ns, nsmgr) => e.GetUninstallHesAppInstallationRequestMessageFromElement(ns, nsmgr));
 
@@ -62,7 +62,7 @@ public static class UninstallHesAppInstallationRequestMessageXmlSerializer
     , XmlNamespaceManager nsmgr = null!)
     => xmlElement.GetObjectArrayFromElement(
       propertyName
-      , defaultPrefix ?? global::Torrinix.Xml.Serialization.Constants.IeeeStd20305NamespacePrefix
+      , defaultPrefix ?? "ns"
       , nsmgr ?? xmlElement.DefaultNamespaceManager()
       , static (e, ns, nsmgr) => e.GetUninstallHesAppInstallationRequestMessageFromElement(ns, nsmgr));
 
@@ -74,7 +74,7 @@ public static class UninstallHesAppInstallationRequestMessageXmlSerializer
     , XmlNamespaceManager nsmgr = null!)
     => xmlElement.TryGetObjectArrayFromElement(
       propertyName
-      , defaultPrefix ?? global::Torrinix.Xml.Serialization.Constants.IeeeStd20305NamespacePrefix
+      , defaultPrefix ?? "ns"
       , nsmgr ?? xmlElement.DefaultNamespaceManager()
       , static (e, ns, nsmgr) => e.GetUninstallHesAppInstallationRequestMessageFromElement(ns, nsmgr));
 }

@@ -47,6 +47,14 @@ namespace Torrinix.Actors.Devices.Selmelix.Responses
         #endregion
 
         /// <summary>
+        /// Constructor for success responses.
+        /// </summary>
+        public AddEdgeDeviceResponseMessage(IRequestMessage request, IEdgeDevice result, bool? hasMore = null)
+            : base(request, result, hasMore)
+        {
+        }
+
+        /// <summary>
         /// Constructor for exception responses.
         /// </summary>
         public static AddEdgeDeviceResponseMessage ForException(RequestMessage request, RequestException e) => new AddEdgeDeviceResponseMessage(request, e);

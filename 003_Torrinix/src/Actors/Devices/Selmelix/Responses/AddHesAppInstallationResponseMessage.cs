@@ -38,6 +38,13 @@ public sealed record AddHesAppInstallationResponseMessage : ResponseMessage<IHes
     }
 
     /// <summary>
+    /// Creates a success response carrying the installation.
+    /// </summary>
+    public AddHesAppInstallationResponseMessage(IRequestMessage request, IHesApplicationInstallation result, bool? hasMore = null) : base(request, result, hasMore)
+    {
+    }
+
+    /// <summary>
     /// Wraps a failed request. The response carries the request and the exception, with no result.
     /// </summary>
     public static AddHesAppInstallationResponseMessage ForException(RequestMessage request, RequestException e) => new(request, e);

@@ -13,7 +13,7 @@ namespace Torrinix.Actors.Devices.Selmelix.Responses;
 /// The XmlType name and namespace must match the element written in ToXmlAsync, or XML written here
 /// will not map back to this type.
 /// </summary>
-[XmlType("BlobLocationResponseMessage", Namespace = Torrinix.Constants.XmlSerializationExtensions.DefaultNamespaceUri)]
+[XmlType("BlobLocationResponseMessage", Namespace = "urn:ieee:std:2030.5:ns")]
 public sealed record BlobLocationResponseMessage : ResponseMessage<IBlobLocationResponse>, IBlobLocationResponseMessage
 {
 	/// <summary>
@@ -24,6 +24,8 @@ public sealed record BlobLocationResponseMessage : ResponseMessage<IBlobLocation
 		=> new BlobLocationResponseMessage(request, e);
 
 	private BlobLocationResponseMessage(IRequestMessage request, RequestException error) : base(request, error) { }
+
+	public BlobLocationResponseMessage(IRequestMessage request, IBlobLocationResponse result) : base(request, result) { }
 	
 	/// <summary>
 	/// Reads the optional "result" property; the base constructor reads the shared response fields
@@ -50,7 +52,7 @@ public sealed record BlobLocationResponseMessage : ResponseMessage<IBlobLocation
 	{
 		// The order matters: the start element, then attributes, then child elements. Attributes
 		// written after a child element would be rejected by XmlWriter.
-		await writer.WriteStartElementAsync(null, "BlobLocationResponseMessage", Constants.XmlSerializationExtensions.DefaultNamespaceUri).ConfigureAwait(false);
+		await writer.WriteStartElementAsync(null, "BlobLocationResponseMessage", "urn:ieee:std:2030.5:ns").ConfigureAwait(false);
 		await WriteXmlAttributesAsync(writer).ConfigureAwait(false);
 		await WriteXmlElementsAsync(writer).ConfigureAwait(false);
 		await writer.WriteEndElementAsync().ConfigureAwait(false);

@@ -35,6 +35,8 @@ namespace Torrinix.Actors.Devices.Selmelix.Responses
         ///     The for an Exceptional return of the <see cref="FirmwareListResponseMessage"/>
         /// </summary>
         private FirmwareListResponseMessage(IRequestMessage request, Torrinix.Graph.RequestException error) : base(request, error) { }
+
+        public FirmwareListResponseMessage(IRequestMessage request, IFirmwareListResponse result) : base(request, result) { }
         
         /// <summary>
         /// Builds the failed form of the response from the originating request and its error; the

@@ -14,7 +14,7 @@ public static class SelmelixStatusUpdateResponseMessageXmlSerializer
 {
 	[MethodImpl(MethodImplOptions.AggressiveInlining)]
 	public static SelmelixStatusUpdateResponseMessage GetSelmelixStatusUpdateResponseMessageFromElement(this XmlElement xmlElement, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-		=> new SelmelixStatusUpdateResponseMessage(xmlElement, defaultPrefix ?? Constants.XmlSerializationExtensions.DefaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager());
+		=> new SelmelixStatusUpdateResponseMessage(xmlElement, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager());
 	
     /// <summary>
     /// Reads the message from the child named propertyName. Whatever GetObjectFromElement does when
@@ -22,7 +22,7 @@ public static class SelmelixStatusUpdateResponseMessageXmlSerializer
     /// </summary>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static SelmelixStatusUpdateResponseMessage GetSelmelixStatusUpdateResponseMessageFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-        => xmlElement.GetObjectFromElement(propertyName: propertyName, defaultPrefix: defaultPrefix ?? Constants.XmlSerializationExtensions.DefaultPrefix, nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(), allocator: static (e, dp, nsmgr) => e.GetSelmelixStatusUpdateResponseMessageFromElement(dp, nsmgr));
+        => xmlElement.GetObjectFromElement(propertyName: propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(), allocator: static (e, dp, nsmgr) => e.GetSelmelixStatusUpdateResponseMessageFromElement(dp, nsmgr));
 
     /// <summary>
     /// The Try form returns a nullable message, so a caller must handle null when the property is
@@ -30,7 +30,7 @@ public static class SelmelixStatusUpdateResponseMessageXmlSerializer
     /// </summary>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static SelmelixStatusUpdateResponseMessage? TryGetSelmelixStatusUpdateResponseMessageFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-        => xmlElement.TryGetObjectFromElement(propertyName: propertyName, defaultPrefix: defaultPrefix ?? Constants.XmlSerializationExtensions.DefaultPrefix, nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(), allocator: static (e, dp, nsmgr) => e.GetSelmelixStatusUpdateResponseMessageFromElement(dp, nsmgr));
+        => xmlElement.TryGetObjectFromElement(propertyName: propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(), allocator: static (e, dp, nsmgr) => e.GetSelmelixStatusUpdateResponseMessageFromElement(dp, nsmgr));
         
     /// <summary>
     /// The return type is nullable even though this is not the Try form, so callers should not
@@ -38,7 +38,7 @@ public static class SelmelixStatusUpdateResponseMessageXmlSerializer
     /// </summary>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<SelmelixStatusUpdateResponseMessage>? GetSelmelixStatusUpdateResponseMessageArrayFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-        => xmlElement.GetObjectArrayFromElement(propertyName: propertyName, defaultPrefix: defaultPrefix ?? Constants.XmlSerializationExtensions.DefaultPrefix, nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(), allocator: static (e, dp, nsmgr) => e.GetSelmelixStatusUpdateResponseMessageFromElement(dp, nsmgr));
+        => xmlElement.GetObjectArrayFromElement(propertyName: propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(), allocator: static (e, dp, nsmgr) => e.GetSelmelixStatusUpdateResponseMessageFromElement(dp, nsmgr));
 
     /// <summary>
     /// Array variant of the Try form; each element is built through the single-element reader
@@ -46,5 +46,5 @@ public static class SelmelixStatusUpdateResponseMessageXmlSerializer
     /// </summary>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<SelmelixStatusUpdateResponseMessage>? TryGetSelmelixStatusUpdateResponseMessageArrayFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-        => xmlElement.TryGetObjectArrayFromElement(propertyName: propertyName, defaultPrefix: defaultPrefix ?? Constants.XmlSerializationExtensions.DefaultPrefix, nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(), allocator: static (e, dp, nsmgr) => e.GetSelmelixStatusUpdateResponseMessageFromElement(dp, nsmgr));
+        => xmlElement.TryGetObjectArrayFromElement(propertyName: propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(), allocator: static (e, dp, nsmgr) => e.GetSelmelixStatusUpdateResponseMessageFromElement(dp, nsmgr));
 }

@@ -49,7 +49,7 @@ namespace Torrinix.Actors.Devices.Selmelix.Responses { [System.Xml.Serialization
         internal SetConfigurationGrainResponseMessage(global::System.Xml.XmlElement xmlElement, string? defaultPrefix, global::System.Xml.XmlNamespaceManager nsmgr) : base(
             result: xmlElement.TryGetConfigurationDefinitionFromElement(propertyName: "result", defaultPrefix: "", nsmgr: nsmgr),
             xmlElement: xmlElement,
-            defaultPrefix: defaultPrefix!,
+            defaultPrefix!,
             nsmgr: nsmgr)
         {
         }

@@ -28,6 +28,13 @@ namespace Torrinix.Actors.Devices.Selmelix.Responses { [System.Xml.Serialization
         {
         }
         /// <summary>
+        /// Creates a success response carrying the installation.
+        /// </summary>
+        public UninstallHesAppInstallationResponseMessage(global::Torrinix.Messaging.IRequestMessage request, global::Torrinix.Actors.HesApplications.IHesApplicationInstallation result, bool? hasMore = null)
+            : base(request, result, hasMore)
+        {
+        }
+        /// <summary>
         /// Factory that creates a ResponseMessage that represents an Exception
         /// </summary>
         /// <param name="request">The causal request</param>
@@ -49,7 +56,7 @@ namespace Torrinix.Actors.Devices.Selmelix.Responses { [System.Xml.Serialization
         internal UninstallHesAppInstallationResponseMessage(global::System.Xml.XmlElement xmlElement, string? defaultPrefix, global::System.Xml.XmlNamespaceManager nsmgr) : base(
             result: xmlElement.TryGetHesApplicationInstallationFromElement(propertyName: "result", defaultPrefix: "", nsmgr: nsmgr),
             xmlElement: xmlElement,
-            defaultPrefix: defaultPrefix!,
+            defaultPrefix!,
             nsmgr: nsmgr)
         {
         }

@@ -14,7 +14,7 @@ namespace Torrinix.Actors.Devices.Selmelix.Responses;
 /// The XmlType must agree with the element name and namespace written in ToXmlAsync for XML to
 /// round-trip.
 /// </summary>
-[XmlType("UpdateHesAppInstallationResponseMessage", Namespace = Torrinix.Constants.XmlSerializationExtensions.DefaultNamespaceUri)]
+[XmlType("UpdateHesAppInstallationResponseMessage", Namespace = "urn:ieee:std:2030.5:ns")]
 public sealed record UpdateHesAppInstallationResponseMessage : ResponseMessage<IHesApplicationInstallation>, IUpdateHesAppInstallationResponseMessage
 {
 	/// <summary>
@@ -24,6 +24,11 @@ public sealed record UpdateHesAppInstallationResponseMessage : ResponseMessage<I
 		=> new UpdateHesAppInstallationResponseMessage(request, e);
 
 	private UpdateHesAppInstallationResponseMessage(IRequestMessage request, RequestException error) : base(request, error) { }
+
+	/// <summary>
+	/// Creates a success response carrying the installation.
+	/// </summary>
+	public UpdateHesAppInstallationResponseMessage(IRequestMessage request, IHesApplicationInstallation result, bool? hasMore = null) : base(request, result, hasMore) { }
 	
 	/// <summary>
 	/// The "result" property is read optionally, so a JSON response without one gets a null result.
@@ -49,7 +54,7 @@ public sealed record UpdateHesAppInstallationResponseMessage : ResponseMessage<I
 	{
 		// The attributes must be written before the child elements, since XmlWriter cannot add
 		// attributes after element content has started.
-		await writer.WriteStartElementAsync(null, "UpdateHesAppInstallationResponseMessage", Constants.XmlSerializationExtensions.DefaultNamespaceUri).ConfigureAwait(false);
+		await writer.WriteStartElementAsync(null, "UpdateHesAppInstallationResponseMessage", "urn:ieee:std:2030.5:ns").ConfigureAwait(false);
 		await WriteXmlAttributesAsync(writer).ConfigureAwait(false);
 		await WriteXmlElementsAsync(writer).ConfigureAwait(false);
 		await writer.WriteEndElementAsync().ConfigureAwait(false);

@@ -13,7 +13,7 @@ public static class UpdateHesAppInstallationResponseMessageXmlSerializer
 {
 	[MethodImpl(MethodImplOptions.AggressiveInlining)]
 	public static UpdateHesAppInstallationResponseMessage GetUpdateHesAppInstallationResponseMessageFromElement(this XmlElement xmlElement, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-		=> new UpdateHesAppInstallationResponseMessage(xmlElement, defaultPrefix ?? Constants.XmlSerializationExtensions.DefaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager());
+		=> new UpdateHesAppInstallationResponseMessage(xmlElement, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager());
 	
     /// <summary>
     /// Reads from the child named propertyName. The allocator is static, so it depends only on the
@@ -21,26 +21,26 @@ public static class UpdateHesAppInstallationResponseMessageXmlSerializer
     /// </summary>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static UpdateHesAppInstallationResponseMessage GetUpdateHesAppInstallationResponseMessageFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-        => xmlElement.GetObjectFromElement(propertyName: propertyName, defaultPrefix: defaultPrefix ?? Constants.XmlSerializationExtensions.DefaultPrefix, nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(), allocator: static (e, dp, nsmgr) => e.GetUpdateHesAppInstallationResponseMessageFromElement(dp, nsmgr));
+        => xmlElement.GetObjectFromElement(propertyName: propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(), allocator: static (e, dp, nsmgr) => e.GetUpdateHesAppInstallationResponseMessageFromElement(dp, nsmgr));
 
     /// <summary>
     /// Returns a nullable message for a child element that may be absent.
     /// </summary>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static UpdateHesAppInstallationResponseMessage? TryGetUpdateHesAppInstallationResponseMessageFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-        => xmlElement.TryGetObjectFromElement(propertyName: propertyName, defaultPrefix: defaultPrefix ?? Constants.XmlSerializationExtensions.DefaultPrefix, nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(), allocator: static (e, dp, nsmgr) => e.GetUpdateHesAppInstallationResponseMessageFromElement(dp, nsmgr));
+        => xmlElement.TryGetObjectFromElement(propertyName: propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(), allocator: static (e, dp, nsmgr) => e.GetUpdateHesAppInstallationResponseMessageFromElement(dp, nsmgr));
         
     /// <summary>
     /// The return is nullable despite the non-Try name, so callers should check for null.
     /// </summary>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<UpdateHesAppInstallationResponseMessage>? GetUpdateHesAppInstallationResponseMessageArrayFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-        => xmlElement.GetObjectArrayFromElement(propertyName: propertyName, defaultPrefix: defaultPrefix ?? Constants.XmlSerializationExtensions.DefaultPrefix, nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(), allocator: static (e, dp, nsmgr) => e.GetUpdateHesAppInstallationResponseMessageFromElement(dp, nsmgr));
+        => xmlElement.GetObjectArrayFromElement(propertyName: propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(), allocator: static (e, dp, nsmgr) => e.GetUpdateHesAppInstallationResponseMessageFromElement(dp, nsmgr));
 
     /// <summary>
     /// Try array form; every item is read with the same resolved prefix and namespace manager.
     /// </summary>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<UpdateHesAppInstallationResponseMessage>? TryGetUpdateHesAppInstallationResponseMessageArrayFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-        => xmlElement.TryGetObjectArrayFromElement(propertyName: propertyName, defaultPrefix: defaultPrefix ?? Constants.XmlSerializationExtensions.DefaultPrefix, nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(), allocator: static (e, dp, nsmgr) => e.GetUpdateHesAppInstallationResponseMessageFromElement(dp, nsmgr));
+        => xmlElement.TryGetObjectArrayFromElement(propertyName: propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(), allocator: static (e, dp, nsmgr) => e.GetUpdateHesAppInstallationResponseMessageFromElement(dp, nsmgr));
 }

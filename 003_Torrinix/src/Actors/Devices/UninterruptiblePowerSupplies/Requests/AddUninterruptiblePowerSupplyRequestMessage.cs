@@ -6,7 +6,7 @@ using System.Xml.Serialization;
 using Torrinix.Actors.Devices.UninterruptiblePowerSupplies;
 using Torrinix.Messaging;
 
-namespace Torrinix.Actors.Devices.UninterruptiblePowerSupplies.Requests;
+namespace Torrinix.Actors.Devices.Selmelix.Requests;
 
 /// <summary>
 ///     <see cref="RequestMessage{T}" /> of <see cref="UninterruptiblePowerSupplyDefinition" /> to send to the target

@@ -18,7 +18,7 @@ namespace Torrinix.Actors.SigningAuthorities.Devices.Responses;
 /// which can used as a fluent builder to configure a new message.
 /// </summary>
 [XmlType("AddDeviceCertificateResponse", Namespace = "urn:ieee:std:2030.5:ns")]
-[PublicAPI]
+[JetBrains.Annotations.PublicAPI]
 public sealed record AddDeviceCertificateResponse : IAddDeviceCertificateResponse
 {
     /// <summary>

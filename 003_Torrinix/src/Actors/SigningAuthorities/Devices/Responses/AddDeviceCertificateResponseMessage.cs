@@ -19,6 +19,13 @@ public sealed record AddDeviceCertificateResponseMessage : ResponseMessage<IAddD
     IAddDeviceCertificateResponseMessage
 {
     /// <summary>
+    /// Builds a successful response to <paramref name="request"/> that carries <paramref name="result"/>.
+    /// </summary>
+    public AddDeviceCertificateResponseMessage(IRequestMessage request, IAddDeviceCertificateResponse result) : base(request, result)
+    {
+    }
+
+    /// <summary>
     /// Only the static ForException factory calls this constructor from outside, so an error
     /// response is always built from a request together with the exception raised for it.
     /// </summary>

@@ -20,7 +20,7 @@ namespace Torrinix.Actors.SigningAuthorities.Devices.Responses;
 /// which can used as a fluent builder to configure a new message.
 /// </summary>
 [XmlType("AllocateDeviceResponseMessage", Namespace = "urn:ieee:std:2030.5:ns")]
-[PublicAPI]
+[JetBrains.Annotations.PublicAPI]
 public sealed record AllocateDeviceResponseMessage : ResponseMessage<IAllocateDeviceResponse>,
 	IAllocateDeviceResponseMessage
 {
@@ -29,6 +29,13 @@ public sealed record AllocateDeviceResponseMessage : ResponseMessage<IAllocateDe
 	/// of a base or sibling response from ever equalling this message.
 	/// </summary>
 	protected override Type EqualityContract => typeof(AllocateDeviceResponseMessage);
+	/// <summary>
+	/// Builds a successful response to <paramref name="request"/> that carries <paramref name="result"/>.
+	/// </summary>
+	public AllocateDeviceResponseMessage(IRequestMessage request, IAllocateDeviceResponse result) : base(request, result)
+	{
+	}
+
 	private AllocateDeviceResponseMessage(IRequestMessage request, RequestException error)
 		: base(request, error) { }
 	[Pure]

@@ -7,7 +7,6 @@ using System.Text.Json.Serialization;
 using System.Xml;
 using System.Xml.Serialization;
 using Torrinix.Text.Json;
-using Torrinix.Utilities;
 
 namespace Torrinix.Actors.SigningAuthorities.Devices.Responses;
 

@@ -10,6 +10,11 @@ using Torrinix.Text.Json;
 
 namespace Torrinix.Actors.SigningAuthorities.Devices.Responses;
 
+[JsonImplementationTypeOverride(Type = "Actors/SigningAuthorities/Devices/Responses/AddDevice")]
+public interface IAddDeviceResponseMessage : IResponseMessage<IAddDeviceResponse>
+{
+}
+
 /// <summary>
 /// An <see cref="IResponseMessage"/> that represents the response of the add a device request
 /// <see cref="Torrinix.Actors.SigningAuthorities.Devices.Selmelix.Requests.IAddDeviceRequest"/> issued by an actor.
@@ -33,6 +38,13 @@ public sealed record AddDeviceResponseMessage : ResponseMessage<IAddDeviceRespon
     [JsonPropertyName("_t")]
     public override string Type => "Actors/SigningAuthorities/Devices/Responses/AddDevice";
     
+    /// <summary>
+    /// Builds a successful response to <paramref name="request"/> that carries <paramref name="result"/>.
+    /// </summary>
+    public AddDeviceResponseMessage(IRequestMessage request, IAddDeviceResponse result) : base(request, result)
+    {
+    }
+
     /// <summary>
     /// Initializes a new instance of the <see cref="AddDeviceResponseMessage"/> record with the specified exception.
     /// </summary>

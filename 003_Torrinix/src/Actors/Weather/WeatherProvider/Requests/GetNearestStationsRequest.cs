@@ -115,12 +115,12 @@ namespace Torrinix.Actors.Weather.WeatherProvider.Requests
     {
         private readonly System.DateTimeOffset? _EndDate;
         private readonly Torrinix.GeoEncoding.IPoint _Location;
-        private readonly System.Collections.Generic.IReadOnlyList<Torrinix.Actors.Weather.WeatherProvider.Requests.WeatherParameter>? _Parameters;
+        private readonly System.Collections.Generic.IReadOnlyList<Torrinix.Actors.Weather.WeatherProvider.WeatherParameter>? _Parameters;
         private readonly System.DateTimeOffset? _StartDate;
         /// <summary>
         /// Initializes a new instance of the <see cref="GetNearestStationsRequest"/> class.
         /// </summary>
-        public GetNearestStationsRequest(Torrinix.GeoEncoding.IPoint location, System.DateTimeOffset? endDate = default, System.Collections.Generic.IEnumerable<Torrinix.Actors.Weather.WeatherProvider.Requests.WeatherParameter>? parameters = default, System.DateTimeOffset? startDate = default)
+        public GetNearestStationsRequest(Torrinix.GeoEncoding.IPoint location, System.DateTimeOffset? endDate = default, System.Collections.Generic.IEnumerable<Torrinix.Actors.Weather.WeatherProvider.WeatherParameter>? parameters = default, System.DateTimeOffset? startDate = default)
         {
             EndDate = endDate;
             Location = location;
@@ -136,7 +136,7 @@ namespace Torrinix.Actors.Weather.WeatherProvider.Requests
             // Location is the only required member: GetPoint is used here, whereas the dates and
             // parameters use TryGet readers and may come back null.
             Location = Torrinix.GeoEncoding.PointJsonSerializer.GetPoint(json, "location");
-            Parameters = Torrinix.Actors.Weather.WeatherProvider.Requests.WeatherParameterJsonSerializer.TryGetWeatherParameterArray(json, "parameters");
+            Parameters = Torrinix.Actors.Weather.WeatherProvider.WeatherParameterJsonSerializer.TryGetWeatherParameterArray(json, "parameters");
             StartDate = json.TryGetDateTimeOffset("startDate");
         }
         internal GetNearestStationsRequest(System.Xml.XmlElement xmlElement, string defaultPrefix, System.Xml.XmlNamespaceManager nsmgr)
@@ -211,7 +211,7 @@ namespace Torrinix.Actors.Weather.WeatherProvider.Requests
         /// <value>When specified, limits the response to reporting stations containing the requested parameters. When omitted, no station selection criteria is specified per this parameter.</value>
         [global::System.Text.Json.Serialization.JsonPropertyNameAttribute(@"parameters")]
         [global::System.Xml.Serialization.XmlElementAttribute("parameters")]
-        public System.Collections.Generic.IReadOnlyList<Torrinix.Actors.Weather.WeatherProvider.Requests.WeatherParameter>? Parameters
+        public System.Collections.Generic.IReadOnlyList<Torrinix.Actors.Weather.WeatherProvider.WeatherParameter>? Parameters
         {
             get => _Parameters;
             init => _Parameters = value;

@@ -154,19 +154,19 @@ public static class RemoveWeatherStationRequestMessageXmlSerializer
 #region Xml-specific methods
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
 		public static RemoveWeatherStationRequestMessage GetRemoveWeatherStationRequestMessageFromElement(this XmlElement xmlElement, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null) =>
-			new(xmlElement, defaultPrefix ?? XmlSerializationExtensions.PreferredDefaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager());
+			new(xmlElement, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager());
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
 		public static RemoveWeatherStationRequestMessage GetRemoveWeatherStationRequestMessageFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null) =>
-			xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? XmlSerializationExtensions.PreferredDefaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(), GetRemoveWeatherStationRequestMessageFromElement);
+			xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(), GetRemoveWeatherStationRequestMessageFromElement);
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
 		public static RemoveWeatherStationRequestMessage TryGetRemoveWeatherStationRequestMessageFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null) =>
-			xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? XmlSerializationExtensions.PreferredDefaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(), GetRemoveWeatherStationRequestMessageFromElement);
+			xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(), GetRemoveWeatherStationRequestMessageFromElement);
 
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
 		public static IReadOnlyList<RemoveWeatherStationRequestMessage> GetRemoveWeatherStationRequestMessageArrayFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null) =>
-			xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? XmlSerializationExtensions.PreferredDefaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(), GetRemoveWeatherStationRequestMessageFromElement);
+			xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(), GetRemoveWeatherStationRequestMessageFromElement);
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
 		public static IReadOnlyList<RemoveWeatherStationRequestMessage> TryGetRemoveWeatherStationRequestMessageArrayFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null) =>
-			xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? XmlSerializationExtensions.PreferredDefaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(), GetRemoveWeatherStationRequestMessageFromElement);
+			xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(), GetRemoveWeatherStationRequestMessageFromElement);
 #endregion
 	}

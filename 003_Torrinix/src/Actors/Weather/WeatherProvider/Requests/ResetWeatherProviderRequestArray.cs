@@ -61,13 +61,13 @@ public static class ResetWeatherProviderRequestXmlSerializer
 		/// </summary>
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
 		public static ResetWeatherProviderRequest GetResetWeatherProviderRequestFromElement(this XmlElement xmlElement, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null) =>
-			new(xmlElement, defaultPrefix ?? XmlSerializationExtensions.PreferredDefaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager());
+			new(xmlElement, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager());
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
 		public static ResetWeatherProviderRequest GetResetWeatherProviderRequestFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null) =>
-			xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? XmlSerializationExtensions.PreferredDefaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(), GetResetWeatherProviderRequestFromElement);
+			xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(), GetResetWeatherProviderRequestFromElement);
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
 		public static ResetWeatherProviderRequest TryGetResetWeatherProviderRequestFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null) =>
-			xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? XmlSerializationExtensions.PreferredDefaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(), GetResetWeatherProviderRequestFromElement);
+			xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(), GetResetWeatherProviderRequestFromElement);
 
 		/// <summary>
 		/// Each array item is parsed with the single-element overload, passing the already resolved
@@ -75,9 +75,9 @@ public static class ResetWeatherProviderRequestXmlSerializer
 		/// </summary>
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
 		public static IReadOnlyList<ResetWeatherProviderRequest> GetResetWeatherProviderRequestArrayFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null) =>
-			xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? XmlSerializationExtensions.PreferredDefaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(), GetResetWeatherProviderRequestFromElement);
+			xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(), GetResetWeatherProviderRequestFromElement);
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
 		public static IReadOnlyList<ResetWeatherProviderRequest> TryGetResetWeatherProviderRequestArrayFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null) =>
-			xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? XmlSerializationExtensions.PreferredDefaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(), GetResetWeatherProviderRequestFromElement);
+			xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(), GetResetWeatherProviderRequestFromElement);
 #endregion
 	}

@@ -70,7 +70,7 @@ namespace Torrinix.Actors.Weather.WeatherProvider.Requests
             : base (
                 request: xmlElement.GetResetWeatherProviderRequestFromElement("request", "", nsmgr),
                 xmlElement: xmlElement,
-                defaultPrefix: defaultPrefix,
+                defaultPrefix,
                 nsmgr: nsmgr
             )
         {

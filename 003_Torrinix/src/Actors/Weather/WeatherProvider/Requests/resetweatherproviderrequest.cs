@@ -103,6 +103,6 @@ public sealed record ResetWeatherProviderRequest : IResetWeatherProviderRequest,
 
     public async ValueTask WriteXmlElementsAsync(XmlWriter writer)
     {
-        await AsyncXmlElementExtensions.SafeWriteStringToElementAsync(writer, "reason", prefix: null, ns: null, Reason).ConfigureAwait(false);
+        await AsyncXmlElementExtensions.SafeWriteStringToElementAsync(writer, "reason", null, null, Reason).ConfigureAwait(false);
     }
 }

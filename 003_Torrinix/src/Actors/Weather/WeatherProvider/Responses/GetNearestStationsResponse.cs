@@ -82,7 +82,7 @@ public sealed record GetNearestStationsResponse : Torrinix.Actors.Weather.Weathe
 
     [JsonPropertyName("stations")]
     [XmlElement("stations")]
-    public IReadOnlyList<Torrinix.Actors.Weather.WeatherProvider.Responses.IStation>? Stations { get; init; }
+    public IReadOnlyList<Torrinix.Actors.Weather.WeatherProvider.IStation>? Stations { get; init; }
 
     /// <inheritdoc />
     

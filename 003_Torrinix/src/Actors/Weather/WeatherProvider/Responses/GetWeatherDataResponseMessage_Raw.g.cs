@@ -16,21 +16,13 @@ using Microsoft.Extensions.Logging;
 using Microsoft.Extensions.Options;
 
 using Torrinix.Actors.Weather.WeatherProvider;
-using Torrinix.Actors.Weather.WeatherProvider.FunctionSets;
 using Torrinix.Actors.Weather.WeatherProvider.Requests;
 using Torrinix.Actors.Weather.WeatherProvider.Responses;
-using Torrinix.Actors.Weather.WeatherProvider.Events;
-using Torrinix.Actors.Weather.WeatherProvider.Enums;
-using Torrinix.Actors.Weather.WeatherProvider.Exceptions;
-using Torrinix.Serialization.DataContractSerializer;
 using Torrinix.Graph;
-using Torrinix.Graph.Http;
 using Torrinix.Graph.Vertices;
-using Torrinix.Http;
 using Torrinix.Messaging;
 using Torrinix.Telemetry;
 using Torrinix.Text.Json;
-using Torrinix.Values;
 #pragma warning disable 1591
 
 namespace Torrinix.Actors.Weather.WeatherProvider.Responses

@@ -104,6 +104,6 @@ public sealed record GetWeatherDataResponse : IGetWeatherDataResponse, IGraphSer
 
     public async ValueTask WriteXmlElementsAsync(XmlWriter writer)
     {
-        await AsyncXmlElementExtensions.SafeWriteObjectToElementAsync(writer, "weatherValues", prefix: null, ns: null, WeatherValues).ConfigureAwait(false);
+        await AsyncXmlElementExtensions.SafeWriteObjectToElementAsync(writer, "weatherValues", null, null, WeatherValues).ConfigureAwait(false);
     }
 }

@@ -1,4 +1,3 @@
-using Torrinix.Actors.Weather.WeatherStation.Requests.Abstract;
 using System;
 using System.Runtime.CompilerServices;
 using System.Xml.Serialization;
@@ -135,7 +134,7 @@ namespace Torrinix.Actors.Weather.WeatherStation.Requests {
 		/// by the base class.
 		/// </summary>
 		public RemoveSelmelixDeviceNotificationMessage(
-			global::Torrinix.Actors.Weather.WeatherStation.Requests.Abstract.IRemoveSelmelixDeviceRequestMessage request,
+			global::Torrinix.Actors.Weather.WeatherStation.Requests.IRemoveSelmelixDeviceRequestMessage request,
 			global::Torrinix.Messaging.IResponseMessage response,
 			System.Guid targetActorId) : base(request, response, targetActorId)
 		{ }

@@ -9,7 +9,6 @@ using System.Xml.Serialization;
 using System.Runtime.CompilerServices;
 
 using Torrinix.Graph;
-using Torrinix.Text.Xml;
 using Torrinix.Text.Json;
 
 namespace Torrinix.Actors.Devices.Selmelix.Protocol.OCPP;
@@ -102,8 +101,8 @@ public sealed record AdditionalInfo
     {
         // Child order here is additionalIdToken then type, matching the order the readers expect
         // in the element.
-        await writer.WriteStringToElementAsync(prefix: null, localName: "additionalIdToken", ns: null, AdditionalIdToken).ConfigureAwait(false);
-        await writer.WriteStringToElementAsync(prefix: null, localName: "type", ns: null, Type).ConfigureAwait(false);
+        await writer.WriteStringToElementAsync("additionalIdToken", null, null, AdditionalIdToken).ConfigureAwait(false);
+        await writer.WriteStringToElementAsync("type", null, null, Type).ConfigureAwait(false);
     }
 }
 /// <summary>

@@ -43,12 +43,12 @@ namespace Torrinix.Actors.Devices.Selmelix.Protocol.OCPP
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
 		public static IReadOnlyList<ChangeAvailabilityStatus> GetChangeAvailabilityStatusArray(this JsonElement element, string propertyName)
 		{
-			return element.GetStringEnumArray<ChangeAvailabilityStatus>(propertyName: propertyName);
+			return element.GetStringEnumArray<ChangeAvailabilityStatus>(propertyName);
 		}
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
 		public static IReadOnlyList<ChangeAvailabilityStatus> TryGetChangeAvailabilityStatusArray(this JsonElement element, string propertyName)
 		{
-			return element.TryGetStringEnumArray<ChangeAvailabilityStatus>(propertyName: propertyName);
+			return element.TryGetStringEnumArray<ChangeAvailabilityStatus>(propertyName);
 		}
 	}
 }

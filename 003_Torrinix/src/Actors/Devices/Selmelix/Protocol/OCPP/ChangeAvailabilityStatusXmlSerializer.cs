@@ -49,7 +49,7 @@ namespace Torrinix.Actors.Devices.Selmelix.Protocol.OCPP
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
 		public static ChangeAvailabilityStatus GetChangeAvailabilityStatusFromAttribute(this XmlElement element, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
 		{
-			return element.GetStringEnumFromAttribute<ChangeAvailabilityStatus>(propertyName: propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr);
+			return element.GetStringEnumFromAttribute<ChangeAvailabilityStatus>(propertyName: propertyName, defaultPrefix ?? "ns", nsmgr: nsmgr);
 		}
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
 		public static ChangeAvailabilityStatus? TryGetChangeAvailabilityStatusFromAttribute(this XmlElement element, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
@@ -63,7 +63,7 @@ namespace Torrinix.Actors.Devices.Selmelix.Protocol.OCPP
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
 		public static IReadOnlyList<ChangeAvailabilityStatus> GetChangeAvailabilityStatusArrayFromAttribute(this XmlElement element, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
 		{
-			return element.GetStringEnumArrayFromAttribute<ChangeAvailabilityStatus>(propertyName: propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr);
+			return element.GetStringEnumArrayFromAttribute<ChangeAvailabilityStatus>(propertyName: propertyName, defaultPrefix ?? "ns", nsmgr: nsmgr);
 		}
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
 		public static IReadOnlyList<ChangeAvailabilityStatus> TryGetChangeAvailabilityStatusArrayFromAttribute(this XmlElement element, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)

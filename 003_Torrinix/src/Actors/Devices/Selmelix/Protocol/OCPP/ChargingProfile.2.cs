@@ -11,7 +11,6 @@ using System.Xml.Serialization;
 
 using Torrinix.Graph;
 using Torrinix.Text.Json;
-using Torrinix.Xml;
 
 namespace Torrinix.Actors.Devices.Selmelix.Protocol.OCPP;
 

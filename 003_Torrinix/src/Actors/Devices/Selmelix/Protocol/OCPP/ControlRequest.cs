@@ -14,7 +14,7 @@ namespace Torrinix.Actors.Devices.Selmelix.Protocol.OCPP;
 /// <summary>
 /// An interface for ControlRequest.
 /// </summary>
-public interface IControlRequest : IDataTransferRequest
+public partial interface IControlRequest : IDataTransferRequest
 {
 }
 

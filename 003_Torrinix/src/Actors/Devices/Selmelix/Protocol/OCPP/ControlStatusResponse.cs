@@ -158,24 +158,24 @@ namespace Torrinix.Actors.Devices.Selmelix.Protocol.OCPP {
         public static ControlStatusResponse GetControlStatusResponseFromElement(this XmlElement xmlElement, string defaultPrefix = default, XmlNamespaceManager nsmgr = default) {
             // When no prefix is given, "ns" is used. When no namespace manager is given, one is
             // built that maps "ns" to the namespace this type is written in.
-            return new ControlStatusResponse(xmlElement, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", defaultUri: "urn:ieee:std:2030.5:ns"));
+            return new ControlStatusResponse(xmlElement, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"));
         }
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public static ControlStatusResponse GetControlStatusResponseFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix = default, XmlNamespaceManager nsmgr = default) {
-            return xmlElement.GetObjectFromElement(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", defaultUri: "urn:ieee:std:2030.5:ns"), GetControlStatusResponseFromElement);
+            return xmlElement.GetObjectFromElement(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetControlStatusResponseFromElement);
         }
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public static ControlStatusResponse TryGetControlStatusResponseFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix = default, XmlNamespaceManager nsmgr = default) {
-            return xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", defaultUri: "urn:ieee:std:2030.5:ns"), GetControlStatusResponseFromElement);
+            return xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetControlStatusResponseFromElement);
         }
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public static IReadOnlyList<ControlStatusResponse> GetControlStatusResponseArrayFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix = default, XmlNamespaceManager nsmgr = default) {
-            return xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", defaultUri: "urn:ieee:std:2030.5:ns"), GetControlStatusResponseFromElement);
+            return xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetControlStatusResponseFromElement);
         }
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public static IReadOnlyList<ControlStatusResponse> TryGetControlStatusResponseArrayFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix = default, XmlNamespaceManager nsmgr = default) {
-            return xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", defaultUri: "urn:ieee:std:2030.5:ns"), GetControlStatusResponseFromElement);
+            return xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetControlStatusResponseFromElement);
         }
 
     } // end of static class ControlStatusResponseXmlSerializer

@@ -3,7 +3,7 @@ namespace Torrinix.Actors.Devices.Selmelix.Protocol.OCPP;
 /// <summary>
 /// Attribute to mark a message class with its OCPP 2.0.1 data transfer type for mapping purposes.
 /// </summary>
-[global::System.AttributeUsageAttribute(global::System.AttributeTargets.Class, AllowMultiple = false)]
+[global::System.AttributeUsageAttribute(global::System.AttributeTargets.Class | global::System.AttributeTargets.Interface, AllowMultiple = false)]
 public sealed class DataTransferTypeAttribute : global::System.Attribute
 {
     /// <summary>

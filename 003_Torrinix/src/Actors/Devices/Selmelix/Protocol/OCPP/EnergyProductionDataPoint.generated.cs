@@ -2,7 +2,6 @@ using System.Collections.Immutable;
 using System.Runtime.CompilerServices;
 using System.Text.Json;
 using System.Text.Json.Serialization;
-using Torrinix.Actors.Devices.Selmelix.Telemetry;
 using Torrinix.Text.Json;
 using System.Xml;
 using System.Xml.Serialization;
@@ -74,7 +73,7 @@ public static class EnergyProductionDataPointXmlSerializer
         // A missing prefix or namespace manager falls back to the "energydataprovider" prefix
         // bound to its namespace URI, so element lookups resolve in that vocabulary without caller
         // setup.
-        return new EnergyProductionDataPoint(xmlElement, defaultPrefix: defaultPrefix ?? "energydataprovider", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "energydataprovider", defaultNamespace: "https://w3id.org/ccsm/ns/energydataprovider"));
+        return new EnergyProductionDataPoint(xmlElement, defaultPrefix: defaultPrefix ?? "energydataprovider", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager("energydataprovider", "https://w3id.org/ccsm/ns/energydataprovider"));
     }
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
@@ -82,7 +81,7 @@ public static class EnergyProductionDataPointXmlSerializer
     {
         // The fallback namespace manager is built on every call where none is passed, so callers
         // reading many items can pass one in to reuse it.
-        return xmlElement.GetObjectFromElement(propertyName, defaultPrefix: defaultPrefix ?? "energydataprovider", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "energydataprovider", defaultNamespace: "https://w3id.org/ccsm/ns/energydataprovider"), allocator: static (x, defaultPrefix, nsmgr) => x.GetEnergyProductionDataPointFromElement(defaultPrefix: defaultPrefix, nsmgr: nsmgr));
+        return xmlElement.GetObjectFromElement(propertyName, defaultPrefix: defaultPrefix ?? "energydataprovider", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager("energydataprovider", "https://w3id.org/ccsm/ns/energydataprovider"), allocator: static (x, defaultPrefix, nsmgr) => x.GetEnergyProductionDataPointFromElement(defaultPrefix: defaultPrefix, nsmgr: nsmgr));
     }
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
@@ -90,18 +89,18 @@ public static class EnergyProductionDataPointXmlSerializer
     {
         // The allocator forwards the resolved prefix and manager, so nested reads use the same
         // namespace binding as the outer lookup.
-        return xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix: defaultPrefix ?? "energydataprovider", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "energydataprovider", defaultNamespace: "https://w3id.org/ccsm/ns/energydataprovider"), allocator: static (x, defaultPrefix, nsmgr) => x.GetEnergyProductionDataPointFromElement(defaultPrefix: defaultPrefix, nsmgr: nsmgr));
+        return xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix: defaultPrefix ?? "energydataprovider", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager("energydataprovider", "https://w3id.org/ccsm/ns/energydataprovider"), allocator: static (x, defaultPrefix, nsmgr) => x.GetEnergyProductionDataPointFromElement(defaultPrefix: defaultPrefix, nsmgr: nsmgr));
     }
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<EnergyProductionDataPoint> GetEnergyProductionDataPointArrayFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = default, XmlNamespaceManager? nsmgr = default)
     {
-        return xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix: defaultPrefix ?? "energydataprovider", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "energydataprovider", defaultNamespace: "https://w3id.org/ccsm/ns/energydataprovider"), allocator: static (x, defaultPrefix, nsmgr) => x.GetEnergyProductionDataPointFromElement(defaultPrefix: defaultPrefix, nsmgr: nsmgr));
+        return xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix: defaultPrefix ?? "energydataprovider", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager("energydataprovider", "https://w3id.org/ccsm/ns/energydataprovider"), allocator: static (x, defaultPrefix, nsmgr) => x.GetEnergyProductionDataPointFromElement(defaultPrefix: defaultPrefix, nsmgr: nsmgr));
     }
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<EnergyProductionDataPoint>? TryGetEnergyProductionDataPointArrayFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = default, XmlNamespaceManager? nsmgr = default)
     {
-        return xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix: defaultPrefix ?? "energydataprovider", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "energydataprovider", defaultNamespace: "https://w3id.org/ccsm/ns/energydataprovider"), allocator: static (x, defaultPrefix, nsmgr) => x.GetEnergyProductionDataPointFromElement(defaultPrefix: defaultPrefix, nsmgr: nsmgr));
+        return xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix: defaultPrefix ?? "energydataprovider", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager("energydataprovider", "https://w3id.org/ccsm/ns/energydataprovider"), allocator: static (x, defaultPrefix, nsmgr) => x.GetEnergyProductionDataPointFromElement(defaultPrefix: defaultPrefix, nsmgr: nsmgr));
     }
 }

@@ -14,5 +14,8 @@ public enum EvChargingState
     SuspendedEV,
     SuspendedEVSE,
     Discharging,
-    Supercharging
+    Supercharging,
+    Idle,
+    Finishing,
+    Unavailable
 }

@@ -8,7 +8,6 @@ using System.Xml.Serialization;
 using System.Runtime.CompilerServices;
 
 using Torrinix.Graph;
-using Torrinix.Text.Xml;
 using Torrinix.Text.Json;
 
 namespace Torrinix.Actors.Devices.Selmelix.Protocol.OCPP;

@@ -10,51 +10,6 @@ using Torrinix.Text.Json;
 
 namespace Torrinix.Actors.Devices.Selmelix.Protocol.OCPP;
 
-/// <summary>
-/// An Event captures data about an Event that occurred in a Device.
-/// </summary>
-public interface IEventData
-{
-    /// <summary>
-    /// Valid Actual Value that is associated with a Variable at the moment of the Event.
-    /// </summary>
-    string ActualValue { get; }
-
-    /// <summary>
-    /// Reason for this event.
-    /// </summary>
-    string? Cause { get; init; }
-
-    /// <summary>
-    /// Flag to indicate whether this event cleared the previous Fault. Only applicable to fault
-    /// eventTypes, ignored / not used otherwise.
-    /// </summary>
-    bool Cleared { get; }
-
-    IComponent? Component { get; init; }
-
-    /// <summary>
-    /// Event identifier that uniquely identifies this particular event instance within the given
-    /// device as defined by the Charging Station SecurityEventId‘s `<EventId>`. Maps to `<EventId>`
-    /// in OCPP 1.6J and `Id` in SecurityEvent.
-    /// </summary>
-    long EventId { get; }
-
-    /// <summary>
-    /// Technical event code as defined by vendor.
-    /// </summary>
-    string? TechCode { get; init; }
-
-    /// <summary>
-    /// Timestamp of the moment the Event was generated or Alert is started.
-    /// </summary>
-    DateTimeOffset Timestamp { get; }
-
-    EventTrigger Trigger { get; }
-
-    IVariable? Variable { get; init; }
-}
-
 [XmlType(Namespace = "urn:ieee:std:2030.5:ns", TypeName = "EventData")]
 public sealed record EventData : IEventData, IGraphSerializable, IXmlSerialize, IJsonSerialize
 {

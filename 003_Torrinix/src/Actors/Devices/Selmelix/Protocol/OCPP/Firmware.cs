@@ -15,7 +15,7 @@ namespace Torrinix.Actors.Devices.Selmelix.Protocol.OCPP;
 /// <summary>
 /// An interface for Firmware.
 /// </summary>
-public interface IFirmware : IGraphSerializable
+public partial interface IFirmware : IGraphSerializable
 {
 
 }

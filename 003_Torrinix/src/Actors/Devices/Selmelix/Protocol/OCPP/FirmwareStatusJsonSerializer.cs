@@ -39,7 +39,7 @@ namespace Torrinix.Actors.Devices.Selmelix.Protocol.OCPP
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
 		public static IReadOnlyList<FirmwareStatus> GetFirmwareStatusArray(this JsonElement element, string propertyName)
 		{
-			return element.GetStringEnumArray<FirmwareStatus>(propertyName: propertyName);
+			return element.GetStringEnumArray<FirmwareStatus>(propertyName);
 		}
 		/// <summary>
 		/// Returns a list, not null, so callers must check for an empty result rather than a
@@ -48,7 +48,7 @@ namespace Torrinix.Actors.Devices.Selmelix.Protocol.OCPP
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
 		public static IReadOnlyList<FirmwareStatus> TryGetFirmwareStatusArray(this JsonElement element, string propertyName)
 		{
-			return element.TryGetStringEnumArray<FirmwareStatus>(propertyName: propertyName);
+			return element.TryGetStringEnumArray<FirmwareStatus>(propertyName);
 		}
 	}
 }

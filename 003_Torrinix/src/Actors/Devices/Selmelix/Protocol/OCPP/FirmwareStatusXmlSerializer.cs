@@ -46,7 +46,7 @@ namespace Torrinix.Actors.Devices.Selmelix.Protocol.OCPP
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
 		public static FirmwareStatus GetFirmwareStatusFromAttribute(this XmlElement element, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
 		{
-			return element.GetStringEnumFromAttribute<FirmwareStatus>(propertyName: propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr);
+			return element.GetStringEnumFromAttribute<FirmwareStatus>(propertyName: propertyName, defaultPrefix ?? "ns", nsmgr: nsmgr);
 		}
 		/// <summary>
 		/// Returns null instead of a value when the attribute lookup does not succeed.
@@ -59,7 +59,7 @@ namespace Torrinix.Actors.Devices.Selmelix.Protocol.OCPP
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
 		public static IReadOnlyList<FirmwareStatus> GetFirmwareStatusArrayFromAttribute(this XmlElement element, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
 		{
-			return element.GetStringEnumArrayFromAttribute<FirmwareStatus>(propertyName: propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr);
+			return element.GetStringEnumArrayFromAttribute<FirmwareStatus>(propertyName: propertyName, defaultPrefix ?? "ns", nsmgr: nsmgr);
 		}
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
 		public static IReadOnlyList<FirmwareStatus> TryGetFirmwareStatusArrayFromAttribute(this XmlElement element, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)

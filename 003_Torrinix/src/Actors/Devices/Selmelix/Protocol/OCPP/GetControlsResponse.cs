@@ -56,7 +56,7 @@ public sealed record GetControlsResponse : IGetControlsResponse, IGraphSerializa
     {
         // Writing goes through SafeWriteObjectArray, and the null Controls case is left to that
         // helper.
-        writer.SafeWriteObjectArray(propertyName: "controls", @this: Controls);
+        writer.SafeWriteObjectArray(propertyName: "controls", Controls);
     }
 
     /// <inheritdoc />

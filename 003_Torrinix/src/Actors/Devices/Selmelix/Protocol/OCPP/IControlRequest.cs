@@ -9,7 +9,7 @@ namespace Torrinix.Actors.Devices.Selmelix.Protocol.OCPP
     /// The "Control" discriminator selects this type from MessageId.
     /// </summary>
     [DataTransferType("Control")]
-    public interface IControlRequest : IDataTransferRequest
+    public partial interface IControlRequest : IDataTransferRequest
     {
         /// <summary>
         /// Payload is carried under "data".

@@ -7,7 +7,7 @@ namespace Torrinix.Actors.Devices.Selmelix.Protocol.OCPP;
 /// <summary>
 /// InstallDateTime is optional; RetrieveDateTime is required.
 /// </summary>
-public interface IFirmware : IGraphSerializable
+public partial interface IFirmware : IGraphSerializable
 {
     DateTimeOffset? InstallDateTime { get; }
     string Location { get; }

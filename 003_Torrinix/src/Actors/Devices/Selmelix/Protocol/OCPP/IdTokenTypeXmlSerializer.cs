@@ -20,7 +20,7 @@ namespace Torrinix.Actors.Devices.Selmelix.Protocol.OCPP
         /// <param name="nsmgr">XmlNamespaceManager to use for prefix to namespace resolution. Defaults to a new XmlNamespaceManager created from the xmlElement and defaultPrefix.</param>
         /// <returns>An instance of <see cref="IdTokenType"/>.</returns>
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
-        public static IdTokenType GetIdTokenTypeFromElement(this XmlElement xmlElement, string? defaultPrefix = null, System.Xml.XmlNamespaceManager? nsmgr = null) => new IdTokenType(xmlElement, defaultPrefix ?? "ns", nsmgr ?? DefaultNamespaceManager(xmlElement));
+        public static IdTokenType GetIdTokenTypeFromElement(this XmlElement xmlElement, string? defaultPrefix = null, System.Xml.XmlNamespaceManager? nsmgr = null) => new IdTokenType(xmlElement, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager());
         
         
         /// <summary>
@@ -32,7 +32,7 @@ namespace Torrinix.Actors.Devices.Selmelix.Protocol.OCPP
         /// <param name="nsmgr">XmlNamespaceManager to use for prefix to namespace resolution. Defaults to a new XmlNamespaceManager created from the xmlElement and defaultPrefix.</param>
         /// <returns>An instance of <see cref="IdTokenType"/>.</returns>
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
-        public static IdTokenType GetIdTokenTypeFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, System.Xml.XmlNamespaceManager? nsmgr = null) => xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? DefaultNamespaceManager(xmlElement), GetIdTokenTypeFromElement);
+        public static IdTokenType GetIdTokenTypeFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, System.Xml.XmlNamespaceManager? nsmgr = null) => xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(), GetIdTokenTypeFromElement);
         
         /// <summary>
         /// Converts an <see cref="XmlElement"/> child into a <see cref="IdTokenType"/>. 
@@ -43,7 +43,7 @@ namespace Torrinix.Actors.Devices.Selmelix.Protocol.OCPP
         /// <param name="nsmgr">XmlNamespaceManager to use for prefix to namespace resolution. Defaults to a new XmlNamespaceManager created from the xmlElement and defaultPrefix.</param>
         /// <returns>An instance of <see cref="IdTokenType"/>.</returns>
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
-        public static IdTokenType? TryGetIdTokenTypeFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, System.Xml.XmlNamespaceManager? nsmgr = null) => xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? DefaultNamespaceManager(xmlElement),GetIdTokenTypeFromElement);
+        public static IdTokenType? TryGetIdTokenTypeFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, System.Xml.XmlNamespaceManager? nsmgr = null) => xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(),GetIdTokenTypeFromElement);
 
         /// <summary>
         /// Converts an element child property into a <see cref="IdTokenType"/> array.
@@ -54,7 +54,7 @@ namespace Torrinix.Actors.Devices.Selmelix.Protocol.OCPP
         /// <param name="nsmgr">XmlNamespaceManager to use for prefix to namespace resolution.  Defaults to a new XmlNamespaceManager created from the xmlElement and defaultPrefix.</param>
         /// <returns>An array of <see cref="IdTokenType"/>.</returns>
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
-        public static IReadOnlyList<IdTokenType> GetIdTokenTypeArrayFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, System.Xml.XmlNamespaceManager? nsmgr = null) => xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? DefaultNamespaceManager(xmlElement), GetIdTokenTypeFromElement);
+        public static IReadOnlyList<IdTokenType> GetIdTokenTypeArrayFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, System.Xml.XmlNamespaceManager? nsmgr = null) => xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(), GetIdTokenTypeFromElement);
 
         /// <summary>
         /// Converts an element child property into a <see cref="IdTokenType"/> array.
@@ -65,7 +65,7 @@ namespace Torrinix.Actors.Devices.Selmelix.Protocol.OCPP
         /// <param name="nsmgr">XmlNamespaceManager to use for prefix to namespace resolution.  Defaults to a new XmlNamespaceManager created from the xmlElement and defaultPrefix.</param>
         /// <returns>An array of <see cref="IdTokenType"/>.</returns>
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
-        public static IReadOnlyList<IdTokenType>? TryGetIdTokenTypeArrayFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, System.Xml.XmlNamespaceManager? nsmgr = null) => xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? DefaultNamespaceManager(xmlElement), GetIdTokenTypeFromElement);
+        public static IReadOnlyList<IdTokenType>? TryGetIdTokenTypeArrayFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, System.Xml.XmlNamespaceManager? nsmgr = null) => xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(), GetIdTokenTypeFromElement);
         
     }
 }

@@ -78,7 +78,7 @@ namespace Torrinix.Actors.Devices.Selmelix.Protocol.OCPP {
         /// stamp.
         /// </summary>
         public async ValueTask WriteXmlElementsAsync(XmlWriter writer) {
-            await writer.WriteObjectArrayToElementAsync("sampledValue", elementPrefix: default, elementNamespace: default, values: SampledValues)
+            await writer.WriteObjectArrayToElementAsync("sampledValue", default, default, SampledValues)
                 .ConfigureAwait(continueOnCapturedContext: false);
             await writer.WriteDateTimeOffsetToElementAsync("timestamp", default, default, DateTime)
                 .ConfigureAwait(continueOnCapturedContext: false);
@@ -193,24 +193,24 @@ namespace Torrinix.Actors.Devices.Selmelix.Protocol.OCPP {
             // When no prefix is given, "ns" is used. When no namespace manager is given, one is
             // built that maps "ns" to the namespace this type is written in, so that lookups by
             // prefix still work.
-            return new MeterValueType(xmlElement, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", defaultUri: "urn:ieee:std:2030.5:ns"));
+            return new MeterValueType(xmlElement, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"));
         }
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public static MeterValueType GetMeterValueTypeFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix = default, XmlNamespaceManager nsmgr = default) {
-            return xmlElement.GetObjectFromElement(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", defaultUri: "urn:ieee:std:2030.5:ns"), GetMeterValueTypeFromElement);
+            return xmlElement.GetObjectFromElement(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetMeterValueTypeFromElement);
         }
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public static MeterValueType TryGetMeterValueTypeFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix = default, XmlNamespaceManager nsmgr = default) {
-            return xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", defaultUri: "urn:ieee:std:2030.5:ns"), GetMeterValueTypeFromElement);
+            return xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetMeterValueTypeFromElement);
         }
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public static IReadOnlyList<MeterValueType> GetMeterValueTypeArrayFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix = default, XmlNamespaceManager nsmgr = default) {
-            return xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", defaultUri: "urn:ieee:std:2030.5:ns"), GetMeterValueTypeFromElement);
+            return xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetMeterValueTypeFromElement);
         }
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public static IReadOnlyList<MeterValueType> TryGetMeterValueTypeArrayFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix = default, XmlNamespaceManager nsmgr = default) {
-            return xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", defaultUri: "urn:ieee:std:2030.5:ns"), GetMeterValueTypeFromElement);
+            return xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetMeterValueTypeFromElement);
         }
 
     } // end of static class MeterValueTypeXmlSerializer

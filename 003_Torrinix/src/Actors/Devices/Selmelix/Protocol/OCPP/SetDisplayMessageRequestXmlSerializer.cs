@@ -20,7 +20,7 @@ namespace Torrinix.Actors.Devices.Selmelix.Protocol.OCPP
         /// <param name="nsmgr">XmlNamespaceManager to use for prefix to namespace resolution. Defaults to a new XmlNamespaceManager created from the xmlElement and defaultPrefix.</param>
         /// <returns>An instance of <see cref="SetDisplayMessageRequest"/>.</returns>
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
-        public static SetDisplayMessageRequest GetSetDisplayMessageRequestFromElement(this XmlElement xmlElement, string? defaultPrefix = null, System.Xml.XmlNamespaceManager? nsmgr = null) => new SetDisplayMessageRequest(xmlElement, defaultPrefix ?? "ns", nsmgr ?? DefaultNamespaceManager(xmlElement));
+        public static SetDisplayMessageRequest GetSetDisplayMessageRequestFromElement(this XmlElement xmlElement, string? defaultPrefix = null, System.Xml.XmlNamespaceManager? nsmgr = null) => new SetDisplayMessageRequest(xmlElement, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager());
         
         
         /// <summary>
@@ -32,7 +32,7 @@ namespace Torrinix.Actors.Devices.Selmelix.Protocol.OCPP
         /// <param name="nsmgr">XmlNamespaceManager to use for prefix to namespace resolution. Defaults to a new XmlNamespaceManager created from the xmlElement and defaultPrefix.</param>
         /// <returns>An instance of <see cref="SetDisplayMessageRequest"/>.</returns>
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
-        public static SetDisplayMessageRequest GetSetDisplayMessageRequestFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, System.Xml.XmlNamespaceManager? nsmgr = null) => xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? DefaultNamespaceManager(xmlElement), GetSetDisplayMessageRequestFromElement);
+        public static SetDisplayMessageRequest GetSetDisplayMessageRequestFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, System.Xml.XmlNamespaceManager? nsmgr = null) => xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(), GetSetDisplayMessageRequestFromElement);
         
         /// <summary>
         /// Converts an <see cref="XmlElement"/> child into a <see cref="SetDisplayMessageRequest"/>. 
@@ -43,7 +43,7 @@ namespace Torrinix.Actors.Devices.Selmelix.Protocol.OCPP
         /// <param name="nsmgr">XmlNamespaceManager to use for prefix to namespace resolution. Defaults to a new XmlNamespaceManager created from the xmlElement and defaultPrefix.</param>
         /// <returns>An instance of <see cref="SetDisplayMessageRequest"/>.</returns>
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
-        public static SetDisplayMessageRequest? TryGetSetDisplayMessageRequestFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, System.Xml.XmlNamespaceManager? nsmgr = null) => xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? DefaultNamespaceManager(xmlElement),GetSetDisplayMessageRequestFromElement);
+        public static SetDisplayMessageRequest? TryGetSetDisplayMessageRequestFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, System.Xml.XmlNamespaceManager? nsmgr = null) => xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(),GetSetDisplayMessageRequestFromElement);
 
         /// <summary>
         /// Converts an element child property into a <see cref="SetDisplayMessageRequest"/> array.
@@ -54,7 +54,7 @@ namespace Torrinix.Actors.Devices.Selmelix.Protocol.OCPP
         /// <param name="nsmgr">XmlNamespaceManager to use for prefix to namespace resolution.  Defaults to a new XmlNamespaceManager created from the xmlElement and defaultPrefix.</param>
         /// <returns>An array of <see cref="SetDisplayMessageRequest"/>.</returns>
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
-        public static IReadOnlyList<SetDisplayMessageRequest> GetSetDisplayMessageRequestArrayFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, System.Xml.XmlNamespaceManager? nsmgr = null) => xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? DefaultNamespaceManager(xmlElement), GetSetDisplayMessageRequestFromElement);
+        public static IReadOnlyList<SetDisplayMessageRequest> GetSetDisplayMessageRequestArrayFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, System.Xml.XmlNamespaceManager? nsmgr = null) => xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(), GetSetDisplayMessageRequestFromElement);
 
         /// <summary>
         /// Converts an element child property into a <see cref="SetDisplayMessageRequest"/> array.
@@ -65,7 +65,7 @@ namespace Torrinix.Actors.Devices.Selmelix.Protocol.OCPP
         /// <param name="nsmgr">XmlNamespaceManager to use for prefix to namespace resolution.  Defaults to a new XmlNamespaceManager created from the xmlElement and defaultPrefix.</param>
         /// <returns>An array of <see cref="SetDisplayMessageRequest"/>.</returns>
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
-        public static IReadOnlyList<SetDisplayMessageRequest>? TryGetSetDisplayMessageRequestArrayFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, System.Xml.XmlNamespaceManager? nsmgr = null) => xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? DefaultNamespaceManager(xmlElement), GetSetDisplayMessageRequestFromElement);
+        public static IReadOnlyList<SetDisplayMessageRequest>? TryGetSetDisplayMessageRequestArrayFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, System.Xml.XmlNamespaceManager? nsmgr = null) => xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(), GetSetDisplayMessageRequestFromElement);
         
     }
 }

@@ -9,14 +9,6 @@ using Torrinix.Text.Json;
 
 namespace Torrinix.Actors.Devices.Selmelix.Protocol.OCPP;
 
-/// <summary>
-/// Set Display Message Response
-/// </summary>
-public interface ISetDisplayMessageResponse
-{
-    DisplayMessageStatus Status { get; }
-}
-
 [XmlType(Namespace = "urn:ieee:std:2030.5:ns", TypeName = "SetDisplayMessageResponse")]
 public sealed record SetDisplayMessageResponse : ISetDisplayMessageResponse, IGraphSerializable, IXmlSerialize, IJsonSerialize
 {

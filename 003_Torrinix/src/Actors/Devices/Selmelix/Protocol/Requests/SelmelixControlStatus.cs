@@ -11,8 +11,6 @@ using Torrinix.Actors.Requests;
 using Torrinix.Messaging;
 using Torrinix.Actors.Devices.Selmelix.Protocol;
 using Torrinix.Text.Json;
-using Torrinix.Collections;
-using Torrinix.Extensions;
 using Torrinix.Actors.Devices.Selmelix.Protocol.OCPP;
 
 namespace Torrinix.Actors.Devices.Selmelix.Protocol.Requests

@@ -3,7 +3,6 @@ using System.Xml;
 using System.Xml.Serialization;
 using Torrinix.Messaging;
 using Torrinix.Text.Json;
-using Torrinix.Xml.Serialization;
 
 namespace Torrinix.Actors.Devices.Selmelix.Protocol.Requests;
 

@@ -14,15 +14,9 @@ namespace Torrinix.Actors.Devices.Selmelix.Protocol.Requests
     using System.Xml;
     using System.Xml.Serialization;
     using Torrinix.Text.Json;
-    using Torrinix.Xml.Serialization;
 
     using Torrinix.Actors.Requests;
     using Torrinix.Messaging;
-    using Torrinix.Messaging.Json;
-    using Torrinix.Messaging.Xml;
-    using Torrinix.Encodings;
-    using Torrinix.Environments;
-    using Torrinix.Exceptions;
 
 #nullable enable
 

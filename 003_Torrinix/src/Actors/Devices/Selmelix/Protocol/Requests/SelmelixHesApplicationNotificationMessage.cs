@@ -17,7 +17,6 @@ namespace Torrinix.Actors.Devices.Selmelix.Protocol.Requests;
 /// Sealed record reporting the outcome of a SelmelixHesApplication request. It carries no fields
 /// beyond NotificationMessage, so its identity lies in its type and in RequestType.
 /// </summary>
-[Torrinix.Graph.XmlMessageSerializer]
 [XmlType( Namespace = "urn:ieee:std:2030.5:ns", TypeName = "SelmelixHesApplicationNotificationMessage" )]
 public sealed record SelmelixHesApplicationNotificationMessage : NotificationMessage, IEquatable<SelmelixHesApplicationNotificationMessage>
 {

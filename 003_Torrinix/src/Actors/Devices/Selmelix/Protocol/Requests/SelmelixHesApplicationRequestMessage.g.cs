@@ -3,14 +3,9 @@
 using Torrinix.Actors.Devices.Selmelix.Protocol.Requests;
 using Torrinix.Actors.Devices.Requests;
 using Torrinix.Actors.HesApplications;
-using Torrinix.Configuration.Json;
-using Torrinix.Configuration.JsonApp.XmlSchema._2030._5;
 using Torrinix.Graph;
 using Torrinix.Messaging;
 using Torrinix.Text.Json;
-using Torrinix.Text.Json.Converters;
-using Torrinix.Text.Json.Serialization;
-using Torrinix.Xml.Serialization;
 using System;
 using System.Buffers;
 using System.Text;
@@ -35,15 +30,15 @@ namespace Torrinix.Actors.Devices.Selmelix.Protocol.Requests
 
         internal SelmelixHesApplicationRequestMessage(JsonElement json)
             : base(
-                requestPayload: json.GetHesApplicationRequest("request"),
+                request: json.GetHesApplicationRequest("request"),
                 json: json
             ) {}
 
         internal SelmelixHesApplicationRequestMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
             : base(
-                requestPayload: xmlElement.GetHesApplicationRequestFromElement("request", "", nsmgr),
+                request: xmlElement.GetHesApplicationRequestFromElement("request", "", nsmgr),
                 xmlElement: xmlElement,
-                defaultPrefix: defaultPrefix,
+                defaultNamespace: defaultPrefix,
                 nsmgr: nsmgr
             ) {}
 

@@ -5,7 +5,6 @@ using Torrinix.Actors.Requests;
 using Torrinix.Graph;
 using Torrinix.Messaging;
 using Torrinix.Text.Json;
-using Torrinix.Xml.Serialization;
 
 namespace Torrinix.Actors.Devices.Selmelix.Protocol.Requests;
 

@@ -16,7 +16,7 @@ public static class SelmelixSolarForecastResultNotificationMessageXmlSerializer
     /// </summary>
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
     public static SelmelixSolarForecastResultNotificationMessage GetSelmelixSolarForecastResultNotificationMessageFromElement(this System.Xml.XmlElement xmlElement, string? defaultPrefix = null, System.Xml.XmlNamespaceManager? nsmgr = null)
-        => new SelmelixSolarForecastResultNotificationMessage(xmlElement, defaultPrefix ?? Torrinix.Constants.Ieee_2030_5_Namespace_Prefix, nsmgr ?? xmlElement.DefaultNamespaceManager(Torrinix.Constants.Ieee_2030_5_Namespace_Prefix, Torrinix.Constants.Ieee_2030_5_Namespace));
+        => new SelmelixSolarForecastResultNotificationMessage(xmlElement, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"));
 
     /// <summary>
     /// Reads the named child element, with the same prefix and namespace defaults as the element
@@ -24,20 +24,20 @@ public static class SelmelixSolarForecastResultNotificationMessageXmlSerializer
     /// </summary>
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
     public static SelmelixSolarForecastResultNotificationMessage GetSelmelixSolarForecastResultNotificationMessageFromElement(this System.Xml.XmlElement xmlElement, string propertyName, string? defaultPrefix = null, System.Xml.XmlNamespaceManager? nsmgr = null)
-        => xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? Torrinix.Constants.Ieee_2030_5_Namespace_Prefix, nsmgr ?? xmlElement.DefaultNamespaceManager(Torrinix.Constants.Ieee_2030_5_Namespace_Prefix, Torrinix.Constants.Ieee_2030_5_Namespace), GetSelmelixSolarForecastResultNotificationMessageFromElement);
+        => xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetSelmelixSolarForecastResultNotificationMessageFromElement);
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
     public static SelmelixSolarForecastResultNotificationMessage? TryGetSelmelixSolarForecastResultNotificationMessageFromElement(this System.Xml.XmlElement xmlElement, string propertyName, string? defaultPrefix = null, System.Xml.XmlNamespaceManager? nsmgr = null)
-        => xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? Torrinix.Constants.Ieee_2030_5_Namespace_Prefix, nsmgr ?? xmlElement.DefaultNamespaceManager(Torrinix.Constants.Ieee_2030_5_Namespace_Prefix, Torrinix.Constants.Ieee_2030_5_Namespace), GetSelmelixSolarForecastResultNotificationMessageFromElement);
+        => xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetSelmelixSolarForecastResultNotificationMessageFromElement);
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
     public static System.Collections.Generic.IReadOnlyList<SelmelixSolarForecastResultNotificationMessage> GetSelmelixSolarForecastResultNotificationMessageArrayFromElement(this System.Xml.XmlElement xmlElement, string propertyName, string? defaultPrefix = null, System.Xml.XmlNamespaceManager? nsmgr = null)
-        => xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? Torrinix.Constants.Ieee_2030_5_Namespace_Prefix, nsmgr ?? xmlElement.DefaultNamespaceManager(Torrinix.Constants.Ieee_2030_5_Namespace_Prefix, Torrinix.Constants.Ieee_2030_5_Namespace), GetSelmelixSolarForecastResultNotificationMessageFromElement);
+        => xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetSelmelixSolarForecastResultNotificationMessageFromElement);
 
     /// <summary>
     /// Unlike its JSON counterpart, this list reader is declared to return a non-nullable list.
     /// </summary>
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
     public static System.Collections.Generic.IReadOnlyList<SelmelixSolarForecastResultNotificationMessage> TryGetSelmelixSolarForecastResultNotificationMessageArrayFromElement(this System.Xml.XmlElement xmlElement, string propertyName, string? defaultPrefix = null, System.Xml.XmlNamespaceManager? nsmgr = null)
-        => xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? Torrinix.Constants.Ieee_2030_5_Namespace_Prefix, nsmgr ?? xmlElement.DefaultNamespaceManager(Torrinix.Constants.Ieee_2030_5_Namespace_Prefix, Torrinix.Constants.Ieee_2030_5_Namespace), GetSelmelixSolarForecastResultNotificationMessageFromElement);
+        => xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetSelmelixSolarForecastResultNotificationMessageFromElement);
 }

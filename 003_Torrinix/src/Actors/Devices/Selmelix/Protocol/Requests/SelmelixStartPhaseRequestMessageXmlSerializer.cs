@@ -15,27 +15,27 @@ public static class SelmelixStartPhaseRequestMessageXmlSerializer
     /// </summary>
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
     public static SelmelixStartPhaseRequestMessage GetSelmelixStartPhaseRequestMessageFromElement(this System.Xml.XmlElement xmlElement, string? defaultPrefix = null, System.Xml.XmlNamespaceManager? nsmgr = null)
-        => new SelmelixStartPhaseRequestMessage(xmlElement, defaultPrefix ?? Torrinix.Constants.Ieee_2030_5_Namespace_Prefix, nsmgr ?? xmlElement.DefaultNamespaceManager(Torrinix.Constants.Ieee_2030_5_Namespace_Prefix, Torrinix.Constants.Ieee_2030_5_Namespace));
+        => new SelmelixStartPhaseRequestMessage(xmlElement, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"));
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
     public static SelmelixStartPhaseRequestMessage GetSelmelixStartPhaseRequestMessageFromElement(this System.Xml.XmlElement xmlElement, string propertyName, string? defaultPrefix = null, System.Xml.XmlNamespaceManager? nsmgr = null)
-        => xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? Torrinix.Constants.Ieee_2030_5_Namespace_Prefix, nsmgr ?? xmlElement.DefaultNamespaceManager(Torrinix.Constants.Ieee_2030_5_Namespace_Prefix, Torrinix.Constants.Ieee_2030_5_Namespace), GetSelmelixStartPhaseRequestMessageFromElement);
+        => xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetSelmelixStartPhaseRequestMessageFromElement);
 
     /// <summary>
     /// Returns null when the named child element is absent.
     /// </summary>
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
     public static SelmelixStartPhaseRequestMessage? TryGetSelmelixStartPhaseRequestMessageFromElement(this System.Xml.XmlElement xmlElement, string propertyName, string? defaultPrefix = null, System.Xml.XmlNamespaceManager? nsmgr = null)
-        => xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? Torrinix.Constants.Ieee_2030_5_Namespace_Prefix, nsmgr ?? xmlElement.DefaultNamespaceManager(Torrinix.Constants.Ieee_2030_5_Namespace_Prefix, Torrinix.Constants.Ieee_2030_5_Namespace), GetSelmelixStartPhaseRequestMessageFromElement);
+        => xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetSelmelixStartPhaseRequestMessageFromElement);
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
     public static System.Collections.Generic.IReadOnlyList<SelmelixStartPhaseRequestMessage> GetSelmelixStartPhaseRequestMessageArrayFromElement(this System.Xml.XmlElement xmlElement, string propertyName, string? defaultPrefix = null, System.Xml.XmlNamespaceManager? nsmgr = null)
-        => xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? Torrinix.Constants.Ieee_2030_5_Namespace_Prefix, nsmgr ?? xmlElement.DefaultNamespaceManager(Torrinix.Constants.Ieee_2030_5_Namespace_Prefix, Torrinix.Constants.Ieee_2030_5_Namespace), GetSelmelixStartPhaseRequestMessageFromElement);
+        => xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetSelmelixStartPhaseRequestMessageFromElement);
 
     /// <summary>
     /// Its return type is non-nullable, unlike the JSON TryGet array reader.
     /// </summary>
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
     public static System.Collections.Generic.IReadOnlyList<SelmelixStartPhaseRequestMessage> TryGetSelmelixStartPhaseRequestMessageArrayFromElement(this System.Xml.XmlElement xmlElement, string propertyName, string? defaultPrefix = null, System.Xml.XmlNamespaceManager? nsmgr = null)
-        => xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? Torrinix.Constants.Ieee_2030_5_Namespace_Prefix, nsmgr ?? xmlElement.DefaultNamespaceManager(Torrinix.Constants.Ieee_2030_5_Namespace_Prefix, Torrinix.Constants.Ieee_2030_5_Namespace), GetSelmelixStartPhaseRequestMessageFromElement);
+        => xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetSelmelixStartPhaseRequestMessageFromElement);
 }

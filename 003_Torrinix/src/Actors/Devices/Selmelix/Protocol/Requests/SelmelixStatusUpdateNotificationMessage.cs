@@ -6,7 +6,6 @@ using System.Text;
 using System.Text.Json;
 using System.Linq;
 using Torrinix.Text.Json;
-using Torrinix.Xml.Serialization;
 using Torrinix.Actors.Devices.Selmelix.Protocol.Requests;
 using System.Xml.Schema;
 using System.Text.Json.Serialization;

@@ -8,7 +8,6 @@ using System.Text.Json;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using Torrinix.Text.Json;
-using Torrinix.Xml.Serialization;
 using Torrinix.Messaging;
 using Torrinix.Actors.Requests;
 using Torrinix.Actors.Devices.Selmelix.Protocol.Requests;

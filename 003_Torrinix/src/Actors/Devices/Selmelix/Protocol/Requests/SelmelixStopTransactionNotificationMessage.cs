@@ -4,8 +4,6 @@ using System.Text.Json;
 using System.Text.Encodings.Web;
 using System.Runtime.CompilerServices;
 
-using Torrinix.Xml;
-using Torrinix.Environments;
 
 using Torrinix.Messaging;
 

@@ -1,7 +1,6 @@
 using System.Xml;
 using System.Xml.Serialization;
 using System.Runtime.CompilerServices;
-using Torrinix.Environments;
  
 using Torrinix.Messaging;
 

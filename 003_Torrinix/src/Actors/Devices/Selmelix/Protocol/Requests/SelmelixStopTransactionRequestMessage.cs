@@ -4,9 +4,7 @@ using System.Text.Json;
 using System.Text.Encodings.Web;
 using System.Runtime.CompilerServices;
 
-using Torrinix.Xml;
 using Torrinix.Text.Json;
-using Torrinix.Environments;
 
 using Torrinix.Actors.Devices.Requests;
 using Torrinix.Messaging;

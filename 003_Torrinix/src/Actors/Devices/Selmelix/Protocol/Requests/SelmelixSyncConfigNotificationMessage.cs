@@ -168,28 +168,28 @@ public static class SelmelixSyncConfigNotificationMessageXmlSerializer
 	{
 		// A missing prefix or namespace manager defaults to "ns" bound to the IEEE 2030.5
 		// namespace, the same namespace ToXmlAsync writes.
-		return new SelmelixSyncConfigNotificationMessage(xmlElement, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", defaultNamespace: "urn:ieee:std:2030.5:ns"));
+		return new SelmelixSyncConfigNotificationMessage(xmlElement, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"));
 	}
 
 	[MethodImpl(MethodImplOptions.AggressiveInlining)] public static SelmelixSyncConfigNotificationMessage? GetSelmelixSyncConfigNotificationMessageFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
 	{
-		return xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", defaultNamespace: "urn:ieee:std:2030.5:ns"), GetSelmelixSyncConfigNotificationMessageFromElement);
+		return xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetSelmelixSyncConfigNotificationMessageFromElement);
 	}
 
 	[MethodImpl(MethodImplOptions.AggressiveInlining)] public static SelmelixSyncConfigNotificationMessage? TryGetSelmelixSyncConfigNotificationMessageFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
 	{
-		return xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", defaultNamespace: "urn:ieee:std:2030.5:ns"), GetSelmelixSyncConfigNotificationMessageFromElement);
+		return xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetSelmelixSyncConfigNotificationMessageFromElement);
 	}
 
 	[MethodImpl(MethodImplOptions.AggressiveInlining)] public static IReadOnlyList<SelmelixSyncConfigNotificationMessage> GetSelmelixSyncConfigNotificationMessageArrayFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
 	{
-		return xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", defaultNamespace: "urn:ieee:std:2030.5:ns"), GetSelmelixSyncConfigNotificationMessageFromElement);
+		return xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetSelmelixSyncConfigNotificationMessageFromElement);
 	}
 
 	[MethodImpl(MethodImplOptions.AggressiveInlining)] public static IReadOnlyList<SelmelixSyncConfigNotificationMessage>? TryGetSelmelixSyncConfigNotificationMessageArrayFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
 	{
 		// All list readers parse each item with the single-element reader above, so items are read
 		// the same way as a single notification.
-		return xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", defaultNamespace: "urn:ieee:std:2030.5:ns"), GetSelmelixSyncConfigNotificationMessageFromElement);
+		return xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetSelmelixSyncConfigNotificationMessageFromElement);
 	}
 }

@@ -252,7 +252,7 @@ public static class SelmelixSyncConfigRequestMessageXmlSerializer
 		// With no prefix or namespace manager supplied, "ns" is bound to the IEEE 2030.5
 		// namespace, so elements written by ToXmlAsync resolve without the caller setting up
 		// namespaces.
-		return new SelmelixSyncConfigRequestMessage(xmlElement, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", defaultNamespace: "urn:ieee:std:2030.5:ns"));
+		return new SelmelixSyncConfigRequestMessage(xmlElement, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"));
 	}
 
 	/// <summary>
@@ -267,7 +267,7 @@ public static class SelmelixSyncConfigRequestMessageXmlSerializer
 	{
 		// The default prefix and namespace manager are worked out here once and handed to the
 		// generic reader, so every item reuses the same bindings.
-		return xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", defaultNamespace: "urn:ieee:std:2030.5:ns"), GetSelmelixSyncConfigRequestMessageFromElement);
+		return xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetSelmelixSyncConfigRequestMessageFromElement);
 	}
 
 	/// <summary>
@@ -280,7 +280,7 @@ public static class SelmelixSyncConfigRequestMessageXmlSerializer
 	/// <returns>The <see cref = "SelmelixSyncConfigRequestMessage" /></returns>
 	[MethodImpl(MethodImplOptions.AggressiveInlining)] public static SelmelixSyncConfigRequestMessage? TryGetSelmelixSyncConfigRequestMessageFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
 	{
-		return xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", defaultNamespace: "urn:ieee:std:2030.5:ns"), GetSelmelixSyncConfigRequestMessageFromElement);
+		return xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetSelmelixSyncConfigRequestMessageFromElement);
 	}
 
 	/// <summary>
@@ -293,7 +293,7 @@ public static class SelmelixSyncConfigRequestMessageXmlSerializer
 	/// <returns>The <see cref = "IReadOnlyList{SelmelixSyncConfigRequestMessage}" /></returns>
 	[MethodImpl(MethodImplOptions.AggressiveInlining)] public static IReadOnlyList<SelmelixSyncConfigRequestMessage> GetSelmelixSyncConfigRequestMessageArrayFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
 	{
-		return xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", defaultNamespace: "urn:ieee:std:2030.5:ns"), GetSelmelixSyncConfigRequestMessageFromElement);
+		return xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetSelmelixSyncConfigRequestMessageFromElement);
 	}
 
 	/// <summary>
@@ -306,6 +306,6 @@ public static class SelmelixSyncConfigRequestMessageXmlSerializer
 	/// <returns>The <see cref = "IReadOnlyList{SelmelixSyncConfigRequestMessage}" /></returns>
 	[MethodImpl(MethodImplOptions.AggressiveInlining)] public static IReadOnlyList<SelmelixSyncConfigRequestMessage>? TryGetSelmelixSyncConfigRequestMessageArrayFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
 	{
-		return xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix: "ns", defaultNamespace: "urn:ieee:std:2030.5:ns"), GetSelmelixSyncConfigRequestMessageFromElement);
+		return xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), GetSelmelixSyncConfigRequestMessageFromElement);
 	}
 }

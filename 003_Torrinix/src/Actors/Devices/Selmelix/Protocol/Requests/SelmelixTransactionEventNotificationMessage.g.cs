@@ -2,14 +2,9 @@
 
 using Torrinix.Actors.Devices.Selmelix.Protocol.Requests;
 using Torrinix.Actors.Requests;
-using Torrinix.Configuration.Json;
-using Torrinix.Configuration.JsonApp.XmlSchema._2030._5;
 using Torrinix.Graph;
 using Torrinix.Messaging;
 using Torrinix.Text.Json;
-using Torrinix.Text.Json.Converters;
-using Torrinix.Text.Json.Serialization;
-using Torrinix.Xml.Serialization;
 using System;
 using System.Buffers;
 using System.Collections.Generic;
@@ -36,15 +31,15 @@ namespace Torrinix.Actors.Devices.Selmelix.Protocol.Requests
 
         internal SelmelixTransactionEventNotificationMessage(JsonElement json)
             : base(
-                requestPayload: json.GetSelmelixTransactionEventRequest("request"),
+                json.GetSelmelixTransactionEventRequest("request"),
                 json: json
             ) {}
 
         internal SelmelixTransactionEventNotificationMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
             : base(
-                requestPayload: xmlElement.GetSelmelixTransactionEventRequestFromElement("request", "", nsmgr),
+                xmlElement.GetSelmelixTransactionEventRequestFromElement("request", "", nsmgr),
                 xmlElement: xmlElement,
-                defaultPrefix: defaultPrefix,
+                defaultNamespace: defaultPrefix,
                 nsmgr: nsmgr
             ) {}
 

@@ -2,14 +2,9 @@
 
 using Torrinix.Actors.Devices.Selmelix.Protocol.Requests;
 using Torrinix.Actors.Requests;
-using Torrinix.Configuration.Json;
-using Torrinix.Configuration.JsonApp.XmlSchema._2030._5;
 using Torrinix.Graph;
 using Torrinix.Messaging;
 using Torrinix.Text.Json;
-using Torrinix.Text.Json.Converters;
-using Torrinix.Text.Json.Serialization;
-using Torrinix.Xml.Serialization;
 using System;
 using System.Buffers;
 using System.Collections.Generic;

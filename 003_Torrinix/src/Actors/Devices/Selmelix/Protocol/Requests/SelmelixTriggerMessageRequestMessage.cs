@@ -16,7 +16,6 @@ namespace Torrinix.Actors.Devices.Selmelix.Protocol.Requests;
 /// Sealed record asking a device to send a message on demand; its outcome is reported as
 /// SelmelixTriggerMessageNotificationMessage.
 /// </summary>
-[Torrinix.Graph.XmlMessageSerializer]
 [XmlType( Namespace = "urn:ieee:std:2030.5:ns", TypeName = "SelmelixTriggerMessageRequestMessage" )]
 public sealed record SelmelixTriggerMessageRequestMessage : Torrinix.Actors.Devices.Requests.DeviceRequestMessage<ISelmelixTriggerMessageRequest>, ISelmelixTriggerMessageRequestMessage
 {

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Text.Json;
 using System.Runtime.CompilerServices;
 using Torrinix.Text.Json;
-using Torrinix.Xml.Serialization;
 using Torrinix.Actors.Devices.Selmelix.Protocol.Requests;
 using System.Xml.Schema;
 using System.Text.Json.Serialization;

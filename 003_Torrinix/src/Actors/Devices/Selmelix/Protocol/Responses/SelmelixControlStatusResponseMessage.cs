@@ -19,23 +19,9 @@ namespace Torrinix.Actors.Devices.Selmelix.Protocol.Responses
 	using System.Xml.Serialization;
 
 	using Torrinix;
-	using Torrinix.Adapters;
-	using Torrinix.Auth.JwtSupport;
-	using Torrinix.Certificate;
-	using Torrinix.Config;
-	using Torrinix.Environments;
 	using Torrinix.Graph;
 	using Torrinix.Messaging;
-	using Torrinix.Models;
-	using Torrinix.Notify;
-	using Torrinix.Serialization;
-	using Torrinix.Sevcom;
-	using Torrinix.Storage;
 	using Torrinix.Text.Json;
-	using Torrinix.Tls;
-	using Torrinix.Topology;
-	using Torrinix.Validations;
-	using Torrinix.Xml.XPath;
 
 	using Microsoft.Extensions.DependencyInjection;
 

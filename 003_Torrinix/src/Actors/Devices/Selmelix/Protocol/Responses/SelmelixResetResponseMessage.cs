@@ -12,11 +12,9 @@ using Torrinix;
 using Torrinix.Graph;
 using Torrinix.Messaging;
 using Torrinix.Text.Json;
-using Torrinix.Text.Json.Properties.Encoding;
 
 namespace Torrinix.Actors.Devices.Selmelix.Protocol.Responses;
 
-using Messages;
 
 /*
 <types>
@@ -36,14 +34,6 @@ public sealed record SelmelixResetResponseMessage
 	: ResponseMessage<ISelmelixResetResponse>
 	, ISelmelixResetResponseMessage
 {
-	/// <summary>
-	/// Private so construction goes through the factory, the readers or the record copy
-	/// constructor.
-	/// </summary>
-	private SelmelixResetResponseMessage()
-	{
-	}
-
 	#region Overrides of RequestMessage
 
 	/// <inheritdoc />

@@ -12,11 +12,9 @@ using Torrinix;
 using Torrinix.Graph;
 using Torrinix.Messaging;
 using Torrinix.Text.Json;
-using Torrinix.Text.Json.Properties.Encoding;
 
 namespace Torrinix.Actors.Devices.Selmelix.Protocol.Responses;
 
-using Messages;
 
 /*
 <types>
@@ -36,14 +34,6 @@ public sealed record SelmelixStopPhaseResponseMessage
 	: ResponseMessage<ISelmelixStopPhaseResponse>
 	, ISelmelixStopPhaseResponseMessage
 {
-	/// <summary>
-	/// Private so instances come only from the factory, the JSON and XML readers and the record
-	/// copy constructor.
-	/// </summary>
-	private SelmelixStopPhaseResponseMessage()
-	{
-	}
-
 	#region Overrides of RequestMessage
 
 	/// <inheritdoc />

@@ -12,11 +12,9 @@ using Torrinix;
 using Torrinix.Graph;
 using Torrinix.Messaging;
 using Torrinix.Text.Json;
-using Torrinix.Text.Json.Properties.Encoding;
 
 namespace Torrinix.Actors.Devices.Selmelix.Protocol.Responses;
 
-using Messages;
 
 /*
 <types>
@@ -31,19 +29,11 @@ using Messages;
 /// <summary>
 /// Represents a SelmelixTransactionEventResponse message.
 /// </summary>
-[XmlType(Namespace = SelmelixProtocolMessage.Namespace)]
+[XmlType("SelmelixTransactionEventResponseMessage", Namespace = "urn:ieee:std:2030.5:ns")]
 public sealed record SelmelixTransactionEventResponseMessage
 	: ResponseMessage<ISelmelixTransactionEventResponse>
 	, ISelmelixTransactionEventResponseMessage
 {
-	/// <summary>
-	/// Parameterless constructor kept private so instances come only from the factory, the JSON and
-	/// XML readers and the record copy constructor, each of which fills the base state.
-	/// </summary>
-	private SelmelixTransactionEventResponseMessage()
-	{
-	}
-
 	#region Overrides of RequestMessage
 
 	/// <inheritdoc />
@@ -90,15 +80,8 @@ public sealed record SelmelixTransactionEventResponseMessage
 	/// <inheritdoc />
 	public override void ToJson(Utf8JsonWriter writer)
 	{
-		// Attributes go first, then properties, then the closing brace, so the output must already
-		// hold an open object when this runs; this override writes no start object itself.
-		WriteJsonAttributes(writer);
-		// Properties follow the attributes so the written order matches what the JSON reader
-		// expects to find in a single pass over the object.
-		WriteJsonProperties(writer);
-		// Closes the object left open by the earlier writes; dropping it leaves the writer with an
-		// unbalanced object and later writes fail.
-		writer.WriteEndObject();
+		// The full JSON object, start to end, is written by the base.
+		base.ToJson(writer);
 	}
 
 	#endregion
@@ -117,9 +100,9 @@ public sealed record SelmelixTransactionEventResponseMessage
 	/// <inheritdoc />
 	public override async ValueTask ToXmlAsync(XmlWriter writer)
 	{
-		// The element name is fixed to the type name and placed in the shared protocol namespace,
+		// The element name is fixed to the type name and placed in the IEEE 2030.5 namespace,
 		// so readers that select by element name and namespace find it.
-		await writer.WriteStartElementAsync(null, "SelmelixTransactionEventResponseMessage", Namespace).ConfigureAwait(false);
+		await writer.WriteStartElementAsync(null, "SelmelixTransactionEventResponseMessage", "urn:ieee:std:2030.5:ns").ConfigureAwait(false);
 		// Attributes must be written right after the start element and before any child element,
 		// or the XmlWriter rejects them.
 		await WriteXmlAttributesAsync(writer).ConfigureAwait(false);
@@ -136,10 +119,10 @@ public sealed record SelmelixTransactionEventResponseMessage
 	/// <summary>
 	/// Gets the <see cref="IResponseMessage{TResult}.Result"/>'s type discriminator.
 	/// </summary>
-	[JsonPropertyName(TypePropertyName)]
-	[XmlElement(TypePropertyName)]
+	[JsonPropertyName("_t")]
+	[XmlElement("_t")]
 	public override String Type
-		=> Messages.SelmelixTransactionEvent.TypeDiscriminator;
+		=> "Actors/Devices/Selmelix/Protocol/Responses/SelmelixTransactionEvent";
 
 	#endregion
 

@@ -12,7 +12,6 @@ using Torrinix;
 using Torrinix.Messaging;
 using Torrinix.Graph;
 using Torrinix.Text.Json;
-using Torrinix.Xml.Serialization;
 using Torrinix.Actors.Devices.Selmelix.Protocol;
 
 namespace Torrinix.Actors.Devices.Selmelix.Protocol.Responses;

@@ -6,11 +6,8 @@ using System.Threading.Tasks;
 using System.Xml;
 using System.Xml.Serialization;
 using Torrinix.Graph;
-using Torrinix.Integration.Ieee2030_5.Protocol.Base;
-using Torrinix.Integration.Ieee2030_5.Protocol.Common.v110;
 using Torrinix.Messaging;
 using Torrinix.Text.Json;
-using Torrinix.Xml.Serialization;
 
 namespace Torrinix.Actors.Devices.Selmelix.Protocol.Responses;
 
@@ -24,7 +21,7 @@ namespace Torrinix.Actors.Devices.Selmelix.Protocol.Responses;
 /// The response to a weather forecast request. The forecast payload sits under "result". Errors,
 /// equality and printing come from the base ResponseMessage.
 /// </summary>
-[XmlType(TypeName = "SelmelixWeatherForecastResponseMessage", Namespace = global::Torrinix.Integration.Ieee2030_5.Types.Constants.NamespaceString)]
+[XmlType(TypeName = "SelmelixWeatherForecastResponseMessage", Namespace = "urn:ieee:std:2030.5:ns")]
 public sealed record SelmelixWeatherForecastResponseMessage : Torrinix.Messaging.ResponseMessage<ISelmelixWeatherForecastResponse>, ISelmelixWeatherForecastResponseMessage
 {
 
@@ -78,7 +75,7 @@ public sealed record SelmelixWeatherForecastResponseMessage : Torrinix.Messaging
     {
 		// Opens the element under the type's own name in the IEEE 2030.5 namespace. The base class
 		// writes the attributes and children.
-		await writer.WriteStartElementAsync(null, "SelmelixWeatherForecastResponseMessage", global::Torrinix.Integration.Ieee2030_5.Types.Constants.NamespaceString).ConfigureAwait(false);
+		await writer.WriteStartElementAsync(null, "SelmelixWeatherForecastResponseMessage", "urn:ieee:std:2030.5:ns").ConfigureAwait(false);
 		await WriteXmlAttributesAsync(writer).ConfigureAwait(false);
 		await WriteXmlElementsAsync(writer).ConfigureAwait(false);
 		await writer.WriteEndElementAsync().ConfigureAwait(false);

@@ -6,7 +6,6 @@ using System.Xml;
 using System.Xml.Serialization;
 using Torrinix.Messaging;
 using Torrinix.Text.Json;
-using Torrinix.Xml.Serialization;
 
 namespace Torrinix.Actors.Devices.Selmelix.Protocol.OCPP.Requests
 {
@@ -166,14 +165,14 @@ namespace Torrinix.Actors.Devices.Selmelix.Protocol.OCPP.Requests
 		public static ChangeAvailabilityNotificationMessage GetChangeAvailabilityNotificationMessageFromElement(this XmlElement xmlElement, string? defaultPrefix = null,
 				XmlNamespaceManager? nsmgr = null)
 		{
-			return new ChangeAvailabilityNotificationMessage(xmlElement, defaultPrefix ?? Torrinix.Xml.Serialization.XmlSerializationExtensions.DefaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager());
+			return new ChangeAvailabilityNotificationMessage(xmlElement, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager());
 		}
 
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
 		public static ChangeAvailabilityNotificationMessage GetChangeAvailabilityNotificationMessageFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null,
 				XmlNamespaceManager? nsmgr = null)
 		{
-			return xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? Torrinix.Xml.Serialization.XmlSerializationExtensions.DefaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(),
+			return xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(),
 					GetChangeAvailabilityNotificationMessageFromElement);
 		}
 
@@ -181,7 +180,7 @@ namespace Torrinix.Actors.Devices.Selmelix.Protocol.OCPP.Requests
 		public static ChangeAvailabilityNotificationMessage? TryGetChangeAvailabilityNotificationMessageFromElement(this XmlElement xmlElement, string propertyName,
 				string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
 		{
-			return xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? Torrinix.Xml.Serialization.XmlSerializationExtensions.DefaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(),
+			return xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(),
 					GetChangeAvailabilityNotificationMessageFromElement);
 		}
 
@@ -189,7 +188,7 @@ namespace Torrinix.Actors.Devices.Selmelix.Protocol.OCPP.Requests
 		public static IReadOnlyList<ChangeAvailabilityNotificationMessage> GetChangeAvailabilityNotificationMessageArrayFromElement(this XmlElement xmlElement,
 				string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
 		{
-			return xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? Torrinix.Xml.Serialization.XmlSerializationExtensions.DefaultPrefix,
+			return xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns",
 					nsmgr ?? xmlElement.DefaultNamespaceManager(), GetChangeAvailabilityNotificationMessageFromElement);
 		}
 
@@ -198,7 +197,7 @@ namespace Torrinix.Actors.Devices.Selmelix.Protocol.OCPP.Requests
 				this XmlElement xmlElement, string propertyName, string? defaultPrefix = null,
 				XmlNamespaceManager? nsmgr = null)
 		{
-			return xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? Torrinix.Xml.Serialization.XmlSerializationExtensions.DefaultPrefix,
+			return xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns",
 					nsmgr ?? xmlElement.DefaultNamespaceManager(), GetChangeAvailabilityNotificationMessageFromElement);
 		}
 	}

@@ -6,8 +6,6 @@ using System.Threading.Tasks;
 using System.Xml;
 using System.Xml.Serialization;
 using Torrinix.Text.Json;
-using Torrinix.Xml;
-using Torrinix.Xml.Serialization;
 using Torrinix.Messaging;
 
 

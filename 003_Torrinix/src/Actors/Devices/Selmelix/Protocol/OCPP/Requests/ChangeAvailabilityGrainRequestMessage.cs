@@ -7,8 +7,6 @@ using System.Xml;
 using System.Xml.Serialization;
 using Torrinix.Actors.Requests;
 using Torrinix.Text.Json;
-using Torrinix.Xml;
-using Torrinix.Xml.Serialization;
 using Torrinix.Messaging;
 
 

@@ -6,11 +6,8 @@ using System.Text.Json;
 using System.Text.Json.Serialization;
 using System.Xml;
 using System.Xml.Serialization;
-using Torrinix.Http;
-using Torrinix.Http.Json;
 using Torrinix.Messaging;
 using Torrinix.Text.Json;
-using Torrinix.Xml.Serialization;
 
 /// <summary>
 /// Extension methods that build ChangeAvailabilityRequestMessage instances from JSON. Each overload
@@ -74,7 +71,7 @@ public static class ChangeAvailabilityRequestMessageXmlSerializer
 	{
 		// The constructor requires non-null prefix and namespace manager, which is why both are
 		// resolved here before the call.
-		return new ChangeAvailabilityRequestMessage(xmlElement, defaultPrefix ?? Torrinix.Xml.Serialization.XmlSerializationExtensions.DefaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager());
+		return new ChangeAvailabilityRequestMessage(xmlElement, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager());
 	}
 
 	[MethodImpl(MethodImplOptions.AggressiveInlining)]
@@ -83,7 +80,7 @@ public static class ChangeAvailabilityRequestMessageXmlSerializer
 	{
 		// The method group passed last is the single-element overload above, so nested and array
 		// reads apply the same prefix and namespace defaults.
-		return xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? Torrinix.Xml.Serialization.XmlSerializationExtensions.DefaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(),
+		return xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(),
 				GetChangeAvailabilityRequestMessageFromElement);
 	}
 
@@ -91,7 +88,7 @@ public static class ChangeAvailabilityRequestMessageXmlSerializer
 	public static ChangeAvailabilityRequestMessage? TryGetChangeAvailabilityRequestMessageFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null,
 			XmlNamespaceManager? nsmgr = null)
 	{
-		return xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? Torrinix.Xml.Serialization.XmlSerializationExtensions.DefaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(),
+		return xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(),
 				GetChangeAvailabilityRequestMessageFromElement);
 	}
 
@@ -99,7 +96,7 @@ public static class ChangeAvailabilityRequestMessageXmlSerializer
 	public static IReadOnlyList<ChangeAvailabilityRequestMessage> GetChangeAvailabilityRequestMessageArrayFromElement(this XmlElement xmlElement, string propertyName,
 			string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
 	{
-		return xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? Torrinix.Xml.Serialization.XmlSerializationExtensions.DefaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(),
+		return xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(),
 				GetChangeAvailabilityRequestMessageFromElement);
 	}
 
@@ -107,7 +104,7 @@ public static class ChangeAvailabilityRequestMessageXmlSerializer
 	public static IReadOnlyList<ChangeAvailabilityRequestMessage>? TryGetChangeAvailabilityRequestMessageArrayFromElement(this XmlElement xmlElement, string propertyName,
 			string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
 	{
-		return xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? Torrinix.Xml.Serialization.XmlSerializationExtensions.DefaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager(),
+		return xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(),
 				GetChangeAvailabilityRequestMessageFromElement);
 	}
 }

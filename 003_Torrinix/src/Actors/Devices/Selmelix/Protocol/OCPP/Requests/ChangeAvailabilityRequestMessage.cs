@@ -3,7 +3,6 @@ using System.IO.Compression;
 using System.Buffers;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
-using System.Formats.Cbor;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Security.Claims;
@@ -24,20 +23,10 @@ using Torrinix.Configuration;
 using Torrinix.Messaging;
 using Torrinix.Actors.Requests;
 using Torrinix.Logging;
-using Torrinix.Net;
 using Torrinix.Text.Json;
-using Torrinix.Utilities;
-using Torrinix.Runtime;
-using Torrinix.Messaging.Collections;
 using Torrinix.Actors.Devices.Requests;
 using Torrinix.Actors.Devices.Selmelix.Protocol.OCPP.Requests;
 using Torrinix.Actors.Devices.Selmelix.Protocol.OCPP.Responses;
-using Torrinix.Actors.Devices.Selmelix.Protocol.OCPP.Types;
-using Torrinix.Collections.Generic;
-using Torrinix.Messaging.Collections.Generic;
-using Torrinix.Text.Json.Serialization;
-using Torrinix.Utilities.Messaging;
-using Torrinix.Actors.Devices.Selmelix.Protocol.OCPP.Requests.Attributes;
 
 namespace Torrinix.Actors.Devices.Selmelix.Protocol.OCPP.Requests
 {
@@ -128,7 +117,7 @@ namespace Torrinix.Actors.Devices.Selmelix.Protocol.OCPP.Requests
         internal ChangeAvailabilityRequestMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
             : base(request: xmlElement.GetChangeAvailabilityRequestFromElement("request", "", nsmgr),
                 xmlElement: xmlElement,
-                defaultPrefix: defaultPrefix,
+                defaultPrefix,
                 nsmgr: nsmgr
                 ) { }
         public override void ToJson(Utf8JsonWriter writer)

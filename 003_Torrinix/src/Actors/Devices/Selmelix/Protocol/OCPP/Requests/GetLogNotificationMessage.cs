@@ -9,8 +9,6 @@ using System.Xml.Serialization;
 using Torrinix.Messaging;
 
 using Torrinix.Graph;
-using ElementNames = Torrinix.Xml.ElementNames;
-using Namespaces = Torrinix.Xml.Namespaces;
 
 
 
@@ -25,7 +23,7 @@ namespace Torrinix.Actors.Devices.Selmelix.Protocol.OCPP.Requests
     /// This type allows us to specify types with generic types in the serialization without creating actual discrete types in the code.  
     /// It's used in the protocol to define message types that have generic types that can be specified by the user.
     /// </remarks>
-    [XmlType(Namespace = Namespaces.IEEE_2030_5, TypeName = "GetLogNotificationMessage")]
+    [XmlType(Namespace = "urn:ieee:std:2030.5:ns", TypeName = "GetLogNotificationMessage")]
     public sealed record GetLogNotificationMessage
 		: NotificationMessage, IEquatable<GetLogNotificationMessage>
 	{
@@ -70,7 +68,7 @@ namespace Torrinix.Actors.Devices.Selmelix.Protocol.OCPP.Requests
 		{
 			// Element name comes from nameof, so renaming the class also renames the element in
 			// written XML.
-			await writer.WriteStartElementAsync(default, nameof(GetLogNotificationMessage), Namespaces.IEEE_2030_5).ConfigureAwait(false);
+			await writer.WriteStartElementAsync(default, nameof(GetLogNotificationMessage), "urn:ieee:std:2030.5:ns").ConfigureAwait(false);
 
             // Attributes have to come before child elements for the XmlWriter to accept them.
             await WriteXmlAttributesAsync(writer).ConfigureAwait(false);
@@ -196,9 +194,9 @@ namespace Torrinix.Actors.Devices.Selmelix.Protocol.OCPP.Requests
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
 		public static GetLogNotificationMessage GetGetLogNotificationMessageFromElement(this XmlElement xmlElement, string? defaultPrefix = default, XmlNamespaceManager? nsmgr = default) {
 			// Without an explicit prefix or manager, reads use the IEEE 2030.5 namespace bound to
-			// ElementNames.ns, the same one the writer emits.
-			defaultPrefix ??= ElementNames.ns;
-			nsmgr ??= xmlElement.DefaultNamespaceManager(ElementNames.ns, Namespaces.IEEE_2030_5);
+			// "ns", the same one the writer emits.
+			defaultPrefix ??= "ns";
+			nsmgr ??= xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns");
 
 			return new GetLogNotificationMessage(xmlElement, defaultPrefix, nsmgr);
 		}
@@ -206,8 +204,8 @@ namespace Torrinix.Actors.Devices.Selmelix.Protocol.OCPP.Requests
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
 		public static GetLogNotificationMessage GetGetLogNotificationMessageFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = default, XmlNamespaceManager? nsmgr = default)
 		{
-			defaultPrefix ??= ElementNames.ns;
-			nsmgr ??= xmlElement.DefaultNamespaceManager(ElementNames.ns, Namespaces.IEEE_2030_5);
+			defaultPrefix ??= "ns";
+			nsmgr ??= xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns");
 
 			// Finds the named child element and reads it with the overload above.
 			return System.Xml.Serialization.XmlElementExtensions.GetObjectFromElement<GetLogNotificationMessage>(xmlElement, propertyName, defaultPrefix, nsmgr, GetGetLogNotificationMessageFromElement);
@@ -216,8 +214,8 @@ namespace Torrinix.Actors.Devices.Selmelix.Protocol.OCPP.Requests
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
 		public static GetLogNotificationMessage? TryGetGetLogNotificationMessageFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = default, XmlNamespaceManager? nsmgr = default)
 		{
-			defaultPrefix ??= ElementNames.ns;
-			nsmgr ??= xmlElement.DefaultNamespaceManager(ElementNames.ns, Namespaces.IEEE_2030_5);
+			defaultPrefix ??= "ns";
+			nsmgr ??= xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns");
 
 			// The Try form gives null instead of failing when the named child is absent.
 			return System.Xml.Serialization.XmlElementExtensions.TryGetObjectFromElement<GetLogNotificationMessage>(xmlElement, propertyName, defaultPrefix, nsmgr, GetGetLogNotificationMessageFromElement);
@@ -226,8 +224,8 @@ namespace Torrinix.Actors.Devices.Selmelix.Protocol.OCPP.Requests
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
 		public static System.Collections.Generic.IReadOnlyList<GetLogNotificationMessage> GetGetLogNotificationMessageArrayFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = default, XmlNamespaceManager? nsmgr = default)
 		{
-			defaultPrefix ??= ElementNames.ns;
-			nsmgr ??= xmlElement.DefaultNamespaceManager(ElementNames.ns, Namespaces.IEEE_2030_5);
+			defaultPrefix ??= "ns";
+			nsmgr ??= xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns");
 
 			return System.Xml.Serialization.XmlElementExtensions.GetObjectArrayFromElement<GetLogNotificationMessage>(xmlElement, propertyName, defaultPrefix, nsmgr, GetGetLogNotificationMessageFromElement);
 		}
@@ -235,8 +233,8 @@ namespace Torrinix.Actors.Devices.Selmelix.Protocol.OCPP.Requests
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
 		public static System.Collections.Generic.IReadOnlyList<GetLogNotificationMessage>? TryGetGetLogNotificationMessageArrayFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = default, XmlNamespaceManager? nsmgr = default)
 		{
-			defaultPrefix ??= ElementNames.ns;
-			nsmgr ??= xmlElement.DefaultNamespaceManager(ElementNames.ns, Namespaces.IEEE_2030_5);
+			defaultPrefix ??= "ns";
+			nsmgr ??= xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns");
 
 			return System.Xml.Serialization.XmlElementExtensions.TryGetObjectArrayFromElement<GetLogNotificationMessage>(xmlElement, propertyName, defaultPrefix, nsmgr, GetGetLogNotificationMessageFromElement);
 		}

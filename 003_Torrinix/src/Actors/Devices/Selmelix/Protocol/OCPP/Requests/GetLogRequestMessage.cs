@@ -9,8 +9,6 @@ using System.Xml.Serialization;
 using Torrinix.Actors.Devices.Requests;
 
 using Torrinix.Graph;
-using ElementNames = Torrinix.Xml.ElementNames;
-using Namespaces = Torrinix.Xml.Namespaces;
 using Torrinix.Messaging;
 
 
@@ -26,7 +24,7 @@ namespace Torrinix.Actors.Devices.Selmelix.Protocol.OCPP.Requests
     /// This type allows us to specify types with generic types in the serialization without creating actual discrete types in the code.  
     /// It's used in the protocol to define message types that have generic types that can be specified by the user.
     /// </remarks>
-    [XmlType(Namespace = Namespaces.IEEE_2030_5, TypeName = "GetLogRequestMessage")]
+    [XmlType(Namespace = "urn:ieee:std:2030.5:ns", TypeName = "GetLogRequestMessage")]
     public sealed record GetLogRequestMessage
 		: DeviceRequestMessage<IGetLogRequest>, IGetLogRequestMessage, IDeviceRequestMessage<IGetLogRequest>, IDeviceRequestMessage, IRequestMessage, IMessage, IGraphSerializable, IXmlSerialize, IJsonSerialize, IEquatable<GetLogRequestMessage>
 	{
@@ -73,7 +71,7 @@ namespace Torrinix.Actors.Devices.Selmelix.Protocol.OCPP.Requests
 		{
 			// The element name is taken from nameof, so renaming the class changes the XML element
 			// name and breaks reading of documents written before the rename.
-			await writer.WriteStartElementAsync(default, nameof(GetLogRequestMessage), Namespaces.IEEE_2030_5).ConfigureAwait(false);
+			await writer.WriteStartElementAsync(default, nameof(GetLogRequestMessage), "urn:ieee:std:2030.5:ns").ConfigureAwait(false);
 
             // Attributes must be written before any child element, because an XmlWriter cannot add
             // attributes to an element once content has started.
@@ -214,9 +212,9 @@ namespace Torrinix.Actors.Devices.Selmelix.Protocol.OCPP.Requests
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
 		public static GetLogRequestMessage GetGetLogRequestMessageFromElement(this XmlElement xmlElement, string? defaultPrefix = default, XmlNamespaceManager? nsmgr = default) {
 			// Gives a caller without a prefix or namespace manager the same defaults the writer
-			// uses, the IEEE 2030.5 namespace under ElementNames.ns.
-			defaultPrefix ??= ElementNames.ns;
-			nsmgr ??= xmlElement.DefaultNamespaceManager(ElementNames.ns, Namespaces.IEEE_2030_5);
+			// uses, the IEEE 2030.5 namespace under "ns".
+			defaultPrefix ??= "ns";
+			nsmgr ??= xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns");
 
 			return new GetLogRequestMessage(xmlElement, defaultPrefix, nsmgr);
 		}
@@ -224,8 +222,8 @@ namespace Torrinix.Actors.Devices.Selmelix.Protocol.OCPP.Requests
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
 		public static GetLogRequestMessage GetGetLogRequestMessageFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = default, XmlNamespaceManager? nsmgr = default)
 		{
-			defaultPrefix ??= ElementNames.ns;
-			nsmgr ??= xmlElement.DefaultNamespaceManager(ElementNames.ns, Namespaces.IEEE_2030_5);
+			defaultPrefix ??= "ns";
+			nsmgr ??= xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns");
 
 			// The property name selects a child element, which is then read with the overload
 			// above using the same prefix and manager.
@@ -235,8 +233,8 @@ namespace Torrinix.Actors.Devices.Selmelix.Protocol.OCPP.Requests
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
 		public static GetLogRequestMessage? TryGetGetLogRequestMessageFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = default, XmlNamespaceManager? nsmgr = default)
 		{
-			defaultPrefix ??= ElementNames.ns;
-			nsmgr ??= xmlElement.DefaultNamespaceManager(ElementNames.ns, Namespaces.IEEE_2030_5);
+			defaultPrefix ??= "ns";
+			nsmgr ??= xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns");
 
 			return System.Xml.Serialization.XmlElementExtensions.TryGetObjectFromElement<GetLogRequestMessage>(xmlElement, propertyName, defaultPrefix, nsmgr, GetGetLogRequestMessageFromElement);
 		}
@@ -244,8 +242,8 @@ namespace Torrinix.Actors.Devices.Selmelix.Protocol.OCPP.Requests
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
 		public static System.Collections.Generic.IReadOnlyList<GetLogRequestMessage> GetGetLogRequestMessageArrayFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = default, XmlNamespaceManager? nsmgr = default)
 		{
-			defaultPrefix ??= ElementNames.ns;
-			nsmgr ??= xmlElement.DefaultNamespaceManager(ElementNames.ns, Namespaces.IEEE_2030_5);
+			defaultPrefix ??= "ns";
+			nsmgr ??= xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns");
 
 			return System.Xml.Serialization.XmlElementExtensions.GetObjectArrayFromElement<GetLogRequestMessage>(xmlElement, propertyName, defaultPrefix, nsmgr, GetGetLogRequestMessageFromElement);
 		}
@@ -253,8 +251,8 @@ namespace Torrinix.Actors.Devices.Selmelix.Protocol.OCPP.Requests
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
 		public static System.Collections.Generic.IReadOnlyList<GetLogRequestMessage>? TryGetGetLogRequestMessageArrayFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = default, XmlNamespaceManager? nsmgr = default)
 		{
-			defaultPrefix ??= ElementNames.ns;
-			nsmgr ??= xmlElement.DefaultNamespaceManager(ElementNames.ns, Namespaces.IEEE_2030_5);
+			defaultPrefix ??= "ns";
+			nsmgr ??= xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns");
 
 			return System.Xml.Serialization.XmlElementExtensions.TryGetObjectArrayFromElement<GetLogRequestMessage>(xmlElement, propertyName, defaultPrefix, nsmgr, GetGetLogRequestMessageFromElement);
 		}

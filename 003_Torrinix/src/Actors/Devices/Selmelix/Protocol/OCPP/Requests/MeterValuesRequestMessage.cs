@@ -7,9 +7,7 @@ using System.Xml;
 using Torrinix.Messaging;
 using Torrinix.Graph;
 using System.Xml.Serialization;
-using Torrinix.Environments;
 using Torrinix.Text.Json;
-using Torrinix.Xml;
 namespace Torrinix.Actors.Devices.Selmelix.Protocol.OCPP.Requests;
 
 /// <inheritdoc cref="IMeterValuesRequestMessage" />

@@ -3,7 +3,6 @@ using System.IO.Compression;
 using System.Buffers;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
-using System.Formats.Cbor;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Security.Claims;
@@ -24,18 +23,10 @@ using Torrinix.Configuration;
 using Torrinix.Actors.Requests;
 using Torrinix.Logging;
 using Torrinix.Messaging;
-using Torrinix.Net;
 using Torrinix.Text.Json;
 using Torrinix.Actors;
-using Torrinix.Utilities;
-using Torrinix.Runtime;
-using Torrinix.Messaging.Collections;
-using Torrinix.Actors.Devices.Selmelix.Protocol.OCPP.Types;
 using Torrinix.Actors.Devices.Selmelix.Protocol.OCPP.Responses;
 using Torrinix.Actors.Devices.Selmelix.Protocol.OCPP.Requests;
-using Torrinix.Collections.Generic;
-using Torrinix.Messaging.Collections.Generic;
-using Torrinix.Text.Json.Serialization;
 
 namespace Torrinix.Actors.Devices.Selmelix.Protocol.OCPP.Requests
 {
@@ -132,7 +123,7 @@ namespace Torrinix.Actors.Devices.Selmelix.Protocol.OCPP.Requests
         /// so the notification points back to the message that caused it.
         /// </summary>
         public NotifyEventNotificationMessage(INotifyEventRequestMessage request, IResponseMessage response, Guid targetActorId)
-            : base(correlation: request,
+            : base(request,
                    request: request.Request,
                    response: response,
                    targetActorId: targetActorId
@@ -150,7 +141,7 @@ namespace Torrinix.Actors.Devices.Selmelix.Protocol.OCPP.Requests
         internal NotifyEventNotificationMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
             : base(request: xmlElement.GetNotifyEventRequestFromElement("request", "", nsmgr),
                 xmlElement: xmlElement,
-                defaultPrefix: defaultPrefix,
+                defaultPrefix,
                 nsmgr: nsmgr
                 ) { }
         public override void ToJson(Utf8JsonWriter writer)

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Net.Http;
 using System.Text;
 using System.Text.Json;
-using System.Text.Json.Encodings;
 using System.Text.Json.Nodes;
 using System.Text.Json.Schema;
 using System.Text.Json.Serialization;
@@ -14,17 +13,11 @@ using System.Threading.Tasks;
 using System.Xml;
 using System.Xml.Schema;
 using System.Xml.Serialization;
-using Torrinix.Actors.Devices.Selmelix.Protocol.RESTful.Responses;
-using Torrinix.Actors.Devices.Selmelix.Protocol.SOAP.Responses;
 using Torrinix.Actors.Requests;
-using Torrinix.Compiler;
 using Torrinix.Configuration;
 using Torrinix.Graph;
 using Torrinix.Messaging;
-using Torrinix.Tenancy;
 using Torrinix.Text.Json;
-using Torrinix.Threading.Tasks;
-using Torrinix.XPath;
 
 #nullable enable
 

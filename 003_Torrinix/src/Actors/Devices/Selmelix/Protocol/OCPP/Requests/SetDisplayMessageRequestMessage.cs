@@ -9,8 +9,6 @@ using System.Xml.Serialization;
 using Torrinix.Actors.Devices.Requests;
 
 using Torrinix.Graph;
-using ElementNames = Torrinix.Xml.ElementNames;
-using Namespaces = Torrinix.Xml.Namespaces;
 using Torrinix.Messaging;
 
 
@@ -26,7 +24,7 @@ namespace Torrinix.Actors.Devices.Selmelix.Protocol.OCPP.Requests
     /// This type allows us to specify types with generic types in the serialization without creating actual discrete types in the code.  
     /// It's used in the protocol to define message types that have generic types that can be specified by the user.
     /// </remarks>
-    [XmlType(Namespace = Namespaces.IEEE_2030_5, TypeName = "SetDisplayMessageRequestMessage")]
+    [XmlType(Namespace = "urn:ieee:std:2030.5:ns", TypeName = "SetDisplayMessageRequestMessage")]
     public sealed record SetDisplayMessageRequestMessage
 		: DeviceRequestMessage<ISetDisplayMessageRequest>, ISetDisplayMessageRequestMessage, IDeviceRequestMessage<ISetDisplayMessageRequest>, IDeviceRequestMessage, IRequestMessage, IMessage, IGraphSerializable, IXmlSerialize, IJsonSerialize, IEquatable<SetDisplayMessageRequestMessage>
 	{
@@ -73,7 +71,7 @@ namespace Torrinix.Actors.Devices.Selmelix.Protocol.OCPP.Requests
 		{
 			// The element name follows the class name, so a rename changes the XML written and the
 			// XML accepted.
-			await writer.WriteStartElementAsync(default, nameof(SetDisplayMessageRequestMessage), Namespaces.IEEE_2030_5).ConfigureAwait(false);
+			await writer.WriteStartElementAsync(default, nameof(SetDisplayMessageRequestMessage), "urn:ieee:std:2030.5:ns").ConfigureAwait(false);
 
             // Attributes have to come before child elements, since an XmlWriter rejects attributes
             // once content has begun.

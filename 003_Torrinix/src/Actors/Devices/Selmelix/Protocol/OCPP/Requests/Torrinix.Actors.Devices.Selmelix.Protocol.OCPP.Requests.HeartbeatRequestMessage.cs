@@ -2,6 +2,7 @@ namespace Torrinix.Actors.Devices.Selmelix.Protocol.OCPP.Requests;
 
 using static Torrinix.Text.Json.JsonElementExtensions;
 using static System.Xml.Serialization.XmlElementExtensions;
+using Torrinix.Actors.Requests;
 
 /// <summary>
 /// Heartbeat request sent to a grain; its XML type name and namespace must match those written by

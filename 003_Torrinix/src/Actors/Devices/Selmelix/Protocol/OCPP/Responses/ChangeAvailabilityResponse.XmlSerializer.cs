@@ -5,7 +5,6 @@ using System.Xml;
 namespace Torrinix.Actors.Devices.Selmelix.Protocol.OCPP.Responses;
 
 using Text;
-using Xml.Serialization;
 
 #region XmlSerializer
 
@@ -20,8 +19,8 @@ public static class ChangeAvailabilityResponseMessageXmlSerializer
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static ChangeAvailabilityResponseMessage GetChangeAvailabilityResponseMessageFromElement(this XmlElement xmlElement, string defaultPrefix = null, XmlNamespaceManager nsmgr = null)
         => new(xmlElement
-            , defaultPrefix.OrDefault()
-            , nsmgr.OrDefaultFor(xmlElement));
+            , (defaultPrefix ?? "ns")
+            , (nsmgr ?? xmlElement.DefaultNamespaceManager()));
 
     /// <summary>
     /// Parses <see cref="ChangeAvailabilityResponseMessage"/> from a <see cref="XmlElement"/>.
@@ -29,8 +28,8 @@ public static class ChangeAvailabilityResponseMessageXmlSerializer
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static ChangeAvailabilityResponseMessage GetChangeAvailabilityResponseMessageFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix = null, XmlNamespaceManager nsmgr = null)
         => xmlElement.GetObjectFromElement<ChangeAvailabilityResponseMessage>(propertyName
-            , defaultPrefix.OrDefault()
-            , nsmgr.OrDefaultFor(xmlElement)
+            , (defaultPrefix ?? "ns")
+            , (nsmgr ?? xmlElement.DefaultNamespaceManager())
             , GetChangeAvailabilityResponseMessageFromElement);
 
     /// <summary>
@@ -39,8 +38,8 @@ public static class ChangeAvailabilityResponseMessageXmlSerializer
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static ChangeAvailabilityResponseMessage? TryGetChangeAvailabilityResponseMessageFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix = null, XmlNamespaceManager nsmgr = null)
         => xmlElement.TryGetObjectFromElement(propertyName
-            , defaultPrefix.OrDefault()
-            , nsmgr.OrDefaultFor(xmlElement)
+            , (defaultPrefix ?? "ns")
+            , (nsmgr ?? xmlElement.DefaultNamespaceManager())
             , GetChangeAvailabilityResponseMessageFromElement);
 
     /// <summary>
@@ -49,8 +48,8 @@ public static class ChangeAvailabilityResponseMessageXmlSerializer
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<ChangeAvailabilityResponseMessage> GetChangeAvailabilityResponseMessageArrayFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix = null, XmlNamespaceManager nsmgr = null)
         => xmlElement.GetObjectArrayFromElement(propertyName
-            , defaultPrefix.OrDefault()
-            , nsmgr.OrDefaultFor(xmlElement)
+            , (defaultPrefix ?? "ns")
+            , (nsmgr ?? xmlElement.DefaultNamespaceManager())
             , GetChangeAvailabilityResponseMessageFromElement);
     /// <summary>
     /// Tries to a <see cref="ChangeAvailabilityResponseMessage"/> from a <see cref="XmlElement"/>.
@@ -58,8 +57,8 @@ public static class ChangeAvailabilityResponseMessageXmlSerializer
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<ChangeAvailabilityResponseMessage>? TryGetChangeAvailabilityResponseMessageArrayFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix = null, XmlNamespaceManager nsmgr = null)
         => xmlElement.TryGetObjectArrayFromElement(propertyName
-            , defaultPrefix.OrDefault()
-            , nsmgr.OrDefaultFor(xmlElement)
+            , (defaultPrefix ?? "ns")
+            , (nsmgr ?? xmlElement.DefaultNamespaceManager())
             , GetChangeAvailabilityResponseMessageFromElement);
 }
 #endregion

@@ -132,7 +132,7 @@ IChangeAvailabilityResponseMessage
     /// CopyConstructor for `with` keyword.
     /// This must only copy shallow values.
     /// </summary>
-    protected override ValueTask CopyConstructor(object original)
+    protected ValueTask CopyConstructor(object original)
     {
         // This type adds no fields of its own, so there is nothing extra to copy here. The base
         // copy constructor carries all state across in a `with` expression.

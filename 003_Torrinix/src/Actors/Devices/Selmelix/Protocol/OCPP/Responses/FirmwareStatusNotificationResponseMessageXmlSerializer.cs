@@ -1,4 +1,3 @@
-using Torrinix.Xml.Serialization;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Xml;

@@ -4,7 +4,6 @@
 #pragma warning disable CS8618
 #nullable enable
 
-using Torrinix.Xml.Serialization;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Xml;

@@ -8,7 +8,6 @@ using System.Runtime.CompilerServices;
 using System.Security.Cryptography;
 using System.Text;
 using System.Text.Json;
-using System.Text.Json.Encodings;
 using System.Text.Json.Nodes;
 using System.Text.Json.Schema;
 using System.Text.Json.Serialization;
@@ -17,13 +16,10 @@ using System.Threading.Tasks;
 using System.Xml;
 using System.Xml.Schema;
 using System.Xml.Serialization;
-using Torrinix.Compiler;
 using Torrinix.Configuration;
 using Torrinix.Graph;
 using Torrinix.Messaging;
 using Torrinix.Text.Json;
-using Torrinix.Threading.Tasks;
-using Torrinix.XPath;
 
 #nullable enable
 

@@ -5,7 +5,6 @@ using System.Xml;
 namespace Torrinix.Actors.Devices.Selmelix.Protocol.OCPP.Responses;
 
 using Text;
-using Xml.Serialization;
 
 #region XmlSerializer
 
@@ -20,8 +19,8 @@ public static class UpdateFirmwareResponseMessageXmlSerializer
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static UpdateFirmwareResponseMessage GetUpdateFirmwareResponseMessageFromElement(this XmlElement xmlElement, string defaultPrefix = null, XmlNamespaceManager nsmgr = null)
         => new UpdateFirmwareResponseMessage(xmlElement
-            , defaultPrefix.OrDefault()
-            , nsmgr.OrDefaultFor(xmlElement));
+            , (defaultPrefix ?? "ns")
+            , (nsmgr ?? xmlElement.DefaultNamespaceManager()));
 
     /// <summary>
     /// Parses <see cref="UpdateFirmwareResponseMessage"/> from a <see cref="XmlElement"/>.
@@ -29,8 +28,8 @@ public static class UpdateFirmwareResponseMessageXmlSerializer
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static UpdateFirmwareResponseMessage GetUpdateFirmwareResponseMessageFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix = null, XmlNamespaceManager nsmgr = null)
         => xmlElement.GetObjectFromElement<UpdateFirmwareResponseMessage>(propertyName
-            , defaultPrefix.OrDefault()
-            , nsmgr.OrDefaultFor(xmlElement)
+            , (defaultPrefix ?? "ns")
+            , (nsmgr ?? xmlElement.DefaultNamespaceManager())
             , GetUpdateFirmwareResponseMessageFromElement);
 
     /// <summary>
@@ -39,8 +38,8 @@ public static class UpdateFirmwareResponseMessageXmlSerializer
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static UpdateFirmwareResponseMessage? TryGetUpdateFirmwareResponseMessageFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix = null, XmlNamespaceManager nsmgr = null)
         => xmlElement.TryGetObjectFromElement(propertyName
-            , defaultPrefix.OrDefault()
-            , nsmgr.OrDefaultFor(xmlElement)
+            , (defaultPrefix ?? "ns")
+            , (nsmgr ?? xmlElement.DefaultNamespaceManager())
             , GetUpdateFirmwareResponseMessageFromElement);
 
     /// <summary>
@@ -49,8 +48,8 @@ public static class UpdateFirmwareResponseMessageXmlSerializer
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<UpdateFirmwareResponseMessage> GetUpdateFirmwareResponseMessageArrayFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix = null, XmlNamespaceManager nsmgr = null)
         => xmlElement.GetObjectArrayFromElement(propertyName
-            , defaultPrefix.OrDefault()
-            , nsmgr.OrDefaultFor(xmlElement)
+            , (defaultPrefix ?? "ns")
+            , (nsmgr ?? xmlElement.DefaultNamespaceManager())
             , GetUpdateFirmwareResponseMessageFromElement);
     /// <summary>
     /// Tries to a <see cref="UpdateFirmwareResponseMessage"/> from a <see cref="XmlElement"/>.
@@ -58,8 +57,8 @@ public static class UpdateFirmwareResponseMessageXmlSerializer
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<UpdateFirmwareResponseMessage>? TryGetUpdateFirmwareResponseMessageArrayFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix = null, XmlNamespaceManager nsmgr = null)
         => xmlElement.TryGetObjectArrayFromElement(propertyName
-            , defaultPrefix.OrDefault()
-            , nsmgr.OrDefaultFor(xmlElement)
+            , (defaultPrefix ?? "ns")
+            , (nsmgr ?? xmlElement.DefaultNamespaceManager())
             , GetUpdateFirmwareResponseMessageFromElement);
 }
 #endregion

@@ -6,8 +6,9 @@ using System.Xml;
 using System.Xml.Serialization;
 using Torrinix.Graph;
 using Torrinix.Text.Json;
+using Torrinix.Actors.Devices.Selmelix.Protocol.OCPP;
 
-namespace Torrinix.Actors.Devices.Selmelix.Protocol.Sep.Dcap;
+namespace Torrinix.Actors.Devices.Selmelix.Protocol.OCPP;
 
 /// <summary>
 /// Represents a dated energy measurement containing date and energy value.

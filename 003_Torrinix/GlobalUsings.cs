@@ -1,0 +1,12 @@
+global using System.Collections.Immutable;
+global using System.Diagnostics.CodeAnalysis;
+global using System.Runtime.CompilerServices;
+global using System.Text;
+global using System.Text.Json;
+global using System.Text.Json.Serialization;
+global using System.Xml;
+global using System.Xml.Serialization;
+global using Torrinix.CodeGeneration;
+global using Torrinix.Graph;
+global using Torrinix.Messaging;
+global using Torrinix.Text.Json;

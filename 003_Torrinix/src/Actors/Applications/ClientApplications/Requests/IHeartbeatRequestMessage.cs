@@ -1,0 +1,8 @@
+using Torrinix.Actors.Requests;
+
+namespace Torrinix.Actors.Applications.ClientApplications.Requests;
+
+[JsonImplementationTypeOverride(Type = "Actors/Applications/ClientApplications/Requests/Heartbeat")]
+public interface IHeartbeatRequestMessage : IGrainRequestMessage<IClientApplicationHeartbeatRequest>
+{
+}

@@ -1,0 +1,8 @@
+namespace Torrinix.Actors.Applications;
+
+/// <summary>
+/// An application vertex.
+/// </summary>
+public interface IApplication : IVirtualActor, IApplicationDefinition
+{
+}

@@ -1,0 +1,8 @@
+namespace Torrinix.Actors.Applications.TorrinixApplications;
+
+/// <summary>
+/// A Torrinix application vertex.
+/// </summary>
+public interface ITorrinixApplication : IApplication, ITorrinixApplicationDefinition
+{
+}

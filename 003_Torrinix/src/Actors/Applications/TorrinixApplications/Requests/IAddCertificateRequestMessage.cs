@@ -1,0 +1,8 @@
+using Torrinix.Authentication.Certificates;
+
+namespace Torrinix.Actors.Applications.TorrinixApplications.Requests;
+
+[JsonImplementationTypeOverride(Type = "Actors/Applications/TorrinixApplications/Requests/AddCertificate")]
+public interface IAddCertificateRequestMessage : IRequestMessage<ICertificate>
+{
+}

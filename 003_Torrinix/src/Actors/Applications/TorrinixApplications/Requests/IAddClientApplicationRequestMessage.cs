@@ -1,0 +1,8 @@
+using Torrinix.Actors.Applications.ClientApplications;
+
+namespace Torrinix.Actors.Applications.TorrinixApplications.Requests;
+
+[JsonImplementationTypeOverride(Type = "Actors/Applications/TorrinixApplications/Requests/AddClientApplication")]
+public interface IAddClientApplicationRequestMessage : IRequestMessage<ITorrinixClientApplicationDefinition>
+{
+}

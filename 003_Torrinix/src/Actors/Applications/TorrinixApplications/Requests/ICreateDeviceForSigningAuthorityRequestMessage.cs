@@ -1,0 +1,6 @@
+namespace Torrinix.Actors.Applications.TorrinixApplications.Requests;
+
+[JsonImplementationTypeOverride(Type = "Actors/Applications/TorrinixApplications/Requests/CreateDeviceForSigningAuthority")]
+public interface ICreateDeviceForSigningAuthorityRequestMessage : IRequestMessage<ICreateDeviceForSigningAuthorityRequest>
+{
+}

@@ -1,0 +1,8 @@
+using Torrinix.Messaging;
+
+namespace Torrinix.Actors.CSIP.Requests;
+
+[JsonImplementationTypeOverride(Type = "Actors/CSIP/Requests/UpdateDeviceConfiguration")]
+public interface IUpdateDeviceConfigurationRequestMessage : IRequestMessage<IUpdateDeviceConfigurationRequest>
+{
+}

@@ -1,0 +1,15 @@
+using Torrinix.Actors.Configuration;
+
+namespace Torrinix.Actors.Companies.Support;
+
+/// <summary>
+/// A support company vertex.
+/// </summary>
+public interface ISupportCompany : IVirtualActor
+{
+    long? CreationDate { get; }
+
+    bool? IsDefault { get; }
+
+    IComponentConfiguration? Configuration { get; }
+}

@@ -1,0 +1,8 @@
+using Torrinix.Messaging;
+
+namespace Torrinix.Actors.Companies.Support.Requests;
+
+[JsonImplementationTypeOverride(Type = "Actors/Companies/Support/Requests/RemoveFromRole")]
+public interface IRemoveFromRoleRequestMessage : IRequestMessage<IRoleRequest>
+{
+}

@@ -1,0 +1,8 @@
+namespace Torrinix.Actors.Devices.HVACs.AirConditioner;
+
+/// <summary>
+/// Defines an air conditioner edge device.
+/// </summary>
+public interface IAirConditioner : IHVAC
+{
+}

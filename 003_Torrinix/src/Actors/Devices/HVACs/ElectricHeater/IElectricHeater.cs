@@ -1,0 +1,8 @@
+namespace Torrinix.Actors.Devices.HVACs.ElectricHeater;
+
+/// <summary>
+/// Defines an electric heater edge device.
+/// </summary>
+public interface IElectricHeater : IHVAC
+{
+}

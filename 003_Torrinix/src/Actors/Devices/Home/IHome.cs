@@ -1,0 +1,8 @@
+namespace Torrinix.Actors.Devices.Home;
+
+/// <summary>
+/// Defines a home edge device.
+/// </summary>
+public interface IHome : IEdgeDevice
+{
+}

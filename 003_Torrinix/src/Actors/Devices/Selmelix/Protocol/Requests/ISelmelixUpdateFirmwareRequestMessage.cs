@@ -1,0 +1,12 @@
+using Torrinix.Actors.Requests;
+using Torrinix.Actors.Devices.Selmelix.Protocol.OCPP;
+
+namespace Torrinix.Actors.Devices.Selmelix.Protocol.Requests;
+
+/// <summary>
+/// The contract of <see cref="SelmelixUpdateFirmwareRequestMessage"/>.
+/// </summary>
+[AddTypeDiscriminator]
+public interface ISelmelixUpdateFirmwareRequestMessage : IGrainRequestMessage<IUpdateFirmwareRequest>
+{
+}

@@ -1,0 +1,12 @@
+using Torrinix.Actors.Requests;
+using Torrinix.Actors.Devices.Selmelix.Activities;
+
+namespace Torrinix.Actors.Devices.Selmelix.Requests;
+
+/// <summary>
+/// The contract of <see cref="SelmelixActivityLogAddRequestMessage"/>.
+/// </summary>
+[AddTypeDiscriminator]
+public interface ISelmelixActivityLogAddRequestMessage : IGrainRequestMessage<ISelmelixActivityLogAddRequest>
+{
+}

@@ -1,0 +1,8 @@
+namespace Torrinix.Actors.Devices.Transformer;
+
+/// <summary>
+/// Defines a transformer edge device.
+/// </summary>
+public interface ITransformer : IEdgeDevice
+{
+}

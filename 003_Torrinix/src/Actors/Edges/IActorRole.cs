@@ -1,0 +1,7 @@
+using Torrinix.Graph.Edges;
+
+namespace Torrinix.Actors.Edges;
+
+public interface IActorRole : IEdgeOut
+{
+}

@@ -1,0 +1,5 @@
+namespace Torrinix.Actors.Edges;
+
+public interface IValidUser : IActorRole, IGraphSerializable
+{
+}

@@ -1,0 +1,9 @@
+using Torrinix.Messaging;
+using Torrinix.Actors.Applications.TorrinixApplications.Requests;
+
+namespace Torrinix.Actors.Groups.Requests;
+
+[JsonImplementationTypeOverride(Type = "Actors/Groups/Requests/UpdateGroup")]
+public interface IUpdateGroupRequestMessage : IRequestMessage<IAddSelmelixGroupRequest>
+{
+}

@@ -1,0 +1,8 @@
+namespace Torrinix.Actors.HesApplications;
+
+/// <summary>
+/// A HES application vertex.
+/// </summary>
+public interface IHesApplication : IVirtualActor, IHesApplicationDefinition
+{
+}

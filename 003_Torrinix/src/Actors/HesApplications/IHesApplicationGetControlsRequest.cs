@@ -1,0 +1,9 @@
+namespace Torrinix.Actors.HesApplications;
+
+/// <summary>
+/// Asks for the controls of one installation.
+/// </summary>
+[ApplicationRequestType(HesApplicationRequestType.GetControlsRequest)]
+public interface IHesApplicationGetControlsRequest : IHesApplicationRequest
+{
+}

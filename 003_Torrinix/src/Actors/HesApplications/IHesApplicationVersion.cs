@@ -1,0 +1,8 @@
+namespace Torrinix.Actors.HesApplications;
+
+/// <summary>
+/// A HES application version vertex.
+/// </summary>
+public interface IHesApplicationVersion : IVirtualActor, IHesApplicationVersionDefinition
+{
+}

@@ -1,0 +1,8 @@
+using Torrinix.Actors.Requests;
+
+namespace Torrinix.Actors.HesApplications.Requests;
+
+[JsonImplementationTypeOverride(Type = "Actors/HesApplications/Requests/HesApplicationSetEnrollmentState")]
+public interface IHesApplicationSetEnrollmentStateRequestMessage : IGrainRequestMessage<IHesApplicationSetEnrollmentStateRequest>
+{
+}

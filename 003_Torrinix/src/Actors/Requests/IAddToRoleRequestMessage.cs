@@ -1,0 +1,5 @@
+namespace Torrinix.Actors.Requests;
+
+public interface IAddToRoleRequestMessage : IRequestMessage<IRoleRequest>
+{
+}

@@ -1,0 +1,5 @@
+namespace Torrinix.Actors.Responses;
+
+public interface IDisconnectedResponseMessage : IResponseMessage
+{
+}

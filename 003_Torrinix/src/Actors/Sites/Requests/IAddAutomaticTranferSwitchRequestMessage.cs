@@ -1,0 +1,9 @@
+using Torrinix.Messaging;
+using Torrinix.Actors.Devices.AutomaticTransferSwitches;
+
+namespace Torrinix.Actors.Sites.Requests;
+
+[JsonImplementationTypeOverride(Type = "Actors/Sites/Requests/AddAutomaticTranferSwitch")]
+public interface IAddAutomaticTranferSwitchRequestMessage : IRequestMessage<IAutomaticTransferSwitchDefinition>
+{
+}

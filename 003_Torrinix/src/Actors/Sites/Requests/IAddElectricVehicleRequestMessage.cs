@@ -1,0 +1,9 @@
+using Torrinix.Messaging;
+using Torrinix.Actors.Devices.ElectricVehicles;
+
+namespace Torrinix.Actors.Sites.Requests;
+
+[JsonImplementationTypeOverride(Type = "Actors/Sites/Requests/AddElectricVehicle")]
+public interface IAddElectricVehicleRequestMessage : IRequestMessage<IElectricVehicleDefinition>
+{
+}

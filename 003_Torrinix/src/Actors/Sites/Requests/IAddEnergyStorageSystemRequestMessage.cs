@@ -1,0 +1,9 @@
+using Torrinix.Messaging;
+using Torrinix.Actors.Devices.EnergyStorageSystem;
+
+namespace Torrinix.Actors.Sites.Requests;
+
+[JsonImplementationTypeOverride(Type = "Actors/Sites/Requests/AddEnergyStorageSystem")]
+public interface IAddEnergyStorageSystemRequestMessage : IRequestMessage<IEnergyStorageSystemDefinition>
+{
+}

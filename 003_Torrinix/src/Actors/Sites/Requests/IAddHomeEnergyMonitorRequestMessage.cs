@@ -1,0 +1,9 @@
+using Torrinix.Messaging;
+using Torrinix.Actors.Devices.HomeEnergyMonitor;
+
+namespace Torrinix.Actors.Sites.Requests;
+
+[JsonImplementationTypeOverride(Type = "Actors/Sites/Requests/AddHomeEnergyMonitor")]
+public interface IAddHomeEnergyMonitorRequestMessage : IRequestMessage<IHomeEnergyMonitorDefinition>
+{
+}

@@ -1,0 +1,9 @@
+using Torrinix.Messaging;
+using Torrinix.Actors.Devices.Home;
+
+namespace Torrinix.Actors.Sites.Requests;
+
+[JsonImplementationTypeOverride(Type = "Actors/Sites/Requests/AddHome")]
+public interface IAddHomeRequestMessage : IRequestMessage<IHomeDefinition>
+{
+}

@@ -1,0 +1,9 @@
+using Torrinix.Messaging;
+using Torrinix.Actors.Devices.HVACs;
+
+namespace Torrinix.Actors.Sites.Requests;
+
+[JsonImplementationTypeOverride(Type = "Actors/Sites/Requests/AddHvacDevice")]
+public interface IAddHvacDeviceRequestMessage : IRequestMessage<IHVACDefinition>
+{
+}

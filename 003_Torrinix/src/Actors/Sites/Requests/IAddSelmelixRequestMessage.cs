@@ -1,0 +1,9 @@
+using Torrinix.Messaging;
+using Torrinix.Actors.Devices.Selmelix;
+
+namespace Torrinix.Actors.Sites.Requests;
+
+[JsonImplementationTypeOverride(Type = "Actors/Sites/Requests/AddSelmelix")]
+public interface IAddSelmelixRequestMessage : IRequestMessage<ISelmelixDevice>
+{
+}

@@ -1,0 +1,9 @@
+using Torrinix.Messaging;
+using Torrinix.Actors.Devices.SolarPanels;
+
+namespace Torrinix.Actors.Sites.Requests;
+
+[JsonImplementationTypeOverride(Type = "Actors/Sites/Requests/AddSolarPanel")]
+public interface IAddSolarPanelRequestMessage : IRequestMessage<ISolarPanelDefinition>
+{
+}

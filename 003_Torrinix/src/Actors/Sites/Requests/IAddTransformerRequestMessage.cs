@@ -1,0 +1,9 @@
+using Torrinix.Messaging;
+using Torrinix.Actors.Devices.Transformer;
+
+namespace Torrinix.Actors.Sites.Requests;
+
+[JsonImplementationTypeOverride(Type = "Actors/Sites/Requests/AddTransformer")]
+public interface IAddTransformerRequestMessage : IRequestMessage<ITransformerDefinition>
+{
+}

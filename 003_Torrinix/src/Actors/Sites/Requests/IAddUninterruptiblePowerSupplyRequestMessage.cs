@@ -1,0 +1,9 @@
+using Torrinix.Messaging;
+using Torrinix.Actors.Devices.UninterruptiblePowerSupplies;
+
+namespace Torrinix.Actors.Sites.Requests;
+
+[JsonImplementationTypeOverride(Type = "Actors/Sites/Requests/AddUninterruptiblePowerSupply")]
+public interface IAddUninterruptiblePowerSupplyRequestMessage : IRequestMessage<IUninterruptiblePowerSupplyDefinition>
+{
+}

@@ -1,0 +1,9 @@
+using Torrinix.Messaging;
+using Torrinix.Actors.Utilities.Contracts;
+
+namespace Torrinix.Actors.Utilities.Requests;
+
+[JsonImplementationTypeOverride(Type = "Actors/Utilities/Requests/AddUtilityContract")]
+public interface IAddUtilityContractRequestMessage : IRequestMessage<IUtilityContractDefinition>
+{
+}

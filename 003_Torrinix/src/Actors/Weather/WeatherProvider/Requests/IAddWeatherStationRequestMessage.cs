@@ -1,0 +1,8 @@
+using Torrinix.Messaging;
+
+namespace Torrinix.Actors.Weather.WeatherProvider.Requests;
+
+[JsonImplementationTypeOverride(Type = "Actors/Weather/WeatherProvider/Requests/AddWeatherStation")]
+public interface IAddWeatherStationRequestMessage : IRequestMessage<IAddWeatherStationRequest>
+{
+}

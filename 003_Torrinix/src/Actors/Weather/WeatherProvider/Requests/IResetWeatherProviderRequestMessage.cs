@@ -1,0 +1,9 @@
+using Torrinix.Messaging;
+using Torrinix.Actors.Requests;
+
+namespace Torrinix.Actors.Weather.WeatherProvider.Requests;
+
+[JsonImplementationTypeOverride(Type = "Actors/Weather/WeatherProvider/Requests/ResetWeatherProvider")]
+public interface IResetWeatherProviderRequestMessage : IGrainRequestMessage<IResetWeatherProviderRequest>
+{
+}

@@ -1,0 +1,5 @@
+using Torrinix.Graph.Edges;
+
+namespace Torrinix.Authentication.Certificates.Edges;
+
+public interface ISigningAuthority : IEdgeIn;

@@ -1,0 +1,5 @@
+using Torrinix.Messaging;
+
+namespace Torrinix.Authentication.Certificates.Requests;
+
+public interface IAddCertificateRequestMessage : IRequestMessage<ICertificate>;

@@ -1,0 +1,5 @@
+namespace Torrinix.Filters.Expressions.Serialization;
+
+public interface IAndAlsoExpression : IBinaryExpression
+{
+}

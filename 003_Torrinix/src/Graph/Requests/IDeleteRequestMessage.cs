@@ -1,0 +1,5 @@
+namespace Torrinix.Graph.Requests;
+
+public interface IDeleteRequestMessage : IGraphTokenRequestMessage<IGraphResourceRequest>
+{
+}

@@ -1,0 +1,7 @@
+using Torrinix.Graph.Vertices;
+
+namespace Torrinix.Graph.Requests;
+
+public interface IUpdateVertexRequestMessage : IRequestMessage<IVertex>
+{
+}

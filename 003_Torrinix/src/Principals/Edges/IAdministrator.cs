@@ -1,0 +1,3 @@
+namespace Torrinix.Principals.Edges;
+
+public interface IAdministrator : IPrincipalRole, IGraphSerializable;

@@ -1,0 +1,5 @@
+using Torrinix.Graph.Edges;
+
+namespace Torrinix.Principals.Edges;
+
+public interface IPrincipalRole : IEdgeIn;

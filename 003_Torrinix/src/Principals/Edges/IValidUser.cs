@@ -1,0 +1,3 @@
+namespace Torrinix.Principals.Edges;
+
+public interface IValidUser : IPrincipalRole, IGraphSerializable;

@@ -1,0 +1,3 @@
+namespace Torrinix.Principals;
+
+public interface ITorrinixUserOrGroup : ITorrinixPrincipal;

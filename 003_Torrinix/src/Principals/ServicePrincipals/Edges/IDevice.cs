@@ -1,0 +1,5 @@
+using Torrinix.Graph.Edges;
+
+namespace Torrinix.Principals.ServicePrincipals.Edges;
+
+public interface IDevice : IEdgeOut;

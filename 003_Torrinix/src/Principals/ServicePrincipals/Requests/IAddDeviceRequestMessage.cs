@@ -1,0 +1,6 @@
+using Torrinix.Actors.Applications.TorrinixApplications.Requests;
+using Torrinix.Messaging;
+
+namespace Torrinix.Principals.ServicePrincipals.Requests;
+
+public interface IAddDeviceRequestMessage : IRequestMessage<IAddDeviceRequest>;

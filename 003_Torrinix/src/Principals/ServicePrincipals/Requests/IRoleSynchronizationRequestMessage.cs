@@ -1,0 +1,5 @@
+using Torrinix.Messaging;
+
+namespace Torrinix.Principals.ServicePrincipals.Requests;
+
+public interface IRoleSynchronizationRequestMessage : IRequestMessage;

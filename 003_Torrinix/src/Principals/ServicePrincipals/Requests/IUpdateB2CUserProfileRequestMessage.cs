@@ -1,0 +1,6 @@
+using Torrinix.Messaging;
+using Torrinix.Principals.Users;
+
+namespace Torrinix.Principals.ServicePrincipals.Requests;
+
+public interface IUpdateB2CUserProfileRequestMessage : IRequestMessage<IUserProfile>;

@@ -1,0 +1,3 @@
+namespace Torrinix.Principals.Technicians;
+
+public interface ITorrinixTechnician : ITorrinixPrincipal;

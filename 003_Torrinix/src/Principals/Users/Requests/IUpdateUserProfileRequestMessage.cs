@@ -1,0 +1,5 @@
+using Torrinix.Messaging;
+
+namespace Torrinix.Principals.Users.Requests;
+
+public interface IUpdateUserProfileRequestMessage : IRequestMessage<IUserProfile>;

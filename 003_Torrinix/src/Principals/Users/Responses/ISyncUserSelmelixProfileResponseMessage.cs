@@ -1,0 +1,5 @@
+using Torrinix.Messaging;
+
+namespace Torrinix.Principals.Users.Responses;
+
+public interface ISyncUserSelmelixProfileResponseMessage : IResponseMessage<ISyncUserSelmelixProfileResponse>;

@@ -1,0 +1,63 @@
+using System.Text.Json;
+using Torrinix.Actors.Authorization;
+using Torrinix.Actors.Devices.Selmelix;
+using Torrinix.Actors.Devices.Selmelix.Protocol.Requests;
+using Torrinix.Graph.Responses;
+using Torrinix.Graph;
+using Torrinix.Messaging;
+using Torrinix.Text.Json;
+using Xunit;
+
+namespace Torrinix.Tests;
+
+public class MessageEnvelopeTests
+{
+    internal static readonly Guid Actor = Guid.NewGuid(), User = Guid.NewGuid(), Tenant = Guid.NewGuid(), Session = Guid.NewGuid();
+
+    internal static ConnectedResponseMessage Connected()
+    {
+        var json = $$"""
+            {"_aid":"{{Actor}}","_cid":"{{Session}}","_p":1765000000000,"_t":"Graph/Responses/Connected","_uid":"{{User}}","id":"{{Session}}",
+             "result":{"roles":[3],"scopes":["Actors/Devices/Selmelix/Requests/SelmelixReset"],"tenantId":"{{Tenant}}" } }
+            """;
+        using var document = JsonDocument.Parse(json);
+        return Assert.IsType<ConnectedResponseMessage>(document.RootElement.GetMessage());
+    }
+
+    private static JsonDocument ToJson(IJsonSerialize value) => ((Stream)value.ToStream()).ToJson();
+
+    [Fact]
+    public void Connected_reply_carries_the_session_roles_and_scopes()
+    {
+        var connected = Connected();
+
+        Assert.Equal(Actor, connected.ActorId);
+        Assert.Equal(User, connected.UserId);
+        Assert.Equal(Tenant, connected.Result.TenantId);
+        Assert.Equal([RoleQualifier.Administrator], connected.Result.Roles);
+    }
+
+    [Fact]
+    public void Device_request_round_trips_through_json()
+    {
+        var device = Guid.NewGuid();
+        var request = new SelmelixResetRequestMessage(Connected(), device, new SelmelixResetRequest(ResetSubsystemType.AutomaticTransferSwitch));
+
+        using var document = ToJson(request);
+        var back = Assert.IsType<SelmelixResetRequestMessage>(document.RootElement.GetMessage());
+
+        Assert.Equal(request.Type, document.RootElement.GetProperty("_t").GetString());
+        Assert.Equal(device, back.ActorId);
+        Assert.Equal(Session, back.CorrelationId);
+        Assert.Equal(User, back.UserId);
+        Assert.Equal(request.Id, back.Id);
+        Assert.Equal(ResetSubsystemType.AutomaticTransferSwitch, back.Request.Target);
+    }
+
+    [Fact]
+    public void Unknown_type_tag_is_refused()
+    {
+        using var document = JsonDocument.Parse($$"""{"_t":"Actors/Nothing","id":"{{Guid.NewGuid()}}"}""");
+        Assert.ThrowsAny<Exception>(() => document.RootElement.GetMessage());
+    }
+}
