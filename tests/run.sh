@@ -1,6 +1,8 @@
 #!/usr/bin/env bash
-# Builds the solution and runs every test project. Starts what the tests need first.
+# Builds the solution and runs every test project. Starts what the tests need first (tests/services) and stops it after.
 set -euo pipefail
 cd "$(dirname "$0")/.."
+trap 'bash tests/services/stop.sh' EXIT
+bash tests/services/start.sh
 dotnet build Torrinix.slnx -nologo -v q
 dotnet test Torrinix.slnx --no-build -nologo

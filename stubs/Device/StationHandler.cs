@@ -1,0 +1,76 @@
+// Part of the Selmelix station stand-in (stubs/Device): answers the requests the service forwards to the station,
+// with the project's own response types. Every answer is built as the station would send it on the wire (the envelope
+// with `_cid` = the request's id and a `result`) and read back through 003's MessageJsonSerializer.
+using System.Buffers;
+using System.Text.Json;
+using Microsoft.Extensions.Logging;
+using Torrinix.Actors.Configuration;
+using Torrinix.Actors.Devices.Requests;
+using Torrinix.Actors.Devices.Selmelix;
+using Torrinix.Actors.Devices.Selmelix.Protocol.OCPP;
+using Torrinix.Actors.Devices.Selmelix.Protocol.OCPP.Requests;
+using Torrinix.Actors.Devices.Selmelix.Protocol.OCPP.Responses;
+using Torrinix.Actors.Devices.Selmelix.Protocol.Requests;
+using Torrinix.Actors.Devices.Selmelix.Protocol.Responses;
+using Torrinix.Actors.Devices.Selmelix.Requests;
+using Torrinix.Actors.Devices.Selmelix.Responses;
+using Torrinix.Actors.Responses;
+using Torrinix.Graph;
+using Torrinix.Messaging;
+using Torrinix.Text.Json;
+
+namespace Torrinix.Device;
+
+/// <summary>
+/// The station's side of the forwarded requests: reset, firmware update, start/stop phase, change availability,
+/// trigger message, digital twin, configuration and logs (and the echo). It keeps the digital-twin state it was last
+/// given; anything else is refused with 501.
+/// </summary>
+internal sealed class StationHandler(ILogger logger)
+{
+    private IDigitalTwinState twinState = new DigitalTwinState(isOffGrid: false);
+
+    public ValueTask<ResponseMessage> HandleAsync(RequestMessage request)
+    {
+        logger.LogInformation("Request {Type} ({Id}).", request.Type, request.Id);
+        ResponseMessage response = request switch
+        {
+            DeviceEchoRequestMessage echo => new StringResponseMessage(echo, echo.ValueToEcho),
+            SelmelixResetRequestMessage => Reply<SelmelixResetResponseMessage>(request, new SelmelixResetResponse(ResetStatusType.Accepted)),
+            SelmelixGrainResetRequestMessage => new BooleanResponseMessage(request, true),
+            UpdateFirmwareRequestMessage => Reply<UpdateFirmwareResponseMessage>(request, new UpdateFirmwareResponse(UpdateFirmwareStatus.Accepted)),
+            SelmelixUpdateFirmwareRequestMessage or FirmwareUpdateInstallationDateRequestMessage => new BooleanResponseMessage(request, true),
+            SelmelixStartPhaseRequestMessage => Reply<SelmelixStartPhaseResponseMessage>(request, new SelmelixStartPhaseResponse(RequestStartStopStatus.Accepted)),
+            SelmelixStopPhaseRequestMessage => Reply<SelmelixStopPhaseResponseMessage>(request, new SelmelixStopPhaseResponse(RequestStartStopStatus.Accepted)),
+            ChangeAvailabilityRequestMessage or ChangeAvailabilityGrainRequestMessage => Reply<ChangeAvailabilityResponseMessage>(request, new ChangeAvailabilityResponse(ChangeAvailabilityStatus.Accepted)),
+            SelmelixTriggerMessageRequestMessage => Reply<SelmelixTriggerMessageResponseMessage>(request, new SelmelixTriggerMessageResponse(TriggerMessageStatus.Accepted)),
+            GetDigitalTwinStateRequestMessage => Reply<DigitalTwinStateResponseMessage>(request, new DigitalTwinStateResponse(twinState)),
+            AlterDigitalTwinStateRequestMessage alter => Reply<DigitalTwinStateResponseMessage>(request, new DigitalTwinStateResponse(twinState = alter.Request.State)),
+            SetConfigurationGrainRequestMessage set => Reply<SetConfigurationGrainResponseMessage>(request, new ConfigurationDefinition(set.Request.Components)),
+            GetLogRequestMessage => Reply<GetLogResponseMessage>(request, new GetLogResponse(LogStatus.Accepted, $"station-{DateTime.UtcNow:yyyyMMddHHmmss}.zip")),
+            _ => throw RequestException.NotImplemented(request.Type)
+        };
+        return ValueTask.FromResult(response);
+    }
+
+    /// <summary>The reply as the station sends it, read back as the project's response type.</summary>
+    private static ResponseMessage Reply<TResponse>(RequestMessage request, IJsonSerialize result)
+        where TResponse : ResponseMessage
+    {
+        var buffer = new ArrayBufferWriter<byte>();
+        using (var writer = new Utf8JsonWriter(buffer))
+        {
+            writer.WriteStartObject();
+            writer.WriteString("_aid", request.ActorId);
+            writer.WriteString("_cid", request.Id);
+            writer.WriteNumber("_p", DateTimeOffset.UtcNow.ToUnixTimeMilliseconds());
+            writer.WriteString("_t", GraphTypeExtensions.DiscriminatorForType<TResponse>());
+            writer.WriteString("_uid", request.UserId);
+            writer.WriteString("id", Guid.NewGuid());
+            writer.WriteObject("result", result);
+            writer.WriteEndObject();
+        }
+        using var document = JsonDocument.Parse(buffer.WrittenMemory);
+        return (TResponse)document.RootElement.GetMessage();
+    }
+}

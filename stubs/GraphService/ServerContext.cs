@@ -1,0 +1,67 @@
+// Part of the stand-in for the Torrinix service: the server context (IsServerContext) the project's controllers run
+// in on the service side, for one caller's Connected. Built like 004's client context, but over StoreGraph; its
+// IRequestForwarder (the "next handler" of the actor logic) sends the request to the connected device it is for, and
+// its streams are the gateway's (ActorStream). Services not set here come from the host's container (002's providers).
+using Torrinix.Authentication;
+using Torrinix.Graph;
+using Torrinix.Graph.Responses;
+using Torrinix.Graph.Vertices;
+using Torrinix.Messaging;
+using Torrinix.Principals;
+using Torrinix.Streams;
+
+namespace Torrinix.GraphService;
+
+public sealed class ServerContext : TorrinixContext, IRequestForwarder, IAsyncStreamProvider
+{
+    private readonly IServiceProvider services;
+    private readonly Gateway gateway;
+    private readonly DocumentStore store;
+    private readonly GatewayOptions options;
+    private readonly Guid applicationId;
+
+    public ServerContext(IServiceProvider services, ILoggerFactory loggerFactory, Guid accountId, Guid applicationId, ConnectedResponseMessage connectedResponse,
+        Gateway gateway, DocumentStore store, GatewayOptions options)
+        : base(services, loggerFactory, accountId, connectedResponse.Result.TenantId)
+    {
+        this.services = services;
+        this.gateway = gateway;
+        this.store = store;
+        this.options = options;
+        this.applicationId = applicationId;
+        ConnectedResponse = connectedResponse;
+        GraphClient = new ServerGraphClient(this, new StoreGraph(store));
+        TryAddService<IRequestForwarder>(this);
+        TryAddService<IAsyncStreamProvider>(this);
+    }
+
+    public TorrinixGraphClient GraphClient { get; }
+
+    public override ConnectedResponseMessage ConnectedResponse { get; }
+
+    public override bool IsServerContext => true;
+
+    protected override Guid TorrinixApplicationId => applicationId;
+
+    protected override Guid ClientApplicationId => Guid.Empty;
+
+    protected override string HostName => options.HostName;
+
+    /// <summary>The service signs in to no directory here (Entra ID and Microsoft Graph are not stood in for).</summary>
+    public override IMsalTokenBuilder AcquireAccessToken(params string[] scopes) => throw RequestException.NotImplemented(nameof(AcquireAccessToken));
+
+    public override Task<TorrinixContext> CreateScopeAsync(VertexController vertex, CancellationToken cancellationToken)
+        => Task.FromResult<TorrinixContext>(new ServerContext(services, LoggerFactory, AccountId, applicationId, ConnectedResponse, gateway, store, options));
+
+    public override async ValueTask<TorrinixPrincipal> GetTorrinixPrincipalAsync()
+        => await GraphClient.Principals[AccountId].Request().GetAsync().ConfigureAwait(false);
+
+    async Task<TResponse> IRequestForwarder.NextAsync<TRequest, TResponse>(TRequest request, TimeSpan? timeout, CancellationToken cancellationToken)
+    {
+        var response = await gateway.ForwardToDeviceAsync(request, cancellationToken).ConfigureAwait(false);
+        return response as TResponse
+            ?? throw (response is IErrorResponseMessage { Error: { } error } ? RequestException.ForError(error) : new InvalidOperationException($"{response.Type} is not a {typeof(TResponse).Name}."));
+    }
+
+    ValueTask<IAsyncStream<T>> IAsyncStreamProvider.AcquireStreamAsync<T>(Guid id) => new((IAsyncStream<T>)(object)new ActorStream(gateway, id));
+}
