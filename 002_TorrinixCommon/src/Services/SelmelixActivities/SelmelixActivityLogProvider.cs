@@ -165,11 +165,11 @@ namespace Torrinix.Common.Services.SelmelixActivities
             }
 
             // With no partition key, the partition key range stands in for the date range, because
-            // partition keys are derived from the creation time.
+            // partition keys are derived from the creation time (reversed, so the range is too).
             if (activityLogFilter.PartitionKey == null)
             {
                 var separator = filter.Length > 0 ? " and " : string.Empty;
-                filter.Append($"{separator}{AzureTableEntityHelper.BuildFilterByDateRange(nameof(SelmelixActivityLogTableEntity.PartitionKey), activityLogFilter.FromDate, activityLogFilter.ToDate)}");
+                filter.Append($"{separator}{AzureTableEntityHelper.BuildFilterByDateRange(nameof(SelmelixActivityLogTableEntity.PartitionKey), activityLogFilter.FromDate, activityLogFilter.ToDate, isReverseKey: true)}");
             }
 
             if (activityLogFilter.CreatedBy != null)

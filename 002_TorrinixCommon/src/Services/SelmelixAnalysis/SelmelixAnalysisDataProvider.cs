@@ -343,7 +343,8 @@ namespace Torrinix.Common.Services.SelmelixAnalysis
             fromDate = fromDate.RoundDownDatetime();
             toDate = toDate.RoundDownDatetime();
 
-            var select = new StringBuilder();
+            // The partition key (the day) is selected too: the points are dated from it.
+            var select = new StringBuilder("PartitionKey,");
             switch (energySubsystem)
             {
                 case EnergySubsystem.Ess:
