@@ -26,7 +26,7 @@ public class Control
     public bool IsOngoing
     {
         // Planned events count as ongoing; a null Status does not.
-        get => Status is ControlEventStatus.Planned or ControlEventStatus.Ongoing;
+        get => Status is ControlEventStatus.Planned or ControlEventStatus.Active;
     }
     public int Priority { get; set; }
     public string PriorityValue
@@ -37,7 +37,7 @@ public class Control
             {
                 <= 1 => ControlPriority.Low.ToString(),
                 >= 3 => ControlPriority.High.ToString(),
-                _ => ControlPriority.Medium.ToString()
+                _ => ControlPriority.Normal.ToString()
             };
     }
     public string Id { get; set; } = string.Empty;

@@ -26,8 +26,8 @@ namespace Torrinix.AdminPortal.Models
             // export.
             get => Type switch
             {
-                ControlType.Consumption => RestrictionType.Import,
-                ControlType.DcDischarge => RestrictionType.DcDischarge,
+                ControlType.Consumption => RestrictionType.Consumption,
+                ControlType.DcDischarge => RestrictionType.EVDCDischarge,
                 _ => RestrictionType.Export,
             };
         }
@@ -40,7 +40,7 @@ namespace Torrinix.AdminPortal.Models
 
         public TimeSpan? StartTime { get; set; }
 
-        public ControlPriority Priority { get; set; } = ControlPriority.Medium;
+        public ControlPriority Priority { get; set; } = ControlPriority.Normal;
 
         public ControlType Type { get; set; } = ControlType.Consumption;
 

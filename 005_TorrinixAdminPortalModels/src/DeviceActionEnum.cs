@@ -9,6 +9,7 @@ namespace Torrinix.AdminPortal.Models
         EVChargeManagement,
         DeviceReboot,
         ChangeAvailability,
-        NONE
+        NONE,
+        Details
     }
 }

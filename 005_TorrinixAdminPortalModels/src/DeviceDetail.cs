@@ -15,7 +15,7 @@ public class DeviceDetail
     public DeviceDetail()
     {
         //set device model as Ara_360 by default.
-        Model = DeviceModel.Ara_360;
+        Model = DeviceModel.Ara;
     }
 
     /// <summary>
@@ -55,7 +55,7 @@ public class DeviceDetail
     /// <summary>
     /// Ara_360 is shown under the AraDigitalTwin label; every other model shows its enum name.
     /// </summary>
-    public string SelmelixModel => Model == DeviceModel.Ara_360 ? AraDigitalTwin : Model.ToString();
+    public string SelmelixModel => Model == DeviceModel.Ara ? AraDigitalTwin : Model.ToString();
 
     public IFirmwareDefinition? Firmware { get; init; }
 
@@ -96,16 +96,16 @@ public class DeviceDetail
     /// </summary>
     public string TimeZone { get; set; } = "America/Toronto";
     /// <summary>
-    /// Both Ev and Session keys exist from construction, so a lookup by either type finds an empty
+    /// Both AC and DC keys exist from construction, so a lookup by either type finds an empty
     /// meter value instead of throwing on a missing key.
     /// </summary>
     public Dictionary<TransactionType, DeviceMeterValue> LatestMeterValueOfTransaction { get; set; } = new()
     {
         {
-            TransactionType.Ev, new DeviceMeterValue()
+            TransactionType.AC, new DeviceMeterValue()
         },
         {
-            TransactionType.Session, new DeviceMeterValue()
+            TransactionType.DC, new DeviceMeterValue()
         }
     };
 }

@@ -13,6 +13,8 @@ namespace Torrinix.AdminPortal.Models
         PV = 5,
         ESS = 6,
         Constraints = 7,
-        Controller = 8
+        Controller = 8,
+        Properties = 9,
+        AmpCt = 10
     }
 }

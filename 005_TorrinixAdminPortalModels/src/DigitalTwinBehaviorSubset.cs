@@ -5,9 +5,9 @@ namespace Torrinix.AdminPortal.Models
     /// </summary>
     public enum DigitalTwinBehaviorSubset
     {
-        AC,
-        DC,
+        ACCharger,
+        DCCharger,
         ESS,
-        Grid
+        PSPGrid
     }
 }

@@ -9,6 +9,15 @@ namespace Torrinix.AdminPortal.Models
         Saving,
         Edit,
         Add,
-        Delete
+        Delete,
+        Added,
+        Deleted,
+        Deleting,
+        Editing,
+        Modified,
+        Removed,
+        Unchanged,
+        Unmodified,
+        View
     }
 }

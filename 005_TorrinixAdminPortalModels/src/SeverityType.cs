@@ -8,6 +8,9 @@ namespace Torrinix.AdminPortal.Models
         Major,
         Minor,
         Unknown,
-        Functional
+        Functional,
+        Information,
+        Error,
+        M
     }
 }

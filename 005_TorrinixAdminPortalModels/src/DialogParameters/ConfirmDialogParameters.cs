@@ -4,7 +4,8 @@ namespace Torrinix.AdminPortal.Models.DialogParameters
     {
         Delete,
         Remove,
-        Edit
+        Edit,
+        Continue
     }
 
     /// <summary>

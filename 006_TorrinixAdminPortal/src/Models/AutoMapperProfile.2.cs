@@ -1,16 +1,9 @@
 using AutoMapper;
-using Torrinix.Actors.Api;
 using Torrinix.Actors.Configuration;
 using Torrinix.Actors.Devices.Selmelix;
 using Torrinix.Actors.Devices.Selmelix.Components;
 using Torrinix.Actors.Devices.Selmelix.Controls;
-using Torrinix.Actors.Devices.Generic;
-using Torrinix.Actors.Devices.Generic.Power;
-using Torrinix.Actors.Diagnostics;
-using Torrinix.AdminPortal.Models.Devices;
-using Torrinix.AdminPortal.Models.PreLaunch;
 using Torrinix.Principals.Users;
-using Torrinix.Services.Parameters.Models;
 using System.Linq;
 using System.Net.Mail;
 using System;
@@ -52,6 +45,13 @@ public partial class AutoMapperProfile : Profile
 
     static decimal? WattsToKiloWatts(ITelemetrySampledValue? value)
         => value is not null ? Math.Round(value.Value / 1000M, 2) : default(decimal?);
+
+    /// <summary>
+    /// The first meter value's reading of a measurand divided by <paramref name="divisor"/> (1000
+    /// gives kW or kWh from W or Wh), or null when there is no such reading.
+    /// </summary>
+    static decimal? GetMeasurand(ITransactionEventMeterData data, Measurand measurand, decimal divisor)
+        => data.MeterValues?.FirstOrDefault()?.SampledValues?.FirstOrDefault(s => s.Measurand == measurand)?.Value / divisor;
 
     static DateTime GetEndDate(IControl currentControl)
         => currentControl.Interval?.Start is null || currentControl.Interval?.Duration is null

@@ -1,11 +1,6 @@
 using AutoMapper;
 using Torrinix.Actors.Companies.Support;
 using Torrinix.Actors.Configuration;
-using Torrinix.Actors.Configurations.Selmelix.Websockets;
-using Torrinix.Actors.Configurations.Selmelix.Websockets.Enums;
-using Torrinix.Actors.Configurations.GroupsConfiguration;
-using Torrinix.Actors.Configurations.Notification.Enums;
-using Torrinix.Actors.Configurations.Notification.Models;
 using Torrinix.Actors.Devices.AutomaticTransferSwitches;
 using Torrinix.Actors.Devices.Selmelix;
 using Torrinix.Actors.Devices.Selmelix.Activities;
@@ -20,28 +15,25 @@ using Torrinix.Actors.Devices.SolarPanels;
 using Torrinix.Actors.Devices.Transformer;
 using Torrinix.Actors.Devices.UninterruptiblePowerSupplies;
 using Torrinix.Actors.Groups;
-using Torrinix.Actors.Hes;
-using Torrinix.Actors.Hes.Exchange;
-using Torrinix.Actors.Hes.Exchange.Meter;
 using Torrinix.Actors.HesApplications;
 using Torrinix.AdminPortal.Models.ConfigurationSubsystem.HomeEnergyStations;
 using Torrinix.AdminPortal.Models.ConfigurationSubsystem.Homes;
 using Torrinix.AdminPortal.Models.ConfigurationSubsystem.Optimizer;
-using Torrinix.AdminPortal.Models.ConfigurationSubsystem.SupportCompanies;
 using Torrinix.AdminPortal.Models.Filters;
-using Torrinix.AdminPortal.Models.InformationSubsystem.SchematicsOverview;
-using Torrinix.AdminPortal.Models.InformationSubsystem.TimeOfUseTariffRates;
 using Torrinix.AdminPortal.Models.Notification;
 using Torrinix.AdminPortal.Services.Extensions;
 using Torrinix.AdminPortal.Utils.Extensions;
 using Torrinix.AdminPortal.Utils.Models;
-using Torrinix.AdminPortal.Utils.Status;
 using Torrinix.Graph.Responses;
 using Torrinix.Principals.Users;
 using System.Globalization;
 using Torrinix.Actors.Devices.Selmelix.Controls;
 
 namespace Torrinix.AdminPortal.Models;
+
+using HesApplicationInstallation = Torrinix.Actors.HesApplications.HesApplicationInstallation;
+
+using IEnergyStorageSystem = Torrinix.Actors.Devices.Selmelix.Components.IEnergyStorageSystem;
 
 public partial class AutoMapperProfile : Profile
 {
@@ -59,14 +51,14 @@ public partial class AutoMapperProfile : Profile
         // becomes an empty string rather than null.
         CreateMap<SelmelixDevice, Device>()
             .ForMember(dest => dest.Id, opt => opt.MapFrom(src => src.Id))
-            .ForMember(dest => dest.FirmwareVersion, opt => opt.MapFrom(src => this.GetCurrentVersionFromFirmware(src.Firmware)))
+            .ForMember(dest => dest.FirmwareVersion, opt => opt.MapFrom(src => GetCurrentVersionFromFirmware(src.Firmware)))
             .ForMember(dest => dest.SerialNumber, opt => opt.MapFrom(src => src.SerialNumber ?? string.Empty))
             .ForMember(dest => dest.TimeZone, opt => opt.MapFrom(src => GetTimeZone(src.Configuration)))
             .ForMember(dest => dest.Location, opt => opt.MapFrom(src => src.Address != null ? src.Address.FullAddress : string.Empty))
             .ForMember(dest => dest.Status, opt => opt.MapFrom(src => src.DeviceStatus != null ? src.DeviceStatus.DeviceStatus.ToString() : DeviceStatus.Offline.ToString()))
             .ForMember(dest => dest.StatusColor, opt => opt.MapFrom(src => src.DeviceStatus != null ? src.DeviceStatus.DeviceStatus.Color() : DeviceStatus.Offline.Color()))
             .ForMember(dest => dest.SubStatus, opt => opt.MapFrom(src => src.DeviceStatus != null ? src.DeviceStatus.DegradedStatus.ToString() : null))
-            .ForMember(dest => dest.LastUpdateDateTimeUtc, opt => opt.ConvertUsing(new DateTimeConvertor(), src => src.DeviceStatus != null ? src.DeviceStatus.LastUpdateDateTimeUtc : null))
+            .ForMember(dest => dest.LastUpdateDateTimeUtc, opt => opt.ConvertUsing(new DateTimeConvertor(), src => src.DeviceStatus != null ? src.DeviceStatus.LastUpdateDate : null))
             .ForMember(dest => dest.GeoPosition, opt => opt.ConvertUsing(new GeoPositionConvertor(), src => src))
             ;
 
@@ -96,7 +88,7 @@ public partial class AutoMapperProfile : Profile
         // name; any other name gets the default label.
         CreateMap<HesApplication, Application>()
             .ForMember(dest => dest.Id, opt => opt.MapFrom(src => src.Id))
-            .ForMember(dest => dest.AboutInfo, opt => opt.ConvertUsing(new CulturableMapper(), src => src.AboutInfo))
+            .ForMember(dest => dest.AboutInfo, opt => opt.ConvertUsing(new CulturableMapper(), src => src.LocalizedDescription))
             .ForMember(dest => dest.Catagory, opt => opt.MapFrom(src => src.Category ?? Categories.Basic))
             .ForMember(dest => dest.AppType, opt => opt.MapFrom(src => src.AppType ?? HesApplicationType.Local))
             .ForMember(dest => dest.Name, opt => opt.MapFrom(src => src.Name))
@@ -111,8 +103,8 @@ public partial class AutoMapperProfile : Profile
             .ForMember(dest => dest.VersionId, opt => opt.MapFrom(src => src.VersionId))
             .ForMember(dest => dest.InstalledDateTime, opt => opt.MapFrom(src => src.InstallDate))
             .ForMember(dest => dest.UninstalledDateTime, opt => opt.MapFrom(src => src.UninstallDate))
-            .ForMember(dest => dest.TrialStartDateUtc, opt => opt.ConvertUsing(new NullableDateTimeOffsetConvertor(), src => src.Configuration.TrialPeriodStart))
-            .ForMember(dest => dest.TrialEndDateUtc, opt => opt.ConvertUsing(new NullableDateTimeOffsetConvertor(), src => src.Configuration.TrialPeriodEnd))
+            .ForMember(dest => dest.TrialStartDateUtc, opt => opt.ConvertUsing(new NullableDateTimeOffsetConvertor(), src => src.Configuration.Definition.TrialStartDate))
+            .ForMember(dest => dest.TrialEndDateUtc, opt => opt.ConvertUsing(new NullableDateTimeOffsetConvertor(), src => src.Configuration.Definition.TrialEndDate))
             .ForMember(dest => dest.Status, opt => opt.MapFrom(src => src.Status))
             .ForMember(dest => dest.IsInstalled, opt => opt.MapFrom(src => src.Configuration.IsInstalled))
             .ForMember(dest => dest.Price, opt => opt.ConvertUsing(new FormattedNumberConvertor(), src => src.Price))
@@ -128,9 +120,9 @@ public partial class AutoMapperProfile : Profile
             .ForMember(dest => dest.Trial, opt => opt.MapFrom(src => src.Trial))
             .ForMember(dest => dest.ReleaseDate, opt => opt.ConvertUsing(new TorrinixHesDateTimeConvertor(), src => src.ReleaseDate))
             .ForMember(dest => dest.Price, opt => opt.ConvertUsing(new FormattedNumberConvertor(), src => src.Price))
-            .ForMember(dest => dest.FirmwareRequirments, opt => opt.ConvertUsing(new SupportedFirmwaresConverter(), src => src.FirmwareRequirements))
-            .ForMember(dest => dest.HardwareRequirments, opt => opt.ConvertUsing(new SupportedStringsConverter(), src => src.HardwareRequirements))
-            .ForMember(dest => dest.SelmelixModelsSupport, opt => opt.ConvertUsing(new SupportedModelsConverter(), src => src.SelmelixModelsSupport));
+            .ForMember(dest => dest.FirmwareRequirments, opt => opt.ConvertUsing(new SupportedFirmwaresConverter(), src => src.FirmwareDependencies))
+            .ForMember(dest => dest.HardwareRequirments, opt => opt.ConvertUsing(new SupportedStringsConverter(), src => src.HardwareDependencies))
+            .ForMember(dest => dest.SelmelixModelsSupport, opt => opt.ConvertUsing(new SupportedModelsConverter(), src => src.DeviceModels));
 
         #endregion Device Management
 
@@ -150,15 +142,15 @@ public partial class AutoMapperProfile : Profile
             .ForMember(dest => dest.Status, opt => opt.MapFrom(src => GetControlStatus(src.Status)))
             .ForMember(dest => dest.IsCanceling, opt => opt.MapFrom(src => false))
             .ForMember(dest => dest.Duration, opt => opt.MapFrom(src => src.Interval == null ? 0 : src.Interval.Duration))
-            .ForMember(dest => dest.CurtailmentImport, opt => opt.MapFrom(src => src.Parameters.GetGridCurtailed(RestrictionType.Import)))
+            .ForMember(dest => dest.CurtailmentImport, opt => opt.MapFrom(src => src.Parameters.GetGridCurtailed(RestrictionType.Consumption)))
             .ForMember(dest => dest.Value, opt => opt.MapFrom(src => src.Parameters.GetControlValue()))
             .ForMember(dest => dest.CurtailmentExport, opt => opt.MapFrom(src => src.Parameters.GetGridCurtailed(RestrictionType.Export)));
 
         // A scheduled control wraps a control, so most fields come from src.Control. Only
-        // Remove.Never marks it as a default control.
+        // IsDefault (true) marks it as a default control.
         CreateMap<IScheduledControl, Control>()
             .ForMember(dest => dest.Id, opt => opt.MapFrom(src => src.Control.Id))
-            .ForMember(dest => dest.IsDefault, opt => opt.MapFrom(src => src.Control.Remove == Remove.Never))
+            .ForMember(dest => dest.IsDefault, opt => opt.MapFrom(src => src.Control.IsDefault == true))
             .ForMember(dest => dest.Source, opt => opt.MapFrom(src => src.Control.EventSource))
             .ForMember(dest => dest.StartDateUtc, opt => opt.MapFrom(src => src.Start.UtcDateTime))
             .ForMember(dest => dest.EndDateUtc, opt => opt.MapFrom(src => GetEndDate(src.Control)))
@@ -168,7 +160,7 @@ public partial class AutoMapperProfile : Profile
             .ForMember(dest => dest.Status, opt => opt.MapFrom(src => GetControlStatus(src.Control.Status)))
             .ForMember(dest => dest.Priority, opt => opt.MapFrom(src => src.Control.Primacy))
             .ForMember(dest => dest.Duration, opt => opt.MapFrom(src => src.Control.Interval == null ? 0 : src.Control.Interval.Duration))
-            .ForMember(dest => dest.CurtailmentImport, opt => opt.MapFrom(src => src.Control.Parameters.GetGridCurtailed(RestrictionType.Import)))
+            .ForMember(dest => dest.CurtailmentImport, opt => opt.MapFrom(src => src.Control.Parameters.GetGridCurtailed(RestrictionType.Consumption)))
             .ForMember(dest => dest.CurtailmentExport, opt => opt.MapFrom(src => src.Control.Parameters.GetGridCurtailed(RestrictionType.Export)));
 
         #endregion Controls
@@ -179,15 +171,15 @@ public partial class AutoMapperProfile : Profile
         // missing reading stays empty instead of showing zero.
         CreateMap<ITransactionEventMeterData, DeviceMeterValue>()
             .ForMember(dest => dest.Type, opt => opt.MapFrom(src => src.TransactionType))
-            .ForMember(dest => dest.DurationValue, opt => opt.ConvertUsing(new NullableDoubleConvertor(), src => src.Duration))
+            .ForMember(dest => dest.DurationValue, opt => opt.ConvertUsing(new NullableDoubleConvertor(), src => src.StartDate != null ? (src.TransactionTimestamp - src.StartDate.Value).TotalSeconds : (double?)null))
             .ForMember(dest => dest.TransactionId, opt => opt.MapFrom(src => src.TransactionId))
             .ForMember(dest => dest.TransactionTimestamp, opt => opt.MapFrom(src => src.TransactionTimestamp))
-            .ForMember(dest => dest.CurrentValue, opt => opt.ConvertUsing(new NullableDecimalConvertor(), src => src.Current))
-            .ForMember(dest => dest.StateOfCharge, opt => opt.ConvertUsing(new NullableDecimalConvertor(), src => src.StateOfCharge))
-            .ForMember(dest => dest.EnergyValue, opt => opt.ConvertUsing(new NullableDecimalConvertor(), src => src.Energy))
-            .ForMember(dest => dest.LimitValue, opt => opt.ConvertUsing(new NullableDecimalConvertor(), src => src.Limit))
-            .ForMember(dest => dest.PowerValue, opt => opt.ConvertUsing(new NullableDecimalConvertor(), src => src.Power))
-            .ForMember(dest => dest.VoltageValue, opt => opt.ConvertUsing(new NullableDecimalConvertor(), src => src.Voltage))
+            .ForMember(dest => dest.CurrentValue, opt => opt.ConvertUsing(new NullableDecimalConvertor(), src => GetMeasurand(src, Measurand.CurrentImport, 1m)))
+            .ForMember(dest => dest.StateOfCharge, opt => opt.ConvertUsing(new NullableDecimalConvertor(), src => GetMeasurand(src, Measurand.SoC, 1m)))
+            .ForMember(dest => dest.EnergyValue, opt => opt.ConvertUsing(new NullableDecimalConvertor(), src => GetMeasurand(src, Measurand.EnergyActiveImportRegister, 1000m)))
+            .ForMember(dest => dest.LimitValue, opt => opt.ConvertUsing(new NullableDecimalConvertor(), src => GetMeasurand(src, Measurand.CurrentOffered, 1m)))
+            .ForMember(dest => dest.PowerValue, opt => opt.ConvertUsing(new NullableDecimalConvertor(), src => GetMeasurand(src, Measurand.PowerActiveImport, 1000m)))
+            .ForMember(dest => dest.VoltageValue, opt => opt.ConvertUsing(new NullableDecimalConvertor(), src => GetMeasurand(src, Measurand.Voltage, 1m)))
             ;
 
         // A missing time zone falls back to "America/Toronto" for LastHeartBeat. LastHeartBeatStr
@@ -200,23 +192,23 @@ public partial class AutoMapperProfile : Profile
             .ForMember(dest => dest.Status, opt => opt.MapFrom(src => src.Status.DeviceStatus.ToString()))
             .ForMember(dest => dest.SubStatus, opt => opt.MapFrom(src => src.Status.DeviceStatus == DeviceStatus.Degraded ? src.Status.DegradedStatus.ToString() : null))
             .ForMember(dest => dest.StatusColor, opt => opt.MapFrom(src => src.Status.DeviceStatus.Color()))
-            .ForMember(dest => dest.LastHeartBeat, opt => opt.MapFrom(src => DateTimeExtensions.GetDeviceLocalTime(DateTimeOffset.UtcNow.AddMinutes(-1).ToUnixTimeSeconds(), src.TimeZone ?? "America/Toronto")))
-            .ForMember(dest => dest.LastHeartBeatStr, opt => opt.MapFrom(src => DateTimeExtensions.GetDeviceLocalTimeString(DateTimeOffset.UtcNow.AddMinutes(-1).ToUnixTimeSeconds(), "ddd, MMM dnn yyyy", src.TimeZone)))
+            .ForMember(dest => dest.LastHeartBeat, opt => opt.MapFrom(src => DateTimeExtensions.GetDeviceLocalTime(src.LastHeartbeatDate, src.TimeZone ?? "America/Toronto")))
+            .ForMember(dest => dest.LastHeartBeatStr, opt => opt.MapFrom(src => DateTimeExtensions.GetDeviceLocalTimeString(src.LastHeartbeatDate, "ddd, MMM dnn yyyy", src.TimeZone)))
             .ForMember(dest => dest.BootTimeDays, opt =>
             {
                 // The three uptime fields are computed independently, each rounded with "N0" in
                 // the current culture.
-                opt.MapFrom(src => (DateTimeOffset.UtcNow - DateTimeOffset.UtcNow.AddMinutes(-1)).TotalDays.ToString("N0", CultureInfo.CurrentCulture));
+                opt.MapFrom(src => (DateTimeOffset.UtcNow - DateTimeOffset.FromUnixTimeSeconds(src.LastBootDate)).TotalDays.ToString("N0", CultureInfo.CurrentCulture));
             })
             .ForMember(dest => dest.BootTimeHours, opt =>
             {
-                opt.MapFrom(src => (DateTimeOffset.UtcNow - DateTimeOffset.UtcNow.AddMinutes(-1)).TotalHours.ToString("N0", CultureInfo.CurrentCulture));
+                opt.MapFrom(src => (DateTimeOffset.UtcNow - DateTimeOffset.FromUnixTimeSeconds(src.LastBootDate)).TotalHours.ToString("N0", CultureInfo.CurrentCulture));
             })
             .ForMember(dest => dest.BootTimeMinutes, opt =>
             {
-                opt.MapFrom(src => (DateTimeOffset.UtcNow - DateTimeOffset.UtcNow.AddMinutes(-1)).TotalMinutes.ToString("N0", CultureInfo.CurrentCulture));
+                opt.MapFrom(src => (DateTimeOffset.UtcNow - DateTimeOffset.FromUnixTimeSeconds(src.LastBootDate)).TotalMinutes.ToString("N0", CultureInfo.CurrentCulture));
             })
-            .ForMember(dest => dest.Firmware, opt => opt.MapFrom(src => this.GetDeviceFirmware(src.Firmware)))
+            .ForMember(dest => dest.Firmware, opt => opt.MapFrom(src => GetDeviceFirmware(src.Firmware)))
             .ForMember(dest => dest.Model, opt => opt.MapFrom(src => src.Model));
 
 
@@ -248,8 +240,8 @@ public partial class AutoMapperProfile : Profile
             .ForMember(dest => dest.EvAcPower, opt => opt.MapFrom(src => src.EvAc.WattsToKiloWattsStr()))
             .ForMember(dest => dest.HomePower, opt => opt.MapFrom(src => src.HomeLoadMonitor != null ? MathExtension.WattsToKiloWattsStr(src.HomeLoadMonitor.Power) : null))
             .ForMember(dest => dest.EvDcStateOfCharge, opt => opt.MapFrom(src => src.EvDcSoc))
-            .ForMember(dest => dest.EvAcChargingState, opt => opt.ConvertUsing(new OCPPStateMapper<ChargingState?>(), src => src.EvAcChargingState))
-            .ForMember(dest => dest.EvDcChargingState, opt => opt.ConvertUsing(new OCPPStateMapper<ChargingState?>(), src => src.EvDcChargingState))
+            .ForMember(dest => dest.EvAcChargingState, opt => opt.ConvertUsing(new OCPPStateMapper<ChargingState?>(), src => src.Selmelix != null && src.Selmelix.ElectricVehicle != null ? src.Selmelix.ElectricVehicle.Where(e => e.Type == EvType.AC).Select(e => e.ChargingState).FirstOrDefault() : null))
+            .ForMember(dest => dest.EvDcChargingState, opt => opt.ConvertUsing(new OCPPStateMapper<ChargingState?>(), src => src.Selmelix != null && src.Selmelix.ElectricVehicle != null ? src.Selmelix.ElectricVehicle.Where(e => e.Type == EvType.DC).Select(e => e.ChargingState).FirstOrDefault() : null))
             .ForMember(dest => dest.GridPower, opt => opt.MapFrom(src => src.Grid.WattsToKiloWattsStr()))
             .ForMember(dest => dest.BlackoutMode, opt => opt.MapFrom(src => src.BlackoutMode))
             .ForMember(dest => dest.ChargingWithSun, opt => opt.MapFrom(src => src.ChargingSun))
@@ -260,7 +252,7 @@ public partial class AutoMapperProfile : Profile
             .ForMember(dest => dest.BatteryState, opt => opt.MapFrom(src => src.BatteryMode))
             .ForMember(dest => dest.PvState, opt => opt.MapFrom(src => src.PvState))
             .ForMember(dest => dest.BatterySoc, opt => opt.MapFrom(src => src.BatterySoc.HasValue ? src.BatterySoc.Value.ToString("0") : string.Empty))
-            .ForMember(dest => dest.GridCurtailedImport, opt => opt.MapFrom(src => src.Selmelix.ActiveControls.GetGridCurtailed(RestrictionType.Import)))
+            .ForMember(dest => dest.GridCurtailedImport, opt => opt.MapFrom(src => src.Selmelix.ActiveControls.GetGridCurtailed(RestrictionType.Consumption)))
             .ForMember(dest => dest.GridCurtailedExport, opt => opt.MapFrom(src => src.Selmelix.ActiveControls.GetGridCurtailed(RestrictionType.Export)))
             ;
 
@@ -290,19 +282,19 @@ public partial class AutoMapperProfile : Profile
 
         // Temperatures are rounded to two decimals.
         CreateMap<ISelmelixDeviceTelemetryView, DeviceTelemetryModel>()
-            .ForMember(dest => dest.TemperatureIn, opt => opt.ConvertUsing(new PrecisionConvertor(2), src => src.TemperatureIn))
-            .ForMember(dest => dest.TemperatureOut, opt => opt.ConvertUsing(new PrecisionConvertor(2), src => src.TemperatureOut))
+            .ForMember(dest => dest.TemperatureIn, opt => opt.ConvertUsing(new PrecisionConvertor(2), src => src.Selmelix != null && src.Selmelix.Temperature != null ? src.Selmelix.Temperature.Select(t => t.In).FirstOrDefault() : null))
+            .ForMember(dest => dest.TemperatureOut, opt => opt.ConvertUsing(new PrecisionConvertor(2), src => src.Selmelix != null && src.Selmelix.Temperature != null ? src.Selmelix.Temperature.Select(t => t.Out).FirstOrDefault() : null))
             ;
 
         // Communication state is taken from the first photovoltaic entry, or Disabled when the
         // list is null. An empty list still reaches FirstOrDefault and returns null.
         CreateMap<ISelmelixDeviceTelemetryView, DevicePVDetails>()
             .ForMember(dest => dest.CommunicationState, opt => opt.MapFrom(src => src.Selmelix.PhotoVoltaic != null ? src.Selmelix.PhotoVoltaic.FirstOrDefault()!.CommunicationState.ToString() : CommunicationState.Disabled.ToString()))
-            .ForMember(dest => dest.Current, opt => opt.ConvertUsing(new PrecisionConvertor(2), src => src.PvAcCurrent))
-            .ForMember(dest => dest.Power, opt => opt.ConvertUsing(new PrecisionConvertor(2), src => src.PvPower))
-            .ForMember(dest => dest.Voltage, opt => opt.ConvertUsing(new PrecisionConvertor(2), src => src.PvVoltage))
-            .ForMember(dest => dest.Energy, opt => opt.ConvertUsing(new PrecisionConvertor(2), src => src.PvToday))
-            .ForMember(dest => dest.Curtail, opt => opt.ConvertUsing(new PrecisionConvertor(2), src => src.PvCurtail))
+            .ForMember(dest => dest.Current, opt => opt.ConvertUsing(new PrecisionConvertor(2), src => src.Selmelix != null && src.Selmelix.PhotoVoltaic != null ? src.Selmelix.PhotoVoltaic.Select(p => p.Current).FirstOrDefault() : null))
+            .ForMember(dest => dest.Power, opt => opt.ConvertUsing(new PrecisionConvertor(2), src => src.Selmelix != null && src.Selmelix.PhotoVoltaic != null ? src.Selmelix.PhotoVoltaic.Select(p => p.Power).FirstOrDefault() : null))
+            .ForMember(dest => dest.Voltage, opt => opt.ConvertUsing(new PrecisionConvertor(2), src => src.Selmelix != null && src.Selmelix.PhotoVoltaic != null ? src.Selmelix.PhotoVoltaic.Select(p => p.Voltage).FirstOrDefault() : null))
+            .ForMember(dest => dest.Energy, opt => opt.ConvertUsing(new PrecisionConvertor(2), src => src.Selmelix != null && src.Selmelix.PhotoVoltaic != null ? src.Selmelix.PhotoVoltaic.Select(p => p.Energy).FirstOrDefault() : null))
+            .ForMember(dest => dest.Curtail, opt => opt.ConvertUsing(new PrecisionConvertor(2), src => src.Selmelix != null && src.Selmelix.PhotoVoltaic != null ? src.Selmelix.PhotoVoltaic.Select(p => p.Curtail).FirstOrDefault() : null))
             ;
 
         // Only name and phone are configured; any other fields with matching names are copied by
@@ -322,7 +314,7 @@ public partial class AutoMapperProfile : Profile
         // system without energy data cannot be mapped. Power is converted from watts to kilowatts.
         CreateMap<IEnergyStorageSystem, DeviceESSTelemetry>()
             .ForMember(dest => dest.Direction, opt => opt.MapFrom(src => src.ChargingState.ToString()))
-            .ForMember(dest => dest.StateOfCharge, opt => opt.ConvertUsing(new PrecisionConvertor(1), src => src.StateOfCharge))
+            .ForMember(dest => dest.StateOfCharge, opt => opt.ConvertUsing(new PrecisionConvertor(1), src => src.SOC))
             .ForMember(dest => dest.Energy, opt => opt.MapFrom(src => src.Energy.Value.ToString("0.0")))
             .ForMember(dest => dest.Power, opt => opt.MapFrom(src => src.Power.WattsToKiloWattsStr()))
             .ForMember(dest => dest.Voltage, opt => opt.MapFrom(src => src.Voltage))
@@ -376,11 +368,11 @@ public partial class AutoMapperProfile : Profile
 
         // Grid power is rounded to three decimals, while voltage and phase currents use two.
         CreateMap<ISelmelixDeviceTelemetryView, DeviceGridTelemetry>()
-            .ForMember(dest => dest.Power, opt => opt.ConvertUsing(new PrecisionConvertor(3), src => src.HomeEnergyStation))
-            .ForMember(dest => dest.Voltage, opt => opt.ConvertUsing(new PrecisionConvertor(2), src => src.GridVoltage))
-            .ForMember(dest => dest.L1Current, opt => opt.ConvertUsing(new PrecisionConvertor(2), src => src.GridL1Current))
-            .ForMember(dest => dest.L2Current, opt => opt.ConvertUsing(new PrecisionConvertor(2), src => src.GridL2Current))
-            .ForMember(dest => dest.CurtailedImport, opt => opt.MapFrom(src => src.Selmelix.ActiveControls.GetGridCurtailed(RestrictionType.Import)))
+            .ForMember(dest => dest.Power, opt => opt.ConvertUsing(new PrecisionConvertor(3), src => src.HomeEnergyMonitor != null ? src.HomeEnergyMonitor.Power : null))
+            .ForMember(dest => dest.Voltage, opt => opt.ConvertUsing(new PrecisionConvertor(2), src => src.HomeEnergyMonitor != null ? src.HomeEnergyMonitor.Voltage : null))
+            .ForMember(dest => dest.L1Current, opt => opt.ConvertUsing(new PrecisionConvertor(2), src => src.HomeEnergyMonitor != null ? src.HomeEnergyMonitor.L1Current : null))
+            .ForMember(dest => dest.L2Current, opt => opt.ConvertUsing(new PrecisionConvertor(2), src => src.HomeEnergyMonitor != null ? src.HomeEnergyMonitor.L2Current : null))
+            .ForMember(dest => dest.CurtailedImport, opt => opt.MapFrom(src => src.Selmelix.ActiveControls.GetGridCurtailed(RestrictionType.Consumption)))
             .ForMember(dest => dest.CurtailedExport, opt => opt.MapFrom(src => src.Selmelix.ActiveControls.GetGridCurtailed(RestrictionType.Export)));
 
         // A missing AC1 or AC2 flag means not installed.
@@ -413,7 +405,7 @@ public partial class AutoMapperProfile : Profile
             .ForMember(dest => dest.Name, opt => opt.MapFrom(src => src.Name))
             .ForMember(dest => dest.Description, opt => opt.ConvertUsing(new CulturableMapper(), src => src.Description))
             .ForMember(dest => dest.LongDescription, opt => opt.ConvertUsing(new CulturableMapper(), src => src.LongDescription))
-            .ForMember(dest => dest.UIMessage, opt => opt.ConvertUsing(new CulturableMapper(), src => src.UiMessage))
+            .ForMember(dest => dest.UIMessage, opt => opt.ConvertUsing(new CulturableMapper(), src => src.UIMessage))
             .ForMember(dest => dest.AffectedSubsystem, opt => opt.MapFrom(src => src.AffectedSubsystem))
             .ForMember(dest => dest.Type, opt => opt.MapFrom(src => src.AlarmType))
             ;
@@ -452,8 +444,8 @@ public partial class AutoMapperProfile : Profile
         // nullable.
         CreateMap<ConfigEvConnectors, SelmelixDeviceConfiguration>();
         CreateMap<SelmelixDeviceConfiguration, ConfigEvConnectors>()
-            .ForMember(dest => dest.EvAcType, opt => opt.MapFrom(src => src.EvAcType ?? EvAcChargingProtocol.None))
-            .ForMember(dest => dest.EvDcType, opt => opt.MapFrom(src => src.EvDcType ?? EvDcChargingProtocol.None))
+            .ForMember(dest => dest.EvAcType, opt => opt.MapFrom(src => src.EvAcType ?? EvAcChargingProtocol.NoACPort))
+            .ForMember(dest => dest.EvDcType, opt => opt.MapFrom(src => src.EvDcType ?? EvDcChargingProtocol.NoDCPort))
             .ForMember(dest => dest.IsSynced, opt => opt.MapFrom(src => src.IsSynced));
 
         // Saving a tariff from the portal always marks it installed.
@@ -485,7 +477,7 @@ public partial class AutoMapperProfile : Profile
         CreateMap<ConfigEss, EnergyStorageSystemConfiguration>();
         // A missing rated capacity is shown as 0.
         CreateMap<EnergyStorageSystemConfiguration, ConfigEss>()
-            .ForMember(dest => dest.RatedKwh, opt => opt.MapFrom(src => src.RatedKwH == null ? 0 : src.RatedKwH.Value));
+            .ForMember(dest => dest.RatedKwh, opt => opt.MapFrom(src => src.RatedKwh == null ? 0 : src.RatedKwh.Value));
 
         CreateMap<ConfigUps, UninterruptiblePowerSupplyConfiguration>();
         CreateMap<UninterruptiblePowerSupplyConfiguration, ConfigUps>();

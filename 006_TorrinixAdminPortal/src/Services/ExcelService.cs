@@ -14,8 +14,7 @@ namespace Torrinix.AdminPortal.Services
         public abstract List<Row> GenerateRowForChildPartDetail(T session);
         protected abstract Row CreateHeaderRowForExcel();
         /// <summary>
-        /// Builds the whole workbook in memory, writes a copy to FileName, and returns the bytes
-        /// for download.
+        /// Builds the whole workbook in memory and returns the bytes for download.
         /// </summary>
         public byte[] CreateExcelFile()
         {
@@ -28,7 +27,6 @@ namespace Torrinix.AdminPortal.Services
                 CreatePartsForExcel(document);
             }
 
-            File.WriteAllBytes(FileName, mStream.ToArray());
             return mStream.ToArray();
         }
         /// <summary>

@@ -45,7 +45,7 @@ public sealed class HistoricalDataService : SelmelixService, IHistoricalDataServ
 
                     return Enumerable.Empty<IEnergyProductionDataPoint>();
 
-                }, periodDays == PeriodDaysEnum.OneDay ? TimeSpan.FromMinutes(5) : TimeSpan.FromMinutes(60)
+                }, periodDays == PeriodDaysEnum.Day ? TimeSpan.FromMinutes(5) : TimeSpan.FromMinutes(60)
 
             );
         }
@@ -139,10 +139,10 @@ public sealed class HistoricalDataService : SelmelixService, IHistoricalDataServ
     /// </summary>
     private EnergyDataInterval GetEnergyDataInterval(PeriodDaysEnum periodDays) => periodDays switch
     {
-        PeriodDaysEnum.OneDay => EnergyDataInterval.FiveMinutes,
-        PeriodDaysEnum.SevenDays => EnergyDataInterval.Hourly,
-        PeriodDaysEnum.ThreeMonths => EnergyDataInterval.Daily,
-        PeriodDaysEnum.SixMonths => EnergyDataInterval.Weekly,
+        PeriodDaysEnum.Day => EnergyDataInterval.FiveMinutes,
+        PeriodDaysEnum.Week => EnergyDataInterval.Hourly,
+        PeriodDaysEnum.Month => EnergyDataInterval.Daily,
+        PeriodDaysEnum.Semester => EnergyDataInterval.Weekly,
         _ => EnergyDataInterval.Hourly
     };
 

@@ -25,20 +25,13 @@ public static class CurvesHelper
         {
             Curve curve = new Curve(
                 curveType: CurveType.CurrentReference,
-                name: string.Empty,
+                description: string.Empty,
                 xFactor: XFactor.Current,
-                xUnit: default,
+                xMultiplier: default,
                 yFactor: YFactor.Percentage,
-                yUnit: default,
-                yUnitRef: default,
-                signalBidirectional: null,
-                xSignalID: null,
-                curveValues: GetRandomIntCurveValueList(),
-                curveMinimumYValue: null,
-                curveMaximumYValue: null,
-                curveValueRampTime: null,
-                yFactorModifierID: null,
-                permissions: null
+                yMultiplier: default,
+                yRefType: default,
+                curveValues: GetRandomIntCurveValueList()
             );
 
             curves.Add(curve);
@@ -48,20 +41,13 @@ public static class CurvesHelper
         {
             Curve curve = new Curve(
                 curveType: CurveType.PowerReference,
-                name: string.Empty,
+                description: string.Empty,
                 xFactor: XFactor.Time,
-                xUnit: default,
+                xMultiplier: default,
                 yFactor: YFactor.Power,
-                yUnit: default,
-                yUnitRef: default,
-                signalBidirectional: null,
-                xSignalID: null,
-                curveValues: GetRandomTimeCurveValueList(endDate, segment),
-                curveMinimumYValue: null,
-                curveMaximumYValue: null,
-                curveValueRampTime: null,
-                yFactorModifierID: null,
-                permissions: null
+                yMultiplier: default,
+                yRefType: default,
+                curveValues: GetRandomTimeCurveValueList(endDate, segment)
             );
 
             curves.Add(curve);

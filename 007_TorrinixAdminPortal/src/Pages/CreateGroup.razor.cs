@@ -1,5 +1,7 @@
 #pragma warning disable CA1822
 namespace Torrinix.AdminPortal.Pages;
+
+using Group = Torrinix.AdminPortal.Models.Group;
 using System.ComponentModel;
 using System.Text.RegularExpressions;
 using Torrinix.AdminPortal.Models;
@@ -12,6 +14,7 @@ using Torrinix.AdminPortal.Shared.Components.Groups;
 using Torrinix.AdminPortal.Utils.Extensions;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Components;
+using Microsoft.Extensions.Localization;
 using MudBlazor;
 
 [Authorize]

@@ -16,14 +16,12 @@ using Torrinix.AdminPortal.Services.Subscription;
 using Torrinix.AdminPortal.Shared;
 using Torrinix.AdminPortal.Shared.Components;
 using Torrinix.AdminPortal.Shared.Components.DeviceDetail;
-using Torrinix.AdminPortal.Shared.Utils;
 using Torrinix.AdminPortal.Utils;
 using Torrinix.AdminPortal.Utils.Extensions;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Components;
 using Microsoft.JSInterop;
 using MudBlazor;
-using Torrinix.Actors.Devices.Common.Extensions;
 using Torrinix.Actors.Devices.SolarPanels;
 using Torrinix.Actors.Devices.EnergyStorageSystem;
 using Torrinix.AdminPortal.MonitorStores;
@@ -40,6 +38,7 @@ namespace Torrinix.AdminPortal.Pages;
 [Layout(typeof(MainLayout))]
 [Route("/devices/{Id}/{Tab}")]
 [Route("/devices/{Id}")]
+[Route("/dtcontrol/{Id}")]
 public sealed partial class DeviceDetails : SelmelixComponent, IDisposable
 {
     private readonly string[] tabIds = ["status", "apps", "diagnostics", "config"];
@@ -161,7 +160,7 @@ public sealed partial class DeviceDetails : SelmelixComponent, IDisposable
             {
                 // Get Scheduled Controls
                 _ = Task.Run(async () => await DeviceService.GetScheduledControlsAsync(
-                    deviceId, TimeWindowEnum.Next24h
+                    deviceId, TimeWindowEnum.WholeDay
                 ).ConfigureAwait(false));
             }
 
@@ -428,10 +427,10 @@ public sealed partial class DeviceDetails : SelmelixComponent, IDisposable
     private async Task GetConfigAsync(bool isFirst = false)
     {
         var configs = await ConfigurationService.GetConfigurationsByIdAsync(deviceId, deviceDetail.Status.IsOnline());
-        configEnergyFlow.Tariff = ConfigurationService.GetConfigForEnergyFlow<TariffConfiguration,ConfigTariff>(configs,ConfigurableComponentType.Homes);
-        configEnergyFlow.Ev = ConfigurationService.GetConfigForEnergyFlow<SelmelixDeviceConfiguration, ConfigEvConnectors>(configs, ConfigurableComponentType.HomeEnergyStation);
-        configEnergyFlow.Pv = ConfigurationService.GetConfigForEnergyFlow<SolarPanelConfiguration, ConfigPv>(configs, ConfigurableComponentType.PhotoVoltaic);
-        configEnergyFlow.Ess = ConfigurationService.GetConfigForEnergyFlow<EnergyStorageSystemConfiguration, ConfigEss>(configs, ConfigurableComponentType.EnergyStorageSystem);
+        configEnergyFlow.Tariff = ConfigurationService.GetConfigForEnergyFlow<TariffConfiguration,ConfigTariff>(configs,ConfigurableComponentType.Tariff);
+        configEnergyFlow.Ev = ConfigurationService.GetConfigForEnergyFlow<SelmelixDeviceConfiguration, ConfigEvConnectors>(configs, ConfigurableComponentType.Selmelix);
+        configEnergyFlow.Pv = ConfigurationService.GetConfigForEnergyFlow<SolarPanelConfiguration, ConfigPv>(configs, ConfigurableComponentType.PV);
+        configEnergyFlow.Ess = ConfigurationService.GetConfigForEnergyFlow<EnergyStorageSystemConfiguration, ConfigEss>(configs, ConfigurableComponentType.ESS);
 
         // The first load re-renders here; the OnTariffUpdated callback from the child views passes
         // false and relies on the callback's own render.

@@ -1,3 +1,11 @@
+using Torrinix.AdminPortal.Models;
+using Torrinix.AdminPortal.Services.Extensions;
+using Torrinix.AdminPortal.Services.Group;
+using Torrinix.AdminPortal.Shared;
+using Microsoft.AspNetCore.Authorization;
+using Microsoft.AspNetCore.Components;
+using WELVIVIK.Services.Models.Result;
+
 namespace Torrinix.AdminPortal.Pages;
 
 [Layout(typeof(MainLayout))]

@@ -1,12 +1,11 @@
 using Torrinix.AdminPortal.Models;
 using Torrinix.AdminPortal.Models.Filters;
-using Torrinix.AdminPortal.Services.ApiService;
 using Torrinix.AdminPortal.Services.DataStore;
 using Torrinix.AdminPortal.Services.Devices.DeviceServices;
 using Torrinix.AdminPortal.Shared.Components;
+using Torrinix.AdminPortal.Shared.Components.DataGrid;
 using Torrinix.AdminPortal.Shared.Components.ManageDevices;
 using Torrinix.AdminPortal.Utils.Extensions;
-using Torrinix.Graph.Services.GraphQL;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Authorization;
 using Microsoft.Extensions.Localization;

@@ -1,6 +1,5 @@
 using Torrinix.AdminPortal.Models;
 using Torrinix.AdminPortal.Models.Filters;
-using Torrinix.AdminPortal.Services.Services.MemoryCache;
 using WELVIVIK.Services.Models.Result;
 using Torrinix.AdminPortal.Utils.Extensions;
 using Torrinix.AdminPortal.Services.Extensions;

@@ -1,6 +1,5 @@
 using Torrinix.AdminPortal.Models;
 using Torrinix.AdminPortal.Shared.Components.DataGrid;
-using Torrinix.AdminPortal.Shared.Utils;
 using Torrinix.AdminPortal.Services.SupportCompany;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Components;

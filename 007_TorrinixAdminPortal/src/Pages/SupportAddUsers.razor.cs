@@ -8,6 +8,7 @@ using Torrinix.AdminPortal.Services.SupportCompany;
 using Torrinix.AdminPortal.Shared;
 using Torrinix.AdminPortal.Shared.Components;
 using Torrinix.AdminPortal.Shared.Components.DataGrid;
+using Torrinix.AdminPortal.Utils.Extensions;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
@@ -38,7 +39,7 @@ namespace Torrinix.AdminPortal.Pages
         /// <summary>
         /// Lowercased type name, so the cache key prefix is "support".
         /// </summary>
-        protected override string BaseCacheKey { get; set; } = nameof(Support).ToLower();
+        protected override string BaseCacheKey { get; set; } = ConstantString.Support.ToLower();
         
         
         /// <summary>

@@ -67,6 +67,7 @@ public sealed class SignInService(IOptions<SignInOptions> options)
             new("name", user.DisplayName),
             new("preferred_username", user.UserName),
             new("email", user.UserName),
+            new(JwtRegisteredClaimNames.Iat, DateTimeOffset.UtcNow.ToUnixTimeSeconds().ToString(), ClaimValueTypes.Integer64),
         };
         claims.AddRange(user.Roles.Select(r => new Claim("roles", r)));
         if (nonce != null) claims.Add(new("nonce", nonce));

@@ -3,6 +3,7 @@ namespace Torrinix.Actors.Groups;
 /// <summary>
 /// A Selmelix group vertex.
 /// </summary>
+[AddTypeDiscriminator]
 public interface ISelmelixGroup : IVirtualActorGroup
 {
     long? CreationDate { get; }

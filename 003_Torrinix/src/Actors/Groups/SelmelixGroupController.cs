@@ -988,7 +988,7 @@ public sealed partial record SelmelixGroupController : VirtualActorGroupControll
             where T : Vertex, ITorrinixPrincipal
         {
             internal CollectionRequest(Guid controllerId, TorrinixGraphClient torrinixGraphClient, ResourceAllocator<T> allocator)
-                : base(controllerId, torrinixGraphClient, allocator) { }
+                : base(controllerId, torrinixGraphClient, allocator, IsInRole) { }
 
             internal CollectionRequest(Guid controllerId, TorrinixGraphClient torrinixGraphClient, ResourceAllocator<T> allocator, Expression<Func<ActorRole, bool>> edgeExpression)
                 : base(controllerId, torrinixGraphClient, allocator, edgeExpression) { }

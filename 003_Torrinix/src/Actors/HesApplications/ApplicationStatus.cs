@@ -19,5 +19,11 @@ public enum ApplicationStatus
     Uninstalling,
     Uninstalled,
     UninstallFailed,
-    Suspended
+    Suspended,
+    Configured,
+    Pending,
+    DeviceSuspended,
+    DeviceUninstallationProcessing,
+    SendInstallationToDevices,
+    WaitingDeploymentReports
 }

@@ -10,5 +10,7 @@ namespace Torrinix.Actors.HesApplications;
 public enum Categories
 {
     EnergyPrograms,
-    Apps
+    Apps,
+    Basic,
+    Demos
 }

@@ -239,7 +239,7 @@ public sealed record HesApplicationController : VirtualActorController, IHesAppl
 
       // The reverse edge reuses the forward edge's id and takes the app Type as its discriminator.
       // Both edges are added in one call.
-      var edgeToApp = new Edges.HesApplication(edge.Id, Type, vertex.ApplicationId, Id);
+      var edgeToApp = new Edges.HesApplication(edge.Id, Type, vertex.Id, Id);
 
       await TorrinixGraphClient.Edges.AddAsync(edge, edgeToApp, cancellationToken).ConfigureAwait(false);
 

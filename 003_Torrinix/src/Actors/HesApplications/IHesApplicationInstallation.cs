@@ -20,6 +20,7 @@ namespace Torrinix.Actors.HesApplications
     /// <summary>
     /// A HES application installed on a device, stored as a vertex.
     /// </summary>
+    [AddTypeDiscriminator]
     public interface IHesApplicationInstallation : IVirtualActor, IHesApplicationInstallationDefinition
     {
     }

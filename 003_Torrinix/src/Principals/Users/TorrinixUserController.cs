@@ -317,7 +317,7 @@ public sealed record TorrinixUserController : TorrinixUserOrGroupController, ITo
     /// Here the push config lists are compared with the default comparer for the list type, not
     /// element by element.
     /// </summary>
-    public bool Equals(TorrinixUserController? other) => this == other || (base.Equals(other) && EqualityComparer<IUserProfile?>.Default.Equals(SelmelixProfile, other.SelmelixProfile) && EqualityComparer<string?>.Default.Equals(DisplayName, other.DisplayName) && EqualityComparer<IReadOnlyList<EventCategory>?>.Default.Equals(PushNotificationConfigs, other.PushNotificationConfigs) && EqualityComparer<long?>.Default.Equals(UserAcceptedTermsDate, other.UserAcceptedTermsDate) && EqualityComparer<string?>.Default.Equals(UserAcceptedTermsVersion, other.UserAcceptedTermsVersion) && EqualityComparer<string?>.Default.Equals(UserPrincipalName, other.UserPrincipalName));
+    public bool Equals(TorrinixUserController? other) => ReferenceEquals(this, other) || (base.Equals(other) && EqualityComparer<IUserProfile?>.Default.Equals(SelmelixProfile, other.SelmelixProfile) && EqualityComparer<string?>.Default.Equals(DisplayName, other.DisplayName) && EqualityComparer<IReadOnlyList<EventCategory>?>.Default.Equals(PushNotificationConfigs, other.PushNotificationConfigs) && EqualityComparer<long?>.Default.Equals(UserAcceptedTermsDate, other.UserAcceptedTermsDate) && EqualityComparer<string?>.Default.Equals(UserAcceptedTermsVersion, other.UserAcceptedTermsVersion) && EqualityComparer<string?>.Default.Equals(UserPrincipalName, other.UserPrincipalName));
     #endregion
     
     /// <summary>
@@ -505,7 +505,7 @@ public sealed record TorrinixUserController : TorrinixUserOrGroupController, ITo
 
         public override int GetHashCode() => base.GetHashCode();
 
-        public bool Equals(RequestBuilder? other) => this == other || base.Equals(other);
+        public bool Equals(RequestBuilder? other) => ReferenceEquals(this, other) || base.Equals(other);
 
         private RequestBuilder(RequestBuilder original) : base(original)
         { }
@@ -776,7 +776,7 @@ public sealed record TorrinixUserController : TorrinixUserOrGroupController, ITo
 
             public override int GetHashCode() => base.GetHashCode();
 
-            public virtual bool Equals(EntityRequest<T>? other) => this == other || base.Equals(other);
+            public virtual bool Equals(EntityRequest<T>? other) => ReferenceEquals(this, other) || base.Equals(other);
 
             protected EntityRequest(EntityRequest<T> original) : base(original)
             { }

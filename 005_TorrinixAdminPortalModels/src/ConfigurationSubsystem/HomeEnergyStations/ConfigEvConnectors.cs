@@ -54,7 +54,7 @@ namespace Torrinix.AdminPortal.Models.ConfigurationSubsystem.HomeEnergyStations
             }
             else
             {
-                ConfigState = EvAcType == EvAcChargingProtocol.None && EvDcType == EvDcChargingProtocol.None ? ConfigState.NotConfigured : ConfigState.Configured;
+                ConfigState = EvAcType == EvAcChargingProtocol.NoACPort && EvDcType == EvDcChargingProtocol.NoDCPort ? ConfigState.NotConfigured : ConfigState.Configured;
             }
         }
     }

@@ -15,8 +15,8 @@ namespace Torrinix.AdminPortal.Models.ConfigurationSubsystem.Optimizer
         public ConfigOptimizerPriority()
         {
             this.ExportingEnabled = false;
-            this.ChargingPriority = ChargingPriority.Backup;
-            this.DischargingPriority = DischargingPriority.GridOnly;
+            this.ChargingPriority = Torrinix.Actors.Devices.Selmelix.ChargingPriority.Backup;
+            this.DischargingPriority = Torrinix.Actors.Devices.Selmelix.DischargingPriority.GridOnly;
         }
 
         public ChargingPriority? ChargingPriority

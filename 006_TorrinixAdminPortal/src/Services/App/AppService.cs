@@ -18,6 +18,8 @@ using System.Linq.Expressions;
 
 namespace Torrinix.AdminPortal.Services.App;
 
+using IConfiguration = Microsoft.Extensions.Configuration.IConfiguration;
+
 /// <summary>
 /// Every public call below traps its own exceptions and returns an empty or false result, so
 /// callers never see a failure. They get only the error event published to the event bus.
@@ -341,7 +343,7 @@ public class AppService : SelmelixService, IAppService, IScopedService, IDisposa
 
             // The new installation is added to the device cache with a 1-minute lifetime, shorter
             // than the usual 5.
-            dataStoreService.TryAddItemToList($"/allInstallations/{deviceId}", (HesApplicationInstallation)result, duration: TimeSpan.FromMinutes(1));
+            dataStoreService.TryAddItemToList($"/allInstallations/{deviceId}", (HesApplicationInstallation)result, expireIn: TimeSpan.FromMinutes(1));
             return true;
         }
         catch (Exception e)
@@ -571,6 +573,6 @@ public class AppService : SelmelixService, IAppService, IScopedService, IDisposa
         // Every entry with the old id is removed before the new one is added, so the list never
         // holds duplicates for that installation.
         allDeviceInstallation.RemoveAll(x => x.Id == installationId);
-        dataStoreService.TryAddItemToList($"/allInstallations/{deviceId}", (HesApplicationInstallation)installation, duration: TimeSpan.FromMinutes(5));
+        dataStoreService.TryAddItemToList($"/allInstallations/{deviceId}", (HesApplicationInstallation)installation, expireIn: TimeSpan.FromMinutes(5));
     }
 }

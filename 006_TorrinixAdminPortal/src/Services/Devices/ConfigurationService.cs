@@ -1,12 +1,6 @@
 using System.Collections.Immutable;
 using AutoMapper;
 using Torrinix.Actors.Configuration;
-using Torrinix.Actors.Connectors;
-using Torrinix.Actors.Connectors.Demands;
-using Torrinix.Actors.Connectors.EnergyStorageStates;
-using Torrinix.Actors.Connectors.EventSets;
-using Torrinix.Actors.Connectors.Sources;
-using Torrinix.Actors.Connectors.Switches;
 using Torrinix.Actors.Devices;
 using Torrinix.Actors.Devices.AutomaticTransferSwitches;
 using Torrinix.Actors.Devices.Selmelix;
@@ -25,17 +19,11 @@ using Torrinix.AdminPortal.Services.Event.Models;
 using Torrinix.AdminPortal.Services.Extensions;
 using Torrinix.Graph;
 using Microsoft.Extensions.DependencyInjection;
-using Connector = Torrinix.Actors.Devices.Connector;
 using SelmelixDevice = Torrinix.Actors.Devices.Selmelix.Edges.Device;
-using Device = Torrinix.Actors.Devices.Device;
-using IDemandCharacteristicSetDefinition = Torrinix.Actors.Connectors.Demands.IDemandCharacteristicSetDefinition;
-using IEnergyStorageCharacteristicSetDefinition = Torrinix.Actors.Connectors.EnergyStorageStates.IEnergyStorageCharacteristicSetDefinition;
-using IEventCharacteristicSetDefinition = Torrinix.Actors.Connectors.EventSets.IEventCharacteristicSetDefinition;
-using ISourceCharacteristicSetDefinition = Torrinix.Actors.Connectors.Sources.ISourceCharacteristicSetDefinition;
 
 namespace Torrinix.AdminPortal.Services.Devices
 {
-    internal sealed class ConfigurationService : SelmelixService, IConfigurationService
+    internal sealed class ConfigurationService : SelmelixService, IConfigurationService, IAsyncDisposable
     {
         private readonly SemaphoreSlim asyncLock = new(1);
 
@@ -69,6 +57,50 @@ namespace Torrinix.AdminPortal.Services.Devices
             where TOut : class, IConfig
         {
             return Mapper.Map<TIn, TOut>(config);
+        }
+
+        /// <summary>
+        /// The device's component configuration of type TIn mapped to TOut, or a new TOut when the
+        /// device has none.
+        /// </summary>
+        public TOut GetConfigForEnergyFlow<TIn, TOut>(IConfigurationDefinition configuration, ConfigurableComponentType type)
+            where TIn : ComponentConfiguration
+            where TOut : new()
+        {
+            var component = configuration?.Components.OfType<TIn>().FirstOrDefault();
+            return component is null ? new TOut() : Mapper.Map<TIn, TOut>(component);
+        }
+
+        /// <summary>
+        /// The portal's edited configuration mapped to the SDK's component configuration.
+        /// </summary>
+        public TOut SetConfig<TIn, TOut>(TIn configuration, ConfigurableComponentType type)
+            where TIn : class, IConfig
+            where TOut : ComponentConfiguration
+        {
+            return Mapper.Map<TIn, TOut>(configuration);
+        }
+
+        /// <summary>
+        /// Saves one edited configuration: the id of the device's edge device of type TEdgeDevice (created
+        /// when missing) becomes the configuration's id, the configuration is mapped and sent. Null when
+        /// the edge device or the save failed.
+        /// </summary>
+        public async Task<TOut?> SetConfigAsync<TIn, TOut, TEdgeDevice>(Guid deviceId, TIn configuration, ConfigurableComponentType configurableComponentType)
+            where TIn : class, IConfig
+            where TOut : ComponentConfiguration
+            where TEdgeDevice : EdgeDevice
+        {
+            var id = await GetOrGenerateConfigIdAsync<TEdgeDevice>(deviceId, configurableComponentType);
+            if (id is null)
+            {
+                return null;
+            }
+
+            configuration.Id = id.Value;
+            var config = SetConfig<TIn, TOut>(configuration, configurableComponentType);
+            var result = await SetConfigsAsync(deviceId, new List<IComponentConfiguration> { config });
+            return result is null ? null : config;
         }
 
         public async Task<IConfigurationDefinition> GetConfigurationsByIdAsync(Guid deviceId, bool isOnline)
@@ -300,47 +332,47 @@ namespace Torrinix.AdminPortal.Services.Devices
                     // one.
                     switch (type)
                     {
-                        case ConfigurableComponentType.SolarPanelDefinition:
+                        case ConfigurableComponentType.PV:
                             var solarPanel = await graphClient.Devices.Selmelix[deviceId].Devices.Request()
                                 .AddAsync(new SolarPanelDefinition())
                                 .ConfigureAwait(false);
                             configuration = solarPanel.Id;
                             break;
 
-                        case ConfigurableComponentType.AutomaticTransferSwitchDefinition:
+                        case ConfigurableComponentType.ATS:
                             var atsPanel = await graphClient.Devices.Selmelix[deviceId].Devices.Request()
                                 .AddAsync(new AutomaticTransferSwitchDefinition("ATS"))
                                 .ConfigureAwait(false);
                             configuration = atsPanel.Id;
                             break;
 
-                        case ConfigurableComponentType.EnergyStorageSystemDefinition:
+                        case ConfigurableComponentType.ESS:
                             var essPanel = await graphClient.Devices.Selmelix[deviceId].Devices.Request()
                                 .AddAsync(new EnergyStorageSystemDefinition("ESS"))
                                 .ConfigureAwait(false);
                             configuration = essPanel.Id;
                             break;
 
-                        case ConfigurableComponentType.HomeEnergyMonitorDefinition:
+                        case ConfigurableComponentType.HEM:
                             var hemPanel = await graphClient.Devices.Selmelix[deviceId].Devices.Request()
                                 .AddAsync(new HomeEnergyMonitorDefinition("HEM"))
                                 .ConfigureAwait(false);
                             configuration = hemPanel.Id;
                             break;
 
-                        case ConfigurableComponentType.UninterruptiblePowerSupplyDefinition:
+                        case ConfigurableComponentType.UPS:
                             var upsPanel = await graphClient.Devices.Selmelix[deviceId].Devices.Request()
                                 .AddAsync(new UninterruptiblePowerSupplyDefinition("UPS"))
                                 .ConfigureAwait(false);
                             configuration = upsPanel.Id;
                             break;
-                        case ConfigurableComponentType.HomeDefinition:
+                        case ConfigurableComponentType.Home:
                             var home = await graphClient.Devices.Selmelix[deviceId].Devices.Request()
                                 .AddAsync(new HomeDefinition("Home"))
                                 .ConfigureAwait(false);
                             configuration = home.Id;
                             break;
-                        case ConfigurableComponentType.TransformerDefinition:
+                        case ConfigurableComponentType.Transformer:
                             var transformer = await graphClient.Devices.Selmelix[deviceId].Devices.Request()
                                 .AddAsync(new TransformerDefinition("Transformer"))
                                 .ConfigureAwait(false);

@@ -97,6 +97,8 @@ public static class DeviceExtensions
 	public static string ArrowIcon(this ChargingState? state) =>
 		state is ChargingState.HemsControlled ? "▼ " : state is ChargingState.HemsOverridden or ChargingState.OtherEvseOverridden ? "▲ " : string.Empty;
 
+	public static string ArrowIcon(this ChargingState state) => ((ChargingState?)state).ArrowIcon();
+
 	public static string Color(this DeviceStatus status)
 	{
 		// Any status without its own colour, such as SetUp or MissingTelemetry, falls back to
@@ -112,7 +114,7 @@ public static class DeviceExtensions
 		};
 	}
 
-	public static string GetControlValue(IReadOnlyList<IParameter>? restrictions)
+	public static string GetControlValue(this IReadOnlyList<IParameter>? restrictions)
 	{
 		// Takes the first restriction with a non-empty value regardless of its type; null or empty
 		// lists yield an empty string.
@@ -127,7 +129,7 @@ public static class DeviceExtensions
 		return limitedAt.WattsToKiloWattsStr() ?? string.Empty;
 	}
 
-	public static string GetGridCurtailed(IReadOnlyList<IActiveControlTelemetry>? controls, RestrictionType type)
+	public static string GetGridCurtailed(this IReadOnlyList<IActiveControlTelemetry>? controls, RestrictionType type)
 	{
 		if (controls is null || controls.Count == 0)
 		{
@@ -147,7 +149,7 @@ public static class DeviceExtensions
 		return limitedAt.WattsToKiloWattsStr() ?? string.Empty;
 	}
 
-	public static string GetGridCurtailed(IReadOnlyList<IParameter>? restrictions, RestrictionType type)
+	public static string GetGridCurtailed(this IReadOnlyList<IParameter>? restrictions, RestrictionType type)
 	{
 		var restriction = restrictions?.FirstOrDefault(r => string.Equals(r.Type, type.ToString(), StringComparison.InvariantCultureIgnoreCase));
 		if (restriction is null || !double.TryParse(restriction.Value, out var limitedAt))

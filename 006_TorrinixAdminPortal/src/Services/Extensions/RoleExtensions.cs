@@ -15,7 +15,7 @@ namespace Torrinix.AdminPortal.Services.Extensions
 		/// Bits set in the modified role but not in the original, e.g. original Reader|Contributor,
 		/// modified Reader|Admin gives Admin.
 		/// </summary>
-		public static UserRole GetRolesToAdd(UserRole originalRole, UserRole modifiedRole)
+		public static UserRole GetRolesToAdd(this UserRole originalRole, UserRole modifiedRole)
 		{
 			var commonRole = originalRole & modifiedRole;
 
@@ -26,7 +26,7 @@ namespace Torrinix.AdminPortal.Services.Extensions
 		/// Bits set in the original role but not in the modified, e.g. original Reader|Contributor,
 		/// modified Reader|Admin gives Contributor.
 		/// </summary>
-		public static UserRole GetRolesToRemove(UserRole originalRole, UserRole modifiedRole)
+		public static UserRole GetRolesToRemove(this UserRole originalRole, UserRole modifiedRole)
 		{
 			var commonRole = originalRole & modifiedRole;
 
@@ -36,11 +36,11 @@ namespace Torrinix.AdminPortal.Services.Extensions
 		/// <summary>
 		/// Localized names joined with ", " in a fixed order; UserRole.None gives an empty string.
 		/// </summary>
-		public static string GetUserRoleString(UserRole role, IStringLocalizer<SelmelixResources> loc)
+		public static string GetUserRoleString(this UserRole role, IStringLocalizer<SelmelixResources> loc)
 		{
 			var result = new List<string>();
 
-			if (IsRole(role, UserRole.Admin))
+			if (IsRole(role, UserRole.Administrator))
 			{
 				result.Add(loc["common.userrole.Administrator"]);
 			}
@@ -63,18 +63,18 @@ namespace Torrinix.AdminPortal.Services.Extensions
 			return string.Join(", ", result);
 		}
 
-		public static bool IsAdmin(UserRole src)
+		public static bool IsAdmin(this UserRole src)
 		{
 			// True when the Admin bit is set, whatever other bits are present.
-			return ((src & UserRole.Admin) > 0);
+			return ((src & UserRole.Administrator) > 0);
 		}
 
-		public static bool IsContributorOrAdmin(UserRole src)
+		public static bool IsContributorOrAdmin(this UserRole src)
 		{
-			return ((src & (UserRole.Contributor | UserRole.Admin)) > 0);
+			return ((src & (UserRole.Contributor | UserRole.Administrator)) > 0);
 		}
 
-		public static bool IsGroupOrSupportAdmin(Guid id, Dictionary<Guid, UserRole>? roleByGroupId)
+		public static bool IsGroupOrSupportAdmin(this Guid id, Dictionary<Guid, UserRole>? roleByGroupId)
 		{
 			// Returns false for a null map, an empty id or a group the user has no role in.
 			if (roleByGroupId is null || id == Guid.Empty || !roleByGroupId.TryGetValue(id, out var _))
@@ -84,12 +84,12 @@ namespace Torrinix.AdminPortal.Services.Extensions
 
 			var isAdmin = roleByGroupId.TryGetValue(id, out var userRole);
 
-			return isAdmin && IsRole(userRole, UserRole.Admin);
+			return isAdmin && IsRole(userRole, UserRole.Administrator);
 		}
 
-		public static bool IsReaderContributorOrAdmin(UserRole src)
+		public static bool IsReaderContributorOrAdmin(this UserRole src)
 		{
-			return ((src & (UserRole.Reader | UserRole.Contributor | UserRole.Admin)) > 0);
+			return ((src & (UserRole.Reader | UserRole.Contributor | UserRole.Administrator)) > 0);
 		}
 
 		/// <summary>
@@ -101,24 +101,44 @@ namespace Torrinix.AdminPortal.Services.Extensions
 			return ((src & wanted) == wanted);
 		}
 
-		public static UserRole ToCombinedUserRole(IEnumerable<UserRole> urs)
+		public static UserRole ToCombinedUserRole(this IEnumerable<UserRole> urs)
 		{
 			// An empty sequence gives UserRole.None.
 			return urs.Aggregate(UserRole.None, (current, next) => current = current | next);
 		}
 
-		public static UserRole ToUserRole(IEnumerable<CG.RoleQualifier> rqs)
+		public static UserRole ToUserRole(this IEnumerable<CG.RoleQualifier> rqs)
 		{
 			return rqs.Aggregate(UserRole.None, (current, next) => current | ToUserRole(next));
 		}
+
+		/// <summary>
+		/// Administrator also gives ApplicationAdmin: in the application roles of the connect response it
+		/// is the application's administrator; elsewhere the extra bit is never turned into a role.
+		/// </summary>
+		public static UserRole ToUserRole(this CG.RoleQualifier rq)
+		{
+			return rq switch
+			{
+				CG.RoleQualifier.ValidUser => UserRole.ValidUser,
+				CG.RoleQualifier.Reader => UserRole.Reader,
+				CG.RoleQualifier.Contributor => UserRole.Contributor,
+				CG.RoleQualifier.Administrator => UserRole.Administrator | UserRole.ApplicationAdmin,
+				_ => UserRole.None,
+			};
+		}
+
+		public static IEnumerable<CG.RoleQualifier> ToRoleQualifier(this UserRole userRole) => MultiRole(userRole);
+
+		public static IEnumerable<UserRole> ToSplittedRole(this UserRole userRole) => MultiRole2(userRole);
 
 		private static IEnumerable<CG.RoleQualifier> MultiRole(UserRole userRole)
 		{
 			var roles = new List<CG.RoleQualifier>();
 
-			if (IsRole(userRole, UserRole.Admin))
+			if (IsRole(userRole, UserRole.Administrator))
 			{
-				roles.Add(CG.RoleQualifier.Admin);
+				roles.Add(CG.RoleQualifier.Administrator);
 			}
 			if (IsRole(userRole, UserRole.Reader))
 			{
@@ -139,9 +159,9 @@ namespace Torrinix.AdminPortal.Services.Extensions
 		{
 			var roles = new List<UserRole>();
 
-			if (IsRole(userRole, UserRole.Admin))
+			if (IsRole(userRole, UserRole.Administrator))
 			{
-				roles.Add(UserRole.Admin);
+				roles.Add(UserRole.Administrator);
 			}
 			if (IsRole(userRole, UserRole.Reader))
 			{

@@ -16,6 +16,8 @@ using WELVIVIK.Services.Models.Result;
 
 namespace Torrinix.AdminPortal.Services.Group;
 
+using Device = Torrinix.AdminPortal.Models.Device;
+
 public class GroupService : SelmelixService, IGroupService, IScopedService
 {
     private readonly IDataStoreService dataStoreService;

@@ -37,7 +37,7 @@ public class DeviceConfigurationStore : IDeviceConfigurationStore
         // and drops the unsaved copy.
         if (!compareConfig.Equals(originalConfig))
         {
-            compareConfig.ConfigState = ConfigState.Dirty;
+            compareConfig.ConfigState = ConfigState.ConfiguredNotSaved;
             UpdateUnsavedConfig(compareConfig);
         }
         else

@@ -1,4 +1,5 @@
 using Torrinix.AdminPortal.Services.Base;
+using Torrinix.AdminPortal.Utils.Extensions;
 using Torrinix.Actors.Devices.Selmelix;
 using Torrinix.Actors.Devices.Selmelix.Protocol.OCPP;
 using System;
@@ -24,7 +25,7 @@ public class MeterValueStore : IMeterValueStore, ISingletonService
         var transactionType = request.Evse.ConvertEvseToTransactionType();
         // Events mapping to any type other than Ac or Dc are ignored, which keeps the dictionary
         // lookups below on the two preset keys.
-        if (transactionType != TransactionType.Ac && transactionType != TransactionType.Dc)
+        if (transactionType != TransactionType.AC && transactionType != TransactionType.DC)
         {
             return;
         }
@@ -72,8 +73,8 @@ public class MeterValueStore : IMeterValueStore, ISingletonService
     public Dictionary<TransactionType, ITransactionEventMeterData?> LatestTransactionByType { get; private set; } =
         new()
         {
-            { TransactionType.Ac, null },
-            { TransactionType.Dc, null }
+            { TransactionType.AC, null },
+            { TransactionType.DC, null }
         };
 
     private void NotifyStateChanged(TransactionType transactionType)

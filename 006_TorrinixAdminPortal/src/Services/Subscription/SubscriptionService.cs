@@ -98,8 +98,12 @@ internal sealed class SubscriptionService : SelmelixService, ISubscriptionServic
         {
             var client = await AuthenticateAsync();
 
-            // Unlike the device path, this overwrites any existing support subscription without
-            // disposing it first.
+            // An existing support subscription is disposed before it is replaced.
+            if (subscriptionOfSupport.TryGetValue(id, out var previousSubscription))
+            {
+                await previousSubscription.DisposeAsync();
+            }
+
             subscriptionOfSupport[id] = await client.SupportCompanies[id].Request()
                     .SubscribeAsync(notificationObserver).ConfigureAwait(false);
 
@@ -415,7 +419,7 @@ internal sealed class SubscriptionService : SelmelixService, ISubscriptionServic
                 case SelmelixEventNotificationMessage appEventNoti:
                     // Only ForecastUpdated is singled out; every other event request type is
                     // reported as an app event.
-                    if (appEventNoti.Request.RequestType == SelmelixEventRequestType.ForecastUpdated)
+                    if (appEventNoti.Request.RequestType == SelmelixEventRequestType.ForecastUpdate)
                     {
                         subscriptionService.NotifyForecastUpdated(appEventNoti.ActorId);
                         Console.WriteLine("Forecast Updated." + DateTime.Now.ToString() + appEventNoti.ActorId.ToString());

@@ -7,7 +7,6 @@ using Torrinix.AdminPortal.Services.Extensions;
 using Torrinix.AdminPortal.Services.SupportCompany;
 using Torrinix.AdminPortal.Services.Users;
 using Torrinix.Graph;
-using Torrinix.Graph.Request;
 using Microsoft.Extensions.DependencyInjection;
 using WELVIVIK.Services.Models.Result;
 using Torrinix.AdminPortal.Utils.Extensions;

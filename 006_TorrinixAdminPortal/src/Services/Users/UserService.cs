@@ -30,7 +30,7 @@ namespace Torrinix.AdminPortal.Services.Users
                 // GetMyId is evaluated once per element. It returns Guid.Empty when there is no
                 // graph client, and that value matches no user unless a user has an empty Id.
                 User? myUser = users.FirstOrDefault(u => u.Id == GetMyId());
-                if (myUser is not null && myUser.Role.IsRole(UserRole.Admin))
+                if (myUser is not null && myUser.Role.IsRole(UserRole.Administrator))
                     return true;
             }
             return false;

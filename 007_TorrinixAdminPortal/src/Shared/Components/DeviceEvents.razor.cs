@@ -21,6 +21,8 @@ using Torrinix.AdminPortal.Services.Event.Models;
 
 namespace Torrinix.AdminPortal.Shared.Components;
 
+using EventFilter = Torrinix.AdminPortal.Models.Filters.EventFilter;
+
 public sealed partial class DeviceEvents : SelmelixComponent, IDisposable
 {
 	private Dictionary<string, AlarmInformation> alarmInfos = new Dictionary<string, AlarmInformation>();

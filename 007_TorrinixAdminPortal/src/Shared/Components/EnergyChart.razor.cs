@@ -89,11 +89,11 @@ public partial class EnergyChart : SelmelixComponent
         var time = item.StartDate.GetDeviceLocalTime(TimeZone);
         switch (Tab)
         {
-            case DeviceTabEnum.Solar:
+            case DeviceTabEnum.PV:
                 ReplaceSinglePointInEmptyList(new EnergyPoint(time, item.PvIn.WattsToKiloWatts()), isPos: true);
                 break;
 
-            case DeviceTabEnum.Ess:
+            case DeviceTabEnum.ESS:
                 ReplaceSinglePointInEmptyList(new EnergyPoint(time, item.EssOut.WattsToKiloWatts()), isPos: true);
                 // Charging is stored as negative kWh so it stacks below the axis against
                 // discharge.
@@ -203,7 +203,7 @@ public partial class EnergyChart : SelmelixComponent
         energyDataNeg.Clear();
 
         FillEmptyData(energyDataPos);
-        if (Tab is DeviceTabEnum.Ess or DeviceTabEnum.Properties)
+        if (Tab is DeviceTabEnum.ESS or DeviceTabEnum.Properties)
         {
             FillEmptyData(energyDataNeg);
         }
@@ -225,7 +225,7 @@ public partial class EnergyChart : SelmelixComponent
                 AddSinglePoint(item);
             }
 
-            if (Tab is DeviceTabEnum.Ess or DeviceTabEnum.Properties)
+            if (Tab is DeviceTabEnum.ESS or DeviceTabEnum.Properties)
             {
                 // The negative series holds values at or below zero, so its minimum is negated to
                 // get a positive magnitude for scaling.
@@ -453,7 +453,7 @@ public partial class EnergyChart : SelmelixComponent
                         {
                             CssClass = "apexcharts-yaxis-label",
                         },
-                        OffsetX = Tab == DeviceTabEnum.Solar ? 4 : 8,
+                        OffsetX = Tab == DeviceTabEnum.PV ? 4 : 8,
                     },
                     Labels = new YAxisLabels
                     {

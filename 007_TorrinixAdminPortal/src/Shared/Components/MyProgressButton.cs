@@ -1,5 +1,6 @@
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
+using Microsoft.AspNetCore.Components.Web;
 using MudBlazor;
 
 namespace Torrinix.AdminPortal.Shared.Components;
@@ -15,6 +16,29 @@ public class MyProgressButton : MudButton
 
     [Parameter]
     public bool Loading { get; set; }
+
+    /// <summary>
+    /// MudButton's own element (tag, classes, click, type, link, disabled state) with <see cref="BuildLabel"/> as its content.
+    /// </summary>
+    protected override void BuildRenderTree(RenderTreeBuilder __builder)
+    {
+        __builder.OpenComponent<MudElement>(0);
+        __builder.AddComponentParameter(1, "HtmlTag", HtmlTag);
+        __builder.AddComponentParameter(2, "Class", Classname);
+        __builder.AddComponentParameter(3, "Style", Style);
+        __builder.AddMultipleAttributes(4, UserAttributes);
+        __builder.AddAttribute(5, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, OnClickHandler));
+        __builder.AddAttribute(6, "type", ButtonType.ToDescriptionString());
+        __builder.AddAttribute(7, "href", Href);
+        __builder.AddAttribute(8, "target", Target);
+        __builder.AddAttribute(9, "rel", GetRel());
+        __builder.AddAttribute(10, "disabled", GetDisabledState());
+        __builder.AddComponentParameter(11, "ClickPropagation", GetClickPropagation());
+        __builder.AddComponentParameter(12, "Ref", _elementReference);
+        __builder.AddComponentParameter(13, "RefChanged", EventCallback.Factory.Create<ElementReference>(this, CaptureElementReference));
+        __builder.AddComponentParameter(14, "ChildContent", (RenderFragment)BuildLabel);
+        __builder.CloseComponent();
+    }
 
     /// <summary>
     /// Stores the rendered element in the base button's _elementReference field.

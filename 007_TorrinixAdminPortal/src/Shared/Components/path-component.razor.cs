@@ -13,7 +13,7 @@ namespace Torrinix.AdminPortal.Shared.Components;
 public class PathComponent : SelmelixComponent
 {
     [Parameter]
-    public DeviceActionEnum Action { get; set; } = DeviceActionEnum.None;
+    public DeviceActionEnum Action { get; set; } = DeviceActionEnum.NONE;
 
     [Parameter]
     public string CssClass { get; set; } = string.Empty;
@@ -44,7 +44,7 @@ public class PathComponent : SelmelixComponent
 
         // A device action overrides the URL, so the label comes from the action name. The action
         // must have an entry in mappingPath, or the lookup throws KeyNotFoundException.
-        if (Action != DeviceActionEnum.None)
+        if (Action != DeviceActionEnum.NONE)
         {
             return Loc[mappingPath[Action.ToString()]];
         }
@@ -66,7 +66,7 @@ public class PathComponent : SelmelixComponent
     private string GetPreviousPath(string[] paths)
     {
         // With a device action the previous crumb is always "overview", whatever the URL says.
-        return Action != DeviceActionEnum.None ? "overview" : paths[1];
+        return Action != DeviceActionEnum.NONE ? "overview" : paths[1];
     }
 
     protected override void BuildRenderTree(RenderTreeBuilder builder)
@@ -126,9 +126,9 @@ public class PathComponent : SelmelixComponent
         { "users", "common.manageUsers" },
         { "devices", "common.manageDevices" },
         { "overview", "overview" },
-        { DeviceActionEnum.OS.ToString(), "OS" },
+        { DeviceActionEnum.OsUpdate.ToString(), "OS" },
         { DeviceActionEnum.DeviceReboot.ToString(), "deviceReboot" },
-        { DeviceActionEnum.EvChargeManagement.ToString(), "evChargeManagement" },
+        { DeviceActionEnum.EVChargeManagement.ToString(), "evChargeManagement" },
         { DeviceActionEnum.ChangeAvailability.ToString(), "changeAvailability" },
     };
 }

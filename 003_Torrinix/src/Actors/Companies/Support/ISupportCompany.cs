@@ -5,6 +5,7 @@ namespace Torrinix.Actors.Companies.Support;
 /// <summary>
 /// A support company vertex.
 /// </summary>
+[AddTypeDiscriminator]
 public interface ISupportCompany : IVirtualActor
 {
     long? CreationDate { get; }

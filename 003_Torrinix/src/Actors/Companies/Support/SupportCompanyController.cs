@@ -455,7 +455,7 @@ namespace Torrinix.Actors.Companies.Support
 			public partial record CollectionRequest<T> : EdgeCollectionRequest<Edges.SelmelixDevice, T, CollectionRequest<T>> where T : Vertex, IEdgeDevice
 			{
 				internal CollectionRequest(Guid controllerId, TorrinixGraphClient torrinixGraphClient, ResourceAllocator<T> allocator)
-					: base(controllerId, torrinixGraphClient, allocator) { }
+					: base(controllerId, torrinixGraphClient, allocator, IsValidRelationship) { }
 
 				internal CollectionRequest(Guid controllerId, TorrinixGraphClient torrinixGraphClient, ResourceAllocator<T> allocator, Expression<Func<Edges.SelmelixDevice, bool>> edgeExpression)
 					: base(controllerId, torrinixGraphClient, allocator, edgeExpression) { }
@@ -659,7 +659,7 @@ namespace Torrinix.Actors.Companies.Support
 			public partial record CollectionRequest<T> : EdgeCollectionRequest<ActorRole, T, CollectionRequest<T>> where T : Vertex, ITorrinixPrincipal
 			{
 				internal CollectionRequest(Guid controllerId, TorrinixGraphClient torrinixGraphClient, ResourceAllocator<T> allocator)
-					: base(controllerId, torrinixGraphClient, allocator) { }
+					: base(controllerId, torrinixGraphClient, allocator, IsInRole) { }
 
 				internal CollectionRequest(Guid controllerId, TorrinixGraphClient torrinixGraphClient, ResourceAllocator<T> allocator, Expression<Func<ActorRole, bool>> edgeExpression)
 					: base(controllerId, torrinixGraphClient, allocator, edgeExpression) { }

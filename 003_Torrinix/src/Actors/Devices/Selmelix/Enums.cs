@@ -32,7 +32,8 @@ public enum ChargingPriority : int
     /// either one shifts its number on the wire.
     /// </summary>
     ESS,
-    EV
+    EV,
+    Backup
 }
 
 [JsonStringEnum(JsonStringEnumFormat.Int)]
@@ -162,7 +163,10 @@ public enum DeviceModel : int
     Ara = 0,
     Mia = 1,
 
-    AraDigitalTwin = 2
+    AraDigitalTwin = 2,
+    R16 = 3,
+    R16Plus = 4,
+    SideEV = 5
 }
 
 [JsonStringEnum(JsonStringEnumFormat.Int)]
@@ -176,7 +180,20 @@ public enum DeviceStatus : int
     Degraded = 2,
     OutOfService = 3,
     Unknown = 4,
-    Offline = 5
+    Offline = 5,
+    OnlineHealthy = 6,
+    OnlineError = 7,
+    OfflineError = 8,
+    OfflineUnknown = 9,
+    Decommissioned = 10,
+    SetUp = 11,
+    MissingTelemetry = 12,
+    Initializing = 13,
+    InCommunication = 14,
+    Online = 15,
+    Error = 16,
+    Maintenance = 17,
+    Warning = 18
 }
 
 [JsonStringEnum(JsonStringEnumFormat.Int)]
@@ -186,7 +203,8 @@ public enum DischargingPriority : int
     /// Implicit values are ESS 0 and EVDC 1.
     /// </summary>
     ESS,
-    EVDC
+    EVDC,
+    GridOnly
 }
 
 [JsonStringEnum(JsonStringEnumFormat.Int)]

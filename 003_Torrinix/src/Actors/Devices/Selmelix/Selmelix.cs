@@ -298,7 +298,12 @@ public enum MessageTrigger
     /// <summary>
     /// To trigger a ApplicationData message request.
     /// </summary>
-    ApplicationData
+    ApplicationData,
+
+    /// <summary>
+    /// To trigger a sampled data capture.
+    /// </summary>
+    SampledDataCapture
 }
 
 /// <summary>

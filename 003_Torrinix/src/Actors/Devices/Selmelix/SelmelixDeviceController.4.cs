@@ -319,7 +319,7 @@ public partial record SelmelixDeviceController
             protected override Type EqualityContract => typeof(CollectionRequest<T>);
 
             internal CollectionRequest(Guid controllerId, TorrinixGraphClient torrinixGraphClient, ResourceAllocator<T> allocator)
-                : base(controllerId, torrinixGraphClient, allocator) { }
+                : base(controllerId, torrinixGraphClient, allocator, IsValidRelationship) { }
 
             /// <summary>
             /// Runs the permission check through the controller first, and only on success reads

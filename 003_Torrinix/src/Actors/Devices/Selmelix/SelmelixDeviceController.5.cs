@@ -15,6 +15,7 @@ using Torrinix.Messaging;
 
 namespace Torrinix.Actors.Devices.Selmelix;
 
+[AddTypeDiscriminator]
 public partial interface ISelmelixDevice : IEdgeDevice
     , ISelmelixDeviceDefinition
     , IGraphSerializable

@@ -24,5 +24,24 @@ namespace Microsoft.Extensions.DependencyInjection
                 .AddHttpMessageHandler<SelmelixHttpClientHandler>();
             return services;
         }
+
+        /// <summary>
+        /// Registers every non-abstract class of the assembly (public or internal) that carries the marker
+        /// <typeparamref name="TMarker"/>, once for each of its interfaces that derive from the marker
+        /// (DeviceService as IDeviceService), with the given lifetime.
+        /// </summary>
+        public static IServiceCollection InjectFromAssembly<TMarker>(this IServiceCollection services, Assembly assembly, ServiceLifetime lifetime)
+        {
+            var marker = typeof(TMarker);
+            foreach (var type in assembly.GetTypes().Where(t => t.IsClass && !t.IsAbstract && !t.IsGenericTypeDefinition && marker.IsAssignableFrom(t)))
+            {
+                foreach (var serviceType in type.GetInterfaces().Where(i => i != marker && marker.IsAssignableFrom(i)))
+                {
+                    services.Add(new ServiceDescriptor(serviceType, type, lifetime));
+                }
+            }
+
+            return services;
+        }
     }
 }

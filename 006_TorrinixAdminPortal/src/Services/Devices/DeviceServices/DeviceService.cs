@@ -16,7 +16,6 @@ using Torrinix.AdminPortal.Services.App;
 using Torrinix.AdminPortal.Services.Event.Models;
 using Torrinix.AdminPortal.Services.Extensions;
 using Torrinix.AdminPortal.Services.Store;
-using Torrinix.AdminPortal.Services.WebApi.EventCatalog;
 using Torrinix.AdminPortal.Services.Base;
 using Torrinix.AdminPortal.Services.DataStore;
 using Torrinix.AdminPortal.Utils.Extensions;
@@ -24,7 +23,6 @@ using Torrinix.Graph;
 using Torrinix.Graph.Responses;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.AspNetCore.Components.WebAssembly.Authentication;
-using EventType = Torrinix.Actors.Devices.Selmelix.Protocol.OCPP.EventType;
 using Control = Torrinix.AdminPortal.Models.Control;
 using EventFilter = Torrinix.AdminPortal.Models.Filters.EventFilter;
 
@@ -170,12 +168,12 @@ public sealed class DeviceService : SelmelixService, IDeviceService, IScopedServ
 
             // Provider controls are marked Cancelled. Any other control is sent with a Failure
             // status.
-            var updatedControl = isEstablishedApplication ? ControlEventStatus.Cancelled : ControlEventStatus.Failure;
+            var updatedControl = isEstablishedApplication ? ControlEventStatus.EventCancelled : ControlEventStatus.Failure;
             var now = DateTimeOffset.UtcNow;
 
             var lastUpdateTime = now.ToUnixTimeSeconds();
             var status = new ControlStatus( lastUpdateTime, existingControl.Id, updatedControl,
-                                            controlReferenceId: existingControl.Id );
+                                            controlId: existingControl.Id );
 
             var creationTime = now.ToUnixTimeSeconds();
             var customer = "TorrinixCli";
@@ -253,7 +251,7 @@ public sealed class DeviceService : SelmelixService, IDeviceService, IScopedServ
         return controlsMapped;
     }
 
-    public async Task<List<Control>> GetScheduledControlsAsync( Guid id, TimeWindowEnum timeWindow = TimeWindowEnum.TWENTY_FOUR ) {
+    public async Task<List<Control>> GetScheduledControlsAsync( Guid id, TimeWindowEnum timeWindow = TimeWindowEnum.WholeDay ) {
         try {
             var graphClient = await this.AuthenticateAsync();
 
@@ -580,7 +578,7 @@ public sealed class DeviceService : SelmelixService, IDeviceService, IScopedServ
             if ( e.IsConnectionException() ) await this.AuthenticationService.RetryAuthenticationAsync();
             this.EventbusService.Publish( new ErrorEvent() { Ex = e, SendToAppInsight = true } );
 
-            return new SelmelixResetResponse( ResetStatusType.Failed );
+            return new SelmelixResetResponse( ResetStatusType.Rejected );
         }
     }
 

@@ -9,6 +9,8 @@ using Torrinix.Graph.Responses;
 
 namespace Torrinix.AdminPortal.Services.Devices.DeviceServices
 {
+    using EventFilter = Torrinix.AdminPortal.Models.Filters.EventFilter;
+    using Control = Torrinix.AdminPortal.Models.Control;
     /// <summary>
     /// Scoped service for one device's activity log, controls, alarms, telemetry and charging
     /// sessions.
@@ -90,7 +92,7 @@ namespace Torrinix.AdminPortal.Services.Devices.DeviceServices
         /// <param name="id"></param>
         /// <param name="timeWindow"></param>
         /// <returns></returns>
-        Task<List<Control>> GetScheduledControlsAsync(Guid id, TimeWindowEnum timeWindow = TimeWindowEnum.Day);
+        Task<List<Control>> GetScheduledControlsAsync(Guid id, TimeWindowEnum timeWindow = TimeWindowEnum.WholeDay);
         #endregion
 
         /// <summary>

@@ -5,6 +5,7 @@ using Torrinix.AdminPortal.Utils.Extensions;
 using Torrinix.Actors.Devices.Selmelix;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Components;
+using Microsoft.JSInterop;
 using MudBlazor;
 
 namespace Torrinix.AdminPortal.Shared.Components.Apps

@@ -3,7 +3,6 @@ using Torrinix.AdminPortal.Extensions;
 using Torrinix.AdminPortal.Models;
 using Torrinix.AdminPortal.Services.App;
 using Torrinix.AdminPortal.Services.Subscription;
-using Torrinix.AdminPortal.Shared.Layout;
 using Torrinix.Common;
 using MudBlazor;
 using Microsoft.AspNetCore.Authorization;
@@ -204,7 +203,7 @@ public sealed partial class AppsTab : SelmelixComponent, IDisposable
         }
 
         // Clear caches to get updated data
-        AppService.RemoveInstallationsCache(guid: this.deviceId);
+        AppService.RemoveInstallationsCache(deviceId: this.deviceId);
 
         // This refreshes while keeping whichever tab is currently active.
         await OnAppsUpdatedAsync(tabIndex: tabs.ActivePanelIndex);
@@ -285,7 +284,7 @@ public sealed partial class AppsTab : SelmelixComponent, IDisposable
         // request is made for it.
         if (appSelected.Id != Guid.Empty)
         {
-            appSelected.HistoricalVersions = await AppService.GetHistoricalVersionsByIdAsync(appId: appSelected.Id);
+            appSelected.HistoricalVersions = await AppService.GetHistoricalVersionsByIdAsync(id: appSelected.Id);
         }
     }
 
@@ -351,8 +350,8 @@ public sealed partial class AppsTab : SelmelixComponent, IDisposable
     /// </summary>
     private async Task UpdateAppsAsync()
     {
-        appsInstalled = await AppService.GetInstalledAppsAsync(guid: deviceId);
-        appsUninstalled = await AppService.GetUninstalledAppsAsync(guid: deviceId);
+        appsInstalled = await AppService.GetInstalledAppsAsync(id: deviceId);
+        appsUninstalled = await AppService.GetUninstalledAppsAsync(id: deviceId);
     }
 
     /// <summary>

@@ -1,20 +1,15 @@
-using Torrinix.AdminPortal.Authorization;
 using Torrinix.AdminPortal.Extensions;
 using Torrinix.AdminPortal.Models;
 using Torrinix.AdminPortal.Services.Devices.DeviceServices;
-using Torrinix.AdminPortal.Services.Devices.Interfaces;
 using Torrinix.AdminPortal.Shared.Components.Dialogs;
 using Torrinix.AdminPortal.Utils.Extensions;
 using Torrinix.Actors.Devices.Selmelix.Activities;
 
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Components;
-using Torrinix.AdminPortal.Services.Users.Interfaces;
 
 using MudBlazor;
 
-using static Torrinix.AdminPortal.Utils.AppRoles;
-using static Torrinix.AdminPortal.Utils.PermissionString;
 using Microsoft.Extensions.Localization;
 using static MudBlazor.CategoryTypes;
 
@@ -103,7 +98,7 @@ namespace Torrinix.AdminPortal.Shared.Components.DeviceActivities
                 // per save attempt.
                 ToggleCloseButton();
 
-                if (Action == AppAction.Edit)
+                if (Action == AppAction.Update)
                 {
                     var result = await DeviceService.UpdateActivityAsync(Activity)
                         .ConfigureAwait(false);
@@ -145,7 +140,7 @@ namespace Torrinix.AdminPortal.Shared.Components.DeviceActivities
             Activity.DeviceId = (DeviceId is null ? DeviceActivity?.DeviceId : DeviceId) ?? Guid.Empty;
 
 
-            if (Action == AppAction.Edit && DeviceActivity != null)
+            if (Action == AppAction.Update && DeviceActivity != null)
             {
                 // Edit binds the form straight to the passed DeviceActivity, so field changes are
                 // made on that object.

@@ -129,7 +129,7 @@ public class DeviceActivityCard : SelmelixComponent
         // These keys are plain strings and must match the parameter names declared on
         // CreateOrEditDeviceActivityDialog, or the dialog receives nothing.
         parameters.Add(DEVICE_ACTIVITY, activity);
-        parameters.Add(ACTION, AppAction.Edition);
+        parameters.Add(ACTION, AppAction.Update);
         // The dialog title is the activity category's text.
         var dialog = DialogService.ShowAsync<CreateOrEditDeviceActivityDialog>($"{activity.ActivityCategory}", parameters, CreateOrEditDialogOption);
         var result = await (await dialog).Result;

@@ -1,5 +1,4 @@
 using Torrinix.AdminPortal.Extensions;
-using Torrinix.AdminPortal.Layout;
 using Torrinix.AdminPortal.Models;
 using Torrinix.AdminPortal.Models.Filters;
 using Torrinix.AdminPortal.Services.Devices.DeviceServices;
@@ -10,12 +9,11 @@ using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Components;
 using Microsoft.Extensions.Localization;
 using MudBlazor;
-using OneOf;
-using OneOf.Types;
 using System.Net.Http.Json;
 
 namespace Torrinix.AdminPortal.Shared.Components.DeviceActivities
 {
+    using Severity = MudBlazor.Severity;
     [Authorize]
     [Layout(typeof(MainLayout))]
     public sealed partial class DeviceActivityTab : SelmelixComponent, IDisposable

@@ -74,18 +74,18 @@ public sealed class HomeEnergyStationsConfiguration : ConfigurationComponent
 
     private void ClearSelection(object fieldCleared)
     {
-        // The EvDcChargingProtocol type test appears twice. Only a DC value equal to Unknown
+        // The EvDcChargingProtocol type test appears twice. Only a DC value equal to NoDCPort
         // resets the DC type. Every other input resets the AC type, including any
-        // EvAcChargingProtocol value and a DC value other than Unknown.
-        if (fieldCleared is EvDcChargingProtocol && fieldCleared is EvDcChargingProtocol && (EvDcChargingProtocol)fieldCleared == EvDcChargingProtocol.Unknown)
+        // EvAcChargingProtocol value and a DC value other than NoDCPort.
+        if (fieldCleared is EvDcChargingProtocol && fieldCleared is EvDcChargingProtocol && (EvDcChargingProtocol)fieldCleared == EvDcChargingProtocol.NoDCPort)
         {
-            ConfigEvConnectors.EvDcType = EvDcChargingProtocol.Unknown;
+            ConfigEvConnectors.EvDcType = EvDcChargingProtocol.NoDCPort;
         }
         else
         {
-            // The AC clear button passes EvAcChargingProtocol.Unknown and always lands in this
+            // The AC clear button passes EvAcChargingProtocol.NoACPort and always lands in this
             // branch.
-            ConfigEvConnectors.EvAcType = EvAcChargingProtocol.Unknown;
+            ConfigEvConnectors.EvAcType = EvAcChargingProtocol.NoACPort;
         }
     }
 
@@ -593,13 +593,13 @@ public sealed class HomeEnergyStationsConfiguration : ConfigurationComponent
     {
         builder.OpenComponent<MudSelect<EvDcChargingProtocol>>(0);
         builder.AddComponentParameter(1, "Variant", Variant.Outlined);
-        // Clearing resets the DC type to Unknown. Unknown is shown as "NoDCPort", so a cleared
+        // Clearing resets the DC type to NoDCPort, shown as "NoDCPort", so a cleared
         // value means no DC port.
-        builder.AddComponentParameter(2, "OnClearButtonClick", EventCallback.Factory.Create<MouseEventArgs>(this, () => ClearSelection(EvDcChargingProtocol.Unknown)));
+        builder.AddComponentParameter(2, "OnClearButtonClick", EventCallback.Factory.Create<MouseEventArgs>(this, () => ClearSelection(EvDcChargingProtocol.NoDCPort)));
         builder.AddComponentParameter(3, "AnchorOrigin", Origin.BottomCenter);
-        // The clear button appears only when a real protocol is chosen. Unknown already means no
+        // The clear button appears only when a real protocol is chosen. NoDCPort already means no
         // port.
-        builder.AddComponentParameter(4, "Clearable", ConfigEvConnectors.EvDcType != EvDcChargingProtocol.Unknown);
+        builder.AddComponentParameter(4, "Clearable", ConfigEvConnectors.EvDcType != EvDcChargingProtocol.NoDCPort);
         builder.AddComponentParameter(5, "Class", GetCssClass("EvDcType", ConfigEvConnectors));
         builder.AddComponentParameter(6, "Disabled", ConfigNotAllowed);
         builder.AddComponentParameter(7, "Value", ConfigEvConnectors.EvDcType);
@@ -612,7 +612,7 @@ public sealed class HomeEnergyStationsConfiguration : ConfigurationComponent
                 options.AddComponentParameter(1, "data-testid", type.ToString());
                 options.AddComponentParameter(2, "Value", type);
                 options.AddAttribute(3, "ChildContent", (RenderFragment)(text =>
-                    text.AddContent(0, type == EvDcChargingProtocol.Unknown ? Loc["NoDCPort"].Value : type.ToString())));
+                    text.AddContent(0, type == EvDcChargingProtocol.NoDCPort ? Loc["NoDCPort"].Value : type.ToString())));
                 options.CloseComponent();
             }
         }));
@@ -623,10 +623,10 @@ public sealed class HomeEnergyStationsConfiguration : ConfigurationComponent
     {
         builder.OpenComponent<MudSelect<EvAcChargingProtocol>>(0);
         builder.AddComponentParameter(1, "Variant", Variant.Outlined);
-        // Passes the AC Unknown value. ClearSelection sends every non-DC input to the AC reset.
-        builder.AddComponentParameter(2, "OnClearButtonClick", EventCallback.Factory.Create<MouseEventArgs>(this, () => ClearSelection(EvAcChargingProtocol.Unknown)));
+        // Passes the AC NoACPort value. ClearSelection sends every non-DC input to the AC reset.
+        builder.AddComponentParameter(2, "OnClearButtonClick", EventCallback.Factory.Create<MouseEventArgs>(this, () => ClearSelection(EvAcChargingProtocol.NoACPort)));
         builder.AddComponentParameter(3, "AnchorOrigin", Origin.BottomCenter);
-        builder.AddComponentParameter(4, "Clearable", ConfigEvConnectors.EvAcType != EvAcChargingProtocol.Unknown);
+        builder.AddComponentParameter(4, "Clearable", ConfigEvConnectors.EvAcType != EvAcChargingProtocol.NoACPort);
         builder.AddComponentParameter(5, "Disabled", ConfigNotAllowed);
         builder.AddComponentParameter(6, "Class", GetCssClass("EvAcType", ConfigEvConnectors));
         builder.AddComponentParameter(7, "Value", ConfigEvConnectors.EvAcType);
@@ -639,7 +639,7 @@ public sealed class HomeEnergyStationsConfiguration : ConfigurationComponent
                 options.AddComponentParameter(1, "data-testid", type.ToString());
                 options.AddComponentParameter(2, "Value", type);
                 options.AddAttribute(3, "ChildContent", (RenderFragment)(text =>
-                    text.AddContent(0, type == EvAcChargingProtocol.Unknown ? Loc["NoACPort"].Value : type.ToString())));
+                    text.AddContent(0, type == EvAcChargingProtocol.NoACPort ? Loc["NoACPort"].Value : type.ToString())));
                 options.CloseComponent();
             }
         }));

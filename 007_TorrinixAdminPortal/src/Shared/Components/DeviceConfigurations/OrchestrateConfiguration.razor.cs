@@ -2,7 +2,6 @@ using System;
 using Torrinix.Actors.Devices.Selmelix;
 using Torrinix.AdminPortal.Models.ConfigurationSubsystem;
 using Torrinix.AdminPortal.Models.ConfigurationSubsystem.Optimizer;
-using Torrinix.Graph.Web;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;

@@ -1,4 +1,3 @@
-using Torrinix.AdminPortal.Services.Telemetry.Api;
 using Torrinix.AdminPortal.Shared.Components.Apps;
 using Torrinix.AdminPortal.Shared.Components.DeviceConfigurations;
 using Torrinix.AdminPortal.Shared.Components.Status;

@@ -4,7 +4,6 @@ using Microsoft.AspNetCore.Components;
 using Torrinix.AdminPortal.Models;
 using Torrinix.AdminPortal.Shared.Components.Status;
 using Torrinix.AdminPortal.Shared.Components.Apps;
-using Torrinix.AdminPortal.Models.Log.Request;
 using Torrinix.AdminPortal.Models.ConfigurationSubsystem;
 using Torrinix.AdminPortal.Shared.Components.DeviceConfigurations;
 using MudBlazor;

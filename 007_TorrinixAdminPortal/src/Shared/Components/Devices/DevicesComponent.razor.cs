@@ -1,5 +1,4 @@
 using Torrinix.Actors.Devices.Selmelix;
-using Torrinix.AdminPortal.Authorization;
 using Torrinix.AdminPortal.Extensions;
 using Torrinix.AdminPortal.Models;
 using Torrinix.AdminPortal.Models.Filters;

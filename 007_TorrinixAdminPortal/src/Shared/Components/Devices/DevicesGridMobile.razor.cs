@@ -2,7 +2,6 @@ using Torrinix.AdminPortal.Models;
 using Torrinix.AdminPortal.Models.Filters;
 using Torrinix.AdminPortal.Services.Devices;
 using Torrinix.AdminPortal.Shared.Components.DataGrid;
-using Torrinix.AdminPortal.Utils.Base;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;

@@ -176,7 +176,7 @@ public abstract class ManageDetailUsers : UserListBaseComponent
 
     private void InitOriginalUsersRoles()
     {
-        DataStoreService.TryGetValue(key: $"/{BaseCacheKey}/{Id}/users/originalRolesById", value: out originalUsersRoles);
+        DataStoreService.TryGetValue(key: $"/{BaseCacheKey}/{Id}/users/originalRolesById", out originalUsersRoles);
     }
 
 

@@ -30,12 +30,12 @@ namespace Torrinix.AdminPortal.Shared.Components.ManageUsers
         protected List<User> users = new();
 
         /// <summary>
-        /// The roles are listed in reverse enum order. Each label is looked up under
+        /// The four roles a user can be given are listed in reverse enum order. Each label is looked up under
         /// "common.userrole.&lt;RoleName&gt;", so renaming an enum member needs a matching
         /// localisation key.
         /// </summary>
         protected IEnumerable<LabelValue<UserRole>> PossibleRoles => 
-            Enum.GetValues<UserRole>().Reverse().Select(ur => new LabelValue<UserRole>{Value = ur, Label = Loc[$"common.userrole.{ur}"]});
+            Enum.GetValues<UserRole>().Where(ur => ur is UserRole.ValidUser or UserRole.Reader or UserRole.Contributor or UserRole.Administrator).Reverse().Select(ur => new LabelValue<UserRole>{Value = ur, Label = Loc[$"common.userrole.{ur}"]});
 
         protected abstract string BaseCacheKey { get; set; }
         /// <summary>

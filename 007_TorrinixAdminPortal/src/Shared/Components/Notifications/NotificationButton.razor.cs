@@ -274,11 +274,11 @@ namespace Torrinix.AdminPortal.Shared.Components.Notifications
                 // only together with a notice, and today's list is created just before an insert.
                 var firstNotification = dayNotifications.First();
 
-                if (firstNotification.DayType == DayType.Today)
+                if (firstNotification.DayType == DayType.TODAY)
                 {
                     headerBuilder.AddContent(0, Loc["today"].Value);
                 }
-                else if (firstNotification.DayType == DayType.Yesterday)
+                else if (firstNotification.DayType == DayType.YESTERDAY)
                 {
                     headerBuilder.AddContent(1, Loc["yesterday"].Value);
                 }

@@ -7,6 +7,7 @@ using MudBlazor;
 
 namespace Torrinix.AdminPortal.Shared.Components.StationMonitoring
 {
+    using DeviceDetail = Torrinix.AdminPortal.Models.DeviceDetail;
     [Authorize]
     public class ActiveAlarms : SelmelixComponent
     {

@@ -6,6 +6,7 @@ using MudBlazor;
 
 namespace Torrinix.AdminPortal.Shared.Components.StationMonitoring
 {
+    using DeviceDetail = Torrinix.AdminPortal.Models.DeviceDetail;
     /// <summary>
     /// Owner panel: the name and phone come from Customer, while the location comes from the device
     /// detail, so the two parameters must describe the same station.

@@ -198,7 +198,7 @@ namespace Torrinix.AdminPortal.Shared.Components.StationMonitoring
                     }
                     // EV charger lines are drawn only when a DC or AC protocol is configured, so a
                     // station without a charger shows no connector at all.
-                    if (EnergyFlowConfig.Ev.EvDcType != EvDcChargingProtocol.None)
+                    if (EnergyFlowConfig.Ev.EvDcType != EvDcChargingProtocol.NoDCPort)
                     {
                         if (EnergyFlow.EvDcChargingState.IsDisconnected())
                         {
@@ -209,7 +209,7 @@ namespace Torrinix.AdminPortal.Shared.Components.StationMonitoring
                             __builder3.AddMarkupContent(98, "<div class=\"absolute left-side-line\" b-bvlhusv7zc><svg width=\"100%\" height=\"100%\" viewBox=\"0 0 219 3\" fill=\"none\" xmlns=\"http://www.w3.org/2000/svg\" b-bvlhusv7zc><path d=\"M0.0615234 2.11328L218.853 2.11326\" stroke=\"#4F565D\" stroke-width=\"3\" b-bvlhusv7zc></path></svg></div>");
                         }
                     }
-                    if (EnergyFlowConfig.Ev.EvAcType != EvAcChargingProtocol.None)
+                    if (EnergyFlowConfig.Ev.EvAcType != EvAcChargingProtocol.NoACPort)
                     {
                         if (EnergyFlow.EvAcChargingState.IsDisconnected())
                         {
@@ -267,7 +267,7 @@ namespace Torrinix.AdminPortal.Shared.Components.StationMonitoring
                         __builder3.AddMarkupContent(121, "<div class=\"inner-circle\" b-bvlhusv7zc></div>\n                            <div class=\"circle-shadow\" b-bvlhusv7zc></div>");
                         __builder3.CloseElement();
                     }
-                    if (EnergyFlowConfig.Ev.EvDcType != EvDcChargingProtocol.None)
+                    if (EnergyFlowConfig.Ev.EvDcType != EvDcChargingProtocol.NoDCPort)
                     {
                         __builder3.OpenElement(122, "div");
                         __builder3.AddAttribute(123, "id", "dc-charging-bubble");
@@ -290,7 +290,7 @@ namespace Torrinix.AdminPortal.Shared.Components.StationMonitoring
                         __builder3.AddMarkupContent(132, "<div class=\"inner-circle\" b-bvlhusv7zc></div>\n                            <div class=\"circle-shadow\" b-bvlhusv7zc></div>");
                         __builder3.CloseElement();
                     }
-                    if (EnergyFlowConfig.Ev.EvAcType != EvAcChargingProtocol.None)
+                    if (EnergyFlowConfig.Ev.EvAcType != EvAcChargingProtocol.NoACPort)
                     {
                         __builder3.OpenElement(133, "div");
                         __builder3.AddAttribute(134, "id", "ac-bubble");
@@ -355,7 +355,7 @@ namespace Torrinix.AdminPortal.Shared.Components.StationMonitoring
                     __builder3.CloseComponent();
                     // Power text and the progress ring are emitted only for a configured DC
                     // charger. The car image is always present so the layout keeps its shape.
-                    if (EnergyFlowConfig.Ev.EvDcType != EvDcChargingProtocol.None)
+                    if (EnergyFlowConfig.Ev.EvDcType != EvDcChargingProtocol.NoDCPort)
                     {
                         __builder3.OpenComponent<global::MudBlazor.MudText>(166);
                         __builder3.AddComponentParameter(167, "Typo", Typo.h2);
@@ -367,7 +367,7 @@ namespace Torrinix.AdminPortal.Shared.Components.StationMonitoring
                         __builder3.CloseComponent();
                     }
                     __builder3.CloseElement();
-                    if (EnergyFlowConfig.Ev.EvDcType != EvDcChargingProtocol.None)
+                    if (EnergyFlowConfig.Ev.EvDcType != EvDcChargingProtocol.NoDCPort)
                     {
                         __builder3.OpenElement(171, "div");
                         __builder3.AddAttribute(172, "style", "position:relative;");
@@ -523,7 +523,7 @@ namespace Torrinix.AdminPortal.Shared.Components.StationMonitoring
                     __builder3.AddComponentParameter(252, "Class", AcCarClass);
                     __builder3.AddComponentParameter(253, "Src", "images/energyflow/car.png");
                     __builder3.CloseComponent();
-                    if (EnergyFlowConfig.Ev.EvAcType != EvAcChargingProtocol.None)
+                    if (EnergyFlowConfig.Ev.EvAcType != EvAcChargingProtocol.NoACPort)
                     {
                         __builder3.OpenComponent<global::MudBlazor.MudText>(254);
                         __builder3.AddComponentParameter(255, "Typo", Typo.h2);
@@ -535,7 +535,7 @@ namespace Torrinix.AdminPortal.Shared.Components.StationMonitoring
                         __builder3.CloseComponent();
                     }
                     __builder3.CloseElement();
-                    if (EnergyFlowConfig.Ev.EvAcType != EvAcChargingProtocol.None)
+                    if (EnergyFlowConfig.Ev.EvAcType != EvAcChargingProtocol.NoACPort)
                     {
                         __builder3.OpenElement(259, "div");
                         __builder3.AddAttribute(260, "style", "position:relative;");

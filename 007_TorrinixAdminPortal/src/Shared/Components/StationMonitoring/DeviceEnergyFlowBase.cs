@@ -10,6 +10,8 @@ using Microsoft.Extensions.Localization;
 using static Torrinix.AdminPortal.Services.Extensions.DeviceExtensions;
 
 namespace Torrinix.AdminPortal.Shared.Components.StationMonitoring;
+
+using DeviceDetail = Torrinix.AdminPortal.Models.DeviceDetail;
 /// <summary>
 /// Derives CSS classes and display strings for the DC and AC connections from the device detail,
 /// the live energy values and the station configuration.
@@ -30,9 +32,9 @@ public abstract class DeviceEnergyFlowBase : ComponentBase
 
     public string Utility => EnergyFlowConfig?.Tariff?.Utility ?? string.Empty;
 
-    public string DcLabelClass => DeviceIsOnline() && EnergyFlowConfig.Ev.EvDcType != EvDcChargingProtocol.NotActive ? "acdc-label" : "acdc-label not-active";
+    public string DcLabelClass => DeviceIsOnline() && EnergyFlowConfig.Ev.EvDcType != EvDcChargingProtocol.NoDCPort ? "acdc-label" : "acdc-label not-active";
 
-    public string DcCarClass => DeviceIsOnline() && EnergyFlowConfig.Ev.EvDcType != EvDcChargingProtocol.NotActive ? "car-image" : "car-image not-active";
+    public string DcCarClass => DeviceIsOnline() && EnergyFlowConfig.Ev.EvDcType != EvDcChargingProtocol.NoDCPort ? "car-image" : "car-image not-active";
 
     public string DcProgressPanelClass => !EnergyFlow.EvDcChargingState.IsSessionOn() || !DeviceIsOnline() ? "not-active" : string.Empty;
 
@@ -76,9 +78,9 @@ public abstract class DeviceEnergyFlowBase : ComponentBase
     /// </summary>
     public bool IsDcChargingPaused => DeviceIsOnline() && ((EnergyFlow.EvDcChargingState == null || !EnergyFlow.EvDcChargingState.IsEvPhaseOn()) && (EnergyFlow.EvDcStateOfCharge == null || EnergyFlow.EvDcStateOfCharge.Value != 100));
 
-    public string AcLabelClass => DeviceIsOnline() && EnergyFlowConfig.Ev.EvAcType != EvAcChargingProtocol.NotActive ? "acdc-label" : "acdc-label not-active";
+    public string AcLabelClass => DeviceIsOnline() && EnergyFlowConfig.Ev.EvAcType != EvAcChargingProtocol.NoACPort ? "acdc-label" : "acdc-label not-active";
 
-    public string AcCarClass => DeviceIsOnline() && EnergyFlowConfig.Ev.EvAcType != EvAcChargingProtocol.NotActive ? "car-image" : "car-image not-active";
+    public string AcCarClass => DeviceIsOnline() && EnergyFlowConfig.Ev.EvAcType != EvAcChargingProtocol.NoACPort ? "car-image" : "car-image not-active";
 
     public string AcProgressPanelClass => !EnergyFlow.EvAcChargingState.IsSessionOn() || !DeviceIsOnline() ? "not-active" : string.Empty;
 

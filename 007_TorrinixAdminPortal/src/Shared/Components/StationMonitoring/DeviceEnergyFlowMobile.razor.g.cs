@@ -224,7 +224,7 @@ namespace Torrinix.AdminPortal.Shared.Components.StationMonitoring
                     __builder3.AddAttribute(135, "b-95j3qh5or9");
                     __builder3.OpenComponent<global::MudBlazor.MudCard>(136);
                     __builder3.AddComponentParameter(137, "Class", (
-                        EnergyFlowConfig.Ev.EvDcType != EvDcChargingProtocol.NoCommunication && EnergyFlow.EvDcChargingState.IsSessionOn() && DeviceIsOnline() ? "device-card device-background pt-0"
+                        EnergyFlowConfig.Ev.EvDcType != EvDcChargingProtocol.NoDCPort && EnergyFlow.EvDcChargingState.IsSessionOn() && DeviceIsOnline() ? "device-card device-background pt-0"
                             : "device-card device-background pt-0 not-active"
                     ));
                     __builder3.AddAttribute(138, "ChildContent", (Microsoft.AspNetCore.Components.RenderFragment)((__builder4) => {
@@ -242,7 +242,7 @@ namespace Torrinix.AdminPortal.Shared.Components.StationMonitoring
                         __builder4.AddComponentParameter(147, "Class", "car-image");
                         __builder4.AddComponentParameter(148, "Src", "images/energyflow/car.png");
                         __builder4.CloseComponent();
-                        if (EnergyFlowConfig.Ev.EvDcType != EvDcChargingProtocol.NoCommunication)
+                        if (EnergyFlowConfig.Ev.EvDcType != EvDcChargingProtocol.NoDCPort)
                         {
                             __builder4.OpenComponent<global::MudBlazor.MudText>(149);
                             __builder4.AddComponentParameter(150, "Typo", global::MudBlazor.Typo.body2);
@@ -267,7 +267,7 @@ namespace Torrinix.AdminPortal.Shared.Components.StationMonitoring
                     __builder3.AddMarkupContent(159, "\n                        ");
                     __builder3.OpenComponent<global::MudBlazor.MudCard>(160);
                     __builder3.AddComponentParameter(161, "Class", (
-                        EnergyFlowConfig.Ev.EvAcType != EvAcChargingProtocol.NoCommunication && EnergyFlow.EvAcChargingState.IsSessionOn() && DeviceIsOnline() ? "device-card device-background pt-0"
+                        EnergyFlowConfig.Ev.EvAcType != EvAcChargingProtocol.NoACPort && EnergyFlow.EvAcChargingState.IsSessionOn() && DeviceIsOnline() ? "device-card device-background pt-0"
                             : "device-card device-background pt-0 not-active"
                     ));
                     __builder3.AddAttribute(162, "ChildContent", (Microsoft.AspNetCore.Components.RenderFragment)((__builder4) => {
@@ -285,7 +285,7 @@ namespace Torrinix.AdminPortal.Shared.Components.StationMonitoring
                         __builder4.AddComponentParameter(171, "Class", "car-image");
                         __builder4.AddComponentParameter(172, "Src", "images/energyflow/car.png");
                         __builder4.CloseComponent();
-                        if (EnergyFlowConfig.Ev.EvAcType != EvAcChargingProtocol.NoCommunication)
+                        if (EnergyFlowConfig.Ev.EvAcType != EvAcChargingProtocol.NoACPort)
                         {
                             __builder4.OpenComponent<global::MudBlazor.MudText>(173);
                             __builder4.AddComponentParameter(174, "Typo", global::MudBlazor.Typo.body2);
@@ -309,7 +309,7 @@ namespace Torrinix.AdminPortal.Shared.Components.StationMonitoring
                         __builder3.AddAttribute(180, "class", "absolute pv-line");
                         __builder3.AddAttribute(181, "style", "height:21%;");
                         __builder3.AddAttribute(182, "b-95j3qh5or9");
-                        if(EnergyFlow.PvPower == 0 && EnergyFlow.PvState != CommunicationState.Connected)
+                        if(EnergyFlow.PvPower == 0 && EnergyFlow.PvState != CommunicationState.Online)
                         {
                             __builder3.AddMarkupContent(183, "<svg width=\"100%\" height=\"100%\" viewBox=\"0 0 92 146\" fill=\"none\" xmlns=\"http://www.w3.org/2000/svg\" b-95j3qh5or9><path d=\"M90.9692 145.022C88.2158 47.6052 1.00308 82.7657 1.38311 0.413861\" stroke=\"#3F4347\" stroke-dasharray=\"2 2\" b-95j3qh5or9></path></svg>");
                         }
@@ -390,7 +390,7 @@ namespace Torrinix.AdminPortal.Shared.Components.StationMonitoring
                     }
                     __builder3.CloseElement();
                     __builder3.CloseElement();
-                    if (EnergyFlowConfig.Ev.EvDcType != EvDcChargingProtocol.NoCommunication)
+                    if (EnergyFlowConfig.Ev.EvDcType != EvDcChargingProtocol.NoDCPort)
                     {
                         __builder3.OpenElement(214, "div");
                         __builder3.AddAttribute(215, "class", "absolute dc-line");
@@ -406,7 +406,7 @@ namespace Torrinix.AdminPortal.Shared.Components.StationMonitoring
                         }
                         __builder3.CloseElement();
                     }
-                    if (EnergyFlowConfig.Ev.EvAcType != EvAcChargingProtocol.NoCommunication)
+                    if (EnergyFlowConfig.Ev.EvAcType != EvAcChargingProtocol.NoACPort)
                     {
                         __builder3.OpenElement(220, "div");
                         __builder3.AddAttribute(221, "class", "absolute ac-line");
@@ -435,7 +435,7 @@ namespace Torrinix.AdminPortal.Shared.Components.StationMonitoring
                         __builder3.OpenElement(231, "div");
                         __builder3.AddAttribute(232, "id", "pv-bubble");
                         __builder3.AddAttribute(233, "class", 
-                            EnergyFlow.PvPower > 0 && EnergyFlow.PvState == CommunicationState.Connected && DeviceIsOnline()
+                            EnergyFlow.PvPower > 0 && EnergyFlow.PvState == CommunicationState.Online && DeviceIsOnline()
                           ? EnergyFlow.PvPower > 4 ? "big-circle circle-pv" : "circle circle-pv" : "d-none"
                         );
                         __builder3.AddAttribute(234, "b-95j3qh5or9");
@@ -463,7 +463,7 @@ namespace Torrinix.AdminPortal.Shared.Components.StationMonitoring
                         __builder3.AddMarkupContent(245, "<div class=\"inner-circle\" b-95j3qh5or9></div>\n                        <div class=\"circle-shadow\" b-95j3qh5or9></div>");
                         __builder3.CloseElement();
                     }
-                    if (EnergyFlowConfig.Ev.EvDcType != EvDcChargingProtocol.NoCommunication)
+                    if (EnergyFlowConfig.Ev.EvDcType != EvDcChargingProtocol.NoDCPort)
                     {
                         __builder3.OpenElement(246, "div");
                         __builder3.AddAttribute(247, "id", "dc-charging-bubble");
@@ -484,7 +484,7 @@ namespace Torrinix.AdminPortal.Shared.Components.StationMonitoring
                         __builder3.AddMarkupContent(255, "<div class=\"inner-circle\" b-95j3qh5or9></div>\n                        <div class=\"circle-shadow\" b-95j3qh5or9></div>");
                         __builder3.CloseElement();
                     }
-                    if (EnergyFlowConfig.Ev.EvAcType != EvAcChargingProtocol.NoCommunication)
+                    if (EnergyFlowConfig.Ev.EvAcType != EvAcChargingProtocol.NoACPort)
                     {
                         __builder3.OpenElement(256, "div");
                         __builder3.AddAttribute(257, "id", "ac-bubble");

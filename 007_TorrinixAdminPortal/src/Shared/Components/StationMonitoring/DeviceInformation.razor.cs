@@ -12,6 +12,8 @@ using MudBlazor;
 
 namespace Torrinix.AdminPortal.Shared.Components.StationMonitoring;
 
+using DeviceDetail = Torrinix.AdminPortal.Models.DeviceDetail;
+
 [Authorize]
 public class DeviceInformation : SelmelixComponent
 {

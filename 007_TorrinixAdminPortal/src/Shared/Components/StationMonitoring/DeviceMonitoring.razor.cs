@@ -11,13 +11,15 @@ using MudBlazor;
 
 namespace Torrinix.AdminPortal.Shared.Components.StationMonitoring;
 
+using DeviceDetail = Torrinix.AdminPortal.Models.DeviceDetail;
+
 [Authorize]
 public sealed partial class DeviceMonitoring : SelmelixComponent, IDisposable
 {
     private bool disposed = false;
     private string culture = string.Empty;
 
-    private DeviceActionEnum action = DeviceActionEnum.None;
+    private DeviceActionEnum action = DeviceActionEnum.NONE;
 
     [Inject] public IBackButtonState BackButtonState { get; set; } = default!;
 
@@ -27,8 +29,8 @@ public sealed partial class DeviceMonitoring : SelmelixComponent, IDisposable
 
     [Parameter] public DeviceEnergy EnergyFlow { get; set; } = new DeviceEnergy { };
 
-    [Parameter] public ConfigurationSubsystem.ConfigEnergyFlow EnergyFlowConfig { get; set; }
-        = new ConfigurationSubsystem.ConfigEnergyFlow();
+    [Parameter] public Models.ConfigurationSubsystem.ConfigEnergyFlow EnergyFlowConfig { get; set; }
+        = new Models.ConfigurationSubsystem.ConfigEnergyFlow();
 
     [Parameter] public Action GoToEvents { get; set; } = () => { };
 
@@ -80,7 +82,7 @@ public sealed partial class DeviceMonitoring : SelmelixComponent, IDisposable
 
         // Any action other than None makes the back button return to this device view; None
         // restores normal back navigation.
-        BackButtonState.SetIsBackToDevice(actionComponent != DeviceActionEnum.None);
+        BackButtonState.SetIsBackToDevice(actionComponent != DeviceActionEnum.NONE);
 
         StateHasChanged();
     }
@@ -101,7 +103,7 @@ public sealed partial class DeviceMonitoring : SelmelixComponent, IDisposable
 
     private void ResetAction()
     {
-        action = DeviceActionEnum.None;
+        action = DeviceActionEnum.NONE;
         BackButtonState.SetIsBackToDevice(false);
     }
 

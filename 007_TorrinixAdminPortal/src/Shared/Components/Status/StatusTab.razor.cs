@@ -16,6 +16,7 @@ using Action = System.Action;
 
 namespace Torrinix.AdminPortal.Shared.Components.Status
 {
+    using DeviceDetail = Torrinix.AdminPortal.Models.DeviceDetail;
     /// <summary>
     /// Only authenticated users can render this component. Which tabs they can reach is narrowed
     /// further by digital-twin status and the application admin role in GetTrimmedTabs.
@@ -94,7 +95,7 @@ namespace Torrinix.AdminPortal.Shared.Components.Status
         /// <summary>
         /// Defaults to "status". SetActiveTab overwrites it on mobile layouts.
         /// </summary>
-        public string SelectedTab { get; set; } = DeviceTabEnum.Status.ToString().ToLower();
+        public string SelectedTab { get; set; } = DeviceTabEnum.Overview.ToString().ToLower();
 
         #endregion
 
@@ -123,7 +124,7 @@ namespace Torrinix.AdminPortal.Shared.Components.Status
         /// </summary>
         public void ResetAction()
         {
-            deviceMonitoringComponent.ShowComponentAction(DeviceActionEnum.None);
+            deviceMonitoringComponent.ShowComponentAction(DeviceActionEnum.NONE);
         }
 
         protected override async Task OnInitializedAsync()

@@ -9,6 +9,7 @@ using MudBlazor;
 
 namespace Torrinix.AdminPortal.Shared.Components.SupportCompanies
 {
+    using SupportFilter = Torrinix.AdminPortal.Models.Filters.SupportFilter;
     public class SupportList : SelmelixComponent
     {
         [Parameter] public SupportFilter Filter { get; set; }

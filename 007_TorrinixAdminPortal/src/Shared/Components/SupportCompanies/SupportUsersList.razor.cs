@@ -12,7 +12,6 @@ using MudBlazor;
 using WELVIVIK.Services.Models.Result;
 using Torrinix.AdminPortal.Services.SupportCompany;
 using Torrinix.AdminPortal.Utils;
-using Torrinix.AdminPortal.Shared.Layout;
 
 namespace Torrinix.AdminPortal.Shared.Components.SupportCompanies;
 

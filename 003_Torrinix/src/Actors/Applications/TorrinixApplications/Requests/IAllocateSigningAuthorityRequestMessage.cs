@@ -18,6 +18,7 @@ namespace Torrinix.Actors.Applications.TorrinixApplications.Requests;
 /// </summary>
 [JsonImplementationTypeOverride(Type = "Actors/Applications/TorrinixApplications/Requests/AllocateSigningAuthority")]
 [XmlNamespace("urn:ieee:std:2030.5:ns")]
+[AddTypeDiscriminator]
 public interface IAllocateSigningAuthorityRequestMessage :
     IRequestMessage<IAllocateSigningAuthorityRequest>
 {

@@ -7,5 +7,6 @@ namespace Torrinix.Actors.Devices.Selmelix.Components;
 public enum CommunicationState
 {
     Online,
-    Offline
+    Offline,
+    Disabled
 }

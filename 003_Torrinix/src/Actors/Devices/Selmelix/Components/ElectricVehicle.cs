@@ -14,7 +14,25 @@ public enum ChargingState
     Charging,
     Discharging,
     Supercharging,
-    Unknown
+    Unknown,
+    AcPhaseOn,
+    Booting,
+    ChargingPaused,
+    Free,
+    Full,
+    HemsControlled,
+    HemsOverridden,
+    Idle,
+    NotActive,
+    NotCharging,
+    Ongoing,
+    OtherEvseOverridden,
+    TransmittingPower,
+    Unavailable,
+    WaitingForAuthorization,
+    WaitingForChargingAvailability,
+    WaitingForDemand,
+    WaitingForSystemConfiguration
 }
 
 /// <summary>

@@ -93,6 +93,10 @@ public enum ControlEventStatus
     /// Represents a control event that as rejected for some reason.
     /// </summary>
     EventExpiredRejected = 254,
+
+    Planned,
+
+    Failure,
 }
 
 /// <summary>
@@ -420,6 +424,10 @@ public enum CurveType
     /// where negative values represent Discharging (Including export).
     /// </remarks>
     EvDcDischargeWattTime,
+
+    CurrentReference,
+
+    PowerReference,
 };
 
 /// <summary>
@@ -1016,7 +1024,9 @@ public enum XFactor
     /// <summary>
     /// X values are times, as on watt-time curves.
     /// </summary>
-    Time
+    Time,
+
+    Current
 }
 
 /// <summary>
@@ -1096,5 +1106,7 @@ public enum YFactor
     /// <summary>
     /// A valid energy rate in Volt-Ampere-reactive-hours (VARh).
     /// </summary>
-    EnergyReactive
+    EnergyReactive,
+
+    Percentage
 }

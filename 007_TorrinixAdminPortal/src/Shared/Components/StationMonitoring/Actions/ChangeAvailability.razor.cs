@@ -11,6 +11,8 @@ using MudBlazor;
 
 namespace Torrinix.AdminPortal.Shared.Components.StationMonitoring.Actions;
 
+using DeviceDetail = Torrinix.AdminPortal.Models.DeviceDetail;
+
 /// <summary>
 /// Only authenticated users can render this panel.
 /// </summary>

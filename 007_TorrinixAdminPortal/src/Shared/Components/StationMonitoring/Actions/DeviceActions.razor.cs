@@ -27,7 +27,7 @@ public class DeviceActions : SelmelixComponent
     {
         if (isEvConnected && ShowComponentAction is not null)
         {
-            ShowComponentAction.Invoke(DeviceActionEnum.EvChargingManagement);
+            ShowComponentAction.Invoke(DeviceActionEnum.EVChargeManagement);
         }
         else
         {
@@ -83,7 +83,7 @@ public class DeviceActions : SelmelixComponent
                 // the device status.
                 AddActionItem(items, 3, Loc["softwareUpdate"].Value,
                     EventCallback.Factory.Create<MouseEventArgs>(this,
-                        () => ShowComponentAction.Invoke(DeviceActionEnum.SoftwareUpdate)),
+                        () => ShowComponentAction.Invoke(DeviceActionEnum.OsUpdate)),
                     null);
                 AddActionItem(items, 4, Loc["evChargeManagement"].Value,
                     EventCallback.Factory.Create<MouseEventArgs>(this,

@@ -1,5 +1,7 @@
 namespace Torrinix.AdminPortal.Shared.Components.StationMonitoring.Actions;
 
+using OCPP = Torrinix.Actors.Devices.Selmelix.Protocol.OCPP;
+
 using Torrinix.Actors.Devices.Selmelix;
 using Torrinix.Actors.Devices.Selmelix.Protocol;
 using Torrinix.AdminPortal.Models;
@@ -25,7 +27,7 @@ public class EVChargeManagement: SelmelixComponent, IDisposable
 
     private string _sessionIdActive;
 
-    private readonly List<ChargingTargetType> targetType = new() { ChargingTargetType.Ac, ChargingTargetType.Dc };
+    private readonly List<ChargingTargetType> targetType = new() { ChargingTargetType.EVAC, ChargingTargetType.EVDC };
 
     private Guid deviceId;
     
@@ -161,7 +163,7 @@ public class EVChargeManagement: SelmelixComponent, IDisposable
 
         // The notes use a 0.1 tolerance around 0 and 100, so 99.95 shows the full note;
         // IsActiveSession compares exactly, so that same 99.95 still offers reset.
-        if (selectedChargingTarget == ChargingTargetType.Dc && EnergyFlow.EvDcStateOfCharge.HasValue)
+        if (selectedChargingTarget == ChargingTargetType.EVDC && EnergyFlow.EvDcStateOfCharge.HasValue)
         {
             var stateOfCharge = EnergyFlow.EvDcStateOfCharge.Value;
 
@@ -280,7 +282,7 @@ public class EVChargeManagement: SelmelixComponent, IDisposable
     {
         return !(chargingTargetType switch
         {
-            ChargingTargetType.Ac => EnergyFlow.EvAcChargingState.IsSessionOn(),
+            ChargingTargetType.EVAC => EnergyFlow.EvAcChargingState.IsSessionOn(),
             _ => EnergyFlow.EvDcChargingState.IsSessionOn() && Device.Status.IsOnline()
         });
     }
@@ -297,7 +299,7 @@ public class EVChargeManagement: SelmelixComponent, IDisposable
             switch (selectedChargingTarget)
             {
                 // AC offers only plain charging: start when idle, stop or reset while charging.
-                case ChargingTargetType.Ac when EnergyFlow.EvAcChargingState is not null:
+                case ChargingTargetType.EVAC when EnergyFlow.EvAcChargingState is not null:
                     switch (EnergyFlow.EvAcChargingState)
                     {
                         case Torrinix.Actors.Devices.Selmelix.Components.ChargingState.NotCharging:
@@ -306,7 +308,7 @@ public class EVChargeManagement: SelmelixComponent, IDisposable
                             return phase == PhaseMode.STOP_CHARGING || phase == PhaseMode.RESET_CHARGING;
                     }
                     break;
-                case ChargingTargetType.Dc when EnergyFlow.EvDcChargingState is not null:
+                case ChargingTargetType.EVDC when EnergyFlow.EvDcChargingState is not null:
                     switch (EnergyFlow.EvDcChargingState)
                     {
                         case Torrinix.Actors.Devices.Selmelix.Components.ChargingState.NotCharging:
@@ -357,12 +359,12 @@ public class EVChargeManagement: SelmelixComponent, IDisposable
             await mudSelectPhase.Clear();
         }
 
-        // The session id used by stop and reset is read at selection time: DC uses the DEFINITIVE
-        // transaction and AC, or a cleared selection, the PROVISIONAL one. If the meter map lacks
+        // The session id used by stop and reset is read at selection time: DC uses the DC
+        // transaction and AC, or a cleared selection, the AC one. If the meter map lacks
         // that key the indexer throws here.
         _sessionIdActive = Device.LatestMeterValueOfTransaction[
-            selectedChargingTarget.GetValueOrDefault() is ChargingTargetType.Dc
-                ? TransactionType.DEFINITIVE : TransactionType.PROVISIONAL]
+            selectedChargingTarget.GetValueOrDefault() is ChargingTargetType.EVDC
+                ? TransactionType.DC : TransactionType.AC]
             .TransactionId;
     }
 
@@ -400,7 +402,7 @@ public class EVChargeManagement: SelmelixComponent, IDisposable
         // Supercharging exists only on DC, so an AC target with a supercharging action is dropped
         // here without sending anything. A null target or action also returns silently.
         if (selectedChargingTarget == null || selectedPhase == null ||
-            (selectedChargingTarget == ChargingTargetType.Ac && IsSuperChargingPhaseMode(selectedPhase.Value)))
+            (selectedChargingTarget == ChargingTargetType.EVAC && IsSuperChargingPhaseMode(selectedPhase.Value)))
         {
             return;
         }
@@ -414,21 +416,21 @@ public class EVChargeManagement: SelmelixComponent, IDisposable
             switch (selectedPhase)
             {
                 case PhaseMode.START_CHARGING:
-                    response = DeviceService.StartPhaseAsync(deviceId, OCPP.ChargingModeType.Load,
+                    response = DeviceService.StartPhaseAsync(deviceId, OCPP.ChargingModeType.Charging,
                         selectedChargingTarget.Value);
                     break;
                 // Supercharging is always sent for the DC outlet, whatever the stored target,
                 // which the guard above already limits to DC.
                 case PhaseMode.START_SUPERCHARGING:
                     response = DeviceService.StartPhaseAsync(deviceId, OCPP.ChargingModeType.Supercharging,
-                        ChargingTargetType.Dc);
+                        ChargingTargetType.EVDC);
                     break;
                 case PhaseMode.START_DISCHARGING:
                     response = DeviceService.StartPhaseAsync(deviceId, OCPP.ChargingModeType.Discharging,
                         selectedChargingTarget.Value);
                     break;
                 case PhaseMode.RESET_CHARGING:
-                    response = DeviceService.ResetPhaseAsync(deviceId, OCPP.ChargingModeType.Load,
+                    response = DeviceService.ResetPhaseAsync(deviceId, OCPP.ChargingModeType.Charging,
                         selectedChargingTarget.Value, _sessionIdActive);
                     break;
                 case PhaseMode.RESET_DISCHARGING:
@@ -437,7 +439,7 @@ public class EVChargeManagement: SelmelixComponent, IDisposable
                     break;
                 case PhaseMode.RESET_SUPERCHARGING:
                     response = DeviceService.ResetPhaseAsync(deviceId, OCPP.ChargingModeType.Supercharging,
-                        ChargingTargetType.Dc, _sessionIdActive);
+                        ChargingTargetType.EVDC, _sessionIdActive);
                     break;
                 // All three stop actions go through one call that takes only the target and
                 // session id, so the device stops whatever session is running on that outlet.

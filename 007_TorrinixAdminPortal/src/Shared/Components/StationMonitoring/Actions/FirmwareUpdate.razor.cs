@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using Torrinix.Actors.Devices.Commands;
 using Torrinix.AdminPortal.Models;
 using Torrinix.AdminPortal.Services;
 using Torrinix.AdminPortal.Services.Event.Models;
@@ -14,10 +13,10 @@ using Microsoft.AspNetCore.Components;
 using Microsoft.Extensions.Localization;
 using MudBlazor;
 using Torrinix.AdminPortal.Services.Devices;
-using Torrinix.AdminPortal.Services.Encryption;
 
 namespace Torrinix.AdminPortal.Shared.Components.StationMonitoring.Actions
 {
+    using DeviceDetail = Torrinix.AdminPortal.Models.DeviceDetail;
     [Authorize]
     public partial class FirmwareUpdate : SelmelixComponent
     {

@@ -154,7 +154,7 @@ namespace Torrinix.AdminPortal.Shared.Components.Status.DeviceConstraints
                     @"' + ' : <strong>' + value + '</strong>'; }"
                     }
                 },
-                Stroke = new Stroke { Curve = Curve.Straight }
+                Stroke = new Stroke { Curve = ApexCharts.Curve.Straight }
             };
             // Toolbar, zoom and parent height offset go on the Chart object created by
             // ApexChartOptions. They are set after the initializer so that object is kept rather

@@ -27,7 +27,7 @@ public partial class ControlsChart : SelmelixComponent
 
     private List<Control> controls = [];
     private string ongoingControlId = string.Empty;
-    private TimeWindowEnum timeWindow = TimeWindowEnum._24H;
+    private TimeWindowEnum timeWindow = TimeWindowEnum.WholeDay;
     [Parameter] public Guid DeviceId { get; set; } = Guid.Empty;
 
     [Parameter] public string TimeZone { get; set; } = "America/Toronto";

@@ -1,5 +1,7 @@
 namespace Torrinix.AdminPortal.Shared.Components.Status.DeviceConstraints;
 
+using Control = Torrinix.AdminPortal.Models.Control;
+
 using Torrinix.Actors.Devices.Selmelix.Controls;
 using Torrinix.AdminPortal.Models;
 using Torrinix.AdminPortal.Models.Filters;

@@ -5,10 +5,10 @@ using Microsoft.AspNetCore.Components;
 using System;
 using System.Threading.Tasks;
 using Torrinix.AdminPortal.Services.Extensions;
-using Torrinix.Common.ExtensionMethods;
 
 namespace Torrinix.AdminPortal.Shared.Components.Status.DeviceControl
 {
+    using DeviceDetail = Torrinix.AdminPortal.Models.DeviceDetail;
     [Authorize]
     public partial class ControllerTab : SelmelixComponent
     {

@@ -4,7 +4,6 @@ using System;
 using System.Threading.Tasks;
 using Torrinix.Actors.Devices.Selmelix.Controls;
 using Torrinix.AdminPortal.Models;
-using Torrinix.AdminPortal.Models.Configurations.InputAttributes;
 using Torrinix.AdminPortal.Services.App;
 using Torrinix.AdminPortal.Services.Devices.DeviceServices;
 using Microsoft.AspNetCore.Components;
@@ -169,7 +168,7 @@ namespace Torrinix.AdminPortal.Shared.Components.Status.DeviceControl
             var result = await this.DeviceService.SendControlAsync(this.DeviceId, this.control, this.TimeZone);
             // A null result is reported as a success. Only an explicit Failed status shows the
             // error snackbar, with the status name as its text.
-            if (result != null && result.Status == ControlStatue.Failed)
+            if (result != null && result.Status == ControlEventStatus.Failure)
             {
                 Snackbar.Add((MarkupString)(result.Status.ToString() ?? ""), Severity.Error);
             }

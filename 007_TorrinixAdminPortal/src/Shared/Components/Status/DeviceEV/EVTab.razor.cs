@@ -6,6 +6,7 @@ using Microsoft.AspNetCore.Components;
 
 namespace Torrinix.AdminPortal.Shared.Components.Status.DeviceEV
 {
+    using DeviceDetail = Torrinix.AdminPortal.Models.DeviceDetail;
     [Authorize]
     public partial class EVTab : SelmelixComponent
     {

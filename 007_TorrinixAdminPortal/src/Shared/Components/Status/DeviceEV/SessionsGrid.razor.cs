@@ -19,6 +19,8 @@ using MudBlazor;
 
 namespace Torrinix.AdminPortal.Shared.Components.Status.DeviceEV;
 
+using Phase = Torrinix.AdminPortal.Models.Phase;
+
 [Authorize]
 public class SessionsGrid : SelmelixComponent
 {
@@ -48,6 +50,11 @@ public class SessionsGrid : SelmelixComponent
     public string? Id { get; set; }
 
     private bool IsLoading { get; set; } = true;
+
+    /// <summary>
+    /// The filter can be applied once the date range has both ends.
+    /// </summary>
+    private bool CanSearch => _dateRange?.Start != null && _dateRange?.End != null;
 
     [Inject]
     protected IDeviceService DeviceService { get; set; } = null!;

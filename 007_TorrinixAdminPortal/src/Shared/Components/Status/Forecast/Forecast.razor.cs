@@ -2,7 +2,6 @@ using ApexCharts;
 using Torrinix.AdminPortal.Models;
 using Torrinix.AdminPortal.Services;
 using Torrinix.AdminPortal.Services.Devices.DeviceServices;
-using Torrinix.AdminPortal.Services.MenuKeyService;
 using Torrinix.AdminPortal.Services.Subscription;
 using Torrinix.AdminPortal.Utils.Extensions;
 using Torrinix.Providers.Models;
@@ -13,6 +12,8 @@ using MudBlazor;
 using IDeviceService = Torrinix.AdminPortal.Services.Devices.DeviceServices.IDeviceService;
 
 namespace Torrinix.AdminPortal.Shared.Components.Status.Forecast;
+
+using DeviceDetail = Torrinix.AdminPortal.Models.DeviceDetail;
 
 [Authorize]
 public class Forecast : SelmelixComponent, IDisposable
@@ -541,7 +542,7 @@ public class Forecast : SelmelixComponent, IDisposable
                 {
                     Style = new AxisLabelStyle
                     {
-                        Colors = new Color(new[] {"#E9F3FD"}),
+                        Colors = new ApexCharts.Color(new[] {"#E9F3FD"}),
                         FontFamily = "'Poppins', 'Avenir'",
                         FontSize = "13px",
                         FontWeight = "400"

@@ -9,6 +9,8 @@ using MudBlazor;
 
 namespace Torrinix.AdminPortal.Shared.Components.Status.Forecast;
 
+using DeviceDetail = Torrinix.AdminPortal.Models.DeviceDetail;
+
 /// <summary>
 /// Sticky header for the forecast view: a live readings row shown only when the device is online,
 /// then the historical / live / forecast period labels.

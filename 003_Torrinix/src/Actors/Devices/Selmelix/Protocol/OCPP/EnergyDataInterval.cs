@@ -12,5 +12,6 @@ public enum EnergyDataInterval
     Hourly,
     Daily,
     Weekly,
-    Monthly
+    Monthly,
+    FiveMinutes
 }

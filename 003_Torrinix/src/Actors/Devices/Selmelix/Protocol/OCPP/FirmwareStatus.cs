@@ -30,5 +30,9 @@ public enum FirmwareStatus
     PublishFailed,
     SignatureVerified,
     PendingInstallation,
-    PartiallyInstalled
+    PartiallyInstalled,
+    Accepted,
+    Available,
+    BootloaderUpToDate,
+    ProcessFailed
 }
