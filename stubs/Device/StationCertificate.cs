@@ -11,7 +11,7 @@ namespace Torrinix.Device;
 /// audience as SAN URI, issued by `CN=&lt;issuer&gt;`. Saved as PKCS#12 (with the key) and as PEM (the public part
 /// the service registers for the device).
 /// </summary>
-internal static class StationCertificate
+public static class StationCertificate
 {
     public static X509Certificate2 LoadOrCreate(string path, Guid deviceId, Guid tenantId, Guid issuerId, Uri audience)
     {

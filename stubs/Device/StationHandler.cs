@@ -26,7 +26,7 @@ namespace Torrinix.Device;
 /// trigger message, digital twin, configuration and logs (and the echo). It keeps the digital-twin state it was last
 /// given; anything else is refused with 501.
 /// </summary>
-internal sealed class StationHandler(ILogger logger)
+public sealed class StationHandler(ILogger logger)
 {
     private IDigitalTwinState twinState = new DigitalTwinState(isOffGrid: false);
 

@@ -41,11 +41,11 @@ public sealed class ServerContext : TorrinixContext, IRequestForwarder, IAsyncSt
 
     public override bool IsServerContext => true;
 
-    protected override Guid TorrinixApplicationId => applicationId;
+    protected internal override Guid TorrinixApplicationId => applicationId;
 
-    protected override Guid ClientApplicationId => Guid.Empty;
+    protected internal override Guid ClientApplicationId => Guid.Empty;
 
-    protected override string HostName => options.HostName;
+    protected internal override string HostName => options.HostName;
 
     /// <summary>The service signs in to no directory here (Entra ID and Microsoft Graph are not stood in for).</summary>
     public override IMsalTokenBuilder AcquireAccessToken(params string[] scopes) => throw RequestException.NotImplemented(nameof(AcquireAccessToken));

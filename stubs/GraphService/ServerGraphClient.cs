@@ -7,7 +7,7 @@ namespace Torrinix.GraphService;
 
 public sealed class ServerGraphClient(ServerContext context, TorrinixGraph graph) : TorrinixGraphClient
 {
-    protected override TorrinixContext TorrinixContext => context;
+    protected internal override TorrinixContext TorrinixContext => context;
 
-    protected override TorrinixGraph TorrinixGraph => graph;
+    protected internal override TorrinixGraph TorrinixGraph => graph;
 }

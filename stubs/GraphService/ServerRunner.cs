@@ -1,7 +1,6 @@
 // Part of the stand-in for the Torrinix service: runs a request forwarded with `_s`=Inner through the project's own
 // controller of its target actor (VertexController.OnRequestAsync), in a server context for the caller's Connected.
 // A target that is no stored vertex can only be a connected device: the request goes to it.
-using System.Reflection;
 using System.Text.Json;
 using Torrinix.Graph;
 using Torrinix.Graph.Requests;
@@ -12,11 +11,6 @@ namespace Torrinix.GraphService;
 
 public sealed class ServerRunner(Gateway gateway, DocumentStore store, IServiceProvider services, GatewayOptions options, ILoggerFactory loggerFactory)
 {
-    // Reading a stored vertex as its controller and binding it to a graph client are internal to 003; the service that
-    // hosted them is not in the code, so the stand-in reaches them by reflection.
-    private static readonly MethodInfo GetVertexController = typeof(VertexJsonSerializer).GetMethod("GetVertexController", BindingFlags.Static | BindingFlags.NonPublic, [typeof(JsonElement)])!;
-    private static readonly MethodInfo BindAsync = typeof(VertexController).GetMethod("BindAsync", BindingFlags.Instance | BindingFlags.NonPublic)!;
-
     public async Task<ResponseMessage> RunAsync(GatewaySession session, RequestMessage request, CancellationToken cancellationToken = default)
     {
         var (documents, _) = await store.QueryAsync(GraphContainer.Vertices,
@@ -26,17 +20,8 @@ public sealed class ServerRunner(Gateway gateway, DocumentStore store, IServiceP
 
         var connected = session.ConnectedById.TryGetValue(request.CorrelationId, out var c) ? c : session.Connected;
         await using var context = new ServerContext(services, loggerFactory, session.Caller.UserId, session.Connected.ActorId, connected, gateway, store, options);
-        VertexController controller;
-        try
-        {
-            controller = (VertexController)GetVertexController.Invoke(null, [documents[0]])!;
-            await (Task)BindAsync.Invoke(controller, [context.GraphClient, cancellationToken])!;
-        }
-        catch (TargetInvocationException e) when (e.InnerException is { } inner)
-        {
-            System.Runtime.ExceptionServices.ExceptionDispatchInfo.Throw(inner);
-            throw;
-        }
+        var controller = documents[0].GetVertexController();
+        await controller.BindAsync(context.GraphClient, cancellationToken);
         await using (controller)
             return await controller.OnRequestAsync(request, cancellationToken);
     }

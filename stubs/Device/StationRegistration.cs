@@ -1,0 +1,32 @@
+// Part of the Selmelix station stand-in (stubs/Device): registers the station with the service, done by a signed-in
+// administrator through the project's graph client (`--register`): the station's Certificate vertex (the gateway
+// accepts a device only when one with its thumbprint is stored) and its SelmelixDevice vertex (id = the certificate's
+// CN), written as SigningAuthorityController.OnAddDeviceAsync writes them at its end. The full path through a signing
+// authority needs its certificate chain in the graph and a key vault, which the stand-ins don't have.
+using System.Security.Cryptography.X509Certificates;
+using Torrinix.Actors.Devices.Selmelix;
+using Torrinix.Authentication.Certificates;
+using Torrinix.GeoEncoding;
+using Torrinix.Graph;
+
+namespace Torrinix.Device;
+
+public static class StationRegistration
+{
+    /// <summary>Stores what is not stored yet; returns whether the certificate was new.</summary>
+    public static async Task<bool> RegisterAsync(TorrinixGraphClient client, X509Certificate2 certificate, Guid ownerId, string name, CancellationToken cancellationToken = default)
+    {
+        Guard.Throw.ArgumentException(!certificate.TryGetObjectIdentifier(out var deviceId), "The certificate names no device.", nameof(certificate));
+        var written = false;
+        var thumbprint = certificate.Thumbprint;
+        var certificates = await client.Certificates.Request().Where(c => c.Thumbprint == thumbprint).GetAsync(cancellationToken);
+        if (certificates.Count == 0)
+        {
+            await client.VertexContainer.CreateAsync(certificate.ToCertificateVertex(Guid.NewGuid()), cancellationToken);
+            written = true;
+        }
+        await client.VertexContainer.CreateIfNotExistsAsync(new SelmelixDevice(deviceId, new Point(48.745340, 17.530370), 0, name, ownerId,
+            deviceId.ToString("N")[..12].ToUpperInvariant(), 60, model: DeviceModel.Ara), cancellationToken);
+        return written;
+    }
+}
