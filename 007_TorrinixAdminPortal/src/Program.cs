@@ -26,6 +26,8 @@ using Microsoft.JSInterop;
 using MudBlazor;
 using MudBlazor.ThemeManager;
 using Microsoft.Extensions.Options;
+using Torrinix.Configuration;
+using Torrinix.Telemetry;
 
 namespace Torrinix.AdminPortal;
 
@@ -45,7 +47,11 @@ public class Program
 
         // All registrations must come before Build. The container is fixed once built, and
         // RunAsync does not return while the app is running.
-        await builder.Build().RunAsync();
+        var host = builder.Build();
+        // 003's telemetry (the SDK's operation scopes; a null client in the browser) must be set up
+        // before the SDK's code runs.
+        host.Services.GetRequiredService<TelemetryProvider>();
+        await host.RunAsync();
     }
 
     /// <summary>
@@ -81,6 +87,9 @@ public class Program
 
 
         serviceCollection.AddAuthorizationCore();
+
+        serviceCollection.Configure<TelemetryOptions>(configuration.GetSection(TelemetryOptions.Key));
+        serviceCollection.AddSingleton<TelemetryProvider>();
 
         // User Services
 

@@ -23,8 +23,8 @@ namespace Torrinix.Device;
 
 /// <summary>
 /// The station's side of the forwarded requests: reset, firmware update, start/stop phase, change availability,
-/// trigger message, digital twin, configuration and logs (and the echo). It keeps the digital-twin state it was last
-/// given; anything else is refused with 501.
+/// trigger message, digital twin, configuration, logs, controls and composite schedule (and the echo). It keeps the
+/// digital-twin state it was last given; anything else is refused with 501.
 /// </summary>
 public sealed class StationHandler(ILogger logger)
 {
@@ -48,6 +48,9 @@ public sealed class StationHandler(ILogger logger)
             AlterDigitalTwinStateRequestMessage alter => Reply<DigitalTwinStateResponseMessage>(request, new DigitalTwinStateResponse(twinState = alter.Request.State)),
             SetConfigurationGrainRequestMessage set => Reply<SetConfigurationGrainResponseMessage>(request, new ConfigurationDefinition(set.Request.Components)),
             GetLogRequestMessage => Reply<GetLogResponseMessage>(request, new GetLogResponse(LogStatus.Accepted, $"station-{DateTime.UtcNow:yyyyMMddHHmmss}.zip")),
+            // The station runs no scheduled controls of its own.
+            GetControlsRequestMessage => Reply<GetControlsResponseMessage>(request, new GetControlsResponse([])),
+            SelmelixCompositeScheduleRequestMessage => Reply<SelmelixCompositeScheduleResponseMessage>(request, new SelmelixCompositeScheduleResponse([])),
             _ => throw RequestException.NotImplemented(request.Type)
         };
         return ValueTask.FromResult(response);

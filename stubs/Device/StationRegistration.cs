@@ -1,7 +1,9 @@
 // Part of the Selmelix station stand-in (stubs/Device): registers the station with the service, done by a signed-in
 // administrator through the project's graph client (`--register`): the station's Certificate vertex (the gateway
 // accepts a device only when one with its thumbprint is stored) and its SelmelixDevice vertex (id = the certificate's
-// CN), written as SigningAuthorityController.OnAddDeviceAsync writes them at its end. The full path through a signing
+// CN; an Ara digital twin, since the station answers the digital-twin requests, of status Unknown until it reports
+// one), written as
+// SigningAuthorityController.OnAddDeviceAsync writes them at its end. The full path through a signing
 // authority needs its certificate chain in the graph and a key vault, which the stand-ins don't have.
 using System.Security.Cryptography.X509Certificates;
 using Torrinix.Actors.Devices.Selmelix;
@@ -26,7 +28,8 @@ public static class StationRegistration
             written = true;
         }
         await client.VertexContainer.CreateIfNotExistsAsync(new SelmelixDevice(deviceId, new Point(48.745340, 17.530370), 0, name, ownerId,
-            deviceId.ToString("N")[..12].ToUpperInvariant(), 60, model: DeviceModel.Ara), cancellationToken);
+            deviceId.ToString("N")[..12].ToUpperInvariant(), 60,
+            deviceStatus: new SelmelixDeviceStatus(DeviceStatus.Unknown), model: DeviceModel.AraDigitalTwin), cancellationToken);
         return written;
     }
 }

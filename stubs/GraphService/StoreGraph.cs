@@ -29,6 +29,10 @@ public sealed class StoreGraph(DocumentStore store) : TorrinixGraph
     public override async Task CreateAsync(GraphContainer container, string partitionKey, IJsonSerialize value, bool quiet, CancellationToken cancellationToken = default)
     {
         var status = await store.WriteAsync(System.Net.Http.HttpMethod.Post, container, partitionKey, null, Json(value), cancellationToken);
+        // A request the client saved already (VertexController.IsMessageToSave, e.g. UpdateFirmware) is saved again
+        // here, where the server context saves every request: it is the same message.
+        if (status == HttpStatusCode.Conflict && container == GraphContainer.Messages)
+            return;
         if ((int)status >= 300)
             throw RequestException.Failed(status);
     }

@@ -443,8 +443,9 @@ public class WebSocketStream<T> : JsonParser<T>, IAsyncStream<T>, IAsyncSubject<
                     finally
                     {
                         // Every ReadAsync must be matched by AdvanceTo, even on break or an
-                        // exception, or the next read throws.
-                        incomingPipe.Reader.AdvanceTo(consumed);
+                        // exception, or the next read throws. Marking all as examined makes the
+                        // next read wait for new bytes instead of returning a partial message at once.
+                        incomingPipe.Reader.AdvanceTo(consumed, buffer.End);
                     }
                 }
             }

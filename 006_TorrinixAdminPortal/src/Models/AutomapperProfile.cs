@@ -196,17 +196,17 @@ public partial class AutoMapperProfile : Profile
             .ForMember(dest => dest.LastHeartBeatStr, opt => opt.MapFrom(src => DateTimeExtensions.GetDeviceLocalTimeString(src.LastHeartbeatDate, "ddd, MMM dnn yyyy", src.TimeZone)))
             .ForMember(dest => dest.BootTimeDays, opt =>
             {
-                // The three uptime fields are computed independently, each rounded with "N0" in
-                // the current culture.
-                opt.MapFrom(src => (DateTimeOffset.UtcNow - DateTimeOffset.FromUnixTimeSeconds(src.LastBootDate)).TotalDays.ToString("N0", CultureInfo.CurrentCulture));
+                // The three uptime fields are the days, hours and minutes parts of one uptime, shown
+                // one after the other ("3 days 4 hrs 5 minutes").
+                opt.MapFrom(src => (DateTimeOffset.UtcNow - DateTimeOffset.FromUnixTimeSeconds(src.LastBootDate)).Days.ToString("N0", CultureInfo.CurrentCulture));
             })
             .ForMember(dest => dest.BootTimeHours, opt =>
             {
-                opt.MapFrom(src => (DateTimeOffset.UtcNow - DateTimeOffset.FromUnixTimeSeconds(src.LastBootDate)).TotalHours.ToString("N0", CultureInfo.CurrentCulture));
+                opt.MapFrom(src => (DateTimeOffset.UtcNow - DateTimeOffset.FromUnixTimeSeconds(src.LastBootDate)).Hours.ToString("N0", CultureInfo.CurrentCulture));
             })
             .ForMember(dest => dest.BootTimeMinutes, opt =>
             {
-                opt.MapFrom(src => (DateTimeOffset.UtcNow - DateTimeOffset.FromUnixTimeSeconds(src.LastBootDate)).TotalMinutes.ToString("N0", CultureInfo.CurrentCulture));
+                opt.MapFrom(src => (DateTimeOffset.UtcNow - DateTimeOffset.FromUnixTimeSeconds(src.LastBootDate)).Minutes.ToString("N0", CultureInfo.CurrentCulture));
             })
             .ForMember(dest => dest.Firmware, opt => opt.MapFrom(src => GetDeviceFirmware(src.Firmware)))
             .ForMember(dest => dest.Model, opt => opt.MapFrom(src => src.Model));

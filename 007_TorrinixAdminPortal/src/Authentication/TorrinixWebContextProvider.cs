@@ -38,9 +38,10 @@ public class TorrinixWebContextProvider
     }
 
     /// <summary>
-    /// When the access token in use expires (MinValue before the first connection).
+    /// When the access token in use expires (MaxValue before the first connection, so that the first
+    /// verification connects instead of reporting an expired token and reloading the page).
     /// </summary>
-    public DateTimeOffset Expiration => accessToken?.Expires ?? DateTimeOffset.MinValue;
+    public DateTimeOffset Expiration => accessToken?.Expires ?? DateTimeOffset.MaxValue;
 
     /// <summary>
     /// The user's application roles, from the server's Connected answer (empty before the first connection).

@@ -1,0 +1,50 @@
+using Torrinix.Actors.Devices.Selmelix;
+using Torrinix.Actors.Devices.Selmelix.Protocol.OCPP.Requests;
+using Torrinix.Actors.Devices.Selmelix.Requests;
+using Torrinix.Common.Simulator;
+using Xunit;
+
+namespace Torrinix.Service.Tests;
+
+/// <summary>
+/// The device reads of the portal's device page (A8, A12) through the request builders of the signed-in
+/// administrator, and the station's telemetry (C3) through its own device client.
+/// </summary>
+[Collection(ServiceTestCollection.Name)]
+public sealed class DeviceReadTests(ServiceHarness harness)
+{
+    private SelmelixDeviceController.RequestBuilder.SelmelixDeviceRequest<SelmelixDevice> Device()
+    {
+        harness.ResetStation();
+        return harness.Admin.Devices.Selmelix[harness.StationId].Request();
+    }
+
+    [Fact]
+    public async Task ControlsAndCompositeSchedule_AreReadFromTheStation()
+    {
+        var device = Device();
+        var start = DateTimeOffset.UtcNow;
+
+        var controls = await device.GetControlsAsync();
+        harness.LastStationRequest<GetControlsRequestMessage>();
+        var schedule = await device.GetCompositeScheduleAsync(start, start.AddDays(1));
+        harness.LastStationRequest<SelmelixCompositeScheduleRequestMessage>();
+
+        Assert.Empty(controls);
+        Assert.Empty(schedule);
+    }
+
+    [Fact]
+    public async Task Telemetry_OfTheStationIsStoredAndShownInItsView()
+    {
+        var telemetry = SimulatorHelperTelemetry.CreateSelmelixTelemetry(harness.StationId,
+            photoVoltaic: SimulatorHelperTelemetry.CreateTelemetrySolarPanel(),
+            essTelemetry: SimulatorHelperTelemetry.CreateTelemetryEnergyStorageSystem());
+
+        var saved = await harness.Station.Devices[harness.StationId].Request().PostTelemetryAsync([telemetry]);
+        var view = await Device().GetDeviceTelemetryViewAsync();
+
+        Assert.Equal(1, saved);
+        Assert.NotNull(view);
+    }
+}
