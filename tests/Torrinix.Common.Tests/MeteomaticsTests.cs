@@ -22,14 +22,18 @@ public sealed class MeteomaticsTests : IDisposable
         .AddSingleton<IMeteomaticsWeatherProvider, MeteomaticsWeatherProvider>()
         .BuildServiceProvider().GetRequiredService<IMeteomaticsWeatherProvider>();
 
+    /// <summary>The coordinates of the request are written the same on a comma-decimal culture.</summary>
     [Fact]
     public async Task NearestStations_AreFoundAroundAPointAndInABox()
     {
         var weather = Weather();
         var start = new DateTimeOffset(2026, 6, 1, 0, 0, 0, TimeSpan.Zero);
 
+        var culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("fr-FR");
         var nearPoint = await weather.GetNearestStationsByLocationAsync(new Point(45.5, -73.6, 50), [WeatherParameter.TemperatureMean2Meter1HourC], start, start.AddDays(1));
         var inBox = await weather.GetNearestStationsByLocationAsync(new Point(46, -73), new Point(45, -74), [WeatherParameter.TemperatureMean2Meter1HourC], start, start.AddDays(1));
+        CultureInfo.CurrentCulture = culture;
 
         Assert.Equal(6, nearPoint.Count);
         Assert.Equal(("wmo_071560", "Montreal Trudeau", "45.4706,-73.7408"), (nearPoint[0].StationId, nearPoint[0].Name, nearPoint[0].LocationLatLon));

@@ -193,12 +193,13 @@ public class MeteomaticsWeatherProvider : IMeteomaticsWeatherProvider, IDisposab
 		try
 		{
 			// Compute Point
+			// Numbers are written with the invariant culture, so a decimal comma never splits them.
 			string location = secondPoint != null
-				? $"location={firstPoint.Latitude()},{secondPoint.Longitude()}_{secondPoint.Latitude()},{firstPoint.Longitude()}"
-				: $"location={firstPoint.Latitude()},{firstPoint.Longitude()}";
+				? FormattableString.Invariant($"location={firstPoint.Latitude()},{secondPoint.Longitude()}_{secondPoint.Latitude()},{firstPoint.Longitude()}")
+				: FormattableString.Invariant($"location={firstPoint.Latitude()},{firstPoint.Longitude()}");
 
 			// Elevation
-			string elevation = firstPoint.Altitude() != null ? $"&elevation={firstPoint.Altitude()}" : string.Empty;
+			string elevation = firstPoint.Altitude() != null ? FormattableString.Invariant($"&elevation={firstPoint.Altitude()}") : string.Empty;
 			// The parameters argument is added only when at least one is given; a null or empty
 			// list omits it from the query.
 			string parametersQuery = parameters is { Count: > 0 } ? "&parameters=" + MeteomaticsHelper.BuildParametersQuery(parameters) : string.Empty;
