@@ -9,12 +9,14 @@ public sealed class Verifier
 {
     public T IsNotNull<T>([NotNull] T? value, string? paramName = null, string? message = null)
     {
-        return value ?? throw (message == null ? new ArgumentNullException(paramName) : new ArgumentNullException(paramName, message));
+        Guard.Throw.ArgumentNullException(value is null, paramName, message);
+        return value;
     }
 
     public T IsNotNull<T>([NotNull] T? value, string? paramName = null, string? message = null) where T : struct
     {
-        return value ?? throw (message == null ? new ArgumentNullException(paramName) : new ArgumentNullException(paramName, message));
+        Guard.Throw.ArgumentNullException(value is null, paramName, message);
+        return value.Value;
     }
 
     public string IsNotEmptyOrNull([NotNull] string? value, string? paramName = null, string? message = null)
