@@ -25,6 +25,7 @@ public static class ServiceHost
         builder.Services.AddSingleton<DocumentStore>();
         builder.Services.AddSingleton<Gateway>();
         builder.Services.AddTorrinixProviders(builder.Configuration);
+        builder.Services.AddSingleton<SelmelixStorage>();
 
         var app = builder.Build();
         app.Services.GetRequiredService<TelemetryProvider>();

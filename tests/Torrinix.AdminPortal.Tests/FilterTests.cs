@@ -52,9 +52,9 @@ public class FilterTests
     {
         var devices = new[]
         {
-            new Device { SerialNumber = "S2", Location = "A street" },
-            new Device { SerialNumber = "S1", Location = "C street" },
-            new Device { SerialNumber = "S3", Location = "B street" },
+            new Models.Device { SerialNumber = "S2", Location = "A street" },
+            new Models.Device { SerialNumber = "S1", Location = "C street" },
+            new Models.Device { SerialNumber = "S3", Location = "B street" },
         };
 
         Assert.Equal(new[] { "S1", "S2", "S3" }, new DevicesTableFilter { IsSerialNumberAsc = true, IsAddressAsc = false }.Filter(devices).Select(d => d.SerialNumber));

@@ -43,8 +43,8 @@ public class MappingTests
             deviceStatus: new SelmelixDeviceStatus(DeviceStatus.InUse, lastUpdateDate: 1_700_000_000));
         var bare = new SelmelixDevice(Guid.NewGuid(), new Point(0, 0), 0, "b", Guid.NewGuid(), null!, 60);
 
-        var row = Mapper.Map<Device>(configured);
-        var bareRow = Mapper.Map<Device>(bare);
+        var row = Mapper.Map<Models.Device>(configured);
+        var bareRow = Mapper.Map<Models.Device>(bare);
 
         Assert.Equal("America/Vancouver", row.TimeZone);
         Assert.Equal(45.5, row.GeoPosition.Latitude);

@@ -101,6 +101,20 @@ public class DeviceDataTests
     }
 
     [Fact]
+    public async Task ActivityLog_FilteredByCreatedOn_FindsTheRowStoredUnderItsReversedKey()
+    {
+        var sas = Storage.TableSas(Storage.Unique("activitylog"));
+        var log = Get<ISelmelixActivityLogProvider>();
+        var (first, second) = (Now.AddMinutes(-5).ToUnixTimeSeconds().ToString(), Now.AddMinutes(-3).ToUnixTimeSeconds().ToString());
+        Assert.True(await log.AddActivityAsync(sas, new SelmelixActivityLogData("user-1", first, SelmelixActivityLogCategory.Note, "d", "First", null, "Ann")));
+        Assert.True(await log.AddActivityAsync(sas, new SelmelixActivityLogData("user-1", second, SelmelixActivityLogCategory.Note, "d", "Second", null, "Ann")));
+
+        var found = await log.GetActivitiesAsync(sas, new SelmelixActivityLogFilter(createdOn: second));
+
+        Assert.Equal("Second", Assert.Single(found.Results).Title);
+    }
+
+    [Fact]
     public async Task Analytics_ReadDailyRowsAndGroupThemByWeekAndNetZero()
     {
         var sas = Storage.TableSas(Storage.Unique("bi"));
@@ -201,9 +215,10 @@ public class DeviceDataTests
         Assert.Equal((day.AddMinutes(15).ToUnixTimeSeconds(), 3.25), (point.TimeStamp, point.PvPower));
     }
 
-    /// <summary>Mocked power points (a device with UseMockData): a charging state of charge is capped at 100, never reset to 0.</summary>
+    /// <summary>Mocked power points (a device with UseMockData): the state of charge stays within 0..100 on every branch; a
+    /// charging one is capped at 100, never reset to 0.</summary>
     [Fact]
-    public async Task MockForecast_CapsAChargingStateOfChargeAt100()
+    public async Task MockForecast_KeepsTheStateOfChargeWithin0To100()
     {
         var from = new DateTimeOffset(2026, 3, 1, 0, 0, 0, TimeSpan.Zero);
 
@@ -211,6 +226,8 @@ public class DeviceDataTests
 
         var points = forecast.Forecast.ToList();
         Assert.True(points.Count > 10_000);
+        Assert.All(points, p => Assert.InRange(p.EssSoc!.Value, 0, 100));
+        Assert.All(points, p => Assert.InRange(p.EvDcSoc!.Value, 0, 100));
         for (var i = 1; i < points.Count; i++)
         {
             if (points[i].EssChargingState == ChargingState.Charging)

@@ -91,6 +91,7 @@ public sealed class ServiceHarness : IAsyncLifetime
         services = new Microsoft.Extensions.DependencyInjection.ServiceCollection()
             .AddLogging(logging => logging.AddSimpleConsole().SetMinimumLevel(LogLevel.Warning))
             .AddCosmosRestHttpClient()
+            .AddTorrinixProviders(Service.Configuration)
             .BuildServiceProvider();
 
         AdminContext = await SignInAsync(AdminUserName, AdminPassword);

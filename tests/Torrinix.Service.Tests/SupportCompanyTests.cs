@@ -124,14 +124,18 @@ public class SupportCompanyTests(ServiceHarness harness) : IAsyncLifetime
         Assert.NotNull(await Client.SupportCompanies[first.Id].Request().GetAsync());
     }
 
-    // RemoveAsync hands RemoveSupportCompany to the next handler (the actor service's grain), which the service stand-in
-    // does not have: its server context forwards the request to a device of that id, and none is connected.
-    [Fact(Skip = "The service stand-in has no handler behind RemoveSupportCompany (IRequestForwarder.NextAsync on the server side).")]
+    // RemoveAsync hands RemoveSupportCompany to the next handler, the actor service's grain (stubs/GraphService ActorGrains).
+    [Fact]
     public async Task Deleting_a_support_company_removes_it()
     {
         var company = await AddCompanyAsync();
+        Assert.True(await Client.SupportCompanies[company.Id].Principals.Request().AddUserToRoleAsync(RoleQualifier.Administrator, Me));
+        Assert.True(await Client.SupportCompanies[company.Id].Devices.Request().AddAsync(harness.StationId));
 
         Assert.True(await Client.SupportCompanies[company.Id].Request().RemoveAsync());
         Assert.Null(await Client.SupportCompanies[company.Id].Request().GetAsync());
+        var defaultCompany = await Client.SupportCompanies.Request().GetDefaultSupportCompanyAsync();
+        Assert.Equal([defaultCompany.Id], (await Client.Devices[harness.StationId].SupportCompany.Request().GetAsync()).Select(c => c.Id));
+        Assert.DoesNotContain(await Client.Principals.Users.Me.Actors.Request().OfType<SupportCompany>().GetAsync(), c => c.Id == company.Id);
     }
 }

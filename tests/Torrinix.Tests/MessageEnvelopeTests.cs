@@ -1,9 +1,12 @@
 using System.Text.Json;
+using System.Xml.Serialization;
 using Torrinix.Actors.Authorization;
 using Torrinix.Actors.Devices.Selmelix;
 using Torrinix.Actors.Devices.Selmelix.Protocol.Requests;
+using Torrinix.Actors.Sites;
 using Torrinix.Graph.Responses;
 using Torrinix.Graph;
+using Torrinix.Graph.Vertices;
 using Torrinix.Messaging;
 using Torrinix.Text.Json;
 using Xunit;
@@ -52,6 +55,30 @@ public class MessageEnvelopeTests
         Assert.Equal(User, back.UserId);
         Assert.Equal(request.Id, back.Id);
         Assert.Equal(ResetSubsystemType.AutomaticTransferSwitch, back.Request.Target);
+    }
+
+    [Fact]
+    public async Task Device_request_round_trips_through_xml()
+    {
+        var device = Guid.NewGuid();
+        var request = new SelmelixResetRequestMessage(Connected(), device, new SelmelixResetRequest(ResetSubsystemType.AutomaticTransferSwitch));
+
+        await using var stream = await new XmlSerializeExtensions.XmlStream().WriteAsync(request);
+        var document = await ((Stream)stream).ToXmlDocumentAsync();
+        var back = Assert.IsType<SelmelixResetRequestMessage>(document.DocumentElement!.GetMessageFromElement());
+
+        Assert.Equal(device, back.ActorId);
+        Assert.Equal(Session, back.CorrelationId);
+        Assert.Equal(request.Id, back.Id);
+        Assert.Equal(ResetSubsystemType.AutomaticTransferSwitch, back.Request.Target);
+    }
+
+    [Fact]
+    public void Site_requests_the_site_controller_handles_are_in_its_scopes()
+    {
+        var scopes = VertexTypeResolver.GetRoleScopes<SiteController>();
+
+        Assert.Contains("Actors/Sites/Requests/AddTransformer", scopes.Administrator);
     }
 
     [Fact]

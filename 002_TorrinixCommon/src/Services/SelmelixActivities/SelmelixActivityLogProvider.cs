@@ -148,7 +148,8 @@ namespace Torrinix.Common.Services.SelmelixActivities
 
             if (activityLogFilter.PartitionKey != null)
             {
-                filter.Append($"{nameof(SelmelixActivityLogTableEntity.PartitionKey)} eq '{AzureTableEntityHelper.EscapeFilter(activityLogFilter.PartitionKey)}'");
+                // The filter carries the creation time; rows are stored under its reversed form.
+                filter.Append($"{nameof(SelmelixActivityLogTableEntity.PartitionKey)} eq '{SelmelixActivityHelper.ReverseUnixTime(activityLogFilter.PartitionKey)}'");
             }
 
             if (activityLogFilter.RowKey != null)

@@ -12,6 +12,7 @@ namespace Torrinix.Actors.Requests;
 /// Marker interface that lets GetScopesNotificationMessage accept only a scopes request as its
 /// request.
 /// </summary>
+[AddTypeDiscriminator]
 public interface IGetScopesRequestMessage : IRequestMessage;
 
 /// <summary>

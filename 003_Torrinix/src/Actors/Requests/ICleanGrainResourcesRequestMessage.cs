@@ -1,5 +1,6 @@
 namespace Torrinix.Actors.Requests;
 
+[AddTypeDiscriminator]
 public interface ICleanGrainResourcesRequestMessage : IGrainRequestMessage
 {
 }

@@ -148,19 +148,28 @@ public static class XmlElementExtensions
     public static long GetInt64FromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
         => GetIntrisicFromElement(xmlElement, propertyName, defaultPrefix, nsmgr, long.Parse);
 
+    /// <summary>
+    /// An empty or null prefix stands for the default namespace in scope, as an unprefixed child
+    /// name does in the written XML. XPath has no default namespace, so the prefix nsmgr binds to
+    /// that namespace is used; with none bound the name stays unqualified (no namespace).
+    /// </summary>
+    private static string ChildPrefix(XmlElement xmlElement, string? defaultPrefix, XmlNamespaceManager nsmgr)
+    {
+        if (string.IsNullOrEmpty(defaultPrefix))
+            defaultPrefix = nsmgr?.LookupPrefix(xmlElement.GetNamespaceOfPrefix(string.Empty));
+        return string.IsNullOrEmpty(defaultPrefix) ? string.Empty : defaultPrefix + ":";
+    }
+
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static T GetIntrisicArray<T>(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr, Func<string, T> allocator) =>
          (
-            xmlElement.SelectSingleNode($"./{defaultPrefix}:{propertyName}", nsmgr) is XmlElement property ? allocator(property.InnerText) : throw new NullReferenceException("property")
+            xmlElement.SelectSingleNode($"./{ChildPrefix(xmlElement, defaultPrefix, nsmgr)}{propertyName}", nsmgr) is XmlElement property ? allocator(property.InnerText) : throw new NullReferenceException("property")
         );
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static T GetIntrisicFromElement<T>(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr, Func<string, T> allocator)
     {
-        // An empty or null prefix yields an unqualified name. In XPath an unqualified name matches
-        // only child elements in no namespace, so a default-namespace child still needs a prefix
-        // mapped in nsmgr.
-        string prefix = string.IsNullOrEmpty(defaultPrefix) ? string.Empty : defaultPrefix + ":";
+        string prefix = ChildPrefix(xmlElement, defaultPrefix, nsmgr);
         // SelectSingleNode returns the first matching child in document order, so any later
         // duplicates are ignored. A missing child throws NullReferenceException rather than
         // returning a default value, so callers can tell an absent value from zero or false.
@@ -180,7 +189,7 @@ public static class XmlElementExtensions
         // The using block disposes the node list only when enumeration finishes or the enumerator
         // is disposed. Abandoning a partial enumeration without disposing it leaves the list
         // undisposed.
-        using (XmlNodeList? nodes = xmlElement.SelectNodes($"./{defaultPrefix}:{propertyName}", nsmgr))
+        using (XmlNodeList? nodes = xmlElement.SelectNodes($"./{ChildPrefix(xmlElement, defaultPrefix, nsmgr)}{propertyName}", nsmgr))
         {
             foreach (var element in Guard.Verify.IsNotNull(nodes, nameof(xmlElement)))
             {
@@ -198,7 +207,7 @@ public static class XmlElementExtensions
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IEnumerable<XmlElement> GetProperty(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
     {
-        string prefix = string.IsNullOrEmpty(defaultPrefix) ? string.Empty : defaultPrefix + ":";
+        string prefix = ChildPrefix(xmlElement, defaultPrefix, nsmgr);
         using (XmlNodeList? nodes = xmlElement.SelectNodes($"./{prefix}{propertyName}", nsmgr))
         {
             foreach (var element in Guard.Verify.IsNotNull(nodes, nameof(xmlElement)))
@@ -221,7 +230,7 @@ public static class XmlElementExtensions
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IEnumerable<T> GetComplexElements<T>(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr, Allocator<T> allocator)
     {
-        string prefix = string.IsNullOrEmpty(defaultPrefix) ? string.Empty : defaultPrefix + ":";
+        string prefix = ChildPrefix(xmlElement, defaultPrefix, nsmgr);
         using (XmlNodeList? nodes = xmlElement.SelectNodes($"./{prefix}{propertyName}", nsmgr))
         {
             foreach (var element in Guard.Verify.IsNotNull(nodes, nameof(xmlElement)))
@@ -238,7 +247,7 @@ public static class XmlElementExtensions
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static T GetObjectFromElement<T>(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr, Allocator<T> allocator)
     {
-        string prefix = string.IsNullOrEmpty(defaultPrefix) ? string.Empty : defaultPrefix + ":";
+        string prefix = ChildPrefix(xmlElement, defaultPrefix, nsmgr);
         return (
             xmlElement.SelectSingleNode($"./{prefix}{propertyName}", nsmgr) is XmlElement property ? allocator(property, defaultPrefix, nsmgr) : throw new NullReferenceException("property")
             );
@@ -375,7 +384,7 @@ public static class XmlElementExtensions
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IEnumerable<T>? TryGetComplexElements<T>(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr, Allocator<T> allocator)
     {
-        string prefix = string.IsNullOrEmpty(defaultPrefix) ? string.Empty : defaultPrefix + ":";
+        string prefix = ChildPrefix(xmlElement, defaultPrefix, nsmgr);
 
         var things = xmlElement.SelectNodes($"./{prefix}{propertyName}", nsmgr);
 
@@ -561,7 +570,7 @@ public static class XmlElementExtensions
     public static T? TryGetIntrisicFromElement<T>(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr, Func<string, T> allocator)
         where T : struct
     {
-        string prefix = string.IsNullOrEmpty(defaultPrefix) ? string.Empty : defaultPrefix + ":";
+        string prefix = ChildPrefix(xmlElement, defaultPrefix, nsmgr);
         return
             xmlElement.SelectSingleNode($"./{prefix}{propertyName}", nsmgr) is XmlElement property
             ?
@@ -578,7 +587,7 @@ public static class XmlElementExtensions
     public static T? TryGetIntrisicClassFromElement<T>(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr, Func<string, T> allocator)
         where T : class
     {
-        string prefix = string.IsNullOrEmpty(defaultPrefix) ? string.Empty : defaultPrefix + ":";
+        string prefix = ChildPrefix(xmlElement, defaultPrefix, nsmgr);
         return
             xmlElement.SelectSingleNode($"./{prefix}{propertyName}", nsmgr) is XmlElement property
             ?
@@ -594,7 +603,7 @@ public static class XmlElementExtensions
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IEnumerable<T>? TryGetIntrisicsFromElement<T>(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr, Func<string, T> allocator)
     {
-        var things = xmlElement.SelectNodes($"./{defaultPrefix}:{propertyName}", nsmgr);
+        var things = xmlElement.SelectNodes($"./{ChildPrefix(xmlElement, defaultPrefix, nsmgr)}{propertyName}", nsmgr);
 
         return
             things is null || things.Count == 0
@@ -630,7 +639,7 @@ public static class XmlElementExtensions
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static T? TryGetObjectFromElement<T>(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr, Allocator<T> allocator)
     {
-        string prefix = string.IsNullOrEmpty(defaultPrefix) ? string.Empty : defaultPrefix + ":";
+        string prefix = ChildPrefix(xmlElement, defaultPrefix, nsmgr);
         return
             xmlElement.SelectSingleNode($"./{prefix}{propertyName}", nsmgr) is XmlElement propertyXml
             ?

@@ -153,7 +153,7 @@ public sealed record SelmelixDeviceIntervalTelemetry : DeviceTelemetry, ISelmeli
     }
     public bool Equals(SelmelixDeviceIntervalTelemetry? other)
     {
-    	return (this == other) || (base.Equals(other) &&
+    	return ReferenceEquals(this, other) || (base.Equals(other) &&
     			EqualityComparer<IMetersInInterval>.Default.Equals(_MeterReadings, other._MeterReadings) &&
     			EqualityComparer<DateTimeOffset>.Default.Equals(_LocalTime, other._LocalTime));
     }

@@ -3,6 +3,7 @@ using Torrinix.Actors.Devices.Home;
 
 namespace Torrinix.Actors.Sites.Requests;
 
+[AddTypeDiscriminator]
 [JsonImplementationTypeOverride(Type = "Actors/Sites/Requests/AddHome")]
 public interface IAddHomeRequestMessage : IRequestMessage<IHomeDefinition>
 {

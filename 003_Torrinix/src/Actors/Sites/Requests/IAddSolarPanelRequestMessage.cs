@@ -3,6 +3,7 @@ using Torrinix.Actors.Devices.SolarPanels;
 
 namespace Torrinix.Actors.Sites.Requests;
 
+[AddTypeDiscriminator]
 [JsonImplementationTypeOverride(Type = "Actors/Sites/Requests/AddSolarPanel")]
 public interface IAddSolarPanelRequestMessage : IRequestMessage<ISolarPanelDefinition>
 {

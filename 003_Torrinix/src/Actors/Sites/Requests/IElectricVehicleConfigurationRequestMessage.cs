@@ -3,6 +3,7 @@ using Torrinix.Actors.Devices.ElectricVehicles;
 
 namespace Torrinix.Actors.Sites.Requests;
 
+[AddTypeDiscriminator]
 [JsonImplementationTypeOverride(Type = "Actors/Sites/Requests/ElectricVehicleConfiguration")]
 public interface IElectricVehicleConfigurationRequestMessage : IRequestMessage<IElectricVehicleDefinition>
 {

@@ -10,6 +10,7 @@ using Torrinix.Messaging;
 
 namespace Torrinix.Actors.Tariffs.Requests;
 
+[AddTypeDiscriminator]
 [JsonImplementationTypeOverride(Type = "Actors/Tariffs/Requests/RemoveTariffManagement")]
 public interface IRemoveTariffManagementRequestMessage : IRequestMessage<IRemoveTariffManagementRequest>
 {

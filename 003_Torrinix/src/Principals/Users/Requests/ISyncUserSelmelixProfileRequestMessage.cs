@@ -2,4 +2,5 @@ using Torrinix.Actors.Requests;
 
 namespace Torrinix.Principals.Users.Requests;
 
+[AddTypeDiscriminator]
 public interface ISyncUserSelmelixProfileRequestMessage : IGrainRequestMessage;

@@ -12,6 +12,7 @@ public class MyColumn<T> : ComponentBase, IDisposable
 {
     private bool? hidden;
     private string? title;
+    private bool drawn;
 
     [CascadingParameter] public MyDataGrid<T>? DataGrid { get; set; }
 
@@ -68,13 +69,14 @@ public class MyColumn<T> : ComponentBase, IDisposable
     protected override void OnParametersSet()
     {
         // The grid draws the columns, so it redraws when what it shows of them changes.
-        if ((hidden is not null && hidden != Hidden) || (title is not null && title != Title))
+        if (drawn && (hidden != Hidden || title != Title))
         {
             DataGrid?.Refresh();
         }
 
+        drawn = true;
         hidden = Hidden;
-        title = Title ?? string.Empty;
+        title = Title;
     }
 
     public void Dispose()

@@ -148,7 +148,7 @@ namespace Torrinix.Actors.Devices.Selmelix.Requests
         {
             // Reference check first; the base decides value equality since this record declares no
             // extra members.
-            return (this == other || base.Equals(other));
+            return (ReferenceEquals(this, other) || base.Equals(other));
         }
 
 

@@ -169,7 +169,7 @@ namespace Torrinix.Actors.Devices.Selmelix.Requests
         {
             // Reference equality short-circuits; otherwise equality is decided entirely by the
             // base, since this record adds no fields.
-            return (this == other || base.Equals(other));
+            return (ReferenceEquals(this, other) || base.Equals(other));
         }
 
 

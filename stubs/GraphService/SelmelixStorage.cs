@@ -1,0 +1,80 @@
+// Part of the stand-in for the Torrinix service: the cloud's hand-out of a device's data locations (the answer to
+// SelmelixDataUriRequest, which the project's controller passes on to the service's next handler). It names the
+// table, or blob container for diagnostic logs and forecast data (as 002's readers take them), with 002's
+// AzureTableEntityHelper.GetStorageNameByDataType, creates it if missing in the storage of the "Storage:SelmelixData"
+// section (Azurite on 127.0.0.1), and returns a SAS URI granting the asked permissions, which the caller's 002
+// providers then read and write.
+using System.Buffers;
+using System.Text.Json;
+using Azure.Data.Tables;
+using Azure.Data.Tables.Sas;
+using Azure.Storage.Blobs;
+using Azure.Storage.Sas;
+using Microsoft.Extensions.Options;
+using Torrinix.Actors.Devices.Selmelix;
+using Torrinix.Actors.Devices.Selmelix.Requests;
+using Torrinix.Actors.Devices.Selmelix.Responses;
+using Torrinix.Common.Azure.Storage;
+using Torrinix.Common.Configuration;
+using Torrinix.Graph;
+using Torrinix.Text.Json;
+
+namespace Torrinix.GraphService;
+
+public sealed class SelmelixStorage(IOptions<SelmelixDataStorageOptions> options)
+{
+    private static readonly TimeSpan Lifetime = TimeSpan.FromHours(1);
+
+    private string ConnectionString => options.Value.ConnectionStrings.First();
+
+    public async Task<SelmelixDataUriResponseMessage> LocateAsync(SelmelixDataUriRequestMessage message, CancellationToken cancellationToken)
+    {
+        var request = message.Request;
+        var name = AzureTableEntityHelper.GetStorageNameByDataType(request.DataType, message.ActorId);
+        var all = request.Permissions == SelmelixStoragePermissions.All;
+        Uri location;
+        if (request.DataType is SelmelixDataType.DiagnosticLog or SelmelixDataType.SubSystemForecastData)
+        {
+            var container = new BlobServiceClient(ConnectionString).GetBlobContainerClient(name);
+            await container.CreateIfNotExistsAsync(cancellationToken: cancellationToken);
+            var permissions = (BlobContainerSasPermissions)0;
+            if (all || request.Permissions.HasFlag(SelmelixStoragePermissions.Read)) permissions |= BlobContainerSasPermissions.Read | BlobContainerSasPermissions.List;
+            if (all || request.Permissions.HasFlag(SelmelixStoragePermissions.Add)) permissions |= BlobContainerSasPermissions.Add | BlobContainerSasPermissions.Create;
+            if (all || request.Permissions.HasFlag(SelmelixStoragePermissions.Update)) permissions |= BlobContainerSasPermissions.Write;
+            if (all || request.Permissions.HasFlag(SelmelixStoragePermissions.Delete)) permissions |= BlobContainerSasPermissions.Delete;
+            location = container.GenerateSasUri(permissions, DateTimeOffset.UtcNow.Add(Lifetime));
+        }
+        else
+        {
+            var table = new TableServiceClient(ConnectionString).GetTableClient(name);
+            await table.CreateIfNotExistsAsync(cancellationToken);
+            var permissions = (TableSasPermissions)0;
+            if (all || request.Permissions.HasFlag(SelmelixStoragePermissions.Read)) permissions |= TableSasPermissions.Read;
+            if (all || request.Permissions.HasFlag(SelmelixStoragePermissions.Add)) permissions |= TableSasPermissions.Add;
+            if (all || request.Permissions.HasFlag(SelmelixStoragePermissions.Update)) permissions |= TableSasPermissions.Update;
+            if (all || request.Permissions.HasFlag(SelmelixStoragePermissions.Delete)) permissions |= TableSasPermissions.Delete;
+            location = table.GenerateSasUri(permissions, DateTimeOffset.UtcNow.Add(Lifetime));
+        }
+        return Reply(message, new SelmelixDataUriResponse(location));
+    }
+
+    /// <summary>The answer as the service sends it (`_cid` = the request's id, `result`), read back as the project's type.</summary>
+    private static SelmelixDataUriResponseMessage Reply(SelmelixDataUriRequestMessage request, SelmelixDataUriResponse result)
+    {
+        var buffer = new ArrayBufferWriter<byte>();
+        using (var writer = new Utf8JsonWriter(buffer))
+        {
+            writer.WriteStartObject();
+            writer.WriteString("_aid", request.ActorId);
+            writer.WriteString("_cid", request.Id);
+            writer.WriteNumber("_p", DateTimeOffset.UtcNow.ToUnixTimeMilliseconds());
+            writer.WriteString("_t", GraphTypeExtensions.DiscriminatorForType<SelmelixDataUriResponseMessage>());
+            writer.WriteString("_uid", request.UserId);
+            writer.WriteString("id", Guid.NewGuid());
+            writer.WriteObject("result", result);
+            writer.WriteEndObject();
+        }
+        using var document = JsonDocument.Parse(buffer.WrittenMemory);
+        return document.RootElement.GetSelmelixDataUriResponseMessage();
+    }
+}
