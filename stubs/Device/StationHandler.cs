@@ -7,6 +7,7 @@ using Microsoft.Extensions.Logging;
 using Torrinix.Actors.Configuration;
 using Torrinix.Actors.Devices.Requests;
 using Torrinix.Actors.Devices.Selmelix;
+using Torrinix.Actors.Devices.Selmelix.Controls;
 using Torrinix.Actors.Devices.Selmelix.Protocol.OCPP;
 using Torrinix.Actors.Devices.Selmelix.Protocol.OCPP.Requests;
 using Torrinix.Actors.Devices.Selmelix.Protocol.OCPP.Responses;
@@ -14,6 +15,9 @@ using Torrinix.Actors.Devices.Selmelix.Protocol.Requests;
 using Torrinix.Actors.Devices.Selmelix.Protocol.Responses;
 using Torrinix.Actors.Devices.Selmelix.Requests;
 using Torrinix.Actors.Devices.Selmelix.Responses;
+using Torrinix.Actors.HesApplications;
+using Torrinix.Actors.HesApplications.Requests;
+using Torrinix.Actors.HesApplications.Responses;
 using Torrinix.Actors.Responses;
 using Torrinix.Graph;
 using Torrinix.Messaging;
@@ -23,11 +27,13 @@ namespace Torrinix.Device;
 
 /// <summary>
 /// The station's side of the forwarded requests: reset, firmware update, start/stop phase, change availability,
-/// trigger message, digital twin, configuration, logs, controls and composite schedule (and the echo). It keeps the
-/// digital-twin state it was last given; anything else is refused with 501.
+/// trigger message, digital twin, configuration, logs, controls and composite schedule (and the echo), its details
+/// and owner info, and the controls of the apps installed on it. It keeps the digital-twin state
+/// it was last given; anything else is refused with 501.
 /// </summary>
 public sealed class StationHandler(ILogger logger)
 {
+    private readonly long bootDate = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
     private IDigitalTwinState twinState = new DigitalTwinState(isOffGrid: false);
 
     public ValueTask<ResponseMessage> HandleAsync(RequestMessage request)
@@ -51,6 +57,15 @@ public sealed class StationHandler(ILogger logger)
             // The station runs no scheduled controls of its own.
             GetControlsRequestMessage => Reply<GetControlsResponseMessage>(request, new GetControlsResponse([])),
             SelmelixCompositeScheduleRequestMessage => Reply<SelmelixCompositeScheduleResponseMessage>(request, new SelmelixCompositeScheduleResponse([])),
+            // What the station knows of itself: when it started, that it is up now (answering), its serial number and
+            // model as registered, and its time zone.
+            DeviceDetailsRequestMessage => Reply<DeviceDetailsResponseMessage>(request, new DeviceDetailsResponse(bootDate, DateTimeOffset.UtcNow.ToUnixTimeSeconds(),
+                StationRegistration.SerialNumber(request.ActorId), new SelmelixDeviceStatus(DeviceStatus.OnlineHealthy), model: DeviceModel.AraDigitalTwin, timeZone: TimeZoneInfo.Local.Id)),
+            // The owner's contact, address and product records are kept by services outside the station: it has none of them.
+            OwnerInfoRequestMessage => Reply<OwnerInfoResponseMessage>(request, new OwnerInfoResponse()),
+            // A control of an app installed on the station is taken (its event is received).
+            HesApplicationRequestMessage { Request: HesApplicationControlRequest control } => Reply<HesApplicationResponseMessage>(request, new HesApplicationControlResponse(control.InstallationId,
+                new ControlStatusResponse(DataTransferStatus.Accepted, new ControlStatus(DateTimeOffset.UtcNow.ToUnixTimeSeconds(), Guid.NewGuid().ToString(), ControlEventStatus.EventReceived, controlId: control.Control.Id)))),
             _ => throw RequestException.NotImplemented(request.Type)
         };
         return ValueTask.FromResult(response);

@@ -28,8 +28,11 @@ public static class StationRegistration
             written = true;
         }
         await client.VertexContainer.CreateIfNotExistsAsync(new SelmelixDevice(deviceId, new Point(48.745340, 17.530370), 0, name, ownerId,
-            deviceId.ToString("N")[..12].ToUpperInvariant(), 60,
+            SerialNumber(deviceId), 60,
             deviceStatus: new SelmelixDeviceStatus(DeviceStatus.Unknown), model: DeviceModel.AraDigitalTwin), cancellationToken);
         return written;
     }
+
+    /// <summary>The station's serial number: the first 12 hex digits of its id.</summary>
+    public static string SerialNumber(Guid deviceId) => deviceId.ToString("N")[..12].ToUpperInvariant();
 }

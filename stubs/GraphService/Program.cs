@@ -3,6 +3,7 @@
 // - the WebSocket gateway at /ws/selmelix (Gateway, GatewaySession) with the server context the project's controllers
 //   run in (ServerRunner, ServerContext, StoreGraph) and 002's providers (ProviderRegistration);
 // - the document store's token URIs at /store/... (DocumentStore, in front of `cosmosdb-server --no-ssl`);
+// - the portal's catalog routes at /devices/selmelix/catalog/... and /devices/selmelix/eventscatalog (CatalogRoutes);
 // - the portal's static files (setting Gateway:ServePortal).
 using Torrinix.GraphService;
 

@@ -1,9 +1,11 @@
 // Part of the stand-in for the Torrinix service: registers 002's providers, which the project's controllers take from
-// the server context (GetRequiredService), with their storage settings from the "Storage" section: Azurite on
-// 127.0.0.1 (`UseDevelopmentStorage=true`).
+// the server context (GetRequiredService) and the catalog routes answer from (CatalogRoutes), with their storage
+// settings from the "Storage" section: Azurite on 127.0.0.1 (`UseDevelopmentStorage=true`).
 using AutoMapper;
 using Torrinix.Common.Azure.Storage;
 using Torrinix.Common.Configuration;
+using Torrinix.Common.Services.Cache;
+using Torrinix.Common.Services.Catalog;
 using Torrinix.Common.Services.ForecastData;
 using Torrinix.Common.Services.HistoricalData;
 using Torrinix.Common.Services.HistoricalData.Mappings;
@@ -11,8 +13,10 @@ using Torrinix.Common.Services.SelmelixActivities;
 using Torrinix.Common.Services.SelmelixAnalysis;
 using Torrinix.Common.Services.SelmelixEvents;
 using Torrinix.Common.Services.SelmelixGetLog;
+using Torrinix.Common.Services.Tariff;
 using Torrinix.Common.Services.TransactionData;
 using Torrinix.Providers;
+using Torrinix.Providers.Cache;
 using Torrinix.Providers.ForecastData;
 using Torrinix.Providers.HistoricalData;
 
@@ -38,6 +42,14 @@ public static class ProviderRegistration
         services.AddSingleton<ITransactionDataHandler, TransactionDataHandler>();
         services.AddSingleton<ISelmelixForecastDataProvider, SelmelixForecastDataProvider>();
         services.AddSingleton<ISelmelixEventProvider, SelmelixEventProvider>();
+        services.AddSingleton<ICacheProvider, MemoryCacheProvider>();
+        services.AddSingleton<ITariffProvider, TariffProvider>();
+        services.AddSingleton<IBatteryProvider, BatteryProvider>();
+        services.AddSingleton<IElectricVehicleProvider, ElectricVehicleProvider>();
+        services.AddSingleton<ISolarPanelProvider, SolarPanelProvider>();
+        services.AddSingleton<ISolarPanelSurfaceTypeProvider, SolarPanelSurfaceTypeProvider>();
+        services.AddSingleton<IUninterruptedPowerSupplyProvider, UninterruptedPowerSupplyProvider>();
+        services.AddSingleton<IEventsCatalogProvider, EventsCatalogProvider>();
         return services;
     }
 }

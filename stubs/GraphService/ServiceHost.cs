@@ -39,6 +39,7 @@ public static class ServiceHost
         app.MapSignIn();
         app.Map("/ws/selmelix", (HttpContext context, Gateway gateway) => gateway.AcceptAsync(context));
         app.Map("/store/{**path}", (HttpContext context, string path, DocumentStore store) => store.ProxyAsync(context, path));
+        app.MapCatalogs();
         if (servePortal) app.MapFallbackToFile("index.html");
         return app;
     }

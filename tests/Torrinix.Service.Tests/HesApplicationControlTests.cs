@@ -1,10 +1,8 @@
 using Torrinix.Actors.Configuration;
 using Torrinix.Actors.Devices.Selmelix.Controls;
-using Torrinix.Actors.Devices.Selmelix.Protocol.OCPP;
 using Torrinix.Actors.HesApplications;
 using Torrinix.Actors.HesApplications.Configurations;
 using Torrinix.Actors.HesApplications.Requests;
-using Torrinix.Actors.HesApplications.Responses;
 using Torrinix.Graph;
 using Xunit;
 
@@ -12,7 +10,7 @@ namespace Torrinix.Service.Tests;
 
 /// <summary>
 /// The controller's grid constraint (job A13; 006 DeviceService.SendControlAsync): a control sent to an app installation
-/// goes on from the installation to the station it is installed on, and the station's control status comes back.
+/// goes on from the installation to the station it is installed on, which takes it, and the station's control status comes back.
 /// </summary>
 [Collection(ServiceTestCollection.Name)]
 public class HesApplicationControlTests(ServiceHarness harness) : IAsyncLifetime
@@ -37,10 +35,6 @@ public class HesApplicationControlTests(ServiceHarness harness) : IAsyncLifetime
             new SolarForecastAppConfigurationDefinition(null, DateTimeOffset.UtcNow.Date.AddDays(30), DateTimeOffset.UtcNow));
         var now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
         harness.ResetStation();
-        harness.StationAnswer = request => ValueTask.FromResult<Torrinix.Messaging.ResponseMessage>(request is HesApplicationRequestMessage { Request: HesApplicationControlRequest control }
-            ? new HesApplicationResponseMessage(request, new HesApplicationControlResponse(control.InstallationId,
-                new ControlStatusResponse(DataTransferStatus.Accepted, new ControlStatus(now, "status-1", ControlEventStatus.EventReceived, controlId: control.Control.Id))))
-            : throw new InvalidOperationException(request.Type));
 
         var status = await Client.HesApplicatiosInstallations[installation.Id].Request().SendControlAsync(
             new Control(now, "TorrinixCli", now.ToString(), 1, interval: new Interval(3600, now)));
