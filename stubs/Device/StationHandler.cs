@@ -1,8 +1,6 @@
 // Part of the Selmelix station stand-in (stubs/Device): answers the requests the service forwards to the station,
-// with the project's own response types. Every answer is built as the station would send it on the wire (the envelope
+// with the project's own response types. Every answer is built as the station would send it on the wire (WireReply: the envelope
 // with `_cid` = the request's id and a `result`) and read back through 003's MessageJsonSerializer.
-using System.Buffers;
-using System.Text.Json;
 using Microsoft.Extensions.Logging;
 using Torrinix.Actors.Configuration;
 using Torrinix.Actors.Devices.Requests;
@@ -74,21 +72,5 @@ public sealed class StationHandler(ILogger logger)
     /// <summary>The reply as the station sends it, read back as the project's response type.</summary>
     private static ResponseMessage Reply<TResponse>(RequestMessage request, IJsonSerialize result)
         where TResponse : ResponseMessage
-    {
-        var buffer = new ArrayBufferWriter<byte>();
-        using (var writer = new Utf8JsonWriter(buffer))
-        {
-            writer.WriteStartObject();
-            writer.WriteString("_aid", request.ActorId);
-            writer.WriteString("_cid", request.Id);
-            writer.WriteNumber("_p", DateTimeOffset.UtcNow.ToUnixTimeMilliseconds());
-            writer.WriteString("_t", GraphTypeExtensions.DiscriminatorForType<TResponse>());
-            writer.WriteString("_uid", request.UserId);
-            writer.WriteString("id", Guid.NewGuid());
-            writer.WriteObject("result", result);
-            writer.WriteEndObject();
-        }
-        using var document = JsonDocument.Parse(buffer.WrittenMemory);
-        return (TResponse)document.RootElement.GetMessage();
-    }
+        => WireReply.To<TResponse>(request, result);
 }

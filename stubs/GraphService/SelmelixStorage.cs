@@ -4,8 +4,6 @@
 // AzureTableEntityHelper.GetStorageNameByDataType, creates it if missing in the storage of the "Storage:SelmelixData"
 // section (Azurite on 127.0.0.1), and returns a SAS URI granting the asked permissions, which the caller's 002
 // providers then read and write.
-using System.Buffers;
-using System.Text.Json;
 using Azure.Data.Tables;
 using Azure.Data.Tables.Sas;
 using Azure.Storage.Blobs;
@@ -16,6 +14,7 @@ using Torrinix.Actors.Devices.Selmelix.Requests;
 using Torrinix.Actors.Devices.Selmelix.Responses;
 using Torrinix.Common.Azure.Storage;
 using Torrinix.Common.Configuration;
+using Torrinix.Device;
 using Torrinix.Graph;
 using Torrinix.Text.Json;
 
@@ -55,26 +54,6 @@ public sealed class SelmelixStorage(IOptions<SelmelixDataStorageOptions> options
             if (all || request.Permissions.HasFlag(SelmelixStoragePermissions.Delete)) permissions |= TableSasPermissions.Delete;
             location = table.GenerateSasUri(permissions, DateTimeOffset.UtcNow.Add(Lifetime));
         }
-        return Reply(message, new SelmelixDataUriResponse(location));
-    }
-
-    /// <summary>The answer as the service sends it (`_cid` = the request's id, `result`), read back as the project's type.</summary>
-    private static SelmelixDataUriResponseMessage Reply(SelmelixDataUriRequestMessage request, SelmelixDataUriResponse result)
-    {
-        var buffer = new ArrayBufferWriter<byte>();
-        using (var writer = new Utf8JsonWriter(buffer))
-        {
-            writer.WriteStartObject();
-            writer.WriteString("_aid", request.ActorId);
-            writer.WriteString("_cid", request.Id);
-            writer.WriteNumber("_p", DateTimeOffset.UtcNow.ToUnixTimeMilliseconds());
-            writer.WriteString("_t", GraphTypeExtensions.DiscriminatorForType<SelmelixDataUriResponseMessage>());
-            writer.WriteString("_uid", request.UserId);
-            writer.WriteString("id", Guid.NewGuid());
-            writer.WriteObject("result", result);
-            writer.WriteEndObject();
-        }
-        using var document = JsonDocument.Parse(buffer.WrittenMemory);
-        return document.RootElement.GetSelmelixDataUriResponseMessage();
+        return WireReply.To<SelmelixDataUriResponseMessage>(message, new SelmelixDataUriResponse(location));
     }
 }
