@@ -27,6 +27,16 @@ using MudBlazor;
 using MudBlazor.ThemeManager;
 using Microsoft.Extensions.Options;
 using Torrinix.Configuration;
+using Torrinix.Common.Azure.Storage;
+using Torrinix.Common.Services.ForecastData;
+using Torrinix.Common.Services.HistoricalData;
+using Torrinix.Common.Services.SelmelixActivities;
+using Torrinix.Common.Services.SelmelixAnalysis;
+using Torrinix.Common.Services.SelmelixEvents;
+using Torrinix.Common.Services.SelmelixGetLog;
+using Torrinix.Providers;
+using Torrinix.Providers.ForecastData;
+using Torrinix.Providers.HistoricalData;
 using Torrinix.Telemetry;
 
 namespace Torrinix.AdminPortal;
@@ -111,6 +121,19 @@ public class Program
         serviceCollection.AddTransient<ExcelSessionsService>();
 
         serviceCollection.AddAutoMapper(typeof(AutoMapperProfile));
+
+        // 002's providers behind the device-data calls (events, activity log, log files, energy
+        // production, forecast, power data): the SDK resolves them from this container, and they
+        // read the storage location (SAS URI) the service hands out.
+        serviceCollection.AddSingleton(typeof(IHttpAzureTableBroker<>), typeof(HttpAzureTableBroker<>));
+        serviceCollection.AddSingleton<ISelmelixEventProvider, SelmelixEventProvider>();
+        serviceCollection.AddSingleton<ISelmelixActivityLogProvider, SelmelixActivityLogProvider>();
+        serviceCollection.AddSingleton<ISelmelixGetLogProvider, SelmelixGetLogProvider>();
+        serviceCollection.AddSingleton<ISelmelixAnalysisDataProvider, SelmelixAnalysisDataProvider>();
+        serviceCollection.AddSingleton<IMockSelmelixAnalysisDataProvider, MockSelmelixAnalysisDataProvider>();
+        serviceCollection.AddSingleton<ISelmelixForecastDataProvider, SelmelixForecastDataProvider>();
+        serviceCollection.AddSingleton<ISelmelixHistoricalDataProvider, SelmelixHistoricalDataProviderClient>();
+
         serviceCollection.AddLocalization();
 
         // Torrinix:HostName, HttpsEndPoint (REST catalog and document store) and SocketEndPoint

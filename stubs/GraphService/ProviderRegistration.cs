@@ -50,6 +50,7 @@ public static class ProviderRegistration
         services.AddSingleton<ISolarPanelSurfaceTypeProvider, SolarPanelSurfaceTypeProvider>();
         services.AddSingleton<IUninterruptedPowerSupplyProvider, UninterruptedPowerSupplyProvider>();
         services.AddSingleton<IEventsCatalogProvider, EventsCatalogProvider>();
+        services.AddSingleton<IFirmwareHandler, FirmwareStore>();
         return services;
     }
 }

@@ -48,7 +48,7 @@ namespace Torrinix.AdminPortal.Services.Devices
 
             disposed = true;
 
-            await (((IAsyncDisposable)graphClient)?.DisposeAsync() ?? ValueTask.CompletedTask);
+            await ((graphClient as IAsyncDisposable)?.DisposeAsync() ?? ValueTask.CompletedTask);
 
             asyncLock.Dispose();
         }

@@ -1,0 +1,139 @@
+using System.IO.Compression;
+using Azure;
+using Azure.Data.Tables;
+using Azure.Storage.Blobs;
+using Bunit;
+using Microsoft.Extensions.DependencyInjection;
+using MudBlazor;
+using Torrinix.Actors.Devices.Selmelix;
+using Torrinix.AdminPortal.Models;
+using Torrinix.AdminPortal.Services.Store;
+using Torrinix.AdminPortal.Shared.Components;
+using Torrinix.AdminPortal.Shared.Components.DeviceActivities;
+using Torrinix.AdminPortal.Shared.Components.DeviceConfigurations;
+using Torrinix.Actors.Devices.Home;
+using Torrinix.Actors.Devices.Selmelix.Requests;
+using Torrinix.Common.Azure.Storage;
+using Torrinix.Common.Services.SelmelixEvents.Tables;
+using Torrinix.Service.Tests;
+
+namespace Torrinix.AdminPortal.Tests;
+
+/// <summary>
+/// The device's diagnostics tabs (jobs A20-A23) rendered with the portal's services against the service stand-in; the
+/// device data is read and written through 002's providers in the portal's container, in Azurite.
+/// </summary>
+[Collection(PortalPagesCollection.Name)]
+public class DeviceDiagnosticsPageTests(ServiceHarness harness)
+{
+    // Where the station's data lands in the cloud (written here as the cloud's own processing would write it).
+    private const string Storage = "UseDevelopmentStorage=true";
+
+    /// <summary>The signed-in user's role on the station, as the device details page stores it.</summary>
+    private async Task<PortalPages.Portal> PortalAsync()
+    {
+        await ActorSeed.EnsureAsync(harness);
+        var portal = await PortalPages.CreateAsync(harness);
+        portal.Services.GetRequiredService<IUserRoleStore>().UpdateDeviceUserRole(harness.StationId, UserRole.Administrator);
+        return portal;
+    }
+
+    [Fact]
+    public async Task The_events_tab_lists_the_stations_events_and_exports_them()
+    {
+        var table = new TableServiceClient(Storage).GetTableClient(AzureTableEntityHelper.GetStorageNameByDataType(SelmelixDataType.Events, harness.StationId));
+        await table.CreateIfNotExistsAsync();
+        var code = $"E{Random.Shared.Next(100000, 999999)}";
+        var at = DateTimeOffset.UtcNow.AddMinutes(-30);
+        await table.AddEntityAsync(new NotifyEventTableEntity(at.ToUnixTimeSeconds().ToString(), code, null, ETag.All, code, "Alarm", false, 1, null,
+            "Inverter", at, 7, code, null, "Temperature"));
+        await using var portal = await PortalAsync();
+
+        portal.RenderDialogHost();
+        var page = portal.Render<DeviceEvents>(p => p.Add(x => x.Id, harness.StationId.ToString()));
+        portal.WaitFor(page, () => Assert.Contains(code, page.Markup));
+        page.FindAll("button").Single(b => b.TextContent.Contains("export", StringComparison.OrdinalIgnoreCase)).Click();
+
+        portal.WaitFor(page, () => Assert.Contains(portal.JSInterop.Invocations, i => i.Identifier == "downloadFileFromStream"));
+    }
+
+    [Fact]
+    public async Task The_log_tab_downloads_the_logs_of_the_chosen_days_as_a_zip()
+    {
+        var container = new BlobServiceClient(Storage).GetBlobContainerClient(AzureBlobHelper.GetLogContainerName(harness.StationId));
+        await container.CreateIfNotExistsAsync();
+        var day = DateTime.UtcNow.Date;
+        await container.UploadBlobAsync($"{day:yyyy/MM/dd}/portal-{Guid.NewGuid():N}.log", BinaryData.FromString("portal log"));
+        await using var portal = await PortalAsync();
+
+        var page = portal.Render<LogTab>(p => p.Add(x => x.DeviceId, harness.StationId.ToString()));
+        var picker = page.FindComponent<MudDateRangePicker>();
+        await page.InvokeAsync(() => picker.Instance.DateRangeChanged.InvokeAsync(new DateRange(day.AddDays(-1), day)));
+        page.FindAll("button").Single(b => b.TextContent.Contains("export", StringComparison.OrdinalIgnoreCase)).Click();
+
+        await EventuallyAsync(portal, () => Assert.Contains(portal.JSInterop.Invocations, i => i.Identifier == "downloadFileFromStream"));
+        var zip = (byte[])portal.JSInterop.Invocations.Single(i => i.Identifier == "downloadFileFromStream").Arguments[1]!;
+        using var archive = new ZipArchive(new MemoryStream(zip));
+        Assert.Contains(archive.Entries, e => new StreamReader(e.Open()).ReadToEnd() == "portal log");
+    }
+
+    [Fact]
+    public async Task A_new_activity_written_in_the_dialog_is_listed_on_the_activity_tab()
+    {
+        var title = $"Fan {Random.Shared.Next(100000, 999999)}";
+        await using var portal = await PortalAsync();
+        var dialogs = portal.RenderDialogHost();
+
+        var page = portal.Render<DeviceActivityTab>(p => p.Add(x => x.DeviceId, harness.StationId.ToString()));
+        page.WaitForElement("button.create-button").Click();
+        dialogs.WaitForElement(".title-field input").Change(title);
+        dialogs.Find("textarea").Input("Replaced the inverter fan.");
+        dialogs.WaitForAssertion(() => Assert.False(dialogs.FindAll(".mud-dialog-actions button").Last().HasAttribute("disabled")));
+        dialogs.FindAll(".mud-dialog-actions button").Last().Click();
+
+        portal.WaitFor(page, () => Assert.Contains(title, page.Markup));
+    }
+
+    [Fact]
+    public async Task A_main_breaker_changed_on_the_configuration_tab_is_saved_to_the_station()
+    {
+        await using var portal = await PortalAsync();
+        harness.ResetStation();
+        portal.RenderDialogHost();
+        var amps = new uint[] { 100, 125, 150, 200, 225, 250, 300, 400 }[Random.Shared.Next(8)];
+
+        var page = portal.Render<DeviceConfiguration>(p => p.Add(x => x.DeviceGuid, harness.StationId.ToString()).Add(x => x.Status, "Available"));
+        portal.WaitFor(page, () => Assert.False(page.FindComponent<MudSelect<uint?>>().Instance.Disabled));
+        var breaker = page.FindComponent<MudSelect<uint?>>().Instance;
+        if (breaker.Value == amps)
+            amps = amps == 100 ? 125u : 100u;
+        await page.InvokeAsync(() => breaker.ValueChanged.InvokeAsync(amps));
+        var save = () => page.FindAll(".device-configuration .justify-end button").Last();
+        page.WaitForAssertion(() => Assert.False(save().HasAttribute("disabled")));
+        save().Click();
+
+        await EventuallyAsync(portal, () =>
+        {
+            var sent = harness.StationRequests.OfType<SetConfigurationGrainRequestMessage>().SelectMany(m => m.Request.Components).OfType<HomeConfiguration>();
+            Assert.Contains(sent, c => c.MainBreakerAmps == amps);
+        });
+    }
+
+    /// <summary>Waits for what the page does off the renderer (no render to wait for); the reported errors are the failure's message.</summary>
+    internal static async Task EventuallyAsync(PortalPages.Portal portal, Action assertion, int seconds = 20)
+    {
+        for (var until = DateTime.UtcNow.AddSeconds(seconds); ; await Task.Delay(100))
+        {
+            try
+            {
+                assertion();
+                return;
+            }
+            catch (Exception e) when (DateTime.UtcNow < until || portal.Errors.Count > 0)
+            {
+                if (DateTime.UtcNow >= until)
+                    throw new Xunit.Sdk.XunitException(string.Join(Environment.NewLine, portal.Errors) + Environment.NewLine + e.Message);
+            }
+        }
+    }
+}
