@@ -3,10 +3,12 @@
 // table, or blob container for diagnostic logs and forecast data (as 002's readers take them), with 002's
 // AzureTableEntityHelper.GetStorageNameByDataType, creates it if missing in the storage of the "Storage:SelmelixData"
 // section (Azurite on 127.0.0.1), and returns a SAS URI granting the asked permissions, which the caller's 002
-// providers then read and write.
+// providers then read and write (the portal's from the browser: the storage allows other origins).
 using Azure.Data.Tables;
+using Azure.Data.Tables.Models;
 using Azure.Data.Tables.Sas;
 using Azure.Storage.Blobs;
+using Azure.Storage.Blobs.Models;
 using Azure.Storage.Sas;
 using Microsoft.Extensions.Options;
 using Torrinix.Actors.Devices.Selmelix;
@@ -24,10 +26,13 @@ public sealed class SelmelixStorage(IOptions<SelmelixDataStorageOptions> options
 {
     private static readonly TimeSpan Lifetime = TimeSpan.FromHours(1);
 
+    private Task? browserAccess;
+
     private string ConnectionString => options.Value.ConnectionStrings.First();
 
     public async Task<SelmelixDataUriResponseMessage> LocateAsync(SelmelixDataUriRequestMessage message, CancellationToken cancellationToken)
     {
+        await (browserAccess ??= AllowBrowserAsync(cancellationToken));
         var request = message.Request;
         var name = AzureTableEntityHelper.GetStorageNameByDataType(request.DataType, message.ActorId);
         var all = request.Permissions == SelmelixStoragePermissions.All;
@@ -55,5 +60,20 @@ public sealed class SelmelixStorage(IOptions<SelmelixDataStorageOptions> options
             location = table.GenerateSasUri(permissions, DateTimeOffset.UtcNow.Add(Lifetime));
         }
         return WireReply.To<SelmelixDataUriResponseMessage>(message, new SelmelixDataUriResponse(location));
+    }
+
+    /// <summary>The portal uses the locations from the browser, whose origin is not the storage's: the storage allows it (CORS).</summary>
+    private async Task AllowBrowserAsync(CancellationToken cancellationToken)
+    {
+        var tables = new TableServiceClient(ConnectionString);
+        var tableProperties = (await tables.GetPropertiesAsync(cancellationToken)).Value;
+        tableProperties.Cors.Clear();
+        tableProperties.Cors.Add(new TableCorsRule("*", "GET,PUT,POST,MERGE,DELETE,HEAD,OPTIONS", "*", "*", 3600));
+        await tables.SetPropertiesAsync(tableProperties, cancellationToken);
+
+        var blobs = new BlobServiceClient(ConnectionString);
+        var blobProperties = (await blobs.GetPropertiesAsync(cancellationToken)).Value;
+        blobProperties.Cors = [new BlobCorsRule { AllowedOrigins = "*", AllowedMethods = "GET,PUT,POST,DELETE,HEAD,OPTIONS", AllowedHeaders = "*", ExposedHeaders = "*", MaxAgeInSeconds = 3600 }];
+        await blobs.SetPropertiesAsync(blobProperties, cancellationToken);
     }
 }
