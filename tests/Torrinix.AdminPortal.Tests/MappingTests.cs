@@ -53,7 +53,7 @@ public class MappingTests
         Assert.Equal("Offline", bareRow.Status);
         Assert.Equal("America/Toronto", bareRow.TimeZone);
         Assert.Equal(string.Empty, bareRow.SerialNumber);
-        Assert.Null(bareRow.GeoPosition);
+        Assert.Equal((0d, 0d), (bareRow.GeoPosition.Latitude, bareRow.GeoPosition.Longitude));
     }
 
     [Fact]
