@@ -72,7 +72,7 @@ public sealed partial class GroupDetails : SelmelixComponent, IDisposable
         var initState = new List<Task>
         {
             //wait for group to be initialized to continue with owner
-            InitializeGroupDetails().ContinueWith(task => InitializeOwnerAsync(), TaskScheduler.Default),
+            InitializeGroupDetails().ContinueWith(task => InitializeOwnerAsync(), TaskScheduler.Default).Unwrap(),
             InitializeUserListAsync(),
             InitializeDeviceListAsync()
         };

@@ -100,8 +100,10 @@ namespace Torrinix.AdminPortal.Services.Authentication
 
         public async Task GetMyGroupRolesAsync()
         {
+            // Without a connection yet (a page opened directly), connecting loads the group roles.
             if (this.appStorage.GraphClient is null)
             {
+                await this.VerifyAuthenticationAsync();
                 return;
             }
 

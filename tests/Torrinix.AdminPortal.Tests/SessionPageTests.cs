@@ -1,0 +1,120 @@
+using Bunit;
+using Bunit.TestDoubles;
+using Microsoft.AspNetCore.Components.WebAssembly.Authentication;
+using Microsoft.Extensions.DependencyInjection;
+using MudBlazor;
+using Torrinix.AdminPortal.Authentication;
+using Torrinix.AdminPortal.Services;
+using Torrinix.AdminPortal.Services.Authentication;
+using Torrinix.AdminPortal.Services.Event;
+using Torrinix.AdminPortal.Services.Event.Models;
+using Torrinix.AdminPortal.Services.Users;
+using Torrinix.AdminPortal.Shared;
+using Torrinix.AdminPortal.Shared.Components;
+using Torrinix.AdminPortal.Shared.Components.Menu;
+using Torrinix.Service.Tests;
+
+namespace Torrinix.AdminPortal.Tests;
+
+/// <summary>The session around the pages (jobs A2-A4, A33, A34) rendered with the portal's services against the service stand-in.</summary>
+[Collection(PortalPagesCollection.Name)]
+public class SessionPageTests(ServiceHarness harness)
+{
+    [Fact]
+    public async Task A_dropped_connection_is_replaced_by_a_new_one_and_the_page_reloads_on_it()
+    {
+        await ActorSeed.EnsureAsync(harness);
+        var other = await ActorSeed.AddUserAsync(harness, "reconnect");
+        await using var portal = await PortalPages.CreateAsync(harness);
+        var appData = portal.Services.GetRequiredService<AppData>();
+        var navigation = portal.Services.GetRequiredService<BunitNavigationManager>();
+        var layout = portal.Render<MainLayout>();
+        portal.WaitFor(layout, () => Assert.True(portal.Services.GetRequiredService<IAuthenticationService>().IsAuthentified()));
+        var dropped = appData.GraphClient;
+
+        // The socket goes away under the client the portal holds; the next call that needs it fails and reconnects.
+        await portal.Services.GetRequiredService<TorrinixWebContextProvider>().CleanTorrinixGraphAsync();
+        await portal.Services.GetRequiredService<IUserService>().GetUserAsync(other.Id);
+
+        Assert.NotSame(dropped, appData.GraphClient);
+        Assert.False(appData.ReconnectionStarted);
+        portal.WaitFor(layout, () => Assert.Contains(navigation.History, entry => entry.Options.ForceLoad));
+        Assert.Equal("reconnect", (await portal.Services.GetRequiredService<IUserService>().GetUserAsync(other.Id)).DisplayName);
+    }
+
+    [Fact]
+    public async Task The_user_menu_logs_out_and_returns_to_the_login_page()
+    {
+        await using var portal = await PortalPages.CreateAsync(harness);
+        var popovers = portal.Render<MudPopoverProvider>();
+        var menu = portal.Render<UserMenu>();
+
+        menu.Find(".mud-menu-activator").Click();
+        popovers.Find("#logout").Click();
+
+        var navigation = portal.Services.GetRequiredService<BunitNavigationManager>();
+        portal.WaitFor(menu, () => Assert.EndsWith("/authentication/logout", navigation.Uri));
+        Assert.EndsWith("/login", navigation.History.First().StateFromJson<InteractiveRequestOptions>()!.ReturnUrl);
+    }
+
+    [Fact]
+    public async Task Accepting_the_terms_of_use_stores_the_accepted_version_in_my_profile()
+    {
+        await ActorSeed.EnsureAsync(harness);
+        var me = await harness.Admin.Principals.Users.Me.Request().GetAsync();
+        await harness.Admin.Principals.Users.Me.Request().UpdateAsync(me! with { UserAcceptedTermsVersion = null });
+        await using var portal = await PortalPages.CreateAsync(harness);
+
+        var layout = portal.Render<MainLayout>();
+
+        portal.WaitFor(layout, () => layout.Find("#confirm-accept-button"));
+        layout.Find(".terms-dialog input[type=checkbox]").Change(true);
+        layout.Find("#confirm-accept-button").Click();
+        portal.WaitFor(layout, () => Assert.Empty(layout.FindAll(".terms-dialog")));
+        Assert.Equal("V1", (await harness.Admin.Principals.Users.Me.Request().GetAsync())!.UserAcceptedTermsVersion);
+    }
+
+    [Fact]
+    public async Task Declining_the_terms_of_use_logs_out()
+    {
+        await ActorSeed.EnsureAsync(harness);
+        var me = await harness.Admin.Principals.Users.Me.Request().GetAsync();
+        await harness.Admin.Principals.Users.Me.Request().UpdateAsync(me! with { UserAcceptedTermsVersion = null });
+        await using var portal = await PortalPages.CreateAsync(harness);
+
+        var layout = portal.Render<MainLayout>();
+
+        portal.WaitFor(layout, () => layout.Find(".terms-dialog .term-btn-cancel"));
+        layout.Find(".terms-dialog .term-btn-cancel").Click();
+        var navigation = portal.Services.GetRequiredService<BunitNavigationManager>();
+        portal.WaitFor(layout, () => Assert.EndsWith("/authentication/logout", navigation.Uri));
+        Assert.Null((await harness.Admin.Principals.Users.Me.Request().GetAsync())!.UserAcceptedTermsVersion);
+        await harness.Admin.Principals.Users.Me.Request().UpdateAsync(me);
+    }
+
+    [Fact]
+    public async Task An_error_published_on_the_event_bus_is_shown_in_a_snackbar()
+    {
+        await using var portal = await PortalPages.CreateAsync(harness);
+        var snackbars = portal.Render<MudSnackbarProvider>();
+        portal.Render<Error>();
+
+        portal.Services.GetRequiredService<IEventbusService>().Publish(new ErrorEvent { Ex = new InvalidOperationException("The station did not answer."), DisplaySnack = true });
+
+        portal.WaitFor(snackbars, () => Assert.Contains("The station did not answer.", snackbars.Markup));
+    }
+
+    [Fact]
+    public async Task Choosing_a_language_stores_it_in_the_browser_and_reloads()
+    {
+        await using var portal = await PortalPages.CreateAsync(harness);
+        var popovers = portal.Render<MudPopoverProvider>();
+        var selector = portal.Render<CultureSelector>();
+
+        selector.Find("button").Click();
+        popovers.Find(".mud-list-item").Click();
+        var navigation = portal.Services.GetRequiredService<BunitNavigationManager>();
+        portal.WaitFor(selector, () => Assert.Contains(navigation.History, entry => entry.Options.ForceLoad));
+        Assert.Equal("en-US", portal.JSInterop.VerifyInvoke("blazorCulture.set").Arguments[0]);
+    }
+}
