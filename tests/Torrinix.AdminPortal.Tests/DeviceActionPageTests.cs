@@ -1,3 +1,5 @@
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.AspNetCore.Components;
 using System.Reflection;
 using Azure.Storage.Blobs;
 using Bunit;
@@ -149,6 +151,8 @@ public class DeviceActionPageTests(ServiceHarness harness)
             deviceModels: [DeviceModel.Ara], isLatest: true, releaseDate: DateTimeOffset.UtcNow, trial: new Trial(30, Periods.Days)));
         portal.RenderDialogHost();
 
+        // The app hub, as its button opens it (the tab opens on the station's installed apps when it has some).
+        portal.Services.GetRequiredService<NavigationManager>().NavigateTo($"/devices/{harness.StationId}/apps?sub=hub");
         var page = portal.Render<AppsTab>(p => p.Add(x => x.DeviceGuid, harness.StationId.ToString()).Add(x => x.Model, DeviceModel.Ara).Add(x => x.DeviceModel, "Ara"));
         portal.WaitFor(page, () => Assert.Contains(name, page.Markup));
         page.FindAll("button.app-btn").Single(b => b.TextContent.Contains(name)).Click();

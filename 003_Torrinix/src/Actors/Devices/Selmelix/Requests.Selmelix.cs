@@ -29,9 +29,7 @@ public sealed partial record SelmelixDeviceController
                 using var operation = Telemetry.Telemetry.TrackOperation<TorrinixGraph>();
                 try
                 {
-                    // This calls the single-argument overload, so the cancellation token is not
-                    // passed on to the fetch.
-                    var result = await GetPagedTransactionsAsync(filter).ConfigureAwait(false);
+                    var result = await GetTransactions(filter, cancellationToken).ConfigureAwait(false);
 
                     // Phase filtering runs only for these three charging states; any other state,
                     // including no state, returns the page exactly as fetched.

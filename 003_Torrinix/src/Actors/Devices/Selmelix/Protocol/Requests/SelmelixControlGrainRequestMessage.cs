@@ -18,6 +18,7 @@ namespace Torrinix.Actors.Devices.Selmelix.Protocol.Requests;
 /// <summary>
 /// Represents the base interface for all Selmelix control grain request messages.
 /// </summary>
+[AddTypeDiscriminator]
 public interface ISelmelixControlGrainRequestMessage : IGrainRequestMessage<IControlRequest>
 {
 }

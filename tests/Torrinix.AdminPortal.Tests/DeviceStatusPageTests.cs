@@ -1,0 +1,250 @@
+using System.Buffers;
+using System.Text.Json;
+using System.Text.RegularExpressions;
+using ApexCharts;
+using Bunit;
+using DocumentFormat.OpenXml.Packaging;
+using Microsoft.AspNetCore.Components;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Logging.Abstractions;
+using MudBlazor;
+using Torrinix.Actors.Configuration;
+using Torrinix.Actors.Devices.Selmelix;
+using Torrinix.Actors.Devices.Selmelix.Components;
+using Torrinix.Actors.Devices.Selmelix.Controls;
+using Torrinix.Actors.Devices.Selmelix.Edges;
+using Torrinix.Actors.Devices.Selmelix.Protocol.OCPP;
+using Torrinix.Actors.Devices.Selmelix.Protocol.OCPP.Requests;
+using Torrinix.Actors.Devices.Selmelix.Protocol.OCPP.Responses;
+using Torrinix.Actors.Devices.Selmelix.Protocol.Requests;
+using Torrinix.Actors.Devices.Selmelix.Protocol.Responses;
+using Torrinix.Actors.Devices.Selmelix.Requests;
+using Torrinix.Actors.Devices.Selmelix.Responses;
+using Torrinix.Actors.HesApplications;
+using Torrinix.Actors.HesApplications.Configurations;
+using Torrinix.Actors.HesApplications.Requests;
+using Torrinix.Actors.HesApplications.Responses;
+using Torrinix.AdminPortal.Models;
+using Torrinix.AdminPortal.Pages;
+using Torrinix.AdminPortal.Shared.Components.Status.DeviceConstraints;
+using Torrinix.AdminPortal.Shared.Components.Status.DeviceControl;
+using Torrinix.AdminPortal.Shared.Components.Status.DeviceEV;
+using Torrinix.AdminPortal.Shared.Components.Status.DeviceHome;
+using Torrinix.AdminPortal.Shared.Components.Status.Forecast;
+using Torrinix.Common.Simulator;
+using Torrinix.Device;
+using Torrinix.Graph;
+using Torrinix.GraphService;
+using Torrinix.Messaging;
+using Torrinix.Service.Tests;
+using Torrinix.Text.Json;
+using Control = Torrinix.Actors.Devices.Selmelix.Controls.Control;
+using DeviceDetail = Torrinix.AdminPortal.Models.DeviceDetail;
+
+namespace Torrinix.AdminPortal.Tests;
+
+/// <summary>The device page's status tab and its sub-tabs (jobs A8-A13) rendered with the portal's services against the service stand-in.</summary>
+[Collection(PortalPagesCollection.Name)]
+public class DeviceStatusPageTests(ServiceHarness harness) : IAsyncLifetime
+{
+    private const string SerialNumber = "SLX-0042";
+    private const string OwnerName = "Ada Owner";
+
+    private readonly StationHandler station = new(NullLogger.Instance);
+
+    public async Task InitializeAsync()
+    {
+        await ActorSeed.EnsureAsync(harness);
+        harness.ResetStation();
+        // The station's answers to the details and owner requests (the device side of these grain requests).
+        harness.StationAnswer = request => request switch
+        {
+            DeviceDetailsRequestMessage => ValueTask.FromResult(Reply<DeviceDetailsResponseMessage>(request,
+                new DeviceDetailsResponse(DateTimeOffset.UtcNow.AddDays(-2).ToUnixTimeSeconds(), DateTimeOffset.UtcNow.ToUnixTimeSeconds(), SerialNumber,
+                    new SelmelixDeviceStatus(DeviceStatus.OnlineHealthy), model: DeviceModel.AraDigitalTwin, timeZone: "UTC"))),
+            OwnerInfoRequestMessage => ValueTask.FromResult(Reply<OwnerInfoResponseMessage>(request, new OwnerInfoResponse(name: OwnerName, phoneNumber: "555-0100"))),
+            _ => station.HandleAsync(request),
+        };
+    }
+
+    public Task DisposeAsync()
+    {
+        harness.ResetStation();
+        return Task.CompletedTask;
+    }
+
+    [Fact]
+    public async Task The_device_page_shows_the_details_owner_and_live_telemetry_of_the_station()
+    {
+        await harness.Station.Devices[harness.StationId].Request().PostTelemetryAsync([
+            SimulatorHelperTelemetry.CreateSelmelixTelemetry(harness.StationId, homeLoadMonitor: new HomeLoadMonitor(current: 10, power: 3100, voltage: 240))]);
+        await using var portal = await PortalPages.CreateAsync(harness);
+
+        var page = portal.Render<DeviceDetails>(p => p.Add(x => x.Id, harness.StationId.ToString()).Add(x => x.Tab, "status"));
+
+        portal.WaitFor(page, () =>
+        {
+            Assert.Contains(SerialNumber, page.Markup);
+            Assert.Contains(OwnerName, page.Markup);
+            Assert.Contains("3.10 kW", page.Markup);
+        });
+    }
+
+    [Fact]
+    public async Task The_forecast_tab_charts_the_power_history_of_the_station()
+    {
+        // Telemetry of a quarter of an hour ago (the history runs up to the last whole five minutes).
+        var telemetry = SimulatorHelperTelemetry.CreateSelmelixTelemetry(harness.StationId, homeLoadMonitor: new HomeLoadMonitor(current: 10, power: 2500, voltage: 240));
+        await harness.Station.Devices[harness.StationId].Request().PostTelemetryAsync([
+            new SelmelixDeviceTelemetry(telemetry.Data, harness.StationId, Guid.NewGuid(), DateTimeOffset.UtcNow.AddMinutes(-15).ToUnixTimeMilliseconds())]);
+        await using var portal = await PortalPages.CreateAsync(harness);
+        var charts = Charts(portal);
+
+        var forecast = portal.Render<Forecast>(p => p
+            .Add(x => x.DeviceId, harness.StationId)
+            .Add(x => x.Detail, new DeviceDetail { SerialNumber = SerialNumber, TimeZone = "UTC" }));
+
+        // The series reach the charts after the page's last render: polled, not waited for on a render.
+        for (var i = 0; i < 100 && !ChartData(charts, "updateSeries").Any(HasPower); i++)
+            await Task.Delay(200);
+        Assert.Empty(portal.Errors);
+        Assert.Contains(ChartData(charts, "updateSeries"), HasPower);
+    }
+
+    [Fact]
+    public async Task The_home_tab_shows_the_home_load_and_its_energy_chart()
+    {
+        var telemetry = SimulatorHelperTelemetry.CreateSelmelixTelemetry(harness.StationId, homeLoadMonitor: new HomeLoadMonitor(current: 10, power: 2500, voltage: 240),
+            photoVoltaic: SimulatorHelperTelemetry.CreateTelemetrySolarPanel());
+        await harness.Station.Devices[harness.StationId].Request().PostTelemetryAsync([telemetry]);
+        await harness.Station.Devices[harness.StationId].Request().PostTelemetryAsync([
+            SimulatorHelperTelemetry.CreateSelmelixTelemetryInInterval(harness.StationId, [telemetry], "UTC")]);
+        await using var portal = await PortalPages.CreateAsync(harness);
+        var charts = Charts(portal);
+        portal.RenderDialogHost();
+        portal.Services.GetRequiredService<NavigationManager>().NavigateTo($"/devices/{harness.StationId}/status?tab=home");
+
+        var page = portal.Render<DeviceDetails>(p => p.Add(x => x.Id, harness.StationId.ToString()).Add(x => x.Tab, "status"));
+
+        portal.WaitFor(page, () =>
+        {
+            Assert.Contains("2.50", page.FindComponent<HomeTab>().Markup);
+            Assert.Contains(ChartData(charts, "render"), HasPower);
+        });
+    }
+
+    [Fact]
+    public async Task The_ev_tab_lists_the_charging_sessions_and_exports_them()
+    {
+        var start = DateTimeOffset.UtcNow.AddHours(-3).ToUnixTimeSeconds();
+        Assert.True(await harness.Admin.Devices.Selmelix[harness.StationId].Request().AddTransactionAsync(new TransactionDefinition(start + 3600, "tx-portal", start, TransactionType.AC,
+            [new PhaseDefinition(EvChargingState.Charging, start + 3600, 1, start, energyWh: 7300)], TransactionChargingState.ChargingOnly)));
+        await using var portal = await PortalPages.CreateAsync(harness);
+        portal.Services.GetRequiredService<NavigationManager>().NavigateTo($"/devices/{harness.StationId}/status?tab=ev");
+
+        var page = portal.Render<DeviceDetails>(p => p.Add(x => x.Id, harness.StationId.ToString()).Add(x => x.Tab, "status"));
+        portal.WaitFor(page, () => Assert.Contains("tx-portal", page.FindComponent<SessionsGrid>().Markup));
+        await page.InvokeAsync(() => page.FindComponent<SessionsGrid>().Instance.ExportExcelAsync());
+
+        var download = Assert.Single(portal.JSInterop.Invocations["downloadFileFromStream"]);
+        using var workbook = SpreadsheetDocument.Open(new MemoryStream((byte[])download.Arguments[1]!), false);
+        Assert.Contains("tx-portal", workbook.WorkbookPart!.WorksheetParts.Single().Worksheet.InnerText);
+    }
+
+    [Fact]
+    public async Task The_constraints_tab_lists_the_station_controls_and_one_is_cancelled()
+    {
+        var now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+        var control = new Control(now, "TorrinixCli", "ctl-portal", 1, description: "Peak shaving", interval: new Interval(3600, now - 600));
+        var answer = harness.StationAnswer!;
+        harness.StationAnswer = request => request switch
+        {
+            GetControlsRequestMessage => ValueTask.FromResult(Reply<GetControlsResponseMessage>(request, new GetControlsResponse([control]))),
+            SelmelixControlGrainRequestMessage => ValueTask.FromResult(Reply<SelmelixControlResponseMessage>(request,
+                new ControlStatusResponse(DataTransferStatus.Accepted, new ControlStatus(now, "ctl-portal", ControlEventStatus.EventCancelled)))),
+            _ => answer(request),
+        };
+        await using var portal = await PortalPages.CreateAsync(harness);
+        portal.RenderDialogHost();
+
+        var tab = portal.Render<ConstraintsTab>(p => p.Add(x => x.Id, harness.StationId).Add(x => x.IsOnline, true).Add(x => x.TimeZone, "UTC"));
+        portal.WaitFor(tab, () => Assert.Contains("ctl-portal", tab.FindComponent<ControlsGrid>().Markup));
+        var grid = portal.Render<ControlsGrid>(p => p.Add(x => x.DeviceId, harness.StationId).Add(x => x.IsOnline, true).Add(x => x.IsDigitalTwin, true).Add(x => x.TimeZone, "UTC"));
+        portal.WaitFor(grid, () => Assert.Contains("Peak shaving", grid.Markup));
+        grid.FindAll("button").First(b => b.TextContent.Contains("Cancel")).Click();
+
+        portal.WaitFor(grid, () => Assert.Contains(harness.StationRequests, r => r is SelmelixControlGrainRequestMessage { Request.Control.Id: "ctl-portal" }));
+    }
+
+    [Fact]
+    public async Task The_controller_sends_a_grid_constraint_to_the_installed_flexibility_app()
+    {
+        var app = await harness.Admin.TorrinixApplication.HesApplications.Request().AddAsync(new HesApplicationDefinition($"Flex {Guid.NewGuid():N}", appType: HesApplicationType.DerFlexibility, category: Categories.Apps));
+        var version = (HesApplicationVersion)await harness.Admin.HesApplications[app.Id].Versions.Request().AddAsync(new HesApplicationVersionDefinition(app.Id, app.Name, "1.0.0",
+            isLatest: true, releaseDate: DateTimeOffset.UtcNow, trial: new Trial(30, Periods.Days)));
+        var installation = await harness.Admin.Devices.Selmelix[harness.StationId].Applications.Request().InstallAsync(version,
+            new DerFlexibilityAppConfigurationDefinition(trialEndDate: DateTimeOffset.UtcNow.Date.AddDays(30), trialStartDate: DateTimeOffset.UtcNow));
+        // The station reports the app installed and its owner enrolled.
+        var configuration = (ApplicationConfiguration)installation.Configuration;
+        Assert.True(await harness.Admin.HesApplicatiosInstallations[installation.Id].Request().UpdateAsync((Torrinix.Actors.HesApplications.HesApplicationInstallation)installation with
+        {
+            Status = ApplicationStatus.Installed,
+            Configuration = configuration with { Definition = (DerFlexibilityAppConfigurationDefinition)configuration.Definition! with { EnrollmentState = EnrollmentState.Enrolled } },
+        }));
+        var answer = harness.StationAnswer!;
+        harness.StationAnswer = request => request is HesApplicationRequestMessage { Request: HesApplicationControlRequest sent }
+            ? ValueTask.FromResult<ResponseMessage>(new HesApplicationResponseMessage(request, new HesApplicationControlResponse(sent.InstallationId,
+                new ControlStatusResponse(DataTransferStatus.Accepted, new ControlStatus(sent.Control.CreationTime, "status-1", ControlEventStatus.EventReceived, controlId: sent.Control.Id)))))
+            : answer(request);
+        await using var portal = await PortalPages.CreateAsync(harness);
+        portal.RenderDialogHost();
+
+        var form = portal.Render<GridConstraint>(p => p.Add(x => x.DeviceId, harness.StationId).Add(x => x.IsOnline, true));
+        portal.WaitFor(form, () => Assert.Contains(app.Name, form.Markup));
+        var end = DateTime.UtcNow.AddHours(2);
+        await form.InvokeAsync(() => form.FindComponent<MudNumericField<double>>().Instance.ValueChanged.InvokeAsync(5));
+        await form.InvokeAsync(() => form.FindComponents<MudDatePicker>()[1].Instance.DateChanged.InvokeAsync(end.Date));
+        await form.InvokeAsync(() => form.FindComponents<MudTimePicker>()[1].Instance.TimeChanged.InvokeAsync(end.TimeOfDay));
+        form.FindAll("button").Last().Click();
+
+        portal.WaitFor(form, () =>
+        {
+            var sent = Assert.IsType<HesApplicationControlRequest>(Assert.IsType<HesApplicationRequestMessage>(harness.StationRequests.Last(r => r is HesApplicationRequestMessage)).Request);
+            Assert.Equal((installation.Id, "5"), (sent.InstallationId, sent.Control.Parameters!.Single().Value));
+        });
+    }
+
+    /// <summary>
+    /// 002's providers for the device data the portal reads through the request builders in its own container (historical
+    /// data, forecast, energy analytics), as the service registers them.
+    /// </summary>
+    /// <summary>What the charts hand to the chart script (apexcharts) for drawing.</summary>
+    private static BunitJSModuleInterop Charts(PortalPages.Portal portal) => portal.JSInterop.SetupModule(ApexChartsAssets.ModulePath);
+
+    /// <summary>A chart's JSON with a point of non-zero power or energy.</summary>
+    private static bool HasPower(string chart) => Regex.IsMatch(chart, "\"y\":(?!0[,}])");
+
+    /// <summary>The JSON of each call named <paramref name="identifier"/> the charts made.</summary>
+    private static IEnumerable<string> ChartData(BunitJSModuleInterop charts, string identifier)
+        => charts.Invocations[identifier].Select(i => string.Join(" ", i.Arguments.OfType<string>())).ToList();
+
+    /// <summary>The reply as the station sends it on the wire, read back as the project's response type.</summary>
+    private static ResponseMessage Reply<TResponse>(RequestMessage request, IJsonSerialize result) where TResponse : ResponseMessage
+    {
+        var buffer = new ArrayBufferWriter<byte>();
+        using (var writer = new Utf8JsonWriter(buffer))
+        {
+            writer.WriteStartObject();
+            writer.WriteString("_aid", request.ActorId);
+            writer.WriteString("_cid", request.Id);
+            writer.WriteNumber("_p", DateTimeOffset.UtcNow.ToUnixTimeMilliseconds());
+            writer.WriteString("_t", GraphTypeExtensions.DiscriminatorForType<TResponse>());
+            writer.WriteString("_uid", request.UserId);
+            writer.WriteString("id", Guid.NewGuid());
+            writer.WriteObject("result", result);
+            writer.WriteEndObject();
+        }
+        using var document = JsonDocument.Parse(buffer.WrittenMemory);
+        return (TResponse)document.RootElement.GetMessage();
+    }
+}
