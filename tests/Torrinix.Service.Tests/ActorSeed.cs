@@ -1,16 +1,12 @@
-using Torrinix.Actors.Applications.TorrinixApplications;
-using Torrinix.Graph;
+using Torrinix.Device;
 using Torrinix.Principals.Users;
 using Xunit;
 
 namespace Torrinix.Service.Tests;
 
 /// <summary>
-/// What the cloud holds before a portal user comes and that neither the service stand-in nor the harness stores: the
-/// Torrinix application vertex the users connect to (the `_aid` of their Connected), the signed-in administrator's
-/// user vertex, and the application role edge between them (written as ApplicationController's role AddAsync writes it
-/// at its end; its first half goes to the directory, which is not stood in for). Stored once per harness, through the
-/// administrator's graph client.
+/// What the cloud holds before a portal user comes: the Torrinix application, the signed-in administrator and their
+/// role, stored as `stubs/Device --register` stores them (StationRegistration.SeedApplicationAsync), once per harness.
 /// </summary>
 internal static class ActorSeed
 {
@@ -28,13 +24,7 @@ internal static class ActorSeed
         {
             if (ReferenceEquals(seeded, harness))
                 return;
-            var client = harness.Admin;
-            var applicationId = ApplicationId(harness);
-            var adminId = AdminId(harness);
-            await client.VertexContainer.CreateIfNotExistsAsync(new TorrinixApplication(applicationId, "Torrinix", adminId));
-            await client.VertexContainer.CreateIfNotExistsAsync(new TorrinixUser(adminId, harness.TenantId, ServiceHarness.AdminUserName, displayName: "Portal Administrator"));
-            var role = new Actors.Applications.Edges.Administrator(Guid.NewGuid().ToString(), Guid.NewGuid(), GraphTypeExtensions.DiscriminatorForType<TorrinixUser>(), adminId, applicationId);
-            await client.Edges.AddAsync(role, new Principals.Edges.Administrator(role.Id, GraphTypeExtensions.DiscriminatorForType<TorrinixApplication>(), adminId, applicationId));
+            await StationRegistration.SeedApplicationAsync(harness.Admin, harness.AdminContext.ConnectedResponse, ServiceHarness.AdminUserName, "Portal Administrator");
             seeded = harness;
         }
         finally
