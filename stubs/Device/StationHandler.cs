@@ -26,7 +26,7 @@ namespace Torrinix.Device;
 /// <summary>
 /// The station's side of the forwarded requests: reset, firmware update, start/stop phase, change availability,
 /// trigger message, digital twin, configuration, logs, controls and composite schedule (and the echo), its details
-/// and owner info, and the controls of the apps installed on it. It keeps the digital-twin state
+/// and owner info, the apps installed on it and their controls. It keeps the digital-twin state
 /// it was last given; anything else is refused with 501.
 /// </summary>
 public sealed class StationHandler(ILogger logger)
@@ -61,6 +61,8 @@ public sealed class StationHandler(ILogger logger)
                 StationRegistration.SerialNumber(request.ActorId), new SelmelixDeviceStatus(DeviceStatus.OnlineHealthy), model: DeviceModel.AraDigitalTwin, timeZone: TimeZoneInfo.Local.Id)),
             // The owner's contact, address and product records are kept by services outside the station: it has none of them.
             OwnerInfoRequestMessage => Reply<OwnerInfoResponseMessage>(request, new OwnerInfoResponse()),
+            // An app installation the service hands on to the station (its installation grain) is taken.
+            AddHesAppInstallationRequestMessage => new BooleanResponseMessage(request, true),
             // A control of an app installed on the station is taken (its event is received).
             HesApplicationRequestMessage { Request: HesApplicationControlRequest control } => Reply<HesApplicationResponseMessage>(request, new HesApplicationControlResponse(control.InstallationId,
                 new ControlStatusResponse(DataTransferStatus.Accepted, new ControlStatus(DateTimeOffset.UtcNow.ToUnixTimeSeconds(), Guid.NewGuid().ToString(), ControlEventStatus.EventReceived, controlId: control.Control.Id)))),

@@ -7,10 +7,22 @@
 // HesApplicationRequestMessage to an installation (HesApplicatiosInstallations[id] SendControlAsync, EchoGrainAsync): the
 // installation's grain hands the app's request on to the device the installation is on, as that device's controller
 // sends one (Devices.Selmelix[id] SendHesApplicationRequestAsync); a request addressed to the device itself goes on.
+// HesApplicationInstallationReset (ResetGrainAsync, which the device's controller sends once it has stored an installation
+// InstallAsync asked for): the installation's grain reloads it and hands an installation still PendingInstall to the station
+// it is on (the install request as InstallAsync built it); once the station has taken it, the installation is Installed.
+// HesApplicationSetEnrollmentState (SetEnrollmentStateAsync): the grain sets the enrollment state of an installed DER
+// flexibility app (SelmelixDeviceApplicationExtension.IsValidDerEnrollment) and answers with the updated installation.
+// The grains run with the actor service's own rights (ServerContext gives them its client), not the caller's.
 using Torrinix.Actors.Companies.Support.Requests;
+using Torrinix.Actors.Configuration;
+using Torrinix.Actors.Devices.Selmelix.Extensions;
+using Torrinix.Actors.Devices.Selmelix.Requests;
+using Torrinix.Actors.HesApplications;
+using Torrinix.Actors.HesApplications.Configurations;
 using Torrinix.Actors.HesApplications.Requests;
 using Torrinix.Actors.HesApplications.Responses;
 using Torrinix.Actors.Responses;
+using Torrinix.Device;
 using Torrinix.Graph;
 using Torrinix.Messaging;
 
@@ -27,6 +39,8 @@ public static class ActorGrains
 #pragma warning disable CS0618 // the device controller's general HES entry carries any app request
                 new HesApplicationResponseMessage(app, await client.Devices.Selmelix[installation.DeviceId].Request().SendHesApplicationRequestAsync(app.Request, cancellationToken)),
 #pragma warning restore CS0618
+            HesApplicationInstallationResetRequestMessage reset => new BooleanResponseMessage(reset, await DeployInstallationAsync(client, reset, cancellationToken)),
+            HesApplicationSetEnrollmentStateRequestMessage enrollment => WireReply.To<HesApplicationInstallationResponseMessage>(enrollment, await SetEnrollmentStateAsync(client, enrollment, cancellationToken)),
             _ => null
         };
 
@@ -41,5 +55,36 @@ public static class ActorGrains
             await company.RemovePrincipalRoleFromSupportCompanyAsync(member.SubjectId, member.Relationship, cancellationToken);
         await client.TorrinixGraph.RemoveVertexAsync(company, cancellationToken);
         return true;
+    }
+
+    private static async Task<bool> DeployInstallationAsync(TorrinixGraphClient client, HesApplicationInstallationResetRequestMessage reset, CancellationToken cancellationToken)
+    {
+        var installation = await client.HesApplicatiosInstallations[reset.ActorId].Request().GetAsync(cancellationToken);
+        if (installation.Status != ApplicationStatus.PendingInstall)
+            return true;
+        var answer = await client.TorrinixContext.GetRequiredService<IRequestForwarder>().NextAsync<AddHesAppInstallationRequestMessage, BooleanResponseMessage>(
+            new AddHesAppInstallationRequestMessage(reset, installation.DeviceId, installation), cancellationToken: cancellationToken);
+        return answer.Result && await client.HesApplicatiosInstallations[installation.Id].Request().UpdateAsync(
+            installation with { Status = ApplicationStatus.Installed, ActivationDate = DateTimeOffset.UtcNow }, cancellationToken);
+    }
+
+    private static async Task<HesApplicationInstallation> SetEnrollmentStateAsync(TorrinixGraphClient client, HesApplicationSetEnrollmentStateRequestMessage message, CancellationToken cancellationToken)
+    {
+        var installation = await client.HesApplicatiosInstallations[message.ActorId].Request().GetAsync(cancellationToken);
+        SelmelixDeviceApplicationExtension.IsValidDerEnrollment(installation);
+        var configuration = (ApplicationConfiguration)installation.Configuration;
+        var enrolled = installation with
+        {
+            Configuration = configuration with
+            {
+                Definition = (DerFlexibilityAppConfigurationDefinition)configuration.Definition! with
+                {
+                    EnrollmentState = message.Request.EnrollmentState,
+                    EnrollmentStateLastUpdatedDate = DateTimeOffset.UtcNow
+                }
+            }
+        };
+        await client.HesApplicatiosInstallations[installation.Id].Request().UpdateAsync(enrolled, cancellationToken);
+        return enrolled;
     }
 }

@@ -315,6 +315,10 @@ public sealed class Gateway(
         return document.RootElement.GetConnectedResponseMessage();
     }
 
+    /// <summary>The Connected of the actor service itself (its grains): an administrator of every actor type.</summary>
+    public static ConnectedResponseMessage ServiceConnected(Guid applicationId, Guid tenantId)
+        => Connected(applicationId, Guid.Empty, new GatewayCaller(applicationId, applicationId, tenantId, [RoleQualifier.ValidUser, RoleQualifier.Administrator], "Torrinix actor service"), null);
+
     private static VertexTypeResolver.RoleScopes? RoleScopesOf(Type type)
     {
         try

@@ -184,13 +184,8 @@ public class DeviceStatusPageTests(ServiceHarness harness) : IAsyncLifetime
             isLatest: true, releaseDate: DateTimeOffset.UtcNow, trial: new Trial(30, Periods.Days)));
         var installation = await harness.Admin.Devices.Selmelix[harness.StationId].Applications.Request().InstallAsync(version,
             new DerFlexibilityAppConfigurationDefinition(trialEndDate: DateTimeOffset.UtcNow.Date.AddDays(30), trialStartDate: DateTimeOffset.UtcNow));
-        // The station reports the app installed and its owner enrolled.
-        var configuration = (ApplicationConfiguration)installation.Configuration;
-        Assert.True(await harness.Admin.HesApplicatiosInstallations[installation.Id].Request().UpdateAsync((Torrinix.Actors.HesApplications.HesApplicationInstallation)installation with
-        {
-            Status = ApplicationStatus.Installed,
-            Configuration = configuration with { Definition = (DerFlexibilityAppConfigurationDefinition)configuration.Definition! with { EnrollmentState = EnrollmentState.Enrolled } },
-        }));
+        // The station has taken the app (its installation grain made it Installed); its owner is enrolled.
+        await harness.Admin.HesApplicatiosInstallations[installation.Id].Request().SetEnrollmentStateAsync(EnrollmentState.Enrolled);
         var answer = harness.StationAnswer!;
         harness.StationAnswer = request => request is HesApplicationRequestMessage { Request: HesApplicationControlRequest sent }
             ? ValueTask.FromResult<ResponseMessage>(new HesApplicationResponseMessage(request, new HesApplicationControlResponse(sent.InstallationId,

@@ -72,8 +72,6 @@ public class SupportPageTests(ServiceHarness harness)
     {
         var company = await AddMyCompanyAsync();
         await harness.Admin.SupportCompanies[company.Id].Devices.Request().AddAsync(harness.StationId);
-        // The company's devices go back to the default company, which the portal has made by then (SupportService).
-        await harness.Admin.SupportCompanies.Request().GetDefaultSupportCompanyAsync();
         await using var portal = await PortalPages.CreateAsync(harness);
         var navigation = portal.Services.GetRequiredService<NavigationManager>();
         navigation.NavigateTo($"/supports/{company.Id}");

@@ -1,6 +1,9 @@
 using Torrinix.Actors.Authorization;
 using Torrinix.Actors.Companies.Support;
+using Microsoft.Extensions.DependencyInjection;
 using Torrinix.Graph;
+using Torrinix.Graph.Requests;
+using Torrinix.GraphService;
 using Xunit;
 
 namespace Torrinix.Service.Tests;
@@ -131,6 +134,9 @@ public class SupportCompanyTests(ServiceHarness harness) : IAsyncLifetime
         var company = await AddCompanyAsync();
         Assert.True(await Client.SupportCompanies[company.Id].Principals.Request().AddUserToRoleAsync(RoleQualifier.Administrator, Me));
         Assert.True(await Client.SupportCompanies[company.Id].Devices.Request().AddAsync(harness.StationId));
+        // With no default company yet (as in a new store), the grain makes it, with the actor service's rights, for the company's devices.
+        if (await Client.SupportCompanies.Request().SingleOrDefault(c => c.IsDefault == true).GetAsync() is { } former)
+            await harness.Service.Services.GetRequiredService<DocumentStore>().WriteAsync(System.Net.Http.HttpMethod.Delete, GraphContainer.Vertices, former.Type, former.Id, null, default);
 
         Assert.True(await Client.SupportCompanies[company.Id].Request().RemoveAsync());
         Assert.Null(await Client.SupportCompanies[company.Id].Request().GetAsync());
