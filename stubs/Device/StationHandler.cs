@@ -27,16 +27,23 @@ namespace Torrinix.Device;
 /// The station's side of the forwarded requests: reset, firmware update, start/stop phase, change availability,
 /// trigger message, digital twin, configuration, logs, controls and composite schedule (and the echo), its details
 /// and owner info, the apps installed on it and their controls. It keeps the digital-twin state
-/// it was last given; anything else is refused with 501.
+/// it was last given; anything else is refused with 501. Once it knows its own client (<see cref="Station"/>), it reports
+/// the progress of a firmware update it took, as a station does (OCPP FirmwareStatusNotification).
 /// </summary>
 public sealed class StationHandler(ILogger logger)
 {
+    private static readonly FirmwareStatus[] FirmwareSteps = [FirmwareStatus.Downloading, FirmwareStatus.Downloaded, FirmwareStatus.Installing, FirmwareStatus.Installed];
     private readonly long bootDate = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
     private IDigitalTwinState twinState = new DigitalTwinState(isOffGrid: false);
+
+    /// <summary>The station's own client, once it is signed in.</summary>
+    public TorrinixGraphClient? Station { get; set; }
 
     public ValueTask<ResponseMessage> HandleAsync(RequestMessage request)
     {
         logger.LogInformation("Request {Type} ({Id}).", request.Type, request.Id);
+        if (request is SelmelixUpdateFirmwareRequestMessage update && Station is { } station)
+            _ = ReportFirmwareAsync(station, update);
         ResponseMessage response = request switch
         {
             DeviceEchoRequestMessage echo => new StringResponseMessage(echo, echo.ValueToEcho),
@@ -69,6 +76,23 @@ public sealed class StationHandler(ILogger logger)
             _ => throw RequestException.NotImplemented(request.Type)
         };
         return ValueTask.FromResult(response);
+    }
+
+    /// <summary>After its answer, the station downloads and installs the firmware it was sent, reporting each step.</summary>
+    private async Task ReportFirmwareAsync(TorrinixGraphClient station, SelmelixUpdateFirmwareRequestMessage update)
+    {
+        try
+        {
+            foreach (var status in FirmwareSteps)
+            {
+                await Task.Delay(TimeSpan.FromMilliseconds(500));
+                await station.Devices.Selmelix[update.ActorId].Request().NotifyFirmwareStatusRequestAsync(new SelmelixFirmwareStatusNotificationRequest(update.Request.RequestId, status));
+            }
+        }
+        catch (Exception e)
+        {
+            logger.LogWarning("Firmware status not reported: {Message}", e.Message);
+        }
     }
 
     /// <summary>The reply as the station sends it, read back as the project's response type.</summary>

@@ -1,9 +1,9 @@
 // Part of the stand-in for the Torrinix service: the server context (IsServerContext) the project's controllers run
 // in on the service side, for one caller's Connected. Built like 004's client context, but over StoreGraph; its
 // IRequestForwarder (the "next handler" of the actor logic) answers data-location requests (SelmelixStorage), hands the
-// request to the service's own grain for it (ActorGrains, in a context with the service's own rights) or else sends it
-// to the connected device it is for, and its streams are the gateway's (ActorStream). Services not set here come from
-// the host's container (002's providers).
+// request to the service's own grain for it (DeviceGrain, ActorGrains, in a context with the service's own rights) or
+// else sends it to the connected device it is for, and its streams are the gateway's (ActorStream). Services not set
+// here come from the host's container (002's providers).
 using Torrinix.Actors.Devices.Selmelix.Requests;
 using Torrinix.Authentication;
 using Torrinix.Graph;
@@ -61,12 +61,14 @@ public sealed class ServerContext : TorrinixContext, IRequestForwarder, IAsyncSt
 
     async Task<TResponse> IRequestForwarder.NextAsync<TRequest, TResponse>(TRequest request, TimeSpan? timeout, CancellationToken cancellationToken)
     {
-        // A device's data locations are the service's own to hand out; the grains' requests go to the grain, the rest to the device.
+        // A device's data locations are the service's own to hand out; the grains' requests go to the grain (the station's
+        // own messages to its device's grain), the rest to the device.
         // The grains are the actor service's: they work with its own rights, not the caller's.
         await using var service = new ServerContext(services, LoggerFactory, AccountId, applicationId, Gateway.ServiceConnected(applicationId, TenantId), gateway, store, options);
         ResponseMessage response = request is SelmelixDataUriRequestMessage dataUri
             ? await services.GetRequiredService<SelmelixStorage>().LocateAsync(dataUri, cancellationToken).ConfigureAwait(false)
-            : await ActorGrains.TryHandleAsync(service.GraphClient, request, cancellationToken).ConfigureAwait(false)
+            : DeviceGrain.TryHandle(request)
+                ?? await ActorGrains.TryHandleAsync(service.GraphClient, request, cancellationToken).ConfigureAwait(false)
                 ?? await gateway.ForwardToDeviceAsync(request, cancellationToken).ConfigureAwait(false);
         return response as TResponse
             ?? throw (response is IErrorResponseMessage { Error: { } error } ? RequestException.ForError(error) : new InvalidOperationException($"{response.Type} is not a {typeof(TResponse).Name}."));

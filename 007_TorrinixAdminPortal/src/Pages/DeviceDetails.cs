@@ -374,10 +374,11 @@ public sealed partial class DeviceDetails : SelmelixComponent, IDisposable
         if (deviceDetail.Status.IsOnline())
         {
             // Heartbeat is taken as "now" in device local time; the page re-renders only when the
-            // status tab is visible.
+            // status tab is visible (through the renderer's dispatcher: online events come on the
+            // notification stream's thread).
             deviceDetail.LastHeartBeat = DateTimeOffset.UtcNow.ToUnixTimeSeconds().GetDeviceLocalTime(deviceDetail.TimeZone);
             if (Tab == "status")
-                StateHasChanged();
+                _ = InvokeAsync(StateHasChanged);
         }
 
         else
@@ -417,7 +418,7 @@ public sealed partial class DeviceDetails : SelmelixComponent, IDisposable
             StartMonitoring();
         }
 
-        StateHasChanged();
+        await InvokeAsync(StateHasChanged);
     }
 
     /// <summary>

@@ -198,13 +198,18 @@ public abstract record VertexController : Vertex, IAsyncDisposable, ITelemetryTy
     {
         for (var type = controllerType; type is not null; type = type.BaseType)
         {
-            var handler = type.GetMethods(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly)
-                .FirstOrDefault(m => m.GetParameters() is [{ } request, { } token]
+            var handlers = type.GetMethods(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly)
+                .Where(m => m.GetParameters() is [{ } request, { } token]
                     && request.ParameterType == requestType
                     && token.ParameterType == typeof(CancellationToken)
                     && m.ReturnType.IsGenericType
                     && m.ReturnType.GetGenericTypeDefinition() == typeof(ValueTask<>)
-                    && typeof(ResponseMessage).IsAssignableFrom(m.ReturnType.GetGenericArguments()[0]));
+                    && typeof(ResponseMessage).IsAssignableFrom(m.ReturnType.GetGenericArguments()[0])).ToList();
+
+            // Where a type declares two handlers for one request (an older one kept beside it), the one answering with
+            // the request's own response type (XRequestMessage, XResponseMessage) is the one its request builders use.
+            var handler = handlers.FirstOrDefault(m => m.ReturnType.GetGenericArguments()[0].Name == requestType.Name.Replace("RequestMessage", "ResponseMessage"))
+                ?? handlers.FirstOrDefault();
 
             if (handler is not null)
             {

@@ -157,8 +157,8 @@ namespace Torrinix.Graph.Vertices
 
                 allScopes.Add(scope);
 
-                // Only the first DefaultRoles attribute found on any subtype is used; with none,
-                // the scope falls to Administrator alone.
+                // Only the first DefaultRoles attribute found on the types it derives from is
+                // used; with none, the scope falls to Administrator alone.
                 var defaultRoles = GetDefaultRoles(requestMessageType.GetTypeInfo()).FirstOrDefault();
 
                 if (defaultRoles != null)
@@ -353,10 +353,10 @@ namespace Torrinix.Graph.Vertices
 
         internal static IEnumerable<DefaultRolesAttribute> GetDefaultRoles(TypeInfo requestMessageType)
         {
-            // Roles are read from types that derive from the message type, not from the message
-            // type itself, and only within its assembly.
+            // Roles are read from the types the message type derives from (its contract
+            // interfaces), not from the message type itself, and only within its assembly.
             foreach (var attribute in requestMessageType.Assembly.GetTypes()
-                         .Where(t => t != requestMessageType && requestMessageType.IsAssignableFrom(t))
+                         .Where(t => t != requestMessageType && t.IsAssignableFrom(requestMessageType))
                          .SelectMany(t => t.GetCustomAttributes<DefaultRolesAttribute>()))
             {
                 yield return attribute;

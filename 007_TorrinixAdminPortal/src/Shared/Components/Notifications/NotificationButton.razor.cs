@@ -388,9 +388,10 @@ namespace Torrinix.AdminPortal.Shared.Components.Notifications
                 SendToAppInsights = false
             });
 
-            // Set before StateHasChanged so the re-render shows the dot and plays the sound.
+            // Set before StateHasChanged so the re-render shows the dot and plays the sound. The notice comes on the
+            // notification stream's thread, so the redraw goes through the renderer's dispatcher.
             hasNewNotification = true;
-            StateHasChanged();
+            InvokeAsync(StateHasChanged);
         }
 
         /// <summary>
