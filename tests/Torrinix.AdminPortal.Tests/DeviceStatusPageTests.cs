@@ -1,5 +1,3 @@
-using System.Buffers;
-using System.Text.Json;
 using System.Text.RegularExpressions;
 using ApexCharts;
 using Bunit;
@@ -225,21 +223,5 @@ public class DeviceStatusPageTests(ServiceHarness harness) : IAsyncLifetime
 
     /// <summary>The reply as the station sends it on the wire, read back as the project's response type.</summary>
     private static ResponseMessage Reply<TResponse>(RequestMessage request, IJsonSerialize result) where TResponse : ResponseMessage
-    {
-        var buffer = new ArrayBufferWriter<byte>();
-        using (var writer = new Utf8JsonWriter(buffer))
-        {
-            writer.WriteStartObject();
-            writer.WriteString("_aid", request.ActorId);
-            writer.WriteString("_cid", request.Id);
-            writer.WriteNumber("_p", DateTimeOffset.UtcNow.ToUnixTimeMilliseconds());
-            writer.WriteString("_t", GraphTypeExtensions.DiscriminatorForType<TResponse>());
-            writer.WriteString("_uid", request.UserId);
-            writer.WriteString("id", Guid.NewGuid());
-            writer.WriteObject("result", result);
-            writer.WriteEndObject();
-        }
-        using var document = JsonDocument.Parse(buffer.WrittenMemory);
-        return (TResponse)document.RootElement.GetMessage();
-    }
+        => WireReply.To<TResponse>(request, result);
 }
