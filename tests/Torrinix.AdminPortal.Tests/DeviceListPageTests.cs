@@ -7,6 +7,7 @@ using Torrinix.AdminPortal.Pages;
 using Torrinix.Actors.Authorization;
 using Torrinix.Actors.Groups;
 using Torrinix.Service.Tests;
+using Torrinix.Device;
 
 namespace Torrinix.AdminPortal.Tests;
 
@@ -14,7 +15,7 @@ namespace Torrinix.AdminPortal.Tests;
 [Collection(PortalPagesCollection.Name)]
 public class DeviceListPageTests(ServiceHarness harness)
 {
-    private string StationSerial => harness.StationId.ToString("N")[..12].ToUpperInvariant();
+    private string StationSerial => StationRegistration.SerialNumber(harness.StationId);
 
     /// <summary>A group the administrator holds a role in, with the harness station in it.</summary>
     private async Task<string> AddGroupWithStationAsync()

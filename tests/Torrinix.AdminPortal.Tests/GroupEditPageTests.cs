@@ -9,6 +9,7 @@ using Torrinix.AdminPortal.Pages;
 using Torrinix.Graph;
 using Torrinix.Principals.Users;
 using Torrinix.Service.Tests;
+using Torrinix.Device;
 
 namespace Torrinix.AdminPortal.Tests;
 
@@ -193,5 +194,5 @@ public class GroupEditPageTests(ServiceHarness harness)
         Assert.Null(await harness.Admin.Groups[group.Id].Request().GetAsync());
     }
 
-    private string StationSerialNumber => harness.StationId.ToString("N")[..12].ToUpperInvariant();
+    private string StationSerialNumber => StationRegistration.SerialNumber(harness.StationId);
 }

@@ -5,6 +5,7 @@ using Torrinix.AdminPortal.Pages;
 using Torrinix.Actors.Authorization;
 using Torrinix.Actors.Companies.Support;
 using Torrinix.Service.Tests;
+using Torrinix.Device;
 
 namespace Torrinix.AdminPortal.Tests;
 
@@ -80,7 +81,7 @@ public class SupportPageTests(ServiceHarness harness)
         portal.WaitFor(page, () => Assert.Contains("Portal Administrator", page.Find(".support-users-list").TextContent));
 
         await page.InvokeAsync(() => page.FindAll(".mud-tab").Last().Click());
-        portal.WaitFor(page, () => Assert.Contains(harness.StationId.ToString("N")[..12].ToUpperInvariant(), page.Markup));
+        portal.WaitFor(page, () => Assert.Contains(StationRegistration.SerialNumber(harness.StationId), page.Markup));
 
         await page.InvokeAsync(() => page.FindAll("#delete-group-button").First().Click());
         portal.WaitFor(dialogs, () => Assert.NotEmpty(dialogs.FindAll("#confirm-delete-button")));
@@ -94,7 +95,7 @@ public class SupportPageTests(ServiceHarness harness)
     public async Task A_device_found_by_its_serial_is_added_to_a_company()
     {
         var company = await AddMyCompanyAsync();
-        var serial = harness.StationId.ToString("N")[..12].ToUpperInvariant();
+        var serial = StationRegistration.SerialNumber(harness.StationId);
         await using var portal = await PortalPages.CreateAsync(harness);
         var navigation = portal.Services.GetRequiredService<NavigationManager>();
         navigation.NavigateTo($"/supports/{company.Id}/add/devices");
