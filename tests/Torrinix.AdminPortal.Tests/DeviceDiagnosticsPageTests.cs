@@ -86,7 +86,9 @@ public class DeviceDiagnosticsPageTests(ServiceHarness harness)
 
         var page = portal.Render<DeviceActivityTab>(p => p.Add(x => x.DeviceId, harness.StationId.ToString()));
         page.WaitForElement("button.create-button").Click();
-        dialogs.WaitForElement(".title-field input").Change(title);
+        // The dialog is ready once it shows its creator, the signed-in user (it reads the device's id after that).
+        portal.WaitFor(dialogs, () => Assert.Contains("Portal Administrator", dialogs.Markup));
+        dialogs.Find(".title-field input").Change(title);
         dialogs.Find("textarea").Input("Replaced the inverter fan.");
         dialogs.WaitForAssertion(() => Assert.False(dialogs.FindAll(".mud-dialog-actions button").Last().HasAttribute("disabled")));
         dialogs.FindAll(".mud-dialog-actions button").Last().Click();

@@ -141,7 +141,7 @@ public class GroupEditPageTests(ServiceHarness harness)
         var navigation = Navigate(portal, $"/groups/create/{group.Id}/add/devices");
 
         var page = portal.Render<GroupAddDevices>(parameters => parameters.Add(p => p.Id, group.Id.ToString()));
-        portal.WaitFor(page, () => Assert.Contains("mud-table-body", page.Markup));
+        portal.WaitFor(page, () => Assert.Contains("No devices", page.Markup));
         Assert.NotEmpty(page.FindAll(".step .black-step"));
         page.Find("input").Input(StationSerialNumber);
         portal.WaitFor(popovers, () => Assert.Contains(StationSerialNumber, popovers.Find(".mud-list-item").TextContent));
@@ -167,7 +167,7 @@ public class GroupEditPageTests(ServiceHarness harness)
         Assert.EndsWith("/add/devices", navigation.Uri);
         page.Find(".mud-table-body button").Click();
 
-        Assert.DoesNotContain(StationSerialNumber, page.Markup);
+        portal.WaitFor(page, () => Assert.DoesNotContain(StationSerialNumber, page.Markup));
         Assert.Equal("0", page.Find(".my-data-grid-toolbar h5").TextContent);
         page.Find("#add-device-group-button").Click();
         portal.WaitFor(page, () => Assert.EndsWith($"/groups/{group.Id}", navigation.Uri));

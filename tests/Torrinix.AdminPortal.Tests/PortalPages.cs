@@ -54,18 +54,30 @@ internal static class PortalPages
     /// <summary>A portal's test context; <see cref="Errors"/> holds what the portal reported on its event bus (ErrorEvent).</summary>
     public sealed class Portal : BunitContext
     {
+        static Portal() => DefaultWaitTimeout = TimeSpan.FromSeconds(20);
+
         public List<Exception> Errors { get; } = [];
 
-        /// <summary>Waits until <paramref name="assertion"/> passes; the reported errors are the failure's message.</summary>
+        /// <summary>
+        /// Waits until <paramref name="assertion"/> passes, checked on each render and at least every half second (the
+        /// portal changes state in the background too); the reported errors are the failure's message.
+        /// </summary>
         public void WaitFor<TComponent>(IRenderedComponent<TComponent> page, Action assertion, int seconds = 20) where TComponent : Microsoft.AspNetCore.Components.IComponent
         {
-            try
+            for (var until = DateTime.UtcNow.AddSeconds(seconds); ;)
             {
-                page.WaitForAssertion(assertion, TimeSpan.FromSeconds(seconds));
-            }
-            catch (Exception e) when (Errors.Count > 0)
-            {
-                throw new Xunit.Sdk.XunitException(string.Join(Environment.NewLine, Errors) + Environment.NewLine + e.Message);
+                try
+                {
+                    page.WaitForAssertion(assertion, TimeSpan.FromMilliseconds(500));
+                    return;
+                }
+                catch (Exception e) when (DateTime.UtcNow >= until)
+                {
+                    throw new Xunit.Sdk.XunitException(string.Join(Environment.NewLine, Errors) + Environment.NewLine + e.Message);
+                }
+                catch (Exception)
+                {
+                }
             }
         }
     }

@@ -28,16 +28,20 @@ public class SessionPageTests(ServiceHarness harness)
         await using var portal = await PortalPages.CreateAsync(harness);
         var appData = portal.Services.GetRequiredService<AppData>();
         var navigation = portal.Services.GetRequiredService<BunitNavigationManager>();
+        var startingGroupRoles = appData.UserGroupRoles;
         var layout = portal.Render<MainLayout>();
-        portal.WaitFor(layout, () => Assert.True(portal.Services.GetRequiredService<IAuthenticationService>().IsAuthentified()));
+        // Connected once the group roles that the connection loads have replaced the empty set the portal starts with.
+        portal.WaitFor(layout, () => Assert.True(portal.Services.GetRequiredService<IAuthenticationService>().IsAuthentified()
+            && appData.UserGroupRoles != startingGroupRoles));
         var dropped = appData.GraphClient;
 
         // The socket goes away under the client the portal holds; the next call that needs it fails and reconnects.
         await portal.Services.GetRequiredService<TorrinixWebContextProvider>().CleanTorrinixGraphAsync();
         await portal.Services.GetRequiredService<IUserService>().GetUserAsync(other.Id);
 
+        // The reconnection is this call's, or that of another part of the layout that met the dropped socket first.
+        portal.WaitFor(layout, () => Assert.False(appData.ReconnectionStarted));
         Assert.NotSame(dropped, appData.GraphClient);
-        Assert.False(appData.ReconnectionStarted);
         portal.WaitFor(layout, () => Assert.Contains(navigation.History, entry => entry.Options.ForceLoad));
         Assert.Equal("reconnect", (await portal.Services.GetRequiredService<IUserService>().GetUserAsync(other.Id)).DisplayName);
     }

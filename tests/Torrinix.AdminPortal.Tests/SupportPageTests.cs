@@ -101,6 +101,7 @@ public class SupportPageTests(ServiceHarness harness)
         navigation.NavigateTo($"/supports/{company.Id}/add/devices");
         var popovers = portal.Render<MudBlazor.MudPopoverProvider>();
         var page = portal.Render<SupportAddDevices>(p => p.Add(x => x.Id, company.Id.ToString()));
+        portal.WaitFor(page, () => Assert.Contains("No devices", page.Markup));
 
         await page.InvokeAsync(() => page.Find(".mud-autocomplete input").Input(serial[..6]));
         portal.WaitFor(popovers, () => Assert.Contains(serial, popovers.Find(".mud-popover .mud-list").TextContent));
