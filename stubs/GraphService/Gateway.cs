@@ -44,6 +44,7 @@ public sealed class Gateway(
     private readonly ConcurrentDictionary<Guid, ConcurrentDictionary<GatewaySession, byte>> subscribers = new();
     private readonly ConcurrentDictionary<Guid, ConcurrentDictionary<IAsyncObserver<IMessage>, byte>> localObservers = new();
     private readonly ConcurrentDictionary<Guid, TaskCompletionSource<ResponseMessage>> pending = new();
+    private readonly ConcurrentDictionary<Guid, DateTimeOffset> announced = new();
     private ServerRunner? serverRunner;
 
     private ServerRunner Runner => serverRunner ??= new ServerRunner(this, store, services, options.Value, loggerFactory);
@@ -172,6 +173,14 @@ public sealed class Gateway(
     /// <summary>Pushes a message to the sockets and local observers subscribed to the stream of its `_aid`.</summary>
     public async Task PublishAsync(Message message)
     {
+        // What a station sends of itself is announced by the service's controller that takes it and again by the
+        // station's own controller once the service has answered: subscribers hear of each request once.
+        if (message is NotificationMessage notification && notification.RequestId != Guid.Empty)
+        {
+            foreach (var (requestId, at) in announced)
+                if (at < DateTimeOffset.UtcNow.AddMinutes(-5)) announced.TryRemove(requestId, out _);
+            if (!announced.TryAdd(notification.RequestId, DateTimeOffset.UtcNow)) return;
+        }
         if (subscribers.TryGetValue(message.ActorId, out var sessions))
             foreach (var session in sessions.Keys)
             {

@@ -58,6 +58,8 @@ public class NotificationPageTests(ServiceHarness harness) : IAsyncLifetime
         // The update is over and no page of the station is open: the bell lets the device's subscription go.
         var isSubscribed = subscriptions.GetType().GetMethod("IsSubscribed")!;
         portal.WaitFor(bell, () => Assert.False((bool)isSubscribed.Invoke(subscriptions, [harness.StationId])!));
+        // One card for the station's report, though the station's controller and the service's both announce it.
+        Assert.Single(System.Text.RegularExpressions.Regex.Matches(popovers.Markup, "SN-BELL"));
     }
 
     [Fact]
