@@ -60,7 +60,7 @@ public class DeviceActionPageTests(ServiceHarness harness)
         await ChooseAsync(page, page.FindComponent<MudSelect<ResetSubsystemType?>>().Instance, ResetSubsystemType.HomeEnergyMonitor);
         ProceedAndConfirm(page, dialogs);
 
-        await DeviceDiagnosticsPageTests.EventuallyAsync(portal, () =>
+        portal.WaitFor(page, () =>
             Assert.Equal(ResetSubsystemType.HomeEnergyMonitor, harness.LastStationRequest<SelmelixResetRequestMessage>().Request.Target));
     }
 
@@ -75,7 +75,7 @@ public class DeviceActionPageTests(ServiceHarness harness)
         await ChooseAsync(page, page.FindComponent<MudSelect<OperationalStatus?>>().Instance, OperationalStatus.Inoperative);
         ProceedAndConfirm(page, dialogs);
 
-        await DeviceDiagnosticsPageTests.EventuallyAsync(portal, () =>
+        portal.WaitFor(page, () =>
             Assert.Equal(OperationalStatus.Inoperative, harness.LastStationRequest<ChangeAvailabilityGrainRequestMessage>().Request.OperationalStatus));
     }
 
@@ -94,7 +94,7 @@ public class DeviceActionPageTests(ServiceHarness harness)
         await ChooseAsync(page, phases, Enum.Parse(phases.GetType().GetGenericArguments()[0].GetGenericArguments()[0], "START_SUPERCHARGING"));
         ProceedAndConfirm(page, dialogs);
 
-        await DeviceDiagnosticsPageTests.EventuallyAsync(portal, () =>
+        portal.WaitFor(page, () =>
         {
             var start = harness.LastStationRequest<SelmelixStartPhaseRequestMessage>().Request;
             Assert.Equal((ChargingModeType.Supercharging, ChargingTargetType.EVDC), (start.Mode, start.Target));
@@ -114,7 +114,7 @@ public class DeviceActionPageTests(ServiceHarness harness)
         page.FindAll("button.switch-btn")[0].Click();
         page.Find(".dt-behavior-card .mud-card-actions button").Click();
 
-        await DeviceDiagnosticsPageTests.EventuallyAsync(portal, () =>
+        portal.WaitFor(page, () =>
             Assert.True(harness.LastStationRequest<AlterDigitalTwinStateRequestMessage>().Request.State.EvAcTransaction!.IsActive));
     }
 
@@ -137,7 +137,7 @@ public class DeviceActionPageTests(ServiceHarness harness)
         page.Find("button.align-self-end").Click();
         dialogs.WaitForElement(".device-reboot-dialog button.ml-4").Click();
 
-        await DeviceDiagnosticsPageTests.EventuallyAsync(portal, () =>
+        portal.WaitFor(page, () =>
             Assert.Contains($"/Ara/OS/{version}/os.bin", harness.LastStationRequest<SelmelixUpdateFirmwareRequestMessage>().Request.Firmware.Location));
     }
 

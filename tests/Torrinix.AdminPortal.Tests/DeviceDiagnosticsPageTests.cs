@@ -71,7 +71,7 @@ public class DeviceDiagnosticsPageTests(ServiceHarness harness)
         await page.InvokeAsync(() => picker.Instance.DateRangeChanged.InvokeAsync(new DateRange(day.AddDays(-1), day)));
         page.FindAll("button").Single(b => b.TextContent.Contains("export", StringComparison.OrdinalIgnoreCase)).Click();
 
-        await EventuallyAsync(portal, () => Assert.Contains(portal.JSInterop.Invocations, i => i.Identifier == "downloadFileFromStream"));
+        portal.WaitFor(page, () => Assert.Contains(portal.JSInterop.Invocations, i => i.Identifier == "downloadFileFromStream"));
         var zip = (byte[])portal.JSInterop.Invocations.Single(i => i.Identifier == "downloadFileFromStream").Arguments[1]!;
         using var archive = new ZipArchive(new MemoryStream(zip));
         Assert.Contains(archive.Entries, e => new StreamReader(e.Open()).ReadToEnd() == "portal log");
@@ -114,28 +114,10 @@ public class DeviceDiagnosticsPageTests(ServiceHarness harness)
         page.WaitForAssertion(() => Assert.False(save().HasAttribute("disabled")));
         save().Click();
 
-        await EventuallyAsync(portal, () =>
+        portal.WaitFor(page, () =>
         {
             var sent = harness.StationRequests.OfType<SetConfigurationGrainRequestMessage>().SelectMany(m => m.Request.Components).OfType<HomeConfiguration>();
             Assert.Contains(sent, c => c.MainBreakerAmps == amps);
         });
-    }
-
-    /// <summary>Waits for what the page does off the renderer (no render to wait for); the reported errors are the failure's message.</summary>
-    internal static async Task EventuallyAsync(PortalPages.Portal portal, Action assertion, int seconds = 20)
-    {
-        for (var until = DateTime.UtcNow.AddSeconds(seconds); ; await Task.Delay(100))
-        {
-            try
-            {
-                assertion();
-                return;
-            }
-            catch (Exception e) when (DateTime.UtcNow < until || portal.Errors.Count > 0)
-            {
-                if (DateTime.UtcNow >= until)
-                    throw new Xunit.Sdk.XunitException(string.Join(Environment.NewLine, portal.Errors) + Environment.NewLine + e.Message);
-            }
-        }
     }
 }
