@@ -56,8 +56,9 @@ public class ThreadingTests
         Assert.Equal(1, await lazy);
         Assert.Equal(1, await lazy.GetValueAsync());
 
-        using var atomic = new System.Threading.Tasks.AtomicOperationAsync<string>(() => Task.FromResult($"v{Interlocked.Increment(ref calls)}"));
-        var values = await Task.WhenAll(Enumerable.Range(0, 8).Select(_ => atomic.GetValueAsync()));
+        // A factory that really awaits: the lock is held across the await while the other callers wait for it.
+        using var atomic = new System.Threading.Tasks.AtomicOperationAsync<string>(async () => { await Task.Delay(50); return $"v{Interlocked.Increment(ref calls)}"; });
+        var values = await Task.WhenAll(Enumerable.Range(0, 6).Select(_ => Task.Run(atomic.GetValueAsync)));
         Assert.All(values, v => Assert.Equal("v2", v));
     }
 

@@ -9,7 +9,7 @@ namespace System.Threading.Tasks;
 public sealed class AtomicOperationAsync<TResult> : IDisposable where TResult : class
 {
     private readonly Func<Task<TResult>> func;
-    private readonly ReaderWriterLockSlim slimLock = new();
+    private readonly SemaphoreSlim slimLock = new(1, 1);
     [AllowNull]
     private TResult result;
 
@@ -32,33 +32,18 @@ public sealed class AtomicOperationAsync<TResult> : IDisposable where TResult : 
     /// <returns>A <see cref="Task{TResult}"/> value.</returns>
     public async Task<TResult> GetValueAsync()
     {
-        // ReaderWriterLockSlim has thread affinity; after the await below, the write lock may be
-        // released from a different thread, which throws SynchronizationLockException.
-        slimLock.EnterUpgradeableReadLock();
+        await slimLock.WaitAsync().ConfigureAwait(false);
         try
         {
             if (result is null)
             {
-                slimLock.EnterWriteLock();
-                try
-                {
-                    if (result is null)
-                    {
-                        // The factory is awaited while both locks are held, so all other callers
-                        // block until it finishes.
-                        result = await func().ConfigureAwait(false);
-                        return result!;
-                    }
-                }
-                finally
-                {
-                    slimLock.SafeExitWriteLock();
-                }
+                // The factory is awaited while the lock is held, so all other callers wait until it finishes.
+                result = await func().ConfigureAwait(false);
             }
         }
         finally
         {
-            slimLock.SafeExitUpgradeableReadLock();
+            slimLock.Release();
         }
 
         return result!;
