@@ -40,6 +40,7 @@ public class GroupTests(ServiceHarness harness) : IAsyncLifetime
         var edited = await Client.Groups[group.Id].Request().GetAsync();
         Assert.Equal(name + " renamed", edited!.Name);
         Assert.Equal("Edited", edited.Description);
+        Assert.Equal(group.Id, Assert.Single(await Client.Groups.Request().Where(g => g.Name == name + " renamed").GetAsync()).Id);
     }
 
     [Fact]

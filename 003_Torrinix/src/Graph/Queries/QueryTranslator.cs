@@ -99,7 +99,8 @@ public class QueryTranslator : ExpressionVisitor
                     break;
 
                 case ExpressionType.Add:
-                    stringBuilder.Append(" + ");
+                    // Strings are joined with || in the document store's SQL; + adds numbers only.
+                    stringBuilder.Append(expression.Type == typeof(string) ? " || " : " + ");
                     break;
 
                 case ExpressionType.Subtract:
