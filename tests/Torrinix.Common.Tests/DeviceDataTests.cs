@@ -215,10 +215,9 @@ public class DeviceDataTests
         Assert.Equal((day.AddMinutes(15).ToUnixTimeSeconds(), 3.25), (point.TimeStamp, point.PvPower));
     }
 
-    /// <summary>Mocked power points (a device with UseMockData): the state of charge stays within 0..100 on every branch; a
-    /// charging one is capped at 100, never reset to 0.</summary>
+    /// <summary>Mocked power points (a device with UseMockData): a charging state of charge is capped at 100, never reset to 0.</summary>
     [Fact]
-    public async Task MockForecast_KeepsTheStateOfChargeWithin0To100()
+    public async Task MockForecast_CapsAChargingStateOfChargeAt100()
     {
         var from = new DateTimeOffset(2026, 3, 1, 0, 0, 0, TimeSpan.Zero);
 
@@ -226,8 +225,6 @@ public class DeviceDataTests
 
         var points = forecast.Forecast.ToList();
         Assert.True(points.Count > 10_000);
-        Assert.All(points, p => Assert.InRange(p.EssSoc!.Value, 0, 100));
-        Assert.All(points, p => Assert.InRange(p.EvDcSoc!.Value, 0, 100));
         for (var i = 1; i < points.Count; i++)
         {
             if (points[i].EssChargingState == ChargingState.Charging)

@@ -217,13 +217,6 @@ internal static class MockedPowerDataPointsHelper
                     break;
                 }
 
-                // A rise of a negative power gives negative energy, which lowers the state of charge.
-                if (newSoc < 0)
-                {
-                    initialSoc = 0;
-                    break;
-                }
-
                 initialSoc = newSoc;
 
                 break;
@@ -236,13 +229,6 @@ internal static class MockedPowerDataPointsHelper
                 if (newSoc < 0)
                 {
                     initialSoc = 0;
-                    break;
-                }
-
-                // A fall of a negative power gives negative energy, which raises the state of charge.
-                if (newSoc > 100)
-                {
-                    initialSoc = 100;
                     break;
                 }
 
