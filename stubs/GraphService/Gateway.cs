@@ -1,5 +1,5 @@
-// Stand-in for the Torrinix service's WebSocket gateway at {SocketEndPoint}selmelix (protocol A of
-// shared/gaps/001-004-core-and-client.md). It checks the bearer token (a user's from the sign-in stand-in, a device's
+// Stand-in for the Torrinix service's WebSocket gateway at {SocketEndPoint}selmelix (JSON envelope messages in text
+// frames, told apart by their `_t` tag). It checks the bearer token (a user's from the sign-in stand-in, a device's
 // ES256 token against the device certificate stored as a Certificate vertex), answers Connected, hands out resource
 // tokens for the document store, keeps the stream subscriptions and pushes notifications to them, forwards requests to
 // connected devices, and runs the requests forwarded with `_s`=Inner through the project's controllers (ServerRunner).

@@ -1,4 +1,4 @@
-// Part of the stand-in for the Torrinix service's WebSocket gateway (protocol A): one connection of the portal or of a
+// Part of the stand-in for the Torrinix service's WebSocket gateway (JSON envelopes): one connection of the portal or of a
 // device. It cuts the incoming bytes into messages with 003's JsonParser and MessageJsonSerializer.GetMessage, hands
 // each to the Gateway, and writes messages with their own ToJson, one object per Text frame.
 using System.Buffers;

@@ -22,8 +22,8 @@ using Torrinix.Service.Tests;
 namespace Torrinix.AdminPortal.Tests;
 
 /// <summary>
-/// The device's action cards (jobs A14-A19) rendered with the portal's services against the service stand-in; what
-/// they send reaches the registered, connected station (harness.StationRequests).
+/// The device's action cards (reboot, availability, EV, digital twin, OS update, app hub) rendered with the portal's
+/// services against the service stand-in; what they send reaches the registered, connected station (harness.StationRequests).
 /// </summary>
 [Collection(PortalPagesCollection.Name)]
 public class DeviceActionPageTests(ServiceHarness harness)

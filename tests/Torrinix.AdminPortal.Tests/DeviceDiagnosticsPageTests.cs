@@ -20,8 +20,8 @@ using Torrinix.Service.Tests;
 namespace Torrinix.AdminPortal.Tests;
 
 /// <summary>
-/// The device's diagnostics tabs (jobs A20-A23) rendered with the portal's services against the service stand-in; the
-/// device data is read and written through 002's providers in the portal's container, in Azurite.
+/// The device's diagnostics tabs (events, logs, activity, configuration) rendered with the portal's services against
+/// the service stand-in; the device data is read and written through 002's providers in the portal's container, in Azurite.
 /// </summary>
 [Collection(PortalPagesCollection.Name)]
 public class DeviceDiagnosticsPageTests(ServiceHarness harness)

@@ -11,7 +11,7 @@ using Torrinix.Device;
 
 namespace Torrinix.AdminPortal.Tests;
 
-/// <summary>The device list pages (jobs A5-A7) rendered with the portal's services against the service stand-in.</summary>
+/// <summary>The device list pages (list, map, DT control) rendered with the portal's services against the service stand-in.</summary>
 [Collection(PortalPagesCollection.Name)]
 public class DeviceListPageTests(ServiceHarness harness)
 {

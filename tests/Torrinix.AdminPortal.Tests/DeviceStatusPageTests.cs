@@ -41,7 +41,7 @@ using DeviceDetail = Torrinix.AdminPortal.Models.DeviceDetail;
 
 namespace Torrinix.AdminPortal.Tests;
 
-/// <summary>The device page's status tab and its sub-tabs (jobs A8-A13) rendered with the portal's services against the service stand-in.</summary>
+/// <summary>The device page's status tab and its sub-tabs (details, forecast, home, EV, constraints, controller) rendered with the portal's services against the service stand-in.</summary>
 [Collection(PortalPagesCollection.Name)]
 public class DeviceStatusPageTests(ServiceHarness harness) : IAsyncLifetime
 {

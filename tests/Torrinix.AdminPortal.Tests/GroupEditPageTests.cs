@@ -13,7 +13,7 @@ using Torrinix.Device;
 
 namespace Torrinix.AdminPortal.Tests;
 
-/// <summary>The group pages that change a group (jobs A25-A28) rendered with the portal's services against the service stand-in.</summary>
+/// <summary>The group pages that change a group (create, edit, users, devices, delete) rendered with the portal's services against the service stand-in.</summary>
 [Collection(PortalPagesCollection.Name)]
 public class GroupEditPageTests(ServiceHarness harness)
 {

@@ -6,7 +6,7 @@ using Torrinix.Service.Tests;
 
 namespace Torrinix.AdminPortal.Tests;
 
-/// <summary>The group pages (jobs A24-A28) rendered with the portal's services against the service stand-in.</summary>
+/// <summary>The group list page rendered with the portal's services against the service stand-in.</summary>
 [Collection(PortalPagesCollection.Name)]
 public class GroupPageTests(ServiceHarness harness)
 {

@@ -12,7 +12,7 @@ using Torrinix.Service.Tests;
 
 namespace Torrinix.AdminPortal.Tests;
 
-/// <summary>Job A1: the login page with a user signed in through the sign-in stand-in; the connection and its roles.</summary>
+/// <summary>The login page with a user signed in through the sign-in stand-in; the connection and its roles.</summary>
 [Collection(PortalPagesCollection.Name)]
 public class LoginPageTests(ServiceHarness harness)
 {

@@ -15,8 +15,8 @@ using Torrinix.Service.Tests;
 namespace Torrinix.AdminPortal.Tests;
 
 /// <summary>
-/// The portal's live notifications (jobs A8, A32) rendered with the portal's services against the service stand-in:
-/// what the registered, connected station sends of itself reaches the page subscribed to it.
+/// The portal's live notifications (the device page's status, the bell) rendered with the portal's services against
+/// the service stand-in: what the registered, connected station sends of itself reaches the page subscribed to it.
 /// </summary>
 [Collection(PortalPagesCollection.Name)]
 public class NotificationPageTests(ServiceHarness harness) : IAsyncLifetime

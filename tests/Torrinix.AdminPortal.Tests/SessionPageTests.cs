@@ -16,7 +16,7 @@ using Torrinix.Service.Tests;
 
 namespace Torrinix.AdminPortal.Tests;
 
-/// <summary>The session around the pages (jobs A2-A4, A33, A34) rendered with the portal's services against the service stand-in.</summary>
+/// <summary>The session around the pages (reconnection, logout, terms of use, error snackbar, language) rendered with the portal's services against the service stand-in.</summary>
 [Collection(PortalPagesCollection.Name)]
 public class SessionPageTests(ServiceHarness harness)
 {

@@ -9,7 +9,7 @@ using Torrinix.Device;
 
 namespace Torrinix.AdminPortal.Tests;
 
-/// <summary>The support-company pages (jobs A29-A31) rendered with the portal's services against the service stand-in.</summary>
+/// <summary>The support-company pages (list, create, users, devices, delete) rendered with the portal's services against the service stand-in.</summary>
 [Collection(PortalPagesCollection.Name)]
 public class SupportPageTests(ServiceHarness harness)
 {

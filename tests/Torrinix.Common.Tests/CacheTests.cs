@@ -2,7 +2,7 @@ using Torrinix.Common.Services.Cache;
 
 namespace Torrinix.Common.Tests;
 
-/// <summary>D7: the memory cache.</summary>
+/// <summary>The memory cache.</summary>
 public class CacheTests
 {
     [Fact]

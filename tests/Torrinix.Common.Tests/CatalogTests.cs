@@ -5,7 +5,7 @@ using Torrinix.Common.Services.Catalog.Tables;
 
 namespace Torrinix.Common.Tests;
 
-/// <summary>D1: the catalogs, read by brand and model from their tables.</summary>
+/// <summary>The catalogs, read by brand and model from their tables.</summary>
 public class CatalogTests
 {
     [Fact]

@@ -32,7 +32,7 @@ using Torrinix.Text.Json;
 namespace Torrinix.Common.Tests;
 
 /// <summary>
-/// B5: the providers that the project's device controllers take from the server context, through their 003 interfaces,
+/// The providers that the project's device controllers take from the server context, through their 003 interfaces,
 /// registered as the service stand-in registers them, over Azurite (tables and blobs reached through SAS addresses where
 /// the device record carries one).
 /// </summary>

@@ -8,7 +8,7 @@ using Torrinix.Stubs.EventHubs;
 namespace Torrinix.Common.Tests;
 
 /// <summary>
-/// D5: Event Hubs publishing: the events the broker enqueues are built per device, the device id being the partition key,
+/// Event Hubs publishing: the events the broker enqueues are built per device, the device id being the partition key,
 /// and reach the hub (stubs/EventHubs, an AMQP stand-in on 127.0.0.1).
 /// </summary>
 public class EventHubTests

@@ -12,7 +12,7 @@ using Torrinix.Text.Json;
 
 namespace Torrinix.Common.Tests;
 
-/// <summary>D3: the events catalog read from its blob and refreshed; B5: the push-notification texts built from it.</summary>
+/// <summary>The events catalog read from its blob and refreshed, and the push-notification texts built from it.</summary>
 public class EventsCatalogTests
 {
     /// <summary>The device message that the notification answers (only its ids are read).</summary>

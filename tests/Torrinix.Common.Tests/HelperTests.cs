@@ -3,7 +3,7 @@ using Torrinix.Common.Services.Catalog.Models;
 
 namespace Torrinix.Common.Tests;
 
-/// <summary>D8: the date, JSON and string helpers (the table-key sanitiser is in TariffTests.OpenEiItem_BecomesATariffWithTableSafeKeys).</summary>
+/// <summary>The date, JSON and string helpers (the table-key sanitiser is in TariffTests.OpenEiItem_BecomesATariffWithTableSafeKeys).</summary>
 public class HelperTests
 {
     [Fact]

@@ -8,7 +8,7 @@ using Torrinix.Stubs.KeyVault;
 namespace Torrinix.Common.Tests;
 
 /// <summary>
-/// D6: the Key Vault helpers against the Key Vault stand-in (stubs/KeyVault), reached through its proxy (KeyVaultProxy);
+/// The Key Vault helpers against the Key Vault stand-in (stubs/KeyVault), reached through its proxy (KeyVaultProxy);
 /// its self-signed TLS certificate is trusted for the test's duration (current user's root store).
 /// </summary>
 public sealed class KeyVaultTests : IAsyncLifetime

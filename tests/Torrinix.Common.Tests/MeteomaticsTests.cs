@@ -9,7 +9,7 @@ using Torrinix.Stubs.Meteomatics;
 
 namespace Torrinix.Common.Tests;
 
-/// <summary>D4: Meteomatics weather through its stand-in (stubs/Meteomatics), which computes answers from its station list.</summary>
+/// <summary>Meteomatics weather through its stand-in (stubs/Meteomatics), which computes answers from its station list.</summary>
 public sealed class MeteomaticsTests : IDisposable
 {
     private readonly MeteomaticsStandIn standIn = MeteomaticsStandIn.StartOnFreePort("torrinix", "s3cret");

@@ -6,7 +6,7 @@ using Torrinix.Common.Services.Tariff.Openei;
 
 namespace Torrinix.Common.Tests;
 
-/// <summary>D2: tariffs in the "tariffs" table; OpenEI items turned into tariffs.</summary>
+/// <summary>Tariffs in the "tariffs" table; OpenEI items turned into tariffs.</summary>
 public class TariffTests
 {
     private static ServiceProvider Services() => Storage.Services(s => s.AddSingleton<ITariffProvider, TariffProvider>());

@@ -7,7 +7,7 @@ using Xunit;
 namespace Torrinix.Service.Tests;
 
 /// <summary>
-/// The app store of a device (job A19; 006 AppService): the HES applications and their versions as the store lists
+/// The app store of a device (006 AppService): the HES applications and their versions as the store lists
 /// them, and installing, extending the trial of, updating and uninstalling an app on the connected station, through the
 /// request builders and the application, HES application and device controllers, reading and writing the document store.
 /// </summary>

@@ -16,8 +16,8 @@ using Xunit;
 namespace Torrinix.Service.Tests;
 
 /// <summary>
-/// The catalogs of the device configuration (A23, D1; 006 CatalogService and TariffsService) and the events catalog of
-/// the devices list (A5; 006 EventsCatalogService): their REST routes, asked with the signed-in administrator's token
+/// The catalogs of the device configuration (006 CatalogService and TariffsService) and the events catalog of
+/// the devices list (006 EventsCatalogService): their REST routes, asked with the signed-in administrator's token
 /// relative to the service's address as the portal asks them, and read with the readers the portal reads them with.
 /// </summary>
 [Collection(ServiceTestCollection.Name)]

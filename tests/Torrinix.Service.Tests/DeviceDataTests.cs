@@ -14,8 +14,8 @@ namespace Torrinix.Service.Tests;
 
 /// <summary>
 /// The device data the portal reads and writes through 002's providers in its own container, at the locations the
-/// service hands out for the device (B5; A20–A22, A9–A11): each through the request builders of the signed-in
-/// administrator, against Azurite on 127.0.0.1.
+/// service hands out for the device (events, logs, activity log, power forecast, energy production): each through the
+/// request builders of the signed-in administrator, against Azurite on 127.0.0.1.
 /// </summary>
 [Collection(ServiceTestCollection.Name)]
 public sealed class DeviceDataTests(ServiceHarness harness)

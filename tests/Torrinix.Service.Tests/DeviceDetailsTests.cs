@@ -5,7 +5,7 @@ using Xunit;
 namespace Torrinix.Service.Tests;
 
 /// <summary>
-/// The device details page (A8; 006 DeviceService.GetDeviceDetailsAsync and GetCustomerInformationAsync): the device's
+/// The device details page (006 DeviceService.GetDeviceDetailsAsync and GetCustomerInformationAsync): the device's
 /// details and owner info, asked through the request builders of the signed-in administrator, are handed on by the
 /// device's controller to the station, whose answer comes back.
 /// </summary>

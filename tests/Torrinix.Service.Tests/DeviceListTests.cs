@@ -5,8 +5,8 @@ using Xunit;
 namespace Torrinix.Service.Tests;
 
 /// <summary>
-/// The portal's device list (A5: the paged Selmelix list with its filter) and the configuration of a station's
-/// components (A23: a solar panel definition added to the station and read back by its kind).
+/// The portal's device list (the paged Selmelix list with its filter) and the configuration of a station's
+/// components (a solar panel definition added to the station and read back by its kind).
 /// </summary>
 [Collection(ServiceTestCollection.Name)]
 public sealed class DeviceListTests(ServiceHarness harness)

@@ -7,7 +7,7 @@ using Xunit;
 namespace Torrinix.Service.Tests;
 
 /// <summary>
-/// The station's own messages reach a subscriber of its stream (C3/B3): what the station sends through its
+/// The station's own messages reach a subscriber of its stream: what the station sends through its
 /// ClientDeviceContext is announced to the administrator subscribed as the portal's SubscriptionService does.
 /// </summary>
 [Collection(ServiceTestCollection.Name)]

@@ -7,8 +7,8 @@ using Xunit;
 namespace Torrinix.Service.Tests;
 
 /// <summary>
-/// The device reads of the portal's device page (A8, A12) through the request builders of the signed-in
-/// administrator, and the station's telemetry (C3) through its own device client.
+/// The device reads of the portal's device page (its controls and their composite schedule) through the request
+/// builders of the signed-in administrator, and the station's telemetry through its own device client.
 /// </summary>
 [Collection(ServiceTestCollection.Name)]
 public sealed class DeviceReadTests(ServiceHarness harness)

@@ -7,7 +7,7 @@ using Xunit;
 namespace Torrinix.Service.Tests;
 
 /// <summary>
-/// The portal's group pages (jobs A24-A28; 006 GroupService) through the request builders and the group and application
+/// The portal's group pages (006 GroupService) through the request builders and the group and application
 /// controllers, as the signed-in administrator, reading and writing the document store.
 /// </summary>
 [Collection(ServiceTestCollection.Name)]

@@ -9,7 +9,7 @@ using Xunit;
 namespace Torrinix.Service.Tests;
 
 /// <summary>
-/// The controller's grid constraint (job A13; 006 DeviceService.SendControlAsync): a control sent to an app installation
+/// The controller's grid constraint (006 DeviceService.SendControlAsync): a control sent to an app installation
 /// goes on from the installation to the station it is installed on, which takes it, and the station's control status comes back.
 /// </summary>
 [Collection(ServiceTestCollection.Name)]

@@ -11,7 +11,7 @@ using Xunit;
 namespace Torrinix.Service.Tests;
 
 /// <summary>
-/// An app installation's way from the install request to an enrolled flexibility app that takes controls (jobs A19, A13):
+/// An app installation's way from the install request to an enrolled flexibility app that takes controls:
 /// the device's controller stores the installation PendingInstall and resets its grain (stubs/GraphService ActorGrains),
 /// which hands it to the station; once the station has taken it, it is Installed, and its enrollment state is set by the
 /// installation's grain.

@@ -4,7 +4,7 @@ using Xunit;
 namespace Torrinix.Service.Tests;
 
 /// <summary>
-/// The portal's users and profile calls (006 UserService; the terms of use, job A4) through the request builders and
+/// The portal's users and profile calls (006 UserService; the terms of use) through the request builders and
 /// the user and application controllers, as the signed-in administrator, reading and writing the document store.
 /// </summary>
 [Collection(ServiceTestCollection.Name)]

@@ -12,8 +12,9 @@ using Xunit;
 namespace Torrinix.Service.Tests;
 
 /// <summary>
-/// The device calls of the portal that the service forwards to the station (A14–A18, B4): each through the request
-/// builders of the signed-in administrator, checking the request the station received and how its answer is read.
+/// The device calls of the portal that the service forwards to the station (reset, availability, phases, trigger
+/// message, firmware update, digital twin, configuration): each through the request builders of the signed-in
+/// administrator, checking the request the station received and how its answer is read.
 /// </summary>
 [Collection(ServiceTestCollection.Name)]
 public sealed class StationRequestTests(ServiceHarness harness)

@@ -9,7 +9,7 @@ using Xunit;
 namespace Torrinix.Service.Tests;
 
 /// <summary>
-/// The portal's support-company pages (jobs A29-A31; 006 SupportService) through the request builders and the support
+/// The portal's support-company pages (006 SupportService) through the request builders and the support
 /// company and application controllers, as the signed-in administrator, reading and writing the document store.
 /// </summary>
 [Collection(ServiceTestCollection.Name)]
