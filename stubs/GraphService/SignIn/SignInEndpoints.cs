@@ -87,7 +87,7 @@ public sealed class SignInService(IOptions<SignInOptions> options)
                 IssuerSigningKey = Key,
             }, out _);
         }
-        catch (SecurityTokenException)
+        catch (Exception e) when (e is SecurityTokenException or ArgumentException)
         {
             return null;
         }
