@@ -146,8 +146,9 @@ internal sealed class EnvelopePeer : IAsyncDisposable
             {
                 await socket.CloseOutputAsync(WebSocketCloseStatus.NormalClosure, null, CancellationToken.None);
             }
-            catch (WebSocketException)
+            catch (Exception e) when (e is WebSocketException or ObjectDisposedException)
             {
+                // The server may have ended the connection (and disposed its socket) since the state was read.
             }
         }
         await app.StopAsync();
