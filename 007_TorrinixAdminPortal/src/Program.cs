@@ -134,6 +134,7 @@ public class Program
         serviceCollection.AddSingleton<ISelmelixForecastDataProvider, SelmelixForecastDataProvider>();
         serviceCollection.AddSingleton<ISelmelixHistoricalDataProvider, SelmelixHistoricalDataProviderClient>();
 
+        serviceCollection.AddSingleton<IStringLocalizerFactory, CaseInsensitiveStringLocalizerFactory>();
         serviceCollection.AddLocalization();
 
         // Torrinix:HostName, HttpsEndPoint (REST catalog and document store) and SocketEndPoint

@@ -77,7 +77,7 @@ public class DeviceListPageTests(ServiceHarness harness)
         var page = portal.Render<Devices>();
         portal.WaitFor(page, () => Assert.Contains(StationSerial, page.Markup));
 
-        await page.InvokeAsync(() => page.FindAll("button").First(b => b.TextContent.Contains("Mapview")).Click());
+        await page.InvokeAsync(() => page.FindAll("button").First(b => b.TextContent.Contains("Map view")).Click());
 
         portal.WaitFor(page, () => Assert.Contains(StationSerial, page.Find(".google-map-placeholder-markers").TextContent));
     }
