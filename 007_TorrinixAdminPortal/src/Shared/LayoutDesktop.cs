@@ -14,9 +14,9 @@ using MudBlazor;
 namespace Torrinix.AdminPortal.Shared;
 
 /// <summary>
-/// The layout on large screens: an app bar with the logo, the notifications and the user menu, a
-/// navigation drawer that stays open (devices, groups, supports, and DT control for application
-/// administrators), and the page under the loading overlay. Pages get <see cref="ScreenType"/> as the
+/// The layout on large screens: an app bar with the logo, the notifications, the user menu and the
+/// language selector, a navigation drawer that stays open (devices, groups, supports, and DT control
+/// for application administrators), and the page under the loading overlay. Pages get <see cref="ScreenType"/> as the
 /// cascading value named "ScreenType".
 /// </summary>
 public class LayoutDesktop : LayoutComponentBase, IDisposable
@@ -77,6 +77,9 @@ public class LayoutDesktop : LayoutComponentBase, IDisposable
                     appBar.CloseComponent();
 
                     appBar.OpenComponent<UserMenu>(16);
+                    appBar.CloseComponent();
+
+                    appBar.OpenComponent<CultureSelector>(17);
                     appBar.CloseComponent();
                 }));
                 layout.CloseComponent();

@@ -140,6 +140,9 @@ public class LayoutMobile : LayoutComponentBase
                     drawer.OpenComponent<UserDropdownMenu>(35);
                     drawer.CloseComponent();
 
+                    drawer.OpenComponent<CultureSelector>(36);
+                    drawer.CloseComponent();
+
                     // The spacers above and below the nav menu spread the user menu, the links and
                     // the bottom of the drawer apart vertically. Removing one shifts the links.
                     drawer.OpenComponent<MudSpacer>(37);
