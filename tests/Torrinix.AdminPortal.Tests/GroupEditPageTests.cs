@@ -22,7 +22,6 @@ public class GroupEditPageTests(ServiceHarness harness)
     {
         await ActorSeed.EnsureAsync(harness);
         var group = await harness.Admin.TorrinixApplication.Groups.Request().AddAsync(new SelmelixGroupDefinition($"Group {Guid.NewGuid():N}", DateTimeOffset.UtcNow.ToUnixTimeSeconds(), "Before"));
-        await harness.Admin.Groups[group.Id].Principals.Request().AddUserToRoleAsync(RoleQualifier.Administrator, ActorSeed.AdminId(harness));
         return group;
     }
 

@@ -1,6 +1,5 @@
 using Bunit;
 using Torrinix.AdminPortal.Pages;
-using Torrinix.Actors.Authorization;
 using Torrinix.Actors.Groups;
 using Torrinix.Service.Tests;
 
@@ -16,7 +15,6 @@ public class GroupPageTests(ServiceHarness harness)
         await ActorSeed.EnsureAsync(harness);
         var name = $"Group {Guid.NewGuid():N}";
         var group = await harness.Admin.TorrinixApplication.Groups.Request().AddAsync(new SelmelixGroupDefinition(name, DateTimeOffset.UtcNow.ToUnixTimeSeconds(), "Listed"));
-        await harness.Admin.Groups[group.Id].Principals.Request().AddUserToRoleAsync(RoleQualifier.Administrator, ActorSeed.AdminId(harness));
         await using var portal = await PortalPages.CreateAsync(harness);
 
         var page = portal.Render<GroupManagement>();

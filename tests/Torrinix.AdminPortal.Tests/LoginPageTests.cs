@@ -1,7 +1,6 @@
 using Bunit;
 using Bunit.TestDoubles;
 using Microsoft.Extensions.DependencyInjection;
-using Torrinix.Actors.Authorization;
 using Torrinix.Actors.Groups;
 using Torrinix.AdminPortal.Models;
 using Torrinix.AdminPortal.Pages;
@@ -21,7 +20,6 @@ public class LoginPageTests(ServiceHarness harness)
     {
         await ActorSeed.EnsureAsync(harness);
         var group = await harness.Admin.TorrinixApplication.Groups.Request().AddAsync(new SelmelixGroupDefinition($"Group {Guid.NewGuid():N}", DateTimeOffset.UtcNow.ToUnixTimeSeconds(), "Mine"));
-        await harness.Admin.Groups[group.Id].Principals.Request().AddUserToRoleAsync(RoleQualifier.Contributor, ActorSeed.AdminId(harness));
         await using var portal = await PortalPages.CreateAsync(harness);
 
         portal.Render<Login>();
@@ -30,7 +28,7 @@ public class LoginPageTests(ServiceHarness harness)
         Assert.EndsWith("/devices", navigation.Uri);
         Assert.True(await portal.Services.GetRequiredService<IAuthenticationService>().VerifyAuthenticationAsync());
         Assert.Equal(UserRole.Administrator, portal.Services.GetRequiredService<IUserRoleStore>().UserApplicationRoles! & UserRole.Administrator);
-        Assert.Equal(UserRole.Contributor, portal.Services.GetRequiredService<AppData>().UserGroupRoles[group.Id]);
+        Assert.Equal(UserRole.Administrator, portal.Services.GetRequiredService<AppData>().UserGroupRoles[group.Id] & UserRole.Administrator);
         Assert.Empty(portal.Errors);
     }
 }

@@ -2,7 +2,6 @@ using Bunit;
 using Microsoft.AspNetCore.Components;
 using Microsoft.Extensions.DependencyInjection;
 using Torrinix.AdminPortal.Pages;
-using Torrinix.Actors.Authorization;
 using Torrinix.Actors.Companies.Support;
 using Torrinix.Service.Tests;
 using Torrinix.Device;
@@ -20,7 +19,6 @@ public class SupportPageTests(ServiceHarness harness)
         var name = $"Support {Guid.NewGuid():N}";
         var configuration = new SupportCompanyConfiguration(Guid.NewGuid(), true, "+421 900 000 000", "Service desk", "desk@support.test", name: name, website: "https://support.test");
         var company = await harness.Admin.TorrinixApplication.SupportCompanies.Request().AddAsync(new SupportCompanyDefinition(name, configuration, DateTimeOffset.UtcNow.ToUnixTimeSeconds(), description: "A test company"));
-        await harness.Admin.SupportCompanies[company.Id].Principals.Request().AddUserToRoleAsync(RoleQualifier.Administrator, ActorSeed.AdminId(harness));
         return company;
     }
 

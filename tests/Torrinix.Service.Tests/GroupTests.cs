@@ -55,19 +55,15 @@ public class GroupTests(ServiceHarness harness) : IAsyncLifetime
     }
 
     [Fact]
-    public async Task My_groups_and_my_group_roles_list_the_groups_I_hold_a_role_in()
+    public async Task A_group_I_create_is_among_my_groups_with_me_as_its_administrator()
     {
         var mine = await AddGroupAsync();
-        var other = await AddGroupAsync();
-        Assert.True(await Client.Groups[mine.Id].Principals.Request().AddUserToRoleAsync(RoleQualifier.Administrator, Me));
 
         var groups = await Client.Principals.Users.Me.Actors.Request().OfType<SelmelixGroup>().GetAsync();
         Assert.Contains(groups, g => g.Id == mine.Id && g.Name == mine.Name);
-        Assert.DoesNotContain(groups, g => g.Id == other.Id);
 
         var roles = await Client.Principals.Users.Me.Groups.Request().GetGroupRolesAsync();
-        Assert.Contains(roles, r => r.GroupId == mine.Id && r.Role == RoleQualifier.Administrator);
-        Assert.DoesNotContain(roles, r => r.GroupId == other.Id);
+        Assert.Equal([RoleQualifier.Administrator], roles.Where(r => r.GroupId == mine.Id).Select(r => r.Role));
     }
 
     [Fact]
@@ -76,7 +72,6 @@ public class GroupTests(ServiceHarness harness) : IAsyncLifetime
         var group = await AddGroupAsync();
         var user = await ActorSeed.AddUserAsync(harness, "groupmember");
         var principals = Client.Groups[group.Id].Principals;
-        Assert.True(await principals.Request().AddUserToRoleAsync(RoleQualifier.Administrator, Me));
         Assert.True(await principals.Request().AddUserToRoleAsync(RoleQualifier.Reader, user.Id));
 
         var byRole = await principals.Request().GetByRoleAsync();
@@ -100,7 +95,6 @@ public class GroupTests(ServiceHarness harness) : IAsyncLifetime
     {
         var group = await AddGroupAsync();
         var principals = Client.Groups[group.Id].Principals;
-        await principals.Request().AddUserToRoleAsync(RoleQualifier.Administrator, Me);
 
         await Assert.ThrowsAsync<InvalidOperationException>(() => principals.Request().RemovePrincipalFromRoleAsync(RoleQualifier.Administrator, Me));
         Assert.Equal([Me], (await principals.Request().GetByRoleAsync())[RoleQualifier.Administrator].Select(p => p.Id));
@@ -125,7 +119,6 @@ public class GroupTests(ServiceHarness harness) : IAsyncLifetime
     public async Task Deleting_a_group_removes_it_with_its_members_and_devices()
     {
         var group = await AddGroupAsync();
-        await Client.Groups[group.Id].Principals.Request().AddUserToRoleAsync(RoleQualifier.Administrator, Me);
         await Client.Groups[group.Id].Devices.Request().AddAsync(harness.StationId);
 
         Assert.True(await Client.Groups[group.Id].Request().RemoveAsync());

@@ -62,15 +62,13 @@ public class SupportCompanyTests(ServiceHarness harness) : IAsyncLifetime
     }
 
     [Fact]
-    public async Task My_support_companies_list_the_companies_I_hold_a_role_in()
+    public async Task A_support_company_I_create_is_among_my_companies_with_me_as_its_administrator()
     {
         var mine = await AddCompanyAsync();
-        var other = await AddCompanyAsync();
-        Assert.True(await Client.SupportCompanies[mine.Id].Principals.Request().AddUserToRoleAsync(RoleQualifier.Administrator, Me));
 
         var companies = await Client.Principals.Users.Me.Actors.Request().OfType<SupportCompany>().GetAsync();
         Assert.Contains(companies, c => c.Id == mine.Id);
-        Assert.DoesNotContain(companies, c => c.Id == other.Id);
+        Assert.Equal([Me], (await Client.SupportCompanies[mine.Id].Principals.Request().GetByRoleAsync())[RoleQualifier.Administrator].Select(p => p.Id));
     }
 
     [Fact]
@@ -79,7 +77,6 @@ public class SupportCompanyTests(ServiceHarness harness) : IAsyncLifetime
         var company = await AddCompanyAsync();
         var user = await ActorSeed.AddUserAsync(harness, "supportmember");
         var principals = Client.SupportCompanies[company.Id].Principals;
-        Assert.True(await principals.Request().AddUserToRoleAsync(RoleQualifier.Administrator, Me));
         Assert.True(await principals.Request().AddUserToRoleAsync(RoleQualifier.Reader, user.Id));
         Assert.Equal([user.Id], (await principals.Request().GetByRoleAsync())[RoleQualifier.Reader].Select(p => p.Id));
 
@@ -132,7 +129,6 @@ public class SupportCompanyTests(ServiceHarness harness) : IAsyncLifetime
     public async Task Deleting_a_support_company_removes_it()
     {
         var company = await AddCompanyAsync();
-        Assert.True(await Client.SupportCompanies[company.Id].Principals.Request().AddUserToRoleAsync(RoleQualifier.Administrator, Me));
         Assert.True(await Client.SupportCompanies[company.Id].Devices.Request().AddAsync(harness.StationId));
         // With no default company yet (as in a new store), the grain makes it, with the actor service's rights, for the company's devices.
         if (await Client.SupportCompanies.Request().SingleOrDefault(c => c.IsDefault == true).GetAsync() is { } former)

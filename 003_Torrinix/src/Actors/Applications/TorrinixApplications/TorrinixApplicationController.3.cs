@@ -296,6 +296,10 @@ public sealed partial record TorrinixApplicationController : ApplicationControll
             // The returned vertex is used because its id is needed for the reset call below.
             var supportCompany = await TorrinixGraphClient.VertexContainer.CreateAsync(newSupportCompany, true, cancellationToken)
                                                                         .ConfigureAwait(false);
+            // Its owner (its creator) administers it.
+            await TorrinixGraphClient.SupportCompanies[supportCompany.Id].Principals.Request()
+                                   .AddUserToRoleAsync(Actors.Authorization.RoleQualifier.Administrator, supportCompany.OwnerId, cancellationToken)
+                                   .ConfigureAwait(false);
 
             // Resetting right after creation activates the new support company's grain so it is
             // live before success is reported.

@@ -212,7 +212,8 @@ public sealed partial record TorrinixApplicationController : ApplicationControll
     }
 
     /// <summary>
-    /// Stores a group vertex from the request and reports true once it is written.
+    /// Stores a group vertex from the request, makes its owner (its creator) its administrator, and reports true once
+    /// both are written.
     /// </summary>
     private async ValueTask<BooleanResponseMessage> OnAddSelmelixGroupAsync(AddSelmelixGroupRequestMessage message, CancellationToken cancellationToken)
     {
@@ -225,6 +226,7 @@ public sealed partial record TorrinixApplicationController : ApplicationControll
             var selmelixGroup = (SelmelixGroup)message.Request.SelmelixGroup;
             // quiet is passed as true to CreateAsync for this vertex.
             await TorrinixGraphClient.VertexContainer.CreateAsync(selmelixGroup, quiet: true, cancellationToken).ConfigureAwait(false);
+            await TorrinixGraphClient.Groups[selmelixGroup.Id].Principals.Request().AddUserToRoleAsync(RoleQualifier.Administrator, selmelixGroup.OwnerId, cancellationToken).ConfigureAwait(false);
 
             return new BooleanResponseMessage(message, true);
         }
