@@ -6,10 +6,8 @@
 // SigningAuthorityController.OnAddDeviceAsync writes them at its end. The full path through a signing
 // authority needs its certificate chain in the graph and a key vault, which the stand-ins don't have.
 // Before that, what the cloud holds before a portal user comes and the service stand-in does not store
-// (SeedApplicationAsync): the Torrinix application vertex the users connect to (the `_aid` of their Connected), the
-// administrator's user vertex, and the application's administrator role edge between them (written as
-// ApplicationController's role AddAsync writes it at its end; its first half goes to the directory, which is not
-// stood in for).
+// (SeedApplicationAsync): the Torrinix application vertex the users connect to (the `_aid` of their Connected); the
+// service stores its users and their application roles at their first connection.
 using System.Security.Cryptography.X509Certificates;
 using Torrinix.Actors.Applications.TorrinixApplications;
 using Torrinix.Actors.Devices.Selmelix;
@@ -41,17 +39,12 @@ public static class StationRegistration
         return written;
     }
 
-    /// <summary>Stores the application, the signed-in administrator and their role unless the administrator is stored; returns whether it stored them.</summary>
-    public static async Task<bool> SeedApplicationAsync(TorrinixGraphClient client, ConnectedResponseMessage connected, string userName, string displayName, CancellationToken cancellationToken = default)
+    /// <summary>Stores the application, owned by the signed-in administrator, unless it is stored; returns whether it stored it.</summary>
+    public static async Task<bool> SeedApplicationAsync(TorrinixGraphClient client, ConnectedResponseMessage connected, CancellationToken cancellationToken = default)
     {
-        if (await client.Principals.Users.Me.Request().GetAsync(cancellationToken) is not null)
+        if (await client.TorrinixApplication.Request().GetAsync(cancellationToken) is not null)
             return false;
-        var applicationId = connected.ActorId;
-        var adminId = client.Principals.Users.MyId;
-        await client.VertexContainer.CreateIfNotExistsAsync(new TorrinixApplication(applicationId, "Torrinix", adminId), cancellationToken);
-        await client.VertexContainer.CreateIfNotExistsAsync(new TorrinixUser(adminId, connected.Result.TenantId, userName, displayName: displayName), cancellationToken);
-        var role = new Actors.Applications.Edges.Administrator(Guid.NewGuid().ToString(), Guid.NewGuid(), GraphTypeExtensions.DiscriminatorForType<TorrinixUser>(), adminId, applicationId);
-        await client.Edges.AddAsync(role, new Principals.Edges.Administrator(role.Id, GraphTypeExtensions.DiscriminatorForType<TorrinixApplication>(), adminId, applicationId), cancellationToken);
+        await client.VertexContainer.CreateAsync(new TorrinixApplication(connected.ActorId, "Torrinix", client.Principals.Users.MyId), cancellationToken);
         return true;
     }
 

@@ -10,6 +10,7 @@ using System.Security.Claims;
 using System.Text.Json;
 using Microsoft.Extensions.Options;
 using Microsoft.IdentityModel.JsonWebTokens;
+using Torrinix.Actors.Applications.TorrinixApplications;
 using Torrinix.Actors.Authorization;
 using Torrinix.Actors.Responses;
 using Torrinix.Authentication;
@@ -19,7 +20,9 @@ using Torrinix.Graph.Requests;
 using Torrinix.Graph.Responses;
 using Torrinix.Graph.Vertices;
 using Torrinix.GraphService.SignIn;
+using Torrinix.Graph.Edges;
 using Torrinix.Messaging;
+using Torrinix.Principals.Users;
 using Torrinix.Text.Json;
 using GraphMethod = Torrinix.Graph.HttpMethod;
 
@@ -67,7 +70,10 @@ public sealed class Gateway(
         }
 
         if (!caller.Roles.Contains(RoleQualifier.Device))
+        {
+            await KnowUserAsync(caller, context.RequestAborted);
             caller = await WithGroupRolesAsync(caller, context.RequestAborted);
+        }
         using var socket = await context.WebSockets.AcceptWebSocketAsync();
         var session = new GatewaySession(socket, this, caller, $"{context.Request.Scheme}://{context.Request.Host}", loggerFactory);
         var isDevice = caller.Roles.Contains(RoleQualifier.Device);
@@ -274,6 +280,36 @@ public sealed class Gateway(
         {
             logger.LogWarning("Token refused: {Message}", e.Message);
             return null;
+        }
+    }
+
+    /// <summary>
+    /// A user of the sign-in settings is known to the service from their first connection, as the cloud knows the users of
+    /// its directory: their user vertex, stored as the directory's sync stores one (Principals.Users AddAsync), and an
+    /// application role for each of their roles, written as ApplicationController's role AddAsync writes it at its end
+    /// (its first half goes to the directory); with the service's own rights.
+    /// </summary>
+    private async Task KnowUserAsync(GatewayCaller caller, CancellationToken cancellationToken)
+    {
+        var applicationId = options.Value.ApplicationId;
+        await using var context = new ServerContext(services, loggerFactory, caller.UserId, applicationId, ServiceConnected(applicationId, caller.TenantId), this, store, options.Value);
+        var client = context.GraphClient;
+        if (await client.Principals.Users[caller.UserId].Request().GetAsync(cancellationToken) is not null)
+            return;
+        var displayName = signIn.Options.Users.FirstOrDefault(u => u.Id == caller.UserId)?.DisplayName;
+        await client.Principals.Users.Request().AddAsync(new TorrinixUser(caller.UserId, caller.TenantId, caller.Name, displayName: displayName), cancellationToken);
+        var (user, application) = (GraphTypeExtensions.DiscriminatorForType<TorrinixUser>(), GraphTypeExtensions.DiscriminatorForType<TorrinixApplication>());
+        foreach (var role in caller.Roles)
+        {
+            var id = Guid.NewGuid();
+            var (edge, reverse) = role switch
+            {
+                RoleQualifier.Administrator => ((Edge)new Actors.Applications.Edges.Administrator(id.ToString(), id, user, caller.UserId, applicationId), (Edge)new Principals.Edges.Administrator(id, application, caller.UserId, applicationId)),
+                RoleQualifier.Contributor => (new Actors.Applications.Edges.Contributor(id.ToString(), id, user, caller.UserId, applicationId), new Principals.Edges.Contributor(id, application, caller.UserId, applicationId)),
+                RoleQualifier.Reader => (new Actors.Applications.Edges.Reader(id.ToString(), id, user, caller.UserId, applicationId), new Principals.Edges.Reader(id, application, caller.UserId, applicationId)),
+                _ => (new Actors.Applications.Edges.ValidUser(id.ToString(), id, user, caller.UserId, applicationId), new Principals.Edges.ValidUser(id, application, caller.UserId, applicationId)),
+            };
+            await client.Edges.AddAsync(edge, reverse, cancellationToken);
         }
     }
 

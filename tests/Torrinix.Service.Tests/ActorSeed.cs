@@ -5,8 +5,8 @@ using Xunit;
 namespace Torrinix.Service.Tests;
 
 /// <summary>
-/// What the cloud holds before a portal user comes: the Torrinix application, the signed-in administrator and their
-/// role, stored as `stubs/Device --register` stores them (StationRegistration.SeedApplicationAsync), once per harness.
+/// What the cloud holds before a portal user comes: the Torrinix application, stored as `stubs/Device --register` stores
+/// it (StationRegistration.SeedApplicationAsync), once per harness; the service stores its users at their first connection.
 /// </summary>
 internal static class ActorSeed
 {
@@ -24,7 +24,7 @@ internal static class ActorSeed
         {
             if (ReferenceEquals(seeded, harness))
                 return;
-            await StationRegistration.SeedApplicationAsync(harness.Admin, harness.AdminContext.ConnectedResponse, ServiceHarness.AdminUserName, "Portal Administrator");
+            await StationRegistration.SeedApplicationAsync(harness.Admin, harness.AdminContext.ConnectedResponse);
             seeded = harness;
         }
         finally
