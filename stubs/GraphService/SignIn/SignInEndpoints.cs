@@ -187,8 +187,10 @@ public static class SignInEndpoints
         {
             signIn.EndSession(request.Cookies[SessionCookie]);
             response.Cookies.Delete(SessionCookie);
-            var back = request.Query["post_logout_redirect_uri"].ToString();
-            return string.IsNullOrEmpty(back) ? Results.Content("Signed out.") : Results.Redirect(back);
+            var (back, state) = (request.Query["post_logout_redirect_uri"].ToString(), request.Query["state"].ToString());
+            if (string.IsNullOrEmpty(back)) return Results.Content("Signed out.");
+            // The client finishes its sign-out by the state it sent, handed back with the redirect.
+            return Results.Redirect(string.IsNullOrEmpty(state) ? back : $"{back}{(back.Contains('?') ? '&' : '?')}state={Uri.EscapeDataString(state)}");
         });
     }
 
