@@ -4,6 +4,8 @@
 // RemoveSupportCompany ("generated only from a request to a service, to remove a support company"): its linked devices
 // go back to the default support company (as SupportCompanies[id].Devices RemoveAsync moves one), its members leave
 // their roles, and its vertex is removed.
+// ResetSupportCompany (ResetAsync, which the application's controller sends to a support company it has just stored, to
+// activate its grain): the grain loads its company and answers whether it is stored.
 // HesApplicationRequestMessage to an installation (HesApplicatiosInstallations[id] SendControlAsync, EchoGrainAsync): the
 // installation's grain hands the app's request on to the device the installation is on, as that device's controller
 // sends one (Devices.Selmelix[id] SendHesApplicationRequestAsync); a request addressed to the device itself goes on.
@@ -35,6 +37,7 @@ public static class ActorGrains
         => request switch
         {
             RemoveSupportCompanyRequestMessage remove => new BooleanResponseMessage(remove, await RemoveSupportCompanyAsync(client, remove.Request, cancellationToken)),
+            ResetSupportCompanyRequestMessage reset => new BooleanResponseMessage(reset, await client.SupportCompanies[reset.ActorId].Request().GetAsync(cancellationToken) is not null),
             HesApplicationRequestMessage app when await client.HesApplicatiosInstallations[app.ActorId].Request().GetAsync(cancellationToken) is { } installation =>
 #pragma warning disable CS0618 // the device controller's general HES entry carries any app request
                 new HesApplicationResponseMessage(app, await client.Devices.Selmelix[installation.DeviceId].Request().SendHesApplicationRequestAsync(app.Request, cancellationToken)),
