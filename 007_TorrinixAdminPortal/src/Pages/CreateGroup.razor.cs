@@ -70,6 +70,8 @@ public sealed partial class CreateGroup : SelmelixComponent, IDisposable
             this.NavigateToGroups();
         }
         await InitializeDataAsync();
+        // Opened by its address, no other page has ended the loading state the portal starts in.
+        this.LoadingStateStore.SetLoadingState(false);
         // Subscription happens after InitializeDataAsync because that call may replace this.group;
         // subscribing earlier would track a discarded instance.
         this.group.PropertyChanged += this.OnPropertyChanged;

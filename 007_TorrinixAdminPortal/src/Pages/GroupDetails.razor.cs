@@ -58,8 +58,11 @@ public sealed partial class GroupDetails : SelmelixComponent, IDisposable
         NavManager.NavigateTo($"/groups/{GroupId}/{Tab}");
     }
 
-    protected override async Task OnInitializedAsync()
+    protected override async Task OnParametersSetAsync()
     {
+        // The group loads when the page opens and when its address names another group, not on a change of tab.
+        if (Guid.TryParse(GroupId, out var id) && id == groupGuid)
+            return;
         // A non-GUID id redirects before any service call or loading state is set.
         if (!Guid.TryParse(GroupId, out groupGuid))
         {
