@@ -27,6 +27,7 @@ using Torrinix.AdminPortal.Pages;
 using Torrinix.AdminPortal.Shared.Components.Status.DeviceConstraints;
 using Torrinix.AdminPortal.Shared.Components.Status.DeviceControl;
 using Torrinix.AdminPortal.Shared.Components.Status.DeviceEV;
+using Torrinix.AdminPortal.Shared.Components.Status.DeviceGrid;
 using Torrinix.AdminPortal.Shared.Components.Status.DeviceHome;
 using Torrinix.AdminPortal.Shared.Components.Status.Forecast;
 using Torrinix.Common.Simulator;
@@ -129,6 +130,21 @@ public class DeviceStatusPageTests(ServiceHarness harness) : IAsyncLifetime
             Assert.Contains("2.50", page.FindComponent<HomeTab>().Markup);
             Assert.Contains(ChartData(charts, "render"), HasPower);
         });
+    }
+
+    [Fact]
+    public async Task The_grid_tab_shows_the_grid_power_in_kilowatts()
+    {
+        // The grid meter reports watts, as the station's simulator makes them (current × voltage).
+        await harness.Station.Devices[harness.StationId].Request().PostTelemetryAsync([
+            SimulatorHelperTelemetry.CreateSelmelixTelemetry(harness.StationId, hemTelemetry: new HomeEnergyMonitor(power: 47137.32, voltage: 240))]);
+        await using var portal = await PortalPages.CreateAsync(harness);
+        portal.RenderDialogHost();
+        portal.Services.GetRequiredService<NavigationManager>().NavigateTo($"/devices/{harness.StationId}/status?tab=grid");
+
+        var page = portal.Render<DeviceDetails>(p => p.Add(x => x.Id, harness.StationId.ToString()).Add(x => x.Tab, "status"));
+
+        portal.WaitFor(page, () => Assert.Contains("47.137 kW", page.FindComponent<GridTab>().Markup));
     }
 
     [Fact]

@@ -366,9 +366,10 @@ public partial class AutoMapperProfile : Profile
             .ForMember(dest => dest.IsDefault, opt => opt.MapFrom(src => src.IsDefault ?? false))
             ;
 
-        // Grid power is rounded to three decimals, while voltage and phase currents use two.
+        // Grid power is converted from watts to kilowatts and rounded to three decimals, while voltage and phase
+        // currents use two.
         CreateMap<ISelmelixDeviceTelemetryView, DeviceGridTelemetry>()
-            .ForMember(dest => dest.Power, opt => opt.ConvertUsing(new PrecisionConvertor(3), src => src.HomeEnergyMonitor != null ? src.HomeEnergyMonitor.Power : null))
+            .ForMember(dest => dest.Power, opt => opt.ConvertUsing(new PrecisionConvertor(3), src => src.HomeEnergyMonitor != null ? src.HomeEnergyMonitor.Power / 1000 : null))
             .ForMember(dest => dest.Voltage, opt => opt.ConvertUsing(new PrecisionConvertor(2), src => src.HomeEnergyMonitor != null ? src.HomeEnergyMonitor.Voltage : null))
             .ForMember(dest => dest.L1Current, opt => opt.ConvertUsing(new PrecisionConvertor(2), src => src.HomeEnergyMonitor != null ? src.HomeEnergyMonitor.L1Current : null))
             .ForMember(dest => dest.L2Current, opt => opt.ConvertUsing(new PrecisionConvertor(2), src => src.HomeEnergyMonitor != null ? src.HomeEnergyMonitor.L2Current : null))
