@@ -1,5 +1,6 @@
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.AspNetCore.Components;
+using Microsoft.Extensions.Localization;
 using System.Reflection;
 using Azure.Storage.Blobs;
 using Bunit;
@@ -14,6 +15,7 @@ using Torrinix.Actors.Devices.Selmelix.Requests;
 using Torrinix.Actors.Configuration;
 using Torrinix.Actors.HesApplications;
 using Torrinix.AdminPortal.Models;
+using Torrinix.AdminPortal.Models.Resources;
 using Torrinix.AdminPortal.Shared.Components.Apps;
 using Torrinix.AdminPortal.Shared.Components.Status.DeviceControl;
 using Torrinix.AdminPortal.Shared.Components.StationMonitoring.Actions;
@@ -51,10 +53,15 @@ public class DeviceActionPageTests(ServiceHarness harness)
     }
 
     [Fact]
-    public async Task The_reboot_card_resets_the_chosen_subsystem_of_the_station()
+    public async Task The_reboot_card_opened_from_the_actions_resets_the_chosen_subsystem_of_the_station()
     {
         await using var portal = await PortalAsync();
         var dialogs = portal.RenderDialogHost();
+        DeviceActionEnum? shown = null;
+        var actions = portal.Render<DeviceActions>(p => p.Add(x => x.IsDeviceAdmin, true).Add(x => x.DeviceStatus, "OnlineHealthy").Add(x => x.ShowComponentAction, a => shown = a));
+        var reboot = portal.Services.GetRequiredService<IStringLocalizer<SelmelixResources>>()["deviceReboot"].Value;
+        actions.FindAll(".mud-list-item").Single(i => i.TextContent.Contains(reboot)).Click();
+        Assert.Equal(DeviceActionEnum.DeviceReboot, shown);
 
         var page = portal.Render<DeviceReboot>(p => p.Add(x => x.DeviceGuid, harness.StationId.ToString()).Add(x => x.ShowComponentAction, _ => { }));
         await ChooseAsync(page, page.FindComponent<MudSelect<ResetSubsystemType?>>().Instance, ResetSubsystemType.HomeEnergyMonitor);

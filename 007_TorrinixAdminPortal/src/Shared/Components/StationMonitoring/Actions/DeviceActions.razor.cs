@@ -93,6 +93,10 @@ public class DeviceActions : SelmelixComponent
                     EventCallback.Factory.Create<MouseEventArgs>(this,
                         () => ShowComponentAction.Invoke(DeviceActionEnum.ChangeAvailability)),
                     DeviceExtensions.IsOff(DeviceStatus));
+                AddActionItem(items, 6, Loc["deviceReboot"].Value,
+                    EventCallback.Factory.Create<MouseEventArgs>(this,
+                        () => ShowComponentAction.Invoke(DeviceActionEnum.DeviceReboot)),
+                    DeviceExtensions.IsOffline(DeviceStatus));
             }
         }));
         builder.CloseComponent();
