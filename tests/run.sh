@@ -5,5 +5,6 @@ cd "$(dirname "$0")/.."
 trap 'bash tests/services/stop.sh; bash tests/services/azurite.sh stop' EXIT
 bash tests/services/start.sh
 bash tests/services/azurite.sh start
+[ -d 007_TorrinixAdminPortal/node_modules/apexcharts ] || (cd 007_TorrinixAdminPortal && npm ci --no-audit --no-fund --silent)
 dotnet build Torrinix.slnx -nologo -v q
 dotnet test Torrinix.slnx --no-build -nologo

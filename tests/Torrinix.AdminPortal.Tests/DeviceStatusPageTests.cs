@@ -111,6 +111,27 @@ public class DeviceStatusPageTests(ServiceHarness harness) : IAsyncLifetime
     }
 
     [Fact]
+    public async Task The_service_serves_the_chart_script_with_the_portal()
+    {
+        // The portal served as `bash stubs/run.sh` serves it (Gateway:ServePortal), from the portal's static web assets.
+        await using var service = await ServiceHost.BuildAsync([
+            "--contentRoot", harness.Service.Environment.ContentRootPath,
+            "--urls", "http://127.0.0.1:0",
+            "--Gateway:Database", $"tests-{Guid.NewGuid():N}",
+            "--Gateway:ServePortal=true",
+            "--staticWebAssets", Path.Combine(AppContext.BaseDirectory, "Torrinix.AdminPortal.staticwebassets.runtime.json"),
+            "--Logging:LogLevel:Default", "Warning",
+        ]);
+        await service.StartAsync();
+        using var http = new HttpClient { BaseAddress = new Uri(service.Urls.First()) };
+
+        var script = await http.GetAsync(ApexChartsAssets.ScriptPath);
+
+        Assert.Equal(System.Net.HttpStatusCode.OK, script.StatusCode);
+        Assert.Contains("ApexCharts", await script.Content.ReadAsStringAsync());
+    }
+
+    [Fact]
     public async Task The_home_tab_shows_the_home_load_and_its_energy_chart()
     {
         var telemetry = SimulatorHelperTelemetry.CreateSelmelixTelemetry(harness.StationId, homeLoadMonitor: new HomeLoadMonitor(current: 10, power: 2500, voltage: 240),
