@@ -1,4 +1,5 @@
 using Torrinix.Actors.Authorization;
+using Torrinix.Actors.Devices.Home;
 using Torrinix.Actors.Devices.Selmelix;
 using Torrinix.Actors.Groups;
 using Torrinix.Graph;
@@ -119,6 +120,17 @@ public class GroupTests(ServiceHarness harness) : IAsyncLifetime
 
         Assert.True(await devices.Request().RemoveAsync(harness.StationId));
         Assert.Empty(await devices.Request().OfType<SelmelixDevice>().GetAsync());
+    }
+
+    [Fact]
+    public async Task A_stations_groups_are_read_among_its_other_edges()
+    {
+        var group = await AddGroupAsync();
+        Assert.True(await Client.Groups[group.Id].Devices.Request().AddAsync(harness.StationId));
+        // A sub-device of the station, as the portal's configuration save adds one: another kind of edge of the station.
+        await Client.Devices.Selmelix[harness.StationId].Devices.Request().AddAsync(new HomeDefinition("Home"));
+
+        Assert.Contains(await Client.Devices[harness.StationId].Groups.Request().GetAsync(), g => g.Id == group.Id);
     }
 
     [Fact]

@@ -52,6 +52,12 @@ namespace Torrinix.Graph
 
 		static readonly IEqualityComparer<Node> NodeComparer = new CollectionRequestNodeComparer();
 
+		/// <summary>e => e.Relationship == the discriminator of TEdge (the "r" of its edges), for a concrete TEdge.</summary>
+		static readonly Expression<Func<TEdge, bool>>? IsEdgeType = typeof(TEdge).IsAbstract ? null : RelationshipIs(Expression.Parameter(typeof(TEdge), "e"));
+
+		static Expression<Func<TEdge, bool>> RelationshipIs(ParameterExpression edge) => Expression.Lambda<Func<TEdge, bool>>(
+			Expression.Equal(Expression.Property(edge, nameof(EdgeIn.Relationship)), Expression.Constant(GraphTypeExtensions.DiscriminatorForType<TEdge>())), edge);
+
 		/// <summary>
 		/// Produces a comma-separated list of single-quoted subject ids for an SQL IN clause, e.g.
 		/// ids a and b give 'a','b'.
@@ -194,6 +200,9 @@ namespace Torrinix.Graph
 			try
 			{
 				var sb = new StringBuilder(AllSelect);
+				// A concrete edge type keeps the query to its own relationship: the vertex's other edges are no TEdge.
+				if (IsEdgeType is not null)
+					expression = expression?.AndAlso(IsEdgeType) ?? IsEdgeType;
 				if (expression is not null)
 					sb.Append($" WHERE {QueryTranslator.Translate(expression)}");
 
