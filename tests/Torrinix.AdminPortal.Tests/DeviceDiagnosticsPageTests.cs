@@ -6,7 +6,11 @@ using Bunit;
 using Microsoft.Extensions.DependencyInjection;
 using MudBlazor;
 using Torrinix.Actors.Devices.Selmelix;
+using Torrinix.Actors.Authorization;
+using Torrinix.Actors.Groups;
 using Torrinix.AdminPortal.Models;
+using Torrinix.AdminPortal.Pages;
+using Torrinix.AdminPortal.Services.Extensions;
 using Torrinix.AdminPortal.Services.Store;
 using Torrinix.AdminPortal.Shared.Components;
 using Torrinix.AdminPortal.Shared.Components.DeviceActivities;
@@ -97,8 +101,13 @@ public class DeviceDiagnosticsPageTests(ServiceHarness harness)
     }
 
     [Fact]
-    public async Task A_main_breaker_changed_on_the_configuration_tab_is_saved_to_the_station()
+    public async Task A_main_breaker_saved_on_the_configuration_tab_reaches_the_station_which_still_opens()
     {
+        // The user reaches the station through a group holding it, as the portal's group pages make one.
+        await ActorSeed.EnsureAsync(harness);
+        var group = await harness.Admin.TorrinixApplication.Groups.Request().AddAsync(new SelmelixGroupDefinition($"Group {Guid.NewGuid():N}", DateTimeOffset.UtcNow.ToUnixTimeSeconds(), "Configured stations"));
+        await harness.Admin.Groups[group.Id].Principals.Request().AddUserToRoleAsync(RoleQualifier.Administrator, ActorSeed.AdminId(harness));
+        await harness.Admin.Groups[group.Id].Devices.Request().AddAsync(harness.StationId);
         await using var portal = await PortalAsync();
         harness.ResetStation();
         portal.RenderDialogHost();
@@ -118,6 +127,12 @@ public class DeviceDiagnosticsPageTests(ServiceHarness harness)
         {
             var sent = harness.StationRequests.OfType<SetConfigurationGrainRequestMessage>().SelectMany(m => m.Request.Components).OfType<HomeConfiguration>();
             Assert.Contains(sent, c => c.MainBreakerAmps == amps);
+            Assert.Contains(portal.Services.GetRequiredService<ISnackbar>().ShownSnackbars, s => s.Severity == Severity.Success);
         });
+        // The save gave the station its Home sub-device; the station's page still finds the user's role through the group.
+        await using var reopened = await PortalPages.CreateAsync(harness);
+        reopened.RenderDialogHost();
+        var details = reopened.Render<DeviceDetails>(p => p.Add(x => x.Id, harness.StationId.ToString()).Add(x => x.Tab, "config"));
+        reopened.WaitFor(details, () => Assert.True(reopened.Services.GetRequiredService<IUserRoleStore>().GetDeviceUserRole(harness.StationId).IsAdmin()));
     }
 }

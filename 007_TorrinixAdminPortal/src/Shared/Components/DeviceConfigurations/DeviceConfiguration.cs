@@ -2,6 +2,7 @@ using System.ComponentModel;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Web;
+using Microsoft.Extensions.Localization;
 using MudBlazor;
 using Torrinix.Actors.Configuration;
 using Torrinix.Actors.Devices.AutomaticTransferSwitches;
@@ -129,39 +130,41 @@ public class DeviceConfiguration : SelmelixComponent, IDisposable
     {
         isSaving = true;
         var id = DeviceId;
+        // Each save that fails has published its error; all saved, the user is told so.
+        var saved = true;
         foreach (var config in configs.Where(c => c.ConfigState == ConfigState.ConfiguredNotSaved).ToList())
         {
             switch (config)
             {
                 case ConfigAts ats:
-                    await ConfigurationService.SetConfigAsync<ConfigAts, AutomaticTransferSwitchConfiguration, AutomaticTransferSwitch>(id, ats, ConfigurableComponentType.ATS);
+                    saved &= await ConfigurationService.SetConfigAsync<ConfigAts, AutomaticTransferSwitchConfiguration, AutomaticTransferSwitch>(id, ats, ConfigurableComponentType.ATS) is not null;
                     break;
                 case ConfigEss ess:
-                    await ConfigurationService.SetConfigAsync<ConfigEss, EnergyStorageSystemConfiguration, EnergyStorageSystem>(id, ess, ConfigurableComponentType.ESS);
+                    saved &= await ConfigurationService.SetConfigAsync<ConfigEss, EnergyStorageSystemConfiguration, EnergyStorageSystem>(id, ess, ConfigurableComponentType.ESS) is not null;
                     break;
                 case ConfigHem hem:
-                    await ConfigurationService.SetConfigAsync<ConfigHem, HomeEnergyMonitorConfiguration, HomeEnergyMonitor>(id, hem, ConfigurableComponentType.HEM);
+                    saved &= await ConfigurationService.SetConfigAsync<ConfigHem, HomeEnergyMonitorConfiguration, HomeEnergyMonitor>(id, hem, ConfigurableComponentType.HEM) is not null;
                     break;
                 case ConfigPv pv:
-                    await ConfigurationService.SetConfigAsync<ConfigPv, SolarPanelConfiguration, SolarPanel>(id, pv, ConfigurableComponentType.PV);
+                    saved &= await ConfigurationService.SetConfigAsync<ConfigPv, SolarPanelConfiguration, SolarPanel>(id, pv, ConfigurableComponentType.PV) is not null;
                     break;
                 case ConfigTransformer transformer:
-                    await ConfigurationService.SetConfigAsync<ConfigTransformer, TransformerConfiguration, Transformer>(id, transformer, ConfigurableComponentType.Transformer);
+                    saved &= await ConfigurationService.SetConfigAsync<ConfigTransformer, TransformerConfiguration, Transformer>(id, transformer, ConfigurableComponentType.Transformer) is not null;
                     break;
                 case ConfigUps ups:
-                    await ConfigurationService.SetConfigAsync<ConfigUps, UninterruptiblePowerSupplyConfiguration, UninterruptiblePowerSupply>(id, ups, ConfigurableComponentType.UPS);
+                    saved &= await ConfigurationService.SetConfigAsync<ConfigUps, UninterruptiblePowerSupplyConfiguration, UninterruptiblePowerSupply>(id, ups, ConfigurableComponentType.UPS) is not null;
                     break;
                 case ConfigHome home:
-                    await ConfigurationService.SetConfigAsync<ConfigHome, HomeConfiguration, Home>(id, home, ConfigurableComponentType.Home);
+                    saved &= await ConfigurationService.SetConfigAsync<ConfigHome, HomeConfiguration, Home>(id, home, ConfigurableComponentType.Home) is not null;
                     break;
                 case ConfigTariff tariff:
-                    await ConfigurationService.SetConfigsAsync(id, new List<IComponentConfiguration> { ConfigurationService.SetConfig<ConfigTariff, TariffConfiguration>(tariff, ConfigurableComponentType.Tariff) });
+                    saved &= await ConfigurationService.SetConfigsAsync(id, new List<IComponentConfiguration> { ConfigurationService.SetConfig<ConfigTariff, TariffConfiguration>(tariff, ConfigurableComponentType.Tariff) }) is not null;
                     break;
                 case ConfigEvConnectors ev:
-                    await ConfigurationService.SetConfigsAsync(id, new List<IComponentConfiguration> { ConfigurationService.SetConfig<ConfigEvConnectors, SelmelixDeviceConfiguration>(ev, ConfigurableComponentType.Selmelix) });
+                    saved &= await ConfigurationService.SetConfigsAsync(id, new List<IComponentConfiguration> { ConfigurationService.SetConfig<ConfigEvConnectors, SelmelixDeviceConfiguration>(ev, ConfigurableComponentType.Selmelix) }) is not null;
                     break;
                 case ConfigOptimizerPriority optimizer:
-                    await ConfigurationService.SetConfigsAsync(id, new List<IComponentConfiguration> { ConfigurationService.SetConfig<ConfigOptimizerPriority, OptimizerApplicationConfiguration>(optimizer, ConfigurableComponentType.Optimizer) });
+                    saved &= await ConfigurationService.SetConfigsAsync(id, new List<IComponentConfiguration> { ConfigurationService.SetConfig<ConfigOptimizerPriority, OptimizerApplicationConfiguration>(optimizer, ConfigurableComponentType.Optimizer) }) is not null;
                     break;
             }
         }
@@ -169,6 +172,8 @@ public class DeviceConfiguration : SelmelixComponent, IDisposable
         DeviceConfigurationStore.DeleteUnsavedConfigs();
         await LoadAsync();
         isSaving = false;
+        if (saved)
+            Snackbar.Add(Loc["common.successfullyUpdated"].Format(Loc["configurations"]), Severity.Success);
         await OnTariffUpdated.InvokeAsync();
     }
 
