@@ -2,7 +2,7 @@
 // administrator through the project's graph client (`--register`): the station's Certificate vertex (the gateway
 // accepts a device only when one with its thumbprint is stored) and its SelmelixDevice vertex (id = the certificate's
 // CN; an Ara digital twin, since the station answers the digital-twin requests, of status Unknown until it reports
-// one), written as
+// one, with the address its installer gives), written as
 // SigningAuthorityController.OnAddDeviceAsync writes them at its end. The full path through a signing
 // authority needs its certificate chain in the graph and a key vault, which the stand-ins don't have.
 // Before that, what the cloud holds before a portal user comes and the service stand-in does not store
@@ -15,6 +15,7 @@ using Torrinix.Actors.Applications.TorrinixApplications;
 using Torrinix.Actors.Devices.Selmelix;
 using Torrinix.Authentication.Certificates;
 using Torrinix.GeoEncoding;
+using Torrinix.GeoEncoding.Azure;
 using Torrinix.Graph;
 using Torrinix.Graph.Responses;
 using Torrinix.Principals.Users;
@@ -23,6 +24,9 @@ namespace Torrinix.Device;
 
 public static class StationRegistration
 {
+    /// <summary>Where the station stands (at its registered location), as its installer registers it.</summary>
+    public const string FullAddress = "Myjava, Slovakia";
+
     /// <summary>Stores what is not stored yet; returns whether the certificate was new.</summary>
     public static async Task<bool> RegisterAsync(TorrinixGraphClient client, X509Certificate2 certificate, Guid ownerId, string name, CancellationToken cancellationToken = default)
     {
@@ -37,7 +41,7 @@ public static class StationRegistration
         }
         await client.VertexContainer.CreateIfNotExistsAsync(new SelmelixDevice(deviceId, new Point(48.745340, 17.530370), 0, name, ownerId,
             SerialNumber(deviceId), 60,
-            deviceStatus: new SelmelixDeviceStatus(DeviceStatus.Unknown), model: DeviceModel.AraDigitalTwin), cancellationToken);
+            deviceStatus: new SelmelixDeviceStatus(DeviceStatus.Unknown), model: DeviceModel.AraDigitalTwin, address: new Address(fullAddress: FullAddress)), cancellationToken);
         return written;
     }
 

@@ -12,11 +12,16 @@
 // it is on (the install request as InstallAsync built it); once the station has taken it, the installation is Installed.
 // HesApplicationSetEnrollmentState (SetEnrollmentStateAsync): the grain sets the enrollment state of an installed DER
 // flexibility app (SelmelixDeviceApplicationExtension.IsValidDerEnrollment) and answers with the updated installation.
+// SelmelixStatusUpdate (a station's own NotifyStatusUpdateAsync): the device's grain keeps the reported status on the
+// device's vertex, which the device list shows (status and its update date).
 // The grains run with the actor service's own rights (ServerContext gives them its client), not the caller's.
 using Torrinix.Actors.Companies.Support.Requests;
 using Torrinix.Actors.Configuration;
+using Torrinix.Actors.Devices.Selmelix;
 using Torrinix.Actors.Devices.Selmelix.Extensions;
+using Torrinix.Actors.Devices.Selmelix.Protocol.Requests;
 using Torrinix.Actors.Devices.Selmelix.Requests;
+using Torrinix.Actors.Devices.Selmelix.Responses;
 using Torrinix.Actors.HesApplications;
 using Torrinix.Actors.HesApplications.Configurations;
 using Torrinix.Actors.HesApplications.Requests;
@@ -41,6 +46,9 @@ public static class ActorGrains
 #pragma warning restore CS0618
             HesApplicationInstallationResetRequestMessage reset => new BooleanResponseMessage(reset, await DeployInstallationAsync(client, reset, cancellationToken)),
             HesApplicationSetEnrollmentStateRequestMessage enrollment => WireReply.To<HesApplicationInstallationResponseMessage>(enrollment, await SetEnrollmentStateAsync(client, enrollment, cancellationToken)),
+            SelmelixStatusUpdateRequestMessage status => WireReply.To<SelmelixStatusUpdateResponseMessage>(status, new SelmelixStatusUpdateResponse(
+                await client.VertexContainer.UpdateAsync(await client.Devices.Selmelix[status.ActorId].Request().GetAsync(cancellationToken) with { DeviceStatus = status.Request.Status }, cancellationToken)
+                    ? StatusUpdateResponseStatus.Accepted : StatusUpdateResponseStatus.Rejected)),
             _ => null
         };
 

@@ -1,8 +1,9 @@
 // Part of the stand-in for the Torrinix actor service: the grain of a Selmelix device, to which the device's controller
 // on the service side hands on (IRequestForwarder.NextAsync in ServerContext) what the station sends of itself:
-// heartbeat, boot notification, status update, firmware status, transaction events and app/forecast events. The
-// controller has saved the message and announced it to the device's subscribers; the grain takes it and answers as the
-// service does (the service's time for heartbeat and boot, accepted for the rest), read back through WireReply.
+// heartbeat, boot notification, firmware status, transaction events and app/forecast events (the status update, which
+// the grain keeps on the device, is in ActorGrains). The controller has saved the message and announced it to the
+// device's subscribers; the grain takes it and answers as the service does (the service's time for heartbeat and boot,
+// accepted for the rest), read back through WireReply.
 using Torrinix.Actors.Devices.Selmelix;
 using Torrinix.Actors.Devices.Selmelix.Protocol.OCPP;
 using Torrinix.Actors.Devices.Selmelix.Protocol.OCPP.Requests;
@@ -26,7 +27,6 @@ public static class DeviceGrain
     {
         HeartbeatRequestMessage => WireReply.To<HeartbeatResponseMessage>(request, new HeartbeatResponse(DateTimeOffset.UtcNow)),
         SelmelixBootNotificationRequestMessage => WireReply.To<BootNotificationResponseMessage>(request, new BootResponse(DateTimeOffset.UtcNow, HeartbeatInterval, RegistrationStatus.Accepted)),
-        SelmelixStatusUpdateRequestMessage => WireReply.To<SelmelixStatusUpdateResponseMessage>(request, new SelmelixStatusUpdateResponse(StatusUpdateResponseStatus.Accepted)),
         SelmelixFirmwareStatusNotificationRequestMessage => WireReply.To<FirmwareStatusNotificationResponseMessage>(request, new FirmwareStatusNotificationResponse(true)),
         SelmelixTransactionEventRequestMessage => WireReply.To<SelmelixTransactionEventResponseMessage>(request, new SelmelixTransactionEventResponse()),
         SelmelixEventRequestMessage => new BooleanResponseMessage(request, true),

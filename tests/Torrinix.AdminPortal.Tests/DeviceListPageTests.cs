@@ -4,6 +4,8 @@ using Microsoft.AspNetCore.Hosting;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.FileProviders;
 using Torrinix.AdminPortal.Pages;
+using Torrinix.AdminPortal.Shared.Components.DataGrid;
+using Torrinix.Actors.Devices.Selmelix;
 using Torrinix.Actors.Authorization;
 using Torrinix.Actors.Groups;
 using Torrinix.Service.Tests;
@@ -47,9 +49,13 @@ public class DeviceListPageTests(ServiceHarness harness)
     }
 
     [Fact]
-    public async Task The_devices_page_lists_the_station_of_my_group()
+    public async Task The_devices_page_lists_the_station_of_my_group_with_the_status_it_reported()
     {
-        var group = await AddGroupWithStationAsync();
+        await AddGroupWithStationAsync();
+        // As the station reports its status once it is up (stubs/Device).
+        var reported = DateTimeOffset.UtcNow.AddMinutes(-3).ToUnixTimeSeconds();
+        Assert.True(await harness.Station.Devices.Selmelix[harness.StationId].Request().NotifyStatusUpdateAsync(
+            new SelmelixStatusUpdateRequest(new SelmelixDeviceStatus(DeviceStatus.OnlineHealthy, lastUpdateDate: reported))));
         var (portal, files) = await CreatePortalAsync(harness);
         await using var _ = files;
         await using var __ = portal;
@@ -57,8 +63,12 @@ public class DeviceListPageTests(ServiceHarness harness)
         var page = portal.Render<Devices>();
         portal.WaitFor(page, () =>
         {
-            Assert.Contains(group, page.Find(".select-group-lg").TextContent);
+            // The group select shows the chosen group's name (the groups of earlier tests hold the station too).
+            Assert.Equal(page.FindComponent<MudBlazor.MudSelect<Models.Group>>().Instance.Value!.Name, page.Find(".select-group-lg input").GetAttribute("value"));
             Assert.Contains(StationSerial, page.Find("tbody").TextContent);
+            var station = page.FindComponent<MyDataGrid<Models.Device>>().Instance.Items.Single(d => d.SerialNumber == StationSerial);
+            Assert.Equal((nameof(DeviceStatus.OnlineHealthy), StationRegistration.FullAddress, DateTimeOffset.FromUnixTimeSeconds(reported).UtcDateTime),
+                (station.Status, station.Location, station.LastUpdateDateTimeUtc));
         });
 
         await page.InvokeAsync(() => page.Find("input[placeholder='Serial number']").Change("no-such-serial"));
