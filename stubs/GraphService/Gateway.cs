@@ -331,8 +331,8 @@ public sealed class Gateway(
 
     /// <summary>
     /// A Connected for the caller: its roles, and as scopes the request types (`_t`) those roles may send, from the
-    /// project's own role scopes of the vertex controllers (VertexTypeResolver) for its roles and its group roles — of
-    /// one vertex type for a stream that names it, else of all of them.
+    /// project's own role scopes of the vertex controllers (VertexTypeResolver) for its roles and its group roles, and for a user
+    /// as the administrator of their own user vertex — of one vertex type for a stream that names it, else of all of them.
     /// </summary>
     private static ConnectedResponseMessage Connected(Guid actorId, Guid correlationId, GatewayCaller caller, string? vertexType, Guid? userId = null)
     {
@@ -340,7 +340,9 @@ public sealed class Gateway(
         var scopes = new SortedSet<string>(StringComparer.Ordinal);
         foreach (var type in types.Length > 0 ? types : ControllerTypes)
             if (RoleScopesByType.GetOrAdd(type, RoleScopesOf) is { } roleScopes)
-                foreach (var role in caller.Roles.Concat(caller.GroupRoles?.Select(g => g.Role) ?? []).Distinct())
+                foreach (var role in caller.Roles.Concat(caller.GroupRoles?.Select(g => g.Role) ?? [])
+                             // A user administers their own user vertex: their profile, the terms they accepted, their notifications.
+                             .Concat(type == typeof(TorrinixUserController) && !caller.Roles.Contains(RoleQualifier.Device) ? [RoleQualifier.Administrator] : []).Distinct())
                     scopes.UnionWith(roleScopes[role]);
 
         var buffer = new ArrayBufferWriter<byte>();
