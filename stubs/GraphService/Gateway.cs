@@ -10,6 +10,7 @@ using System.Security.Claims;
 using System.Text.Json;
 using Microsoft.Extensions.Options;
 using Microsoft.IdentityModel.JsonWebTokens;
+using Torrinix.Actors.Applications.TorrinixApplications;
 using Torrinix.Actors.Authorization;
 using Torrinix.Actors.Responses;
 using Torrinix.Authentication;
@@ -19,7 +20,9 @@ using Torrinix.Graph.Requests;
 using Torrinix.Graph.Responses;
 using Torrinix.Graph.Vertices;
 using Torrinix.GraphService.SignIn;
+using Torrinix.Graph.Edges;
 using Torrinix.Messaging;
+using Torrinix.Principals.Users;
 using Torrinix.Text.Json;
 using GraphMethod = Torrinix.Graph.HttpMethod;
 
@@ -67,7 +70,10 @@ public sealed class Gateway(
         }
 
         if (!caller.Roles.Contains(RoleQualifier.Device))
+        {
+            await KnowUserAsync(caller, context.RequestAborted);
             caller = await WithGroupRolesAsync(caller, context.RequestAborted);
+        }
         using var socket = await context.WebSockets.AcceptWebSocketAsync();
         var session = new GatewaySession(socket, this, caller, $"{context.Request.Scheme}://{context.Request.Host}", loggerFactory);
         var isDevice = caller.Roles.Contains(RoleQualifier.Device);
@@ -277,6 +283,36 @@ public sealed class Gateway(
         }
     }
 
+    /// <summary>
+    /// A user of the sign-in settings is known to the service from their first connection, as the cloud knows the users of
+    /// its directory: their user vertex, stored as the directory's sync stores one (Principals.Users AddAsync), and an
+    /// application role for each of their roles, written as ApplicationController's role AddAsync writes it at its end
+    /// (its first half goes to the directory); with the service's own rights.
+    /// </summary>
+    private async Task KnowUserAsync(GatewayCaller caller, CancellationToken cancellationToken)
+    {
+        var applicationId = options.Value.ApplicationId;
+        await using var context = new ServerContext(services, loggerFactory, caller.UserId, applicationId, ServiceConnected(applicationId, caller.TenantId), this, store, options.Value);
+        var client = context.GraphClient;
+        if (await client.Principals.Users[caller.UserId].Request().GetAsync(cancellationToken) is not null)
+            return;
+        var displayName = signIn.Options.Users.FirstOrDefault(u => u.Id == caller.UserId)?.DisplayName;
+        await client.Principals.Users.Request().AddAsync(new TorrinixUser(caller.UserId, caller.TenantId, caller.Name, displayName: displayName), cancellationToken);
+        var (user, application) = (GraphTypeExtensions.DiscriminatorForType<TorrinixUser>(), GraphTypeExtensions.DiscriminatorForType<TorrinixApplication>());
+        foreach (var role in caller.Roles)
+        {
+            var id = Guid.NewGuid();
+            var (edge, reverse) = role switch
+            {
+                RoleQualifier.Administrator => ((Edge)new Actors.Applications.Edges.Administrator(id.ToString(), id, user, caller.UserId, applicationId), (Edge)new Principals.Edges.Administrator(id, application, caller.UserId, applicationId)),
+                RoleQualifier.Contributor => (new Actors.Applications.Edges.Contributor(id.ToString(), id, user, caller.UserId, applicationId), new Principals.Edges.Contributor(id, application, caller.UserId, applicationId)),
+                RoleQualifier.Reader => (new Actors.Applications.Edges.Reader(id.ToString(), id, user, caller.UserId, applicationId), new Principals.Edges.Reader(id, application, caller.UserId, applicationId)),
+                _ => (new Actors.Applications.Edges.ValidUser(id.ToString(), id, user, caller.UserId, applicationId), new Principals.Edges.ValidUser(id, application, caller.UserId, applicationId)),
+            };
+            await client.Edges.AddAsync(edge, reverse, cancellationToken);
+        }
+    }
+
     /// <summary>The user's group roles, read by the project's own code (Principals[id].Groups) in a server context.</summary>
     private async Task<GatewayCaller> WithGroupRolesAsync(GatewayCaller caller, CancellationToken cancellationToken)
     {
@@ -295,8 +331,8 @@ public sealed class Gateway(
 
     /// <summary>
     /// A Connected for the caller: its roles, and as scopes the request types (`_t`) those roles may send, from the
-    /// project's own role scopes of the vertex controllers (VertexTypeResolver) for its roles and its group roles — of
-    /// one vertex type for a stream that names it, else of all of them.
+    /// project's own role scopes of the vertex controllers (VertexTypeResolver) for its roles and its group roles, and for a user
+    /// as the administrator of their own user vertex — of one vertex type for a stream that names it, else of all of them.
     /// </summary>
     private static ConnectedResponseMessage Connected(Guid actorId, Guid correlationId, GatewayCaller caller, string? vertexType, Guid? userId = null)
     {
@@ -304,7 +340,9 @@ public sealed class Gateway(
         var scopes = new SortedSet<string>(StringComparer.Ordinal);
         foreach (var type in types.Length > 0 ? types : ControllerTypes)
             if (RoleScopesByType.GetOrAdd(type, RoleScopesOf) is { } roleScopes)
-                foreach (var role in caller.Roles.Concat(caller.GroupRoles?.Select(g => g.Role) ?? []).Distinct())
+                foreach (var role in caller.Roles.Concat(caller.GroupRoles?.Select(g => g.Role) ?? [])
+                             // A user administers their own user vertex: their profile, the terms they accepted, their notifications.
+                             .Concat(type == typeof(TorrinixUserController) && !caller.Roles.Contains(RoleQualifier.Device) ? [RoleQualifier.Administrator] : []).Distinct())
                     scopes.UnionWith(roleScopes[role]);
 
         var buffer = new ArrayBufferWriter<byte>();

@@ -6,7 +6,6 @@ using Bunit;
 using Microsoft.Extensions.DependencyInjection;
 using MudBlazor;
 using Torrinix.Actors.Devices.Selmelix;
-using Torrinix.Actors.Authorization;
 using Torrinix.Actors.Groups;
 using Torrinix.AdminPortal.Models;
 using Torrinix.AdminPortal.Pages;
@@ -103,10 +102,9 @@ public class DeviceDiagnosticsPageTests(ServiceHarness harness)
     [Fact]
     public async Task A_main_breaker_saved_on_the_configuration_tab_reaches_the_station_which_still_opens()
     {
-        // The user reaches the station through a group holding it, as the portal's group pages make one.
+        // The user reaches the station through a group they made (its creator is its administrator) holding it.
         await ActorSeed.EnsureAsync(harness);
         var group = await harness.Admin.TorrinixApplication.Groups.Request().AddAsync(new SelmelixGroupDefinition($"Group {Guid.NewGuid():N}", DateTimeOffset.UtcNow.ToUnixTimeSeconds(), "Configured stations"));
-        await harness.Admin.Groups[group.Id].Principals.Request().AddUserToRoleAsync(RoleQualifier.Administrator, ActorSeed.AdminId(harness));
         await harness.Admin.Groups[group.Id].Devices.Request().AddAsync(harness.StationId);
         await using var portal = await PortalAsync();
         harness.ResetStation();
