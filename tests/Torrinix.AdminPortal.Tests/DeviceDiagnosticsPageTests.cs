@@ -61,6 +61,27 @@ public class DeviceDiagnosticsPageTests(ServiceHarness harness)
     }
 
     [Fact]
+    public async Task The_diagnostics_opened_by_their_address_on_the_logs_end_the_loading_state()
+    {
+        await ActorSeed.EnsureAsync(harness);
+        var group = await harness.Admin.TorrinixApplication.Groups.Request().AddAsync(new SelmelixGroupDefinition($"Group {Guid.NewGuid():N}", DateTimeOffset.UtcNow.ToUnixTimeSeconds(), "Diagnosed stations"));
+        await harness.Admin.Groups[group.Id].Devices.Request().AddAsync(harness.StationId);
+        await using var portal = await PortalPages.CreateAsync(harness);
+        portal.RenderDialogHost();
+        portal.Services.GetRequiredService<Microsoft.AspNetCore.Components.NavigationManager>().NavigateTo($"/devices/{harness.StationId}/diagnostics?tab=log");
+        var loading = portal.Services.GetRequiredService<ILoadingStateStore>();
+
+        var page = portal.Render<DeviceDetails>(p => p.Add(x => x.Id, harness.StationId.ToString()).Add(x => x.Tab, "diagnostics"));
+
+        portal.WaitFor(page, () =>
+        {
+            Assert.True(portal.Services.GetRequiredService<IUserRoleStore>().GetDeviceUserRole(harness.StationId).IsAdmin());
+            Assert.NotNull(page.FindComponent<LogTab>());
+            Assert.False(loading.IsLoading);
+        });
+    }
+
+    [Fact]
     public async Task The_log_tab_downloads_the_logs_of_the_chosen_days_as_a_zip()
     {
         var container = new BlobServiceClient(Storage).GetBlobContainerClient(AzureBlobHelper.GetLogContainerName(harness.StationId));

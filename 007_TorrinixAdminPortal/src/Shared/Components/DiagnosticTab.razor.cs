@@ -94,6 +94,9 @@ namespace Torrinix.AdminPortal.Shared.Components
             }
 
             tabs.ActivatePanel(tab, false);
+            // The events sub-tab ends the page's loading state once its events are loaded; the others load their own.
+            if (tab != tabIds[0])
+                LoadingStateStore.SetLoadingState(false);
         }
 
         private void TabChanged(int index)
