@@ -134,6 +134,8 @@ public class DeviceDiagnosticsPageTests(ServiceHarness harness)
 
         var page = portal.Render<DeviceConfiguration>(p => p.Add(x => x.DeviceGuid, harness.StationId.ToString()).Add(x => x.Status, "Available"));
         portal.WaitFor(page, () => Assert.False(page.FindComponent<MudSelect<uint?>>().Instance.Disabled));
+        // Loaded, the tab ends the page's loading state (the page opened on it by its address stays usable).
+        Assert.False(portal.Services.GetRequiredService<ILoadingStateStore>().IsLoading);
         var breaker = page.FindComponent<MudSelect<uint?>>().Instance;
         if (breaker.Value == amps)
             amps = amps == 100 ? 125u : 100u;

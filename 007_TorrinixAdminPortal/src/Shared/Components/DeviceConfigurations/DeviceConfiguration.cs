@@ -104,6 +104,8 @@ public class DeviceConfiguration : SelmelixComponent, IDisposable
         }
 
         isLoading = false;
+        // The device page's loading state ends here when the page opens on this tab, as each of its tabs ends it.
+        LoadingStateStore.SetLoadingState(false);
     }
 
     /// <summary>
