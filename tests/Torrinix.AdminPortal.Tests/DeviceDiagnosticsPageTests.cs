@@ -6,7 +6,10 @@ using Bunit;
 using Microsoft.Extensions.DependencyInjection;
 using MudBlazor;
 using Torrinix.Actors.Devices.Selmelix;
+using Torrinix.Actors.Groups;
 using Torrinix.AdminPortal.Models;
+using Torrinix.AdminPortal.Pages;
+using Torrinix.AdminPortal.Services.Extensions;
 using Torrinix.AdminPortal.Services.Store;
 using Torrinix.AdminPortal.Shared.Components;
 using Torrinix.AdminPortal.Shared.Components.DeviceActivities;
@@ -58,6 +61,27 @@ public class DeviceDiagnosticsPageTests(ServiceHarness harness)
     }
 
     [Fact]
+    public async Task The_diagnostics_opened_by_their_address_on_the_logs_end_the_loading_state()
+    {
+        await ActorSeed.EnsureAsync(harness);
+        var group = await harness.Admin.TorrinixApplication.Groups.Request().AddAsync(new SelmelixGroupDefinition($"Group {Guid.NewGuid():N}", DateTimeOffset.UtcNow.ToUnixTimeSeconds(), "Diagnosed stations"));
+        await harness.Admin.Groups[group.Id].Devices.Request().AddAsync(harness.StationId);
+        await using var portal = await PortalPages.CreateAsync(harness);
+        portal.RenderDialogHost();
+        portal.Services.GetRequiredService<Microsoft.AspNetCore.Components.NavigationManager>().NavigateTo($"/devices/{harness.StationId}/diagnostics?tab=log");
+        var loading = portal.Services.GetRequiredService<ILoadingStateStore>();
+
+        var page = portal.Render<DeviceDetails>(p => p.Add(x => x.Id, harness.StationId.ToString()).Add(x => x.Tab, "diagnostics"));
+
+        portal.WaitFor(page, () =>
+        {
+            Assert.True(portal.Services.GetRequiredService<IUserRoleStore>().GetDeviceUserRole(harness.StationId).IsAdmin());
+            Assert.NotNull(page.FindComponent<LogTab>());
+            Assert.False(loading.IsLoading);
+        });
+    }
+
+    [Fact]
     public async Task The_log_tab_downloads_the_logs_of_the_chosen_days_as_a_zip()
     {
         var container = new BlobServiceClient(Storage).GetBlobContainerClient(AzureBlobHelper.GetLogContainerName(harness.StationId));
@@ -97,8 +121,12 @@ public class DeviceDiagnosticsPageTests(ServiceHarness harness)
     }
 
     [Fact]
-    public async Task A_main_breaker_changed_on_the_configuration_tab_is_saved_to_the_station()
+    public async Task A_main_breaker_saved_on_the_configuration_tab_reaches_the_station_which_still_opens()
     {
+        // The user reaches the station through a group they made (its creator is its administrator) holding it.
+        await ActorSeed.EnsureAsync(harness);
+        var group = await harness.Admin.TorrinixApplication.Groups.Request().AddAsync(new SelmelixGroupDefinition($"Group {Guid.NewGuid():N}", DateTimeOffset.UtcNow.ToUnixTimeSeconds(), "Configured stations"));
+        await harness.Admin.Groups[group.Id].Devices.Request().AddAsync(harness.StationId);
         await using var portal = await PortalAsync();
         harness.ResetStation();
         portal.RenderDialogHost();
@@ -106,6 +134,8 @@ public class DeviceDiagnosticsPageTests(ServiceHarness harness)
 
         var page = portal.Render<DeviceConfiguration>(p => p.Add(x => x.DeviceGuid, harness.StationId.ToString()).Add(x => x.Status, "Available"));
         portal.WaitFor(page, () => Assert.False(page.FindComponent<MudSelect<uint?>>().Instance.Disabled));
+        // Loaded, the tab ends the page's loading state (the page opened on it by its address stays usable).
+        Assert.False(portal.Services.GetRequiredService<ILoadingStateStore>().IsLoading);
         var breaker = page.FindComponent<MudSelect<uint?>>().Instance;
         if (breaker.Value == amps)
             amps = amps == 100 ? 125u : 100u;
@@ -118,6 +148,12 @@ public class DeviceDiagnosticsPageTests(ServiceHarness harness)
         {
             var sent = harness.StationRequests.OfType<SetConfigurationGrainRequestMessage>().SelectMany(m => m.Request.Components).OfType<HomeConfiguration>();
             Assert.Contains(sent, c => c.MainBreakerAmps == amps);
+            Assert.Contains(portal.Services.GetRequiredService<ISnackbar>().ShownSnackbars, s => s.Severity == Severity.Success);
         });
+        // The save gave the station its Home sub-device; the station's page still finds the user's role through the group.
+        await using var reopened = await PortalPages.CreateAsync(harness);
+        reopened.RenderDialogHost();
+        var details = reopened.Render<DeviceDetails>(p => p.Add(x => x.Id, harness.StationId.ToString()).Add(x => x.Tab, "config"));
+        reopened.WaitFor(details, () => Assert.True(reopened.Services.GetRequiredService<IUserRoleStore>().GetDeviceUserRole(harness.StationId).IsAdmin()));
     }
 }

@@ -27,6 +27,7 @@ using Torrinix.AdminPortal.Pages;
 using Torrinix.AdminPortal.Shared.Components.Status.DeviceConstraints;
 using Torrinix.AdminPortal.Shared.Components.Status.DeviceControl;
 using Torrinix.AdminPortal.Shared.Components.Status.DeviceEV;
+using Torrinix.AdminPortal.Shared.Components.Status.DeviceGrid;
 using Torrinix.AdminPortal.Shared.Components.Status.DeviceHome;
 using Torrinix.AdminPortal.Shared.Components.Status.Forecast;
 using Torrinix.Common.Simulator;
@@ -110,6 +111,27 @@ public class DeviceStatusPageTests(ServiceHarness harness) : IAsyncLifetime
     }
 
     [Fact]
+    public async Task The_service_serves_the_chart_script_with_the_portal()
+    {
+        // The portal served as `bash stubs/run.sh` serves it (Gateway:ServePortal), from the portal's static web assets.
+        await using var service = await ServiceHost.BuildAsync([
+            "--contentRoot", harness.Service.Environment.ContentRootPath,
+            "--urls", "http://127.0.0.1:0",
+            "--Gateway:Database", $"tests-{Guid.NewGuid():N}",
+            "--Gateway:ServePortal=true",
+            "--staticWebAssets", Path.Combine(AppContext.BaseDirectory, "Torrinix.AdminPortal.staticwebassets.runtime.json"),
+            "--Logging:LogLevel:Default", "Warning",
+        ]);
+        await service.StartAsync();
+        using var http = new HttpClient { BaseAddress = new Uri(service.Urls.First()) };
+
+        var script = await http.GetAsync(ApexChartsAssets.ScriptPath);
+
+        Assert.Equal(System.Net.HttpStatusCode.OK, script.StatusCode);
+        Assert.Contains("ApexCharts", await script.Content.ReadAsStringAsync());
+    }
+
+    [Fact]
     public async Task The_home_tab_shows_the_home_load_and_its_energy_chart()
     {
         var telemetry = SimulatorHelperTelemetry.CreateSelmelixTelemetry(harness.StationId, homeLoadMonitor: new HomeLoadMonitor(current: 10, power: 2500, voltage: 240),
@@ -129,6 +151,21 @@ public class DeviceStatusPageTests(ServiceHarness harness) : IAsyncLifetime
             Assert.Contains("2.50", page.FindComponent<HomeTab>().Markup);
             Assert.Contains(ChartData(charts, "render"), HasPower);
         });
+    }
+
+    [Fact]
+    public async Task The_grid_tab_shows_the_grid_power_in_kilowatts()
+    {
+        // The grid meter reports watts, as the station's simulator makes them (current × voltage).
+        await harness.Station.Devices[harness.StationId].Request().PostTelemetryAsync([
+            SimulatorHelperTelemetry.CreateSelmelixTelemetry(harness.StationId, hemTelemetry: new HomeEnergyMonitor(power: 47137.32, voltage: 240))]);
+        await using var portal = await PortalPages.CreateAsync(harness);
+        portal.RenderDialogHost();
+        portal.Services.GetRequiredService<NavigationManager>().NavigateTo($"/devices/{harness.StationId}/status?tab=grid");
+
+        var page = portal.Render<DeviceDetails>(p => p.Add(x => x.Id, harness.StationId.ToString()).Add(x => x.Tab, "status"));
+
+        portal.WaitFor(page, () => Assert.Contains("47.137 kW", page.FindComponent<GridTab>().Markup));
     }
 
     [Fact]
