@@ -327,7 +327,7 @@ namespace Torrinix.AdminPortal.Services.SupportCompany
             {
                 var graphClient = await AuthenticateAsync();
 
-                var supports = await dataStoreService.GetOrUpdate($"/{ConstantString.Supports}",
+                var supports = await dataStoreService.GetOrUpdate("/supports",
                     async () => (await graphClient.Principals.Users.Me.Actors.Request()
                         .OfType<Torrinix.Actors.Companies.Support.SupportCompany>().GetAsync().ConfigureAwait(false)).ToList()
                             , TimeSpan.FromMinutes(5));
