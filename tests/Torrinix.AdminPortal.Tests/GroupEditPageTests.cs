@@ -4,10 +4,10 @@ using Microsoft.Extensions.DependencyInjection;
 using Torrinix.Actors.Authorization;
 using Torrinix.Actors.Devices.Selmelix;
 using Torrinix.Actors.Groups;
-using Torrinix.Actors.Applications.TorrinixApplications;
 using Torrinix.AdminPortal.Pages;
-using Torrinix.Graph;
-using Torrinix.Principals.Users;
+using Torrinix.AdminPortal.Services.Group;
+using Torrinix.AdminPortal.Services.Store;
+using Torrinix.AdminPortal.Shared.Components;
 using Torrinix.Service.Tests;
 using Torrinix.Device;
 
@@ -17,24 +17,17 @@ namespace Torrinix.AdminPortal.Tests;
 [Collection(PortalPagesCollection.Name)]
 public class GroupEditPageTests(ServiceHarness harness)
 {
-    /// <summary>A group the signed-in administrator administers, as the group pages require.</summary>
-    private async Task<SelmelixGroup> AddMyGroupAsync()
+    /// <summary>A group the signed-in administrator creates through the portal's group service; its creator administers it.</summary>
+    private async Task<SelmelixGroup> AddMyGroupAsync(PortalPages.Portal portal)
     {
         await ActorSeed.EnsureAsync(harness);
-        var group = await harness.Admin.TorrinixApplication.Groups.Request().AddAsync(new SelmelixGroupDefinition($"Group {Guid.NewGuid():N}", DateTimeOffset.UtcNow.ToUnixTimeSeconds(), "Before"));
-        return group;
+        var (id, _) = await portal.Services.GetRequiredService<IGroupService>().AddGroupAsync(new Models.Group { Name = $"Group {Guid.NewGuid():N}", Description = "Before" });
+        return (await harness.Admin.Groups[id].Request().GetAsync())!;
     }
 
-    /// <summary>
-    /// Gives a user of the tenant a reader role in the application, as ActorSeed gives the administrator his: only the
-    /// application's users can be found on the group pages.
-    /// </summary>
-    private async Task AddApplicationReaderAsync(Guid userId)
-    {
-        var applicationId = ActorSeed.ApplicationId(harness);
-        var role = new Actors.Applications.Edges.Reader(Guid.NewGuid().ToString(), Guid.NewGuid(), GraphTypeExtensions.DiscriminatorForType<TorrinixUser>(), userId, applicationId);
-        await harness.Admin.Edges.AddAsync(role, new Principals.Edges.Reader(role.Id, GraphTypeExtensions.DiscriminatorForType<TorrinixApplication>(), userId, applicationId));
-    }
+    /// <summary>The reader of the sign-in settings, signed in once: the service knows them from then on.</summary>
+    private async Task<Guid> ReaderSignedInOnceAsync()
+        => (await harness.SignInAsync(ServiceHarness.ReaderUserName, ServiceHarness.ReaderPassword)).PrincipalId;
 
     private static BunitNavigationManager Navigate(PortalPages.Portal portal, string uri)
     {
@@ -67,8 +60,8 @@ public class GroupEditPageTests(ServiceHarness harness)
     [Fact]
     public async Task A_group_is_renamed_on_its_edit_page()
     {
-        var group = await AddMyGroupAsync();
         await using var portal = await PortalPages.CreateAsync(harness);
+        var group = await AddMyGroupAsync(portal);
         var navigation = Navigate(portal, $"/groups/edit/{group.Id}");
 
         var page = portal.Render<CreateGroup>(parameters => parameters.Add(p => p.GroupId, group.Id.ToString()));
@@ -86,10 +79,9 @@ public class GroupEditPageTests(ServiceHarness harness)
     [Fact]
     public async Task A_user_is_added_to_a_group_with_a_role()
     {
-        var group = await AddMyGroupAsync();
-        var user = await ActorSeed.AddUserAsync(harness, $"member{Guid.NewGuid():N}"[..14]);
-        await AddApplicationReaderAsync(user.Id);
+        var reader = await ReaderSignedInOnceAsync();
         await using var portal = await PortalPages.CreateAsync(harness);
+        var group = await AddMyGroupAsync(portal);
         var popovers = portal.Render<MudBlazor.MudPopoverProvider>();
         var navigation = Navigate(portal, $"/groups/{group.Id}/add/users");
 
@@ -97,44 +89,44 @@ public class GroupEditPageTests(ServiceHarness harness)
         portal.WaitFor(page, () => Assert.Contains("Portal Administrator", page.Markup));
         // An administrator of the group stays on the page, also when it is the first page the portal opens.
         Assert.EndsWith("/add/users", navigation.Uri);
-        page.Find("#user-search").Input(user.DisplayName);
+        page.Find("#user-search").Input("Portal Reader");
         portal.WaitFor(popovers, () => popovers.Find(".mud-list-item"));
         popovers.Find(".mud-list-item").Click();
-        portal.WaitFor(page, () => Assert.Contains(user.DisplayName!, page.Markup));
+        portal.WaitFor(page, () => Assert.Contains("reader@selmelix.test", page.Markup));
         page.Find(".mud-table-body .mud-input-control").Click();
         popovers.FindAll(".mud-list-item").Single(item => item.TextContent.Contains("Reader")).Click();
         portal.WaitFor(page, () => Assert.False(page.Find("#add-user-group-button").HasAttribute("disabled")));
         page.Find("#add-user-group-button").Click();
         portal.WaitFor(page, () => Assert.EndsWith($"/groups/{group.Id}", navigation.Uri));
         var byRole = await harness.Admin.Groups[group.Id].Principals.Request().GetByRoleAsync();
-        Assert.Equal([user.Id], byRole[RoleQualifier.Reader].Select(p => p.Id));
+        Assert.Equal([reader], byRole[RoleQualifier.Reader].Select(p => p.Id));
     }
 
     [Fact]
     public async Task A_user_is_removed_from_the_group_details_list()
     {
-        var group = await AddMyGroupAsync();
-        var user = await ActorSeed.AddUserAsync(harness, $"leaver{Guid.NewGuid():N}"[..14]);
-        await harness.Admin.Groups[group.Id].Principals.Request().AddUserToRoleAsync(RoleQualifier.Reader, user.Id);
+        var reader = await ReaderSignedInOnceAsync();
         await using var portal = await PortalPages.CreateAsync(harness);
+        var group = await AddMyGroupAsync(portal);
+        await portal.Services.GetRequiredService<IGroupService>().AddOrRemoveUserRolesAsync(group.Id, [], new Models.User { Id = reader, Role = Models.UserRole.Reader });
         var dialogs = portal.RenderDialogHost();
         Navigate(portal, $"/groups/{group.Id}/users");
 
         var page = portal.Render<GroupDetails>(parameters => parameters.Add(p => p.GroupId, group.Id.ToString()).Add(p => p.Tab, "users"));
-        portal.WaitFor(page, () => Assert.Contains(user.DisplayName!, page.Find(".group-users-list").TextContent));
-        page.FindAll(".group-users-list .mud-table-row").Single(row => row.TextContent.Contains(user.DisplayName!)).QuerySelector("button.mud-button-text-error-lighten")!.Click();
+        portal.WaitFor(page, () => Assert.Contains("Portal Reader", page.Find(".group-users-list").TextContent));
+        page.FindAll(".group-users-list .mud-table-row").Single(row => row.TextContent.Contains("Portal Reader")).QuerySelector("button.mud-button-text-error-lighten")!.Click();
         portal.WaitFor(dialogs, () => dialogs.Find("#confirm-delete-button"));
         dialogs.Find("#confirm-delete-button").Click();
 
-        portal.WaitFor(page, () => Assert.DoesNotContain(user.DisplayName!, page.Find(".group-users-list").TextContent));
+        portal.WaitFor(page, () => Assert.DoesNotContain("Portal Reader", page.Find(".group-users-list").TextContent));
         Assert.False((await harness.Admin.Groups[group.Id].Principals.Request().GetByRoleAsync()).ContainsKey(RoleQualifier.Reader));
     }
 
     [Fact]
     public async Task The_station_is_found_by_its_serial_number_and_added_to_a_group()
     {
-        var group = await AddMyGroupAsync();
         await using var portal = await PortalPages.CreateAsync(harness);
+        var group = await AddMyGroupAsync(portal);
         var popovers = portal.Render<MudBlazor.MudPopoverProvider>();
         // The last step of creating a group.
         var navigation = Navigate(portal, $"/groups/create/{group.Id}/add/devices");
@@ -155,9 +147,9 @@ public class GroupEditPageTests(ServiceHarness harness)
     [Fact]
     public async Task A_removed_device_leaves_the_list_at_once_and_the_group_on_saving()
     {
-        var group = await AddMyGroupAsync();
-        await harness.Admin.Groups[group.Id].Devices.Request().AddAsync(harness.StationId);
         await using var portal = await PortalPages.CreateAsync(harness);
+        var group = await AddMyGroupAsync(portal);
+        await harness.Admin.Groups[group.Id].Devices.Request().AddAsync(harness.StationId);
         portal.Render<MudBlazor.MudPopoverProvider>();
         var navigation = Navigate(portal, $"/groups/{group.Id}/add/devices");
 
@@ -176,8 +168,8 @@ public class GroupEditPageTests(ServiceHarness harness)
     [Fact]
     public async Task A_group_is_shown_with_its_details_and_deleted_from_there()
     {
-        var group = await AddMyGroupAsync();
         await using var portal = await PortalPages.CreateAsync(harness);
+        var group = await AddMyGroupAsync(portal);
         var dialogs = portal.RenderDialogHost();
         var navigation = Navigate(portal, $"/groups/{group.Id}/users");
 
@@ -191,6 +183,49 @@ public class GroupEditPageTests(ServiceHarness harness)
 
         portal.WaitFor(page, () => Assert.EndsWith("/groups", navigation.Uri));
         Assert.Null(await harness.Admin.Groups[group.Id].Request().GetAsync());
+    }
+
+    [Fact]
+    public async Task The_create_page_opened_by_its_address_ends_the_loading_state()
+    {
+        await ActorSeed.EnsureAsync(harness);
+        await using var portal = await PortalPages.CreateAsync(harness);
+        Navigate(portal, "/groups/create");
+
+        var page = portal.Render<CreateGroup>();
+
+        portal.WaitFor(page, () => Assert.Contains("Portal Administrator", page.Markup));
+        portal.WaitFor(page, () => Assert.False(portal.Services.GetRequiredService<ILoadingStateStore>().IsLoading));
+    }
+
+    [Fact]
+    public async Task A_group_opened_by_the_address_of_its_devices_shows_its_devices()
+    {
+        await using var portal = await PortalPages.CreateAsync(harness);
+        var group = await AddMyGroupAsync(portal);
+        await harness.Admin.Groups[group.Id].Devices.Request().AddAsync(harness.StationId);
+        Navigate(portal, $"/groups/{group.Id}/devices");
+
+        var page = portal.Render<GroupDetails>(parameters => parameters.Add(p => p.GroupId, group.Id.ToString()).Add(p => p.Tab, "devices"));
+
+        portal.WaitFor(page, () => Assert.Contains(StationSerialNumber, page.FindComponent<GroupDevicesList>().Markup));
+        Assert.Empty(page.FindComponents<GroupUsersList>());
+    }
+
+    [Fact]
+    public async Task The_details_page_follows_its_address_to_another_group()
+    {
+        await using var portal = await PortalPages.CreateAsync(harness);
+        var (first, second) = (await AddMyGroupAsync(portal), await AddMyGroupAsync(portal));
+        portal.RenderDialogHost();
+        Navigate(portal, $"/groups/{first.Id}");
+        var page = portal.Render<GroupDetails>(parameters => parameters.Add(p => p.GroupId, first.Id.ToString()));
+        portal.WaitFor(page, () => Assert.Contains(first.Name, page.Find(".group-info").TextContent));
+
+        Navigate(portal, $"/groups/{second.Id}");
+        page.Render(parameters => parameters.Add(p => p.GroupId, second.Id.ToString()));
+
+        portal.WaitFor(page, () => Assert.Contains(second.Name, page.Find(".group-info").TextContent));
     }
 
     private string StationSerialNumber => StationRegistration.SerialNumber(harness.StationId);

@@ -1,6 +1,7 @@
 using Bunit;
+using Microsoft.Extensions.DependencyInjection;
 using Torrinix.AdminPortal.Pages;
-using Torrinix.Actors.Groups;
+using Torrinix.AdminPortal.Services.Group;
 using Torrinix.Service.Tests;
 
 namespace Torrinix.AdminPortal.Tests;
@@ -10,12 +11,12 @@ namespace Torrinix.AdminPortal.Tests;
 public class GroupPageTests(ServiceHarness harness)
 {
     [Fact]
-    public async Task The_groups_page_lists_the_groups_I_hold_a_role_in()
+    public async Task The_groups_page_lists_the_groups_I_create()
     {
         await ActorSeed.EnsureAsync(harness);
         var name = $"Group {Guid.NewGuid():N}";
-        var group = await harness.Admin.TorrinixApplication.Groups.Request().AddAsync(new SelmelixGroupDefinition(name, DateTimeOffset.UtcNow.ToUnixTimeSeconds(), "Listed"));
         await using var portal = await PortalPages.CreateAsync(harness);
+        await portal.Services.GetRequiredService<IGroupService>().AddGroupAsync(new Models.Group { Name = name, Description = "Listed" });
 
         var page = portal.Render<GroupManagement>();
 

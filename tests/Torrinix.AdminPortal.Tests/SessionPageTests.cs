@@ -24,7 +24,7 @@ public class SessionPageTests(ServiceHarness harness)
     public async Task A_dropped_connection_is_replaced_by_a_new_one_and_the_page_reloads_on_it()
     {
         await ActorSeed.EnsureAsync(harness);
-        var other = await ActorSeed.AddUserAsync(harness, "reconnect");
+        var other = await harness.SignInAsync(ServiceHarness.ReaderUserName, ServiceHarness.ReaderPassword);
         await using var portal = await PortalPages.CreateAsync(harness);
         var appData = portal.Services.GetRequiredService<AppData>();
         var navigation = portal.Services.GetRequiredService<BunitNavigationManager>();
@@ -37,13 +37,13 @@ public class SessionPageTests(ServiceHarness harness)
 
         // The socket goes away under the client the portal holds; the next call that needs it fails and reconnects.
         await portal.Services.GetRequiredService<TorrinixWebContextProvider>().CleanTorrinixGraphAsync();
-        await portal.Services.GetRequiredService<IUserService>().GetUserAsync(other.Id);
+        await portal.Services.GetRequiredService<IUserService>().GetUserAsync(other.PrincipalId);
 
         // The reconnection is this call's, or that of another part of the layout that met the dropped socket first.
         portal.WaitFor(layout, () => Assert.False(appData.ReconnectionStarted));
         Assert.NotSame(dropped, appData.GraphClient);
         portal.WaitFor(layout, () => Assert.Contains(navigation.History, entry => entry.Options.ForceLoad));
-        Assert.Equal("reconnect", (await portal.Services.GetRequiredService<IUserService>().GetUserAsync(other.Id)).DisplayName);
+        Assert.Equal("Portal Reader", (await portal.Services.GetRequiredService<IUserService>().GetUserAsync(other.PrincipalId)).DisplayName);
     }
 
     [Fact]
@@ -59,41 +59,46 @@ public class SessionPageTests(ServiceHarness harness)
         var navigation = portal.Services.GetRequiredService<BunitNavigationManager>();
         portal.WaitFor(menu, () => Assert.EndsWith("/authentication/logout", navigation.Uri));
         Assert.EndsWith("/login", navigation.History.First().StateFromJson<InteractiveRequestOptions>()!.ReturnUrl);
+        // The sign-in service ends the session and sends the browser back with the state the portal's sign-out waits for.
+        using var signIn = new HttpClient(new HttpClientHandler { AllowAutoRedirect = false }) { BaseAddress = harness.BaseAddress };
+        var back = $"{harness.BaseAddress}authentication/logout-callback";
+        using var ended = await signIn.GetAsync($"connect/endsession?post_logout_redirect_uri={Uri.EscapeDataString(back)}&state=abc123");
+        Assert.Equal(new Uri($"{back}?state=abc123"), ended.Headers.Location);
     }
 
     [Fact]
-    public async Task Accepting_the_terms_of_use_stores_the_accepted_version_in_my_profile()
+    public async Task Declining_the_terms_of_use_logs_out_and_accepting_them_keeps_them_accepted_after_a_reload()
     {
         await ActorSeed.EnsureAsync(harness);
-        var me = await harness.Admin.Principals.Users.Me.Request().GetAsync();
-        await harness.Admin.Principals.Users.Me.Request().UpdateAsync(me! with { UserAcceptedTermsVersion = null });
-        await using var portal = await PortalPages.CreateAsync(harness);
+        Task<PortalPages.Portal> SignInAsync() => PortalPages.CreateAsync(harness, ServiceHarness.ReaderUserName, ServiceHarness.ReaderPassword);
 
-        var layout = portal.Render<MainLayout>();
+        // A user who has never accepted them is asked at sign-in; declining signs out.
+        await using (var portal = await SignInAsync())
+        {
+            var layout = portal.Render<MainLayout>();
+            portal.WaitFor(layout, () => layout.Find(".terms-dialog .term-btn-cancel"));
+            layout.Find(".terms-dialog .term-btn-cancel").Click();
+            var navigation = portal.Services.GetRequiredService<BunitNavigationManager>();
+            portal.WaitFor(layout, () => Assert.EndsWith("/authentication/logout", navigation.Uri));
+        }
 
-        portal.WaitFor(layout, () => layout.Find("#confirm-accept-button"));
-        layout.Find(".terms-dialog input[type=checkbox]").Change(true);
-        layout.Find("#confirm-accept-button").Click();
-        portal.WaitFor(layout, () => Assert.Empty(layout.FindAll(".terms-dialog")));
-        Assert.Equal("V1", (await harness.Admin.Principals.Users.Me.Request().GetAsync())!.UserAcceptedTermsVersion);
-    }
+        // Asked again at the next sign-in; accepting closes the dialog.
+        await using (var portal = await SignInAsync())
+        {
+            var layout = portal.Render<MainLayout>();
+            portal.WaitFor(layout, () => layout.Find("#confirm-accept-button"));
+            layout.Find(".terms-dialog input[type=checkbox]").Change(true);
+            layout.Find("#confirm-accept-button").Click();
+            portal.WaitFor(layout, () => Assert.Empty(layout.FindAll(".terms-dialog")));
+        }
 
-    [Fact]
-    public async Task Declining_the_terms_of_use_logs_out()
-    {
-        await ActorSeed.EnsureAsync(harness);
-        var me = await harness.Admin.Principals.Users.Me.Request().GetAsync();
-        await harness.Admin.Principals.Users.Me.Request().UpdateAsync(me! with { UserAcceptedTermsVersion = null });
-        await using var portal = await PortalPages.CreateAsync(harness);
-
-        var layout = portal.Render<MainLayout>();
-
-        portal.WaitFor(layout, () => layout.Find(".terms-dialog .term-btn-cancel"));
-        layout.Find(".terms-dialog .term-btn-cancel").Click();
-        var navigation = portal.Services.GetRequiredService<BunitNavigationManager>();
-        portal.WaitFor(layout, () => Assert.EndsWith("/authentication/logout", navigation.Uri));
-        Assert.Null((await harness.Admin.Principals.Users.Me.Request().GetAsync())!.UserAcceptedTermsVersion);
-        await harness.Admin.Principals.Users.Me.Request().UpdateAsync(me);
+        // After a reload the profile holds the accepted version and no dialog comes.
+        await using (var portal = await SignInAsync())
+        {
+            var layout = portal.Render<MainLayout>();
+            Assert.Equal("V1", (await portal.Services.GetRequiredService<IUserService>().GetMyProfileAsync()).UserAcceptedTermsVersion);
+            Assert.Empty(layout.FindAll(".terms-dialog"));
+        }
     }
 
     [Fact]

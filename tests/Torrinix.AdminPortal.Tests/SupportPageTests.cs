@@ -2,6 +2,9 @@ using Bunit;
 using Microsoft.AspNetCore.Components;
 using Microsoft.Extensions.DependencyInjection;
 using Torrinix.AdminPortal.Pages;
+using Torrinix.AdminPortal.Services.Store;
+using Torrinix.AdminPortal.Services.SupportCompany;
+using Torrinix.Actors.Authorization;
 using Torrinix.Actors.Companies.Support;
 using Torrinix.Service.Tests;
 using Torrinix.Device;
@@ -12,22 +15,24 @@ namespace Torrinix.AdminPortal.Tests;
 [Collection(PortalPagesCollection.Name)]
 public class SupportPageTests(ServiceHarness harness)
 {
-    /// <summary>A company as SupportService.AddSupportAsync builds it, the administrator holding its administrator role.</summary>
-    private async Task<SupportCompany> AddMyCompanyAsync()
+    /// <summary>A company the signed-in administrator creates through the portal's support service; its creator administers it.</summary>
+    private async Task<SupportCompany> AddMyCompanyAsync(PortalPages.Portal portal)
     {
         await ActorSeed.EnsureAsync(harness);
-        var name = $"Support {Guid.NewGuid():N}";
-        var configuration = new SupportCompanyConfiguration(Guid.NewGuid(), true, "+421 900 000 000", "Service desk", "desk@support.test", name: name, website: "https://support.test");
-        var company = await harness.Admin.TorrinixApplication.SupportCompanies.Request().AddAsync(new SupportCompanyDefinition(name, configuration, DateTimeOffset.UtcNow.ToUnixTimeSeconds(), description: "A test company"));
-        return company;
+        var (id, _) = await portal.Services.GetRequiredService<ISupportService>().AddSupportAsync(new Models.SupportCompany
+        {
+            Name = $"Support {Guid.NewGuid():N}", ContactNumber = "+421 900 000 000", Department = "Service desk", Email = "desk@support.test",
+            WebSite = "https://support.test", Description = "A test company",
+        });
+        return (await harness.Admin.SupportCompanies[id].Request().GetAsync())!;
     }
 
     [Fact]
     public async Task The_supports_page_lists_my_companies_and_filters_them_by_name()
     {
-        var first = await AddMyCompanyAsync();
-        var second = await AddMyCompanyAsync();
         await using var portal = await PortalPages.CreateAsync(harness);
+        var first = await AddMyCompanyAsync(portal);
+        var second = await AddMyCompanyAsync(portal);
         var page = portal.Render<SupportCompanies>();
         portal.WaitFor(page, () => Assert.Contains(second.Name, page.Markup));
 
@@ -46,6 +51,8 @@ public class SupportPageTests(ServiceHarness harness)
         await ActorSeed.EnsureAsync(harness);
         var name = $"Co {Guid.NewGuid():N}"[..20];
         await using var portal = await PortalPages.CreateAsync(harness);
+        var list = portal.Render<SupportCompanies>();
+        portal.WaitFor(list, () => Assert.False(portal.Services.GetRequiredService<ILoadingStateStore>().IsLoading));
         var navigation = portal.Services.GetRequiredService<NavigationManager>();
         navigation.NavigateTo("/supports/create");
         var page = portal.Render<CreateSupport>();
@@ -64,14 +71,42 @@ public class SupportPageTests(ServiceHarness harness)
         portal.WaitFor(page, () => Assert.EndsWith("/supports", navigation.Uri));
         var created = Assert.Single(await harness.Admin.SupportCompanies.Request().Where(c => c.Name == name).GetAsync());
         Assert.Equal("desk@support.test", Assert.IsType<SupportCompanyConfiguration>(created.Configuration).Email);
+        // Back on the list, the new company is among mine.
+        list = portal.Render<SupportCompanies>();
+        portal.WaitFor(list, () => Assert.Contains(name, list.Markup));
+    }
+
+    [Fact]
+    public async Task A_user_who_signed_in_once_is_added_to_a_company_with_a_role()
+    {
+        var reader = (await harness.SignInAsync(ServiceHarness.ReaderUserName, ServiceHarness.ReaderPassword)).PrincipalId;
+        await using var portal = await PortalPages.CreateAsync(harness);
+        var company = await AddMyCompanyAsync(portal);
+        var navigation = portal.Services.GetRequiredService<NavigationManager>();
+        navigation.NavigateTo($"/supports/{company.Id}/add/users");
+        var popovers = portal.Render<MudBlazor.MudPopoverProvider>();
+        var page = portal.Render<SupportAddUsers>(p => p.Add(x => x.Id, company.Id.ToString()));
+        portal.WaitFor(page, () => Assert.Contains("Portal Administrator", page.Markup));
+
+        await page.InvokeAsync(() => page.Find("#user-search").Input("Portal Reader"));
+        portal.WaitFor(popovers, () => popovers.Find(".mud-list-item"));
+        await popovers.InvokeAsync(() => popovers.Find(".mud-list-item").Click());
+        portal.WaitFor(page, () => Assert.Contains("reader@selmelix.test", page.Markup));
+        await page.InvokeAsync(() => page.FindAll(".mud-table-body .mud-table-row").Single(r => r.TextContent.Contains("reader@selmelix.test")).QuerySelector(".mud-input-control")!.Click());
+        await popovers.InvokeAsync(() => popovers.FindAll(".mud-list-item").Single(item => item.TextContent.Contains("Reader")).Click());
+        portal.WaitFor(page, () => Assert.False(page.Find("#add-user-support-button").HasAttribute("disabled")));
+        await page.InvokeAsync(() => page.Find("#add-user-support-button").Click());
+
+        portal.WaitFor(page, () => Assert.EndsWith($"/supports/{company.Id}", navigation.Uri));
+        Assert.Equal([reader], (await harness.Admin.SupportCompanies[company.Id].Principals.Request().GetByRoleAsync())[RoleQualifier.Reader].Select(p => p.Id));
     }
 
     [Fact]
     public async Task A_company_shows_its_users_and_devices_and_is_deleted()
     {
-        var company = await AddMyCompanyAsync();
-        await harness.Admin.SupportCompanies[company.Id].Devices.Request().AddAsync(harness.StationId);
         await using var portal = await PortalPages.CreateAsync(harness);
+        var company = await AddMyCompanyAsync(portal);
+        await harness.Admin.SupportCompanies[company.Id].Devices.Request().AddAsync(harness.StationId);
         var navigation = portal.Services.GetRequiredService<NavigationManager>();
         navigation.NavigateTo($"/supports/{company.Id}");
         var dialogs = portal.RenderDialogHost();
@@ -92,9 +127,9 @@ public class SupportPageTests(ServiceHarness harness)
     [Fact]
     public async Task A_device_found_by_its_serial_is_added_to_a_company()
     {
-        var company = await AddMyCompanyAsync();
-        var serial = StationRegistration.SerialNumber(harness.StationId);
         await using var portal = await PortalPages.CreateAsync(harness);
+        var company = await AddMyCompanyAsync(portal);
+        var serial = StationRegistration.SerialNumber(harness.StationId);
         var navigation = portal.Services.GetRequiredService<NavigationManager>();
         navigation.NavigateTo($"/supports/{company.Id}/add/devices");
         var popovers = portal.Render<MudBlazor.MudPopoverProvider>();

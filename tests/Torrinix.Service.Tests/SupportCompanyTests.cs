@@ -1,5 +1,6 @@
 using Torrinix.Actors.Authorization;
 using Torrinix.Actors.Companies.Support;
+using Torrinix.Actors.Companies.Support.Requests;
 using Microsoft.Extensions.DependencyInjection;
 using Torrinix.Graph;
 using Torrinix.Graph.Requests;
@@ -47,6 +48,15 @@ public class SupportCompanyTests(ServiceHarness harness) : IAsyncLifetime
         Assert.Equal(company.Name + " renamed", edited!.Name);
         Assert.Equal("Edited", edited.Description);
         Assert.Equal("field@support.test", Assert.IsType<SupportCompanyConfiguration>(edited.Configuration).Email);
+    }
+
+    // ResetAsync (which the application's controller sends to a company it has just stored) goes on to the actor service's grain.
+    [Fact]
+    public async Task A_new_support_company_is_reset_by_the_actor_service()
+    {
+        var company = await AddCompanyAsync();
+
+        Assert.True(await Client.SupportCompanies[company.Id].Request().ResetAsync(new ResetSupportCompanyRequest("Activates the company's grain.")));
     }
 
     [Fact]
