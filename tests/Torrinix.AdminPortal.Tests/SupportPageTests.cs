@@ -2,6 +2,7 @@ using Bunit;
 using Microsoft.AspNetCore.Components;
 using Microsoft.Extensions.DependencyInjection;
 using Torrinix.AdminPortal.Pages;
+using Torrinix.AdminPortal.Services.Group;
 using Torrinix.AdminPortal.Services.Store;
 using Torrinix.AdminPortal.Services.SupportCompany;
 using Torrinix.Actors.Authorization;
@@ -125,10 +126,12 @@ public class SupportPageTests(ServiceHarness harness)
     }
 
     [Fact]
-    public async Task A_device_found_by_its_serial_is_added_to_a_company()
+    public async Task A_device_of_a_group_found_by_its_serial_is_added_to_a_company()
     {
         await using var portal = await PortalPages.CreateAsync(harness);
         var company = await AddMyCompanyAsync(portal);
+        var groups = portal.Services.GetRequiredService<IGroupService>();
+        await groups.AddDevicesAsync((await groups.AddGroupAsync(new Models.Group { Name = $"Group {Guid.NewGuid():N}", Description = "Station" })).Item1, [harness.StationId]);
         var serial = StationRegistration.SerialNumber(harness.StationId);
         var navigation = portal.Services.GetRequiredService<NavigationManager>();
         navigation.NavigateTo($"/supports/{company.Id}/add/devices");
