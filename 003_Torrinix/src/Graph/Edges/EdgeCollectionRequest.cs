@@ -100,12 +100,10 @@ namespace Torrinix.Graph.Edges
             Expression<Func<TEdge, bool>>? edgeExpression) : base(controllerId, torrinixGraphClient, edgeExpression!, allocator, null) { }
 
         /// <summary>
-        /// A request over the edges of the vertex to vertices of type <typeparamref name="TVertex"/> (every edge for
-        /// <see cref="Edge"/> itself); each vertex is read as the type its discriminator names.
+        /// A request over every edge of the vertex; each vertex is read as the type its discriminator names.
         /// </summary>
         protected private EdgeCollectionRequest(Guid controllerId,
-            TorrinixGraphClient torrinixGraphClient) : base(controllerId, torrinixGraphClient,
-                typeof(TEdge) == typeof(Edge) ? null! : e => e.RelatedPartitionKey == GraphTypeExtensions.DiscriminatorForType<TVertex>(), static e => (TVertex)e.GetVertex(), null) { }
+            TorrinixGraphClient torrinixGraphClient) : base(controllerId, torrinixGraphClient, null!, static e => (TVertex)e.GetVertex(), null) { }
 
         /// <summary>
         /// Adds the specified expression to the request.
