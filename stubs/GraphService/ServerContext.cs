@@ -63,19 +63,23 @@ public sealed class ServerContext : TorrinixContext, IRequestForwarder, IAsyncSt
     {
         // A device's data locations are the service's own to hand out; the grains' requests go to the grain (the station's
         // own messages to its device's grain), the rest to the device.
-        var response = request is SelmelixDataUriRequestMessage dataUri
+        ResponseMessage? response = request is SelmelixDataUriRequestMessage dataUri
             ? await services.GetRequiredService<SelmelixStorage>().LocateAsync(dataUri, cancellationToken).ConfigureAwait(false)
-            : DeviceGrain.TryHandle(request);
+            : null;
         if (response is null)
         {
             // The actor service's grains work with its own rights, not the caller's.
-            await using var service = new ServerContext(services, LoggerFactory, AccountId, applicationId, Gateway.ServiceConnected(applicationId, TenantId), gateway, store, options);
-            response = await ActorGrains.TryHandleAsync(service.GraphClient, request, cancellationToken).ConfigureAwait(false)
+            await using var service = Service();
+            response = await DeviceGrain.TryHandleAsync(service.GraphClient, Service, request, cancellationToken).ConfigureAwait(false)
+                ?? await ActorGrains.TryHandleAsync(service.GraphClient, request, cancellationToken).ConfigureAwait(false)
                 ?? await gateway.ForwardToDeviceAsync(request, cancellationToken).ConfigureAwait(false);
         }
         return response as TResponse
             ?? throw (response is IErrorResponseMessage { Error: { } error } ? RequestException.ForError(error) : new InvalidOperationException($"{response.Type} is not a {typeof(TResponse).Name}."));
     }
+
+    /// <summary>A context with the service's own rights.</summary>
+    private ServerContext Service() => new(services, LoggerFactory, AccountId, applicationId, Gateway.ServiceConnected(applicationId, TenantId), gateway, store, options);
 
     ValueTask<IAsyncStream<T>> IAsyncStreamProvider.AcquireStreamAsync<T>(Guid id) => new((IAsyncStream<T>)(object)new ActorStream(gateway, id));
 }

@@ -1,3 +1,4 @@
+using Torrinix.Actors.Authorization;
 using Torrinix.Actors.Requests;
 
 namespace Torrinix.Actors.Devices.Selmelix.Requests;
@@ -6,6 +7,7 @@ namespace Torrinix.Actors.Devices.Selmelix.Requests;
 /// The contract of <see cref="SelmelixDataUriRequestMessage"/>.
 /// </summary>
 [AddTypeDiscriminator]
+[DefaultRoles(RoleQualifier.Administrator, RoleQualifier.Device)]
 public interface ISelmelixDataUriRequestMessage : IGrainRequestMessage<ISelmelixDataUriRequest>
 {
 }

@@ -1,3 +1,4 @@
+using Torrinix.Actors.Authorization;
 using Torrinix.Actors.Requests;
 
 namespace Torrinix.Actors.Devices.Selmelix.Protocol.OCPP.Requests;
@@ -6,6 +7,7 @@ namespace Torrinix.Actors.Devices.Selmelix.Protocol.OCPP.Requests;
 /// The contract of <see cref="NotifyEventRequestMessage"/>.
 /// </summary>
 [AddTypeDiscriminator]
+[DefaultRoles(RoleQualifier.Administrator, RoleQualifier.Device)]
 public interface INotifyEventRequestMessage : IGrainRequestMessage<INotifyEventRequest>
 {
 }

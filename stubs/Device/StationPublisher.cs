@@ -1,0 +1,68 @@
+// Part of the Selmelix station stand-in (stubs/Device): `--publish`, what the station's maker publishes and a station does
+// not make, done by the signed-in administrator through the project's own calls. Each run releases the next version:
+// - a firmware file of the station's model (OS), uploaded to the location the application's firmware store gives
+//   (TorrinixApplication.Devices GetFirmwareLocationAsync), which the portal then offers for an OS update;
+// - the next version of each app of the store (two forecast apps and a DER flexibility app, the control provider
+//   through which the portal sends controls), added as the application's apps and their latest versions;
+// - the events catalog that names the events the station reports (StationEvents), written with 002's blob broker
+//   where the service's events catalog provider reads it (the Storage:Configuration section).
+using Microsoft.Extensions.Configuration;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Logging;
+using Torrinix.Actors;
+using HesApplicationType = Torrinix.Actors.Configuration.HesApplicationType;
+using Torrinix.Actors.Devices.Selmelix;
+using Torrinix.Actors.HesApplications;
+using Torrinix.Common.Azure.Storage;
+using Torrinix.Common.Configuration;
+using Torrinix.Graph;
+using Torrinix.Text.Json;
+
+namespace Torrinix.Device;
+
+public static class StationPublisher
+{
+    private static readonly (string Name, HesApplicationType Type, string Description)[] Apps =
+    [
+        ("Solar Forecast", HesApplicationType.SolarForecast, "Forecasts the station's solar production for the next day."),
+        ("Load Forecast", HesApplicationType.LoadForecast, "Forecasts the home's load for the next day."),
+        ("Grid Flexibility", HesApplicationType.DerFlexibility, "Lets the grid operator send controls to the station."),
+    ];
+
+    public static async Task PublishAsync(TorrinixGraphClient client, IConfiguration configuration, ILogger logger, CancellationToken cancellationToken = default)
+    {
+        // Firmware: the next OS version of the station's model.
+        var model = DeviceModel.AraDigitalTwin.ToString();
+        var released = (await client.TorrinixApplication.Devices.Request().GetFirmwareListAsync(new FirmwareListRequest(model, "OS"), cancellationToken)).Result.Firmwares.Count;
+        var firmwareVersion = $"2.{released}.0";
+        var location = await client.TorrinixApplication.Devices.Request().GetFirmwareLocationAsync(new FirmwareUploadRequest("os.bin", model, "OS", firmwareVersion), cancellationToken);
+        await new Azure.Storage.Blobs.BlobClient(location.Result.Location).UploadAsync(BinaryData.FromString($"Selmelix OS {firmwareVersion} for {model}"), overwrite: true, cancellationToken);
+        logger.LogInformation("Firmware {Model} OS {Version} published.", model, firmwareVersion);
+
+        // Apps: each app, then its next version as the latest.
+        foreach (var (name, type, description) in Apps)
+        {
+            var app = (await client.HesApplications.Request().Where(a => a.Name == name).GetAsync(cancellationToken)).FirstOrDefault()
+                ?? await client.TorrinixApplication.HesApplications.Request().AddAsync(new HesApplicationDefinition(name, appType: type, category: Categories.Apps,
+                    description: description, localizedDescription: new CultureInformation(description)), cancellationToken);
+            var versions = await client.HesApplications[app.Id].Versions.Request().GetAsync(cancellationToken);
+            var version = $"1.{versions.Count}.0";
+            await client.HesApplications[app.Id].Versions.Request().AddAsync(new HesApplicationVersionDefinition(app.Id, app.Name, version,
+                deviceModels: [DeviceModel.Ara, DeviceModel.AraDigitalTwin], isLatest: true, releaseDate: DateTimeOffset.UtcNow,
+                releaseNotes: $"{name} {version}", trial: new Trial(30, Periods.Days)), cancellationToken);
+            logger.LogInformation("App {Name} {Version} published.", name, version);
+        }
+
+        // The events catalog, where the service reads it.
+        var storage = configuration.GetSection("Storage:Configuration").Get<ConfigurationStorageOptions>()!;
+        await using var services = new ServiceCollection()
+            .Configure<SelmelixDataStorageOptions>(o => o.ConnectionStrings = storage.ConnectionStrings)
+            .AddSingleton<IAzureBlobBroker, AzureBlobBroker>()
+            .BuildServiceProvider();
+        var catalog = new EventsCatalog(StationEvents.All.Select(e => new EventType([e.Subsystem], e.Code, new CultureInformation(e.Name), e.Name,
+            EventSeverityType.Functional, source: EventSource.Selmelix)), released + 1);
+        using var json = new StreamReader(catalog.ToStream());
+        await services.GetRequiredService<IAzureBlobBroker>().CreateBlobAsync(await json.ReadToEndAsync(cancellationToken), BlobContentType.Json, storage.EventsCatalogSource, storage.ContainerName, cancellationToken);
+        logger.LogInformation("Events catalog of {Count} events published.", StationEvents.All.Length);
+    }
+}
