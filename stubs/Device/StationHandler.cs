@@ -31,7 +31,7 @@ namespace Torrinix.Device;
 /// and owner info, the apps installed on it and their controls; anything else is refused with 501. It keeps the state
 /// these requests change, and its next answers show it: the digital twin (a change sent in part alters only its parts;
 /// a charger switched on is an EV plugged in there), its availability (its status), the phases of the EVs plugged in,
-/// its configuration, the controls it was sent, its firmware version. Once it knows what it sends of itself
+/// its configuration, the controls it was sent, its firmware. Once it knows what it sends of itself
 /// (<see cref="Reports"/>), it reports the change, and the progress of a firmware update it took (OCPP
 /// FirmwareStatusNotification).
 /// </summary>
@@ -51,8 +51,8 @@ public sealed class StationHandler(ILogger logger)
     /// <summary>What the station sends of itself, once it is signed in.</summary>
     public StationReports? Reports { get; set; }
 
-    /// <summary>The firmware version the station runs (the last one it installed).</summary>
-    public string FirmwareVersion { get; private set; } = "1.0.0";
+    /// <summary>The firmware the station runs (the last one it installed), and the one it is installing.</summary>
+    public FirmwareDefinition Firmware { get; private set; } = new("1.0.0", DateTimeOffset.UtcNow.ToUnixTimeSeconds(), [new FirmwareVersion("OS", "1.0.0")], true);
 
     /// <summary>The station's status: online, or offline while it is set inoperative.</summary>
     public DeviceStatus Status => availability == OperationalStatus.Operative ? DeviceStatus.OnlineHealthy : DeviceStatus.Offline;
@@ -89,7 +89,7 @@ public sealed class StationHandler(ILogger logger)
             // What the station knows of itself: when it started, that it is up now (answering), its serial number and
             // model as registered, its status, firmware version, the last meter values of the EVs plugged in, and its time zone.
             DeviceDetailsRequestMessage => Reply<DeviceDetailsResponseMessage>(request, new DeviceDetailsResponse(bootDate, DateTimeOffset.UtcNow.ToUnixTimeSeconds(),
-                StationRegistration.SerialNumber(request.ActorId), new SelmelixDeviceStatus(Status), firmwareVersion: FirmwareVersion,
+                StationRegistration.SerialNumber(request.ActorId), new SelmelixDeviceStatus(Status), firmware: Firmware, firmwareVersion: Firmware.CurrentVersion,
                 latestAcMeterValue: Reports?.LatestMeterValue(TransactionType.AC), latestDcMeterValue: Reports?.LatestMeterValue(TransactionType.DC),
                 model: DeviceModel.AraDigitalTwin, timeZone: TimeZoneInfo.Local.Id)),
             // The owner's contact, address and product records are kept by services outside the station: it has none of them.
@@ -182,16 +182,21 @@ public sealed class StationHandler(ILogger logger)
         try
         {
             var location = new Uri(update.Request.Firmware.Location);
-            foreach (var status in FirmwareSteps)
+            // The firmware store names a file {model}/{type}/{version}/{file name}.
+            var version = new BlobUriBuilder(location).BlobName.Split('/')[^2];
+            for (var step = 0; step < FirmwareSteps.Length; step++)
             {
                 await Task.Delay(TimeSpan.FromMilliseconds(500));
-                if (status == FirmwareStatus.Downloaded)
+                if (FirmwareSteps[step] == FirmwareStatus.Downloaded)
                     await new BlobClient(location).DownloadContentAsync();
-                await station.Devices.Selmelix[update.ActorId].Request().NotifyFirmwareStatusRequestAsync(new SelmelixFirmwareStatusNotificationRequest(update.Request.RequestId, status));
+                var now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+                Firmware = FirmwareSteps[step] == FirmwareStatus.Installed
+                    ? new FirmwareDefinition(version, now, [new FirmwareVersion("OS", version)], true)
+                    : Firmware with { TargetRequestId = update.Request.RequestId, TargetVersion = version, TargetVersionRequestDate = now, TargetVersionStatus = FirmwareSteps[step],
+                        TargetVersionStatusUpdateDate = now, TargetVersionInstallationProgress = 100m * step / FirmwareSteps.Length };
+                await station.Devices.Selmelix[update.ActorId].Request().NotifyFirmwareStatusRequestAsync(new SelmelixFirmwareStatusNotificationRequest(update.Request.RequestId, FirmwareSteps[step]));
             }
-            // The firmware store names a file {model}/{type}/{version}/{file name}.
-            FirmwareVersion = new BlobUriBuilder(location).BlobName.Split('/')[^2];
-            Reports?.Event("3001", "Home", "FirmwareVersion", FirmwareVersion);
+            Reports?.Event("3001", "Home", "FirmwareVersion", version);
         }
         catch (Exception e)
         {

@@ -6,10 +6,13 @@
 // through WireReply. It does with the service's own rights what the cloud does with them: it writes the events in the
 // device's events table (as 002's SelmelixEventProvider reads them), keeps a charging session's transaction events and,
 // once it has ended, stores the session with 002's TransactionDataHandler and adds it to the device (AddTransactionAsync),
-// and asks a station that boots or beats for its log (GetLog), to be uploaded in its diagnostic log location.
+// asks a station that boots or beats for its log (GetLog), to be uploaded in its diagnostic log location, and stores
+// the configuration a station took (SetConfigurationGrain) as the device's configuration.
 using System.Collections.Concurrent;
 using Azure;
+using Torrinix.Actors.Configuration;
 using Torrinix.Actors.Devices.Selmelix;
+using Torrinix.Actors.Devices.Selmelix.Requests;
 using Torrinix.Actors.Devices.Selmelix.Protocol.OCPP;
 using Torrinix.Actors.Devices.Selmelix.Protocol.OCPP.Requests;
 using Torrinix.Actors.Devices.Selmelix.Protocol.OCPP.Responses;
@@ -66,6 +69,17 @@ public static class DeviceGrain
             SelmelixEventRequestMessage => new BooleanResponseMessage(request, true),
             _ => null
         };
+    }
+
+    /// <summary>The configuration a station took becomes its stored configuration (its components of the kinds it took replaced).</summary>
+    public static async Task TookAsync(TorrinixGraphClient client, RequestMessage request, ResponseMessage response, CancellationToken cancellationToken)
+    {
+        if (request is not SetConfigurationGrainRequestMessage || response is not SetConfigurationGrainResponseMessage { Result: { } taken })
+            return;
+        var device = client.Devices.Selmelix[request.ActorId].Request();
+        var stored = await device.GetConfigurationAsync(cancellationToken);
+        await device.SetConfigurationAsync(new ConfigurationDefinition([.. (stored?.Components ?? []).Where(c => !taken.Components.Any(t => t.GetType() == c.GetType())),
+            .. taken.Components], stored?.Applications), cancellationToken);
     }
 
     /// <summary>Each event is a row of the device's events table: its time as partition, its value (the event's code) as row.</summary>

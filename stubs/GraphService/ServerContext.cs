@@ -73,6 +73,7 @@ public sealed class ServerContext : TorrinixContext, IRequestForwarder, IAsyncSt
             response = await DeviceGrain.TryHandleAsync(service.GraphClient, Service, request, cancellationToken).ConfigureAwait(false)
                 ?? await ActorGrains.TryHandleAsync(service.GraphClient, request, cancellationToken).ConfigureAwait(false)
                 ?? await gateway.ForwardToDeviceAsync(request, cancellationToken).ConfigureAwait(false);
+            await DeviceGrain.TookAsync(service.GraphClient, request, response, cancellationToken).ConfigureAwait(false);
         }
         return response as TResponse
             ?? throw (response is IErrorResponseMessage { Error: { } error } ? RequestException.ForError(error) : new InvalidOperationException($"{response.Type} is not a {typeof(TResponse).Name}."));
