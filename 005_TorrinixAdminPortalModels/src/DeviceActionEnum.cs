@@ -1,7 +1,7 @@
 namespace Torrinix.AdminPortal.Models
 {
     /// <summary>
-    /// NONE marks that no device action is chosen.
+    /// NONE marks that no device action is chosen: the device's details show, where a confirmed action returns to (Details).
     /// </summary>
     public enum DeviceActionEnum
     {
@@ -10,6 +10,6 @@ namespace Torrinix.AdminPortal.Models
         DeviceReboot,
         ChangeAvailability,
         NONE,
-        Details
+        Details = NONE
     }
 }

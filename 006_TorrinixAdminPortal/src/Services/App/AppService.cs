@@ -300,12 +300,13 @@ public class AppService : SelmelixService, IAppService, IScopedService, IDisposa
 
     public async Task<IHesApplicationInstallation?> GetInstallationByApplicationNameAsync(Guid deviceId, string appName)
     {
-        // This returns only a configured DerFlexibility installation whose name matches exactly.
+        // This returns only an installed DerFlexibility installation (the state in which it carries controls) whose name
+        // matches exactly.
         // The first match in the cached list wins.
         var forecast = (await GetAllIstallationsFromServerAsync(deviceId))
             .Find(x => x.Name == appName &&
                        x.Configuration.Definition?.Type.Equals(HesApplicationType.DerFlexibility) == true &&
-                        x.Status == ApplicationStatus.Configured);
+                        x.Status == ApplicationStatus.Installed);
 
         if (forecast == default)
             return null;
