@@ -140,7 +140,7 @@ public sealed class StationHandler(ILogger logger)
         {
             availability = change.OperationalStatus;
             Reports?.Status(Status);
-            Reports?.Event(availability == OperationalStatus.Operative ? "2002" : "2001", "Home", "Availability", availability.ToString());
+            Reports?.Event(availability == OperationalStatus.Operative ? "2002" : "2001", "Availability", availability.ToString());
         }
         return new ChangeAvailabilityResponse(ChangeAvailabilityStatus.Accepted);
     }
@@ -196,7 +196,7 @@ public sealed class StationHandler(ILogger logger)
                         TargetVersionStatusUpdateDate = now, TargetVersionInstallationProgress = 100m * step / FirmwareSteps.Length };
                 await station.Devices.Selmelix[update.ActorId].Request().NotifyFirmwareStatusRequestAsync(new SelmelixFirmwareStatusNotificationRequest(update.Request.RequestId, FirmwareSteps[step]));
             }
-            Reports?.Event("3001", "Home", "FirmwareVersion", version);
+            Reports?.Event("3001", "FirmwareVersion", version);
         }
         catch (Exception e)
         {

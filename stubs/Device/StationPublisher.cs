@@ -6,6 +6,9 @@
 //   through which the portal sends controls), added as the application's apps and their latest versions;
 // - the events catalog that names the events the station reports (StationEvents), written with 002's blob broker
 //   where the service's events catalog provider reads it (the Storage:Configuration section).
+// `--enroll`: the station's owner is enrolled in the program of each DER flexibility app installed on the station
+// (SetEnrollmentStateAsync), as the grid operator enrolls an owner who agreed to it, outside the portal; only then does
+// the app carry controls to the station.
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
@@ -13,6 +16,7 @@ using Torrinix.Actors;
 using HesApplicationType = Torrinix.Actors.Configuration.HesApplicationType;
 using Torrinix.Actors.Devices.Selmelix;
 using Torrinix.Actors.HesApplications;
+using Torrinix.Actors.HesApplications.Configurations;
 using Torrinix.Common.Azure.Storage;
 using Torrinix.Common.Configuration;
 using Torrinix.Graph;
@@ -28,6 +32,16 @@ public static class StationPublisher
         ("Load Forecast", HesApplicationType.LoadForecast, "Forecasts the home's load for the next day."),
         ("Grid Flexibility", HesApplicationType.DerFlexibility, "Lets the grid operator send controls to the station."),
     ];
+
+    public static async Task EnrollAsync(TorrinixGraphClient client, Guid deviceId, ILogger logger, CancellationToken cancellationToken = default)
+    {
+        foreach (var installation in await client.Devices.Selmelix[deviceId].Applications.Request().Where(x => x.IsRemoved != true || x.IsRemoved == null).GetAsync(cancellationToken))
+            if (installation is { Status: ApplicationStatus.Installed, Configuration.Definition: DerFlexibilityAppConfigurationDefinition { EnrollmentState: not EnrollmentState.Enrolled } })
+            {
+                await client.HesApplicatiosInstallations[installation.Id].Request().SetEnrollmentStateAsync(EnrollmentState.Enrolled, cancellationToken);
+                logger.LogInformation("Station {DeviceId} enrolled in {App}.", deviceId, installation.ApplicationName);
+            }
+    }
 
     public static async Task PublishAsync(TorrinixGraphClient client, IConfiguration configuration, ILogger logger, CancellationToken cancellationToken = default)
     {

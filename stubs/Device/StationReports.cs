@@ -96,13 +96,13 @@ public sealed class StationReports(TorrinixGraphClient client, Guid deviceId, st
                     session.MeterValues[0] = new MeterValueType(now, session.MeterValues[0].SampledValues
                         .Select(v => v.Measurand == Measurand.SoC ? new TelemetrySampledValue((decimal)level, Location.Outlet, Measurand.SoC) : v).ToList());
                 Transaction(session, TransactionEvent.Started, TriggerReason.CablePluggedIn);
-                Event(type == TransactionType.AC ? "1101" : "1201", type.ToString(), "Plugged", "true");
+                Event(type == TransactionType.AC ? "1101" : "1201", "Plugged", "true");
             }
             else if (!pluggedIn && sessions.Remove(type, out var session))
             {
                 session.Stop(now);
                 Transaction(session, TransactionEvent.Ended, TriggerReason.EVDeparted);
-                Event(type == TransactionType.AC ? "1102" : "1202", type.ToString(), "Plugged", "false");
+                Event(type == TransactionType.AC ? "1102" : "1202", "Plugged", "false");
             }
         }
     }
@@ -131,10 +131,11 @@ public sealed class StationReports(TorrinixGraphClient client, Guid deviceId, st
             }
     }
 
-    public void Event(string code, string component, string variable, string actualValue)
+    /// <summary>An event of <see cref="StationEvents"/>, from the subsystem the catalog names for it.</summary>
+    public void Event(string code, string variable, string actualValue)
     {
         var at = DateTimeOffset.UtcNow;
-        var data = new EventData(code, false, new Component(component, null), Interlocked.Increment(ref eventId), at, EventTrigger.Delta,
+        var data = new EventData(code, false, new Component(StationEvents.All.Single(e => e.Code == code).Subsystem.ToString(), null), Interlocked.Increment(ref eventId), at, EventTrigger.Delta,
             new Variable(variable, null), actualValue, code);
         Send($"event {code}", () => client.Devices.Selmelix[deviceId].Request().NotifyEventRequestAsync(new NotifyEventRequest([data], at, data.EventId, false)));
     }

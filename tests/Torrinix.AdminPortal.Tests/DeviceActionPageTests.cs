@@ -72,9 +72,10 @@ public class DeviceActionPageTests(ServiceHarness harness)
     }
 
     [Fact]
-    public async Task The_availability_card_turns_the_station_off()
+    public async Task The_availability_card_turns_the_station_off_and_its_status_shows_it()
     {
         await using var portal = await PortalAsync();
+        harness.RunStation(out _);
         var dialogs = portal.RenderDialogHost();
 
         var page = portal.Render<ChangeAvailability>(p => p.Add(x => x.DeviceGuid, harness.StationId.ToString())
@@ -84,17 +85,23 @@ public class DeviceActionPageTests(ServiceHarness harness)
 
         portal.WaitFor(page, () =>
             Assert.Equal(OperationalStatus.Inoperative, harness.LastStationRequest<ChangeAvailabilityGrainRequestMessage>().Request.OperationalStatus));
+        Assert.Equal(DeviceStatus.Offline, (await harness.Admin.Devices.Selmelix[harness.StationId].Request().DeviceDetailsRequestAsync()).Status.DeviceStatus);
     }
 
     [Fact]
-    public async Task The_ev_card_starts_supercharging_on_the_dc_outlet()
+    public async Task The_ev_card_starts_supercharging_the_ev_plugged_into_the_dc_outlet_and_returns_to_the_details()
     {
         await using var portal = await PortalAsync();
+        harness.RunStation(out _);
+        // An EV plugged into the DC charger (the digital twin's DC charger switched on).
+        await harness.Admin.Devices.Selmelix[harness.StationId].Request().AlterDigitalTwinStateAsync(new AlterDigitalTwinStateRequest(
+            new DigitalTwinState(evDcTransaction: new DigitalTwinTransactionState(true, 40))));
         var dialogs = portal.RenderDialogHost();
+        DeviceActionEnum? shown = null;
 
         var page = portal.Render<EVChargeManagement>(p => p.Add(x => x.DeviceGuid, harness.StationId.ToString())
             .Add(x => x.Device, new DeviceDetail()).Add(x => x.EnergyFlow, new DeviceEnergy { EvDcChargingState = ChargingState.NotCharging })
-            .Add(x => x.ShowComponentAction, _ => { }));
+            .Add(x => x.ShowComponentAction, a => shown = a));
         await ChooseAsync(page, page.FindComponent<MudSelect<ChargingTargetType?>>().Instance, ChargingTargetType.EVDC);
         // The card's actions (PhaseMode) are internal to the portal: its own reference to the select is taken.
         var phases = typeof(EVChargeManagement).GetField("mudSelectPhase", BindingFlags.Instance | BindingFlags.NonPublic)!.GetValue(page.Instance)!;
@@ -105,7 +112,10 @@ public class DeviceActionPageTests(ServiceHarness harness)
         {
             var start = harness.LastStationRequest<SelmelixStartPhaseRequestMessage>().Request;
             Assert.Equal((ChargingModeType.Supercharging, ChargingTargetType.EVDC), (start.Mode, start.Target));
+            Assert.Contains(portal.Services.GetRequiredService<ISnackbar>().ShownSnackbars, s => s.Severity == Severity.Success);
         });
+        // Confirmed, the card gives way to the station's details again.
+        Assert.Equal(DeviceActionEnum.NONE, shown);
     }
 
     [Fact]
@@ -121,8 +131,13 @@ public class DeviceActionPageTests(ServiceHarness harness)
         page.FindAll("button.switch-btn")[0].Click();
         page.Find(".dt-behavior-card .mud-card-actions button").Click();
 
+        // The station answers with its whole state, the charger's part altered: the change is confirmed and is the card's new baseline.
         portal.WaitFor(page, () =>
-            Assert.True(harness.LastStationRequest<AlterDigitalTwinStateRequestMessage>().Request.State.EvAcTransaction!.IsActive));
+        {
+            Assert.True(harness.LastStationRequest<AlterDigitalTwinStateRequestMessage>().Request.State.EvAcTransaction!.IsActive);
+            Assert.Contains(portal.Services.GetRequiredService<ISnackbar>().ShownSnackbars, s => s.Severity == Severity.Success);
+            Assert.True(page.Find(".dt-behavior-card .mud-card-actions button").HasAttribute("disabled"));
+        });
     }
 
     [Fact]

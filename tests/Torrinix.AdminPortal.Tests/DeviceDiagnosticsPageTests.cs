@@ -1,7 +1,4 @@
 using System.IO.Compression;
-using Azure;
-using Azure.Data.Tables;
-using Azure.Storage.Blobs;
 using Bunit;
 using Microsoft.Extensions.DependencyInjection;
 using MudBlazor;
@@ -16,9 +13,8 @@ using Torrinix.AdminPortal.Shared.Components;
 using Torrinix.AdminPortal.Shared.Components.DeviceActivities;
 using Torrinix.AdminPortal.Shared.Components.DeviceConfigurations;
 using Torrinix.Actors.Devices.Home;
+using Torrinix.Actors.Devices.Selmelix.Protocol.OCPP.Requests;
 using Torrinix.Actors.Devices.Selmelix.Requests;
-using Torrinix.Common.Azure.Storage;
-using Torrinix.Common.Services.SelmelixEvents.Tables;
 using Torrinix.Service.Tests;
 
 namespace Torrinix.AdminPortal.Tests;
@@ -30,9 +26,6 @@ namespace Torrinix.AdminPortal.Tests;
 [Collection(PortalPagesCollection.Name)]
 public class DeviceDiagnosticsPageTests(ServiceHarness harness)
 {
-    // Where the station's data lands in the cloud (written here as the cloud's own processing would write it).
-    private const string Storage = "UseDevelopmentStorage=true";
-
     /// <summary>The signed-in user's role on the station, as the device details page stores it.</summary>
     private async Task<PortalPages.Portal> PortalAsync()
     {
@@ -43,32 +36,34 @@ public class DeviceDiagnosticsPageTests(ServiceHarness harness)
     }
 
     [Fact]
-    public async Task The_events_tab_lists_the_stations_events_and_exports_them()
+    public async Task The_events_tab_lists_the_events_the_station_sends_and_exports_them()
     {
-        var table = new TableServiceClient(Storage).GetTableClient(AzureTableEntityHelper.GetStorageNameByDataType(SelmelixDataType.Events, harness.StationId));
-        await table.CreateIfNotExistsAsync();
-        var code = $"E{Random.Shared.Next(100000, 999999)}";
-        var at = DateTimeOffset.UtcNow.AddMinutes(-30);
-        await table.AddEntityAsync(new NotifyEventTableEntity(at.ToUnixTimeSeconds().ToString(), code, null, ETag.All, code, "Alarm", false, 1, null,
-            "Inverter", at, 7, code, null, "Temperature"));
         await using var portal = await PortalAsync();
+        harness.RunStation(out var reports);
+        reports.Event("2001", "Availability", "Inoperative");
+        // The service has stored the event once the station's own request for the events finds it.
+        for (var i = 0; i < 50 && !(await harness.Admin.Devices.Selmelix[harness.StationId].Request().GetEventsAsync(new EventFilter(["2001"]))).Results.Any(); i++)
+            await Task.Delay(200);
 
         portal.RenderDialogHost();
         var page = portal.Render<DeviceEvents>(p => p.Add(x => x.Id, harness.StationId.ToString()));
-        portal.WaitFor(page, () => Assert.Contains(code, page.Markup));
+        portal.WaitFor(page, () => Assert.Contains("2001", page.Markup));
         page.FindAll("button").Single(b => b.TextContent.Contains("export", StringComparison.OrdinalIgnoreCase)).Click();
 
         portal.WaitFor(page, () => Assert.Contains(portal.JSInterop.Invocations, i => i.Identifier == "downloadFileFromStream"));
     }
 
     [Fact]
-    public async Task The_log_tab_downloads_the_logs_of_the_chosen_days_as_a_zip()
+    public async Task The_log_tab_downloads_the_log_the_station_uploaded_when_the_service_asked_for_it()
     {
-        var container = new BlobServiceClient(Storage).GetBlobContainerClient(AzureBlobHelper.GetLogContainerName(harness.StationId));
-        await container.CreateIfNotExistsAsync();
-        var day = DateTime.UtcNow.Date;
-        await container.UploadBlobAsync($"{day:yyyy/MM/dd}/portal-{Guid.NewGuid():N}.log", BinaryData.FromString("portal log"));
         await using var portal = await PortalAsync();
+        harness.RunStation(out var reports);
+        // A station's heartbeat: the service asks it for its log, which it uploads where the request says.
+        reports.Heartbeat();
+        var day = DateTime.UtcNow.Date;
+        for (var i = 0; i < 50 && !harness.StationRequests.Any(r => r is GetLogRequestMessage); i++)
+            await Task.Delay(200);
+        await Task.Delay(1000);
 
         var page = portal.Render<LogTab>(p => p.Add(x => x.DeviceId, harness.StationId.ToString()));
         var picker = page.FindComponent<MudDateRangePicker>();
@@ -78,7 +73,7 @@ public class DeviceDiagnosticsPageTests(ServiceHarness harness)
         portal.WaitFor(page, () => Assert.Contains(portal.JSInterop.Invocations, i => i.Identifier == "downloadFileFromStream"));
         var zip = (byte[])portal.JSInterop.Invocations.Single(i => i.Identifier == "downloadFileFromStream").Arguments[1]!;
         using var archive = new ZipArchive(new MemoryStream(zip));
-        Assert.Contains(archive.Entries, e => new StreamReader(e.Open()).ReadToEnd() == "portal log");
+        Assert.Contains(archive.Entries, e => new StreamReader(e.Open()).ReadToEnd().StartsWith("station log "));
     }
 
     [Fact]
@@ -129,6 +124,8 @@ public class DeviceDiagnosticsPageTests(ServiceHarness harness)
             Assert.Contains(sent, c => c.MainBreakerAmps == amps);
             Assert.Contains(portal.Services.GetRequiredService<ISnackbar>().ShownSnackbars, s => s.Severity == Severity.Success);
         });
+        // What the station took is the station's configuration, as the portal reads it next.
+        Assert.Contains((await harness.Admin.Devices.Selmelix[harness.StationId].Request().GetConfigurationAsync())!.Components, c => c is HomeConfiguration { MainBreakerAmps: var a } && a == amps);
         // The save gave the station its Home sub-device; the station's page still finds the user's role through the group.
         await using var reopened = await PortalPages.CreateAsync(harness);
         reopened.RenderDialogHost();

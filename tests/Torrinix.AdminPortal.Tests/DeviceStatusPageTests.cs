@@ -90,12 +90,19 @@ public class DeviceStatusPageTests(ServiceHarness harness) : IAsyncLifetime
     }
 
     [Fact]
-    public async Task The_forecast_tab_charts_the_power_history_of_the_station()
+    public async Task The_forecast_tab_charts_the_power_history_and_the_forecast_of_the_station()
     {
         // Telemetry of a quarter of an hour ago (the history runs up to the last whole five minutes).
         var telemetry = SimulatorHelperTelemetry.CreateSelmelixTelemetry(harness.StationId, homeLoadMonitor: new HomeLoadMonitor(current: 10, power: 2500, voltage: 240));
         await harness.Station.Devices[harness.StationId].Request().PostTelemetryAsync([
             new SelmelixDeviceTelemetry(telemetry.Data, harness.StationId, Guid.NewGuid(), DateTimeOffset.UtcNow.AddMinutes(-15).ToUnixTimeMilliseconds())]);
+        // The station's forecast of the next day, where the service reads it.
+        station.Station = harness.Station;
+        station.Reports = new StationReports(harness.Station, harness.StationId, Path.GetTempFileName(), NullLogger.Instance);
+        station.Reports.Forecast();
+        var device = harness.Admin.Devices.Selmelix[harness.StationId];
+        for (var i = 0; i < 50 && (await device.ForecastData.Request().GetPowerDataAsync(DateTimeOffset.UtcNow, DateTimeOffset.UtcNow.AddDays(1))).Forecast.Count == 0; i++)
+            await Task.Delay(200);
         await using var portal = await PortalPages.CreateAsync(harness);
         var charts = Charts(portal);
 
@@ -108,6 +115,7 @@ public class DeviceStatusPageTests(ServiceHarness harness) : IAsyncLifetime
             await Task.Delay(200);
         Assert.Empty(portal.Errors);
         Assert.Contains(ChartData(charts, "updateSeries"), HasPower);
+        Assert.NotEmpty((await device.ForecastData.Request().GetPowerDataAsync(DateTimeOffset.UtcNow, DateTimeOffset.UtcNow.AddDays(1))).Forecast);
     }
 
     [Fact]
@@ -169,21 +177,32 @@ public class DeviceStatusPageTests(ServiceHarness harness) : IAsyncLifetime
     }
 
     [Fact]
-    public async Task The_ev_tab_lists_the_charging_sessions_and_exports_them()
+    public async Task The_ev_tab_lists_the_session_of_an_ev_plugged_in_charged_and_unplugged_and_exports_it()
     {
-        var start = DateTimeOffset.UtcNow.AddHours(-3).ToUnixTimeSeconds();
-        Assert.True(await harness.Admin.Devices.Selmelix[harness.StationId].Request().AddTransactionAsync(new TransactionDefinition(start + 3600, "tx-portal", start, TransactionType.AC,
-            [new PhaseDefinition(EvChargingState.Charging, start + 3600, 1, start, energyWh: 7300)], TransactionChargingState.ChargingOnly)));
+        station.Station = harness.Station;
+        var reports = station.Reports = new StationReports(harness.Station, harness.StationId, Path.GetTempFileName(), NullLogger.Instance);
+        var device = harness.Admin.Devices.Selmelix[harness.StationId].Request();
+        // An EV plugged into the AC charger (the digital twin's AC charger switched on), charged for a few meter readings, unplugged.
+        await device.AlterDigitalTwinStateAsync(new AlterDigitalTwinStateRequest(new DigitalTwinState(evAcTransaction: new DigitalTwinTransactionState(true))));
+        Assert.Equal(RequestStartStopStatus.Accepted, (await device.StartSelmelixPhaseRequestAsync(ChargingModeType.Charging, ChargingTargetType.EVAC)).Status);
+        var session = reports.LatestMeterValue(TransactionType.AC)!.TransactionId;
+        for (var i = 0; i < 3; i++)
+            reports.Tick();
+        await device.AlterDigitalTwinStateAsync(new AlterDigitalTwinStateRequest(new DigitalTwinState(evAcTransaction: new DigitalTwinTransactionState(false))));
+        for (var i = 0; i < 50 && !(await device.GetPagedTransactionsAsync(new TransactionsFilter(50))).Results.Any(t => t.Id == session); i++)
+            await Task.Delay(200);
         await using var portal = await PortalPages.CreateAsync(harness);
         portal.Services.GetRequiredService<NavigationManager>().NavigateTo($"/devices/{harness.StationId}/status?tab=ev");
 
         var page = portal.Render<DeviceDetails>(p => p.Add(x => x.Id, harness.StationId.ToString()).Add(x => x.Tab, "status"));
-        portal.WaitFor(page, () => Assert.Contains("tx-portal", page.FindComponent<SessionsGrid>().Markup));
+        portal.WaitFor(page, () => Assert.Contains(session, page.FindComponent<SessionsGrid>().Markup));
         await page.InvokeAsync(() => page.FindComponent<SessionsGrid>().Instance.ExportExcelAsync());
 
         var download = Assert.Single(portal.JSInterop.Invocations["downloadFileFromStream"]);
         using var workbook = SpreadsheetDocument.Open(new MemoryStream((byte[])download.Arguments[1]!), false);
-        Assert.Contains("tx-portal", workbook.WorkbookPart!.WorksheetParts.Single().Worksheet.InnerText);
+        // The session's charging phase, with the energy of its meter readings (40 Wh each).
+        Assert.Contains(session, workbook.WorkbookPart!.WorksheetParts.Single().Worksheet.InnerText);
+        Assert.Contains("Charging120.0", workbook.WorkbookPart!.WorksheetParts.Single().Worksheet.InnerText.Replace(" ", ""));
     }
 
     [Fact]
@@ -212,7 +231,7 @@ public class DeviceStatusPageTests(ServiceHarness harness) : IAsyncLifetime
     }
 
     [Fact]
-    public async Task The_controller_sends_a_grid_constraint_to_the_installed_flexibility_app()
+    public async Task The_controller_sends_a_grid_constraint_through_the_installed_flexibility_app_and_the_grid_cancels_it()
     {
         var app = await harness.Admin.TorrinixApplication.HesApplications.Request().AddAsync(new HesApplicationDefinition($"Flex {Guid.NewGuid():N}", appType: HesApplicationType.DerFlexibility, category: Categories.Apps));
         var version = (HesApplicationVersion)await harness.Admin.HesApplications[app.Id].Versions.Request().AddAsync(new HesApplicationVersionDefinition(app.Id, app.Name, "1.0.0",
@@ -221,11 +240,6 @@ public class DeviceStatusPageTests(ServiceHarness harness) : IAsyncLifetime
             new DerFlexibilityAppConfigurationDefinition(trialEndDate: DateTimeOffset.UtcNow.Date.AddDays(30), trialStartDate: DateTimeOffset.UtcNow));
         // The station has taken the app (its installation grain made it Installed); its owner is enrolled.
         await harness.Admin.HesApplicatiosInstallations[installation.Id].Request().SetEnrollmentStateAsync(EnrollmentState.Enrolled);
-        var answer = harness.StationAnswer!;
-        harness.StationAnswer = request => request is HesApplicationRequestMessage { Request: HesApplicationControlRequest sent }
-            ? ValueTask.FromResult<ResponseMessage>(new HesApplicationResponseMessage(request, new HesApplicationControlResponse(sent.InstallationId,
-                new ControlStatusResponse(DataTransferStatus.Accepted, new ControlStatus(sent.Control.CreationTime, "status-1", ControlEventStatus.EventReceived, controlId: sent.Control.Id)))))
-            : answer(request);
         await using var portal = await PortalPages.CreateAsync(harness);
         portal.RenderDialogHost();
 
@@ -237,10 +251,22 @@ public class DeviceStatusPageTests(ServiceHarness harness) : IAsyncLifetime
         await form.InvokeAsync(() => form.FindComponents<MudTimePicker>()[1].Instance.TimeChanged.InvokeAsync(end.TimeOfDay));
         form.FindAll("button").Last().Click();
 
+        HesApplicationControlRequest sent = null!;
         portal.WaitFor(form, () =>
         {
-            var sent = Assert.IsType<HesApplicationControlRequest>(Assert.IsType<HesApplicationRequestMessage>(harness.StationRequests.Last(r => r is HesApplicationRequestMessage)).Request);
+            sent = Assert.IsType<HesApplicationControlRequest>(Assert.IsType<HesApplicationRequestMessage>(harness.StationRequests.Last(r => r is HesApplicationRequestMessage)).Request);
             Assert.Equal((installation.Id, "5"), (sent.InstallationId, sent.Control.Parameters!.Single().Value));
+        });
+        // The station runs the control; the grid lists it, and its cancel goes back through the app that sent it.
+        var grid = portal.Render<ControlsGrid>(p => p.Add(x => x.DeviceId, harness.StationId).Add(x => x.IsOnline, true).Add(x => x.IsDigitalTwin, true).Add(x => x.TimeZone, "UTC"));
+        portal.WaitFor(grid, () => Assert.Contains(app.Name, grid.Markup));
+        grid.FindAll("button").First(b => b.TextContent.Contains("Cancel")).Click();
+
+        portal.WaitFor(grid, () =>
+        {
+            var cancel = Assert.IsType<HesApplicationControlRequest>(((HesApplicationRequestMessage)harness.StationRequests.Last(r => r is HesApplicationRequestMessage)).Request);
+            Assert.Equal((installation.Id, sent.Control.Id, ControlEventStatus.EventCancelled), (cancel.InstallationId, cancel.Control.Id, cancel.Control.Status!.Status));
+            Assert.DoesNotContain(app.Name, grid.Markup);
         });
     }
 

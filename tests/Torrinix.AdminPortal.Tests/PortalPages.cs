@@ -2,6 +2,7 @@ using Bunit;
 using Microsoft.AspNetCore.Components.WebAssembly.Authentication;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Logging.Abstractions;
 using MudBlazor;
 using Torrinix.AdminPortal.Services.Event;
 using Torrinix.AdminPortal.Services.Event.Models;
@@ -80,6 +81,20 @@ internal static class PortalPages
                 }
             }
         }
+    }
+
+    /// <summary>
+    /// The station as its program runs it (stubs/Device Program.cs): its handler answers what the service forwards, and
+    /// it sends what it sends of itself through its own client (<paramref name="reports"/>); its log is a file of its own.
+    /// </summary>
+    public static StationHandler RunStation(this ServiceHarness harness, out StationReports reports)
+    {
+        var log = Path.GetTempFileName();
+        File.WriteAllText(log, $"station log {Guid.NewGuid():N}");
+        var station = new StationHandler(NullLogger.Instance) { Station = harness.Station };
+        station.Reports = reports = new StationReports(harness.Station, harness.StationId, log, NullLogger.Instance);
+        harness.StationAnswer = station.HandleAsync;
+        return station;
     }
 
     /// <summary>Renders the dialogs' and popovers' host, as MainLayout does.</summary>
