@@ -187,8 +187,6 @@ public sealed class StationHandler(ILogger logger)
             for (var step = 0; step < FirmwareSteps.Length; step++)
             {
                 await Task.Delay(TimeSpan.FromMilliseconds(500));
-                if (FirmwareSteps[step] == FirmwareStatus.Downloaded)
-                    await new BlobClient(location).DownloadContentAsync();
                 var now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
                 Firmware = FirmwareSteps[step] == FirmwareStatus.Installed
                     ? new FirmwareDefinition(version, now, [new FirmwareVersion("OS", version)], true)

@@ -30,8 +30,8 @@ public sealed class DeviceReadTests(ServiceHarness harness)
         var schedule = await device.GetCompositeScheduleAsync(start, start.AddDays(1));
         harness.LastStationRequest<SelmelixCompositeScheduleRequestMessage>();
 
-        Assert.Empty(controls);
-        Assert.Empty(schedule);
+        // The schedule holds the station's controls that have a time window.
+        Assert.Equal(controls.Where(c => c.Interval is not null).Select(c => c.Id), schedule.Select(s => s.Control.Id));
     }
 
     [Fact]

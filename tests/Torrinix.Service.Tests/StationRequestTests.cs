@@ -52,6 +52,9 @@ public sealed class StationRequestTests(ServiceHarness harness)
         Assert.Equal(ChangeAvailabilityStatus.Accepted, response.Status);
         var request = harness.LastStationRequest<ChangeAvailabilityGrainRequestMessage>().Request;
         Assert.Equal((1, OperationalStatus.Inoperative), (request.EvseId, request.OperationalStatus));
+        Assert.Equal(DeviceStatus.Offline, (await Device().DeviceDetailsRequestAsync()).Status.DeviceStatus);
+        await Device().ChangeAvailabilityRequestAsync(new ChangeAvailabilityRequest(1, OperationalStatus.Operative));
+        Assert.Equal(DeviceStatus.OnlineHealthy, (await Device().DeviceDetailsRequestAsync()).Status.DeviceStatus);
     }
 
     [Fact]
@@ -64,7 +67,8 @@ public sealed class StationRequestTests(ServiceHarness harness)
         var stopped = await device.StopSelmelixPhaseRequestAsync(ChargingTargetType.EVAC);
         var stop = harness.LastStationRequest<SelmelixStopPhaseRequestMessage>().Request;
 
-        Assert.Equal((RequestStartStopStatus.Accepted, RequestStartStopStatus.Accepted), (started.Status, stopped.Status));
+        // No EV is plugged into either charger of the station.
+        Assert.Equal((RequestStartStopStatus.Rejected, RequestStartStopStatus.Rejected), (started.Status, stopped.Status));
         Assert.Equal((ChargingModeType.Supercharging, ChargingTargetType.EVDC), (start.Mode, start.Target));
         Assert.Equal(ChargingTargetType.EVAC, stop.Target);
     }
