@@ -39,6 +39,7 @@ public sealed class StationReports(TorrinixGraphClient client, Guid deviceId, st
 {
     private readonly Dictionary<TransactionType, ChargingSession> sessions = [];
     private readonly Dictionary<TransactionType, TransactionEventMeterData?> latest = new() { [TransactionType.AC] = null, [TransactionType.DC] = null };
+    // Only 002's conversion of a transaction event to its meter data is used, which takes no services.
     private readonly TransactionDataHandler transactions = new(null!);
     private Task sending = Task.CompletedTask;
     private long eventId;
