@@ -14,7 +14,6 @@ namespace Torrinix.AdminPortal.Models
         ESS = 6,
         Constraints = 7,
         Controller = 8,
-        Properties = 9,
         AmpCt = 10
     }
 }

@@ -2,7 +2,7 @@
 // administrator through the project's graph client (`--register`): the station's Certificate vertex (the gateway
 // accepts a device only when one with its thumbprint is stored) and its SelmelixDevice vertex (id = the certificate's
 // CN; an Ara digital twin, since the station answers the digital-twin requests, of status Unknown until it reports
-// one, with the address its installer gives), written as
+// one, with the address its installer gives and the time zone it keeps, the station's), written as
 // SigningAuthorityController.OnAddDeviceAsync writes them at its end. The full path through a signing
 // authority needs its certificate chain in the graph and a key vault, which the stand-ins don't have.
 // Before that, what the cloud holds before a portal user comes and the service stand-in does not store
@@ -39,6 +39,7 @@ public static class StationRegistration
         }
         await client.VertexContainer.CreateIfNotExistsAsync(new SelmelixDevice(deviceId, new Point(48.745340, 17.530370), 0, name, ownerId,
             SerialNumber(deviceId), 60,
+            configuration: new SelmelixDeviceConfiguration(deviceId, true, latitude: 48.745340, longitude: 17.530370, timeZone: TimeZoneInfo.Local.Id),
             deviceStatus: new SelmelixDeviceStatus(DeviceStatus.Unknown), model: DeviceModel.AraDigitalTwin, address: new Address(fullAddress: FullAddress)), cancellationToken);
         return written;
     }

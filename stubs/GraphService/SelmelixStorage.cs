@@ -4,6 +4,10 @@
 // AzureTableEntityHelper.GetStorageNameByDataType, creates it if missing in the storage of the "Storage:SelmelixData"
 // section (Azurite on 127.0.0.1), and returns a SAS URI granting the asked permissions, which the caller's 002
 // providers then read and write (the portal's from the browser: the storage allows other origins).
+// It also stands in for the cloud's analytics of what the stations send (AddAnalyticsAsync): the energy of each interval
+// telemetry a station posts is added to the day's row of the device's analytics table, which 002's
+// SelmelixAnalysisDataProvider reads for the energy charts' days, weeks and months.
+using System.Text.Json;
 using Azure.Data.Tables;
 using Azure.Data.Tables.Models;
 using Azure.Data.Tables.Sas;
@@ -11,11 +15,15 @@ using Azure.Storage.Blobs;
 using Azure.Storage.Blobs.Models;
 using Azure.Storage.Sas;
 using Microsoft.Extensions.Options;
+using Torrinix.Actors.Devices;
 using Torrinix.Actors.Devices.Selmelix;
+using Torrinix.Actors.Devices.Selmelix.Protocol.OCPP;
 using Torrinix.Actors.Devices.Selmelix.Requests;
 using Torrinix.Actors.Devices.Selmelix.Responses;
 using Torrinix.Common.Azure.Storage;
 using Torrinix.Common.Configuration;
+using Torrinix.Common.Services.SelmelixAnalysis;
+using Torrinix.Common.Services.SelmelixAnalysis.Tables;
 using Torrinix.Device;
 using Torrinix.Graph;
 using Torrinix.Text.Json;
@@ -60,6 +68,27 @@ public sealed class SelmelixStorage(IOptions<SelmelixDataStorageOptions> options
             location = table.GenerateSasUri(permissions, DateTimeOffset.UtcNow.Add(Lifetime));
         }
         return WireReply.To<SelmelixDataUriResponseMessage>(message, new SelmelixDataUriResponse(location));
+    }
+
+    /// <summary>
+    /// A telemetry document the station wrote: an interval telemetry's energy in and out of each subsystem (and its
+    /// savings) is added to the row of its day, the station's local date, in the device's analytics table.
+    /// </summary>
+    public async Task AddAnalyticsAsync(JsonElement document, CancellationToken cancellationToken)
+    {
+        if (document.GetDeviceTelemetryType("t") != DeviceTelemetryType.InInterval)
+            return;
+        var telemetry = document.GetSelmelixDeviceIntervalTelemetry();
+        var energy = telemetry.MapToEnergyProductionDataPoint(string.Empty);
+        var table = new TableClient(ConnectionString, AzureTableEntityHelper.GetStorageNameByDataType(SelmelixDataType.Analytics, telemetry.DeviceId));
+        await table.CreateIfNotExistsAsync(cancellationToken);
+        var (day, key) = (telemetry.LocalTime.ToString(EnergyProductionTableEntityExtension.DateFormat), telemetry.DeviceId.ToString());
+        var stored = await table.GetEntityIfExistsAsync<EnergyProductionTableEntity>(day, key, cancellationToken: cancellationToken);
+        var row = stored.HasValue ? stored.Value! : new EnergyProductionTableEntity { PartitionKey = day, RowKey = key };
+        // The row's columns (EssIn … PvOut, CO2Saving, EnergySaving) are named as the point's.
+        foreach (var column in typeof(EnergyProductionTableEntity).GetProperties().Where(p => p.PropertyType == typeof(double?)))
+            column.SetValue(row, ((double?)column.GetValue(row) ?? 0) + ((double?)typeof(EnergyProductionDataPoint).GetProperty(column.Name)!.GetValue(energy) ?? 0));
+        await table.UpsertEntityAsync(row, TableUpdateMode.Replace, cancellationToken);
     }
 
     /// <summary>The portal uses the locations from the browser, whose origin is not the storage's: the storage allows it (CORS).</summary>

@@ -30,6 +30,7 @@ public static class ServiceHost
         var app = builder.Build();
         app.Services.GetRequiredService<TelemetryProvider>();
         await app.Services.GetRequiredService<DocumentStore>().CreateAsync(app.Lifetime.ApplicationStopping);
+        app.Services.GetRequiredService<DocumentStore>().TelemetryWritten = app.Services.GetRequiredService<SelmelixStorage>().AddAnalyticsAsync;
         app.UseWebSockets();
         if (servePortal)
         {

@@ -157,7 +157,7 @@ public class DeviceStatusPageTests(ServiceHarness harness) : IAsyncLifetime
         portal.WaitFor(page, () =>
         {
             Assert.Contains("2.50", page.FindComponent<HomeTab>().Markup);
-            Assert.Contains(ChartData(charts, "render"), HasPower);
+            Assert.Contains(ChartData(charts, "updateOptions"), HasPower);
         });
     }
 
@@ -174,6 +174,23 @@ public class DeviceStatusPageTests(ServiceHarness harness) : IAsyncLifetime
         var page = portal.Render<DeviceDetails>(p => p.Add(x => x.Id, harness.StationId.ToString()).Add(x => x.Tab, "status"));
 
         portal.WaitFor(page, () => Assert.Contains("47.137 kW", page.FindComponent<GridTab>().Markup));
+    }
+
+    [Fact]
+    public async Task The_grid_tab_draws_the_energy_of_the_days_from_the_stations_interval_telemetry()
+    {
+        // The station's energy in and out of the grid over an interval; the week's bars are the analytics' days.
+        var telemetry = SimulatorHelperTelemetry.CreateSelmelixTelemetry(harness.StationId, hemTelemetry: new HomeEnergyMonitor(power: 4000, voltage: 240));
+        await harness.Station.Devices[harness.StationId].Request().PostTelemetryAsync([
+            SimulatorHelperTelemetry.CreateSelmelixTelemetryInInterval(harness.StationId, [telemetry], TimeZoneInfo.Local.Id)]);
+        await using var portal = await PortalPages.CreateAsync(harness);
+        var charts = Charts(portal);
+        portal.RenderDialogHost();
+        portal.Services.GetRequiredService<NavigationManager>().NavigateTo($"/devices/{harness.StationId}/status?tab=grid");
+
+        var page = portal.Render<DeviceDetails>(p => p.Add(x => x.Id, harness.StationId.ToString()).Add(x => x.Tab, "status"));
+
+        portal.WaitFor(page, () => Assert.Contains(ChartData(charts, "updateOptions"), c => c.Contains("\"bar\"") && HasPower(c)));
     }
 
     [Fact]
@@ -278,7 +295,7 @@ public class DeviceStatusPageTests(ServiceHarness harness) : IAsyncLifetime
     private static BunitJSModuleInterop Charts(PortalPages.Portal portal) => portal.JSInterop.SetupModule(ApexChartsAssets.ModulePath);
 
     /// <summary>A chart's JSON with a point of non-zero power or energy.</summary>
-    private static bool HasPower(string chart) => Regex.IsMatch(chart, "\"y\":(?!0[,}])");
+    private static bool HasPower(string chart) => Regex.IsMatch(chart, "\"y\":-?(0\\.\\d*[1-9]|[1-9])");
 
     /// <summary>The JSON of each call named <paramref name="identifier"/> the charts made.</summary>
     private static IEnumerable<string> ChartData(BunitJSModuleInterop charts, string identifier)

@@ -135,14 +135,15 @@ public sealed class HistoricalDataService : SelmelixService, IHistoricalDataServ
     }
 
     /// <summary>
-    /// Periods not mapped here fall back to hourly intervals.
+    /// One point per bar of the energy chart: the hours of a day, the days of a week, the weeks of a month and the
+    /// months of a semester. Periods not mapped here fall back to hourly intervals.
     /// </summary>
     private EnergyDataInterval GetEnergyDataInterval(PeriodDaysEnum periodDays) => periodDays switch
     {
-        PeriodDaysEnum.Day => EnergyDataInterval.FiveMinutes,
-        PeriodDaysEnum.Week => EnergyDataInterval.Hourly,
-        PeriodDaysEnum.Month => EnergyDataInterval.Daily,
-        PeriodDaysEnum.Semester => EnergyDataInterval.Weekly,
+        PeriodDaysEnum.Day => EnergyDataInterval.Hourly,
+        PeriodDaysEnum.Week => EnergyDataInterval.Daily,
+        PeriodDaysEnum.Month => EnergyDataInterval.Weekly,
+        PeriodDaysEnum.Semester => EnergyDataInterval.Monthly,
         _ => EnergyDataInterval.Hourly
     };
 

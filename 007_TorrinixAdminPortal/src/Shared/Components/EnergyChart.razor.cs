@@ -104,7 +104,7 @@ public partial class EnergyChart : SelmelixComponent
                 ReplaceSinglePointInEmptyList(new EnergyPoint(time, item.HomeOut.WattsToKiloWatts()), isPos: true);
                 break;
 
-            case DeviceTabEnum.Properties:
+            case DeviceTabEnum.Grid:
                 // Grid values are taken as absolute values first so the sign depends only on the
                 // series, import above and export below.
                 ReplaceSinglePointInEmptyList(new EnergyPoint(time, Math.Abs(item.GridIn.WattsToKiloWatts())), isPos: true);
@@ -203,7 +203,7 @@ public partial class EnergyChart : SelmelixComponent
         energyDataNeg.Clear();
 
         FillEmptyData(energyDataPos);
-        if (Tab is DeviceTabEnum.ESS or DeviceTabEnum.Properties)
+        if (Tab is DeviceTabEnum.ESS or DeviceTabEnum.Grid)
         {
             FillEmptyData(energyDataNeg);
         }
@@ -225,7 +225,7 @@ public partial class EnergyChart : SelmelixComponent
                 AddSinglePoint(item);
             }
 
-            if (Tab is DeviceTabEnum.ESS or DeviceTabEnum.Properties)
+            if (Tab is DeviceTabEnum.ESS or DeviceTabEnum.Grid)
             {
                 // The negative series holds values at or below zero, so its minimum is negated to
                 // get a positive magnitude for scaling.

@@ -12,6 +12,5 @@ public enum EnergyDataInterval
     Hourly,
     Daily,
     Weekly,
-    Monthly,
-    FiveMinutes
+    Monthly
 }
