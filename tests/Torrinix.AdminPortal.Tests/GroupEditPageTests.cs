@@ -123,6 +123,29 @@ public class GroupEditPageTests(ServiceHarness harness)
     }
 
     [Fact]
+    public async Task A_users_role_is_changed_on_the_group_details_list()
+    {
+        var reader = await ReaderSignedInOnceAsync();
+        await using var portal = await PortalPages.CreateAsync(harness);
+        var group = await AddMyGroupAsync(portal);
+        await portal.Services.GetRequiredService<IGroupService>().AddOrRemoveUserRolesAsync(group.Id, [], new Models.User { Id = reader, Role = Models.UserRole.Reader });
+        var popovers = portal.Render<MudBlazor.MudPopoverProvider>();
+        Navigate(portal, $"/groups/{group.Id}/users");
+
+        var page = portal.Render<GroupDetails>(parameters => parameters.Add(p => p.GroupId, group.Id.ToString()).Add(p => p.Tab, "users"));
+        portal.WaitFor(page, () => Assert.Contains("Portal Reader", page.Find(".group-users-list").TextContent));
+        AngleSharp.Dom.IElement ReaderRow() => page.FindAll(".group-users-list .mud-table-row").Single(row => row.TextContent.Contains("Portal Reader"));
+        ReaderRow().QuerySelector("button.mr-3")!.Click();
+        portal.WaitFor(page, () => Assert.NotNull(ReaderRow().QuerySelector(".mud-select")));
+        ReaderRow().QuerySelector(".mud-input-control")!.Click();
+        popovers.FindAll(".mud-list-item").Single(item => item.TextContent.Contains("Contributor")).Click();
+        ReaderRow().QuerySelector("button.mud-button-filled-primary")!.Click();
+
+        portal.WaitFor(page, () => Assert.Null(ReaderRow().QuerySelector(".mud-select")));
+        Assert.Equal([reader], (await harness.Admin.Groups[group.Id].Principals.Request().GetByRoleAsync())[RoleQualifier.Contributor].Select(p => p.Id));
+    }
+
+    [Fact]
     public async Task The_station_is_found_by_its_serial_number_and_added_to_a_group()
     {
         await using var portal = await PortalPages.CreateAsync(harness);

@@ -178,11 +178,11 @@ public class GroupUsersList:ManageDetailUsers
             header.AddComponentParameter(67, "Sortable", true);
             header.CloseComponent();
         }));
-        // A row in Editing state shows a multi-select of roles instead of the read-only text; the
+        // A row in Edit state shows a multi-select of roles instead of the read-only text; the
         // early return keeps the two from both rendering.
         columns.AddAttribute(68, "CellTemplate", (RenderFragment<MyCellContext<User>>)(context => cell =>
         {
-            if (context.Item.State == ItemState.Editing)
+            if (context.Item.State == ItemState.Edit)
             {
                 cell.OpenComponent<MudSelect<UserRole>>(69);
                 cell.AddComponentParameter(70, "Required", true);
@@ -234,7 +234,7 @@ public class GroupUsersList:ManageDetailUsers
             {
                 // Saving keeps the same button as Editing so it can show its progress state until
                 // the save finishes.
-                if (context.Item.State == ItemState.Editing || context.Item.State == ItemState.Saving)
+                if (context.Item.State == ItemState.Edit || context.Item.State == ItemState.Saving)
                 {
                     cell.OpenComponent<MyProgressButton>(95);
                     cell.AddComponentParameter(96, "Loading", context.Item.State == ItemState.Saving);
