@@ -23,6 +23,7 @@ internal sealed class EnvelopePeer : IAsyncDisposable
     private readonly SemaphoreSlim sendLock = new(1, 1);
     private readonly TaskCompletionSource<WebSocket> connected = new(TaskCreationOptions.RunContinuationsAsynchronously);
     private WebSocket? socket;
+    private Task session = Task.CompletedTask;
 
     private EnvelopePeer(WebApplication app, Func<EnvelopePeer, JsonElement, Task> answer, DocumentStore? store)
     {
@@ -76,7 +77,7 @@ internal sealed class EnvelopePeer : IAsyncDisposable
         var app = builder.Build();
         var peer = new EnvelopePeer(app, answer, store);
         app.UseWebSockets();
-        app.Map("/ws/selmelix", (RequestDelegate)peer.AcceptAsync);
+        app.Map("/ws/selmelix", (RequestDelegate)(context => peer.session = peer.AcceptAsync(context)));
         if (store is not null)
             app.Map("/store/{**path}", (HttpContext context, string path) => store.ProxyAsync(context, path));
         await app.StartAsync();
@@ -140,7 +141,12 @@ internal sealed class EnvelopePeer : IAsyncDisposable
 
     public async ValueTask DisposeAsync()
     {
-        if (socket is { State: WebSocketState.Open })
+        // The tests end their client first, and an ended client aborts its socket (WebSocketStream.JoinAsync) a moment
+        // later; the connection's loop below then aborts and disposes the server's end. A close sent from here meanwhile
+        // raced that abort and failed with whatever the abort left (WebSocketException, ObjectDisposedException, or an
+        // OperationCanceledException around one once the socket is aborted), so the peer waits for the loop to end and
+        // closes only a connection that the client left open.
+        if (await Task.WhenAny(session, Task.Delay(TimeSpan.FromSeconds(5))) != session && socket is { State: WebSocketState.Open })
         {
             try
             {
