@@ -102,6 +102,9 @@ public class MessageStreamTests
 
         await Assert.ThrowsAsync<TimeoutException>(() => stream.SendMessageAsync<ResourceTokenResponseMessage>(GetRequest(connected, Guid.NewGuid()), TimeSpan.FromMilliseconds(300)));
 
+        // Under load the request may reach the peer only after the timeout; no second one follows it.
+        for (var i = 0; i < 200 && peer.CountOf("Graph/Requests/Get") == 0; i++)
+            await Task.Delay(25);
         await Task.Delay(700);
         Assert.Equal(1, peer.CountOf("Graph/Requests/Get"));
     }
