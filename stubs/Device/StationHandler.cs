@@ -176,7 +176,7 @@ public sealed class StationHandler(ILogger logger)
             cancelled ? ControlEventStatus.EventCancelled : ControlEventStatus.EventReceived, controlId: control.Id));
     }
 
-    /// <summary>After its answer, the station downloads and installs the firmware it was sent, reporting each step; then it runs that version.</summary>
+    /// <summary>After its answer, the station downloads and installs the firmware it was sent, reporting each step with the version it runs; then it runs that version.</summary>
     private async Task ReportFirmwareAsync(TorrinixGraphClient station, SelmelixUpdateFirmwareRequestMessage update)
     {
         try
@@ -192,7 +192,8 @@ public sealed class StationHandler(ILogger logger)
                     ? new FirmwareDefinition(version, now, [new FirmwareVersion("OS", version)], true)
                     : Firmware with { TargetRequestId = update.Request.RequestId, TargetVersion = version, TargetVersionRequestDate = now, TargetVersionStatus = FirmwareSteps[step],
                         TargetVersionStatusUpdateDate = now, TargetVersionInstallationProgress = 100m * step / FirmwareSteps.Length };
-                await station.Devices.Selmelix[update.ActorId].Request().NotifyFirmwareStatusRequestAsync(new SelmelixFirmwareStatusNotificationRequest(update.Request.RequestId, FirmwareSteps[step]));
+                await station.Devices.Selmelix[update.ActorId].Request().NotifyFirmwareStatusRequestAsync(new SelmelixFirmwareStatusNotificationRequest(update.Request.RequestId, FirmwareSteps[step],
+                    Firmware.CurrentVersion, Firmware.FirmwareVersions));
             }
             Reports?.Event("3001", "FirmwareVersion", version);
         }

@@ -6,8 +6,9 @@
 // through WireReply. It does with the service's own rights what the cloud does with them: it writes the events in the
 // device's events table (as 002's SelmelixEventProvider reads them), keeps a charging session's transaction events and,
 // once it has ended, stores the session with 002's TransactionDataHandler and adds it to the device (AddTransactionAsync),
-// asks a station that boots or beats for its log (GetLog), to be uploaded in its diagnostic log location, and stores
-// the configuration a station took (SetConfigurationGrain) as the device's configuration.
+// asks a station that boots or beats for its log (GetLog), to be uploaded in its diagnostic log location, stores
+// the configuration a station took (SetConfigurationGrain) as the device's configuration, and keeps the firmware version
+// a station reports running (boot notification, firmware status) as the device's firmware, as the cloud does.
 using System.Collections.Concurrent;
 using Azure;
 using Torrinix.Actors.Configuration;
@@ -47,8 +48,15 @@ public static class DeviceGrain
     {
         switch (request)
         {
-            case HeartbeatRequestMessage or SelmelixBootNotificationRequestMessage:
+            case SelmelixBootNotificationRequestMessage boot:
+                await KeepFirmwareVersionAsync(client, boot.ActorId, boot.Request.ChargingStation.FirmwareVersion, boot.Request.ChargingStation.FirmwareVersions, cancellationToken);
                 _ = AskForLogAsync(service, request.ActorId);
+                break;
+            case HeartbeatRequestMessage:
+                _ = AskForLogAsync(service, request.ActorId);
+                break;
+            case SelmelixFirmwareStatusNotificationRequestMessage firmware:
+                await KeepFirmwareVersionAsync(client, firmware.ActorId, firmware.Request.FirmwareVersion, firmware.Request.FirmwareVersions, cancellationToken);
                 break;
             case NotifyEventRequestMessage notify:
                 await StoreEventsAsync(client, notify, cancellationToken);
@@ -79,6 +87,14 @@ public static class DeviceGrain
         var stored = await device.GetConfigurationAsync(cancellationToken);
         await device.SetConfigurationAsync(new ConfigurationDefinition([.. (stored?.Components ?? []).Where(c => !taken.Components.Any(t => t.GetType() == c.GetType())),
             .. taken.Components], stored?.Applications), cancellationToken);
+    }
+
+    /// <summary>The firmware version a station reports running (at boot, in its firmware status) is kept on its device, which the device list shows.</summary>
+    private static async Task KeepFirmwareVersionAsync(TorrinixGraphClient client, Guid deviceId, string? version, IEnumerable<IFirmwareVersion>? versions, CancellationToken cancellationToken)
+    {
+        var device = await client.Devices.Selmelix[deviceId].Request().GetAsync(cancellationToken);
+        if (!string.IsNullOrEmpty(version) && device.Firmware?.CurrentVersion != version)
+            await client.VertexContainer.UpdateAsync(device with { Firmware = new FirmwareDefinition(version, DateTimeOffset.UtcNow.ToUnixTimeSeconds(), versions) }, cancellationToken);
     }
 
     /// <summary>Each event is a row of the device's events table: its time as partition, its value (the event's code) as row.</summary>

@@ -6,6 +6,7 @@ using Microsoft.Extensions.FileProviders;
 using Torrinix.AdminPortal.Pages;
 using Torrinix.AdminPortal.Shared.Components.DataGrid;
 using Torrinix.Actors.Devices.Selmelix;
+using Torrinix.Actors.Devices.Selmelix.Protocol.OCPP;
 using Torrinix.Actors.Groups;
 using Torrinix.Service.Tests;
 using Torrinix.Device;
@@ -49,13 +50,16 @@ public class DeviceListPageTests(ServiceHarness harness)
     }
 
     [Fact]
-    public async Task The_devices_page_lists_the_station_of_my_group_with_the_status_it_reported()
+    public async Task The_devices_page_lists_the_station_of_my_group_with_the_status_and_os_version_it_reported()
     {
         var group = await AddGroupWithStationAsync();
-        // As the station reports its status once it is up (stubs/Device).
+        // As the station reports its status once it is up, and the version it runs once an OS update is installed (stubs/Device).
         var reported = DateTimeOffset.UtcNow.AddMinutes(-3).ToUnixTimeSeconds();
         Assert.True(await harness.Station.Devices.Selmelix[harness.StationId].Request().NotifyStatusUpdateAsync(
             new SelmelixStatusUpdateRequest(new SelmelixDeviceStatus(DeviceStatus.OnlineHealthy, lastUpdateDate: reported))));
+        var version = $"2.{Random.Shared.Next(1000)}.0";
+        Assert.True(await harness.Station.Devices.Selmelix[harness.StationId].Request().NotifyFirmwareStatusRequestAsync(
+            new SelmelixFirmwareStatusNotificationRequest(1, FirmwareStatus.Installed, version)));
         var (portal, files) = await CreatePortalAsync(harness, group);
         await using var _ = files;
         await using var __ = portal;
@@ -66,8 +70,8 @@ public class DeviceListPageTests(ServiceHarness harness)
             Assert.Equal(group.Name, page.Find(".select-group-lg input").GetAttribute("value"));
             Assert.Contains(StationSerial, page.Find("tbody").TextContent);
             var station = page.FindComponent<MyDataGrid<Models.Device>>().Instance.Items.Single(d => d.SerialNumber == StationSerial);
-            Assert.Equal((nameof(DeviceStatus.OnlineHealthy), StationRegistration.FullAddress, DateTimeOffset.FromUnixTimeSeconds(reported).UtcDateTime),
-                (station.Status, station.Location, station.LastUpdateDateTimeUtc));
+            Assert.Equal((nameof(DeviceStatus.OnlineHealthy), StationRegistration.FullAddress, DateTimeOffset.FromUnixTimeSeconds(reported).UtcDateTime, version),
+                (station.Status, station.Location, station.LastUpdateDateTimeUtc, station.FirmwareVersion));
         });
 
         await page.InvokeAsync(() => page.Find("input[placeholder='Serial number']").Change("no-such-serial"));
