@@ -3,7 +3,8 @@
 // - a firmware file of the station's model (OS), uploaded to the location the application's firmware store gives
 //   (TorrinixApplication.Devices GetFirmwareLocationAsync), which the portal then offers for an OS update;
 // - the next version of each app of the store (two forecast apps and a DER flexibility app, the control provider
-//   through which the portal sends controls), added as the application's apps and their latest versions;
+//   through which the portal sends controls), added as the application's apps and their latest versions: Solar Forecast
+//   is sold after its trial period, and each Load Forecast version requires the Solar Forecast version released with it;
 // - the events catalog that names the events the station reports (StationEvents), written with 002's blob broker
 //   where the service's events catalog provider reads it (the Storage:Configuration section).
 // `--enroll`: the station's owner is enrolled in the program of each DER flexibility app installed on the station
@@ -26,11 +27,12 @@ namespace Torrinix.Device;
 
 public static class StationPublisher
 {
-    private static readonly (string Name, HesApplicationType Type, string Description)[] Apps =
+    private static readonly (string Name, HesApplicationType Type, string Description, Price? Price, string? Requires)[] Apps =
     [
-        ("Solar Forecast", HesApplicationType.SolarForecast, "Forecasts the station's solar production for the next day."),
-        ("Load Forecast", HesApplicationType.LoadForecast, "Forecasts the home's load for the next day."),
-        ("Grid Flexibility", HesApplicationType.DerFlexibility, "Lets the grid operator send controls to the station."),
+        ("Solar Forecast", HesApplicationType.SolarForecast, "Forecasts the station's solar production for the next day.",
+            new Price(4.99m, CurrencyCodes.CAD, "Monthly subscription", PaymentModes.Monthly), null),
+        ("Load Forecast", HesApplicationType.LoadForecast, "Forecasts the home's load for the next day, from the solar forecast.", null, "Solar Forecast"),
+        ("Grid Flexibility", HesApplicationType.DerFlexibility, "Lets the grid operator send controls to the station.", null, null),
     ];
 
     public static async Task EnrollAsync(TorrinixGraphClient client, Guid deviceId, ILogger logger, CancellationToken cancellationToken = default)
@@ -53,17 +55,20 @@ public static class StationPublisher
         await new Azure.Storage.Blobs.BlobClient(location.Result.Location).UploadAsync(BinaryData.FromString($"Selmelix OS {firmwareVersion} for {model}"), overwrite: true, cancellationToken);
         logger.LogInformation("Firmware {Model} OS {Version} published.", model, firmwareVersion);
 
-        // Apps: each app, then its next version as the latest.
-        foreach (var (name, type, description) in Apps)
+        // Apps: each app, then its next version as the latest, with the version of the app it requires.
+        var releases = new Dictionary<string, IHesApplicationVersion>();
+        foreach (var (name, type, description, price, requires) in Apps)
         {
             var app = (await client.HesApplications.Request().Where(a => a.Name == name).GetAsync(cancellationToken)).FirstOrDefault()
                 ?? await client.TorrinixApplication.HesApplications.Request().AddAsync(new HesApplicationDefinition(name, appType: type, category: Categories.Apps,
                     description: description, localizedDescription: new CultureInformation(description)), cancellationToken);
             var versions = await client.HesApplications[app.Id].Versions.Request().GetAsync(cancellationToken);
             var version = $"1.{versions.Count}.0";
-            await client.HesApplications[app.Id].Versions.Request().AddAsync(new HesApplicationVersionDefinition(app.Id, app.Name, version,
-                deviceModels: [DeviceModel.Ara, DeviceModel.AraDigitalTwin], isLatest: true, releaseDate: DateTimeOffset.UtcNow,
+            releases[name] = await client.HesApplications[app.Id].Versions.Request().AddAsync(new HesApplicationVersionDefinition(app.Id, app.Name, version,
+                deviceModels: [DeviceModel.Ara, DeviceModel.AraDigitalTwin], isLatest: true, price: price, releaseDate: DateTimeOffset.UtcNow,
                 releaseNotes: $"{name} {version}", trial: new Trial(30, Periods.Days)), cancellationToken);
+            if (requires is not null)
+                await client.HesApplications.Versions[releases[name].Id].Dependencies.Request().AddAsync(releases[requires], cancellationToken);
             logger.LogInformation("App {Name} {Version} published.", name, version);
         }
 
