@@ -6,7 +6,10 @@
 //   through which the portal sends controls), added as the application's apps and their latest versions: Solar Forecast
 //   is sold after its trial period, and each Load Forecast version requires the Solar Forecast version released with it;
 // - the events catalog that names the events the station reports (StationEvents), written with 002's blob broker
-//   where the service's events catalog provider reads it (the Storage:Configuration section).
+//   where the service's events catalog provider reads it (the Storage:Configuration section);
+// - the tariff and catalog entries the device configuration picks from (a utility's tariff, a battery, a solar panel,
+//   a surface type, a UPS), written with 002's tariff provider and table broker where the service's tariff and catalog
+//   providers read them.
 // `--enroll`: the station's owner is enrolled in the program of each DER flexibility app installed on the station
 // (SetEnrollmentStateAsync), as the grid operator enrolls an owner who agreed to it, outside the portal; only then does
 // the app carry controls to the station.
@@ -18,9 +21,14 @@ using HesApplicationType = Torrinix.Actors.Configuration.HesApplicationType;
 using Torrinix.Actors.Devices.Selmelix;
 using Torrinix.Actors.HesApplications;
 using Torrinix.Actors.HesApplications.Configurations;
+using Torrinix.Actors.Tariffs;
 using Torrinix.Common.Azure.Storage;
 using Torrinix.Common.Configuration;
+using Torrinix.Common.Services.Cache;
+using Torrinix.Common.Services.Catalog.Tables;
+using Torrinix.Common.Services.Tariff;
 using Torrinix.Graph;
+using Torrinix.Providers.Cache;
 using Torrinix.Text.Json;
 
 namespace Torrinix.Device;
@@ -76,12 +84,29 @@ public static class StationPublisher
         var storage = configuration.GetSection("Storage:Configuration").Get<ConfigurationStorageOptions>()!;
         await using var services = new ServiceCollection()
             .Configure<SelmelixDataStorageOptions>(o => o.ConnectionStrings = storage.ConnectionStrings)
+            .Configure<ConfigurationStorageOptions>(o => o.ConnectionStrings = storage.ConnectionStrings)
             .AddSingleton<IAzureBlobBroker, AzureBlobBroker>()
+            .AddSingleton(typeof(IAzureTableBroker<>), typeof(AzureTableBroker<>))
+            .AddSingleton<ICacheProvider, MemoryCacheProvider>()
+            .AddSingleton<ITariffProvider, TariffProvider>()
             .BuildServiceProvider();
         var catalog = new EventsCatalog(StationEvents.All.Select(e => new EventType([e.Subsystem], e.Code, new CultureInformation(e.Name), e.Name,
             EventSeverityType.Functional, source: EventSource.Selmelix)), released + 1);
         using var json = new StreamReader(catalog.ToStream());
         await services.GetRequiredService<IAzureBlobBroker>().CreateBlobAsync(await json.ReadToEndAsync(cancellationToken), BlobContentType.Json, storage.EventsCatalogSource, storage.ContainerName, cancellationToken);
         logger.LogInformation("Events catalog of {Count} events published.", StationEvents.All.Length);
+
+        // The tariff and catalog entries of the device configuration, in the tables the service's providers read.
+        await services.GetRequiredService<ITariffProvider>().AddTariffAsync(new Tariff(new DateTimeOffset(2025, 1, 1, 0, 0, 0, TimeSpan.Zero).ToUnixTimeSeconds(),
+            "Residential time-of-use", "Selmelix Energy", "CA", "Peak 4 pm to 9 pm on weekdays", source: TariffSource.Torrinix), cancellationToken);
+        await services.GetRequiredService<IAzureTableBroker<BatteryTableEntity>>().AddOrUpdateAsync("batteries",
+            new BatteryTableEntity { PartitionKey = "Selmelix", RowKey = "ESS 13.5 kWh", Id = 1 }, cancellationToken);
+        await services.GetRequiredService<IAzureTableBroker<SolarPanelTableEntity>>().AddOrUpdateAsync("solarpanels",
+            new SolarPanelTableEntity { PartitionKey = "Selmelix", RowKey = "SP-400", Id = 1, STC = 400, PTC = 372, Technology = "Mono-c-Si", BIPV = "N", Date = "2024", Version = "1" }, cancellationToken);
+        await services.GetRequiredService<IAzureTableBroker<SolarPanelSurfaceTypeTableEntity>>().AddOrUpdateAsync("solarpanelssurfacetypes",
+            new SolarPanelSurfaceTypeTableEntity { PartitionKey = "Grass", RowKey = "1", AlbedoValue = 0.25 }, cancellationToken);
+        await services.GetRequiredService<IAzureTableBroker<UninterruptedPowerSupplyTableEntity>>().AddOrUpdateAsync("uninterruptedpowersupply",
+            new UninterruptedPowerSupplyTableEntity { PartitionKey = "Selmelix", RowKey = "UPS 3 kVA", Id = 1 }, cancellationToken);
+        logger.LogInformation("Tariff and catalog entries of the device configuration published.");
     }
 }
