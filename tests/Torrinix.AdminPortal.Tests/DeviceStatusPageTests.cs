@@ -18,12 +18,15 @@ using Torrinix.Actors.Devices.Selmelix.Protocol.Requests;
 using Torrinix.Actors.Devices.Selmelix.Protocol.Responses;
 using Torrinix.Actors.Devices.Selmelix.Requests;
 using Torrinix.Actors.Devices.Selmelix.Responses;
+using Torrinix.Actors.Groups;
 using Torrinix.Actors.HesApplications;
 using Torrinix.Actors.HesApplications.Configurations;
 using Torrinix.Actors.HesApplications.Requests;
 using Torrinix.Actors.HesApplications.Responses;
 using Torrinix.AdminPortal.Models;
+using Torrinix.AdminPortal.MonitorStores;
 using Torrinix.AdminPortal.Pages;
+using Torrinix.AdminPortal.Shared;
 using Torrinix.AdminPortal.Shared.Components.Status.DeviceConstraints;
 using Torrinix.AdminPortal.Shared.Components.Status.DeviceControl;
 using Torrinix.AdminPortal.Shared.Components.Status.DeviceEV;
@@ -87,6 +90,28 @@ public class DeviceStatusPageTests(ServiceHarness harness) : IAsyncLifetime
             Assert.Contains(OwnerName, page.Markup);
             Assert.Contains("3.10 kW", page.Markup);
         });
+    }
+
+    [Fact]
+    public async Task The_dt_control_page_of_the_station_polls_the_stations_live_telemetry()
+    {
+        Task PostHomeLoadAsync(double power) => harness.Station.Devices[harness.StationId].Request().PostTelemetryAsync([
+            SimulatorHelperTelemetry.CreateSelmelixTelemetry(harness.StationId, homeLoadMonitor: new HomeLoadMonitor(current: 10, power: power, voltage: 240))]);
+        await PostHomeLoadAsync(3100);
+        // The user reaches the station through a group they made (its creator is its administrator) holding it.
+        var group = await harness.Admin.TorrinixApplication.Groups.Request().AddAsync(new SelmelixGroupDefinition($"Group {Guid.NewGuid():N}", DateTimeOffset.UtcNow.ToUnixTimeSeconds(), "DT-controlled stations"));
+        await harness.Admin.Groups[group.Id].Devices.Request().AddAsync(harness.StationId);
+        await using var portal = await PortalPages.CreateAsync(harness);
+        // Opened from the DT-control list: the layout takes the page's device from its address.
+        portal.Services.GetRequiredService<NavigationManager>().NavigateTo($"/dtcontrol/{harness.StationId}");
+        portal.Render<MainLayout>();
+        var page = portal.Render<DeviceDetails>(p => p.Add(x => x.Id, harness.StationId.ToString()));
+        portal.WaitFor(page, () => Assert.Contains("3.10 kW", page.Markup));
+
+        await PostHomeLoadAsync(4200);
+
+        var live = portal.Services.GetRequiredService<IDeviceTelemetryStore>();
+        portal.WaitFor(page, () => Assert.Equal(4200, live.ResponseDeviceTelemetry?.HomeLoadMonitor?.Power));
     }
 
     [Fact]

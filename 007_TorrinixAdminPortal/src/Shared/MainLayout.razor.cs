@@ -36,6 +36,8 @@ public class MainLayout : LayoutComponentBase, IAsyncDisposable, IBrowserViewpor
 
     private const string Devices = "devices/";
 
+    private const string DTControl = "dtcontrol/";
+
     private const string CssScope = "b-ahchfj6flm";
 
     private Breakpoint _start;
@@ -415,12 +417,14 @@ public class MainLayout : LayoutComponentBase, IAsyncDisposable, IBrowserViewpor
         // Clear the id first so a URI without "devices/" or with an unparsable id leaves
         // Guid.Empty and does not keep the previous device.
         this.AppStorage.CurrentDeviceID = Guid.Empty;
-        var index = uri.IndexOf(Devices);
+        // The device page also serves "dtcontrol/{id}", where the id follows that prefix.
+        var prefix = uri.IsDTControl() ? DTControl : Devices;
+        var index = uri.IndexOf(prefix);
         // NavigationManager.Uri is absolute, so a real match is never at position 0.
         if (index > 0)
         {
             // For instance: 9e7eaa07-c313-4cd5-a812-ad65fac3c781
-            var deviceid = uri.Substring(index + Devices.Length, Guid.Empty.ToString().Length);
+            var deviceid = uri.Substring(index + prefix.Length, Guid.Empty.ToString().Length);
             this.AppStorage.CurrentDeviceID = Guid.TryParse(deviceid, out var parsedGuid) ? parsedGuid : Guid.Empty;
         }
     }
