@@ -288,7 +288,9 @@ public class DeviceStatusPageTests(ServiceHarness harness) : IAsyncLifetime
         var form = portal.Render<GridConstraint>(p => p.Add(x => x.DeviceId, harness.StationId).Add(x => x.IsOnline, true));
         portal.WaitFor(form, () => Assert.Contains(app.Name, form.Markup));
         var end = DateTime.UtcNow.AddHours(2);
-        await form.InvokeAsync(() => form.FindComponent<MudNumericField<double>>().Instance.ValueChanged.InvokeAsync(5));
+        // The power is typed in watts, as its label says.
+        Assert.Contains("Power (W)", form.Markup);
+        await form.InvokeAsync(() => form.FindComponent<MudNumericField<double>>().Instance.ValueChanged.InvokeAsync(5000));
         await form.InvokeAsync(() => form.FindComponents<MudDatePicker>()[1].Instance.DateChanged.InvokeAsync(end.Date));
         await form.InvokeAsync(() => form.FindComponents<MudTimePicker>()[1].Instance.TimeChanged.InvokeAsync(end.TimeOfDay));
         form.FindAll("button").Last().Click();
@@ -297,7 +299,7 @@ public class DeviceStatusPageTests(ServiceHarness harness) : IAsyncLifetime
         portal.WaitFor(form, () =>
         {
             sent = Assert.IsType<HesApplicationControlRequest>(Assert.IsType<HesApplicationRequestMessage>(harness.StationRequests.Last(r => r is HesApplicationRequestMessage)).Request);
-            Assert.Equal((installation.Id, "5"), (sent.InstallationId, sent.Control.Parameters!.Single().Value));
+            Assert.Equal((installation.Id, "5000"), (sent.InstallationId, sent.Control.Parameters!.Single().Value));
         });
         // The station runs the control; the grid lists it, and its cancel goes back through the app that sent it.
         var grid = portal.Render<ControlsGrid>(p => p.Add(x => x.DeviceId, harness.StationId).Add(x => x.IsOnline, true).Add(x => x.IsDigitalTwin, true).Add(x => x.TimeZone, "UTC"));
