@@ -31,12 +31,13 @@ public class Control
     public int Priority { get; set; }
     public string PriorityValue
     {
-        // Priority 1 or below is Low, 3 or above is High, and only 2 is Medium.
+        // Priority is sent as ControlPriority (High = 1, Normal = 2, Low = 3): 1 or below is High,
+        // 3 or above is Low, and only 2 is Normal.
         get =>
             Priority switch
             {
-                <= 1 => ControlPriority.Low.ToString(),
-                >= 3 => ControlPriority.High.ToString(),
+                <= 1 => ControlPriority.High.ToString(),
+                >= 3 => ControlPriority.Low.ToString(),
                 _ => ControlPriority.Normal.ToString()
             };
     }

@@ -288,9 +288,10 @@ public class DeviceStatusPageTests(ServiceHarness harness) : IAsyncLifetime
         var form = portal.Render<GridConstraint>(p => p.Add(x => x.DeviceId, harness.StationId).Add(x => x.IsOnline, true));
         portal.WaitFor(form, () => Assert.Contains(app.Name, form.Markup));
         var end = DateTime.UtcNow.AddHours(2);
-        // The power is typed in watts, as its label says.
+        // The power is typed in watts, as its label says; the control goes with the High priority.
         Assert.Contains("Power (W)", form.Markup);
         await form.InvokeAsync(() => form.FindComponent<MudNumericField<double>>().Instance.ValueChanged.InvokeAsync(5000));
+        await form.InvokeAsync(() => form.FindComponent<MudSelect<ControlPriority>>().Instance.ValueChanged.InvokeAsync(ControlPriority.High));
         await form.InvokeAsync(() => form.FindComponents<MudDatePicker>()[1].Instance.DateChanged.InvokeAsync(end.Date));
         await form.InvokeAsync(() => form.FindComponents<MudTimePicker>()[1].Instance.TimeChanged.InvokeAsync(end.TimeOfDay));
         form.FindAll("button").Last().Click();
@@ -301,9 +302,9 @@ public class DeviceStatusPageTests(ServiceHarness harness) : IAsyncLifetime
             sent = Assert.IsType<HesApplicationControlRequest>(Assert.IsType<HesApplicationRequestMessage>(harness.StationRequests.Last(r => r is HesApplicationRequestMessage)).Request);
             Assert.Equal((installation.Id, "5000"), (sent.InstallationId, sent.Control.Parameters!.Single().Value));
         });
-        // The station runs the control; the grid lists it, and its cancel goes back through the app that sent it.
+        // The station runs the control; the grid lists it with the priority it was sent with, and its cancel goes back through the app that sent it.
         var grid = portal.Render<ControlsGrid>(p => p.Add(x => x.DeviceId, harness.StationId).Add(x => x.IsOnline, true).Add(x => x.IsDigitalTwin, true).Add(x => x.TimeZone, "UTC"));
-        portal.WaitFor(grid, () => Assert.Contains(app.Name, grid.Markup));
+        portal.WaitFor(grid, () => Assert.Contains("High", grid.FindAll("tbody tr").Single(r => r.TextContent.Contains(app.Name)).TextContent));
         grid.FindAll("button").First(b => b.TextContent.Contains("Cancel")).Click();
 
         portal.WaitFor(grid, () =>
