@@ -242,9 +242,11 @@ public class DeviceStatusPageTests(ServiceHarness harness) : IAsyncLifetime
 
         var download = Assert.Single(portal.JSInterop.Invocations["downloadFileFromStream"]);
         using var workbook = SpreadsheetDocument.Open(new MemoryStream((byte[])download.Arguments[1]!), false);
-        // The session's charging phase, with the energy of its meter readings (40 Wh each).
+        // The session's charging phase, with the energy of its meter readings (40 Wh each), and the session's energy in
+        // the same column and unit (Wh).
         Assert.Contains(session, workbook.WorkbookPart!.WorksheetParts.Single().Worksheet.InnerText);
         Assert.Contains("Charging120.0", workbook.WorkbookPart!.WorksheetParts.Single().Worksheet.InnerText.Replace(" ", ""));
+        Assert.Contains($"{session}AC-120.0", workbook.WorkbookPart!.WorksheetParts.Single().Worksheet.InnerText.Replace(" ", ""));
     }
 
     [Fact]
