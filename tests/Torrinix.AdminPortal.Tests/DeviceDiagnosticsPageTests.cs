@@ -5,6 +5,7 @@ using MudBlazor;
 using Torrinix.Actors.Devices.Selmelix;
 using Torrinix.Actors.Groups;
 using Torrinix.AdminPortal.Models;
+using Torrinix.AdminPortal.Models.ConfigurationSubsystem;
 using Torrinix.AdminPortal.Pages;
 using Torrinix.AdminPortal.Services.Extensions;
 using Torrinix.AdminPortal.Services.Store;
@@ -152,5 +153,24 @@ public class DeviceDiagnosticsPageTests(ServiceHarness harness)
         reopened.RenderDialogHost();
         var details = reopened.Render<DeviceDetails>(p => p.Add(x => x.Id, harness.StationId.ToString()).Add(x => x.Tab, "config"));
         reopened.WaitFor(details, () => Assert.True(reopened.Services.GetRequiredService<IUserRoleStore>().GetDeviceUserRole(harness.StationId).IsAdmin()));
+    }
+
+    [Fact]
+    public async Task The_configuration_opened_by_its_address_is_enabled_once_the_device_page_has_read_the_users_role()
+    {
+        // The user reaches the station through a group they made (its creator is its administrator) holding it.
+        await ActorSeed.EnsureAsync(harness);
+        var group = await harness.Admin.TorrinixApplication.Groups.Request().AddAsync(new SelmelixGroupDefinition($"Group {Guid.NewGuid():N}", DateTimeOffset.UtcNow.ToUnixTimeSeconds(), "Configured stations"));
+        await harness.Admin.Groups[group.Id].Devices.Request().AddAsync(harness.StationId);
+        await using var portal = await PortalPages.CreateAsync(harness);
+        harness.ResetStation();
+        portal.RenderDialogHost();
+        // The tab, opened by its address (F5), has loaded before the device page has read the user's role on the station.
+        var tab = portal.Render<DeviceConfiguration>(p => p.Add(x => x.DeviceGuid, harness.StationId.ToString()).Add(x => x.Status, "Available"));
+        portal.WaitFor(tab, () => Assert.NotEqual(ConfigState.Loading, tab.FindComponent<HomesConfiguration>().Instance.MainState));
+
+        portal.Render<DeviceDetails>(p => p.Add(x => x.Id, harness.StationId.ToString()).Add(x => x.Tab, "config"));
+
+        portal.WaitFor(tab, () => Assert.False(tab.FindComponent<MudSelect<uint?>>().Instance.Disabled));
     }
 }

@@ -73,6 +73,16 @@ public class DeviceConfiguration : SelmelixComponent, IDisposable
         await LoadAsync();
     }
 
+    protected override void OnAfterRender(bool firstRender)
+    {
+        // The device page stores the user's role on the device once read, which may be after this tab opened
+        // (opened by its address): the form follows it, as the events and activity tabs do.
+        if (firstRender)
+            UserRoleStore.OnDeviceUserRoleChanged += OnDeviceUserRoleChanged;
+    }
+
+    private void OnDeviceUserRoleChanged() => InvokeAsync(StateHasChanged);
+
     private async Task LoadAsync()
     {
         isLoading = true;
@@ -193,7 +203,11 @@ public class DeviceConfiguration : SelmelixComponent, IDisposable
         }
     }
 
-    public void Dispose() => Unwatch();
+    public void Dispose()
+    {
+        Unwatch();
+        UserRoleStore.OnDeviceUserRoleChanged -= OnDeviceUserRoleChanged;
+    }
 
     protected override void BuildRenderTree(RenderTreeBuilder builder)
     {
