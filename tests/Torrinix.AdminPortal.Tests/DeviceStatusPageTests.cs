@@ -18,12 +18,15 @@ using Torrinix.Actors.Devices.Selmelix.Protocol.Requests;
 using Torrinix.Actors.Devices.Selmelix.Protocol.Responses;
 using Torrinix.Actors.Devices.Selmelix.Requests;
 using Torrinix.Actors.Devices.Selmelix.Responses;
+using Torrinix.Actors.Groups;
 using Torrinix.Actors.HesApplications;
 using Torrinix.Actors.HesApplications.Configurations;
 using Torrinix.Actors.HesApplications.Requests;
 using Torrinix.Actors.HesApplications.Responses;
 using Torrinix.AdminPortal.Models;
+using Torrinix.AdminPortal.MonitorStores;
 using Torrinix.AdminPortal.Pages;
+using Torrinix.AdminPortal.Shared;
 using Torrinix.AdminPortal.Shared.Components.Status.DeviceConstraints;
 using Torrinix.AdminPortal.Shared.Components.Status.DeviceControl;
 using Torrinix.AdminPortal.Shared.Components.Status.DeviceEV;
@@ -87,6 +90,28 @@ public class DeviceStatusPageTests(ServiceHarness harness) : IAsyncLifetime
             Assert.Contains(OwnerName, page.Markup);
             Assert.Contains("3.10 kW", page.Markup);
         });
+    }
+
+    [Fact]
+    public async Task The_dt_control_page_of_the_station_polls_the_stations_live_telemetry()
+    {
+        Task PostHomeLoadAsync(double power) => harness.Station.Devices[harness.StationId].Request().PostTelemetryAsync([
+            SimulatorHelperTelemetry.CreateSelmelixTelemetry(harness.StationId, homeLoadMonitor: new HomeLoadMonitor(current: 10, power: power, voltage: 240))]);
+        await PostHomeLoadAsync(3100);
+        // The user reaches the station through a group they made (its creator is its administrator) holding it.
+        var group = await harness.Admin.TorrinixApplication.Groups.Request().AddAsync(new SelmelixGroupDefinition($"Group {Guid.NewGuid():N}", DateTimeOffset.UtcNow.ToUnixTimeSeconds(), "DT-controlled stations"));
+        await harness.Admin.Groups[group.Id].Devices.Request().AddAsync(harness.StationId);
+        await using var portal = await PortalPages.CreateAsync(harness);
+        // Opened from the DT-control list: the layout takes the page's device from its address.
+        portal.Services.GetRequiredService<NavigationManager>().NavigateTo($"/dtcontrol/{harness.StationId}");
+        portal.Render<MainLayout>();
+        var page = portal.Render<DeviceDetails>(p => p.Add(x => x.Id, harness.StationId.ToString()));
+        portal.WaitFor(page, () => Assert.Contains("3.10 kW", page.Markup));
+
+        await PostHomeLoadAsync(4200);
+
+        var live = portal.Services.GetRequiredService<IDeviceTelemetryStore>();
+        portal.WaitFor(page, () => Assert.Equal(4200, live.ResponseDeviceTelemetry?.HomeLoadMonitor?.Power));
     }
 
     [Fact]
@@ -217,9 +242,11 @@ public class DeviceStatusPageTests(ServiceHarness harness) : IAsyncLifetime
 
         var download = Assert.Single(portal.JSInterop.Invocations["downloadFileFromStream"]);
         using var workbook = SpreadsheetDocument.Open(new MemoryStream((byte[])download.Arguments[1]!), false);
-        // The session's charging phase, with the energy of its meter readings (40 Wh each).
+        // The session's charging phase, with the energy of its meter readings (40 Wh each), and the session's energy in
+        // the same column and unit (Wh).
         Assert.Contains(session, workbook.WorkbookPart!.WorksheetParts.Single().Worksheet.InnerText);
         Assert.Contains("Charging120.0", workbook.WorkbookPart!.WorksheetParts.Single().Worksheet.InnerText.Replace(" ", ""));
+        Assert.Contains($"{session}AC-120.0", workbook.WorkbookPart!.WorksheetParts.Single().Worksheet.InnerText.Replace(" ", ""));
     }
 
     [Fact]
@@ -263,7 +290,10 @@ public class DeviceStatusPageTests(ServiceHarness harness) : IAsyncLifetime
         var form = portal.Render<GridConstraint>(p => p.Add(x => x.DeviceId, harness.StationId).Add(x => x.IsOnline, true));
         portal.WaitFor(form, () => Assert.Contains(app.Name, form.Markup));
         var end = DateTime.UtcNow.AddHours(2);
-        await form.InvokeAsync(() => form.FindComponent<MudNumericField<double>>().Instance.ValueChanged.InvokeAsync(5));
+        // The power is typed in watts, as its label says; the control goes with the High priority.
+        Assert.Contains("Power (W)", form.Markup);
+        await form.InvokeAsync(() => form.FindComponent<MudNumericField<double>>().Instance.ValueChanged.InvokeAsync(5000));
+        await form.InvokeAsync(() => form.FindComponent<MudSelect<ControlPriority>>().Instance.ValueChanged.InvokeAsync(ControlPriority.High));
         await form.InvokeAsync(() => form.FindComponents<MudDatePicker>()[1].Instance.DateChanged.InvokeAsync(end.Date));
         await form.InvokeAsync(() => form.FindComponents<MudTimePicker>()[1].Instance.TimeChanged.InvokeAsync(end.TimeOfDay));
         form.FindAll("button").Last().Click();
@@ -272,11 +302,11 @@ public class DeviceStatusPageTests(ServiceHarness harness) : IAsyncLifetime
         portal.WaitFor(form, () =>
         {
             sent = Assert.IsType<HesApplicationControlRequest>(Assert.IsType<HesApplicationRequestMessage>(harness.StationRequests.Last(r => r is HesApplicationRequestMessage)).Request);
-            Assert.Equal((installation.Id, "5"), (sent.InstallationId, sent.Control.Parameters!.Single().Value));
+            Assert.Equal((installation.Id, "5000"), (sent.InstallationId, sent.Control.Parameters!.Single().Value));
         });
-        // The station runs the control; the grid lists it, and its cancel goes back through the app that sent it.
+        // The station runs the control; the grid lists it with the priority it was sent with, and its cancel goes back through the app that sent it.
         var grid = portal.Render<ControlsGrid>(p => p.Add(x => x.DeviceId, harness.StationId).Add(x => x.IsOnline, true).Add(x => x.IsDigitalTwin, true).Add(x => x.TimeZone, "UTC"));
-        portal.WaitFor(grid, () => Assert.Contains(app.Name, grid.Markup));
+        portal.WaitFor(grid, () => Assert.Contains("High", grid.FindAll("tbody tr").Single(r => r.TextContent.Contains(app.Name)).TextContent));
         grid.FindAll("button").First(b => b.TextContent.Contains("Cancel")).Click();
 
         portal.WaitFor(grid, () =>
