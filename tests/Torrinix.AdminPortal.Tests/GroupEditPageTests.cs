@@ -146,6 +146,32 @@ public class GroupEditPageTests(ServiceHarness harness)
     }
 
     [Fact]
+    public async Task A_picked_user_leaves_the_search_box_empty_and_is_picked_again_once_removed()
+    {
+        await ReaderSignedInOnceAsync();
+        await using var portal = await PortalPages.CreateAsync(harness);
+        var group = await AddMyGroupAsync(portal);
+        var popovers = portal.Render<MudBlazor.MudPopoverProvider>();
+        Navigate(portal, $"/groups/create/{group.Id}/add/users");
+        var page = portal.Render<GroupAddUsers>(parameters => parameters.Add(p => p.Id, group.Id.ToString()));
+        portal.WaitFor(page, () => Assert.Contains("Portal Administrator", page.Markup));
+        AngleSharp.Dom.IElement? ReaderRow() => page.FindAll(".mud-table-body .mud-table-row").SingleOrDefault(row => row.TextContent.Contains("reader@selmelix.test"));
+        void PickReader()
+        {
+            page.Find("#user-search").Input("Portal Reader");
+            portal.WaitFor(popovers, () => popovers.Find(".mud-list-item"));
+            popovers.Find(".mud-list-item").Click();
+            portal.WaitFor(page, () => Assert.NotNull(ReaderRow()));
+            Assert.Equal("", page.Find("#user-search").GetAttribute("value"));
+        }
+
+        PickReader();
+        ReaderRow()!.QuerySelector("button.mud-button-text-error-lighten")!.Click();
+        portal.WaitFor(page, () => Assert.Null(ReaderRow()));
+        PickReader();
+    }
+
+    [Fact]
     public async Task The_station_is_found_by_its_serial_number_and_added_to_a_group()
     {
         await using var portal = await PortalPages.CreateAsync(harness);

@@ -18,6 +18,8 @@ public class MyAutoComplete<T> : MudAutocomplete<T>
         if (changed && value is not null)
         {
             await OnSelect.InvokeAsync(value);
+            // The page takes the pick into its list: the box is emptied for the next search.
+            await ClearAsync();
         }
     }
 }
