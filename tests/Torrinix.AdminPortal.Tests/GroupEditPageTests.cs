@@ -248,6 +248,26 @@ public class GroupEditPageTests(ServiceHarness harness)
     }
 
     [Fact]
+    public async Task The_steps_opened_by_their_address_end_the_loading_state()
+    {
+        await using var owner = await PortalPages.CreateAsync(harness);
+        var group = await AddMyGroupAsync(owner);
+        async Task OpenAsync<TPage>(string uri, Action<ComponentParameterCollectionBuilder<TPage>> parameters) where TPage : Microsoft.AspNetCore.Components.IComponent
+        {
+            // A new portal, which starts loading: the page is the first it opens, as after F5.
+            await using var portal = await PortalPages.CreateAsync(harness);
+            portal.Render<MudBlazor.MudPopoverProvider>();
+            Navigate(portal, uri);
+            var page = portal.Render<TPage>(parameters);
+            portal.WaitFor(page, () => Assert.False(portal.Services.GetRequiredService<ILoadingStateStore>().IsLoading));
+        }
+
+        await OpenAsync<GroupAddUsers>($"/groups/create/{group.Id}/add/users", p => p.Add(x => x.Id, group.Id.ToString()));
+        await OpenAsync<GroupAddDevices>($"/groups/create/{group.Id}/add/devices", p => p.Add(x => x.Id, group.Id.ToString()));
+        await OpenAsync<CreateSupport>("/supports/create", _ => { });
+    }
+
+    [Fact]
     public async Task A_group_opened_by_the_address_of_its_devices_shows_its_devices()
     {
         await using var portal = await PortalPages.CreateAsync(harness);

@@ -100,6 +100,8 @@ public sealed class CreateSupport : SelmelixComponent, IDisposable
             NavigateToSupports();
         }
         await InitializeDataAsync();
+        // Opened by its address, no other page has ended the loading state the portal starts in.
+        LoadingStateStore.SetLoadingState(false);
         // This subscribes after InitializeDataAsync has replaced support. Subscribing earlier
         // would attach the handler to the discarded default instance, and changes to the loaded
         // model would never be stored as a draft.

@@ -107,6 +107,8 @@ namespace Torrinix.AdminPortal.Pages
             }
             ApplyFilters();
             isLoading = false;
+            // Opened by its address, no other page has ended the loading state the portal starts in.
+            LoadingStateStore.SetLoadingState(false);
         }
 
         protected void OnCancel()

@@ -83,6 +83,8 @@ public abstract class ManageUsersPage : UserListBaseComponent, IDisposable
         await InvokeAsync(() =>
         {
             isLoading = false;
+            // Opened by its address, no other page has ended the loading state the portal starts in.
+            LoadingStateStore.SetLoadingState(false);
             StateHasChanged();
         });
     }
