@@ -92,8 +92,10 @@ public static class DeviceGrain
     /// <summary>The firmware version a station reports running (at boot, in its firmware status) is kept on its device, which the device list shows.</summary>
     private static async Task KeepFirmwareVersionAsync(TorrinixGraphClient client, Guid deviceId, string? version, IEnumerable<IFirmwareVersion>? versions, CancellationToken cancellationToken)
     {
+        if (string.IsNullOrEmpty(version))
+            return;
         var device = await client.Devices.Selmelix[deviceId].Request().GetAsync(cancellationToken);
-        if (!string.IsNullOrEmpty(version) && device.Firmware?.CurrentVersion != version)
+        if (device.Firmware?.CurrentVersion != version)
             await client.VertexContainer.UpdateAsync(device with { Firmware = new FirmwareDefinition(version, DateTimeOffset.UtcNow.ToUnixTimeSeconds(), versions) }, cancellationToken);
     }
 
