@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
+using System.Text.RegularExpressions;
 using Torrinix.Actors.Configuration;
 using Torrinix.Actors.Devices.Selmelix;
 using Torrinix.Actors.HesApplications;
@@ -54,8 +55,8 @@ namespace Torrinix.AdminPortal.Models
                 }
 
                 // Replaces the Ara model name with its display name without regard to case, e.g.
-                // "R16, ara" becomes "R16, Ara Digital Twin".
-                return model.Replace(DeviceModel.Ara.ToString(), AraDigitalTwin, StringComparison.InvariantCultureIgnoreCase);
+                // "R16, ara" becomes "R16, Ara Digital Twin"; a longer name such as AraDigitalTwin stays.
+                return Regex.Replace(model, $@"\b{DeviceModel.Ara}\b", AraDigitalTwin, RegexOptions.IgnoreCase);
             }
         }
         public string Name { get; set; } = string.Empty;
