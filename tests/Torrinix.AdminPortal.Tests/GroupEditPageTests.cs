@@ -103,6 +103,26 @@ public class GroupEditPageTests(ServiceHarness harness)
     }
 
     [Fact]
+    public async Task A_user_removed_in_manage_users_is_saved_away()
+    {
+        var reader = await ReaderSignedInOnceAsync();
+        await using var portal = await PortalPages.CreateAsync(harness);
+        var group = await AddMyGroupAsync(portal);
+        await portal.Services.GetRequiredService<IGroupService>().AddOrRemoveUserRolesAsync(group.Id, [], new Models.User { Id = reader, Role = Models.UserRole.Reader });
+        portal.Render<MudBlazor.MudPopoverProvider>();
+        var navigation = Navigate(portal, $"/groups/{group.Id}/add/users");
+
+        var page = portal.Render<GroupAddUsers>(parameters => parameters.Add(p => p.Id, group.Id.ToString()));
+        portal.WaitFor(page, () => Assert.Contains("reader@selmelix.test", page.Markup));
+        page.FindAll(".mud-table-body .mud-table-row").Single(row => row.TextContent.Contains("reader@selmelix.test")).QuerySelector("button.mud-button-text-error-lighten")!.Click();
+        portal.WaitFor(page, () => Assert.False(page.Find("#add-user-group-button").HasAttribute("disabled")));
+        page.Find("#add-user-group-button").Click();
+
+        portal.WaitFor(page, () => Assert.EndsWith($"/groups/{group.Id}", navigation.Uri));
+        Assert.False((await harness.Admin.Groups[group.Id].Principals.Request().GetByRoleAsync()).ContainsKey(RoleQualifier.Reader));
+    }
+
+    [Fact]
     public async Task A_user_is_removed_from_the_group_details_list()
     {
         var reader = await ReaderSignedInOnceAsync();

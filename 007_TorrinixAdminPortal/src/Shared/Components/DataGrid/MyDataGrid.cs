@@ -2,6 +2,7 @@ using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Web;
 using MudBlazor;
+using MudBlazor.Interfaces;
 using Torrinix.AdminPortal.Models;
 using Torrinix.AdminPortal.Models.Filters;
 
@@ -11,14 +12,12 @@ namespace Torrinix.AdminPortal.Shared.Components.DataGrid;
 /// The portal's plain data grid: a toolbar, a table of the <see cref="MyColumn{T}"/> declared in Columns,
 /// and a pager (PagerContent, which gets this grid as a cascading value). Items are shown a page at a
 /// time (RowsPerPage, CurrentPage); a pager with its own Next/Previous callbacks pages on the server and
-/// gives one page as Items. The table sits in a MudForm, which is the <see cref="Validator"/> of the
-/// inputs in its cells.
+/// gives one page as Items. The inputs in its cells register with the <see cref="Validator"/>.
 /// </summary>
 [CascadingTypeParameter(nameof(T))]
 public class MyDataGrid<T> : ComponentBase
 {
     private readonly List<MyColumn<T>> columns = new();
-    private MudForm? form;
 
     [Parameter] public IEnumerable<T> Items { get; set; } = Enumerable.Empty<T>();
 
@@ -67,8 +66,11 @@ public class MyDataGrid<T> : ComponentBase
 
     public HashSet<T> Selection { get; private set; } = new();
 
-    /// <summary>The form around the cells: IsValid / Validate() of the inputs in them.</summary>
-    public MudForm? Validator => form;
+    /// <summary>
+    /// The validator of the inputs in the rows shown, as MudBlazor's data grid gives it: IsValid validates them
+    /// when read (false while one has an error, or is required and empty); an input leaves it with its row.
+    /// </summary>
+    public DataGridRowValidator Validator { get; } = new();
 
     public int GetFilteredItemsCount() => Items?.Count() ?? 0;
 
@@ -145,12 +147,13 @@ public class MyDataGrid<T> : ComponentBase
                 content.CloseComponent();
             }
 
-            content.OpenComponent<MudForm>(15);
-            content.AddComponentParameter(16, "ChildContent", (RenderFragment)BuildTable);
-            content.AddComponentReferenceCapture(17, f => form = (MudForm)f);
+            content.OpenComponent<CascadingValue<IForm>>(15);
+            content.AddComponentParameter(16, "Value", Validator);
+            content.AddComponentParameter(17, "IsFixed", true);
+            content.AddComponentParameter(18, "ChildContent", (RenderFragment)BuildTable);
             content.CloseComponent();
 
-            content.AddContent(18, PagerContent);
+            content.AddContent(19, PagerContent);
         }));
         builder.CloseComponent();
 
