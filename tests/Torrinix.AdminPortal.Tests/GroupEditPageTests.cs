@@ -94,6 +94,7 @@ public class GroupEditPageTests(ServiceHarness harness)
         popovers.Find(".mud-list-item").Click();
         portal.WaitFor(page, () => Assert.Contains("reader@selmelix.test", page.Markup));
         page.Find(".mud-table-body .mud-input-control").Click();
+        portal.WaitFor(popovers, () => Assert.Single(popovers.FindAll(".mud-list-item"), item => item.TextContent.Contains("Reader")));
         popovers.FindAll(".mud-list-item").Single(item => item.TextContent.Contains("Reader")).Click();
         portal.WaitFor(page, () => Assert.False(page.Find("#add-user-group-button").HasAttribute("disabled")));
         page.Find("#add-user-group-button").Click();
@@ -158,6 +159,7 @@ public class GroupEditPageTests(ServiceHarness harness)
         ReaderRow().QuerySelector("button.mr-3")!.Click();
         portal.WaitFor(page, () => Assert.NotNull(ReaderRow().QuerySelector(".mud-select")));
         ReaderRow().QuerySelector(".mud-input-control")!.Click();
+        portal.WaitFor(popovers, () => Assert.Single(popovers.FindAll(".mud-list-item"), item => item.TextContent.Contains("Contributor")));
         popovers.FindAll(".mud-list-item").Single(item => item.TextContent.Contains("Contributor")).Click();
         ReaderRow().QuerySelector("button.mud-button-filled-primary")!.Click();
 
@@ -293,6 +295,7 @@ public class GroupEditPageTests(ServiceHarness harness)
         await using var portal = await PortalPages.CreateAsync(harness);
         var group = await AddMyGroupAsync(portal);
         await harness.Admin.Groups[group.Id].Devices.Request().AddAsync(harness.StationId);
+        portal.Render<MudBlazor.MudPopoverProvider>();
         Navigate(portal, $"/groups/{group.Id}/devices");
 
         var page = portal.Render<GroupDetails>(parameters => parameters.Add(p => p.GroupId, group.Id.ToString()).Add(p => p.Tab, "devices"));

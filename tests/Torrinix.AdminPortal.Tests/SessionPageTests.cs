@@ -54,6 +54,7 @@ public class SessionPageTests(ServiceHarness harness)
         var menu = portal.Render<UserMenu>();
 
         menu.Find(".mud-menu-activator").Click();
+        portal.WaitFor(popovers, () => popovers.Find("#logout"));
         popovers.Find("#logout").Click();
 
         var navigation = portal.Services.GetRequiredService<BunitNavigationManager>();
@@ -121,6 +122,7 @@ public class SessionPageTests(ServiceHarness harness)
         var selector = portal.Render<CultureSelector>();
 
         selector.Find("button").Click();
+        portal.WaitFor(popovers, () => popovers.Find(".mud-list-item"));
         popovers.Find(".mud-list-item").Click();
         var navigation = portal.Services.GetRequiredService<BunitNavigationManager>();
         portal.WaitFor(selector, () => Assert.Contains(navigation.History, entry => entry.Options.ForceLoad));

@@ -94,6 +94,7 @@ public class SupportPageTests(ServiceHarness harness)
         await popovers.InvokeAsync(() => popovers.Find(".mud-list-item").Click());
         portal.WaitFor(page, () => Assert.Contains("reader@selmelix.test", page.Markup));
         await page.InvokeAsync(() => page.FindAll(".mud-table-body .mud-table-row").Single(r => r.TextContent.Contains("reader@selmelix.test")).QuerySelector(".mud-input-control")!.Click());
+        portal.WaitFor(popovers, () => Assert.Single(popovers.FindAll(".mud-list-item"), item => item.TextContent.Contains("Reader")));
         await popovers.InvokeAsync(() => popovers.FindAll(".mud-list-item").Single(item => item.TextContent.Contains("Reader")).Click());
         portal.WaitFor(page, () => Assert.False(page.Find("#add-user-support-button").HasAttribute("disabled")));
         await page.InvokeAsync(() => page.Find("#add-user-support-button").Click());

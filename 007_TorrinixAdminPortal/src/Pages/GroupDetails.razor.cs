@@ -70,14 +70,15 @@ public sealed partial class GroupDetails : SelmelixComponent, IDisposable
             return;
         }
         LoadingStateStore.SetLoadingState(true);
-        // The owner lookup needs group.OwnerId, so it runs only after the group loads; users and
-        // devices load in parallel.
+        // The owner lookup needs group.OwnerId, so it runs only after the group loads; users,
+        // devices and the caller's group roles (which the card's and the list's actions read) load in parallel.
         var initState = new List<Task>
         {
             //wait for group to be initialized to continue with owner
             InitializeGroupDetails().ContinueWith(task => InitializeOwnerAsync(), TaskScheduler.Default).Unwrap(),
             InitializeUserListAsync(),
-            InitializeDeviceListAsync()
+            InitializeDeviceListAsync(),
+            AuthenticationService.GetMyGroupRolesAsync()
         };
         await Task.WhenAll(initState);
         LoadingStateStore.SetLoadingState(false);
