@@ -30,8 +30,8 @@ public class GroupInfo : SelmelixComponent
     [Inject] protected IGroupService GroupService { get; set; }
 
     /// <summary>
-    /// Checked on every render against the stored role list, so the action buttons appear once the
-    /// roles fetched after the first render have been stored and the card re-renders.
+    /// Checked on every render against the stored role list, which the details page loads with the
+    /// group before it renders the card with it.
     /// </summary>
     private bool IsAdmin => Group.Id.IsGroupOrSupportAdmin(AppStorage.UserGroupRoles);
 
@@ -42,18 +42,16 @@ public class GroupInfo : SelmelixComponent
     public void Refresh() => infoHeaderActions.Refresh();
 
     /// <summary>
-    /// Dialog texts and the role fetch wait for the first render. The texts are set on the object
-    /// the action components already hold, so the dialog shows them when opened.
+    /// Dialog texts wait for the first render. The texts are set on the object the action
+    /// components already hold, so the dialog shows them when opened.
     /// </summary>
-    protected override async Task OnAfterRenderAsync(bool firstRender)
+    protected override void OnAfterRender(bool firstRender)
     {
         if (firstRender)
         {
             deleteDialogParameters.Title = Loc["groups.groupInfo.deleteModal.title"];
             deleteDialogParameters.SubText1 = Loc["groups.groupInfo.deleteModal.subtitle"];
             deleteDialogParameters.SubText2 = Loc["common.confirmation"];
-
-            await AuthenticationService.GetMyGroupRolesAsync();
         }
     }
 
