@@ -194,6 +194,36 @@ public class GroupEditPageTests(ServiceHarness harness)
     }
 
     [Fact]
+    public async Task A_user_picked_in_a_second_wizard_comes_without_the_role_picked_in_the_first()
+    {
+        await ReaderSignedInOnceAsync();
+        await using var portal = await PortalPages.CreateAsync(harness);
+        var (first, second) = (await AddMyGroupAsync(portal), await AddMyGroupAsync(portal));
+        var popovers = portal.Render<MudBlazor.MudPopoverProvider>();
+        IRenderedComponent<GroupAddUsers> PickReader(Guid group)
+        {
+            Navigate(portal, $"/groups/create/{group}/add/users");
+            var page = portal.Render<GroupAddUsers>(parameters => parameters.Add(p => p.Id, group.ToString()));
+            portal.WaitFor(page, () => Assert.Contains("Portal Administrator", page.Markup));
+            page.Find("#user-search").Input("Portal Reader");
+            portal.WaitFor(popovers, () => Assert.Single(popovers.FindAll(".mud-list-item"), item => item.TextContent.Contains("Portal Reader")));
+            popovers.FindAll(".mud-list-item").Single(item => item.TextContent.Contains("Portal Reader")).Click();
+            portal.WaitFor(page, () => Assert.Contains("reader@selmelix.test", page.Markup));
+            return page;
+        }
+
+        var firstPage = PickReader(first.Id);
+        firstPage.Find(".mud-table-body .mud-input-control").Click();
+        portal.WaitFor(popovers, () => Assert.Single(popovers.FindAll(".mud-list-item"), item => item.TextContent.Contains("Reader")));
+        popovers.FindAll(".mud-list-item").Single(item => item.TextContent.Contains("Reader")).Click();
+        portal.WaitFor(firstPage, () => Assert.Equal("Reader", firstPage.Find(".mud-table-body .mud-select input").GetAttribute("value")));
+        firstPage.Dispose();
+
+        var secondPage = PickReader(second.Id);
+        Assert.Equal("", secondPage.Find(".mud-table-body .mud-select input").GetAttribute("value") ?? "");
+    }
+
+    [Fact]
     public async Task The_station_is_found_by_its_serial_number_and_added_to_a_group()
     {
         await using var portal = await PortalPages.CreateAsync(harness);
@@ -302,6 +332,21 @@ public class GroupEditPageTests(ServiceHarness harness)
 
         portal.WaitFor(page, () => Assert.Contains(StationSerialNumber, page.FindComponent<GroupDevicesList>().Markup));
         Assert.Empty(page.FindComponents<GroupUsersList>());
+    }
+
+    [Fact]
+    public async Task The_users_tab_opened_from_the_devices_tab_shows_the_user_actions()
+    {
+        await using var portal = await PortalPages.CreateAsync(harness);
+        var group = await AddMyGroupAsync(portal);
+        portal.Render<MudBlazor.MudPopoverProvider>();
+        Navigate(portal, $"/groups/{group.Id}/devices");
+        var page = portal.Render<GroupDetails>(parameters => parameters.Add(p => p.GroupId, group.Id.ToString()).Add(p => p.Tab, "devices"));
+        portal.WaitFor(page, () => page.Find("#delete-group-button"));
+
+        await page.InvokeAsync(() => page.FindAll(".mud-tab")[0].Click());
+
+        portal.WaitFor(page, () => Assert.Contains("Edit role", page.Find(".group-users-list").TextContent));
     }
 
     [Fact]

@@ -74,9 +74,10 @@ public abstract class ManageUsersPage : UserListBaseComponent, IDisposable
             DataStoreService.Update($"/{BaseCacheKey}/{Id}/users/originalRolesById", () => originalUsersRoles);
         }
 
-        // Get All Users that can be Assigned
+        // Get All Users that can be Assigned, copied: the role picked for a user is written into
+        // its object, and the service keeps the fetched list for other pages
         var allUsersTemp = await UserService.GetAllUsersAsync();
-        allUsers = allUsersTemp.ToList();
+        allUsers = allUsersTemp.ToList().DeepCopy();
 
         ApplyFilters();
 

@@ -82,6 +82,14 @@ public abstract class ManageDetailUsers : UserListBaseComponent
         };
     }
 
+    protected override void OnParametersSet()
+    {
+        base.OnParametersSet();
+        // Parsed before each render: a tab switch draws a new list with its users already loaded,
+        // and IsAdmin reads guidId on that first render.
+        Guid.TryParse(Id, out guidId);
+    }
+
     protected override async Task OnAfterRenderAsync(bool firstRender)
     {
         await base.OnAfterRenderAsync(firstRender);
