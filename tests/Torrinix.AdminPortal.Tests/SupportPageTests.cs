@@ -5,6 +5,7 @@ using Torrinix.AdminPortal.Pages;
 using Torrinix.AdminPortal.Services.Group;
 using Torrinix.AdminPortal.Services.Store;
 using Torrinix.AdminPortal.Services.SupportCompany;
+using Torrinix.AdminPortal.Shared.Components.SupportCompanies;
 using Torrinix.Actors.Authorization;
 using Torrinix.Actors.Companies.Support;
 using Torrinix.Service.Tests;
@@ -124,6 +125,20 @@ public class SupportPageTests(ServiceHarness harness)
 
         portal.WaitFor(page, () => Assert.EndsWith("/supports", navigation.Uri));
         Assert.Null(await harness.Admin.SupportCompanies[company.Id].Request().GetAsync());
+    }
+
+    [Fact]
+    public async Task A_company_opened_by_the_address_of_its_devices_shows_its_devices()
+    {
+        await using var portal = await PortalPages.CreateAsync(harness);
+        var company = await AddMyCompanyAsync(portal);
+        await harness.Admin.SupportCompanies[company.Id].Devices.Request().AddAsync(harness.StationId);
+        portal.Services.GetRequiredService<NavigationManager>().NavigateTo($"/supports/{company.Id}/devices");
+
+        var page = portal.Render<SupportCompanyDetail>(p => p.Add(x => x.SupportCompanyId, company.Id.ToString()).Add(x => x.Tab, "devices"));
+
+        portal.WaitFor(page, () => Assert.Contains(StationRegistration.SerialNumber(harness.StationId), page.FindComponent<SupportDevicesList>().Markup));
+        Assert.Empty(page.FindComponents<SupportUsersList>());
     }
 
     [Fact]
