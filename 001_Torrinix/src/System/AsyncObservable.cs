@@ -131,20 +131,23 @@ public sealed class AsyncObservable<T>:IAsyncDisposable, IAsyncSubject<T>
         // branch below is never reached from this method.
         var subscription = new Subscription(this, observer, predicate?.Compile());
 
-        if(this.AddSubscription(subscription, out var updatedSet))
+        if(this.AddSubscription(subscription, out _))
         {
-            // The hook runs on every new subscription, but its result only matters when this is
-            // the first one.
+            // The hook runs on every new subscription, but its result only matters while the
+            // upstream link is not open.
             var shouldSubScribe = await this.onSubscribing().ConfigureAwait(false);
 
-            // Only the first subscriber opens the upstream link, and only if the hook agreed. A
-            // declined first subscriber is still registered but receives nothing until a later,
-            // unchanged state allows it.
-            if(shouldSubScribe && updatedSet.Count==1 && this.innerSubscription is null)
+            // The upstream link is opened by the first subscriber the hook agrees to. A declined
+            // subscriber is still registered but receives nothing until a later subscription is
+            // allowed and opens the link.
+            if(shouldSubScribe && Volatile.Read(ref this.innerSubscription) is null)
             {
                 // This instance subscribes itself, so upstream events are fanned out through
-                // OnNextAsync to the subscribers.
-                this.innerSubscription = await this.innerObserverable.SubscribeAsync(this, this.predicate).ConfigureAwait(false);
+                // OnNextAsync to the subscribers. If a concurrent subscriber opened the link
+                // meanwhile, the extra upstream subscription is released.
+                var inner = await this.innerObserverable.SubscribeAsync(this, this.predicate).ConfigureAwait(false);
+                if(Interlocked.CompareExchange(ref this.innerSubscription, inner, null) is not null)
+                    await inner.DisposeAsync().ConfigureAwait(false);
             }
             return subscription;
         }
