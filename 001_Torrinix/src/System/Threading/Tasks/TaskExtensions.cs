@@ -24,13 +24,14 @@ public static class TaskExtensions
     {
         // This task's cancellation token will be cancelled if taskToComplete completes succesfully, so that the pending delay is released.
         using CancellationTokenSource timeoutCancellationTokenSource = new();
-        // WhenAny never throws for a faulted task, so a failure of taskToComplete is not rethrown
-        // here when it wins.
+        // WhenAny never throws for a faulted task, so taskToComplete is awaited below when it wins
+        // to rethrow its failure.
         Task completedTask = await Task.WhenAny(taskToComplete, Task.Delay(timeout, timeoutCancellationTokenSource.Token));
         if (taskToComplete == completedTask)
         {
             // Cancelling releases the pending delay timer once the task has won.
             await timeoutCancellationTokenSource.CancelAsync();
+            await taskToComplete;
         }
         else
         {
@@ -107,6 +108,7 @@ public static class TaskExtensions
         if (taskToComplete == completedTask)
         {
             await timeoutCancellationTokenSource.CancelAsync();
+            await taskToComplete;
         }
         else
         {
