@@ -176,12 +176,26 @@ namespace System.Xml.Serialization
         public static async Task WriteIntinsicToElementAsync<TValue>(this XmlWriter writer, string property, string propertyPrefix, string propertyNamespace, TValue value)
         {
             await writer.WriteStartElementAsync(propertyPrefix, property, propertyNamespace).ConfigureAwait(false);
-            // ToString uses the current culture for numbers and dates, so the text of a double,
-            // decimal or DateTimeOffset can differ between machines. A null reference value throws
+            // Booleans, floating-point numbers, decimals and dates are written in XML Schema form,
+            // independent of the current culture; other formattable values use the invariant culture. A null reference value throws
             // NullReferenceException here, after the start element is already written, leaving the
             // element open.
-            await writer.WriteStringAsync(value.ToString()).ConfigureAwait(false);
+            await writer.WriteStringAsync(ToXmlText(value)).ConfigureAwait(false);
             await writer.WriteEndElementAsync().ConfigureAwait(false);
+        }
+
+        private static string ToXmlText<TValue>(TValue value)
+        {
+            object boxed = value;
+            switch (boxed)
+            {
+                case bool b: return XmlConvert.ToString(b);
+                case double d: return XmlConvert.ToString(d);
+                case float f: return XmlConvert.ToString(f);
+                case decimal m: return XmlConvert.ToString(m);
+                case DateTimeOffset t: return XmlConvert.ToString(t);
+                default: return boxed is IFormattable formattable ? formattable.ToString(null, Globalization.CultureInfo.InvariantCulture) : boxed.ToString();
+            }
         }
 
         /// <summary>

@@ -45,24 +45,24 @@ public static class XmlElementExtensions
         => GetIntrisicFromElement(xmlElement, propertyName, defaultPrefix, nsmgr, DateTimeOffset.Parse);
 
     /// <summary>
-    /// The numeric Parse overloads used here and below take the current culture, so decimal
-    /// separators and grouping follow the running thread's culture.
+    /// Decimal, floating-point and time-span values here and below are read in XML Schema form,
+    /// whatever the running thread's culture, as the writers write them.
     /// </summary>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static imm.ImmutableArray<decimal> GetDecimalArrayFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
-        => GetIntrisicsFromElement(xmlElement, propertyName, defaultPrefix, nsmgr, decimal.Parse).ToImmutableArray();
+        => GetIntrisicsFromElement(xmlElement, propertyName, defaultPrefix, nsmgr, XmlConvert.ToDecimal).ToImmutableArray();
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static decimal GetDecimalFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
-        => GetIntrisicFromElement(xmlElement, propertyName, defaultPrefix, nsmgr, decimal.Parse);
+        => GetIntrisicFromElement(xmlElement, propertyName, defaultPrefix, nsmgr, XmlConvert.ToDecimal);
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static imm.ImmutableArray<double> GetDoubleArrayFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
-        => GetIntrisicsFromElement(xmlElement, propertyName, defaultPrefix, nsmgr, double.Parse).ToImmutableArray();
+        => GetIntrisicsFromElement(xmlElement, propertyName, defaultPrefix, nsmgr, XmlConvert.ToDouble).ToImmutableArray();
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static double GetDoubleFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
-        => GetIntrisicFromElement(xmlElement, propertyName, defaultPrefix, nsmgr, double.Parse);
+        => GetIntrisicFromElement(xmlElement, propertyName, defaultPrefix, nsmgr, XmlConvert.ToDouble);
 
     /// <summary>
     /// Each value is parsed as an unsigned 64-bit number, so negative text such as "-1" fails to
@@ -271,11 +271,11 @@ public static class XmlElementExtensions
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static imm.ImmutableArray<float> GetSingleArrayFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
-        => GetIntrisicsFromElement(xmlElement, propertyName, defaultPrefix, nsmgr, float.Parse).ToImmutableArray();
+        => GetIntrisicsFromElement(xmlElement, propertyName, defaultPrefix, nsmgr, XmlConvert.ToSingle).ToImmutableArray();
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static float GetSingleFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
-        => GetIntrisicFromElement(xmlElement, propertyName, defaultPrefix, nsmgr, float.Parse);
+        => GetIntrisicFromElement(xmlElement, propertyName, defaultPrefix, nsmgr, XmlConvert.ToSingle);
 
     /// <summary>
     /// Each child's text is returned unchanged. An empty child element gives an empty string, not
@@ -295,14 +295,14 @@ public static class XmlElementExtensions
     /// </summary>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static imm.ImmutableArray<TimeSpan> GetTimeSpanArrayFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
-        => GetIntrisicsFromElement(xmlElement, propertyName, defaultPrefix, nsmgr, (string s) => TimeSpan.FromSeconds(double.Parse(s))).ToImmutableArray();
+        => GetIntrisicsFromElement(xmlElement, propertyName, defaultPrefix, nsmgr, (string s) => TimeSpan.FromSeconds(XmlConvert.ToDouble(s))).ToImmutableArray();
 
     /// <summary>
     /// Same seconds encoding as the array form: "3600" gives one hour.
     /// </summary>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static TimeSpan GetTimeSpanFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
-        => GetIntrisicFromElement(xmlElement, propertyName, defaultPrefix, nsmgr, (string s) => TimeSpan.FromSeconds(double.Parse(s)));
+        => GetIntrisicFromElement(xmlElement, propertyName, defaultPrefix, nsmgr, (string s) => TimeSpan.FromSeconds(XmlConvert.ToDouble(s)));
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static imm.ImmutableArray<ushort> GetUInt16ArrayFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
@@ -423,7 +423,7 @@ public static class XmlElementExtensions
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static imm.ImmutableArray<decimal>? TryGetDecimalArrayFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
     {
-        var things = xmlElement.TryGetIntrisicsFromElement(propertyName, defaultPrefix, nsmgr, decimal.Parse);
+        var things = xmlElement.TryGetIntrisicsFromElement(propertyName, defaultPrefix, nsmgr, XmlConvert.ToDecimal);
 
         return
             things is null
@@ -433,12 +433,12 @@ public static class XmlElementExtensions
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static decimal? TryGetDecimalFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
-        => TryGetIntrisicFromElement(xmlElement, propertyName, defaultPrefix, nsmgr, decimal.Parse);
+        => TryGetIntrisicFromElement(xmlElement, propertyName, defaultPrefix, nsmgr, XmlConvert.ToDecimal);
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static imm.ImmutableArray<double>? TryGetDoubleArrayFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
     {
-        var things = xmlElement.TryGetIntrisicsFromElement(propertyName, defaultPrefix, nsmgr, double.Parse);
+        var things = xmlElement.TryGetIntrisicsFromElement(propertyName, defaultPrefix, nsmgr, XmlConvert.ToDouble);
 
         return
             things is null
@@ -448,7 +448,7 @@ public static class XmlElementExtensions
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static double? TryGetDoubleFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
-        => TryGetIntrisicFromElement(xmlElement, propertyName, defaultPrefix, nsmgr, double.Parse);
+        => TryGetIntrisicFromElement(xmlElement, propertyName, defaultPrefix, nsmgr, XmlConvert.ToDouble);
 
     /// <summary>
     /// Null when no child matches. Otherwise each value goes through the unsigned numeric parse
@@ -666,7 +666,7 @@ public static class XmlElementExtensions
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static imm.ImmutableArray<float>? TryGetSingleArrayFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
     {
-        var things = xmlElement.TryGetIntrisicsFromElement(propertyName, defaultPrefix, nsmgr, float.Parse);
+        var things = xmlElement.TryGetIntrisicsFromElement(propertyName, defaultPrefix, nsmgr, XmlConvert.ToSingle);
 
         return
             things is null
@@ -676,7 +676,7 @@ public static class XmlElementExtensions
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static float? TryGetSingleFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
-        => TryGetIntrisicFromElement(xmlElement, propertyName, defaultPrefix, nsmgr, float.Parse);
+        => TryGetIntrisicFromElement(xmlElement, propertyName, defaultPrefix, nsmgr, XmlConvert.ToSingle);
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static imm.ImmutableArray<string>? TryGetStringArrayFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
@@ -703,7 +703,7 @@ public static class XmlElementExtensions
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static imm.ImmutableArray<TimeSpan>? TryGetTimeSpanArrayFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
     {
-        var things = xmlElement.TryGetIntrisicsFromElement(propertyName, defaultPrefix, nsmgr, (string s) => TimeSpan.FromSeconds(double.Parse(s)));
+        var things = xmlElement.TryGetIntrisicsFromElement(propertyName, defaultPrefix, nsmgr, (string s) => TimeSpan.FromSeconds(XmlConvert.ToDouble(s)));
 
         return
             things is null
@@ -716,7 +716,7 @@ public static class XmlElementExtensions
     /// </summary>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static TimeSpan? TryGetTimeSpanFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
-        => TryGetIntrisicFromElement(xmlElement, propertyName, defaultPrefix, nsmgr, (string s) => TimeSpan.FromSeconds(double.Parse(s)));
+        => TryGetIntrisicFromElement(xmlElement, propertyName, defaultPrefix, nsmgr, (string s) => TimeSpan.FromSeconds(XmlConvert.ToDouble(s)));
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static imm.ImmutableArray<ushort>? TryGetUInt16ArrayFromElement(this XmlElement xmlElement, string propertyName, string defaultPrefix, XmlNamespaceManager nsmgr)
