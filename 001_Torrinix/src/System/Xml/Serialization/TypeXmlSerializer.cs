@@ -77,12 +77,12 @@ public static class TypeXmlSerializer
         // attributes once child content is written.
         await writer.WriteAttributeStringAsync(null, "t", null, value.GetGenericTypeDefinition().FullName).ConfigureAwait(false);
 
-        // Each argument becomes a nested <type> element, written recursively. For example,
+        // Each argument becomes a nested <a> element, written recursively. For example,
         // Dictionary<string,int> gives t="System.Collections.Generic.Dictionary`2" with children
         // t="System.String" and t="System.Int32".
         foreach (var genericArgument in value.GetGenericArguments())
         {
-            await writer.WriteTypeToElementAsync(genericArgument).ConfigureAwait(false);
+            await writer.WriteTypeToElementAsync("a", genericArgument).ConfigureAwait(false);
         }
     }
 
