@@ -66,11 +66,11 @@ public static class BigIntegerXmlSerializer
 
     public static BigInteger? TryGetBigIntegerFromAttribute(this XmlElement xmlElement, string propertyName, string prefix, XmlNamespaceManager nsmgr)
     {
-        return xmlElement.TryGetIntrisicFromAttribute(propertyName, prefix, nsmgr, GetBigIntegerFromAttribute);
+        return xmlElement.TryGetIntrisicFromAttribute<BigInteger?>(propertyName, prefix, nsmgr, s => GetBigIntegerFromAttribute(s));
     }
 
     public static BigInteger? TryGetBigIntegerFromElement(this XmlElement xmlElement, string propertyName, string prefix, XmlNamespaceManager nsmgr)
     {
-        return xmlElement.TryGetObjectFromElement(propertyName, prefix, nsmgr, GetBigIntegerFromElement);
+        return xmlElement.TryGetObjectFromElement<BigInteger?>(propertyName, prefix, nsmgr, (e, p, n) => GetBigIntegerFromElement(e, p, n));
     }
 }

@@ -230,31 +230,31 @@ public static class XmlAttributeExtensions
     public static System.Collections.Immutable.ImmutableArray<bool>? TryGetBooleanArrayFromAttribute(this System.Xml.XmlElement xmlElement, string propertyName, string namespaceName, XmlNamespaceManager nsmgr) => TryGetIntrisicsFromAttribute<bool>(xmlElement, propertyName, namespaceName, nsmgr, bool.Parse)?.ToImmutableArray();
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static bool? TryGetBooleanFromAttribute(this System.Xml.XmlElement xmlElement, string propertyName, string namespaceName, XmlNamespaceManager nsmgr) => TryGetIntrisicFromAttribute<bool>(xmlElement, propertyName, namespaceName, nsmgr, bool.Parse);
+    public static bool? TryGetBooleanFromAttribute(this System.Xml.XmlElement xmlElement, string propertyName, string namespaceName, XmlNamespaceManager nsmgr) => TryGetIntrisicFromAttribute<bool?>(xmlElement, propertyName, namespaceName, nsmgr, s => bool.Parse(s));
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static System.Collections.Immutable.ImmutableArray<byte>? TryGetByteArrayFromAttribute(this System.Xml.XmlElement xmlElement, string propertyName, string namespaceName, XmlNamespaceManager nsmgr) => TryGetIntrisicsFromAttribute<byte>(xmlElement, propertyName, namespaceName, nsmgr, byte.Parse)?.ToImmutableArray();
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static byte? TryGetByteFromAttribute(this System.Xml.XmlElement xmlElement, string propertyName, string namespaceName, XmlNamespaceManager nsmgr) => TryGetIntrisicFromAttribute<byte>(xmlElement, propertyName, namespaceName, nsmgr, byte.Parse);
+    public static byte? TryGetByteFromAttribute(this System.Xml.XmlElement xmlElement, string propertyName, string namespaceName, XmlNamespaceManager nsmgr) => TryGetIntrisicFromAttribute<byte?>(xmlElement, propertyName, namespaceName, nsmgr, s => byte.Parse(s));
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static System.Collections.Immutable.ImmutableArray<DateTimeOffset>? TryGetDateTimeOffsetArrayFromAttribute(this System.Xml.XmlElement xmlElement, string propertyName, string namespaceName, XmlNamespaceManager nsmgr) => TryGetIntrisicsFromAttribute<DateTimeOffset>(xmlElement, propertyName, namespaceName, nsmgr, DateTimeOffset.Parse)?.ToImmutableArray();
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static DateTimeOffset? TryGetDateTimeOffsetFromAttribute(this System.Xml.XmlElement xmlElement, string propertyName, string namespaceName, XmlNamespaceManager nsmgr) => TryGetIntrisicFromAttribute<DateTimeOffset>(xmlElement, propertyName, namespaceName, nsmgr, DateTimeOffset.Parse);
+    public static DateTimeOffset? TryGetDateTimeOffsetFromAttribute(this System.Xml.XmlElement xmlElement, string propertyName, string namespaceName, XmlNamespaceManager nsmgr) => TryGetIntrisicFromAttribute<DateTimeOffset?>(xmlElement, propertyName, namespaceName, nsmgr, s => DateTimeOffset.Parse(s));
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static System.Collections.Immutable.ImmutableArray<decimal>? TryGetDecimalArrayFromAttribute(this System.Xml.XmlElement xmlElement, string propertyName, string namespaceName, XmlNamespaceManager nsmgr) => TryGetIntrisicsFromAttribute<decimal>(xmlElement, propertyName, namespaceName, nsmgr, decimal.Parse)?.ToImmutableArray();
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static decimal? TryGetDecimalFromAttribute(this System.Xml.XmlElement xmlElement, string propertyName, string namespaceName, XmlNamespaceManager nsmgr) => TryGetIntrisicFromAttribute<decimal>(xmlElement, propertyName, namespaceName, nsmgr, decimal.Parse);
+    public static decimal? TryGetDecimalFromAttribute(this System.Xml.XmlElement xmlElement, string propertyName, string namespaceName, XmlNamespaceManager nsmgr) => TryGetIntrisicFromAttribute<decimal?>(xmlElement, propertyName, namespaceName, nsmgr, s => decimal.Parse(s));
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static System.Collections.Immutable.ImmutableArray<double>? TryGetDoubleArrayFromAttribute(this System.Xml.XmlElement xmlElement, string propertyName, string namespaceName, XmlNamespaceManager nsmgr) => TryGetIntrisicsFromAttribute<double>(xmlElement, propertyName, namespaceName, nsmgr, double.Parse)?.ToImmutableArray();
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static double? TryGetDoubleFromAttribute(this System.Xml.XmlElement xmlElement, string propertyName, string namespaceName, XmlNamespaceManager nsmgr) => TryGetIntrisicFromAttribute<double>(xmlElement, propertyName, namespaceName, nsmgr, double.Parse);
+    public static double? TryGetDoubleFromAttribute(this System.Xml.XmlElement xmlElement, string propertyName, string namespaceName, XmlNamespaceManager nsmgr) => TryGetIntrisicFromAttribute<double?>(xmlElement, propertyName, namespaceName, nsmgr, s => double.Parse(s));
 
     /// <summary>
     /// Null when the attribute is absent. Items are unsigned numbers, by the same rules as the
@@ -268,7 +268,7 @@ public static class XmlAttributeExtensions
     /// no value.
     /// </summary>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static TValue? TryGetEnumFromAttribute<TValue>(this System.Xml.XmlElement xmlElement, string propertyName, string namespaceName, XmlNamespaceManager nsmgr) where TValue : struct, IConvertible => TryGetIntrisicFromAttribute(xmlElement, propertyName, namespaceName, nsmgr, s => (TValue)Enum.ToObject(typeof(TValue), ulong.Parse(s)));
+    public static TValue? TryGetEnumFromAttribute<TValue>(this System.Xml.XmlElement xmlElement, string propertyName, string namespaceName, XmlNamespaceManager nsmgr) where TValue : struct, IConvertible => TryGetIntrisicFromAttribute<TValue?>(xmlElement, propertyName, namespaceName, nsmgr, s => (TValue)Enum.ToObject(typeof(TValue), ulong.Parse(s)));
 
     /// <summary>
     /// Null when the attribute is absent. Items are matched by name without regard to case, and an
@@ -282,31 +282,31 @@ public static class XmlAttributeExtensions
     /// allocator and is rejected there.
     /// </summary>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static TValue? TryGetStringEnumFromAttribute<TValue>(this System.Xml.XmlElement xmlElement, string propertyName, string namespaceName, XmlNamespaceManager nsmgr) where TValue : struct, IConvertible => TryGetIntrisicFromAttribute(xmlElement, propertyName, namespaceName, nsmgr, s => (TValue)Enum.Parse(typeof(TValue), Guard.Verify.IsNotEmptyOrNull(s, nameof(propertyName)), true));
+    public static TValue? TryGetStringEnumFromAttribute<TValue>(this System.Xml.XmlElement xmlElement, string propertyName, string namespaceName, XmlNamespaceManager nsmgr) where TValue : struct, IConvertible => TryGetIntrisicFromAttribute<TValue?>(xmlElement, propertyName, namespaceName, nsmgr, s => (TValue)Enum.Parse(typeof(TValue), Guard.Verify.IsNotEmptyOrNull(s, nameof(propertyName)), true));
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static System.Collections.Immutable.ImmutableArray<Guid>? TryGetGuidArrayFromAttribute(this System.Xml.XmlElement xmlElement, string propertyName, string namespaceName, XmlNamespaceManager nsmgr) => TryGetIntrisicsFromAttribute<Guid>(xmlElement, propertyName, namespaceName, nsmgr, Guid.Parse)?.ToImmutableArray();
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static Guid? TryGetGuidFromAttribute(this System.Xml.XmlElement xmlElement, string propertyName, string namespaceName, XmlNamespaceManager nsmgr) => TryGetIntrisicFromAttribute<Guid>(xmlElement, propertyName, namespaceName, nsmgr, Guid.Parse);
+    public static Guid? TryGetGuidFromAttribute(this System.Xml.XmlElement xmlElement, string propertyName, string namespaceName, XmlNamespaceManager nsmgr) => TryGetIntrisicFromAttribute<Guid?>(xmlElement, propertyName, namespaceName, nsmgr, s => Guid.Parse(s));
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static System.Collections.Immutable.ImmutableArray<short>? TryGetInt16ArrayFromAttribute(this System.Xml.XmlElement xmlElement, string propertyName, string namespaceName, XmlNamespaceManager nsmgr) => TryGetIntrisicsFromAttribute<short>(xmlElement, propertyName, namespaceName, nsmgr, short.Parse)?.ToImmutableArray();
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static short? TryGetInt16FromAttribute(this System.Xml.XmlElement xmlElement, string propertyName, string namespaceName, XmlNamespaceManager nsmgr) => TryGetIntrisicFromAttribute<short>(xmlElement, propertyName, namespaceName, nsmgr, short.Parse);
+    public static short? TryGetInt16FromAttribute(this System.Xml.XmlElement xmlElement, string propertyName, string namespaceName, XmlNamespaceManager nsmgr) => TryGetIntrisicFromAttribute<short?>(xmlElement, propertyName, namespaceName, nsmgr, s => short.Parse(s));
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static System.Collections.Immutable.ImmutableArray<int>? TryGetInt32ArrayFromAttribute(this System.Xml.XmlElement xmlElement, string propertyName, string namespaceName, XmlNamespaceManager nsmgr) => TryGetIntrisicsFromAttribute<int>(xmlElement, propertyName, namespaceName, nsmgr, int.Parse)?.ToImmutableArray();
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static int? TryGetInt32FromAttribute(this System.Xml.XmlElement xmlElement, string propertyName, string namespaceName, XmlNamespaceManager nsmgr) => TryGetIntrisicFromAttribute<int>(xmlElement, propertyName, namespaceName, nsmgr, int.Parse);
+    public static int? TryGetInt32FromAttribute(this System.Xml.XmlElement xmlElement, string propertyName, string namespaceName, XmlNamespaceManager nsmgr) => TryGetIntrisicFromAttribute<int?>(xmlElement, propertyName, namespaceName, nsmgr, s => int.Parse(s));
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static System.Collections.Immutable.ImmutableArray<long>? TryGetInt64ArrayFromAttribute(this System.Xml.XmlElement xmlElement, string propertyName, string namespaceName, XmlNamespaceManager nsmgr) => TryGetIntrisicsFromAttribute<long>(xmlElement, propertyName, namespaceName, nsmgr, long.Parse)?.ToImmutableArray();
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static long? TryGetInt64FromAttribute(this System.Xml.XmlElement xmlElement, string propertyName, string namespaceName, XmlNamespaceManager nsmgr) => TryGetIntrisicFromAttribute<long>(xmlElement, propertyName, namespaceName, nsmgr, long.Parse);
+    public static long? TryGetInt64FromAttribute(this System.Xml.XmlElement xmlElement, string propertyName, string namespaceName, XmlNamespaceManager nsmgr) => TryGetIntrisicFromAttribute<long?>(xmlElement, propertyName, namespaceName, nsmgr, s => long.Parse(s));
 
     /// <summary>
     /// Core of the lenient single-value readers. Only a missing attribute skips the allocator. A
@@ -332,13 +332,13 @@ public static class XmlAttributeExtensions
     public static System.Collections.Immutable.ImmutableArray<sbyte>? TryGetSByteArrayFromAttribute(this System.Xml.XmlElement xmlElement, string propertyName, string namespaceName, XmlNamespaceManager nsmgr) => TryGetIntrisicsFromAttribute<sbyte>(xmlElement, propertyName, namespaceName, nsmgr, sbyte.Parse)?.ToImmutableArray();
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static sbyte? TryGetSByteFromAttribute(this System.Xml.XmlElement xmlElement, string propertyName, string namespaceName, XmlNamespaceManager nsmgr) => TryGetIntrisicFromAttribute<sbyte>(xmlElement, propertyName, namespaceName, nsmgr, sbyte.Parse);
+    public static sbyte? TryGetSByteFromAttribute(this System.Xml.XmlElement xmlElement, string propertyName, string namespaceName, XmlNamespaceManager nsmgr) => TryGetIntrisicFromAttribute<sbyte?>(xmlElement, propertyName, namespaceName, nsmgr, s => sbyte.Parse(s));
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static System.Collections.Immutable.ImmutableArray<float>? TryGetSingleArrayFromAttribute(this System.Xml.XmlElement xmlElement, string propertyName, string namespaceName, XmlNamespaceManager nsmgr) => TryGetIntrisicsFromAttribute<float>(xmlElement, propertyName, namespaceName, nsmgr, float.Parse)?.ToImmutableArray();
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static float? TryGetSingleFromAttribute(this System.Xml.XmlElement xmlElement, string propertyName, string namespaceName, XmlNamespaceManager nsmgr) => TryGetIntrisicFromAttribute<float>(xmlElement, propertyName, namespaceName, nsmgr, float.Parse);
+    public static float? TryGetSingleFromAttribute(this System.Xml.XmlElement xmlElement, string propertyName, string namespaceName, XmlNamespaceManager nsmgr) => TryGetIntrisicFromAttribute<float?>(xmlElement, propertyName, namespaceName, nsmgr, s => float.Parse(s));
 
     /// <summary>
     /// Null when the attribute is absent. An empty attribute gives an array holding one "" item.
@@ -362,25 +362,25 @@ public static class XmlAttributeExtensions
     /// Seconds as a double, parsed in the current culture. An empty attribute throws.
     /// </summary>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static TimeSpan? TryGetTimeSpanFromAttribute(this System.Xml.XmlElement xmlElement, string propertyName, string namespaceName, XmlNamespaceManager nsmgr) => TryGetIntrisicFromAttribute<TimeSpan>(xmlElement, propertyName, namespaceName, nsmgr, s => TimeSpan.FromSeconds(double.Parse(s)));
+    public static TimeSpan? TryGetTimeSpanFromAttribute(this System.Xml.XmlElement xmlElement, string propertyName, string namespaceName, XmlNamespaceManager nsmgr) => TryGetIntrisicFromAttribute<TimeSpan?>(xmlElement, propertyName, namespaceName, nsmgr, s => TimeSpan.FromSeconds(double.Parse(s)));
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static System.Collections.Immutable.ImmutableArray<ushort>? TryGetUInt16ArrayFromAttribute(this System.Xml.XmlElement xmlElement, string propertyName, string namespaceName, XmlNamespaceManager nsmgr) => TryGetIntrisicsFromAttribute<ushort>(xmlElement, propertyName, namespaceName, nsmgr, ushort.Parse)?.ToImmutableArray();
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static ushort? TryGetUInt16FromAttribute(this System.Xml.XmlElement xmlElement, string propertyName, string namespaceName, XmlNamespaceManager nsmgr) => TryGetIntrisicFromAttribute<ushort>(xmlElement, propertyName, namespaceName, nsmgr, ushort.Parse);
+    public static ushort? TryGetUInt16FromAttribute(this System.Xml.XmlElement xmlElement, string propertyName, string namespaceName, XmlNamespaceManager nsmgr) => TryGetIntrisicFromAttribute<ushort?>(xmlElement, propertyName, namespaceName, nsmgr, s => ushort.Parse(s));
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static System.Collections.Immutable.ImmutableArray<uint>? TryGetUInt32ArrayFromAttribute(this System.Xml.XmlElement xmlElement, string propertyName, string namespaceName, XmlNamespaceManager nsmgr) => TryGetIntrisicsFromAttribute<uint>(xmlElement, propertyName, namespaceName, nsmgr, uint.Parse)?.ToImmutableArray();
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static uint? TryGetUInt32FromAttribute(this System.Xml.XmlElement xmlElement, string propertyName, string namespaceName, XmlNamespaceManager nsmgr) => TryGetIntrisicFromAttribute<uint>(xmlElement, propertyName, namespaceName, nsmgr, uint.Parse);
+    public static uint? TryGetUInt32FromAttribute(this System.Xml.XmlElement xmlElement, string propertyName, string namespaceName, XmlNamespaceManager nsmgr) => TryGetIntrisicFromAttribute<uint?>(xmlElement, propertyName, namespaceName, nsmgr, s => uint.Parse(s));
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static System.Collections.Immutable.ImmutableArray<ulong>? TryGetUInt64ArrayFromAttribute(this System.Xml.XmlElement xmlElement, string propertyName, string namespaceName, XmlNamespaceManager nsmgr) => TryGetIntrisicsFromAttribute<ulong>(xmlElement, propertyName, namespaceName, nsmgr, ulong.Parse)?.ToImmutableArray();
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static ulong? TryGetUInt64FromAttribute(this System.Xml.XmlElement xmlElement, string propertyName, string namespaceName, XmlNamespaceManager nsmgr) => TryGetIntrisicFromAttribute<ulong>(xmlElement, propertyName, namespaceName, nsmgr, ulong.Parse);
+    public static ulong? TryGetUInt64FromAttribute(this System.Xml.XmlElement xmlElement, string propertyName, string namespaceName, XmlNamespaceManager nsmgr) => TryGetIntrisicFromAttribute<ulong?>(xmlElement, propertyName, namespaceName, nsmgr, s => ulong.Parse(s));
 
     /// <summary>
     /// Null when the attribute is absent. Each item must be an absolute address.
