@@ -84,7 +84,7 @@ namespace Torrinix.Graph
 
             // The using declaration disposes the request message, and its Content, when the method
             // returns.
-            using var requestMessage = new HttpRequestMessage(HttpMethod.Post, requestUrl);
+            using var requestMessage = new HttpRequestMessage(HttpMethod.Post, this.AppendQueryOptions(requestUrl));
             // The content is serialized with the client's ContentType, the same type that
             // AddHeaders puts in Accept.
             requestMessage.Content = await serializer.SerializeAsync(valueToAdd, this.Client.ContentType).ConfigureAwait(false);
@@ -105,7 +105,7 @@ namespace Torrinix.Graph
         {
             var requestUrl = Guard.Verify.IsNotEmptyOrNull(await this.RequestSegments.GetRequestUrlAsync().ConfigureAwait(false), "Uri");
 
-            using var requestMessage = new HttpRequestMessage(HttpMethod.Delete, requestUrl);
+            using var requestMessage = new HttpRequestMessage(HttpMethod.Delete, this.AppendQueryOptions(requestUrl));
             this.AddHeaders(requestMessage);
 
             // The response is neither inspected nor returned here.
@@ -122,7 +122,7 @@ namespace Torrinix.Graph
             // Unlike AddAsync and UpdateAsync, this serializer is typed T, not T?.
             var requestUrl = Guard.Verify.IsNotEmptyOrNull(await this.RequestSegments.GetRequestUrlAsync().ConfigureAwait(false), "Uri");
 
-            using var requestMessage = new HttpRequestMessage(HttpMethod.Get, requestUrl);
+            using var requestMessage = new HttpRequestMessage(HttpMethod.Get, this.AppendQueryOptions(requestUrl));
             this.AddHeaders(requestMessage);
 
             var response = await this.Client.HttpProvider.SendAsync(requestMessage, HttpCompletionOption.ResponseContentRead, cancellationToken).ConfigureAwait(false);
@@ -142,7 +142,7 @@ namespace Torrinix.Graph
             var requestUrl = Guard.Verify.IsNotEmptyOrNull(await this.RequestSegments.GetRequestUrlAsync().ConfigureAwait(false), "Uri");
 
             // Same flow as AddAsync, but with PUT.
-            using var requestMessage = new HttpRequestMessage(HttpMethod.Put, requestUrl);
+            using var requestMessage = new HttpRequestMessage(HttpMethod.Put, this.AppendQueryOptions(requestUrl));
             requestMessage.Content = await serializer.SerializeAsync(valueToUpdate, this.Client.ContentType).ConfigureAwait(false);
             this.AddHeaders(requestMessage);
 
@@ -155,6 +155,15 @@ namespace Torrinix.Graph
         protected string ToJsonFilter<T>(Expression<Func<T, bool>> filterExpression) where T : class
         {
             return string.Empty;
+        }
+
+        private string AppendQueryOptions(string requestUrl)
+        {
+            if (!this.QueryOptions.Any())
+                return requestUrl;
+
+            var query = string.Join("&", this.QueryOptions.Select(q => $"{q.Name}={q.Value}"));
+            return requestUrl + (requestUrl.Contains('?') ? "&" : "?") + query;
         }
 
         /// <summary>
