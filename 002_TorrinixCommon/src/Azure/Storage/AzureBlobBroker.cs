@@ -132,7 +132,7 @@ public sealed class AzureBlobBroker : IAzureBlobBroker
     }
     /// <summary>
     /// Matches on the file name alone, ignoring folders and extension: blobName "42" finds
-    /// "{device}/{date}/42.json". The first match in listing order wins.
+    /// "{device}/{date}/42.json". The first match in listing order that can be read wins.
     /// </summary>
     public async Task<string> ReadBlobByPrefixAsync(string prefix, string blobName, string containerName, CancellationToken cancellationToken = default)
     {
@@ -149,7 +149,10 @@ public sealed class AzureBlobBroker : IAzureBlobBroker
         // Поиск блоба по идентификатору
         await foreach (BlobItem item in items)
             if (Path.GetFileNameWithoutExtension(item.Name) == blobName)
-                return await ReadBlobAsync(item.Name, containerName, cancellationToken);
+            {
+                var content = await ReadBlobAsync(item.Name, containerName, cancellationToken);
+                if (content != null) return content;
+            }
 
         // Ничего не найдено
         return null;
