@@ -68,6 +68,10 @@ public sealed class MemoryCacheProvider : ICacheProvider, IDisposable
         await AsyncLock.WaitAsync().ConfigureAwait(false);
         try
         {
+            memoryCache.TryGetValue(key, out foundItem);
+            if (foundItem is not null)
+                return await UnwrapAsyncLazysAsync<T>(foundItem).ConfigureAwait(false);
+
             // If we see that our lazy expensive method hasn't been called then we are the first ones
             // that need the item so we should remove the object from the cache right away to prevent
             // other threads and call sites from grabbing it and waiting on our value factory execution.
