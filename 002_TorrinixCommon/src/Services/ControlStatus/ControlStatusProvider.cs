@@ -141,10 +141,21 @@ namespace Torrinix.Common.Services.ControlStatus
                     return true;
                 }
 
-                var controlEntities = await GetControlEntitiesAsync(tableName, controlId, cancellationToken).ConfigureAwait(false);
-                // Deletes run in parallel. The lookup reads one page of up to 50 rows, so rows
-                // beyond that page are not deleted in this call.
-                await Task.WhenAll(controlEntities.Select(e => azTableBrokerControlStatus.DeleteAsync(tableName, e))).ConfigureAwait(false);
+                var controlEntities = (await GetControlEntitiesAsync(tableName, controlId, cancellationToken).ConfigureAwait(false)).ToList();
+                // Deletes run in parallel. The lookup reads one page of up to 50 rows, so it is
+                // repeated until no matching rows remain.
+                while (controlEntities.Count > 0)
+                {
+                    var deleted = await Task.WhenAll(controlEntities.Select(e => azTableBrokerControlStatus.DeleteAsync(tableName, e))).ConfigureAwait(false);
+                    // A round in which no delete succeeds would read the same rows again forever.
+                    if (!deleted.Contains(true))
+                    {
+                        return false;
+                    }
+
+                    controlEntities = (await GetControlEntitiesAsync(tableName, controlId, cancellationToken).ConfigureAwait(false)).ToList();
+                }
+
                 return true;
             }
             catch (Exception ex)
