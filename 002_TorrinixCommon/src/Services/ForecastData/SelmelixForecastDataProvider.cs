@@ -66,7 +66,8 @@ public class SelmelixForecastDataProvider : ISelmelixForecastDataProvider
 
         using Stream stream = binaryData.ToStream();
         JsonDocument jsonDocument = JsonDocument.Parse(stream);
-        // Only the upper bound is applied; points before from are kept.
+        // Only points between from and to, both inclusive, are kept.
+        long fromDateTime = from.ToUniversalTime().ToUnixTimeSeconds();
         long toDateTime = to.ToUniversalTime().ToUnixTimeSeconds();
         SelmelixSubsystemForecast jsonForecastDevice =
             SelmelixSubsystemForecastJsonSerializer.GetSelmelixSubsystemForecast(jsonDocument.RootElement);
@@ -74,7 +75,7 @@ public class SelmelixForecastDataProvider : ISelmelixForecastDataProvider
         long intervalInSeconds = (long)jsonForecastDevice.StepSize.TotalSeconds;
         ImmutableList<PowerForecastPoint> forecast = jsonForecastDevice
             .Forecast
-            .Where(x => x.ForecastDateUtc <= toDateTime)
+            .Where(x => x.ForecastDateUtc >= fromDateTime && x.ForecastDateUtc <= toDateTime)
             .Select(x => new PowerForecastPoint(
                 x.ForecastDateUtc,
                 x.EssData?.ChargingState,
