@@ -101,8 +101,8 @@ public class PushNotificationCatalogProvider : Providers.PushNotification.IPushN
 
         // Cleared events are dropped, and ActualValue is matched against catalog event codes.
         var notifyEevents = message.Request.Events.Where(x => x.Cleared == false && eventCodes.Contains(x.ActualValue));
-        // ToDictionary throws if two uncleared events carry the same ActualValue.
-        var notifyEventCodes = notifyEevents.ToDictionary(key => key.ActualValue, v => v.Component?.Name ?? string.Empty);
+        // Uncleared events sharing the same ActualValue are grouped, keeping the first component name.
+        var notifyEventCodes = notifyEevents.GroupBy(x => x.ActualValue).ToDictionary(g => g.Key, g => g.First().Component?.Name ?? string.Empty);
 
         if (notifyEventCodes is null || !notifyEventCodes.Any())
         {
