@@ -167,7 +167,7 @@ namespace Torrinix.Common.Services.Tariff.Openei
                 foreach (var win in windows)
                 {
                     //handle block midnight between two days
-                    if (win.Last() == 23 && windows.Count() > 1)
+                    if (win.Last() == 23 && windows.Count() > 1 && hours[0].Start == 0)
                     {
                         hours[0] = new TimeSlot { Start = win.First(), End = hours[0].End };
                     }
@@ -207,7 +207,7 @@ namespace Torrinix.Common.Services.Tariff.Openei
                 FixedFirstMeterCharge = BuildFixedChargeFirstMeter(item.Fixedchargefirstmeter, item.Fixedchargeunits),
                 FixedAdditionalMeterCharge = BuildFixedChargeAdditionalMeter(item.Fixedchargeeaaddl, item.Fixedchargeunits),
                 MinCharge = BuildFixedChargeMinimum(item.Mincharge, item.Minchargeunits),
-                Seasonality = BuildSeasonality(item.Energyweekdayschedule, item.Energyweekendschedule, item.Energyratestructure)
+                Seasonality = BuildSeasonality(item.Energyweekdayschedule ?? [], item.Energyweekendschedule ?? [], item.Energyratestructure ?? [])
             };
 
             // The tariff name gets the end date appended when there is one, so versions of the
