@@ -27,7 +27,7 @@ namespace Torrinix.Actors.Applications.TorrinixApplications.Requests {
 
         internal AllocateSigningAuthorityRequest ( JsonElement  json )
         {
-            this.CertificateRequest = json.GetString ( "csr" );
+            this.CertificateRequest = json.TryGetString ( "csr" );
             // Unlike the certificate request, the signing authority is read with a non-Try getter
             // and is expected to be present.
             this.SigningAuthority   = json.GetSigningAuthorityDefinition ( "signingAuthority" );
