@@ -213,10 +213,9 @@ public static class GetSigningAuthorityCertificateNotificationMessageXmlSerializ
     public static GetSigningAuthorityCertificateNotificationMessage GetGetSigningAuthorityCertificateNotificationMessageFromElement(this XmlElement xmlElement, [AllowNull] string defaultPrefix = default, [AllowNull] XmlNamespaceManager nsmgr = default)
     {
         // With no prefix given, "ns" is used. With no manager given, one is built that maps "ns"
-        // to an empty namespace URI, unlike the request reader, which maps "ns" to the
-        // urn:ieee:std:2030.5:ns namespace.
+        // to the urn:ieee:std:2030.5:ns namespace, as the request reader does.
         return new GetSigningAuthorityCertificateNotificationMessage(xmlElement,
-            defaultPrefix ?? @"ns", nsmgr ?? xmlElement.DefaultNamespaceManager(@"ns", ""));
+            defaultPrefix ?? @"ns", nsmgr ?? xmlElement.DefaultNamespaceManager(@"ns", @"urn:ieee:std:2030.5:ns"));
     }
 
     ///<inheritdoc cref="IGetSigningAuthorityCertificateNotificationMessage"/>
@@ -225,7 +224,7 @@ public static class GetSigningAuthorityCertificateNotificationMessageXmlSerializ
     {
         // The same defaults are resolved here before the named child is located, so the nested
         // reader is handed a non-null prefix and manager.
-        return xmlElement.GetObjectFromElement<GetSigningAuthorityCertificateNotificationMessage>(propertyName, defaultPrefix ?? @"ns", nsmgr ?? xmlElement.DefaultNamespaceManager(@"ns", ""),  GetGetSigningAuthorityCertificateNotificationMessageFromElement);
+        return xmlElement.GetObjectFromElement<GetSigningAuthorityCertificateNotificationMessage>(propertyName, defaultPrefix ?? @"ns", nsmgr ?? xmlElement.DefaultNamespaceManager(@"ns", @"urn:ieee:std:2030.5:ns"),  GetGetSigningAuthorityCertificateNotificationMessageFromElement);
     }
 
     ///<inheritdoc cref="IGetSigningAuthorityCertificateNotificationMessage"/>
@@ -234,7 +233,7 @@ public static class GetSigningAuthorityCertificateNotificationMessageXmlSerializ
     {
         // This is the Try form of the named read. It uses the same "ns" defaults, and its result
         // may be null.
-        return xmlElement.TryGetObjectFromElement<GetSigningAuthorityCertificateNotificationMessage>(propertyName, defaultPrefix ?? @"ns", nsmgr ?? xmlElement.DefaultNamespaceManager(@"ns", ""),  GetGetSigningAuthorityCertificateNotificationMessageFromElement);
+        return xmlElement.TryGetObjectFromElement<GetSigningAuthorityCertificateNotificationMessage>(propertyName, defaultPrefix ?? @"ns", nsmgr ?? xmlElement.DefaultNamespaceManager(@"ns", @"urn:ieee:std:2030.5:ns"),  GetGetSigningAuthorityCertificateNotificationMessageFromElement);
     }
 
     ///<inheritdoc cref="IGetSigningAuthorityCertificateNotificationMessage"/>
@@ -243,7 +242,7 @@ public static class GetSigningAuthorityCertificateNotificationMessageXmlSerializ
     {
         // Each matching child is converted with the element reader. Unlike the Try form below,
         // this return type is not nullable.
-        return xmlElement.GetObjectArrayFromElement<GetSigningAuthorityCertificateNotificationMessage>(propertyName,defaultPrefix ?? @"ns", nsmgr ?? xmlElement.DefaultNamespaceManager(@"ns", ""), GetGetSigningAuthorityCertificateNotificationMessageFromElement);
+        return xmlElement.GetObjectArrayFromElement<GetSigningAuthorityCertificateNotificationMessage>(propertyName,defaultPrefix ?? @"ns", nsmgr ?? xmlElement.DefaultNamespaceManager(@"ns", @"urn:ieee:std:2030.5:ns"), GetGetSigningAuthorityCertificateNotificationMessageFromElement);
     }
 
     ///<inheritdoc cref="IGetSigningAuthorityCertificateNotificationMessage"/>
@@ -251,7 +250,7 @@ public static class GetSigningAuthorityCertificateNotificationMessageXmlSerializ
     public static IReadOnlyList<GetSigningAuthorityCertificateNotificationMessage>? TryGetGetSigningAuthorityCertificateNotificationMessageArrayFromElement(this XmlElement xmlElement, string propertyName, [AllowNull] string defaultPrefix = default, [AllowNull] XmlNamespaceManager nsmgr = default)
     {
         // This is the Try form of the array read, and its list result may be null.
-        return xmlElement.TryGetObjectArrayFromElement<GetSigningAuthorityCertificateNotificationMessage>(propertyName, defaultPrefix ?? @"ns", nsmgr ?? xmlElement.DefaultNamespaceManager(@"ns", ""), GetGetSigningAuthorityCertificateNotificationMessageFromElement);
+        return xmlElement.TryGetObjectArrayFromElement<GetSigningAuthorityCertificateNotificationMessage>(propertyName, defaultPrefix ?? @"ns", nsmgr ?? xmlElement.DefaultNamespaceManager(@"ns", @"urn:ieee:std:2030.5:ns"), GetGetSigningAuthorityCertificateNotificationMessageFromElement);
     }
 
 }
