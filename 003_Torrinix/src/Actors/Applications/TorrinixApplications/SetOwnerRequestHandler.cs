@@ -164,7 +164,9 @@ internal class SetOwnerRequestHandler
             // edges.
             if (installation.OwnerId == user.Id)
             {
-                if (await IsPrincipalRelationshipConsistentAsync(user.Id, installation.Id))
+                var edges = await GetAllAdministratorEdgesAsync(user.Id, installation.Id);
+                if (!edges.authOut.IsEmpty
+                    && await IsPrincipalRelationshipConsistentAsync(user.Id, installation.Id, edges))
                 {
                     return true;
                 }
