@@ -46,7 +46,7 @@ public sealed partial record TorrinixApplicationController
             // The value is the signed number of seconds from now until the certificate's
             // NotBefore, and it is negative when the certificate is already valid. For example, a
             // NotBefore 90 seconds ago gives -90.
-            var startDate = (long)(principal.Certificate.NotBefore - DateTime.UtcNow).TotalSeconds;
+            var startDate = (long)(principal.Certificate.NotBefore.ToUniversalTime() - DateTime.UtcNow).TotalSeconds;
             // Success maps to a null error dictionary, and failure maps to a single
             // SigningAuthorityError entry, so only the error half of the tuple is kept.
             var (_, errors) = await SigningAuthority
