@@ -321,7 +321,7 @@ namespace Torrinix.Actors.CSIP
                         // The controller is loaded first, so its current HesApplicationId can be
                         // compared with the requested one, and its connected context can address
                         // the update message.
-                        var controller = await Graph.CollectionRequest.SafeGetControllerAsync<CSIPAggregatorController>(GetControllerAsync);
+                        await using var controller = await Graph.CollectionRequest.SafeGetControllerAsync<CSIPAggregatorController>(GetControllerAsync);
                         
                         // The application type is checked only when a new, different HES
                         // application is being assigned, so an update that keeps the current

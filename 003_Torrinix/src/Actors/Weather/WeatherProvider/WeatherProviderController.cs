@@ -562,9 +562,9 @@ public sealed partial record WeatherProviderController : VirtualActorController,
 
                 try
                 {
-                    // Unlike the other calls here, the controller is neither wrapped in
-                    // SafeGetControllerAsync nor disposed.
-                    var controller = await GetControllerAsync();
+                    // Unlike the other calls here, the controller is not wrapped in
+                    // SafeGetControllerAsync.
+                    await using var controller = await GetControllerAsync();
                     var updateWeatherProviderRequest = new Graph.Requests.UpdateVertexRequestMessage(controller.Context.ConnectedResponse, Id, updatedProvider);
                     var response = await controller.HandleRequestAsync(
                         updateWeatherProviderRequest,

@@ -654,8 +654,8 @@ public sealed partial record WeatherStationController : VirtualActorController, 
                 try
                 {
                     // Unlike ResetAsync, this controller is fetched directly, not through
-                    // SafeGetControllerAsync, and is not disposed here.
-                    var controller = await GetControllerAsync();
+                    // SafeGetControllerAsync.
+                    await using var controller = await GetControllerAsync();
                     var message = new UpdateVertexRequestMessage(controller.Context.ConnectedResponse!, Id,
                         updatedStation);
 
