@@ -157,10 +157,10 @@ public sealed record Device : EdgeOut, IDevice, IEquatable<Device>
     /// <param name="other">The object to compare with the current object.</param>
     public bool Equals(Device? other)
     {
-        // Equality ignores the base record's fields and compares only these values plus the usage
-        // points element by element, so two devices with different ids but equal data compare
-        // equal.
+        // Equality compares the base record's fields, these values and the usage points element
+        // by element.
         return other is not null
+            && base.Equals(other)
             && (EffectiveEndDate, EffectiveStartDate, LFDI, Relationship) == (other.EffectiveEndDate, other.EffectiveStartDate, other.LFDI, other.Relationship)
             && MirrorUsagePoints.AreSequenceEqual(other.MirrorUsagePoints);
     }
@@ -168,8 +168,8 @@ public sealed record Device : EdgeOut, IDevice, IEquatable<Device>
     /// <inheritdoc />
     public override int GetHashCode()
     {
-        // Adding the two hashes keeps the result consistent with Equals, because both use exactly
-        // the same fields.
+        // Adding the two hashes keeps the result consistent with Equals, because Equals compares
+        // all of these fields.
         return
             (EffectiveEndDate, EffectiveStartDate, LFDI, Relationship).GetHashCode()
             +
