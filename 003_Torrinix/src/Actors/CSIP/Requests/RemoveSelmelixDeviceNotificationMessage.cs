@@ -89,7 +89,7 @@ public sealed record RemoveSelmelixDeviceNotificationMessage : NotificationMessa
     {
         // Reference equality short-circuits; otherwise equality rests entirely on the base
         // record's fields.
-        return this == other || base.Equals(other);
+        return ReferenceEquals(this, other) || base.Equals(other);
     }
     
     /// <summary>
