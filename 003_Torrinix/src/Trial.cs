@@ -101,7 +101,7 @@ public sealed record Trial  : ITrial, Torrinix.Graph.IGraphSerializable, Torrini
         /// </summary>
         public override Int32 GetHashCode () => (EqualityComparer<Type>.Default.GetHashCode(EqualityContract) * -1521134295 + EqualityComparer<Nullable<Int32>>.Default.GetHashCode(number)) * -1521134295 + EqualityComparer<Nullable<Periods>>.Default.GetHashCode(period);
         public Boolean Equals (Trial? other) {
-            return this == other || other is not null && this.EqualityContract == other.EqualityContract && EqualityComparer<Nullable<Int32>>.Default.Equals(number, other.number) && EqualityComparer<Nullable<Periods>>.Default.Equals(period, other.period);
+            return ReferenceEquals(this, other) || other is not null && this.EqualityContract == other.EqualityContract && EqualityComparer<Nullable<Int32>>.Default.Equals(number, other.number) && EqualityComparer<Nullable<Periods>>.Default.Equals(period, other.period);
         }
         /// <summary>
         /// Copy constructor for with-expressions; it copies both fields as they are.

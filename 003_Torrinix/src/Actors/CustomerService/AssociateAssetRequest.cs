@@ -126,6 +126,6 @@ public sealed record AssociateAssetRequest : IAssociateAssetRequest
 	{
 		// Equality requires the same runtime type through EqualityContract, plus ordinal string
 		// equality on both fields; two nulls compare equal.
-		return this == other || ((other != null) && EqualityContract == other.EqualityContract && EqualityComparer<string>.Default.Equals(ContactEmailAddress, other.ContactEmailAddress) && EqualityComparer<string>.Default.Equals(SerialNumber, other.SerialNumber));
+		return ReferenceEquals(this, other) || ((other is not null) && EqualityContract == other.EqualityContract && EqualityComparer<string>.Default.Equals(ContactEmailAddress, other.ContactEmailAddress) && EqualityComparer<string>.Default.Equals(SerialNumber, other.SerialNumber));
 	}
 }

@@ -99,7 +99,7 @@ public sealed record RemoveSelmelixDeviceRequestMessage : RequestMessage<IRemove
     {
         // Reference equality short-circuits; otherwise the base comparison decides, since this
         // type adds no fields.
-        return this == other || base.Equals(other);
+        return ReferenceEquals(this, other) || base.Equals(other);
     }
     
     /// <summary>
