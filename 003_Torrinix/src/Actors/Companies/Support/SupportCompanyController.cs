@@ -181,12 +181,11 @@ namespace Torrinix.Actors.Companies.Support
 			}
 
 			// The teardown must finish before the new link is made, so a device never ends up with
-			// two support-company edges; ContinueWith runs EstablishLinkTo even if
-			// TearDownLinkFrom faulted, and the double await unwraps the inner Task<bool> so the
-			// caller gets the add result.
-			return await await TearDownLinkFrom(fromSupportCompanyId).
-				ContinueWith(_ => EstablishLinkTo(toSupportCompanyId), TaskScheduler.Default).
-				ConfigureAwait(false);
+			// two support-company edges; a failed teardown propagates and no new link is added,
+			// and the caller gets the add result.
+			await TearDownLinkFrom(fromSupportCompanyId).ConfigureAwait(false);
+
+			return await EstablishLinkTo(toSupportCompanyId).ConfigureAwait(false);
 		}
 
 		/// <summary>
