@@ -89,7 +89,7 @@ public sealed record ApplicationConfiguration : Configuration, IApplicationConfi
     public IReadOnlyList<Guid>? Dependencies { get; init; }
 
     /// <summary>
-    /// Compares Definition and Dependencies. Dependencies are compared as sequences, so two
+    /// Compares the base members, then Definition and Dependencies. Dependencies are compared as sequences, so two
     /// different list instances with the same ids in the same order count as equal.
     /// </summary>
     public bool Equals(ApplicationConfiguration? other)
@@ -101,6 +101,7 @@ public sealed record ApplicationConfiguration : Configuration, IApplicationConfi
             // Wrapping Definition in a tuple lets the structural comparer handle null on either
             // side and compare by value, not by reference.
             return
+                base.Equals(other) &&
                 ((IStructuralEquatable)(0, left.Definition)).Equals((0, right.Definition), StructuralComparisons.StructuralEqualityComparer) &&
                 left.Dependencies.AreSequenceEqual(right.Dependencies);
         }
