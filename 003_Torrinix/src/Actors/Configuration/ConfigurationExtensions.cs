@@ -33,7 +33,7 @@ public static class ConfigurationExtensions
             return configurablePropertyAttribute.Name;
         // Only a JsonPropertyNameAttribute found here supplies a name; any other attribute type
         // falls through to the CLR name.
-        if (propertyInfo.GetCustomAttributes(typeof(JsonAttribute), true).FirstOrDefault() is JsonPropertyNameAttribute
+        if (propertyInfo.GetCustomAttributes(typeof(JsonPropertyNameAttribute), true).FirstOrDefault() is JsonPropertyNameAttribute
             jsonPropertyNameAttribute)
             return jsonPropertyNameAttribute.Name;
         // This is the fallback when no naming attribute is present, so the device sees the exact
