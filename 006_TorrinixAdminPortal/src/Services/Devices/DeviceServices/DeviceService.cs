@@ -332,7 +332,7 @@ public sealed class DeviceService : SelmelixService, IDeviceService, IScopedServ
             var interval = new Interval( (int)(utcEndTime - utcStartTime), (int)utcStartTime );
 
             var parameters = new List<Parameter> {
-                new( controlSend.RestrictionType.ToString(), controlSend.RestrictionType.ToString(), controlSend.Value.ToString(), null )
+                new( controlSend.RestrictionType.ToString(), controlSend.RestrictionType.ToString(), controlSend.Value.ToString(System.Globalization.CultureInfo.InvariantCulture), null )
             };
 
             // The creation time in seconds is also used, as a string, for the provider field.

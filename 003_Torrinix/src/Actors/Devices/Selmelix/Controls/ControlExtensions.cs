@@ -1,4 +1,5 @@
 using System.Collections.Immutable;
+using System.Globalization;
 using Torrinix.Actors.Devices.Selmelix.Components;
 using Torrinix.Actors.Devices.Selmelix.Protocol.OCPP;
 
@@ -307,7 +308,7 @@ public static class ControlExtensions
                 (!control.End.HasValue || control.End.Value.CompareTo(endDate) >= 0))
                || (control.Start.CompareTo(startDate) <= 0 &&
                    (!control.End.HasValue || control.End.Value.CompareTo(startDate) >= 0))
-               || (control.Start.CompareTo(startDate) >= 0 &&
+               || (control.Start.CompareTo(startDate) >= 0 && control.Start.CompareTo(endDate) <= 0 &&
                    (!control.End.HasValue || control.End.Value.CompareTo(endDate) <= 0));
     }
 
@@ -442,10 +443,10 @@ public static class ControlExtensions
     {
         // Each EVDCDischarge parameter value is read as a constant power over the whole interval.
         // Example: "7000" for 1800 s gives 7000 × 0.5 = 3500. double.Parse throws on a non-numeric
-        // value and follows the current culture.
+        // value and uses the invariant culture.
         var evdcDischargeParameters = parameters
             .Where(p => p.Type == RestrictionType.EVDCDischarge.ToString())
-            .Sum(p => double.Parse(p.Value) * durationInHours);
+            .Sum(p => double.Parse(p.Value, CultureInfo.InvariantCulture) * durationInHours);
 
         return evdcDischargeParameters > 0 ? evdcDischargeParameters : null;
     }
