@@ -153,7 +153,7 @@ namespace Torrinix.Actors.Devices.Selmelix.Requests
 
         public bool Equals(AddHvacDeviceNotificationMessage? other)
 	    {
-            return this == other || base.Equals(other);
+            return ReferenceEquals(this, other) || base.Equals(other);
 	    }
 
         private AddHvacDeviceNotificationMessage(AddHvacDeviceNotificationMessage original) : base(original)
