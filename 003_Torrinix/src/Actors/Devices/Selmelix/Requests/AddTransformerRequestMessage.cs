@@ -112,7 +112,7 @@ public sealed record AddTransformerRequestMessage
 	/// Reference equality short-cuts the check; otherwise the base record decides, with
 	/// EqualityContract keeping other types apart.
 	/// </summary>
-	public bool Equals(AddTransformerRequestMessage? other) => this == other || base.Equals(other);
+	public bool Equals(AddTransformerRequestMessage? other) => ReferenceEquals(this, other) || base.Equals(other);
 
 	/// <summary>
 	/// Copy constructor used by the record's with-expressions; it must stay private and chain to
@@ -299,7 +299,7 @@ public sealed record AddTransformerNotificationMessage : NotificationMessage<ITr
 
 	public override int GetHashCode() => base.GetHashCode();
 
-	public bool Equals(AddTransformerNotificationMessage? other) => this == other || base.Equals(other);
+	public bool Equals(AddTransformerNotificationMessage? other) => ReferenceEquals(this, other) || base.Equals(other);
 
 	/// <summary>
 	/// Private copy constructor for with-expressions; it chains to the base so inherited fields are
