@@ -25,6 +25,21 @@ public class CacheTests
     }
 
     [Fact]
+    public async Task Cache_RunsTheFactoryOnceForCallersThatMissTogether()
+    {
+        using var cache = new MemoryCacheProvider();
+        var runs = 0;
+        var gate = new TaskCompletionSource();
+        var holder = cache.GetOrAddAsync("held", async () => { await gate.Task; return 0; });
+        var first = cache.GetOrAddAsync("k", () => Task.FromResult(++runs));
+        var second = cache.GetOrAddAsync("k", () => Task.FromResult(++runs));
+        gate.SetResult();
+        await Task.WhenAll(holder, first, second);
+
+        Assert.Equal((1, 1, 1), (runs, await first, await second));
+    }
+
+    [Fact]
     public async Task Cache_ExpiresAfterItsDuration()
     {
         using var cache = new MemoryCacheProvider();

@@ -213,6 +213,8 @@ public class DeviceDataTests
 
         var point = Assert.Single(forecastData.Forecast);
         Assert.Equal((day.AddMinutes(15).ToUnixTimeSeconds(), 3.25), (point.TimeStamp, point.PvPower));
+        var later = await Get<ISelmelixForecastDataProvider>().GetPowerDataAsync(Device(), sas, day.AddMinutes(30), day.AddHours(3));
+        Assert.Equal(day.AddHours(2).ToUnixTimeSeconds(), Assert.Single(later.Forecast).TimeStamp);
     }
 
     /// <summary>Mocked power points (a device with UseMockData): a charging state of charge is capped at 100, never reset to 0.</summary>

@@ -94,7 +94,7 @@ public class EventsCatalogTests
         EventData Raised(string code, bool cleared = false) => new(code, cleared, new Component("ESS"), 1, DateTimeOffset.UtcNow, EventTrigger.Alerting, null);
         var device = Guid.NewGuid();
         var request = new NotifyEventRequestMessage(new Origin(device), device,
-            new NotifyEventRequest([Raised("100"), Raised("101"), Raised("102"), Raised("103", cleared: true)], DateTimeOffset.UtcNow, 1, false));
+            new NotifyEventRequest([Raised("100"), Raised("100"), Raised("101"), Raised("102"), Raised("103", cleared: true)], DateTimeOffset.UtcNow, 1, false));
         var message = new NotifyEventNotificationMessage(request, new BooleanResponseMessage(request, true), device);
 
         var french = await notifications.GetPushNotificationsContentFromNotifyEventAsync(message, [EventCategory.Battery], "fr-CA");

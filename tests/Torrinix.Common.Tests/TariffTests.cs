@@ -45,6 +45,17 @@ public class TariffTests
     }
 
     [Fact]
+    public void OpenEiPeriod_KeepsEachOfItsHourRanges_AndAnItemWithoutSchedulesIsStillATariff()
+    {
+        var periods = Enumerable.Range(0, 24).Select(h => h is >= 10 and <= 12 or >= 20 ? 1 : 0).ToList();
+
+        var blocks = OpenEIHelper.BuildTariffsPerHours(periods, [[new OpeneiEnergyRateStructure { Rate = 0.25 }], [new OpeneiEnergyRateStructure { Rate = 0.4 }]]);
+
+        Assert.Equal([(10, 12), (20, 23)], blocks[1].Hours.Select(h => (h.Start, h.End)));
+        Assert.NotNull(new OpeneiItem { Name = "n", Utility = "u", Startdate = 1 }.ToTariff());
+    }
+
+    [Fact]
     public async Task OpenEiItem_BecomesATariffWithTableSafeKeys()
     {
         var item = new OpeneiItem

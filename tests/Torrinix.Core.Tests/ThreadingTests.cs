@@ -49,6 +49,23 @@ public class ThreadingTests
     }
 
     [Fact]
+    public async Task Observable_declined_for_its_first_subscriber_opens_upstream_for_a_later_one()
+    {
+        var source = new AsyncSubject<string>();
+        var calls = 0;
+        await using var observable = new AsyncObservable<string>(source, onSubscribing: () => new ValueTask<bool>(++calls > 1));
+        var first = new Recorder<string>();
+        var second = new Recorder<string>();
+        await observable.SubscribeAsync(first, null);
+        await observable.SubscribeAsync(second, null);
+
+        await source.OnNextAsync("a");
+
+        Assert.Equal(["a"], first.Items);
+        Assert.Equal(["a"], second.Items);
+    }
+
+    [Fact]
     public async Task Lazy_and_atomic_values_are_made_once()
     {
         var calls = 0;
@@ -67,6 +84,7 @@ public class ThreadingTests
     {
         await Assert.ThrowsAsync<TimeoutException>(() => Task.Delay(5000).WithTimeoutAsync(TimeSpan.FromMilliseconds(50)));
         Assert.Equal(3, await Task.FromResult(3).WithTimeoutAsync(TimeSpan.FromSeconds(5)));
+        await Assert.ThrowsAsync<InvalidOperationException>(() => Task.FromException(new InvalidOperationException()).WithTimeoutAsync(TimeSpan.FromSeconds(5)));
         var started = DateTime.UtcNow;
         await Retry.GradientWaitAsync(0);
         Assert.True(DateTime.UtcNow - started < TimeSpan.FromSeconds(1));

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Numerics;
 using System.Xml;
 using System.Xml.Serialization;
@@ -41,6 +42,40 @@ public class XmlTests
         Assert.Equal(id, root.GetGuidFromElement("id", "ns", nsmgr));
         Assert.Null(root.TryGetStringFromElement("missing", "ns", nsmgr));
         Assert.Equal("00FF", root.GetStringFromElement("big", "ns", nsmgr));
+    }
+
+    [Fact]
+    public async Task Numbers_written_under_a_decimal_comma_culture_are_read_back_under_another()
+    {
+        var culture = CultureInfo.CurrentCulture;
+        try
+        {
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            var document = await WriteAsync(async w =>
+            {
+                await w.WriteDoubleToElementAsync("d", "ns", Ns, 1.5);
+                await w.WriteDecimalToElementAsync("m", "ns", Ns, 2.25m);
+            });
+            CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+            var root = document.DocumentElement!;
+            var nsmgr = root.DefaultNamespaceManager();
+
+            Assert.Equal(1.5, root.GetDoubleFromElement("d", "ns", nsmgr));
+            Assert.Equal(2.25m, root.GetDecimalFromElement("m", "ns", nsmgr));
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = culture;
+        }
+    }
+
+    [Fact]
+    public async Task Generic_types_are_written_and_read_back()
+    {
+        var document = await WriteAsync(w => w.WriteTypeToElementAsync("type", typeof(Dictionary<string, int?>)));
+        var root = document.DocumentElement!;
+
+        Assert.Equal(typeof(Dictionary<string, int?>), root.GetTypeFromElement("type", "", root.DefaultNamespaceManager()));
     }
 
     [Fact]

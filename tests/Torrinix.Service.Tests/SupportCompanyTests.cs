@@ -111,6 +111,11 @@ public class SupportCompanyTests(ServiceHarness harness) : IAsyncLifetime
         Assert.Equal([harness.StationId], (await devices.Request().GetAsync()).Select(d => d.Id));
         Assert.Equal([company.Id], (await Client.Devices[harness.StationId].SupportCompany.Request().GetAsync()).Select(c => c.Id));
 
+        // A company the device is not with cannot remove it, and the device stays with its company alone.
+        var other = await AddCompanyAsync();
+        Assert.False(await Client.SupportCompanies[other.Id].Devices.Request().RemoveAsync(harness.StationId));
+        Assert.Equal([company.Id], (await Client.Devices[harness.StationId].SupportCompany.Request().GetAsync()).Select(c => c.Id));
+
         Assert.True(await devices.Request().RemoveAsync(harness.StationId));
         Assert.Empty(await devices.Request().GetAsync());
         var defaultCompany = await Client.SupportCompanies.Request().GetDefaultSupportCompanyAsync();

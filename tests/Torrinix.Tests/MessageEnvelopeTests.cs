@@ -1,6 +1,9 @@
 using System.Text.Json;
 using System.Xml.Serialization;
+using Torrinix.Actors.Applications.TorrinixApplications.Requests;
+using Torrinix.Actors.Applications.TorrinixApplications.Responses;
 using Torrinix.Actors.Authorization;
+using Torrinix.Actors.CSIP.Requests;
 using Torrinix.Actors.Devices.Selmelix;
 using Torrinix.Actors.Devices.Selmelix.Protocol.Requests;
 using Torrinix.Actors.Sites;
@@ -71,6 +74,28 @@ public class MessageEnvelopeTests
         Assert.Equal(Session, back.CorrelationId);
         Assert.Equal(request.Id, back.Id);
         Assert.Equal(ResetSubsystemType.AutomaticTransferSwitch, back.Request.Target);
+    }
+
+    [Fact]
+    public async Task Signing_authority_certificate_notification_round_trips_through_xml()
+    {
+        var request = new GetSigningAuthorityCertificateRequestMessage(Connected(), Guid.NewGuid(), new GetSigningAuthorityCertificateRequest(Guid.NewGuid()));
+        var notification = new GetSigningAuthorityCertificateNotificationMessage(request,
+            new GetSigningAuthorityCertificateResponseMessage(request, new GetSigningAuthorityCertificateResponse("AAAA", Guid.NewGuid())), Guid.NewGuid());
+
+        await using var stream = await new XmlSerializeExtensions.XmlStream().WriteAsync(notification);
+        var document = await ((Stream)stream).ToXmlDocumentAsync();
+        var back = Assert.IsType<GetSigningAuthorityCertificateNotificationMessage>(document.DocumentElement!.GetMessageFromElement());
+
+        Assert.Equal(request.Id, back.RequestId);
+    }
+
+    [Fact]
+    public void A_message_equals_its_copy()
+    {
+        var request = new RemoveSelmelixDeviceRequestMessage(Connected(), Guid.NewGuid(), new RemoveSelmelixDeviceRequest(Guid.NewGuid()));
+
+        Assert.True(request.Equals(request with { }));
     }
 
     [Fact]
