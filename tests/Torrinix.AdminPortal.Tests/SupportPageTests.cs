@@ -113,6 +113,7 @@ public class SupportPageTests(ServiceHarness harness)
         var navigation = portal.Services.GetRequiredService<NavigationManager>();
         navigation.NavigateTo($"/supports/{company.Id}");
         var dialogs = portal.RenderDialogHost();
+        portal.Render<MudBlazor.MudPopoverProvider>();
         var page = portal.Render<SupportCompanyDetail>(p => p.Add(x => x.SupportCompanyId, company.Id.ToString()));
         portal.WaitFor(page, () => Assert.Contains("Portal Administrator", page.Find(".support-users-list").TextContent));
 
@@ -135,6 +136,7 @@ public class SupportPageTests(ServiceHarness harness)
         await harness.Admin.SupportCompanies[company.Id].Devices.Request().AddAsync(harness.StationId);
         portal.Services.GetRequiredService<NavigationManager>().NavigateTo($"/supports/{company.Id}/devices");
 
+        portal.Render<MudBlazor.MudPopoverProvider>();
         var page = portal.Render<SupportCompanyDetail>(p => p.Add(x => x.SupportCompanyId, company.Id.ToString()).Add(x => x.Tab, "devices"));
 
         portal.WaitFor(page, () => Assert.Contains(StationRegistration.SerialNumber(harness.StationId), page.FindComponent<SupportDevicesList>().Markup));
