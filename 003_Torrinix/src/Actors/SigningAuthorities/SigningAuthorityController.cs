@@ -492,19 +492,8 @@ public sealed record SigningAuthorityController : VirtualActorController, ISigni
 
         // The signing certificate is taken from the local store only when the context has one of
         // the device-add scopes. In that case the method returns early and requestForwarder stays
-        // null, so requests are handled in-process. A host without that store (such as the
-        // browser) goes on to the forwarder below.
-        bool local;
-        try
-        {
-            local = Context.HasAnyScope(CertificateScopes) && CertificateExtensions.TryGetCertificate(DistinguishedName.ForActor(Id), out myCertificate);
-        }
-        catch (PlatformNotSupportedException)
-        {
-            local = false;
-        }
-
-        if (local)
+        // null, so requests are handled in-process.
+        if (Context.HasAnyScope(CertificateScopes) && CertificateExtensions.TryGetCertificate(DistinguishedName.ForActor(Id), out myCertificate))
             return this;
 
         // When a forwarder service is present, the request builders send requests through it

@@ -1047,25 +1047,34 @@ public static class CertificateExtensions
 
     public static bool TryGetCertificate(this DistinguishedName distinguishedName, bool validOnly, [NotNullWhen(true)] out X509Certificate2? result)
     {
-        using var store = new X509Store(StoreName.My, StoreLocation.CurrentUser);
-        store.Open(OpenFlags.ReadOnly);
-
-        var x500DistinguishedName = distinguishedName.GetX500DistinguishedName();
-
-        // The first match wins when several certificates share the subject; LocalMachine is
-        // searched only on Windows and only when CurrentUser has no match.
-        var collection = store.Certificates.Find(X509FindType.FindBySubjectDistinguishedName, x500DistinguishedName.Name, validOnly);
-
-        if (collection.Count == 0 && OperatingSystem.IsWindows())
+        try
         {
-            using var store2 = new X509Store(StoreName.My, StoreLocation.LocalMachine);
-            store2.Open(OpenFlags.ReadOnly);
+            using var store = new X509Store(StoreName.My, StoreLocation.CurrentUser);
+            store.Open(OpenFlags.ReadOnly);
 
-            collection = store2.Certificates.Find(X509FindType.FindBySubjectDistinguishedName, x500DistinguishedName.Name, validOnly);
+            var x500DistinguishedName = distinguishedName.GetX500DistinguishedName();
+
+            // The first match wins when several certificates share the subject; LocalMachine is
+            // searched only on Windows and only when CurrentUser has no match.
+            var collection = store.Certificates.Find(X509FindType.FindBySubjectDistinguishedName, x500DistinguishedName.Name, validOnly);
+
+            if (collection.Count == 0 && OperatingSystem.IsWindows())
+            {
+                using var store2 = new X509Store(StoreName.My, StoreLocation.LocalMachine);
+                store2.Open(OpenFlags.ReadOnly);
+
+                collection = store2.Certificates.Find(X509FindType.FindBySubjectDistinguishedName, x500DistinguishedName.Name, validOnly);
+            }
+
+            result = collection.Count > 0 ? collection[0] : null;
+            return result is not null;
         }
-
-        result = collection.Count > 0 ? collection[0] : null;
-        return result is not null;
+        catch (PlatformNotSupportedException)
+        {
+            // A host without certificate stores (such as the browser) holds no local certificate.
+            result = null;
+            return false;
+        }
     }
 
     public static bool TryGetCertificateByThumbprint(string thumbprint, bool validOnly, [NotNullWhen(true)] out X509Certificate2? result)

@@ -36,19 +36,6 @@ public sealed partial record TorrinixApplicationController : ApplicationControll
         return ValueTask.FromResult(new BooleanResponseMessage(message, true));
     }
 
-    private bool TryGetLocalSigningCertificate(out X509Certificate2? certificate)
-    {
-        try
-        {
-            return CertificateExtensions.TryGetCertificate(DistinguishedName.ForActor(Id), out certificate);
-        }
-        catch (PlatformNotSupportedException)
-        {
-            certificate = null;
-            return false;
-        }
-    }
-
     protected internal override async Task<Vertex> BindAsync(TorrinixGraphClient torrinixGraphClient, CancellationToken cancellationToken)
     {
         await base.BindAsync(torrinixGraphClient, cancellationToken).ConfigureAwait(false);
@@ -62,7 +49,7 @@ public sealed partial record TorrinixApplicationController : ApplicationControll
             // A certificate is looked for locally only when the context carries a certificate
             // scope; otherwise, or when none matches this actor's distinguished name, the key
             // vault copy under RootCAPfxName is tried next.
-            if (Context.HasAnyScope(CertificateScopes) is false || TryGetLocalSigningCertificate(out signingCertificate) is false)
+            if (Context.HasAnyScope(CertificateScopes) is false || CertificateExtensions.TryGetCertificate(DistinguishedName.ForActor(Id), out signingCertificate) is false)
             {
                 if (Context.TryGetService(out IApplicationKeyVaultService? keyVaultService))
                 {
