@@ -57,9 +57,8 @@ public sealed record SelmelixAlterGridStateRequestMessage : DeviceRequestMessage
     }
 
     /// <summary>
-    /// The nested request is read with an empty prefix while the message itself keeps the caller's
-    /// prefix, so the request element is looked up under a different prefix than the message's own
-    /// members.
+    /// The nested request is read with the caller's prefix, so the request element is looked up
+    /// under the same prefix as the message's own members.
     /// </summary>
     internal SelmelixAlterGridStateRequestMessage(
         XmlElement xmlElement,
@@ -68,7 +67,7 @@ public sealed record SelmelixAlterGridStateRequestMessage : DeviceRequestMessage
     ) : base(
         xmlElement.GetSelmelixAlterGridStateRequestFromElement(
             "request",
-            "",
+            defaultPrefix,
             nsmgr
         ),
         xmlElement,
