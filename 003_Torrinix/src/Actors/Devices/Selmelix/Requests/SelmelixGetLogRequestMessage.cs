@@ -60,7 +60,7 @@ namespace Torrinix.Actors.Devices.Selmelix.Requests
 		/// <param name="defaultPrefix">The default namespace prefix.</param>
 		/// <param name="nsmgr">The XmlNamespaceManager used for name lookups.</param>
 		internal SelmelixGetLogRequestMessage( XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr )
-			: base( xmlElement.GetSelmelixGetLogRequestFromElement( "request", "", nsmgr ), xmlElement, defaultPrefix, nsmgr )
+			: base( xmlElement.GetSelmelixGetLogRequestFromElement( "request", defaultPrefix, nsmgr ), xmlElement, defaultPrefix, nsmgr )
 		{
 		}
 
