@@ -44,10 +44,10 @@ public sealed record SelmelixGetTransactionsRequestMessage : GrainRequestMessage
     }
 
     /// <summary>
-    /// The inner request is read with an empty prefix while the base uses the given prefix, so the
-    /// "request" child is looked up unprefixed.
+    /// The inner request is read with the same given prefix as the base, so the
+    /// "request" child is looked up in the default-prefixed namespace.
     /// </summary>
-    internal SelmelixGetTransactionsRequestMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr) : base(xmlElement.GetSelmelixGetTransactionsRequestFromElement("request", "", nsmgr), xmlElement, defaultPrefix, nsmgr)
+    internal SelmelixGetTransactionsRequestMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr) : base(xmlElement.GetSelmelixGetTransactionsRequestFromElement("request", defaultPrefix, nsmgr), xmlElement, defaultPrefix, nsmgr)
     {
     }
     #endregion constructors
