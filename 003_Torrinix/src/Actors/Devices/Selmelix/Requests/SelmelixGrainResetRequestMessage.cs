@@ -63,7 +63,7 @@ public sealed record SelmelixGrainResetRequestMessage : GrainRequestMessage<ISel
     /// of <see cref="T:ActionResult"></see> the HTTP request pipeline.
     /// </remarks>
     internal SelmelixGrainResetRequestMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr):
-        base(xmlElement.GetSelmelixGrainResetRequestFromElement(propertyName: "request", defaultPrefix: string.Empty,
+        base(xmlElement.GetSelmelixGrainResetRequestFromElement(propertyName: "request", defaultPrefix: defaultPrefix,
             nsmgr: nsmgr), xmlElement, defaultPrefix, nsmgr)
     {}
 
