@@ -34,10 +34,10 @@ public sealed record SetOwnerRequestMessage
     }
 
     /// <summary>
-    /// The inner request is looked up with an empty prefix and not defaultPrefix, while the base
-    /// still gets defaultPrefix for the remaining fields.
+    /// The inner request is looked up with defaultPrefix, and the base
+    /// also gets defaultPrefix for the remaining fields.
     /// </summary>
-    internal SetOwnerRequestMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr) : base(xmlElement.GetSetOwnerRequestFromElement("request", "", nsmgr), xmlElement, defaultPrefix, nsmgr)
+    internal SetOwnerRequestMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr) : base(xmlElement.GetSetOwnerRequestFromElement("request", defaultPrefix, nsmgr), xmlElement, defaultPrefix, nsmgr)
     {
     }
 
