@@ -33,7 +33,7 @@ namespace Torrinix.Actors.Devices.Selmelix.Requests
 		/// <param name="xmlElement">The XmlElement for reading the object's serialized values.</param>
 		/// <param name="defaultPrefix">The default namespace prefix to use.</param>
 		/// <param name="nsmgr">The XmlNamespaceManager containing the namespaces and prefixes expected to be encountered in the xml.</param>
-		internal SuspendHesAppInstallationNotificationMessage(System.Xml.XmlElement xmlElement, string defaultPrefix, System.Xml.XmlNamespaceManager nsmgr) : base(xmlElement.GetHesAppInstallationSuspendRequestFromElement("request", "", nsmgr), xmlElement, defaultPrefix, nsmgr) { }
+		internal SuspendHesAppInstallationNotificationMessage(System.Xml.XmlElement xmlElement, string defaultPrefix, System.Xml.XmlNamespaceManager nsmgr) : base(xmlElement.GetHesAppInstallationSuspendRequestFromElement("request", defaultPrefix, nsmgr), xmlElement, defaultPrefix, nsmgr) { }
 		/// <inheritdoc/>
 		public override void ToJson(System.Text.Json.Utf8JsonWriter writer)
 		{
