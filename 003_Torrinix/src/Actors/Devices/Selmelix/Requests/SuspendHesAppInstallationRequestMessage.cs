@@ -38,12 +38,12 @@ public sealed record SuspendHesAppInstallationRequestMessage
     		) {}
 
     /// <summary>
-    /// The request child is looked up with an empty prefix and not with defaultPrefix. Only the
-    /// rest of the message is read using defaultPrefix.
+    /// The request child is looked up with defaultPrefix, as is the
+    /// rest of the message.
     /// </summary>
     internal SuspendHesAppInstallationRequestMessage ( XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr ) 
     	: 	base 
-    		(   xmlElement.GetHesAppInstallationSuspendRequestFromElement ( "request", "", nsmgr )
+    		(   xmlElement.GetHesAppInstallationSuspendRequestFromElement ( "request", defaultPrefix, nsmgr )
     		,   xmlElement
     		,   defaultPrefix
     		,   nsmgr 
