@@ -71,7 +71,7 @@ namespace Torrinix.Actors.Devices.Selmelix.Responses
         /// Constructor from an XML element.
         /// </summary>
         internal AddEdgeDeviceResponseMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
-            : base(EdgeDeviceXmlSerializer.TryGetEdgeDeviceFromElement(xmlElement, "result", "", nsmgr)!, xmlElement, defaultPrefix, nsmgr)
+            : base(EdgeDeviceXmlSerializer.TryGetEdgeDeviceFromElement(xmlElement, "result", defaultPrefix, nsmgr)!, xmlElement, defaultPrefix, nsmgr)
         {
         }
 
