@@ -65,7 +65,7 @@ namespace Torrinix.Actors.Devices.Selmelix.Responses
         /// Constructor from an XML element.
         /// </summary>
         internal SelmelixDataUriResponseMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
-            : base(SelmelixDataUriResponseXmlSerializer.TryGetSelmelixDataUriResponseFromElement(xmlElement, "result", "", nsmgr)!, xmlElement, defaultPrefix, nsmgr)
+            : base(SelmelixDataUriResponseXmlSerializer.TryGetSelmelixDataUriResponseFromElement(xmlElement, "result", defaultPrefix, nsmgr)!, xmlElement, defaultPrefix, nsmgr)
         {
         }
 
