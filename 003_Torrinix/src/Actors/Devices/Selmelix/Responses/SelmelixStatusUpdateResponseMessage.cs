@@ -43,11 +43,11 @@ public sealed record SelmelixStatusUpdateResponseMessage : ResponseMessage<ISelm
         : base(json.TryGetSelmelixStatusUpdateResponse("result"), json) { }
 
     /// <summary>
-    /// The result is looked up as a "result" child with an empty prefix, while the base record
-    /// receives the caller's defaultPrefix; both lookups share the same namespace manager.
+    /// The result is looked up as a "result" child with the caller's defaultPrefix, which the base record
+    /// also receives; both lookups share the same namespace manager.
     /// </summary>
     internal SelmelixStatusUpdateResponseMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
-        : base(xmlElement.TryGetSelmelixStatusUpdateResponseFromElement("result", "", nsmgr), xmlElement, defaultPrefix, nsmgr) { }
+        : base(xmlElement.TryGetSelmelixStatusUpdateResponseFromElement("result", defaultPrefix, nsmgr), xmlElement, defaultPrefix, nsmgr) { }
 
     /// <inheritdoc />
     public override void ToJson(Utf8JsonWriter writer)
