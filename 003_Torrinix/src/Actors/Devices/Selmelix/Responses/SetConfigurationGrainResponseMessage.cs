@@ -43,11 +43,11 @@ namespace Torrinix.Actors.Devices.Selmelix.Responses { [System.Xml.Serialization
         {
         }
         /// <summary>
-        /// The "result" child is looked up with an empty prefix, while defaultPrefix goes only to
-        /// the base for the common response fields.
+        /// The "result" child is looked up with defaultPrefix, which also goes to the base for the
+        /// common response fields.
         /// </summary>
         internal SetConfigurationGrainResponseMessage(global::System.Xml.XmlElement xmlElement, string? defaultPrefix, global::System.Xml.XmlNamespaceManager nsmgr) : base(
-            result: xmlElement.TryGetConfigurationDefinitionFromElement(propertyName: "result", defaultPrefix: "", nsmgr: nsmgr),
+            result: xmlElement.TryGetConfigurationDefinitionFromElement(propertyName: "result", defaultPrefix: defaultPrefix!, nsmgr: nsmgr),
             xmlElement: xmlElement,
             defaultPrefix!,
             nsmgr: nsmgr)
