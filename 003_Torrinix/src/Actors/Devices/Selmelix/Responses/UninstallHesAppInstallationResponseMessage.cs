@@ -50,11 +50,11 @@ namespace Torrinix.Actors.Devices.Selmelix.Responses { [System.Xml.Serialization
         {
         }
         /// <summary>
-        /// The "result" child is looked up with an empty prefix, while defaultPrefix goes only to
-        /// the base for the common response fields.
+        /// The "result" child is looked up with defaultPrefix, which also goes to the base for the
+        /// common response fields.
         /// </summary>
         internal UninstallHesAppInstallationResponseMessage(global::System.Xml.XmlElement xmlElement, string? defaultPrefix, global::System.Xml.XmlNamespaceManager nsmgr) : base(
-            result: xmlElement.TryGetHesApplicationInstallationFromElement(propertyName: "result", defaultPrefix: "", nsmgr: nsmgr),
+            result: xmlElement.TryGetHesApplicationInstallationFromElement(propertyName: "result", defaultPrefix: defaultPrefix!, nsmgr: nsmgr),
             xmlElement: xmlElement,
             defaultPrefix!,
             nsmgr: nsmgr)
