@@ -53,9 +53,9 @@ namespace Torrinix.Actors.Devices.Selmelix
             ControlId = XmlElementExtensions.GetStringFromElement(xmlElement, "controlId", defaultPrefix, nsmgr);
             IsDefault = XmlElementExtensions.GetBooleanFromElement(xmlElement, "isDefault", defaultPrefix, nsmgr);
             IsSync = XmlElementExtensions.GetBooleanFromElement(xmlElement, "isSync", defaultPrefix, nsmgr);
-            // lastStatus is read with an empty prefix, unlike the other fields, which use
-            // defaultPrefix. Changing this alters which element name is matched.
-            LastStatus = ControlEventStatusXmlSerializer.GetControlEventStatusFromElement(xmlElement, "lastStatus", "", nsmgr);
+            // lastStatus is read with defaultPrefix, like the other fields.
+            // Changing this alters which element name is matched.
+            LastStatus = ControlEventStatusXmlSerializer.GetControlEventStatusFromElement(xmlElement, "lastStatus", defaultPrefix, nsmgr);
         }
 
         [JsonPropertyName("controlId")]
