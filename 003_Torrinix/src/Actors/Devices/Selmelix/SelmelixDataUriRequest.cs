@@ -43,16 +43,15 @@ namespace Torrinix.Actors.Devices.Selmelix
         }
 
         /// <summary>
-        /// Both fields are read with the prefix "" instead of the defaultPrefix argument, which
-        /// this constructor never uses.
+        /// Both fields are read with the defaultPrefix argument as their prefix.
         /// </summary>
         internal SelmelixDataUriRequest(XmlElement xmlElement, string? defaultPrefix, XmlNamespaceManager nsmgr)
         {
             DataType
-                = xmlElement.GetSelmelixDataTypeFromElement(propertyName: "dataType", defaultPrefix: "", nsmgr);
+                = xmlElement.GetSelmelixDataTypeFromElement(propertyName: "dataType", defaultPrefix: defaultPrefix, nsmgr);
 
             Permissions
-                = xmlElement.GetSelmelixStoragePermissionsFromElement(propertyName: "permissions", defaultPrefix: "", nsmgr);
+                = xmlElement.GetSelmelixStoragePermissionsFromElement(propertyName: "permissions", defaultPrefix: defaultPrefix, nsmgr);
         }
 
         /// <summary>
