@@ -360,7 +360,8 @@ namespace Torrinix.Actors.Devices.Selmelix
                     o.OpenLoopResponseTime, o.RampRates, o.TimeZone, o.Type, o.VoltageRideThrough,
                     o.VoltageVarDroop, o.VoltageWattDroop
                 ), StructuralComparisons.StructuralEqualityComparer) &&
-                ChargingProfiles.AreSequenceEqual (o.ChargingProfiles);
+                ChargingProfiles.AreSequenceEqual (o.ChargingProfiles) &&
+                base.Equals (o);
             }
             else
             {
@@ -387,7 +388,8 @@ namespace Torrinix.Actors.Devices.Selmelix
                 OpenLoopResponseTime, RampRates, TimeZone, Type, VoltageRideThrough,
                 VoltageVarDroop, VoltageWattDroop
             )).GetHashCode (StructuralComparisons.StructuralEqualityComparer) +
-            ChargingProfiles.GetSequentalHashCode ();
+            ChargingProfiles.GetSequentalHashCode () +
+            base.GetHashCode ();
         }
 
         /// <inheritdoc/>
