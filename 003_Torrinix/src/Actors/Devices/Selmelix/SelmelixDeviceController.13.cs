@@ -104,6 +104,9 @@ public sealed partial record SelmelixDeviceController : EdgeDeviceController, IS
 
             await TorrinixGraphClient.VertexContainer.UpdateAsync(update, cancellationToken);
 
+            await TorrinixGraphClient.HesApplicatiosInstallations[update.Id].Request()
+                .ResetGrainAsync(cancellationToken);
+
             return new UpdateHesAppInstallationResponseMessage(message, update);
         }
         catch (Exception ex)
