@@ -1,4 +1,5 @@
 using Torrinix.Actors.Devices.Selmelix;
+using Torrinix.Actors.Devices.Selmelix.Components;
 using Torrinix.Actors.Devices.Selmelix.Protocol.OCPP.Requests;
 using Torrinix.Actors.Devices.Selmelix.Requests;
 using Torrinix.Common.Simulator;
@@ -46,5 +47,21 @@ public sealed class DeviceReadTests(ServiceHarness harness)
 
         Assert.Equal(1, saved);
         Assert.NotNull(view);
+    }
+
+    [Fact]
+    public async Task NetZero_CountsAnAcEvOnlyWhilePowerFlowsToIt()
+    {
+        // As the station reports its AC charger: waiting for demand while idle, transmitting power while charging.
+        async Task<double?> NetZeroAsync(ChargingState state)
+        {
+            await harness.Station.Devices[harness.StationId].Request().PostTelemetryAsync([SimulatorHelperTelemetry.CreateSelmelixTelemetry(harness.StationId,
+                [new ElectricVehicleState("EV2", state, power: 1000, type: EvType.AC)], [new PhotoVoltaic(CommunicationState.Online, "PV", power: 1000)],
+                new HomeLoadMonitor(current: 4, power: 1000, voltage: 250))]);
+            return (await Device().GetDeviceTelemetryViewAsync())!.NetZero;
+        }
+
+        Assert.Equal(100, await NetZeroAsync(ChargingState.WaitingForDemand));
+        Assert.Equal(50, await NetZeroAsync(ChargingState.TransmittingPower));
     }
 }

@@ -55,7 +55,7 @@ public sealed partial record SelmelixDeviceController : EdgeDeviceController, IS
                     var electricVehiclePowerConsumed = data.Data.Selmelix.ElectricVehicle?.Where(ev => ev.Type is EvType.DC && ev.ChargingState is ChargingState.Charging or ChargingState.Supercharging)
                         .Sum(x => x.Power);
                     var electricVehiclePowerAcInjected = data.Data.Selmelix.ElectricVehicle?.Where(x => x.Type is EvType.AC).Sum(y => y.Power);
-                    var electricVehiclePowerAcConsumed = data.Data.Selmelix.ElectricVehicle?.Where(ev => ev.Type is EvType.AC)
+                    var electricVehiclePowerAcConsumed = data.Data.Selmelix.ElectricVehicle?.Where(ev => ev.Type is EvType.AC && ev.ChargingState is ChargingState.Charging or ChargingState.Supercharging or ChargingState.TransmittingPower)
                         .Sum(x => x.Power);
                     var electricVehiclePowerIsSupercharging =
                         data.Data.Selmelix.ElectricVehicle?.Any(x => x.ChargingState == ChargingState.Supercharging);
