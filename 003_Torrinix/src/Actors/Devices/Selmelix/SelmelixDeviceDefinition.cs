@@ -389,7 +389,7 @@ public sealed record SelmelixDeviceDefinition
         // parameter is already typed to this record. Fields are split across three tuples because
         // a ValueTuple literal holds at most seven items before it nests, and every field in
         // equality must also feed GetHashCode below or equal records could hash apart.
-        if (other is not SelmelixDeviceDefinition that) return false;
+        if (other is not SelmelixDeviceDefinition that || !base.Equals(that)) return false;
         // @formatter:off
         return ((IStructuralEquatable)(LastBootDate, Color, EventAvailability, Firmware, IsSim, LastLogRetrievalDate, LogLevel))
                   .Equals((that.LastBootDate, that.Color, that.EventAvailability, that.Firmware, that.IsSim, that.LastLogRetrievalDate, that.LogLevel),
