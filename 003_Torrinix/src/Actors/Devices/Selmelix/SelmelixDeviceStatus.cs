@@ -85,23 +85,23 @@ namespace Torrinix.Actors.Devices.Selmelix
         }
 
         /// <summary>
-        /// Only updateDate is looked up with defaultPrefix; every other child is looked up with an
-        /// empty prefix, so the namespace rules differ between those elements and updateDate.
+        /// Every child, updateDate included, is looked up with defaultPrefix, so all elements follow
+        /// the same namespace rules.
         /// </summary>
         internal SelmelixDeviceStatus(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
         {
-            ATS = xmlElement.TryGetSubsystemStatusFromElement("aTS", "", nsmgr);
-            DegradedStatus = xmlElement.TryGetDegradedStatusFromElement("degraded", "", nsmgr);
+            ATS = xmlElement.TryGetSubsystemStatusFromElement("aTS", defaultPrefix, nsmgr);
+            DegradedStatus = xmlElement.TryGetDegradedStatusFromElement("degraded", defaultPrefix, nsmgr);
             // As in the JSON reader, status is read with the Get helper while all the others use
             // TryGet.
-            DeviceStatus = xmlElement.GetDeviceStatusFromElement("status", "", nsmgr);
-            ESS = xmlElement.TryGetSubsystemStatusFromElement("eSS", "", nsmgr);
-            EVAC = xmlElement.TryGetEvStatusFromElement("eVAC", "", nsmgr);
-            EVDC = xmlElement.TryGetEvStatusFromElement("eVDC", "", nsmgr);
-            HEM = xmlElement.TryGetSubsystemStatusFromElement("hEM", "", nsmgr);
-            Home = xmlElement.TryGetSubsystemStatusFromElement("home", "", nsmgr);
+            DeviceStatus = xmlElement.GetDeviceStatusFromElement("status", defaultPrefix, nsmgr);
+            ESS = xmlElement.TryGetSubsystemStatusFromElement("eSS", defaultPrefix, nsmgr);
+            EVAC = xmlElement.TryGetEvStatusFromElement("eVAC", defaultPrefix, nsmgr);
+            EVDC = xmlElement.TryGetEvStatusFromElement("eVDC", defaultPrefix, nsmgr);
+            HEM = xmlElement.TryGetSubsystemStatusFromElement("hEM", defaultPrefix, nsmgr);
+            Home = xmlElement.TryGetSubsystemStatusFromElement("home", defaultPrefix, nsmgr);
             LastUpdateDate = xmlElement.TryGetInt64FromElement("updateDate", defaultPrefix, nsmgr);
-            PV = xmlElement.TryGetSubsystemStatusFromElement("pV", "", nsmgr);
+            PV = xmlElement.TryGetSubsystemStatusFromElement("pV", defaultPrefix, nsmgr);
         }
 
         public void ToJson(Utf8JsonWriter writer)
