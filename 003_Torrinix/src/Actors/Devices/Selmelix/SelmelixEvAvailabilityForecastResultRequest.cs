@@ -32,10 +32,9 @@ namespace Torrinix.Actors.Devices.Selmelix
         internal SelmelixEvAvailabilityForecastResultRequest(XmlElement xmlElement, string? defaultPrefix, XmlNamespaceManager nsmgr)
         {
 
-            // The forecast points are looked up with an empty prefix while timestamp uses
-            // defaultPrefix, so the two children are resolved under different prefix rules within
-            // the same element.
-            Forecast = xmlElement.GetEvAvailabilityForecastPointArrayFromElement("forecast", "", nsmgr);
+            // The forecast points and timestamp are both looked up with defaultPrefix, so the two
+            // children are resolved under the same prefix rules within the same element.
+            Forecast = xmlElement.GetEvAvailabilityForecastPointArrayFromElement("forecast", defaultPrefix, nsmgr);
 
             Timestamp = xmlElement.GetInt64FromElement("timestamp", defaultPrefix, nsmgr);
 
