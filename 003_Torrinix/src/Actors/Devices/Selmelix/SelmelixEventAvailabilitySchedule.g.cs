@@ -37,7 +37,7 @@ public sealed record SelmelixEventAvailabilitySchedule
     internal SelmelixEventAvailabilitySchedule(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
     {
         this.LastUpdate = xmlElement.GetDateTimeOffsetFromElement("lastUpdate", defaultPrefix, nsmgr);
-        this.ScheduleInterval = xmlElement.GetSelmelixEventAvailabilityIntervalArrayFromElement("scheduleInterval", "", nsmgr);
+        this.ScheduleInterval = xmlElement.GetSelmelixEventAvailabilityIntervalArrayFromElement("scheduleInterval", defaultPrefix, nsmgr);
     }
 
     public void ToJson(Utf8JsonWriter writer)
