@@ -51,14 +51,13 @@ namespace Torrinix.Actors.Devices.Selmelix
     internal SelmelixFirmwareStatusNotificationRequest(XmlElement xmlElement,string defaultPrefix, XmlNamespaceManager nsmgr)
     {
       this.FirmwareVersion = xmlElement.TryGetStringFromElement("firmwareVersion", defaultPrefix, nsmgr);
-      // This call passes an empty prefix rather than defaultPrefix, unlike the plain members
-      // around it. The lookup for firmwareVersions therefore depends on that empty prefix and
-      // nsmgr, not on the caller's prefix.
-      FirmwareVersions = FirmwareVersionXmlSerializer.TryGetFirmwareVersionArrayFromElement(xmlElement, "firmwareVersions", "", nsmgr);
+      // This call passes defaultPrefix, like the plain members around it. The lookup for
+      // firmwareVersions therefore depends on the caller's prefix and nsmgr.
+      FirmwareVersions = FirmwareVersionXmlSerializer.TryGetFirmwareVersionArrayFromElement(xmlElement, "firmwareVersions", defaultPrefix, nsmgr);
       InstallDateTime = xmlElement.TryGetDateTimeOffsetFromElement("installDateTime", defaultPrefix, nsmgr);
       Progress = xmlElement.TryGetDecimalFromElement("progress", defaultPrefix, nsmgr);
       RequestId = xmlElement.GetInt64FromElement("requestId", defaultPrefix, nsmgr);
-      Status = FirmwareStatusXmlSerializer.GetFirmwareStatusFromElement(xmlElement, "status", "", nsmgr);
+      Status = FirmwareStatusXmlSerializer.GetFirmwareStatusFromElement(xmlElement, "status", defaultPrefix, nsmgr);
     }
 
     /// <summary>
