@@ -43,9 +43,9 @@ public sealed record SelmelixLoadForecastResultRequest : ISelmelixLoadForecastRe
 
     internal SelmelixLoadForecastResultRequest(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
     {
-        // The forecast points are looked up with an empty prefix, while the timestamp below uses
-        // defaultPrefix; the two elements are resolved differently.
-        Forecast = xmlElement.GetLoadForecastPointArrayFromElement("forecast", "", nsmgr);
+        // The forecast points and the timestamp below are both looked up with defaultPrefix, so
+        // the two elements are resolved the same way.
+        Forecast = xmlElement.GetLoadForecastPointArrayFromElement("forecast", defaultPrefix, nsmgr);
         Timestamp = xmlElement.GetInt64FromElement("timestamp", defaultPrefix, nsmgr);
     }
 
