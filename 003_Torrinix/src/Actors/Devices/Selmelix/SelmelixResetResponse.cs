@@ -35,7 +35,7 @@ public sealed record SelmelixResetResponse : ISelmelixResetResponse
     /// <param name="defaultPrefix">The default namespace prefix.</param>
     /// <param name="nsmgr">The <see cref="XmlNamespaceManager"/> to resolve namespaces.</param>
     internal SelmelixResetResponse(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr) =>
-        Status = xmlElement.GetResetStatusTypeFromElement("status", defaultPrefix: "", nsmgr);
+        Status = xmlElement.GetResetStatusTypeFromElement("status", defaultPrefix, nsmgr);
 
     /// <inheritdoc />
     public void ToJson(Utf8JsonWriter writer) =>
