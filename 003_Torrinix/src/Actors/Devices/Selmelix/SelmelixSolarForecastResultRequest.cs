@@ -102,9 +102,9 @@ public sealed record SelmelixSolarForecastResultRequest
 
     internal SelmelixSolarForecastResultRequest(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
     {
-        // "forecast" is looked up with an empty prefix, but "timestamp" uses the caller's prefix,
-        // so the two names are qualified differently.
-        Forecast = xmlElement.GetSolarForecastPointArrayFromElement("forecast", "", nsmgr);
+        // "forecast" and "timestamp" are both looked up with the caller's prefix,
+        // so the two names are qualified the same way.
+        Forecast = xmlElement.GetSolarForecastPointArrayFromElement("forecast", defaultPrefix, nsmgr);
         Timestamp = xmlElement.GetInt64FromElement("timestamp", defaultPrefix, nsmgr);
     }
 }
