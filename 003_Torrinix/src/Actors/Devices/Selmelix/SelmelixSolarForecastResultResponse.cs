@@ -37,9 +37,9 @@ public sealed record SelmelixSolarForecastResultResponse : ISelmelixSolarForecas
 
     internal SelmelixSolarForecastResultResponse(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
     {
-		// Passes an empty prefix rather than defaultPrefix, so the child lookup rests on nsmgr
-		// alone; defaultPrefix goes unused.
-		Status = xmlElement.GetSolarForecastResultResponseStatusFromElement("status", "", nsmgr);
+		// Passes defaultPrefix, so the child lookup resolves the namespaced status element
+		// through nsmgr.
+		Status = xmlElement.GetSolarForecastResultResponseStatusFromElement("status", defaultPrefix, nsmgr);
 	}
 
     #endregion Constructor
