@@ -29,11 +29,11 @@ namespace Torrinix.Actors.Devices.Selmelix
         internal SelmelixStopPhaseRequest(XmlElement xmlElement, string? defaultPrefix, XmlNamespaceManager nsmgr)
         {
 
-            // Both children are looked up with an empty prefix; defaultPrefix is accepted but not
-            // applied here.
-            Target = xmlElement.GetChargingTargetTypeFromElement("target", "", nsmgr);
+            // Both children are looked up with the supplied default prefix, or an empty prefix
+            // when none is given.
+            Target = xmlElement.GetChargingTargetTypeFromElement("target", defaultPrefix ?? "", nsmgr);
 
-            TriggerSource = xmlElement.TryGetTriggerSourceFromElement("triggerSource", "", nsmgr);
+            TriggerSource = xmlElement.TryGetTriggerSourceFromElement("triggerSource", defaultPrefix ?? "", nsmgr);
 
         }
         
