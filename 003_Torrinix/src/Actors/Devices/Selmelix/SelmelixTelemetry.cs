@@ -52,14 +52,13 @@ public sealed record TelemetryData : ITelemetryData
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     internal TelemetryData(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
     {
-        // Every child is read with an empty prefix, not the defaultPrefix argument, so these names
-        // are resolved through nsmgr with that empty prefix. The defaultPrefix argument goes
-        // unused here.
-        AutomaticTransferSwitch = xmlElement.TryGetAutomaticTransferSwitchFromElement("ats", "", nsmgr);
-        Selmelix = xmlElement.GetSelmelixTelemetryFromElement("selmelix", "", nsmgr);
-        HomeEnergyMonitor = xmlElement.TryGetHomeEnergyMonitorFromElement("hem", "", nsmgr);
-        HomeLoadMonitor = xmlElement.TryGetHomeLoadMonitorFromElement("home", "", nsmgr);
-        Status = xmlElement.GetDeviceStatusFromElement("s", "", nsmgr);
+        // Every child is read with the defaultPrefix argument, so these names
+        // are resolved through nsmgr in the namespace bound to that prefix.
+        AutomaticTransferSwitch = xmlElement.TryGetAutomaticTransferSwitchFromElement("ats", defaultPrefix, nsmgr);
+        Selmelix = xmlElement.GetSelmelixTelemetryFromElement("selmelix", defaultPrefix, nsmgr);
+        HomeEnergyMonitor = xmlElement.TryGetHomeEnergyMonitorFromElement("hem", defaultPrefix, nsmgr);
+        HomeLoadMonitor = xmlElement.TryGetHomeLoadMonitorFromElement("home", defaultPrefix, nsmgr);
+        Status = xmlElement.GetDeviceStatusFromElement("s", defaultPrefix, nsmgr);
     }
 
     /// <inheritdoc />
