@@ -106,14 +106,14 @@ public sealed record SelmelixTriggerMessageRequest : ISelmelixTriggerMessageRequ
     internal SelmelixTriggerMessageRequest(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
     {
         DurationSec = xmlElement.TryGetInt64FromElement("durationSec", defaultPrefix, nsmgr);
-        // The evse element is looked up with an empty prefix rather than defaultPrefix, so its
-        // lookup does not carry the "ns" prefix that the other optional fields use.
-        Evse = xmlElement.TryGetEvseFromElement("evse", "", nsmgr);
+        // The evse element is looked up with defaultPrefix, so its lookup carries the same
+        // prefix that the other optional fields use.
+        Evse = xmlElement.TryGetEvseFromElement("evse", defaultPrefix, nsmgr);
         FrequencySec = xmlElement.TryGetInt64FromElement("frequencySec", defaultPrefix, nsmgr);
         HesAppInstallationId = xmlElement.TryGetGuidFromElement("hesAppInstallationId", defaultPrefix, nsmgr);
-        // RequestedMessage is read with an empty prefix as well; it is the one field here read
+        // RequestedMessage is read with defaultPrefix as well; it is the one field here read
         // with a non-Try getter, which the other fields avoid.
-        RequestedMessage = xmlElement.GetMessageTriggerFromElement("requestedMessage", "", nsmgr);
+        RequestedMessage = xmlElement.GetMessageTriggerFromElement("requestedMessage", defaultPrefix, nsmgr);
     }
 
     public async ValueTask ToXmlAsync(XmlWriter writer)
