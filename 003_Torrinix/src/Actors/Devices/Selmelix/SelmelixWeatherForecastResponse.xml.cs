@@ -11,17 +11,16 @@ namespace Torrinix.Actors.Devices.Selmelix;
 public sealed partial record SelmelixWeatherForecastResponse
 {
     /// <summary>
-    /// The children are read with an empty prefix, not defaultPrefix, so "points" and "status" are
-    /// matched without a prefix even when the caller supplied one. The defaultPrefix argument is
-    /// not used in this constructor.
+    /// The children are read with defaultPrefix, so "points" and "status" are matched in the
+    /// namespace that the caller's prefix resolves to through nsmgr.
     /// </summary>
     internal SelmelixWeatherForecastResponse(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
     {
         // Points is optional, so an absent "points" element leaves it null.
-        Points = xmlElement.TryGetWeatherForecastPointArrayFromElement("points", "", nsmgr);
+        Points = xmlElement.TryGetWeatherForecastPointArrayFromElement("points", defaultPrefix, nsmgr);
         // Status is read with the non-Try helper, so an element without "status" does not fall
         // back to null the way points does.
-        Status = xmlElement.GetWeatherForecastResponseStatusFromElement("status", "", nsmgr);
+        Status = xmlElement.GetWeatherForecastResponseStatusFromElement("status", defaultPrefix, nsmgr);
     }
 
     /// <summary>
