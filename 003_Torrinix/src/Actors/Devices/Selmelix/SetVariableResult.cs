@@ -42,10 +42,10 @@ public sealed record SetVariableResult : VariableResultBase, ISetVariableResult
         defaultPrefix,
         nsmgr)
     {
-        // Passes an empty prefix, not this constructor's defaultPrefix, when reading the status
+        // Passes this constructor's defaultPrefix when reading the status
         // element.
         AttributeStatus =
-            xmlElement.GetSetVariableStatusFromElement("attributeStatus", defaultPrefix: "", nsmgr: nsmgr);
+            xmlElement.GetSetVariableStatusFromElement("attributeStatus", defaultPrefix: defaultPrefix, nsmgr: nsmgr);
     }
 
     /// <inheritdoc />
