@@ -38,9 +38,9 @@ public sealed record SolarForecastModel : ISolarForecastModel
 
     internal SolarForecastModel(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
     {
-        // The forecast child is read with an empty prefix while timestamp uses defaultPrefix;
+        // Both the forecast and timestamp children are read with defaultPrefix;
         // changing either changes which namespace each element is looked up in.
-        Forecast = xmlElement.GetSolarForecastPointArrayFromElement("forecast", "", nsmgr);
+        Forecast = xmlElement.GetSolarForecastPointArrayFromElement("forecast", defaultPrefix, nsmgr);
         Timestamp = xmlElement.GetInt64FromElement("timestamp", defaultPrefix, nsmgr);
     }
 
