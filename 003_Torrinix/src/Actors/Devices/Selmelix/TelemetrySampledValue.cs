@@ -60,14 +60,13 @@ namespace Torrinix.Actors.Devices.Selmelix
 
         internal TelemetrySampledValue(System.Xml.XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
         {
-            // The optional elements are looked up with an empty prefix while "value" uses
-            // defaultPrefix; changing either prefix changes which elements are found in a
-            // namespaced document.
-            Location = xmlElement.TryGetLocationFromElement("location", "", nsmgr);
+            // All elements, optional ones and "value" alike, are looked up with defaultPrefix;
+            // changing that prefix changes which elements are found in a namespaced document.
+            Location = xmlElement.TryGetLocationFromElement("location", defaultPrefix, nsmgr);
 
-            Measurand = xmlElement.TryGetMeasurandFromElement("measurand", "", nsmgr);
+            Measurand = xmlElement.TryGetMeasurandFromElement("measurand", defaultPrefix, nsmgr);
 
-            Phase = xmlElement.TryGetPhaseFromElement("phase", "", nsmgr);
+            Phase = xmlElement.TryGetPhaseFromElement("phase", defaultPrefix, nsmgr);
 
             Value = xmlElement.GetDecimalFromElement("value", defaultPrefix, nsmgr);
         }
