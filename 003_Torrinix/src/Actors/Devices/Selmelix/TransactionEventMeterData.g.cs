@@ -75,13 +75,13 @@ public sealed record TransactionEventMeterData : ITransactionEventMeterData
         XmlNamespaceManager nsmgr
     )
     {
-        ChargingState        = xmlElement.TryGetEvChargingStateFromElement("chargingState", "", nsmgr);
-        MeterValues          = xmlElement.TryGetMeterValueTypeArrayFromElement("meterValues", "", nsmgr);
+        ChargingState        = xmlElement.TryGetEvChargingStateFromElement("chargingState", defaultPrefix, nsmgr);
+        MeterValues          = xmlElement.TryGetMeterValueTypeArrayFromElement("meterValues", defaultPrefix, nsmgr);
         PhaseStartDate       = xmlElement.TryGetDateTimeOffsetFromElement("phaseStartDate", defaultPrefix, nsmgr);
         StartDate            = xmlElement.TryGetDateTimeOffsetFromElement("startDate", defaultPrefix, nsmgr);
         TransactionId        = xmlElement.GetStringFromElement("transactionId", defaultPrefix, nsmgr);
         TransactionTimestamp = xmlElement.GetDateTimeOffsetFromElement("transactionTimestamp", defaultPrefix, nsmgr);
-        TransactionType      = xmlElement.GetTransactionTypeFromElement("transactionType", "", nsmgr);
+        TransactionType      = xmlElement.GetTransactionTypeFromElement("transactionType", defaultPrefix, nsmgr);
     }
 
     [XmlElement("chargingState")]
