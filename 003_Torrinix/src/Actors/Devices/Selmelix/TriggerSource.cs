@@ -80,13 +80,13 @@ public sealed record TriggerSource : ITriggerSource
     }
 
     /// <summary>
-    /// "id" is looked up with the caller's prefix, but "sourceType" is looked up with an empty
-    /// prefix, so the two names are qualified differently.
+    /// "id" and "sourceType" are both looked up with the caller's prefix, so the two names are
+    /// qualified the same way.
     /// </summary>
     internal TriggerSource(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
     {
         Id = xmlElement.TryGetStringFromElement("id", defaultPrefix, nsmgr);
-        SourceType = xmlElement.GetTriggerSourceTypeFromElement("sourceType", "", nsmgr);
+        SourceType = xmlElement.GetTriggerSourceTypeFromElement("sourceType", defaultPrefix, nsmgr);
     }
 }
 
