@@ -85,11 +85,11 @@ namespace Torrinix.Actors.Devices.Selmelix
         internal VariableDataBase(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
         {
             // The XML lookup mirrors the JSON constructor: attributeType is optional, and
-            // component and variable are required. All three children are looked up with an empty
-            // prefix and resolved through nsmgr.
-            Attribute = xmlElement.TryGetVariableAttributeFromElement("attributeType", "", nsmgr);
-            Component = xmlElement.GetComponentFromElement("component", "", nsmgr);
-            Variable = xmlElement.GetVariableFromElement("variable", "", nsmgr);
+            // component and variable are required. All three children are looked up with the
+            // default prefix and resolved through nsmgr.
+            Attribute = xmlElement.TryGetVariableAttributeFromElement("attributeType", defaultPrefix, nsmgr);
+            Component = xmlElement.GetComponentFromElement("component", defaultPrefix, nsmgr);
+            Variable = xmlElement.GetVariableFromElement("variable", defaultPrefix, nsmgr);
         }
 
         #endregion
