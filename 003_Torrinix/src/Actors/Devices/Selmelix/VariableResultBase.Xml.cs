@@ -10,16 +10,16 @@ namespace Torrinix.Actors.Devices.Selmelix
     public partial record VariableResultBase
     {
         /// <summary>
-        /// Child elements are looked up with an empty prefix, not the passed defaultPrefix, so they
-        /// match unprefixed names under the given namespace manager.
+        /// Child elements are looked up with the passed defaultPrefix, so they match names in the
+        /// namespace mapped by the given namespace manager.
         /// </summary>
         internal VariableResultBase(
             XmlElement xmlElement,
             string defaultPrefix,
             XmlNamespaceManager nsmgr) : this (
-                attribute: xmlElement.TryGetVariableAttributeFromElement("attributeType", defaultPrefix: "", nsmgr: nsmgr),
-                component: xmlElement.GetComponentFromElement("component", defaultPrefix: "", nsmgr: nsmgr),
-                variable: xmlElement.GetVariableFromElement("variable", defaultPrefix: "", nsmgr: nsmgr))
+                attribute: xmlElement.TryGetVariableAttributeFromElement("attributeType", defaultPrefix: defaultPrefix, nsmgr: nsmgr),
+                component: xmlElement.GetComponentFromElement("component", defaultPrefix: defaultPrefix, nsmgr: nsmgr),
+                variable: xmlElement.GetVariableFromElement("variable", defaultPrefix: defaultPrefix, nsmgr: nsmgr))
         { }
 
 
