@@ -46,9 +46,9 @@ public sealed record ScheduledControl
 	/// Internal constructor used to deserialize xml element content of type Torrinix.Actors.Devices.Selmelix.ScheduledControl
 	/// </remarks>
 	internal  ScheduledControl(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
-	{		Control = Controls.ControlXmlSerializer.GetControlFromElement(xmlElement, "control", "", nsmgr);
-		// The control element above is looked up with an empty prefix, whereas end and start use
-		// the caller's prefix.
+	{		Control = Controls.ControlXmlSerializer.GetControlFromElement(xmlElement, "control", defaultPrefix, nsmgr);
+		// The control element above is looked up with the caller's prefix, as are end and
+		// start.
 		End = xmlElement.TryGetDateTimeOffsetFromElement("end", defaultPrefix, nsmgr);
 		Start = xmlElement.GetDateTimeOffsetFromElement("start", defaultPrefix, nsmgr);
 	}
