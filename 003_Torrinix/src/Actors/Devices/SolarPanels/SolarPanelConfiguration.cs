@@ -82,12 +82,11 @@ public sealed record SolarPanelConfiguration : ComponentConfiguration,
 		NumberInSeries = xmlElement.GetInt32FromElement("number_in_series", defaultPrefix, nsmgr);
 		NumberOfStrings = xmlElement.GetInt32FromElement("numberOfStrings", defaultPrefix, nsmgr);
 		PanelsPerString = xmlElement.GetInt32FromElement("panelsPerString", defaultPrefix, nsmgr);
-		// This lookup passes string.Empty as the prefix, while every other element here uses
-		// defaultPrefix.
+		// This lookup passes defaultPrefix as the prefix, as every other element here does.
 		PvArrayHeight = SolarPanelArrayHeightXmlSerializer.TryGetSolarPanelArrayHeightFromElement(
 			xmlElement,
 			"pv_array_height",
-			string.Empty,
+			defaultPrefix,
 			nsmgr);
 		Surface = xmlElement.TryGetStringFromElement("type_of_surface", defaultPrefix, nsmgr);
 		Tilt = xmlElement.GetDecimalFromElement("tilt_angle", defaultPrefix, nsmgr);
