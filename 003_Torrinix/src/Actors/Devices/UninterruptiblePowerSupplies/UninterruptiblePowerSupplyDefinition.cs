@@ -84,9 +84,9 @@ public sealed record UninterruptiblePowerSupplyDefinition : VirtualActorDefiniti
     internal UninterruptiblePowerSupplyDefinition(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr) :
         base(xmlElement, defaultPrefix, nsmgr)
     {
-        // The child element is looked up with an empty prefix, not the defaultPrefix passed in, so
-        // it must be named "configuration" without the default prefix for it to be found.
-        Configuration = xmlElement.TryGetComponentConfigurationFromElement("configuration", "", nsmgr);
+        // The child element is looked up with the defaultPrefix passed in, so it is found in the
+        // default namespace that the writer gives it.
+        Configuration = xmlElement.TryGetComponentConfigurationFromElement("configuration", defaultPrefix, nsmgr);
     }
 
     [System.Text.Json.Serialization.JsonPropertyName("configuration")]
