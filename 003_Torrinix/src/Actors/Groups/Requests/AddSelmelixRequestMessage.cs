@@ -63,7 +63,7 @@ public sealed record AddSelmelixRequestMessage : RequestMessage<ISelmelixRequest
   ///   The namespace manager for the document.
   /// </param>
   internal AddSelmelixRequestMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
-    : base(SelmelixRequestXmlSerializer.GetSelmelixRequestFromElement(xmlElement, "request", "", nsmgr), xmlElement, defaultPrefix, nsmgr)
+    : base(SelmelixRequestXmlSerializer.GetSelmelixRequestFromElement(xmlElement, "request", defaultPrefix, nsmgr), xmlElement, defaultPrefix, nsmgr)
   {
   }
 
