@@ -38,11 +38,11 @@ public sealed record RemoveFromRoleRequestMessage : RequestMessage<IRoleRequest>
     }
 
     /// <summary>
-    /// The nested "request" element is looked up with an empty prefix while the base gets
-    /// defaultPrefix, so the two can resolve against different namespaces in nsmgr.
+    /// The nested "request" element is looked up with the same defaultPrefix the base gets, so both
+    /// resolve against the same namespace in nsmgr.
     /// </summary>
     internal RemoveFromRoleRequestMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr) :
-            base(xmlElement.GetRoleRequestFromElement("request", "", nsmgr), xmlElement, defaultPrefix, nsmgr)
+            base(xmlElement.GetRoleRequestFromElement("request", defaultPrefix, nsmgr), xmlElement, defaultPrefix, nsmgr)
     {
     }
 
