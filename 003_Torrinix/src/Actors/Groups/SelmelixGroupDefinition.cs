@@ -77,10 +77,9 @@ public sealed record SelmelixGroupDefinition
         // leave the property null.
         CreationDate = xmlElement.TryGetInt64FromElement("creationDate", defaultPrefix, nsmgr);
         IsDefault = xmlElement.TryGetBooleanFromElement("isDefault", defaultPrefix, nsmgr);
-        // Role scopes are looked up with an empty prefix rather than defaultPrefix, unlike
-        // creationDate and isDefault. Passing defaultPrefix here would change which element name
-        // is matched when reading XML.
-        RoleScopes = xmlElement.TryGetRoleScopesFromElement("roleScopes", "", nsmgr);
+        // Role scopes are looked up with defaultPrefix, like creationDate and isDefault, so the
+        // element is matched in the namespace it is written in.
+        RoleScopes = xmlElement.TryGetRoleScopesFromElement("roleScopes", defaultPrefix, nsmgr);
     }
 
     /// <inheritdoc />
