@@ -79,9 +79,9 @@ namespace Torrinix.Actors.HesApplications.Configurations {
         , XmlNamespaceManager nsmgr)
             : base(xmlElement, defaultPrefix, nsmgr)
         {
-            EnrollmentState = EnrollmentStateXmlSerializer.TryGetEnrollmentStateFromElement(xmlElement, "state", string.Empty, nsmgr);
+            EnrollmentState = EnrollmentStateXmlSerializer.TryGetEnrollmentStateFromElement(xmlElement, "state", defaultPrefix, nsmgr);
             EnrollmentStateLastUpdatedDate = xmlElement.TryGetDateTimeOffsetFromElement("enrollmentLastUpdate", defaultPrefix, nsmgr);
-            HesAccessState = HesAccessStatesXmlSerializer.TryGetHesAccessStatesFromElement(xmlElement, "hesState", string.Empty, nsmgr);
+            HesAccessState = HesAccessStatesXmlSerializer.TryGetHesAccessStatesFromElement(xmlElement, "hesState", defaultPrefix, nsmgr);
             HesAccessStateLastUpdatedDate = xmlElement.TryGetDateTimeOffsetFromElement("hesAccessLastUpdate", defaultPrefix, nsmgr);
         }
         #endregion
