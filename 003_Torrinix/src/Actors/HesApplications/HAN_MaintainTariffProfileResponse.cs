@@ -69,10 +69,9 @@ namespace Torrinix.Actors.HesApplications
             Days = xmlElement.TryGetInt32ArrayFromElement("days", defaultPrefix, nsmgr);
             FromDate = xmlElement.GetStringFromElement("fromDate", defaultPrefix, nsmgr);
             Hours = xmlElement.TryGetStringArrayFromElement("hours", defaultPrefix, nsmgr);
-            // Rates is the only element read with an empty prefix rather than defaultPrefix. Its
-            // lookup therefore resolves differently from the sibling elements, and changing the
-            // prefix changes which element is matched.
-            Rates = xmlElement.GetEnergyTariffRateArrayFromElement("rates", "", nsmgr);
+            // Rates is read with defaultPrefix like the sibling elements, so its lookup resolves
+            // in the same namespace as theirs.
+            Rates = xmlElement.GetEnergyTariffRateArrayFromElement("rates", defaultPrefix, nsmgr);
             ToDate = xmlElement.GetStringFromElement("toDate", defaultPrefix, nsmgr);
         }
 
