@@ -49,15 +49,15 @@ public sealed record HesAppCompensation : IHesAppCompensation
    }
 
    /// <summary>
-   /// The headers are looked up with defaultPrefix, but the type element is looked up with an empty
-   /// prefix, so the two are resolved in different namespaces.
+   /// The headers and the type element are all looked up with defaultPrefix, so they are resolved
+   /// in the same namespace.
    /// </summary>
    internal HesAppCompensation(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
    {
       Header1 = xmlElement.TryGetStringFromElement("header1", defaultPrefix, nsmgr);
       Header2 = xmlElement.TryGetStringFromElement("header2", defaultPrefix, nsmgr);
       Header3 = xmlElement.TryGetStringFromElement("header3", defaultPrefix, nsmgr);
-      Type = xmlElement.TryGetHesApplicationCompensationTypeFromElement("type", "", nsmgr);
+      Type = xmlElement.TryGetHesApplicationCompensationTypeFromElement("type", defaultPrefix, nsmgr);
    }
 
    /// <summary>
