@@ -39,9 +39,8 @@ public sealed record HesApplicationControlEarningsUpdateRequest
     internal HesApplicationControlEarningsUpdateRequest(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
     : base(xmlElement, defaultPrefix, nsmgr)
     {
-        // Earnings are looked up with an empty prefix rather than defaultPrefix, while ControlId
-        // uses defaultPrefix.
-        ControlEarnings = ControlEarningsXmlSerializer.TryGetControlEarningsFromElement(xmlElement, "data", "", nsmgr);
+        // Earnings and ControlId are both looked up with defaultPrefix.
+        ControlEarnings = ControlEarningsXmlSerializer.TryGetControlEarningsFromElement(xmlElement, "data", defaultPrefix, nsmgr);
         ControlId = xmlElement.GetStringFromElement("controlId", defaultPrefix, nsmgr);
     }
 
