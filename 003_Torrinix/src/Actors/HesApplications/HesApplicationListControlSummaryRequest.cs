@@ -69,9 +69,9 @@ namespace Torrinix.Actors.HesApplications
             :base(xmlElement,defaultPrefix,nsmgr)
         {
             
-            // The empty prefix is passed for the filter element itself, while nsmgr is the one
+            // The default prefix is passed for the filter element itself, while nsmgr is the one
             // resolved by the caller.
-            SummaryFilter = ControlsSummaryFilterXmlSerializer.TryGetControlsSummaryFilterFromElement(xmlElement,"summaryFilter","",nsmgr);
+            SummaryFilter = ControlsSummaryFilterXmlSerializer.TryGetControlsSummaryFilterFromElement(xmlElement,"summaryFilter",defaultPrefix,nsmgr);
         }
         
         public override void ToJson(Utf8JsonWriter writer)
@@ -94,8 +94,8 @@ namespace Torrinix.Actors.HesApplications
         public override async ValueTask WriteXmlElementsAsync(XmlWriter writer)
         {
             await base.WriteXmlElementsAsync(writer).ConfigureAwait(false);
-            // Name only, with null prefix and namespace, matching the unprefixed lookup used when
-            // reading.
+            // Name only, with null prefix and namespace, so the element inherits the default
+            // namespace looked up when reading.
             await writer.SafeWriteObjectToElementAsync("summaryFilter",null,null,SummaryFilter).ConfigureAwait(false);
         }
         
