@@ -48,9 +48,9 @@ public sealed record HesApplicationListControlSummaryResponse
         XmlNamespaceManager nsmgr)
         : base(xmlElement, defaultPrefix, nsmgr) {
         ContinuationToken = xmlElement.TryGetStringFromElement("continuationToken", defaultPrefix, nsmgr);
-        // The list element is looked up with an empty prefix, not defaultPrefix as
-        // continuationToken is, so the two fields are found under different namespace rules.
-        ControlList = xmlElement.TryGetControlArrayFromElement("controlList", string.Empty, nsmgr);
+        // The list element is looked up with defaultPrefix, as continuationToken is, so the two
+        // fields are found under the same namespace rules.
+        ControlList = xmlElement.TryGetControlArrayFromElement("controlList", defaultPrefix, nsmgr);
     }
 
     [ JsonPropertyName("continuationToken") ]
