@@ -54,10 +54,10 @@ public abstract record HesApplicationRequest : IHesApplicationRequest, IGraphSer
         /// <param name="nsmgr">The <see cref="XmlNamespaceManager"/>.</param>
         protected HesApplicationRequest(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
         {
-            // The "type" element is looked up with an empty prefix, while installationId below
-            // uses the caller's defaultPrefix. The two lookups differ, so changing either prefix
+            // The "type" element is looked up with the caller's defaultPrefix, as is installationId
+            // below. Both lookups use the same prefix, so changing it
             // changes which elements match.
-            if (xmlElement.GetHesApplicationRequestTypeFromElement("type", string.Empty, nsmgr) != this.Type) { throw new System.Text.Json.JsonException("Invalid discriminator specified."); }
+            if (xmlElement.GetHesApplicationRequestTypeFromElement("type", defaultPrefix, nsmgr) != this.Type) { throw new System.Text.Json.JsonException("Invalid discriminator specified."); }
             this.InstallationId = xmlElement.GetGuidFromElement("installationId", defaultPrefix, nsmgr);
         }
         /// <summary>
