@@ -69,9 +69,9 @@ namespace Torrinix.Actors.HesApplications
     /// <exception cref="JsonException">Thrown when there is an unexpected condition when parsing the element.</exception>
     protected HesApplicationResponse(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
     {
-        // The discriminator is looked up with an empty prefix while installationId uses
-        // defaultPrefix, so "type" and "installationId" are resolved against different prefixes.
-        if (xmlElement.GetHesApplicationResponseTypeFromElement("type", "", nsmgr) != this.Type)
+        // The discriminator and installationId are both looked up with defaultPrefix, so "type"
+        // and "installationId" are resolved against the same prefix.
+        if (xmlElement.GetHesApplicationResponseTypeFromElement("type", defaultPrefix, nsmgr) != this.Type)
         {
             // XML parsing reports a discriminator mismatch with the same JsonException type as the
             // JSON path, so callers can catch one exception type for both formats.
