@@ -69,11 +69,10 @@ public sealed record Price: IPrice, IGraphSerializable, IXmlSerialize, IJsonSeri
     internal Price(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
     {
         Amount = xmlElement.TryGetDecimalFromElement("amount",defaultPrefix,nsmgr);
-        // Currency and payment are looked up with an empty prefix, while amount and desc use
-        // defaultPrefix.
-        Currency = xmlElement.TryGetCurrencyCodesFromElement("currency","",nsmgr);
+        // Currency and payment are looked up with defaultPrefix, as amount and desc are.
+        Currency = xmlElement.TryGetCurrencyCodesFromElement("currency",defaultPrefix,nsmgr);
         Description = xmlElement.TryGetStringFromElement("desc",defaultPrefix,nsmgr);
-        Payment = xmlElement.TryGetPaymentModesFromElement("payment","",nsmgr);
+        Payment = xmlElement.TryGetPaymentModesFromElement("payment",defaultPrefix,nsmgr);
     }
     public async ValueTask ToXmlAsync(XmlWriter writer)
     {
