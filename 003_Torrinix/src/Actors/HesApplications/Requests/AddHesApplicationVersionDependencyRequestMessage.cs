@@ -45,11 +45,11 @@ namespace Torrinix.Actors.HesApplications.Requests
         }
 
         /// <summary>
-        /// The payload element "request" is looked up with an empty prefix, while the base receives
-        /// the caller's default prefix for the shared fields.
+        /// The payload element "request" is looked up with the caller's default prefix, which the base
+        /// also receives for the shared fields.
         /// </summary>
         internal AddHesApplicationVersionDependencyRequestMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
-            : base(xmlElement.GetHesApplicationVersionRequestFromElement("request", "", nsmgr), xmlElement, defaultPrefix, nsmgr)
+            : base(xmlElement.GetHesApplicationVersionRequestFromElement("request", defaultPrefix, nsmgr), xmlElement, defaultPrefix, nsmgr)
         {
         }
 
