@@ -28,8 +28,8 @@ public record AddHesApplicationVersionRequest : IAddHesApplicationVersionRequest
 
 	internal AddHesApplicationVersionRequest(System.Xml.XmlElement xmlElement, string? defaultPrefix, System.Xml.XmlNamespaceManager? nsmgr)
 	{
-		// The empty prefix means defaultPrefix is not used while reading the child element.
-		HesApplicationVersion = xmlElement.GetHesApplicationVersionFromElement("hesApplicationVersion", "", nsmgr);
+		// The child element is read with defaultPrefix.
+		HesApplicationVersion = xmlElement.GetHesApplicationVersionFromElement("hesApplicationVersion", defaultPrefix, nsmgr);
 	}
 
 	/// <inheritdoc />
