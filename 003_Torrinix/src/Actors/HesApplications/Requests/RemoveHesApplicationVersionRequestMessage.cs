@@ -37,7 +37,7 @@ public sealed record RemoveHesApplicationVersionRequestMessage : RequestMessage<
     }
 
     internal RemoveHesApplicationVersionRequestMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
-    : base((IRemoveHesApplicationVersionRequest)xmlElement.GetRemoveHesApplicationVersionRequestFromElement("request", "", nsmgr), xmlElement, defaultPrefix, nsmgr)
+    : base((IRemoveHesApplicationVersionRequest)xmlElement.GetRemoveHesApplicationVersionRequestFromElement("request", defaultPrefix, nsmgr), xmlElement, defaultPrefix, nsmgr)
     {
 
     }
