@@ -48,11 +48,11 @@ public sealed record UpdateHesApplicationRequestMessage : RequestMessage<IAddHes
 #pragma warning disable CS8618
 
     /// <summary>
-    /// The "request" child is looked up with an empty prefix, while the base reads the remaining
-    /// fields with defaultPrefix. Both lookups use the same namespace manager.
+    /// The "request" child is looked up with defaultPrefix, as are the remaining fields read by
+    /// the base. Both lookups use the same namespace manager.
     /// </summary>
     internal UpdateHesApplicationRequestMessage(global::System.Xml.XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr) 
-        : base(xmlElement.GetAddHesApplicationRequestFromElement(@"request", "", nsmgr), xmlElement, defaultPrefix, nsmgr)
+        : base(xmlElement.GetAddHesApplicationRequestFromElement(@"request", defaultPrefix, nsmgr), xmlElement, defaultPrefix, nsmgr)
     {
     }
 
