@@ -51,7 +51,7 @@ public sealed record AddHesApplicationVersionResponseMessage : ResponseMessage<I
     /// <inheritdoc/>
     internal AddHesApplicationVersionResponseMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
 #pragma warning disable CS8604 // Possible null reference argument.
-        : base(xmlElement.TryGetHesApplicationVersionFromElement("result", "", nsmgr), xmlElement, defaultPrefix, nsmgr) { }
+        : base(xmlElement.TryGetHesApplicationVersionFromElement("result", defaultPrefix, nsmgr), xmlElement, defaultPrefix, nsmgr) { }
 #pragma warning restore CS8604 // Possible null reference argument.
 
     /// <inheritdoc/>
