@@ -32,9 +32,9 @@ public sealed record RoleRequest : IRoleRequest,
     internal RoleRequest( XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr )
     {
         PrincipalId = xmlElement.GetGuidFromElement( "principalId", defaultPrefix, nsmgr );
-        // The role is read with an empty prefix rather than defaultPrefix, so it resolves
-        // differently from principalId.
-        Role = xmlElement.GetRoleQualifierFromElement( "role", "", nsmgr );
+        // The role is read with defaultPrefix, so it resolves
+        // the same way as principalId.
+        Role = xmlElement.GetRoleQualifierFromElement( "role", defaultPrefix, nsmgr );
     }
 
     public RoleRequest( Guid principalId, RoleQualifier role )
