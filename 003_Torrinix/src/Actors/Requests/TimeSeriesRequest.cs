@@ -91,9 +91,9 @@ public sealed record TimeSeriesRequest : ITimeSeriesRequest, IGraphSerializable,
     {
         Columns = xmlElement.GetStringArrayFromElement("columns", defaultPrefix, nsmgr);
         EndDate = xmlElement.GetDateTimeOffsetFromElement("endDate", defaultPrefix, nsmgr);
-        // Unlike its sibling fields, the interval is looked up with an empty prefix, so it
-        // resolves differently from columns, endDate and startDate.
-        Interval = xmlElement.GetTimeSeriesIntervalFromElement("interval", "", nsmgr);
+        // Like its sibling fields, the interval is looked up with the default prefix, so it
+        // resolves the same way as columns, endDate and startDate.
+        Interval = xmlElement.GetTimeSeriesIntervalFromElement("interval", defaultPrefix, nsmgr);
         StartDate = xmlElement.GetDateTimeOffsetFromElement("startDate", defaultPrefix, nsmgr);
     }
 
