@@ -60,7 +60,7 @@ public sealed record AddDeviceCertificateResponseMessage : ResponseMessage<IAddD
             XmlNamespaceManager nsmgr)
         : base(
             AddDeviceCertificateResponseXmlSerializer.TryGetAddDeviceCertificateResponseFromElement(
-                xmlElement, "result", "", nsmgr)!, xmlElement, defaultPrefix, nsmgr) { }
+                xmlElement, "result", defaultPrefix, nsmgr)!, xmlElement, defaultPrefix, nsmgr) { }
 
     /// <inheritdoc />
     public override void ToJson(Utf8JsonWriter writer) => base.ToJson(writer);
