@@ -51,12 +51,12 @@ public sealed record AllocateDeviceResponseMessage : ResponseMessage<IAllocateDe
 		: base(json.TryGetAllocateDeviceResponse("result")!, json) { }
 
 	/// <summary>
-	/// The "result" child is looked up with an empty prefix, so it is matched as given, while the
-	/// rest of the element is read by the base using defaultPrefix and nsmgr.
+	/// The "result" child is looked up with defaultPrefix and nsmgr, as is the rest of the
+	/// element read by the base.
 	/// </summary>
 	internal AllocateDeviceResponseMessage(XmlElement xmlElement, string defaultPrefix,
 		XmlNamespaceManager? nsmgr)
-		: base(xmlElement.TryGetAllocateDeviceResponseFromElement("result", "", nsmgr)!, xmlElement,
+		: base(xmlElement.TryGetAllocateDeviceResponseFromElement("result", defaultPrefix, nsmgr)!, xmlElement,
 			defaultPrefix, nsmgr) { }
 
 	/// <inheritdoc />
