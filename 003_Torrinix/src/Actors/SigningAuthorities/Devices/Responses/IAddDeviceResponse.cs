@@ -59,14 +59,13 @@ public sealed record AddDeviceResponse : IAddDeviceResponse
     }
 
     /// <summary>
-    /// The device element is looked up with an empty prefix, so defaultPrefix is ignored and
-    /// resolution relies on nsmgr alone.
+    /// The device element is looked up under defaultPrefix, which is resolved through nsmgr.
     /// </summary>
     internal AddDeviceResponse(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
     {
         // Any failure or missing element is handled by GetSelmelixDeviceFromElement, not by this
         // constructor.
-        Device = xmlElement.GetSelmelixDeviceFromElement("device", "", nsmgr);
+        Device = xmlElement.GetSelmelixDeviceFromElement("device", defaultPrefix, nsmgr);
     }
 
     /// <inheritdoc />
