@@ -81,11 +81,11 @@ public sealed record AddDeviceResponseMessage : ResponseMessage<IAddDeviceRespon
     }
 
     /// <summary>
-    /// As with JSON, the result element is optional; an empty prefix is passed, so it is resolved
-    /// through nsmgr only.
+    /// As with JSON, the result element is optional; it is resolved with the default prefix
+    /// through nsmgr.
     /// </summary>
     internal AddDeviceResponseMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
-        : base(xmlElement.TryGetAddDeviceResponseFromElement("result", "", nsmgr), xmlElement, defaultPrefix, nsmgr)
+        : base(xmlElement.TryGetAddDeviceResponseFromElement("result", defaultPrefix, nsmgr), xmlElement, defaultPrefix, nsmgr)
     {
 
     }
