@@ -46,9 +46,9 @@ public sealed record AddDeviceCertificateRequest : IAddDeviceCertificateRequest
 	/// <param name="nsmgr">The namepace manager, if any, to use when reading the XML element.</param>
 	internal AddDeviceCertificateRequest( XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr ) {
 		CertificateRequest = xmlElement.GetStringFromElement( "csr", defaultPrefix, nsmgr );
-		// The device is read with an empty prefix rather than defaultPrefix, so its child elements
-		// are looked up as the shared namespace manager resolves that prefix, not under "ns".
-		Device = xmlElement.GetSelmelixDeviceFromElement( "device", "", nsmgr );
+		// The device is read with defaultPrefix, so its child elements are looked up in the same
+		// namespace as the other children.
+		Device = xmlElement.GetSelmelixDeviceFromElement( "device", defaultPrefix, nsmgr );
 	}
 
 
