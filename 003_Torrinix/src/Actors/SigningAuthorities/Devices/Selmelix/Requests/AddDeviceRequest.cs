@@ -31,13 +31,13 @@ public sealed record AddDeviceRequest(
     { }
 
     /// <summary>
-    /// The cer element uses the caller's prefix, while device is read with an empty prefix, so the
-    /// device definition is looked up unprefixed.
+    /// The cer and device elements are both read with the caller's prefix, so the device
+    /// definition is looked up in the same namespace as cer.
     /// </summary>
     internal AddDeviceRequest(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr) :
         this(
             Certificate: xmlElement.GetStringFromElement("cer", defaultPrefix, nsmgr),
-            Device: xmlElement.GetSelmelixDeviceDefinitionFromElement("device", string.Empty, nsmgr))
+            Device: xmlElement.GetSelmelixDeviceDefinitionFromElement("device", defaultPrefix, nsmgr))
     { }
 
     /// <summary>
