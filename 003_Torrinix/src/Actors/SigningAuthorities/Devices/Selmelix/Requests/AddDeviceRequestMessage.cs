@@ -53,10 +53,10 @@ public sealed record AddDeviceRequestMessage : RequestMessage<IAddDeviceRequest>
     }
 
     /// <summary>
-    /// The request element is resolved with an empty prefix, so only the namespaces in nsmgr apply.
+    /// The request element is resolved with the given default prefix against the namespaces in nsmgr.
     /// </summary>
     internal AddDeviceRequestMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
-        : base(xmlElement.GetAddDeviceRequestFromElement("request", "", nsmgr), xmlElement, defaultPrefix, nsmgr)
+        : base(xmlElement.GetAddDeviceRequestFromElement("request", defaultPrefix, nsmgr), xmlElement, defaultPrefix, nsmgr)
     {
 
     }
