@@ -31,13 +31,13 @@ public sealed record AllocateSelmelixRequest(
     { }
 
     /// <summary>
-    /// The csr element is read with the caller's prefix, but def is read with an empty prefix, so
-    /// the device definition element is looked up without the request's namespace prefix.
+    /// The csr and def elements are both read with the caller's prefix, so the device definition
+    /// element is looked up in the request's namespace.
     /// </summary>
     internal AllocateSelmelixRequest(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr) :
         this(
             CertificateRequest: xmlElement.GetStringFromElement("csr", defaultPrefix, nsmgr),
-            Device: xmlElement.GetSelmelixDeviceDefinitionFromElement("def", string.Empty, nsmgr))
+            Device: xmlElement.GetSelmelixDeviceDefinitionFromElement("def", defaultPrefix, nsmgr))
     { }
 
     /// <summary>
