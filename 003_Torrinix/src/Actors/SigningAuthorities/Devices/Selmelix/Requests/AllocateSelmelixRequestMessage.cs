@@ -43,7 +43,7 @@ public sealed partial record AllocateSelmelixRequestMessage
 	/// Construct AllocateSelmelixRequestMessage from XML element
 	/// </summary>
 	internal AllocateSelmelixRequestMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr) :
-		base(xmlElement.GetAllocateSelmelixRequestFromElement("request", "", nsmgr), xmlElement, defaultPrefix, nsmgr)
+		base(xmlElement.GetAllocateSelmelixRequestFromElement("request", defaultPrefix, nsmgr), xmlElement, defaultPrefix, nsmgr)
 	{
 	}
 
