@@ -35,11 +35,11 @@ public sealed record AddEnergyStorageSystemRequestMessage : RequestMessage<IEner
     } // AddEnergyStorageSystemRequestMessage
 
     /// <summary>
-    /// The definition is read from the "request" child element with an empty default prefix,
-    /// whereas the base reads the rest using defaultPrefix.
+    /// The definition is read from the "request" child element using defaultPrefix,
+    /// as the base reads the rest.
     /// </summary>
     internal AddEnergyStorageSystemRequestMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
-        : base(xmlElement.GetEnergyStorageSystemDefinitionFromElement("request", "", nsmgr), xmlElement, defaultPrefix, nsmgr)
+        : base(xmlElement.GetEnergyStorageSystemDefinitionFromElement("request", defaultPrefix, nsmgr), xmlElement, defaultPrefix, nsmgr)
     {
     } // AddEnergyStorageSystemRequestMessage
 
