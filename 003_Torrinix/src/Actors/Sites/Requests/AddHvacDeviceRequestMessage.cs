@@ -32,7 +32,7 @@ namespace Torrinix.Actors.Sites.Requests
 
 
         /// <inheritdoc cref="Deserializable.Deserializable(XmlElement, string, XmlNamespaceManager)"/>
-						internal AddHvacDeviceRequestMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr) : base(HVACDefinitionXmlSerializer.GetHVACDefinitionFromElement(xmlElement, "request", "", nsmgr), xmlElement, defaultPrefix, nsmgr)
+						internal AddHvacDeviceRequestMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr) : base(HVACDefinitionXmlSerializer.GetHVACDefinitionFromElement(xmlElement, "request", defaultPrefix, nsmgr), xmlElement, defaultPrefix, nsmgr)
 						{
 						}
 
