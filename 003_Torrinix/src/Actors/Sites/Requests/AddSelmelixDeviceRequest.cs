@@ -47,7 +47,7 @@ public sealed record AddSelmelixDeviceRequest : IAddSelmelixDeviceRequest
     {
 	    // Reads the "device" child through the namespace manager supplied by the caller or by the
 	    // XML helper defaults.
-	    Device = SelmelixDeviceXmlSerializer.GetSelmelixDeviceFromElement(xmlElement, "device", "", nsmgr);
+	    Device = SelmelixDeviceXmlSerializer.GetSelmelixDeviceFromElement(xmlElement, "device", defaultPrefix, nsmgr);
     }
     /// <inheritdoc />
     public void ToJson(Utf8JsonWriter writer)
