@@ -52,11 +52,10 @@ public sealed partial record AddSelmelixRequestMessage
 	{ }
 
 	/// <summary>
-	/// The device child is looked up with an empty prefix rather than defaultPrefix, so it has to
-	/// be found without the "ns" prefix.
+	/// The device child is looked up with defaultPrefix, so it is found in the message namespace.
 	/// </summary>
 	internal AddSelmelixRequestMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
-		: base(xmlElement.GetSelmelixDeviceFromElement("request", "", nsmgr)!, xmlElement, defaultPrefix, nsmgr)
+		: base(xmlElement.GetSelmelixDeviceFromElement("request", defaultPrefix, nsmgr)!, xmlElement, defaultPrefix, nsmgr)
 	{ }
 
 	public override void ToJson(Utf8JsonWriter writer)
