@@ -42,11 +42,11 @@ namespace Torrinix.Actors.Sites.Requests
         }
 
         /// <summary>
-        /// The definition is read with an empty prefix instead of defaultPrefix, while the rest of
-        /// the message uses defaultPrefix. The payload is parsed before the base constructor reads
+        /// The definition is read with defaultPrefix, the same as the rest of
+        /// the message. The payload is parsed before the base constructor reads
         /// the common fields.
         /// </summary>
-        internal AddSolarPanelRequestMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr) : base(xmlElement.GetSolarPanelDefinitionFromElement("request", "", nsmgr), xmlElement, defaultPrefix, nsmgr)
+        internal AddSolarPanelRequestMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr) : base(xmlElement.GetSolarPanelDefinitionFromElement("request", defaultPrefix, nsmgr), xmlElement, defaultPrefix, nsmgr)
         {
         }
 
