@@ -46,7 +46,7 @@ namespace Torrinix.Actors.Sites.Requests
 		/// <param name="xmlElement">The XML element.</param>
 		/// <param name="defaultPrefix">The default prefix.</param>
 		/// <param name="nsmgr">The nsmgr.</param>
-		internal AddTransformerRequestMessage(XmlElement xmlElement, String defaultPrefix, XmlNamespaceManager nsmgr) : base(xmlElement.GetTransformerDefinitionFromElement("request", String.Empty, nsmgr), xmlElement, defaultPrefix, nsmgr)
+		internal AddTransformerRequestMessage(XmlElement xmlElement, String defaultPrefix, XmlNamespaceManager nsmgr) : base(xmlElement.GetTransformerDefinitionFromElement("request", defaultPrefix, nsmgr), xmlElement, defaultPrefix, nsmgr)
 		{
 		}
 		/// <summary>
