@@ -33,10 +33,10 @@ public sealed record AddUninterruptiblePowerSupplyRequestMessage : RequestMessag
     internal AddUninterruptiblePowerSupplyRequestMessage(JsonElement json) : base(UninterruptiblePowerSupplyDefinitionJsonSerializer.GetUninterruptiblePowerSupplyDefinition(json, "request"), json) { }
 
     /// <summary>
-    /// The definition is read with an empty prefix and not with defaultPrefix, so the child
-    /// "request" lookup does not use the caller's prefix.
+    /// The definition is read with defaultPrefix, so the child
+    /// "request" lookup uses the caller's prefix.
     /// </summary>
-    internal AddUninterruptiblePowerSupplyRequestMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr) : base(xmlElement.GetUninterruptiblePowerSupplyDefinitionFromElement("request", "", nsmgr), xmlElement, defaultPrefix, nsmgr) { }
+    internal AddUninterruptiblePowerSupplyRequestMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr) : base(xmlElement.GetUninterruptiblePowerSupplyDefinitionFromElement("request", defaultPrefix, nsmgr), xmlElement, defaultPrefix, nsmgr) { }
 
     public override void ToJson(Utf8JsonWriter writer)
     {
