@@ -30,10 +30,10 @@ public sealed record AddUtilityContractRequestMessage : RequestMessage<IAddUtili
     {
     }
     /// <summary>
-    /// The request is read from the child element named "request" with an empty prefix, and is then
+    /// The request is read from the child element named "request" with the given prefix, and is then
     /// passed to the base constructor, which reads the rest of the message.
     /// </summary>
-    internal AddUtilityContractRequestMessage(System.Xml.XmlElement xmlElement, string defaultPrefix, System.Xml.XmlNamespaceManager nsmgr) : base(xmlElement.GetAddUtilityContractRequestFromElement("request", "", nsmgr), xmlElement, defaultPrefix, nsmgr)
+    internal AddUtilityContractRequestMessage(System.Xml.XmlElement xmlElement, string defaultPrefix, System.Xml.XmlNamespaceManager nsmgr) : base(xmlElement.GetAddUtilityContractRequestFromElement("request", defaultPrefix, nsmgr), xmlElement, defaultPrefix, nsmgr)
     {
     }
     /// <summary>
