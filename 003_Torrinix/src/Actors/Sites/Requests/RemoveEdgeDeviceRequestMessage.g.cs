@@ -26,7 +26,7 @@ namespace Torrinix.Actors.Sites.Requests
         {
         }
  
-        internal RemoveEdgeDeviceRequestMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr) : base(xmlElement.GetRemoveEdgeDeviceRequestFromElement("request", "", nsmgr), xmlElement, defaultPrefix, nsmgr)
+        internal RemoveEdgeDeviceRequestMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr) : base(xmlElement.GetRemoveEdgeDeviceRequestFromElement("request", defaultPrefix, nsmgr), xmlElement, defaultPrefix, nsmgr)
         {
         }
 
