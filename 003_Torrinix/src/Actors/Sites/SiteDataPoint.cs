@@ -300,9 +300,9 @@ public sealed record SiteDataPoint : DataPoint, ISiteDataPoint,
         GenSetUsageCost = xmlElement.TryGetDecimalFromElement("genSetUsageCost", defaultPrefix, nsmgr);
         GridExport = xmlElement.TryGetInt32FromElement("gridExport", defaultPrefix, nsmgr);
         GridExportRevenues = xmlElement.TryGetDecimalFromElement("gridExportRevenues", defaultPrefix, nsmgr);
-        // Grid status uses a dedicated enum reader. Unlike the other lookups in this constructor,
-        // it does not receive defaultPrefix as its prefix argument.
-        GridOnOffStatus = OnOffStatusXmlSerializer.TryGetOnOffStatusFromElement(xmlElement, "gridOnOffStatus", "", nsmgr);
+        // Grid status uses a dedicated enum reader. Like the other lookups in this constructor,
+        // it receives defaultPrefix as its prefix argument.
+        GridOnOffStatus = OnOffStatusXmlSerializer.TryGetOnOffStatusFromElement(xmlElement, "gridOnOffStatus", defaultPrefix, nsmgr);
         GridToBattery = xmlElement.TryGetInt32FromElement("gridToBattery", defaultPrefix, nsmgr);
         GridToBatteryCost = xmlElement.TryGetDecimalFromElement("gridToBatteryCost", defaultPrefix, nsmgr);
         GridToLoad = xmlElement.TryGetInt32FromElement("gridToLoad", defaultPrefix, nsmgr);
