@@ -155,8 +155,8 @@ public record SiteDefinition : VirtualActorDefinition, ISiteDefinition
     }
     
     /// <summary>
-    /// Address, geocode points, location and unit of area are read with an empty prefix, while
-    /// area, elevation and entity type use defaultPrefix. Changing either side alters which
+    /// Address, geocode points and unit of area are read with an empty prefix, while
+    /// area, elevation, entity type and location use defaultPrefix. Changing either side alters which
     /// namespace each element is looked up in.
     /// </summary>
     internal SiteDefinition(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr) : base(xmlElement, defaultPrefix, nsmgr)
@@ -168,7 +168,7 @@ public record SiteDefinition : VirtualActorDefinition, ISiteDefinition
         GeocodePoints = GeometryXmlSerializer.TryGetGeometryArrayFromElement(xmlElement, "geocodePoints", "", nsmgr);
         // Location is required in XML as well; the remaining elements are optional and become null
         // when absent.
-        Location = GeometryXmlSerializer.GetGeometryFromElement(xmlElement, "location", "", nsmgr);
+        Location = GeometryXmlSerializer.GetGeometryFromElement(xmlElement, "location", defaultPrefix, nsmgr);
         UnitOfArea = UnitOfAreaXmlSerializer.TryGetUnitOfAreaFromElement(xmlElement, "unitOfArea", "", nsmgr);
     }
 
