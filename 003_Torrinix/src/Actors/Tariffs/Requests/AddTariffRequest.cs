@@ -37,7 +37,7 @@ namespace Torrinix.Actors.Tariffs.Requests
         }
         internal AddTariffRequest(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
         {
-            this.Tariff = xmlElement.GetTariffFromElement("tariff", "", nsmgr);
+            this.Tariff = xmlElement.GetTariffFromElement("tariff", defaultPrefix, nsmgr);
         }
         [JsonPropertyName("tariff"), global::System.Xml.Serialization.XmlElementAttribute("tariff")]
         public ITariff Tariff
