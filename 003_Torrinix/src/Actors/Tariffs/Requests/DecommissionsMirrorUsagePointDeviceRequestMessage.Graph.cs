@@ -46,7 +46,7 @@ public sealed record DecommissionTariffRequestMessage : RequestMessage<ITariffRe
     internal DecommissionTariffRequestMessage(XmlElement xmlElement,
                                        string defaultPrefix,
                                        XmlNamespaceManager nsmgr)
-        : base(TariffRequestXmlSerializer.GetTariffRequestFromElement(xmlElement, "request", "", nsmgr), xmlElement, defaultPrefix, nsmgr)
+        : base(TariffRequestXmlSerializer.GetTariffRequestFromElement(xmlElement, "request", defaultPrefix, nsmgr), xmlElement, defaultPrefix, nsmgr)
     {
     }
     
