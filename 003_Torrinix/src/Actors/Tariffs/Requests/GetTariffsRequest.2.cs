@@ -43,13 +43,13 @@ public sealed record GetTariffsRequestMessage :
     {
     }
     /// <summary>
-    /// The inner "request" element is read with an empty prefix rather than defaultPrefix, while
-    /// the base still reads its own fields with defaultPrefix. Changing either prefix changes which
+    /// The inner "request" element is read with defaultPrefix, and the base reads its own fields
+    /// with defaultPrefix too. Changing either prefix changes which
     /// elements are matched.
     /// </summary>
     internal GetTariffsRequestMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
         : base(
-              xmlElement.GetGetTariffsRequestFromElement("request", defaultPrefix: string.Empty, nsmgr),
+              xmlElement.GetGetTariffsRequestFromElement("request", defaultPrefix, nsmgr),
               xmlElement,
               defaultPrefix,
               nsmgr
