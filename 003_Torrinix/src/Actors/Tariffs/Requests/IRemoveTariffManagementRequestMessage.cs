@@ -57,7 +57,7 @@ public sealed record RemoveTariffManagementRequestMessage :
         string defaultPrefix,
         System.Xml.XmlNamespaceManager nsmgr
         ) : base(
-            request: xmlElement.GetRemoveTariffManagementRequestFromElement("request", "", nsmgr: nsmgr),
+            request: xmlElement.GetRemoveTariffManagementRequestFromElement("request", defaultPrefix, nsmgr: nsmgr),
             xmlElement,
             defaultPrefix,
             nsmgr
