@@ -48,7 +48,7 @@ public sealed record RemoveTariffManagementNotificationMessage :
         string defaultPrefix,
         System.Xml.XmlNamespaceManager nsmgr
         ) : base(
-            request: xmlElement.GetRemoveTariffManagementRequestFromElement("request", "", nsmgr: nsmgr),
+            request: xmlElement.GetRemoveTariffManagementRequestFromElement("request", defaultPrefix, nsmgr: nsmgr),
             xmlElement,
             defaultPrefix,
             nsmgr
