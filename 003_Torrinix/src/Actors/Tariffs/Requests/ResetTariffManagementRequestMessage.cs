@@ -35,11 +35,11 @@ public sealed record ResetTariffManagementRequestMessage : GrainRequestMessage<I
 	}
 
 	/// <summary>
-	/// The request child is read with an empty prefix while the base gets the caller's prefix, so
-	/// the two are resolved differently.
+	/// The request child is read with the caller's prefix, the same one the base gets, so
+	/// the two are resolved alike.
 	/// </summary>
 	internal ResetTariffManagementRequestMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
-		: base(xmlElement.GetResetTariffManagementRequestFromElement("request", "", nsmgr), xmlElement, defaultPrefix, nsmgr)
+		: base(xmlElement.GetResetTariffManagementRequestFromElement("request", defaultPrefix, nsmgr), xmlElement, defaultPrefix, nsmgr)
 	{
 	}
 
