@@ -27,11 +27,10 @@ namespace Torrinix.Actors.Tariffs.Requests
 		/// </summary>
 		internal TariffRequest(JsonElement json) => this.Tariff = json.GetTariff("tariff");
 		/// <summary>
-		/// The defaultPrefix argument is ignored here. The tariff child is always looked up with an
-		/// empty prefix, so a caller's prefix does not reach the nested lookup. Only nsmgr is
-		/// passed through.
+		/// The tariff child is looked up with the caller's prefix, so the nested lookup uses the
+		/// same namespace as this element. Both defaultPrefix and nsmgr are passed through.
 		/// </summary>
-		internal TariffRequest(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr) => this.Tariff = xmlElement.GetTariffFromElement("tariff", defaultPrefix: "", nsmgr: nsmgr);
+		internal TariffRequest(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr) => this.Tariff = xmlElement.GetTariffFromElement("tariff", defaultPrefix: defaultPrefix, nsmgr: nsmgr);
 
 		/// <summary>
 		/// This writes the members only, not the enclosing braces, so the caller must open and
