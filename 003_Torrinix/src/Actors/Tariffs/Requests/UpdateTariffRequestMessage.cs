@@ -36,10 +36,10 @@ public sealed record UpdateTariffRequestMessage : RequestMessage<ITariffRequest>
     #region Constructors - Xml
 
     /// <summary>
-    /// The request is looked up with an empty prefix while the base uses the caller's prefix.
+    /// The request is looked up with the caller's prefix, as the base does.
     /// </summary>
     internal UpdateTariffRequestMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
-        : base(xmlElement.GetTariffRequestFromElement("request", "", nsmgr), xmlElement, defaultPrefix, nsmgr)
+        : base(xmlElement.GetTariffRequestFromElement("request", defaultPrefix, nsmgr), xmlElement, defaultPrefix, nsmgr)
     {
     }
 
