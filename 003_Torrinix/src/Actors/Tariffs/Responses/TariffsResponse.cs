@@ -38,10 +38,10 @@ public sealed record TariffsResponse : ITariffsResponse, IEquatable<TariffsRespo
        => this.Tariffs = json.TryGetTariffArray("tariffs");
 
     /// <summary>
-    /// defaultPrefix is not used; "tariffs" is looked up with an empty prefix through nsmgr.
+    /// "tariffs" is looked up with defaultPrefix through nsmgr.
     /// </summary>
     internal TariffsResponse(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
-       => this.Tariffs = xmlElement.TryGetTariffArrayFromElement("tariffs", "", nsmgr);
+       => this.Tariffs = xmlElement.TryGetTariffArrayFromElement("tariffs", defaultPrefix, nsmgr);
 
     /// <summary>
     /// Uses the Safe writer so that a null Tariffs is passed through rather than enumerated.
