@@ -30,10 +30,9 @@ public record TariffDefinition : ITariffDefinition, IGraphSerializable, IXmlSeri
         EnergyWeekendScheduleJson = xmlElement.TryGetStringFromElement( "energyWeekendScheduleJson", defaultPrefix, nsmgr );
         Label                     = xmlElement.TryGetStringFromElement( "label", defaultPrefix, nsmgr );
         Revisions                 = xmlElement.TryGetStringFromElement( "revisions", defaultPrefix, nsmgr );
-        // Unlike every other field, the source element is looked up with an empty prefix instead
-        // of defaultPrefix, so a document that puts source under the default prefix is matched
-        // differently from its sibling fields.
-        Source                    = xmlElement.TryGetTariffSourceFromElement( "source", "", nsmgr );
+        // Like every other field, the source element is looked up with defaultPrefix, so it is
+        // matched the same way as its sibling fields.
+        Source                    = xmlElement.TryGetTariffSourceFromElement( "source", defaultPrefix, nsmgr );
         // Only startDate, tariffName and utilityName are read with the Get helpers rather than
         // TryGet; these are the three non-nullable members, so a document lacking any of them is
         // not treated as an optional omission.
