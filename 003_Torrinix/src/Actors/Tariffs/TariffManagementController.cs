@@ -299,9 +299,12 @@ public sealed record TariffManagementController : VirtualActorController, ITarif
 
                 // A reset failure surfaces as an exception after the vertex already exists,
                 // leaving it created but unreset.
-                await TorrinixGraphClient.TariffManagements[tariffResult.Id].Request().ResetAsync(
+                if (!await TorrinixGraphClient.TariffManagements[tariffResult.Id].Request().ResetAsync(
                         new ResetTariffManagementRequest())
-                    .ConfigureAwait(false);
+                    .ConfigureAwait(false))
+                {
+                    throw new InvalidOperationException("Reset of the tariff management failed.");
+                }
 
                 return tariffResult;
             }
