@@ -57,7 +57,7 @@ public sealed record AddUtilityContractRequestMessage
 
     /// <inheritdoc/>
     internal AddUtilityContractRequestMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
-        : base(xmlElement.GetUtilityContractDefinitionFromElement("request", "", nsmgr)
+        : base(xmlElement.GetUtilityContractDefinitionFromElement("request", defaultPrefix, nsmgr)
             , xmlElement, defaultPrefix, nsmgr)
     { }
 
