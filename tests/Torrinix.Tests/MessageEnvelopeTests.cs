@@ -6,6 +6,7 @@ using Torrinix.Actors.Authorization;
 using Torrinix.Actors.CSIP.Requests;
 using Torrinix.Actors.Devices.Selmelix;
 using Torrinix.Actors.Devices.Selmelix.Protocol.Requests;
+using Torrinix.Actors.Groups;
 using Torrinix.Actors.Sites;
 using Torrinix.Graph.Responses;
 using Torrinix.Graph;
@@ -96,6 +97,16 @@ public class MessageEnvelopeTests
         var request = new RemoveSelmelixDeviceRequestMessage(Connected(), Guid.NewGuid(), new RemoveSelmelixDeviceRequest(Guid.NewGuid()));
 
         Assert.True(request.Equals(request with { }));
+    }
+
+    [Fact]
+    public void Two_groups_that_differ_only_in_id_are_two_groups()
+    {
+        var owner = Guid.NewGuid();
+
+        var groups = System.Collections.Immutable.ImmutableHashSet.Create(new SelmelixGroup(Guid.NewGuid(), "Home", owner), new SelmelixGroup(Guid.NewGuid(), "Home", owner));
+
+        Assert.Equal(2, groups.Count);
     }
 
     [Fact]

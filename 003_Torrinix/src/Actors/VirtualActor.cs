@@ -55,8 +55,7 @@ public abstract record VirtualActor :
     }
 
     /// <summary>
-    /// Role scopes are looked up with an empty prefix rather than defaultPrefix, unlike every other
-    /// field read here.
+    /// Role scopes are looked up with defaultPrefix, like every other field read here.
     /// </summary>
     protected VirtualActor(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
         : base(xmlElement, defaultPrefix, nsmgr)
@@ -67,7 +66,7 @@ public abstract record VirtualActor :
         Name = xmlElement.GetStringFromElement("name", defaultPrefix, nsmgr);
         OwnerId = xmlElement.GetGuidFromElement("ownerId", defaultPrefix, nsmgr);
         RemovedDate = xmlElement.TryGetDateTimeOffsetFromElement("removedDate", defaultPrefix, nsmgr);
-        RoleScopes = RoleScopesXmlSerializer.TryGetRoleScopesFromElement(xmlElement, "roleScopes", "", nsmgr);
+        RoleScopes = RoleScopesXmlSerializer.TryGetRoleScopesFromElement(xmlElement, "roleScopes", defaultPrefix, nsmgr);
     }
 
     /// <summary>
@@ -159,7 +158,7 @@ public abstract record VirtualActor :
     /// </summary>
     public virtual bool Equals(VirtualActor? other)
     {
-        if (other is null) 
+        if (other is null || !base.Equals(other)) 
             return false;
 
         // This only gives the already null-checked argument a short name for the tuple below.

@@ -285,7 +285,7 @@ public sealed record SelmelixDevice
     /// <inheritdoc />
     public bool Equals(SelmelixDevice? other)
     {
-        if (other is not null)
+        if (other is not null && base.Equals(other))
         {
             // The copy into a local leaves the comparison unchanged; every field in the tuples
             // below is read from it.
@@ -300,7 +300,7 @@ public sealed record SelmelixDevice
         }
 
         // A null argument is never equal, which matches the record rule that an instance never
-        // equals null.
+        // equals null; neither is one whose inherited members, such as the id, differ.
         return false;
     }
 
