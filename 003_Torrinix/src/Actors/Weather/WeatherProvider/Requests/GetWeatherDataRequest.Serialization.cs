@@ -40,13 +40,13 @@ partial record GetWeatherDataRequest
 	/// <param name="nsmgr"></param>
 	internal GetWeatherDataRequest (XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
 	{
-		// endDate, startDate, stationId and stepValue are looked up with the namespace prefix, but
-		// frequency and parameters are looked up with an empty prefix. Changing either choice
+		// endDate, frequency, parameters, startDate, stationId and stepValue are all looked up
+		// with the namespace prefix. Changing this choice
 		// changes which elements are found in a namespaced document, so keep the writer and any
 		// producers in step with it.
 		EndDate = xmlElement.TryGetDateTimeOffsetFromElement("endDate", defaultPrefix, nsmgr);
-		Frequency = xmlElement.GetFrequencyFromElement("frequency", "", nsmgr);
-		Parameters = xmlElement.GetWeatherParameterArrayFromElement("parameters", "", nsmgr);
+		Frequency = xmlElement.GetFrequencyFromElement("frequency", defaultPrefix, nsmgr);
+		Parameters = xmlElement.GetWeatherParameterArrayFromElement("parameters", defaultPrefix, nsmgr);
 		StartDate = xmlElement.GetDateTimeOffsetFromElement("startDate", defaultPrefix, nsmgr);
 		StationId = xmlElement.GetStringFromElement("stationId", defaultPrefix, nsmgr);
 		StepValue = xmlElement.GetInt32FromElement("stepValue", defaultPrefix, nsmgr);
