@@ -46,11 +46,11 @@ public sealed record RemoveWeatherStationRequestMessage : RequestMessage<IRemove
 
 		#region Xml-specific methods
 		/// <summary>
-		/// The nested request is read with an empty prefix rather than defaultPrefix, while the
-		/// base envelope still uses defaultPrefix.
+		/// The nested request is read with defaultPrefix, the same prefix the base envelope
+		/// uses.
 		/// </summary>
 		internal RemoveWeatherStationRequestMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
-			: base(xmlElement.GetRemoveWeatherStationRequestFromElement("request", "", nsmgr), xmlElement, defaultPrefix, nsmgr)
+			: base(xmlElement.GetRemoveWeatherStationRequestFromElement("request", defaultPrefix, nsmgr), xmlElement, defaultPrefix, nsmgr)
 			{
 			}
 		/// <summary>
