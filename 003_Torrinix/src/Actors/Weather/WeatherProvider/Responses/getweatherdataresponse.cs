@@ -40,9 +40,9 @@ public sealed record GetWeatherDataResponse : IGetWeatherDataResponse, IGraphSer
 
     internal GetWeatherDataResponse(XmlElement xmlElement, string? defaultPrefix, XmlNamespaceManager? nsmgr)
     {
-        // An empty prefix is passed instead of defaultPrefix, so the child is looked up unprefixed
-        // even when the caller supplied a prefix.
-        WeatherValues = xmlElement.TryGetWeatherValueFromElement("weatherValues", "", nsmgr);
+        // The caller's defaultPrefix is passed, so the child is looked up with the prefix the
+        // caller supplied.
+        WeatherValues = xmlElement.TryGetWeatherValueFromElement("weatherValues", defaultPrefix, nsmgr);
     }
 
     /// <summary>
