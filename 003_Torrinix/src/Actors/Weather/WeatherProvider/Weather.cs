@@ -81,13 +81,13 @@ public sealed record WeatherDateParameter(
   }
 
   /// <summary>
-  /// The nested value is read with an empty prefix rather than defaultPrefix, so its name resolves
-  /// differently from "date"; keep this when changing prefixes.
+  /// The nested value is read with defaultPrefix like "date", so both names resolve in the same
+  /// namespace; keep this when changing prefixes.
   /// </summary>
   internal WeatherDateParameter(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
     : this(
       xmlElement.GetDateTimeOffsetFromElement("date", defaultPrefix, nsmgr),
-      xmlElement.GetWeatherStationDateValueFromElement("dateParameterValues", string.Empty, nsmgr))
+      xmlElement.GetWeatherStationDateValueFromElement("dateParameterValues", defaultPrefix, nsmgr))
   {
   }
 
