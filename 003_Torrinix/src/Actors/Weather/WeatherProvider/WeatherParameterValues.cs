@@ -27,9 +27,8 @@ public sealed partial record WeatherParameterValues
 
     internal WeatherParameterValues(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
     {
-        Parameter = xmlElement.GetWeatherParameterFromElement("parameter", "", nsmgr);
-        // Only the value lookup uses defaultPrefix; the parameter lookup above passes an empty
-        // prefix.
+        Parameter = xmlElement.GetWeatherParameterFromElement("parameter", defaultPrefix, nsmgr);
+        // Both the parameter and value lookups use defaultPrefix.
         Value = xmlElement.TryGetDoubleFromElement("value", defaultPrefix, nsmgr);
     }
 }
