@@ -201,15 +201,15 @@ public sealed record WeatherProviderDefinition : VirtualActorDefinition, IWeathe
 	/// </summary>
 	internal WeatherProviderDefinition(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr) : base(xmlElement, defaultPrefix, nsmgr) {
 		DaysOfForecast = xmlElement.GetInt32FromElement("daysFc", defaultPrefix, nsmgr);
-		// The frequency element is looked up with an empty prefix rather than defaultPrefix, so it
-		// resolves differently from the neighbouring elements; keep this in step with how the
+		// The frequency element is looked up with defaultPrefix, so it resolves the same way as the
+		// neighbouring elements; keep this in step with how the
 		// element is written.
-		Frequency = xmlElement.GetFrequencyFromElement("freq", "", nsmgr);
+		Frequency = xmlElement.GetFrequencyFromElement("freq", defaultPrefix, nsmgr);
 		FrequencyValue = xmlElement.GetInt32FromElement("freqValue", defaultPrefix, nsmgr);
 		LastForecastDate = xmlElement.TryGetDateTimeOffsetFromElement("lastForecastDate", defaultPrefix, nsmgr);
-		// The parameters element is likewise looked up with an empty prefix, matching the
+		// The parameters element is likewise looked up with defaultPrefix, matching the
 		// frequency lookup above.
-		Parameters = xmlElement.GetWeatherParameterArrayFromElement("parameters", "", nsmgr);
+		Parameters = xmlElement.GetWeatherParameterArrayFromElement("parameters", defaultPrefix, nsmgr);
 		ReminderInMinutes = xmlElement.GetInt32FromElement("reminder", defaultPrefix, nsmgr);
 		StationsPerQuery = xmlElement.GetInt32FromElement("stationsPq", defaultPrefix, nsmgr);
 		UseMockData = xmlElement.TryGetBooleanFromElement("useMockData", defaultPrefix, nsmgr);
