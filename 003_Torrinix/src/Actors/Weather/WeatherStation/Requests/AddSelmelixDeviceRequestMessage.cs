@@ -39,10 +39,10 @@ public sealed record AddSelmelixDeviceRequestMessage : RequestMessage<IAddSelmel
     internal AddSelmelixDeviceRequestMessage(JsonElement json) : base((IAddSelmelixDeviceRequest)json.GetAddSelmelixDeviceRequest("request"), json) { }
 
     /// <summary>
-    /// The nested request is looked up as a child element named "request" with an empty prefix. The
+    /// The nested request is looked up as a child element named "request" with the supplied prefix. The
     /// base then reads the shared fields using the supplied defaultPrefix and nsmgr.
     /// </summary>
-    internal AddSelmelixDeviceRequestMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr) : base((IAddSelmelixDeviceRequest)xmlElement.GetAddSelmelixDeviceRequestFromElement("request", defaultPrefix: "", nsmgr: nsmgr), xmlElement, defaultPrefix, nsmgr) { }
+    internal AddSelmelixDeviceRequestMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr) : base((IAddSelmelixDeviceRequest)xmlElement.GetAddSelmelixDeviceRequestFromElement("request", defaultPrefix: defaultPrefix, nsmgr: nsmgr), xmlElement, defaultPrefix, nsmgr) { }
 
     /// <inheritdoc />
     public override void ToJson(Utf8JsonWriter writer)
