@@ -64,7 +64,7 @@ public static class CertificateExtensions
             // empty entries that are filtered out next.
             var parts = asn.Format(true).Split(separators);
 
-            this.values = parts.Where(part => !string.IsNullOrEmpty(part)).Select(part => part.Split(valueDelimiter)).ToDictionary(part => part[0].ToLowerInvariant(), part => string.Join(valueSeperator, part[1..]));
+            this.values = parts.Where(part => !string.IsNullOrEmpty(part)).Select(part => part.Split(valueDelimiter)).GroupBy(part => part[0].ToLowerInvariant()).ToDictionary(group => group.Key, group => string.Join(valueSeperator, group.First()[1..]));
         }
 
         public bool TryGetDnsValue([NotNullWhen(true)] out string? value) => values.TryGetValue("dns", out value);
@@ -351,12 +351,9 @@ public static class CertificateExtensions
 
     public static ClaimsPrincipal ToDeviceClaimsPrincipal(this X509Certificate2 certificate, string scheme)
     {
-        // The public key is disposed when this method returns, after the token has been written.
-        using var selmelixPublicKey = certificate.GetECDsaPublicKey();
-        // The signing credentials are only used to fill the header's algorithm; the token is
-        // written from a JwtSecurityToken built on that header, and the claims are read back from
-        // it.
-        var jwtHeader = new JwtHeader(signingCredentials: new SigningCredentials(key: new ECDsaSecurityKey(selmelixPublicKey), algorithm: "ES256"));
+        // The token is written unsigned from a JwtSecurityToken built on this header, and the
+        // claims are read back from it.
+        var jwtHeader = new JwtHeader();
         JsonWebToken selmelixDeviceJsonWebToken = new JsonWebToken(new JwtSecurityTokenHandler().WriteToken(new JwtSecurityToken(jwtHeader, certificate.GetSelmelixDeviceJwtPayload())));
         return new ClaimsPrincipal(new ClaimsIdentity(selmelixDeviceJsonWebToken.Claims, scheme));
     }
@@ -430,7 +427,7 @@ public static class CertificateExtensions
                         thumbprintsValue.Add(certCollection[i].Thumbprint);
                     }
                 }
-                catch (Exception e) when (e.HResult == 5) { }
+                catch (Exception e) when (e.HResult == unchecked((int)0x80070005)) { }
             }
         }
 
