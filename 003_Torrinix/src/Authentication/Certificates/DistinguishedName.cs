@@ -33,6 +33,32 @@ public record DistinguishedName
     public DistinguishedName(string commonName) => this.commonName = commonName;
 
     /// <summary>
+    /// Copies the name components; the built string is rebuilt for the copy on demand.
+    /// </summary>
+    protected DistinguishedName(DistinguishedName original)
+    {
+        country = original.country;
+        stateProvince = original.stateProvince;
+        locality = original.locality;
+        organization = original.organization;
+        organizationUnit = original.organizationUnit;
+        commonName = original.commonName;
+    }
+
+    /// <summary>
+    /// Two names are equal when their components are equal.
+    /// </summary>
+    public virtual bool Equals(DistinguishedName? other) =>
+        other is not null && EqualityContract == other.EqualityContract &&
+        country == other.country && stateProvince == other.stateProvince &&
+        locality == other.locality && organization == other.organization &&
+        organizationUnit == other.organizationUnit && commonName == other.commonName;
+
+    /// <inheritdoc />
+    public override int GetHashCode() =>
+        HashCode.Combine(EqualityContract, country, stateProvince, locality, organization, organizationUnit, commonName);
+
+    /// <summary>
     /// The alpha-2 country code from ISO 3166-1
     /// </summary>
     public string? Country
