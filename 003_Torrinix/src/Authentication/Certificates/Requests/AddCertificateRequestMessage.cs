@@ -46,7 +46,7 @@ public sealed record AddCertificateRequestMessage : RequestMessage<ICertificate>
 
     /// <inheritdoc />
     internal AddCertificateRequestMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
-        : base(CertificateXmlSerializer.GetCertificateFromElement(xmlElement, "request", "", nsmgr), xmlElement, defaultPrefix, nsmgr)
+        : base(CertificateXmlSerializer.GetCertificateFromElement(xmlElement, "request", defaultPrefix, nsmgr), xmlElement, defaultPrefix, nsmgr)
     { }
 
     #endregion
