@@ -74,9 +74,9 @@ public record DataPoint : IDataPoint, IGraphSerializable, IXmlSerialize, IJsonSe
     {
         this.Id = xmlElement.GetStringFromElement("id", defaultPrefix, nsmgr);
         this.PartitionKey = xmlElement.GetStringFromElement("pk", defaultPrefix, nsmgr);
-        // Quality is looked up with an empty prefix rather than defaultPrefix, unlike the other
+        // Quality is looked up with defaultPrefix, like the other
         // three elements.
-        this.Quality = xmlElement.TryGetDataPointQualityFromElement("quality", "", nsmgr);
+        this.Quality = xmlElement.TryGetDataPointQualityFromElement("quality", defaultPrefix, nsmgr);
         this.UnixDateTime = xmlElement.GetUInt64FromElement("_p", defaultPrefix, nsmgr);
     }
 
