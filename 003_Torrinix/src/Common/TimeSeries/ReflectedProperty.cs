@@ -39,7 +39,7 @@ namespace Torrinix.Common.TimeSeries
         public ReflectedProperty(PropertyInfo propertyInfo)
         {
             // Only Nullable<> properties are accepted, so Type is always the wrapped value type.
-            Guard.Throw.ArgumentException(propertyInfo.PropertyType.GetGenericTypeDefinition() == typeof(Nullable<>), Strings.ArgumentException_NeedNullable, nameof(propertyInfo));
+            Guard.Throw.ArgumentException(Nullable.GetUnderlyingType(propertyInfo.PropertyType) == null, Strings.ArgumentException_NeedNullable, nameof(propertyInfo));
 
             this.propertyInfo = propertyInfo;
             this.hasValue = this.propertyInfo.PropertyType.GetProperty("HasValue")?.GetGetMethod();
@@ -66,7 +66,7 @@ namespace Torrinix.Common.TimeSeries
         /// <summary>
         /// Gets HasValue delegate property
         /// </summary>
-        public Func<T, bool> HasValue => dataPoint => (dataPoint != null) && (bool) (this.hasValue?.Invoke(dataPoint, null) ?? false);
+        public Func<T, bool> HasValue => dataPoint => (dataPoint != null) && (this.propertyInfo.GetValue(dataPoint) != null);
 
         /// <summary>
         /// Determines if the underlying type is numeric
