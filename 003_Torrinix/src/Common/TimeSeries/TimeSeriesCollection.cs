@@ -56,8 +56,8 @@ namespace Torrinix.Common.TimeSeries
             // The bounds must enclose every value: start may not be later than the earliest point
             // and end not earlier than the latest. StartDate and EndDate are read from values
             // before start and end are added.
-            Throw.ArgumentException((start.DateTimeOffset(Interval) > StartDate) || (end.DateTimeOffset(Interval) < EndDate), Strings.ArgumentException_NeedValuesInRange, nameof(values));
-            // Contains goes through the comparer, so a bound with the same Id as an existing point
+            Throw.ArgumentException(Count > 0 && ((start.DateTimeOffset(Interval) > StartDate) || (end.DateTimeOffset(Interval) < EndDate)), Strings.ArgumentException_NeedValuesInRange, nameof(values));
+            // Contains goes through the comparer, so a bound at the same time as an existing point
             // is not added.
             if (!Contains(start))
             {
@@ -79,8 +79,8 @@ namespace Torrinix.Common.TimeSeries
         }
 
         /// <summary>
-        /// An empty set yields DateTimeOffset.MaxValue here and MinValue for StartDate, so the
-        /// range check in the constructor passes for any bounds when values is empty.
+        /// An empty set yields DateTimeOffset.MaxValue here and MinValue for StartDate; the range
+        /// check in the constructor skips an empty values collection, so any bounds pass.
         /// </summary>
         public DateTimeOffset EndDate => Max?.DateTimeOffset(Interval) ?? System.DateTimeOffset.MaxValue;
         public TimeSeriesInterval Interval { get; }
@@ -116,9 +116,18 @@ namespace Torrinix.Common.TimeSeries
         {
             public int Compare(T? x, T? y)
             {
-                // Ordering is by the string Id, not by time, so ordinal and numeric order can
-                // differ: "10" sorts before "9".
-                return x == null ? -1 : x.Id.CompareTo(y?.Id);
+                // Ordering is by time, built from both the partition key and the Id.
+                if (x == null)
+                {
+                    return -1;
+                }
+
+                if (y == null)
+                {
+                    return 1;
+                }
+
+                return x.DateTimeOffset(TimeSeriesInterval.Tick).CompareTo(y.DateTimeOffset(TimeSeriesInterval.Tick));
             }
         }
 
