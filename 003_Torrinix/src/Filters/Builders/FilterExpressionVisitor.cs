@@ -201,7 +201,7 @@ namespace Torrinix.Filters.Builders
 
             if (expression is MethodCallExpression expressionNodeTypeMethodCallExpression)
             {
-                return IsParameterExpression(expressionNodeTypeMethodCallExpression.Object!);
+                return expressionNodeTypeMethodCallExpression.Object == null ? expressionNodeTypeMethodCallExpression.Arguments.Any(IsParameterExpression) : IsParameterExpression(expressionNodeTypeMethodCallExpression.Object);
             }
 
             return false;
