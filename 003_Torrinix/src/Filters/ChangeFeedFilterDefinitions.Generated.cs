@@ -50,13 +50,13 @@ namespace Torrinix.Filters
     }
     internal ChangeFeedFilterDefinition(System.Xml.XmlElement xmlElement, string defaultPrefix, System.Xml.XmlNamespaceManager nsmgr) : base(xmlElement, defaultPrefix, nsmgr)
     {
-      // The pk and filter lookups pass an empty prefix while the other fields use defaultPrefix,
-      // so these two elements are matched with a different namespace prefix from their siblings.
-      this.ChangeFeedType = ChangeFeedTypeXmlSerializer.GetChangeFeedTypeFromElement(xmlElement, "pk", "", nsmgr);
+      // The pk and filter lookups pass defaultPrefix like the other fields,
+      // so these two elements are matched with the same namespace prefix as their siblings.
+      this.ChangeFeedType = ChangeFeedTypeXmlSerializer.GetChangeFeedTypeFromElement(xmlElement, "pk", defaultPrefix, nsmgr);
       // As in the JSON reader, an absent eventHubName element leaves the property null rather than
       // empty.
       this.EventHubName = xmlElement.TryGetStringFromElement("eventHubName", defaultPrefix, nsmgr) ?? null;
-      this.Filter = FilterXmlSerializer.GetFilterFromElement(xmlElement, "filter", "", nsmgr);
+      this.Filter = FilterXmlSerializer.GetFilterFromElement(xmlElement, "filter", defaultPrefix, nsmgr);
       this.Id = xmlElement.GetGuidFromElement("id", defaultPrefix, nsmgr);
       this.StreamId = xmlElement.GetGuidFromElement("streamId", defaultPrefix, nsmgr);
       this.StreamNamespace = xmlElement.GetStringFromElement("streamNamespace", defaultPrefix, nsmgr);
