@@ -1,5 +1,6 @@
 using System.Text.Json;
 using Torrinix.Filters;
+using Torrinix.Filters.Expressions;
 using Torrinix.Graph.Queries;
 using Torrinix.Text.Json;
 using Xunit;
@@ -12,6 +13,17 @@ public class FilterAndQueryTests
     {
         public int Power { get; init; }
         public string Name { get; init; } = "";
+    }
+
+    public class Device
+    {
+        public int Power { get; init; }
+        public string Name { get; init; } = "";
+    }
+
+    public class Charger : Device
+    {
+        public int Phases { get; init; }
     }
 
     [Fact]
@@ -40,5 +52,23 @@ public class FilterAndQueryTests
         Assert.Contains(">=", sql);
         Assert.Contains("IS_DEFINED(", sql);
         Assert.Contains("AND", sql);
+    }
+
+    [Fact]
+    public async Task Graph_decides_a_type_check_whose_first_condition_is_false()
+    {
+        await using var graph = new AsyncExpressionGraph<Device>();
+        var seen = new List<Device>();
+        var filter = Filter.DefaultBuilder<Device>().When(d => d.Power > 0)
+            .AndAlsoIs<Charger>().When(c => c.Phases == 3)
+            .AndAlso().When(c => c.Power > 10).AndAlso(c => c.Name == "pv").Attach()
+            .Attach().Build();
+        await using var subscription = await graph.AddFilter(filter).SubscribeAsync(d => { seen.Add(d); return Task.CompletedTask; });
+
+        var match = new Charger { Power = 11, Name = "pv", Phases = 3 };
+        foreach (var charger in new[] { new Charger { Power = 11, Name = "pv", Phases = 1 }, new Charger { Power = 5, Name = "pv", Phases = 3 }, match })
+            await graph.OnNextAsync(charger).WaitAsync(TimeSpan.FromSeconds(10));
+
+        Assert.Equal([match], seen);
     }
 }

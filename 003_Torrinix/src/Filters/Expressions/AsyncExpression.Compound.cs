@@ -154,9 +154,11 @@ namespace Torrinix.Filters.Expressions
                     }
                     else
                     {
-                        // A false child decides the group only under AndAlso; otherwise the
-                        // remaining children are evaluated.
-                        if (logicalOperator == ExpressionType.AndAlso)
+                        // A false child decides the group only under AndAlso, or as the leading
+                        // child of a group with no OrElse child; otherwise the remaining children
+                        // are evaluated.
+                        if (logicalOperator == ExpressionType.AndAlso ||
+                            (logicalOperator == null && expression.requiredExpressions == (1L << expression.descendents.Count()) - 1))
                         {
                             await ((AsyncSubject<(AsyncExpressionState<T>, bool)>)expression).OnNextAsync((state.Item1, false)).ConfigureAwait(false);
                             state.Item1.CompleteGroup(expression.groupId);

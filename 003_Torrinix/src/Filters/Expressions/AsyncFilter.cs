@@ -122,8 +122,10 @@ public sealed class AsyncFilter<T> : AsyncSubject<T> , IAsyncObserver<AsyncExpre
             }
             else
             {
-                // A false result under AndAlso decides the filter as false.
-                if (logicalOperator == ExpressionType.AndAlso)
+                // A false result under AndAlso, or from the leading descendent of a filter with no
+                // OrElse descendent, decides the filter as false.
+                if (logicalOperator == ExpressionType.AndAlso ||
+                    (logicalOperator == null && filter.requiredExpressions == (1L << filter.descendents.Count()) - 1))
                 {
                     await filter.subject.OnNextAsync((state.State, false)).ConfigureAwait(false);
                     state.State.CompleteFilter(filter.filterId);
