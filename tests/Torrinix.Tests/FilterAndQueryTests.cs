@@ -26,6 +26,10 @@ public class FilterAndQueryTests
         public int Phases { get; init; }
     }
 
+    public sealed class FastCharger : Charger
+    {
+    }
+
     [Fact]
     public void Built_filter_matches_and_survives_serialization()
     {
@@ -68,6 +72,21 @@ public class FilterAndQueryTests
         var match = new Charger { Power = 11, Name = "pv", Phases = 3 };
         foreach (var charger in new[] { new Charger { Power = 11, Name = "pv", Phases = 1 }, new Charger { Power = 5, Name = "pv", Phases = 3 }, match })
             await graph.OnNextAsync(charger).WaitAsync(TimeSpan.FromSeconds(10));
+
+        Assert.Equal([match], seen);
+    }
+
+    [Fact]
+    public async Task Graph_filters_a_type_two_levels_below_its_own()
+    {
+        await using var graph = new AsyncExpressionGraph<Device>();
+        var seen = new List<FastCharger>();
+        await using var subscription = await graph.AddFilter<FastCharger>(Filter.DefaultBuilder<FastCharger>().When(c => c.Phases == 3).Build())
+            .SubscribeAsync(c => { seen.Add(c); return Task.CompletedTask; });
+
+        var match = new FastCharger { Phases = 3 };
+        foreach (var device in new Device[] { match, new FastCharger { Phases = 1 }, new Charger { Phases = 3 } })
+            await graph.OnNextAsync(device);
 
         Assert.Equal([match], seen);
     }

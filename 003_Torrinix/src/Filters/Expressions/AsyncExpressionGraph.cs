@@ -288,10 +288,10 @@ namespace Torrinix.Filters.Expressions
 
             object current = this;
 
-            var method = System.Guard.Verify.IsNotNull(GetType().GetMethod(nameof(GetDescendent), System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance), nameof(GetDescendent));
-
             for (var i = 0; i < descendentTypes.Length; i++)
             {
+                var graphType = i == 0 ? typeof(AsyncExpressionGraph<T>) : typeof(AsyncExpressionGraph<>).MakeGenericType(descendentTypes[i - 1]);
+                var method = System.Guard.Verify.IsNotNull(graphType.GetMethod(nameof(GetDescendent), System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance), nameof(GetDescendent));
                 var genericMethod = method.MakeGenericMethod(descendentTypes[i]);
                 current = System.Guard.Verify.IsNotNull(genericMethod?.Invoke(current, []), nameof(GetDescendent));
             }
