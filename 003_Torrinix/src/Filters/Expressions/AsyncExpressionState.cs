@@ -99,11 +99,10 @@ public sealed class AsyncExpressionState<T> : IAsyncDisposable
     {
         var page = expressionId / PageSize;
         var mask = 1U << expressionId % PageSize;
-        // The flag is tested first and then set with an Or. The first caller to see the bit clear
+        // The flag is tested first and then set with an Or. The caller whose Or finds the bit clear
         // gets true, and the check makes repeat calls for the same id return false.
         if ((processedExpressions[page] & mask) == mask) return false;
-        Interlocked.Or(ref processedExpressions[page], mask);
-        return true;
+        return (Interlocked.Or(ref processedExpressions[page], mask) & mask) != mask;
     }
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
@@ -129,12 +128,11 @@ public sealed class AsyncExpressionState<T> : IAsyncDisposable
     {
         var page = filterId / PageSize;
         var mask = 1U << filterId % PageSize;
-        // This uses the same test-then-set pattern as ShouldEvaluateExpression: whoever first sees
+        // This uses the same test-then-set pattern as ShouldEvaluateExpression: whoever's Or finds
         // the bit clear takes the lock for this state, and the lock stays held until the state is
         // disposed.
         if ((filterLocks[page] & mask) == mask) return false;
-        Interlocked.Or(ref filterLocks[page], mask);
-        return true;
+        return (Interlocked.Or(ref filterLocks[page], mask) & mask) != mask;
     }
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
@@ -143,7 +141,6 @@ public sealed class AsyncExpressionState<T> : IAsyncDisposable
         var page = filterId / PageSize;
         var mask = 1U << filterId % PageSize;
         if ((groupLocks[page] & mask) == mask) return false;
-        Interlocked.Or(ref groupLocks[page], mask);
-        return true;
+        return (Interlocked.Or(ref groupLocks[page], mask) & mask) != mask;
     }
 }
