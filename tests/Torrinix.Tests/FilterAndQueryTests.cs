@@ -90,4 +90,19 @@ public class FilterAndQueryTests
 
         Assert.Equal([match], seen);
     }
+
+    [Fact]
+    public async Task Graph_reports_a_value_only_when_every_AndAlso_condition_holds()
+    {
+        await using var graph = new AsyncExpressionGraph<Reading>();
+        var seen = new List<Reading>();
+        await using var subscription = await graph.AddFilter(Filter.DefaultBuilder<Reading>().When(r => r.Power > 10).AndAlso(r => r.Name == "pv").Build())
+            .SubscribeAsync(r => { seen.Add(r); return Task.CompletedTask; });
+
+        var both = new Reading { Power = 11, Name = "pv" };
+        foreach (var reading in new[] { both, new Reading { Power = 11, Name = "ess" }, new Reading { Power = 10, Name = "pv" } })
+            await graph.OnNextAsync(reading);
+
+        Assert.Equal([both], seen);
+    }
 }

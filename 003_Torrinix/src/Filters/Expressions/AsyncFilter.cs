@@ -30,10 +30,10 @@ public sealed class AsyncFilter<T> : AsyncSubject<T> , IAsyncObserver<AsyncExpre
         // This is a deferred query over the caller's sequence, so it is enumerated again on each
         // pass.
         this.descendents = descendents.Select(c => c.Expression);
-        // Bits are set only for descendents that are not AndAlso, one per index; for example (Or,
-        // And, Or) gives 0b101. Aggregate without a seed throws on an empty descendent list, and
-        // an index of 31 or higher overflows the int shift.
-        requiredExpressions = descendents.Select((c, index) => c.LogicalOperator == ExpressionType.AndAlso ? 0L : 1 << index).Aggregate((mask, value) => mask |= value);
+        // Bits are set for every descendent not joined by OrElse, including a null operator, one
+        // per index; for example (null, And, Or) gives 0b011. Aggregate without a seed throws on
+        // an empty descendent list, and an index of 31 or higher overflows the int shift.
+        requiredExpressions = descendents.Select((c, index) => c.LogicalOperator != ExpressionType.OrElse ? 1 << index : 0L).Aggregate((mask, value) => mask |= value);
         // Subscribing starts without being awaited; OnNextAsync waits on the subscriptions task,
         // so values are not processed before every descendent is subscribed.
         _ = SubscribeToDescendentsAsync(descendents);
