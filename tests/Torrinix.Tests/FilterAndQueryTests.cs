@@ -105,4 +105,20 @@ public class FilterAndQueryTests
 
         Assert.Equal([both], seen);
     }
+
+    [Fact]
+    public async Task Graph_takes_the_same_value_again_after_its_type_check_was_skipped()
+    {
+        await using var graph = new AsyncExpressionGraph<Device>();
+        var seen = new List<Device>();
+        var filter = Filter.DefaultBuilder<Device>().When(d => d.Power > 0).AndAlso(d => d.Name == "pv")
+            .AndAlsoIs<Charger>().When(c => c.Phases == 3).Attach().Build();
+        await using var subscription = await graph.AddFilter(filter).SubscribeAsync(d => { seen.Add(d); return Task.CompletedTask; });
+
+        var charger = new Charger { Power = 11, Name = "ess", Phases = 3 };
+        await graph.OnNextAsync(charger);
+        await graph.OnNextAsync(charger);
+
+        Assert.Empty(seen);
+    }
 }

@@ -82,7 +82,11 @@ public sealed class AsyncOfTypeExpression<T, TFrom> : AsyncExpression<TFrom>
         public Task OnNextAsync((AsyncExpressionState<T> State, bool Result) state)
         {
             if (parent.HasSubscribers)
-                parent.correlations.GetOrAdd((TFrom)state.State.Value, _ => new TaskCompletionSource<bool>()).SetResult(state.Result);
+            {
+                var completed = new TaskCompletionSource<bool>();
+                completed.SetResult(state.Result);
+                parent.correlations.AddOrUpdate((TFrom)state.State.Value, completed, (_, existing) => existing.TrySetResult(state.Result) ? existing : completed);
+            }
             return Task.CompletedTask;
         }
     }
