@@ -78,7 +78,7 @@ public sealed class MemberInfo : IMemberInfo
 
     internal MemberInfo(System.Xml.XmlElement xmlElement, string defaultPrefix, System.Xml.XmlNamespaceManager nsmgr)
     {
-        MemberType = System.Reflection.MemberTypesXmlSerializer.GetMemberTypesFromElement(xmlElement, "memberType", "", nsmgr);
+        MemberType = System.Reflection.MemberTypesXmlSerializer.GetMemberTypesFromElement(xmlElement, "memberType", defaultPrefix, nsmgr);
         Name = XmlElementExtensions.GetStringFromElement(xmlElement, "name", defaultPrefix, nsmgr);
         ReflectedType = TypeXmlSerializer.GetTypeFromElement(xmlElement, "reflectedType", defaultPrefix, nsmgr);
     }
