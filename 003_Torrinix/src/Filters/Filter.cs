@@ -48,7 +48,7 @@ public sealed class Filter : IFilter, IGraphSerializable, IXmlSerialize, IJsonSe
 
     internal Filter(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
     {
-        Conditions = xmlElement.GetConditionArrayFromElement("conditions", String.Empty, nsmgr);
+        Conditions = xmlElement.GetConditionArrayFromElement("conditions", defaultPrefix, nsmgr);
         Type = xmlElement.GetTypeFromElement("type", defaultPrefix, nsmgr);
     }
 
