@@ -51,7 +51,7 @@ public sealed class OfType : Condition, IOfType, ICondition, IGraphSerializable,
     internal OfType(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
         : base(xmlElement, defaultPrefix, nsmgr)
     {
-        Conditions = xmlElement.GetConditionArrayFromElement("conditions", String.Empty, nsmgr);
+        Conditions = xmlElement.GetConditionArrayFromElement("conditions", defaultPrefix, nsmgr);
         Type = xmlElement.GetTypeFromElement("type", defaultPrefix, nsmgr);
     }
 
