@@ -81,17 +81,17 @@ public sealed record AddressResponse : IAddressResponse
         XmlNamespaceManager nsmgr
     )
     {
-        // The nested address and position are looked up with an empty prefix and the given
-        // manager, while the scalar type element is looked up with defaultPrefix. Changing either
+        // The nested address and position and the scalar type element are all looked up with
+        // defaultPrefix and the given manager. Changing the
         // prefix changes which child elements are matched when a document is read.
         Address = xmlElement.TryGetAddressFromElement(
             "address",
-            string.Empty,
+            defaultPrefix,
             nsmgr
         );
         Position = xmlElement.GetPositionFromElement(
             "position",
-            string.Empty,
+            defaultPrefix,
             nsmgr
         );
         Type = xmlElement.TryGetStringFromElement("type", defaultPrefix, nsmgr);
