@@ -87,10 +87,10 @@ public abstract record Geometry : IGeometry
     /// </summary>
     protected Geometry(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
     {
-        // The type element is looked up with an empty prefix rather than defaultPrefix, while the
-        // other two fields use defaultPrefix. A mismatch throws JsonException even on the XML
+        // The type element is looked up with defaultPrefix, as are the other two fields. A
+        // mismatch throws JsonException even on the XML
         // path, so callers catch one exception type for both formats.
-        if (xmlElement.GetGeometryTypeFromElement("type", string.Empty, nsmgr) != Type)
+        if (xmlElement.GetGeometryTypeFromElement("type", defaultPrefix, nsmgr) != Type)
             throw new JsonException("Invalid discriminator specified.");
         CalculationMethod = xmlElement.TryGetStringFromElement("calculationMethod", defaultPrefix, nsmgr);
         UsageTypes = xmlElement.TryGetStringArrayFromElement("usageTypes", defaultPrefix, nsmgr);
