@@ -42,8 +42,8 @@ public sealed record GeometryCollections
     internal GeometryCollections(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
         : base(xmlElement, defaultPrefix, nsmgr)
     {
-        // The child element is looked up with an empty prefix rather than the prefix passed in.
-        this.Geometries = xmlElement.GetGeometryArrayFromElement("geometries",defaultPrefix: "", nsmgr: nsmgr);
+        // The child element is looked up with the prefix passed in.
+        this.Geometries = xmlElement.GetGeometryArrayFromElement("geometries",defaultPrefix: defaultPrefix, nsmgr: nsmgr);
     }
 
     /// <summary>
