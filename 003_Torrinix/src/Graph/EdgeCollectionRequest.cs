@@ -96,7 +96,7 @@ namespace Torrinix.Graph
 							// The vertex filter is ANDed onto the id filter, so it can only narrow
 							// the loaded set, never widen it.
 							if (VertexExpression is not null)
-								sb.Append($" AND {QueryTranslator.Translate(VertexExpression)}");
+								sb.Append($" AND ({QueryTranslator.Translate(VertexExpression)})");
 
 							return TorrinixGraphClient
 								.VertexContainer
@@ -109,7 +109,7 @@ namespace Torrinix.Graph
 							// thread-safe, so every merge takes the same lock.
 							lock (resultsBuilder)
 								resultsBuilder.UnionWith(result);
-						}, TaskScheduler.Default)))
+						}, TaskScheduler.Default).Unwrap()))
 						.ConfigureAwait(false);
 				}
 				// With no edges, no query is issued and an empty set is returned.
@@ -145,7 +145,7 @@ namespace Torrinix.Graph
 						{
 							var sb = new StringBuilder($"SELECT * FROM c WHERE c.id IN({BuildArrayValueOutString(partition)})");
 							if (VertexExpression is not null)
-								sb.Append($" AND {QueryTranslator.Translate(VertexExpression)}");
+								sb.Append($" AND ({QueryTranslator.Translate(VertexExpression)})");
 
 							return TorrinixGraphClient
 								.VertexContainer
@@ -156,7 +156,7 @@ namespace Torrinix.Graph
 							var result = await task.ConfigureAwait(false);
 							lock (resultsBuilder)
 								resultsBuilder.UnionWith(result);
-						}, TaskScheduler.Default)))
+						}, TaskScheduler.Default).Unwrap()))
 						.ConfigureAwait(false);
 				}
 				// Each loaded vertex is paired with every edge whose SubjectId equals its Id; the
@@ -181,7 +181,7 @@ namespace Torrinix.Graph
 			// AND; the all-edges select below uses WHERE instead.
 			var sb = new StringBuilder(InSelect);
 			if (expression is not null)
-				sb.Append($" AND {QueryTranslator.Translate(expression)}");
+				sb.Append($" AND ({QueryTranslator.Translate(expression)})");
 
 			return await TorrinixGraphClient
 				.Edges
