@@ -79,9 +79,8 @@ namespace Torrinix.Graph.Edges;
 	protected Edge(System.Xml.XmlElement xmlElement, string defaultPrefix, System.Xml.XmlNamespaceManager nsmgr)
 		: base(xmlElement, defaultPrefix, nsmgr)
 	{
-		// The "t" element is looked up with an empty prefix, while "id" and "rpk" use
-		// defaultPrefix, so only the discriminator ignores the caller's prefix.
-		if (xmlElement.GetEdgeTypeFromElement("t", "", nsmgr) != this.Type)
+		// The "t", "id" and "rpk" elements are all looked up with defaultPrefix.
+		if (xmlElement.GetEdgeTypeFromElement("t", defaultPrefix, nsmgr) != this.Type)
 		{
 			// A discriminator mismatch in XML raises the same JsonException as the JSON path, so
 			// callers catch one exception type for both formats.
