@@ -28,11 +28,16 @@ public static class TorrinixGraphExtensions
         var friendlyName = $"Torrinix Intermediate CA ({hostName})";
         // The lookup is limited to authorities owned by the current account, so another account's
         // authority with the same name is never reused.
-        var existingSigningAuthority = await torrinixGraphClient.TorrinixApplication.SigningAuthorities.Request()
-            .SingleOrDefault(sa => sa.Name == friendlyName &&
-                                   sa.OwnerId == torrinixGraphClient.TorrinixContext.AccountId)
+        var signingAuthorities = await torrinixGraphClient.TorrinixApplication.SigningAuthorities.Request()
+            .Where(sa => sa.Name == friendlyName &&
+                         sa.OwnerId == torrinixGraphClient.TorrinixContext.AccountId)
             .GetAsync(cancellationToken)
             .ConfigureAwait(false);
+
+        // Several authorities may share the name and owner. Removed ones are skipped, and a null
+        // IsRemoved counts as not removed.
+        var existingSigningAuthority = signingAuthorities
+            .FirstOrDefault(s => s.IsRemoved is not true);
 
         // A registered authority is reused only when its certificate is present locally with a
         // private key. Otherwise the method falls through and finds or creates a certificate to
