@@ -19,6 +19,7 @@ public class FilterAndQueryTests
     {
         public int Power { get; init; }
         public string Name { get; init; } = "";
+        public DateTimeOffset At { get; init; }
     }
 
     public class Charger : Device
@@ -120,5 +121,22 @@ public class FilterAndQueryTests
         await graph.OnNextAsync(charger);
 
         Assert.Empty(seen);
+    }
+
+    [Fact]
+    public void String_Equals_on_a_member_becomes_StringEquals()
+    {
+        var sql = QueryTranslator.Translate<Reading>(r => r.Name.Equals("pv"));
+
+        Assert.Equal(" StringEquals (c.name, \"pv\", false)", sql);
+    }
+
+    [Fact]
+    public void Dates_with_an_offset_are_compared_in_utc()
+    {
+        var since = new DateTimeOffset(2024, 1, 1, 2, 0, 0, TimeSpan.FromHours(2));
+        var sql = QueryTranslator.Translate<Device>(d => d.At >= since);
+
+        Assert.Contains("'2024-01-01T00:00:00'", sql);
     }
 }

@@ -188,15 +188,18 @@ public class QueryTranslator : ExpressionVisitor
 
         if (expression.Method.DeclaringType == typeof(string) && expression.Method.Name == "Equals")
         {
+            var args = expression.Object != null
+                ? new[] { expression.Object }.Concat(expression.Arguments).ToList()
+                : expression.Arguments.ToList();
             stringBuilder.AppendFormat(" StringEquals (");
-            Visit(expression.Arguments[0]);
+            Visit(args[0]);
             stringBuilder.AppendFormat(", ");
-            Visit(expression.Arguments[1]);
+            Visit(args[1]);
             var third = "IgnoreCase";
             // The case flag is true when the comparison argument's text contains "IgnoreCase" or
             // the argument evaluates to null, and false when the argument is missing.
-            stringBuilder.AppendFormat(expression.Arguments.Count >= 3
-                ? ", " + (Expression.Constant(Expression.Lambda(expression.Arguments[2]).Compile().DynamicInvoke(null), expression.Arguments[2].Type).Value?.ToString()?.Contains(third) ?? true).ToString().ToLower() + ")"
+            stringBuilder.AppendFormat(args.Count >= 3
+                ? ", " + (Expression.Constant(Expression.Lambda(args[2]).Compile().DynamicInvoke(null), args[2].Type).Value?.ToString()?.Contains(third) ?? true).ToString().ToLower() + ")"
                 : ", " + false.ToString().ToLower() + ")");
             return expression;
         }
@@ -294,7 +297,7 @@ internal static class VisitorExtensions
                 if (value is DateTime dateTimeValue)
                     return $"'{dateTimeValue:s}'";
                 if (value is DateTimeOffset dateTimeOffsetValue)
-                    return $"'{dateTimeOffsetValue:s}'";
+                    return $"'{dateTimeOffsetValue.UtcDateTime:s}'";
                 if (value is Guid or Uri)
                     return $"'{value}'";
                 throw new NotSupportedException($"The constant for '{value}' is not supported");
