@@ -44,9 +44,9 @@ public sealed record QuerySpec
     }
     internal QuerySpec(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
     {
-        // Parameter elements are looked up with an empty prefix while the query element uses the
-        // caller's default prefix.
-        parameters = QuerySpecParameterXmlSerializer.TryGetQuerySpecParameterArrayFromElement(xmlElement, "parameters", "", nsmgr);
+        // Parameter elements and the query element are both looked up with the caller's default
+        // prefix.
+        parameters = QuerySpecParameterXmlSerializer.TryGetQuerySpecParameterArrayFromElement(xmlElement, "parameters", defaultPrefix, nsmgr);
         query = xmlElement.GetStringFromElement("query", defaultPrefix, nsmgr);
     }
 
