@@ -62,7 +62,7 @@ namespace Torrinix.Graph.Requests
 		internal GetStreamRequest( XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr )
 		{
 			this.Connect = xmlElement.GetBooleanFromElement("connect", defaultPrefix, nsmgr);
-			this.GroupRoles = xmlElement.TryGetGroupRoleArrayFromElement("groupRoles", "", nsmgr)!;
+			this.GroupRoles = xmlElement.TryGetGroupRoleArrayFromElement("groupRoles", defaultPrefix, nsmgr)!;
 			this.VertexType = xmlElement.TryGetStringFromElement("vertexType", defaultPrefix, nsmgr);
 		}
 
