@@ -73,10 +73,10 @@ namespace Torrinix.Graph.Requests
             // Scalar children are looked up with the caller's default prefix, which resolves
             // through the namespace manager to the standard namespace.
             PartitionKey = xmlElement.GetStringFromElement("tpk", defaultPrefix, nsmgr);
-            // The nested query element is looked up with an empty default prefix rather than the
-            // caller's. Keep this matched to how the query element is written, or parsing will not
+            // The nested query element is looked up with the caller's default prefix as well. Keep this
+            // matched to how the query element is written, or parsing will not
             // find it.
-            QuerySpec = xmlElement.GetQuerySpecFromElement("query", defaultPrefix: "", nsmgr);
+            QuerySpec = xmlElement.GetQuerySpecFromElement("query", defaultPrefix, nsmgr);
         }
 
         /// <inheritdoc/>
