@@ -41,9 +41,8 @@ public record GraphTokenRequest
         XmlNamespaceManager nsmgr
     )
     {
-        // The element is looked up under the name "c" with an empty prefix, whatever defaultPrefix
-        // the caller supplied.
-        Container = xmlElement.GetGraphContainerFromElement("c", "", nsmgr);
+        // The element is looked up under the name "c" with the defaultPrefix the caller supplied.
+        Container = xmlElement.GetGraphContainerFromElement("c", defaultPrefix, nsmgr);
     }
 
     /// <summary>
