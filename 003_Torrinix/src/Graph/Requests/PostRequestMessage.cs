@@ -39,11 +39,11 @@ public sealed record PostRequestMessage : GraphTokenRequestMessage<IGraphPartiti
 		: base(GraphPartitionRequestJsonSerializer.GetGraphPartitionRequest(json, "request"), json) { }
 
 	/// <summary>
-	/// The nested request is always read with an empty prefix whatever defaultPrefix is passed,
-	/// while the message's own attributes and elements use defaultPrefix.
+	/// The nested request is read with defaultPrefix, as are the message's own attributes
+	/// and elements.
 	/// </summary>
 	internal PostRequestMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
-		: base(GraphPartitionRequestXmlSerializer.GetGraphPartitionRequestFromElement(xmlElement, "request", "", nsmgr), xmlElement, defaultPrefix, nsmgr) { }
+		: base(GraphPartitionRequestXmlSerializer.GetGraphPartitionRequestFromElement(xmlElement, "request", defaultPrefix, nsmgr), xmlElement, defaultPrefix, nsmgr) { }
 
 	/// <inheritdoc cref="IJsonSerialize.ToJson"/>
 	public override void ToJson(Utf8JsonWriter writer) => base.ToJson(writer);
