@@ -34,7 +34,7 @@ namespace Torrinix.Graph.Requests
 
         /// <inheritdoc/>
         internal PutRequestMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
-            : base(xmlElement.GetGraphResourceRequestFromElement("request", defaultPrefix: "", nsmgr),
+            : base(xmlElement.GetGraphResourceRequestFromElement("request", defaultPrefix: defaultPrefix, nsmgr),
                   xmlElement, defaultPrefix, nsmgr)
         { }
 
