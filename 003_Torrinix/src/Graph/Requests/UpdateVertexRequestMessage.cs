@@ -52,7 +52,7 @@ public sealed record UpdateVertexRequestMessage : RequestMessage<IVertex>, IUpda
     /// </summary>
     /// <param name="xmlElement">The XmlElement containing the updated vertex information.</param>
     internal UpdateVertexRequestMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
-        : base(xmlElement.GetVertexFromElement("request", "", nsmgr), xmlElement, defaultPrefix, nsmgr)
+        : base(xmlElement.GetVertexFromElement("request", defaultPrefix, nsmgr), xmlElement, defaultPrefix, nsmgr)
     {
     }
 
