@@ -50,11 +50,11 @@ public sealed record ResourceToken
     }
     internal ResourceToken(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
     {
-        // Headers, method and query are looked up with an empty prefix, while uri uses the
+        // Headers, method, query and uri are all looked up with the
         // caller's default prefix.
-        headers = Torrinix.Graph.ResourceTokens.HttpHeadersXmlSerializer.TryGetHttpHeadersFromElement(xmlElement, "headers", "", nsmgr);
-        method = HttpMethodXmlSerializer.GetHttpMethodFromElement(xmlElement, "method", "", nsmgr);
-        query = QuerySpecXmlSerializer.TryGetQuerySpecFromElement(xmlElement, "query", "", nsmgr);
+        headers = Torrinix.Graph.ResourceTokens.HttpHeadersXmlSerializer.TryGetHttpHeadersFromElement(xmlElement, "headers", defaultPrefix, nsmgr);
+        method = HttpMethodXmlSerializer.GetHttpMethodFromElement(xmlElement, "method", defaultPrefix, nsmgr);
+        query = QuerySpecXmlSerializer.TryGetQuerySpecFromElement(xmlElement, "query", defaultPrefix, nsmgr);
         uri = xmlElement.GetUriFromElement("uri", defaultPrefix, nsmgr);
     }
 
