@@ -79,10 +79,9 @@ namespace Torrinix.Graph.Responses {
             this.TenantId = json.GetGuid("tenantId");
         }
         internal ConnectedResponse(in XmlElement xmlElement, string defaultPrefix, in XmlNamespaceManager nsmgr) {
-            // The roles and groupRoles lookups pass an empty prefix, while scopes and tenantId use
-            // defaultPrefix. Keep this split, or the lookups will target different namespaces.
-            this.GroupRoles = xmlElement.TryGetGroupRoleArrayFromElement("groupRoles", "", nsmgr);
-            this.Roles = xmlElement.GetRoleQualifierArrayFromElement("roles", "", nsmgr);
+            // All four lookups use defaultPrefix, so they target the same namespace.
+            this.GroupRoles = xmlElement.TryGetGroupRoleArrayFromElement("groupRoles", defaultPrefix, nsmgr);
+            this.Roles = xmlElement.GetRoleQualifierArrayFromElement("roles", defaultPrefix, nsmgr);
             this.Scopes = xmlElement.GetStringArrayFromElement("scopes", defaultPrefix, nsmgr);
             this.TenantId = xmlElement.GetGuidFromElement("tenantId", defaultPrefix, nsmgr);
         }
