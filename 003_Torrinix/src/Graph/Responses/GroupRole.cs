@@ -39,13 +39,13 @@ public sealed record GroupRole : IGroupRole
     }
 
     /// <summary>
-    /// The group id is looked up under the caller's prefix, while the role is looked up with an
-    /// empty prefix; changing either prefix changes which elements match.
+    /// The group id and the role are both looked up under the caller's prefix; changing the
+    /// prefix changes which elements match.
     /// </summary>
     internal GroupRole(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
     {
         GroupId = xmlElement.GetGuidFromElement("groupId", defaultPrefix, nsmgr);
-        Role = xmlElement.GetRoleQualifierFromElement("role", "", nsmgr);
+        Role = xmlElement.GetRoleQualifierFromElement("role", defaultPrefix, nsmgr);
     }
 
     /// <summary>
