@@ -65,9 +65,8 @@ public sealed record ResourceTokenResponseMessage : ResponseMessage, IResourceTo
         : base(xmlElement, defaultPrefix, nsmgr)
     {
         Expiration = xmlElement.TryGetInt32FromElement("expiration", defaultPrefix, nsmgr);
-        // The token is looked up with an empty prefix, unlike expiration, which uses the caller's
-        // prefix.
-        Token = xmlElement.TryGetResourceTokenFromElement("token", "", nsmgr);
+        // The token is looked up with the caller's prefix, like expiration.
+        Token = xmlElement.TryGetResourceTokenFromElement("token", defaultPrefix, nsmgr);
     }
 
     #region IResponseMessage
