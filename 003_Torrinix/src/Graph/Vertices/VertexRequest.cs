@@ -209,11 +209,11 @@ public record VertexRequest<T> where T : Vertex
                         // A null predicate accepts the first message of the right type.
                         if (expr?.Invoke(message) ?? true)
                         {
-                            // SetResult throws if the source is already complete, so a second
-                            // matching message, or an error after a match, raises inside the
+                            // Only the first matching message completes the source; later ones
+                            // are ignored, while an error after a match raises inside the
                             // callback; the subscription stays open until the returned object is
                             // disposed.
-                            completionSource.SetResult(message);
+                            completionSource.TrySetResult(message);
                         }
                     }
                     return Task.CompletedTask;
