@@ -92,6 +92,15 @@ public class MessageEnvelopeTests
     }
 
     [Fact]
+    public void Error_reply_prints()
+    {
+        var request = new GetSigningAuthorityCertificateRequestMessage(Connected(), Guid.NewGuid(), new GetSigningAuthorityCertificateRequest(Guid.NewGuid()));
+        var reply = GetSigningAuthorityCertificateResponseMessage.ForException(request, RequestException.NotFound("no certificate"));
+
+        Assert.Contains("Result = ", reply.ToString());
+    }
+
+    [Fact]
     public void A_message_equals_its_copy()
     {
         var request = new RemoveSelmelixDeviceRequestMessage(Connected(), Guid.NewGuid(), new RemoveSelmelixDeviceRequest(Guid.NewGuid()));

@@ -102,9 +102,9 @@ public abstract record ResponseMessage : Message, IResponseMessage
     protected ResponseMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
         : base(xmlElement, defaultPrefix, nsmgr)
     {
-        // Passes an empty prefix rather than defaultPrefix, so the "error" child is looked up with
-        // an empty prefix while the base members use the given prefix.
-        Error = xmlElement.TryGetRequestErrorFromElement("error", "", nsmgr);
+        // Passes defaultPrefix, so the "error" child is looked up with the same prefix as the base
+        // members.
+        Error = xmlElement.TryGetRequestErrorFromElement("error", defaultPrefix, nsmgr);
     }
 
     /// <inheritdoc />
@@ -318,9 +318,9 @@ public abstract record ResponseMessage<T> : ResponseMessage, IResponseMessage<T>
         if (base.PrintMembers(builder))
             builder.Append(", ");
         builder.Append("Result = ");
-        // Reads the Result property, not the field, so ToString on an error response throws
-        // RequestException.
-        builder.Append(Result);
+        // Reads the field, not the Result property, so ToString on an error response does not
+        // throw.
+        builder.Append(result);
         return true;
     }
 
