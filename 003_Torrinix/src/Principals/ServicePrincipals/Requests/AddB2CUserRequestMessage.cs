@@ -39,11 +39,10 @@ public sealed record AddB2CUserRequestMessage : RequestMessage<IB2CUserDefinitio
     }
 
     /// <summary>
-    /// The "request" child is looked up with an empty prefix rather than defaultPrefix, while the
-    /// base still gets defaultPrefix.
+    /// The "request" child is looked up with defaultPrefix, and the base also gets defaultPrefix.
     /// </summary>
     internal AddB2CUserRequestMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
-        : base(xmlElement.GetB2CUserDefinitionFromElement("request", "", nsmgr), xmlElement, defaultPrefix, nsmgr)
+        : base(xmlElement.GetB2CUserDefinitionFromElement("request", defaultPrefix, nsmgr), xmlElement, defaultPrefix, nsmgr)
     {
     }
 
