@@ -54,7 +54,7 @@ public sealed record AddDeviceRequestMessage
     /// </summary>
     internal AddDeviceRequestMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
         : base(
-            request: xmlElement.GetAddDeviceRequestFromElement("request", defaultPrefix: "", nsmgr: nsmgr),
+            request: xmlElement.GetAddDeviceRequestFromElement("request", defaultPrefix: defaultPrefix, nsmgr: nsmgr),
             xmlElement,
             defaultPrefix,
             nsmgr)
