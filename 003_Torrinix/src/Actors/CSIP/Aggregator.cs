@@ -81,9 +81,9 @@ public sealed record CSIPAggregator : VirtualActor, ICSIPAggregator
     Endpoint = xmlElement.TryGetStringFromElement("endpoint", defaultPrefix, nsmgr);
     HesApplicationId = xmlElement.TryGetGuidFromElement("hesApplicationId", defaultPrefix, nsmgr);
     IsStopped = xmlElement.TryGetBooleanFromElement("isStopped", defaultPrefix, nsmgr);
-    // Poll rates are read with an empty prefix, while every other element uses defaultPrefix, so
-    // the prefix here must stay as written for documents that the writer produces to read back.
-    PollRates = xmlElement.TryGetPollRateArrayFromElement("pollRates", "", nsmgr);
+    // Poll rates are read with defaultPrefix like every other element, so documents that the
+    // writer produces read back.
+    PollRates = xmlElement.TryGetPollRateArrayFromElement("pollRates", defaultPrefix, nsmgr);
   }
 
   #endregion Xml Constructor

@@ -133,10 +133,10 @@ public sealed record CSIPAggregatorDefinition
 		Endpoint = xmlElement.TryGetStringFromElement("endpoint", defaultPrefix, nsmgr);
 		HesApplicationId = xmlElement.TryGetGuidFromElement("hesApplicationId", defaultPrefix, nsmgr);
 		IsStopped = xmlElement.TryGetBooleanFromElement("isStopped", defaultPrefix, nsmgr);
-		// Poll rates are looked up with an empty prefix, unlike the other elements, which use
-		// defaultPrefix. A change to the prefix handling here must keep this lookup matching how
+		// Poll rates are looked up with defaultPrefix, like the other elements. A change to the
+		// prefix handling here must keep this lookup matching how
 		// the pollRates element is written.
-		PollRates = xmlElement.TryGetPollRateArrayFromElement("pollRates", "", nsmgr);
+		PollRates = xmlElement.TryGetPollRateArrayFromElement("pollRates", defaultPrefix, nsmgr);
 	}
 
 

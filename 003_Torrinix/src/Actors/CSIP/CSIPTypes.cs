@@ -43,7 +43,7 @@ namespace Torrinix.Actors.CSIP
             DeviceId = xmlElement.GetGuidFromElement("deviceId", defaultPrefix, nsmgr);
             // The parsed list is stored as returned. Equality and hashing then compare it element
             // by element, so the order of elements in the document matters.
-            MirrorUsagePoints = xmlElement.TryGetMirrorUsagePointConfigurationArrayFromElement("mirrorUsagePoints", "", nsmgr);
+            MirrorUsagePoints = xmlElement.TryGetMirrorUsagePointConfigurationArrayFromElement("mirrorUsagePoints", defaultPrefix, nsmgr);
         }
 
         /// <summary>

@@ -46,9 +46,8 @@ public sealed record ApplicationConfiguration : Configuration, IApplicationConfi
         XmlNamespaceManager nsmgr)
         : base(xmlElement, defaultPrefix, nsmgr)
     {
-        // The definition is looked up with an empty prefix, while dependencies use defaultPrefix
-        // like the base fields.
-        Definition = xmlElement.TryGetApplicationConfigurationDefinitionFromElement("definition", "", nsmgr);
+        // The definition and dependencies are looked up with defaultPrefix like the base fields.
+        Definition = xmlElement.TryGetApplicationConfigurationDefinitionFromElement("definition", defaultPrefix, nsmgr);
         Dependencies = xmlElement.TryGetGuidArrayFromElement("dependencies", defaultPrefix, nsmgr);
     }
 

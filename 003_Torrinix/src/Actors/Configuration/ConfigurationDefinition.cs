@@ -48,11 +48,11 @@ public sealed record ConfigurationDefinition : IConfigurationDefinition, IGraphS
     /// </summary>
     internal ConfigurationDefinition(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
     {
-        // The defaultPrefix parameter is not passed on; child lookups use an empty prefix with the
+        // The defaultPrefix parameter is passed on; child lookups use it with the
         // given namespace manager.
-        Applications = xmlElement.TryGetApplicationConfigurationArrayFromElement("applications", "", nsmgr);
+        Applications = xmlElement.TryGetApplicationConfigurationArrayFromElement("applications", defaultPrefix, nsmgr);
 
-        Components = xmlElement.GetComponentConfigurationArrayFromElement("components", "", nsmgr);
+        Components = xmlElement.GetComponentConfigurationArrayFromElement("components", defaultPrefix, nsmgr);
     }
 
     public void ToJson(Utf8JsonWriter writer)

@@ -40,8 +40,8 @@ public sealed record AssociateAssetResponse : IAssociateAssetResponse, global::T
     }
         
     /// <summary>
-    /// The linked asset is read with an empty prefix instead of defaultPrefix, so its own fields
-    /// are looked up differently from this record's fields.
+    /// The linked asset is read with defaultPrefix, so its own fields are looked up the same way
+    /// as this record's fields.
     /// </summary>
     internal AssociateAssetResponse(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
     {
@@ -49,7 +49,7 @@ public sealed record AssociateAssetResponse : IAssociateAssetResponse, global::T
         Message = xmlElement.TryGetStringFromElement("message", defaultPrefix, nsmgr);
         RequestId = xmlElement.GetStringFromElement("requestID", defaultPrefix, nsmgr);
         StatusCode = xmlElement.GetStringFromElement("statusCode", defaultPrefix, nsmgr);
-        Value = AssociatedAssetXmlSerializer.TryGetAssociatedAssetFromElement(xmlElement, "value", "", nsmgr);
+        Value = AssociatedAssetXmlSerializer.TryGetAssociatedAssetFromElement(xmlElement, "value", defaultPrefix, nsmgr);
     }
 
     [JsonPropertyName("executionTime")]

@@ -54,8 +54,8 @@ namespace Torrinix.Actors.CustomerService
         }
 
         /// <summary>
-        /// The address fields are looked up with the caller's prefix, but the asset list is looked
-        /// up with an empty prefix, so the two lookups can resolve to different namespaces.
+        /// The address fields and the asset list are all looked up with the caller's prefix, so
+        /// every lookup resolves to the same namespace.
         /// </summary>
         internal InstallationAddress(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
         {
@@ -64,7 +64,7 @@ namespace Torrinix.Actors.CustomerService
             this.AddressStateProvince = xmlElement.TryGetStringFromElement("inst_addressStateprovince", defaultPrefix, nsmgr);
             this.AddressStreet = xmlElement.TryGetStringFromElement("inst_addressStreet", defaultPrefix, nsmgr);
             this.AddressZipCode = xmlElement.TryGetStringFromElement("inst_addressZipcode", defaultPrefix, nsmgr);
-            this.Asset = xmlElement.TryGetAssetArrayFromElement("assetList", "", nsmgr);
+            this.Asset = xmlElement.TryGetAssetArrayFromElement("assetList", defaultPrefix, nsmgr);
         }
 
         /// <summary>

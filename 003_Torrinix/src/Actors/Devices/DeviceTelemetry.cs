@@ -57,9 +57,8 @@ public abstract record DeviceTelemetry : IDeviceTelemetry, IGraphSerializable, I
   /// <param name="nsmgr">The namespace manager.</param>
   protected DeviceTelemetry(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
   {
-    // The discriminator is read with an empty prefix, unlike the other fields, which use
-    // defaultPrefix.
-    if (xmlElement.GetDeviceTelemetryTypeFromElement("t", string.Empty, nsmgr) != TelemetryType)
+    // The discriminator is read with defaultPrefix, like the other fields.
+    if (xmlElement.GetDeviceTelemetryTypeFromElement("t", defaultPrefix, nsmgr) != TelemetryType)
     {
       // A discriminator mismatch in XML raises JsonException, the same type the JSON path throws,
       // so callers catch one exception type for both.

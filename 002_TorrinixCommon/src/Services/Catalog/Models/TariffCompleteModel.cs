@@ -45,16 +45,16 @@ public sealed record TariffCompleteModel : TariffModel, ITariffCompleteModel, IG
 
 
     /// <summary>
-    /// Source and structure are looked up with an empty prefix, while the other elements use
-    /// defaultPrefix, so their element names resolve differently in namespaced XML.
+    /// All child elements, including source and structure, are looked up with defaultPrefix,
+    /// so their element names resolve the same way in namespaced XML.
     /// </summary>
     internal TariffCompleteModel(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr) : base(xmlElement, defaultPrefix, nsmgr)
     {
         Country = xmlElement.GetStringFromElement("country", defaultPrefix, nsmgr);
         EndDate = xmlElement.TryGetStringFromElement("endDate", defaultPrefix, nsmgr);
-        Source = xmlElement.TryGetTariffSourceFromElement("source", string.Empty, nsmgr);
+        Source = xmlElement.TryGetTariffSourceFromElement("source", defaultPrefix, nsmgr);
         StartDate = xmlElement.GetStringFromElement("startDate", defaultPrefix, nsmgr);
-        Structure = xmlElement.TryGetTariffStructureFromElement("structure", string.Empty, nsmgr);
+        Structure = xmlElement.TryGetTariffStructureFromElement("structure", defaultPrefix, nsmgr);
         UserCreatorId = xmlElement.TryGetStringFromElement("userCreatorId", defaultPrefix, nsmgr);
     }
 

@@ -28,8 +28,8 @@ public sealed record TariffSeasonElement : ITariffSeasonElement, global::Torrini
 
     internal TariffSeasonElement(global::System.Text.Json.JsonElement json)
     {
-    	    // The list elements are read with the ITariffPeriod-typed helpers here, while season
-    	    // uses the caller's prefix and the lists pass an empty prefix.
+    	    // The list elements are read with the ITariffPeriod-typed helpers here, while in XML
+    	    // season and the lists all use the caller's prefix.
     	    this.Months = json.TryGetTariffPeriodArray("months");
 	    this.Season = json.GetInt32("season");
 	    this.WeekDays = json.TryGetTariffDayElementArray("weekDays");
@@ -39,12 +39,12 @@ public sealed record TariffSeasonElement : ITariffSeasonElement, global::Torrini
 
     internal TariffSeasonElement(global::System.Xml.XmlElement xmlElement, global::System.String defaultPrefix, global::System.Xml.XmlNamespaceManager nsmgr)
     {
-    	    // Lists are looked up with an empty prefix while season uses defaultPrefix; keep that
-    	    // split in step with how the writer emits these elements.
-    	    this.Months = xmlElement.TryGetTariffPeriodArrayFromElement("months", "", nsmgr);
+    	    // Lists and season are all looked up with defaultPrefix; keep that in step with how
+    	    // the writer emits these elements.
+    	    this.Months = xmlElement.TryGetTariffPeriodArrayFromElement("months", defaultPrefix, nsmgr);
 	    this.Season = xmlElement.GetInt32FromElement("season", defaultPrefix, nsmgr);
-	    this.WeekDays = xmlElement.TryGetTariffDayElementArrayFromElement("weekDays", "", nsmgr);
-	    this.Weekend = xmlElement.TryGetTariffDayElementArrayFromElement("weekend", "", nsmgr);
+	    this.WeekDays = xmlElement.TryGetTariffDayElementArrayFromElement("weekDays", defaultPrefix, nsmgr);
+	    this.Weekend = xmlElement.TryGetTariffDayElementArrayFromElement("weekend", defaultPrefix, nsmgr);
 
     }
 

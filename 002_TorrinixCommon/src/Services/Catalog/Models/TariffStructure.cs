@@ -42,10 +42,10 @@ namespace Torrinix.Common.Services.Catalog.Models
 
 		internal TariffStructure(System.Xml.XmlElement xmlElement, string defaultPrefix, System.Xml.XmlNamespaceManager nsmgr)
 		{
-			FixedAdditionalMeterCharge = xmlElement.TryGetTariffRateFromElement("fixedAdditionalMeterCharge", "", nsmgr);
-			FixedFirstMeterCharge = xmlElement.TryGetTariffRateFromElement("fixedFirstMeterCharge", "", nsmgr);
-			MinCharge = xmlElement.TryGetTariffRateFromElement("minCharge", "", nsmgr);
-			Seasonality = xmlElement.TryGetTariffSeasonElementArrayFromElement("seasonality", "", nsmgr);
+			FixedAdditionalMeterCharge = xmlElement.TryGetTariffRateFromElement("fixedAdditionalMeterCharge", defaultPrefix, nsmgr);
+			FixedFirstMeterCharge = xmlElement.TryGetTariffRateFromElement("fixedFirstMeterCharge", defaultPrefix, nsmgr);
+			MinCharge = xmlElement.TryGetTariffRateFromElement("minCharge", defaultPrefix, nsmgr);
+			Seasonality = xmlElement.TryGetTariffSeasonElementArrayFromElement("seasonality", defaultPrefix, nsmgr);
 		}
 
 		/// <summary>

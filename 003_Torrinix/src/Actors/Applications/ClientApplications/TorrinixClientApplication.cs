@@ -199,9 +199,9 @@ public partial record TorrinixClientApplication
         this.HesApplicationId = xmlElement.TryGetGuidFromElement("hesApplicationId", defaultPrefix, nsmgr);
         this.IsSpa = xmlElement.GetBooleanFromElement("isSpa", defaultPrefix, nsmgr);
         this.RequiresApplicationPermissionsType = xmlElement.TryGetBooleanFromElement("requiresApplicationPermissionsType", defaultPrefix, nsmgr);
-        // The role lookup passes "" as the prefix instead of defaultPrefix, unlike the three lines
+        // The role lookup passes defaultPrefix as the prefix, like the three lines
         // above. Changing this argument changes how the role element is matched.
-        this.Role = RoleQualifierXmlSerializer.TryGetRoleQualifierFromElement(xmlElement, "role", "", nsmgr);
+        this.Role = RoleQualifierXmlSerializer.TryGetRoleQualifierFromElement(xmlElement, "role", defaultPrefix, nsmgr);
     }
 }
 #pragma warning disable IDE0060 // Remove unused parameter

@@ -38,9 +38,9 @@ public sealed record RoleRequest : IRoleRequest, IGraphSerializable, IXmlSeriali
     internal RoleRequest(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
     {
         PrincipalId = xmlElement.GetGuidFromElement("principalId", defaultPrefix, nsmgr);
-        // The role element is looked up with an empty prefix instead of defaultPrefix, unlike
-        // principalId; changing one without the other alters which namespace each is matched in.
-        Role = xmlElement.GetRoleQualifierFromElement("role", "", nsmgr);
+        // The role element is looked up with defaultPrefix, like principalId, so both are matched
+        // in the same namespace.
+        Role = xmlElement.GetRoleQualifierFromElement("role", defaultPrefix, nsmgr);
     }
     public void ToJson(Utf8JsonWriter writer)
     {

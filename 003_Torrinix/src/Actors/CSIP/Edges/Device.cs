@@ -80,10 +80,9 @@ public sealed record Device : EdgeOut, IDevice, IEquatable<Device>
         EffectiveEndDate = xmlElement.TryGetDateTimeOffsetFromElement("effectiveEndDate", defaultPrefix, nsmgr);
         EffectiveStartDate = xmlElement.GetDateTimeOffsetFromElement("effectiveStartDate", defaultPrefix, nsmgr);
         LFDI = xmlElement.GetStringFromElement("lFDI", defaultPrefix, nsmgr)!;
-        // Unlike the other fields, this lookup passes an empty prefix rather than defaultPrefix,
-        // so the nested elements are matched without the "ns" prefix; keep this if the prefix
-        // handling changes.
-        MirrorUsagePoints = xmlElement.TryGetMirrorUsagePointConfigurationArrayFromElement("mirrorUsagePoints", "", nsmgr)!;
+        // Like the other fields, this lookup passes defaultPrefix, so the nested elements are
+        // matched with the document's namespace prefix.
+        MirrorUsagePoints = xmlElement.TryGetMirrorUsagePointConfigurationArrayFromElement("mirrorUsagePoints", defaultPrefix, nsmgr)!;
     }
 
     /// <summary>

@@ -45,10 +45,9 @@ public sealed record Alarm : IAlarm, IGraphSerializable, IXmlSerialize, IJsonSer
     }
     internal Alarm(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
     {
-        // alarmType is looked up with an empty prefix, while the other fields use defaultPrefix.
-        // Keep this in mind when changing prefix handling, because the two lookups behave
-        // differently.
-        AlarmType = xmlElement.GetAlarmTypeFromElement("alarmType", "", nsmgr);
+        // alarmType is looked up with defaultPrefix, as are the other fields.
+        // Keep this in mind when changing prefix handling, because all lookups share it.
+        AlarmType = xmlElement.GetAlarmTypeFromElement("alarmType", defaultPrefix, nsmgr);
         CreatedDateTime = xmlElement.GetInt64FromElement("createdDateTime", defaultPrefix, nsmgr);
         Details = xmlElement.GetStringFromElement("details", defaultPrefix, nsmgr);
         DeviceId = xmlElement.GetGuidFromElement("deviceId", defaultPrefix, nsmgr);

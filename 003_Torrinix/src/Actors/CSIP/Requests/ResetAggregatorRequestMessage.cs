@@ -30,7 +30,7 @@ namespace Torrinix.Actors.CSIP.Requests
 
         /// <inheritdoc />
         internal ResetAggregatorRequestMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
-            : base(ResetAggregatorRequestXmlSerializer.GetResetAggregatorRequestFromElement(xmlElement, "request", defaultPrefix: "", nsmgr), xmlElement, defaultPrefix, nsmgr)
+            : base(ResetAggregatorRequestXmlSerializer.GetResetAggregatorRequestFromElement(xmlElement, "request", defaultPrefix: defaultPrefix, nsmgr), xmlElement, defaultPrefix, nsmgr)
         { }
 
         /// <inheritdoc />

@@ -49,8 +49,8 @@ namespace Torrinix.Actors.CSIP.Requests
             // The device id is looked up with the supplied prefix and namespace manager.
             DeviceId = xmlElement.GetGuidFromElement("deviceId", defaultPrefix, nsmgr);
 
-            // The mirror usage point list is looked up with an empty prefix.
-            MirrorUsagePoints = xmlElement.TryGetMirrorUsagePointConfigurationArrayFromElement("mirrorUsagePoints", defaultPrefix: "", nsmgr);
+            // The mirror usage point list is looked up with the supplied prefix.
+            MirrorUsagePoints = xmlElement.TryGetMirrorUsagePointConfigurationArrayFromElement("mirrorUsagePoints", defaultPrefix, nsmgr);
         }
 
         /// <inheritdoc />

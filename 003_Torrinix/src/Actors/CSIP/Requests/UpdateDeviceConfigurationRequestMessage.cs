@@ -30,7 +30,7 @@ public sealed record UpdateDeviceConfigurationRequestMessage : RequestMessage<IU
     /// <param name="defaultPrefix">The default element name prefix to use.</param>
     /// <param name="nsmgr">The <see cref="XmlNamespaceManager"/> to use for name resolution.</param>
     internal UpdateDeviceConfigurationRequestMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
-        : base(xmlElement.GetUpdateDeviceConfigurationRequestFromElement("request", "", nsmgr), xmlElement, defaultPrefix, nsmgr)
+        : base(xmlElement.GetUpdateDeviceConfigurationRequestFromElement("request", defaultPrefix, nsmgr), xmlElement, defaultPrefix, nsmgr)
     {
     }
 
@@ -69,8 +69,7 @@ public sealed record UpdateDeviceConfigurationRequestMessage : RequestMessage<IU
         // beyond its type.
         await WriteXmlAttributesAsync(writer).ConfigureAwait(false);
         // The child elements must include the "request" element. The XML constructor reads that
-        // element back with an empty prefix and the caller's namespace manager, not with the
-        // default prefix.
+        // element back with the default prefix and the caller's namespace manager.
         await WriteXmlElementsAsync(writer).ConfigureAwait(false);
         // Ends the message element and returns the writer to its depth on entry, so a caller can
         // go on writing sibling content.

@@ -43,9 +43,9 @@ public sealed record SupportCompanyDefinition :
     internal SupportCompanyDefinition(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr) :
         base(xmlElement, defaultPrefix, nsmgr)
     {
-	    // Configuration is looked up with an empty prefix while the other elements use
-	    // defaultPrefix, so changing the prefix affects only creationDate and isDefault.
-	    this.Configuration = xmlElement.TryGetComponentConfigurationFromElement("configuration", "", nsmgr);
+	    // Configuration is looked up with defaultPrefix like the other elements, so changing the
+	    // prefix affects configuration, creationDate and isDefault alike.
+	    this.Configuration = xmlElement.TryGetComponentConfigurationFromElement("configuration", defaultPrefix, nsmgr);
         this.CreationDate = xmlElement.TryGetInt64FromElement("creationDate", defaultPrefix, nsmgr);
         this.IsDefault = xmlElement.TryGetBooleanFromElement("isDefault", defaultPrefix, nsmgr);
     }

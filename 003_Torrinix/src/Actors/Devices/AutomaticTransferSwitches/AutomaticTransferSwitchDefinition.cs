@@ -53,10 +53,9 @@ public sealed record AutomaticTransferSwitchDefinition
 	internal AutomaticTransferSwitchDefinition(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
 		: base(xmlElement, defaultPrefix, nsmgr)
 	{
-		// An empty prefix is passed instead of defaultPrefix, so the configuration child is looked
-		// up with a different prefix from the base fields; keep this in step with how it is
-		// written.
-		Configuration = xmlElement.TryGetComponentConfigurationFromElement("configuration", "", nsmgr);
+		// The configuration child is looked up with the same prefix as the base fields; keep this
+		// in step with how it is written.
+		Configuration = xmlElement.TryGetComponentConfigurationFromElement("configuration", defaultPrefix, nsmgr);
 	}
 
 	public override void ToJson(Utf8JsonWriter writer)

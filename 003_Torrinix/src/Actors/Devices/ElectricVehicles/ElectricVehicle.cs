@@ -53,14 +53,14 @@ public sealed record ElectricVehicle : EdgeDevice, IElectricVehicle
 
 
     /// <summary>
-    /// The nested configuration is looked up with an empty prefix instead of defaultPrefix. Its
-    /// element is therefore resolved differently from the members that the base constructor reads
+    /// The nested configuration is looked up with defaultPrefix. Its
+    /// element is therefore resolved the same way as the members that the base constructor reads
     /// with defaultPrefix.
     /// </summary>
     internal ElectricVehicle(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr) :
         base(xmlElement, defaultPrefix, nsmgr) =>
         Configuration = xmlElement.TryGetComponentConfigurationFromElement("configuration",
-            "",
+            defaultPrefix,
             nsmgr);
 
     /// <summary>

@@ -68,10 +68,9 @@ public sealed record ElectricVehicleMetadata : Vertex, IElectricVehicleMetadata
     {
         BatterySize      = xmlElement.GetInt32FromElement("batterySize", defaultPrefix, nsmgr);
         Brand            = xmlElement.GetStringFromElement("brand", defaultPrefix, nsmgr);
-        // The protocol element is looked up with an empty prefix rather than defaultPrefix, unlike
-        // its sibling elements, so a document that prefixes chargingProtocol differently from
-        // batterySize, brand and model reads differently here.
-        ChargingProtocol = xmlElement.GetEvDcChargingProtocolFromElement("chargingProtocol", "", nsmgr);
+        // The protocol element is looked up with defaultPrefix, like its sibling elements
+        // batterySize, brand and model.
+        ChargingProtocol = xmlElement.GetEvDcChargingProtocolFromElement("chargingProtocol", defaultPrefix, nsmgr);
         Model            = xmlElement.GetStringFromElement("model", defaultPrefix, nsmgr);
     }
 

@@ -45,9 +45,9 @@ public sealed record EnergyStorageSystemDefinition : VirtualActorDefinition, IEn
 
     internal EnergyStorageSystemDefinition(global::System.Xml.XmlElement xmlElement, string defaultPrefix, System.Xml.XmlNamespaceManager nsmgr) : base(xmlElement, defaultPrefix, nsmgr)
     {
-        // An empty prefix is passed here instead of defaultPrefix, so the nested configuration is
-        // looked up with an empty prefix while the base uses the caller's.
-        this.Configuration = xmlElement.TryGetComponentConfigurationFromElement("configuration", "", nsmgr);
+        // The caller's defaultPrefix is passed here, so the nested configuration is
+        // looked up with the same prefix the base uses.
+        this.Configuration = xmlElement.TryGetComponentConfigurationFromElement("configuration", defaultPrefix, nsmgr);
     }
 
     /// <inheritdoc />

@@ -45,7 +45,7 @@ public sealed record AddTransactionRequestMessage : RequestMessage<ITransactionD
     /// <param name="defaultPrefix">The default prefix.</param>
     /// <param name="nsmgr">The namespace manager.</param>
     internal AddTransactionRequestMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
-        : base(xmlElement.GetTransactionDefinitionFromElement("request", "", nsmgr), xmlElement, defaultPrefix, nsmgr) { }
+        : base(xmlElement.GetTransactionDefinitionFromElement("request", defaultPrefix, nsmgr), xmlElement, defaultPrefix, nsmgr) { }
 
     /// <inheritdoc/>
     public override void ToJson(Utf8JsonWriter writer)

@@ -60,12 +60,12 @@ public sealed record GetConfigurationRequestMessage : global::Torrinix.Messaging
     }
 
     /// <summary>
-    /// The request is read from the "request" child element with an empty prefix, while the base
-    /// members use the caller's prefix and namespace manager.
+    /// The request is read from the "request" child element, and like the base members it uses
+    /// the caller's prefix and namespace manager.
     /// </summary>
     internal GetConfigurationRequestMessage(System.Xml.XmlElement xmlElement, string defaultPrefix, System.Xml.XmlNamespaceManager nsmgr)
         : base(
-        ConfigurationRequestXmlSerializer.GetConfigurationRequestFromElement(xmlElement, "request", "", nsmgr),
+        ConfigurationRequestXmlSerializer.GetConfigurationRequestFromElement(xmlElement, "request", defaultPrefix, nsmgr),
         xmlElement, defaultPrefix, nsmgr)
     {
     }

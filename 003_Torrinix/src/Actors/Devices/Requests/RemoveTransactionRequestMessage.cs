@@ -32,7 +32,7 @@ public sealed record RemoveTransactionRequestMessage : RequestMessage<ITransacti
 	}
 
 	internal RemoveTransactionRequestMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
-		: base(xmlElement.GetTransactionDefinitionFromElement("request", "", nsmgr), xmlElement, defaultPrefix, nsmgr)
+		: base(xmlElement.GetTransactionDefinitionFromElement("request", defaultPrefix, nsmgr), xmlElement, defaultPrefix, nsmgr)
     {
     }
 

@@ -44,12 +44,11 @@ namespace Torrinix.Actors.Devices.Requests{
         }
 
         /// <summary>
-        /// The payload is looked up with an empty prefix rather than defaultPrefix, so the
-        /// "request" child is matched without the "ns" prefix while the base still receives
-        /// defaultPrefix for its own fields.
+        /// The payload is looked up with defaultPrefix, so the "request" child is matched in the
+        /// same namespace that the base uses for its own fields.
         /// </summary>
         internal SetConfigurationRequestMessage(System.Xml.XmlElement xmlElement, string defaultPrefix, System.Xml.XmlNamespaceManager nsmgr)
-            : base(Actors.Configuration.ConfigurationDefinitionXmlSerializer.GetConfigurationDefinitionFromElement(xmlElement, "request", "", nsmgr),
+            : base(Actors.Configuration.ConfigurationDefinitionXmlSerializer.GetConfigurationDefinitionFromElement(xmlElement, "request", defaultPrefix, nsmgr),
                    xmlElement,
                    defaultPrefix,
                    nsmgr)

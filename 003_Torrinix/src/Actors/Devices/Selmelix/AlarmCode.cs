@@ -43,13 +43,12 @@ public sealed record AlarmCode : IAlarmCode
 	}
 
 	/// <summary>
-	/// alarmType and severity are looked up with an empty prefix instead of defaultPrefix, unlike
-	/// the other three fields.
+	/// alarmType and severity are looked up with defaultPrefix, like the other three fields.
 	/// </summary>
 	internal AlarmCode(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr) : this(
-		alarmType: xmlElement.TryGetAlarmTypeFromElement("alarmType", "", nsmgr),
+		alarmType: xmlElement.TryGetAlarmTypeFromElement("alarmType", defaultPrefix, nsmgr),
 		code: xmlElement.GetStringFromElement("code", defaultPrefix, nsmgr),
-		severity: xmlElement.TryGetEventSeverityTypeFromElement("severity", "", nsmgr),
+		severity: xmlElement.TryGetEventSeverityTypeFromElement("severity", defaultPrefix, nsmgr),
 		source: xmlElement.GetStringFromElement("source", defaultPrefix, nsmgr),
 		time: xmlElement.GetInt64FromElement("time", defaultPrefix, nsmgr)
 	)

@@ -53,13 +53,13 @@ public sealed record DigitalTwinEssState : IDigitalTwinEssState
         SoC = json.TryGetDouble("soC");
       }
       /// <summary>
-      /// The charging state is looked up with an empty prefix while SoC uses the caller's prefix,
-      /// so the two children are resolved differently against the namespace manager; keep that in
-      /// mind when moving either field.
+      /// The charging state and SoC are both looked up with the caller's prefix, so the two children
+      /// are resolved the same way against the namespace manager; keep that in mind when moving
+      /// either field.
       /// </summary>
       internal DigitalTwinEssState(global::System.Xml.XmlElement xmlElement, string? defaultPrefix, XmlNamespaceManager nsmgr)
         {
-            ChargingState = xmlElement.GetChargingStateFromElement("chargingState", defaultPrefix: "", nsmgr);
+            ChargingState = xmlElement.GetChargingStateFromElement("chargingState", defaultPrefix: defaultPrefix, nsmgr);
             SoC = xmlElement.TryGetDoubleFromElement("soC", defaultPrefix: defaultPrefix, nsmgr);
         }
       /// <summary>

@@ -68,11 +68,10 @@ public sealed record DigitalTwinState : IDigitalTwinState
     /// </summary>
     internal DigitalTwinState(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
     {
-        // The nested objects are looked up with an empty prefix, while isOffGrid below uses
-        // defaultPrefix.
-        EssState = xmlElement.TryGetDigitalTwinEssStateFromElement("essState", "", nsmgr);
-        EvAcTransaction = xmlElement.TryGetDigitalTwinTransactionStateFromElement("evAcTransaction", "", nsmgr);
-        EvDcTransaction = xmlElement.TryGetDigitalTwinTransactionStateFromElement("evDcTransaction", "", nsmgr);
+        // The nested objects are looked up with defaultPrefix, the same as isOffGrid below.
+        EssState = xmlElement.TryGetDigitalTwinEssStateFromElement("essState", defaultPrefix, nsmgr);
+        EvAcTransaction = xmlElement.TryGetDigitalTwinTransactionStateFromElement("evAcTransaction", defaultPrefix, nsmgr);
+        EvDcTransaction = xmlElement.TryGetDigitalTwinTransactionStateFromElement("evDcTransaction", defaultPrefix, nsmgr);
         IsOffGrid = xmlElement.TryGetBooleanFromElement("isOffGrid", defaultPrefix, nsmgr);
     }
 

@@ -59,9 +59,9 @@ public sealed record EvAvailabilityForecastModel
   /// </summary>
   internal EvAvailabilityForecastModel(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
   {
-    // The forecast points are read with an empty prefix while the timestamp uses the caller's
-    // prefix, so the two child elements resolve their names differently.
-    Forecast = xmlElement.GetEvAvailabilityForecastPointArrayFromElement("forecast",defaultPrefix:"",nsmgr:nsmgr);
+    // The forecast points and the timestamp are both read with the caller's prefix, so the two
+    // child elements resolve their names the same way.
+    Forecast = xmlElement.GetEvAvailabilityForecastPointArrayFromElement("forecast",defaultPrefix:defaultPrefix,nsmgr:nsmgr);
     Timestamp = xmlElement.GetInt64FromElement("timestamp", defaultPrefix: defaultPrefix, nsmgr: nsmgr);
   }
 

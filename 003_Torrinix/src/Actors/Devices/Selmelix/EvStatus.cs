@@ -38,9 +38,9 @@ namespace Torrinix.Actors.Devices.Selmelix
         }
         internal EvStatus(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr): base(xmlElement, defaultPrefix, nsmgr)
         {
-            // This lookup passes an empty prefix instead of defaultPrefix, so the state element is
-            // matched differently from the base members.
-            ChargingState = xmlElement.TryGetChargingStateFromElement("state", "", nsmgr);
+            // This lookup passes defaultPrefix, so the state element is matched the same way as the
+            // base members.
+            ChargingState = xmlElement.TryGetChargingStateFromElement("state", defaultPrefix, nsmgr);
         }
 
         public override void ToJson(Utf8JsonWriter writer)

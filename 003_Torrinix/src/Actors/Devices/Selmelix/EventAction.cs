@@ -31,11 +31,10 @@ namespace Torrinix.Actors.Devices.Selmelix
 
         internal EventAction(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
         {
-            // Category and type are looked up with an empty prefix while value uses defaultPrefix,
-            // so the first two are found by a different name rule than value; changing either
-            // prefix changes which child nodes match.
-            this.Category = xmlElement.GetEventCategoryFromElement("category", "", nsmgr);
-            this.Type = xmlElement.GetEventActionTypeFromElement("type", "", nsmgr);
+            // Category, type and value are all looked up with defaultPrefix, so all three are
+            // found by the same name rule; changing the prefix changes which child nodes match.
+            this.Category = xmlElement.GetEventCategoryFromElement("category", defaultPrefix, nsmgr);
+            this.Type = xmlElement.GetEventActionTypeFromElement("type", defaultPrefix, nsmgr);
             this.Value = xmlElement.GetStringFromElement("value", defaultPrefix, nsmgr);
         }
 

@@ -68,21 +68,21 @@ public sealed record EventType : IEventType, IGraphSerializable, IXmlSerialize, 
 	#region Xml Constructors
 
 	/// <summary>
-	/// Only code and name are looked up with the default prefix; every other child is looked up
-	/// with an empty prefix, so changing either choice changes which elements match.
+	/// Every child is looked up with the default prefix, so changing that choice changes which
+	/// elements match.
 	/// </summary>
 	internal EventType(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
 	{
-		Actions = xmlElement.TryGetEventActionArrayFromElement("actions", "", nsmgr);
-		AffectedSubsystem = xmlElement.GetSubsystemArrayFromElement("affected", "", nsmgr);
-		AlarmType = xmlElement.TryGetAlarmTypeFromElement("alarmType", "", nsmgr);
+		Actions = xmlElement.TryGetEventActionArrayFromElement("actions", defaultPrefix, nsmgr);
+		AffectedSubsystem = xmlElement.GetSubsystemArrayFromElement("affected", defaultPrefix, nsmgr);
+		AlarmType = xmlElement.TryGetAlarmTypeFromElement("alarmType", defaultPrefix, nsmgr);
 		Code = xmlElement.GetStringFromElement("code", defaultPrefix, nsmgr);
-		Description = xmlElement.GetCultureInformationFromElement("description", "", nsmgr);
-		LongDescription = xmlElement.TryGetCultureInformationFromElement("longDescription", "", nsmgr);
+		Description = xmlElement.GetCultureInformationFromElement("description", defaultPrefix, nsmgr);
+		LongDescription = xmlElement.TryGetCultureInformationFromElement("longDescription", defaultPrefix, nsmgr);
 		Name = xmlElement.GetStringFromElement("name", defaultPrefix, nsmgr);
-		Severity = xmlElement.GetEventSeverityTypeFromElement("severity", "", nsmgr);
-		Source = xmlElement.TryGetEventSourceFromElement("source", "", nsmgr);
-		UIMessage = xmlElement.TryGetCultureInformationFromElement("uiMessage", "", nsmgr);
+		Severity = xmlElement.GetEventSeverityTypeFromElement("severity", defaultPrefix, nsmgr);
+		Source = xmlElement.TryGetEventSourceFromElement("source", defaultPrefix, nsmgr);
+		UIMessage = xmlElement.TryGetCultureInformationFromElement("uiMessage", defaultPrefix, nsmgr);
 	}
 
 	#endregion

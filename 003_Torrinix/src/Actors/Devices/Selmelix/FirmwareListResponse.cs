@@ -40,9 +40,8 @@ public sealed record FirmwareListResponse : IFirmwareListResponse
 
     internal FirmwareListResponse(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
     {
-		// Passes an empty prefix rather than defaultPrefix, so the child lookup rests on nsmgr
-		// alone.
-		Firmwares = xmlElement.GetFirmwareInfoArrayFromElement("firmwares", "", nsmgr);
+		// Passes defaultPrefix, so the child lookup resolves the default namespace through nsmgr.
+		Firmwares = xmlElement.GetFirmwareInfoArrayFromElement("firmwares", defaultPrefix, nsmgr);
 	}
 
     #endregion Constructor

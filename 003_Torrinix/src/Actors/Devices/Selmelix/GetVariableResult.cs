@@ -36,9 +36,9 @@ public sealed record GetVariableResult : VariableResultBase, IGetVariableResult
 	internal GetVariableResult(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr) :
 		base(xmlElement, defaultPrefix, nsmgr)
 	{
-		// The status is looked up with an empty prefix, but the value below uses defaultPrefix.
-		// The two lookups may resolve against different namespaces.
-		AttributeStatus = xmlElement.GetGetVariableStatusFromElement("attributeStatus", "", nsmgr);
+		// The status and the value below are both looked up with defaultPrefix.
+		// The two lookups resolve against the same namespace.
+		AttributeStatus = xmlElement.GetGetVariableStatusFromElement("attributeStatus", defaultPrefix, nsmgr);
 		AttributeValue = xmlElement.TryGetStringFromElement("attributeValue", defaultPrefix, nsmgr);
 	}
 

@@ -30,11 +30,10 @@ public sealed record GetVariablesRequest : IGetVariablesRequest
         VariablesData = json.GetGetVariableDataArray("getVariableData");
 
     /// <summary>
-    /// The items are read with an empty prefix, and the defaultPrefix argument is not used for
-    /// them.
+    /// The items are read with the defaultPrefix argument as their prefix.
     /// </summary>
     internal GetVariablesRequest(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr) =>
-        VariablesData = xmlElement.GetGetVariableDataArrayFromElement("getVariableData", "", nsmgr);
+        VariablesData = xmlElement.GetGetVariableDataArrayFromElement("getVariableData", defaultPrefix, nsmgr);
 
     public void ToJson(Utf8JsonWriter writer) =>
         writer.WriteObjectArray("getVariableData", VariablesData);

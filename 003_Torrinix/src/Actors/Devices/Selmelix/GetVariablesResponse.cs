@@ -34,10 +34,10 @@ public sealed record GetVariablesResponse :
 
     internal GetVariablesResponse(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
     {
-        // Passes an empty prefix here, not the defaultPrefix given to this constructor, so child
-        // lookup does not use the caller's prefix.
+        // Passes the defaultPrefix given to this constructor, so child lookup uses the caller's
+        // prefix.
         VariablesResult =
-            xmlElement.GetGetVariableResultArrayFromElement("getVariableResult", defaultPrefix: "",
+            xmlElement.GetGetVariableResultArrayFromElement("getVariableResult", defaultPrefix: defaultPrefix,
                 nsmgr: nsmgr);
     }
 

@@ -71,7 +71,7 @@ public sealed record HesAppInstallationSuspendRequest : IHesAppInstallationSuspe
         // The prefix is resolved through nsmgr, so the manager must map it to the namespace the
         // child elements were written in.
         HesAppId = xmlElement.GetGuidFromElement("hesAppId", defaultPrefix, nsmgr);
-        SuspendedReason = xmlElement.GetSuspendedReasonFromElement("suspendedReason", "", nsmgr);
+        SuspendedReason = xmlElement.GetSuspendedReasonFromElement("suspendedReason", defaultPrefix, nsmgr);
     }
 
     /// <summary>

@@ -46,9 +46,9 @@ public sealed record HesAppInstallationUpdateRequest : IHesAppInstallationUpdate
     /// </summary>
     internal HesAppInstallationUpdateRequest(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
     {
-        // The configuration element is looked up with an empty prefix, while hesAppId uses
-        // defaultPrefix. Keep this pairing in step with how the writer names these elements.
-        Configuration = xmlElement.GetApplicationConfigurationFromElement("configuration", "", nsmgr);
+        // The configuration element and hesAppId are both looked up with defaultPrefix. Keep
+        // this pairing in step with how the writer names these elements.
+        Configuration = xmlElement.GetApplicationConfigurationFromElement("configuration", defaultPrefix, nsmgr);
         HesAppId = xmlElement.GetGuidFromElement("hesAppId", defaultPrefix, nsmgr);
     }
 

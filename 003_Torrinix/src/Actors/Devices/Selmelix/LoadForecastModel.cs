@@ -57,9 +57,9 @@ public sealed record LoadForecastModel : ILoadForecastModel
   /// <param name="xmlElement">The containing element.</param>
   internal LoadForecastModel(System.Xml.XmlElement xmlElement, string defaultPrefix, System.Xml.XmlNamespaceManager nsmgr)
   {
-    // The forecast list is looked up with an empty prefix, while the timestamp uses defaultPrefix.
+    // The forecast list and the timestamp are both looked up with defaultPrefix.
     // Keep each lookup as it is, or elements written under the other prefix stop matching.
-    Forecast = xmlElement.GetLoadForecastPointArrayFromElement("forecast", "", nsmgr);
+    Forecast = xmlElement.GetLoadForecastPointArrayFromElement("forecast", defaultPrefix, nsmgr);
     Timestamp = xmlElement.GetInt64FromElement("timestamp", defaultPrefix, nsmgr);
   }
 

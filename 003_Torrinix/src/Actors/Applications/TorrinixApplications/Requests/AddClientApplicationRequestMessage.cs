@@ -36,10 +36,10 @@ public sealed record AddClientApplicationRequestMessage : RequestMessage<ITorrin
     internal AddClientApplicationRequestMessage(JsonElement json) : base(json.GetTorrinixClientApplicationDefinition("request"), json) { }
 
     /// <summary>
-    /// The "request" child is looked up with an empty prefix, not defaultPrefix, so it is matched
-    /// through nsmgr's default mapping.
+    /// The "request" child is looked up with defaultPrefix, so it is matched through nsmgr's
+    /// mapping for that prefix.
     /// </summary>
-    internal AddClientApplicationRequestMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr) : base(xmlElement.GetTorrinixClientApplicationDefinitionFromElement("request", "", nsmgr), xmlElement, defaultPrefix, nsmgr) { }
+    internal AddClientApplicationRequestMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr) : base(xmlElement.GetTorrinixClientApplicationDefinitionFromElement("request", defaultPrefix, nsmgr), xmlElement, defaultPrefix, nsmgr) { }
 
     #region JsonSerializer
     public override void ToJson(Utf8JsonWriter writer) => base.ToJson(writer);

@@ -43,12 +43,12 @@ public sealed record AddDeviceRequestMessage: Torrinix.Messaging.RequestMessage<
 
   #pragma warning disable
   /// <summary>
-  /// The request child is read with an empty prefix rather than defaultPrefix, so the manager must
-  /// resolve an empty prefix to the namespace that element uses.
+  /// The request child is read with defaultPrefix, so the manager must resolve that prefix to the
+  /// namespace that element uses.
   /// </summary>
   internal AddDeviceRequestMessage(System.Xml.XmlElement xmlElement, string defaultPrefix, System.Xml.XmlNamespaceManager nsmgr)
       : base(
-      AddDeviceRequestXmlSerializer.GetAddDeviceRequestFromElement(xmlElement, "request", "", nsmgr),
+      AddDeviceRequestXmlSerializer.GetAddDeviceRequestFromElement(xmlElement, "request", defaultPrefix, nsmgr),
       xmlElement,
       defaultPrefix,
       nsmgr) { }

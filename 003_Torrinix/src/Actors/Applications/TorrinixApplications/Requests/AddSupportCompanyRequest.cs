@@ -53,9 +53,8 @@ public sealed record AddSupportCompanyRequest : IAddSupportCompanyRequest,  IGra
 	/// <param name="nsmgr"> An XML namespace manager used to resolve XmlNames. </param>
 	internal AddSupportCompanyRequest(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
 	{
-		// Reads the child with an empty prefix instead of defaultPrefix; only nsmgr is used to
-		// resolve names.
-		SupportCompany = xmlElement.GetSupportCompanyFromElement("supportCompany", "", nsmgr);
+		// Reads the child with defaultPrefix; nsmgr is used to resolve names.
+		SupportCompany = xmlElement.GetSupportCompanyFromElement("supportCompany", defaultPrefix, nsmgr);
 	}
 
     public void ToJson(Utf8JsonWriter writer)

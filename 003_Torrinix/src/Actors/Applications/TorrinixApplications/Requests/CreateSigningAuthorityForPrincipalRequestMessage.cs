@@ -30,10 +30,10 @@ namespace Torrinix.Actors.Applications.TorrinixApplications.Requests {
     /// </summary>
     internal CreateSigningAuthorityForPrincipalRequestMessage(JsonElement json) : base(json.GetCreateSigningAuthorityForPrincipalRequest("request"), json) { }
     /// <summary>
-    /// The request child is looked up with an empty prefix, while the caller's prefix is passed to
+    /// The request child is looked up with the caller's prefix, which is also passed to
     /// the base for the remaining fields.
     /// </summary>
-    internal CreateSigningAuthorityForPrincipalRequestMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr) : base(xmlElement.GetCreateSigningAuthorityForPrincipalRequestFromElement("request", "", nsmgr), xmlElement, defaultPrefix, nsmgr) { }
+    internal CreateSigningAuthorityForPrincipalRequestMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr) : base(xmlElement.GetCreateSigningAuthorityForPrincipalRequestFromElement("request", defaultPrefix, nsmgr), xmlElement, defaultPrefix, nsmgr) { }
     /// <summary>
     /// Process instance data into Utf-8 encoded Json.
     /// </summary>

@@ -52,7 +52,7 @@ public sealed record
     {}
 
     /// <summary>
-    /// The inner "request" element is read with an empty prefix, resolved through nsmgr. The base
+    /// The inner "request" element is read with defaultPrefix, resolved through nsmgr. The base
     /// constructor receives the original defaultPrefix.
     /// </summary>
     internal GetSigningAuthorityCertificateRequestMessage (
@@ -63,7 +63,7 @@ public sealed record
     	:
     	base
     	(
-            xmlElement.GetGetSigningAuthorityCertificateRequestFromElement ("request", "", nsmgr),
+            xmlElement.GetGetSigningAuthorityCertificateRequestFromElement ("request", defaultPrefix, nsmgr),
             xmlElement,
             defaultPrefix,
             nsmgr

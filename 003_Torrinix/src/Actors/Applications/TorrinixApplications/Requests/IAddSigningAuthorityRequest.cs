@@ -159,9 +159,8 @@ public sealed record AddSigningAuthorityRequest : IAddSigningAuthorityRequest, I
         XmlNamespaceManager nsmgr)
     {
         Certificate = xmlElement.GetStringFromElement("cer", defaultPrefix, nsmgr);
-        // The signing authority is read with an empty prefix instead of defaultPrefix. Changing
-        // this alters which element name is looked up.
-        SigningAuthority = xmlElement.GetSigningAuthorityDefinitionFromElement("signingAuthority", "", nsmgr);
+        // The signing authority is read with defaultPrefix, like the other child elements.
+        SigningAuthority = xmlElement.GetSigningAuthorityDefinitionFromElement("signingAuthority", defaultPrefix, nsmgr);
         // TryGet yields null when userId is absent, matching the optional property.
         UserId = xmlElement.TryGetGuidFromElement("userId", defaultPrefix, nsmgr);
     }

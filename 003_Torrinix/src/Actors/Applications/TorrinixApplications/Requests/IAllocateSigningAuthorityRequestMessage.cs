@@ -89,7 +89,7 @@ public sealed record AllocateSigningAuthorityRequestMessage : RequestMessage<IAl
     }
 
     /// <summary>
-    /// The inner request is parsed from the "request" child with an empty prefix before the base
+    /// The inner request is parsed from the "request" child with the default prefix before the base
     /// constructor reads the common message fields.
     /// </summary>
     internal AllocateSigningAuthorityRequestMessage(
@@ -97,7 +97,7 @@ public sealed record AllocateSigningAuthorityRequestMessage : RequestMessage<IAl
         string             defaultPrefix,
         XmlNamespaceManager nsmgr)
         : base(
-            xmlElement.GetAllocateSigningAuthorityRequestFromElement("request", "", nsmgr),
+            xmlElement.GetAllocateSigningAuthorityRequestFromElement("request", defaultPrefix, nsmgr),
             xmlElement,
             defaultPrefix,
             nsmgr

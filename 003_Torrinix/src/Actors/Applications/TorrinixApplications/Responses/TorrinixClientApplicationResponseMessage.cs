@@ -52,14 +52,14 @@ public sealed record TorrinixClientApplicationResponseMessage
     }
 
     /// <summary>
-    /// The result is found with an empty prefix, while the base reads the envelope using
+    /// The result is found with defaultPrefix, as the base reads the envelope using
     /// defaultPrefix.
     /// </summary>
     internal TorrinixClientApplicationResponseMessage(
         XmlElement xmlElement,
         string defaultPrefix,
         XmlNamespaceManager nsmgr)
-        : base(xmlElement.TryGetTorrinixClientApplicationFromElement("result", "", nsmgr), xmlElement, defaultPrefix, nsmgr)
+        : base(xmlElement.TryGetTorrinixClientApplicationFromElement("result", defaultPrefix, nsmgr), xmlElement, defaultPrefix, nsmgr)
     {
     }
 

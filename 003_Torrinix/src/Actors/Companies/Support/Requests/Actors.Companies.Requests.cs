@@ -45,7 +45,7 @@ public sealed record RoleRequest : IRoleRequest
 	internal RoleRequest(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
 	{
 		PrincipalId = xmlElement.GetGuidFromElement("principalId", defaultPrefix, nsmgr);
-		Role = xmlElement.GetRoleQualifierFromElement("role", "", nsmgr);
+		Role = xmlElement.GetRoleQualifierFromElement("role", defaultPrefix, nsmgr);
 	}
 
 	public void ToJson(Utf8JsonWriter writer)

@@ -38,7 +38,7 @@ public sealed record AddToRoleRequestMessage : RequestMessage<IRoleRequest>, IAd
     /// </summary>
     internal AddToRoleRequestMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
         : base(
-            xmlElement.GetRoleRequestFromElement("request", defaultPrefix: "", nsmgr: nsmgr),
+            xmlElement.GetRoleRequestFromElement("request", defaultPrefix: defaultPrefix, nsmgr: nsmgr),
             xmlElement,
             defaultPrefix,
             nsmgr)

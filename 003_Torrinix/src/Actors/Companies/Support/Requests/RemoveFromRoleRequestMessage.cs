@@ -29,10 +29,10 @@ public sealed record RemoveFromRoleRequestMessage :
     }
 
     /// <summary>
-    /// The request child is looked up with an empty prefix, not defaultPrefix.
+    /// The request child is looked up with defaultPrefix.
     /// </summary>
     internal RemoveFromRoleRequestMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr) :
-        base(xmlElement.GetRoleRequestFromElement("request", "", nsmgr), xmlElement, defaultPrefix, nsmgr)
+        base(xmlElement.GetRoleRequestFromElement("request", defaultPrefix, nsmgr), xmlElement, defaultPrefix, nsmgr)
     {
     }
 

@@ -31,11 +31,11 @@ public sealed record class RemoveSupportCompanyRequestMessage : GrainRequestMess
 
     /// <summary>
     /// Reads the nested request from the "request" child using the same namespace manager, then
-    /// passes it to the base with the element. An empty string is passed as that child's prefix
+    /// passes it to the base with the element. The default prefix is passed as that child's prefix
     /// argument.
     /// </summary>
     internal RemoveSupportCompanyRequestMessage( XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr )
-        : base( RemoveSupportCompanyRequestXmlSerializer.GetRemoveSupportCompanyRequestFromElement( xmlElement, "request", "", nsmgr ), xmlElement, defaultPrefix, nsmgr )
+        : base( RemoveSupportCompanyRequestXmlSerializer.GetRemoveSupportCompanyRequestFromElement( xmlElement, "request", defaultPrefix, nsmgr ), xmlElement, defaultPrefix, nsmgr )
     { }
 
     /// <inheritdoc/>

@@ -96,9 +96,9 @@ public sealed partial record SelmelixActivityLogData
 		CreatedBy = xmlElement.TryGetStringFromElement("createdBy", defaultPrefix, nsmgr);
 		CreatedById = xmlElement.GetStringFromElement("createdById", defaultPrefix, nsmgr);
 		CreatedOn = xmlElement.GetStringFromElement("createdOn", defaultPrefix, nsmgr);
-		// The category is read with an empty prefix instead of defaultPrefix, so its element
-		// lookup does not use the "ns" prefix that the other fields use.
-		SelmelixActivityLogCategory = xmlElement.GetSelmelixActivityLogCategoryFromElement("selmelixActivityLogCategory", "", nsmgr);
+		// The category is read with defaultPrefix, so its element lookup uses the same prefix
+		// that the other fields use.
+		SelmelixActivityLogCategory = xmlElement.GetSelmelixActivityLogCategoryFromElement("selmelixActivityLogCategory", defaultPrefix, nsmgr);
 		Description = xmlElement.GetStringFromElement("description", defaultPrefix, nsmgr);
 		Title = xmlElement.GetStringFromElement("title", defaultPrefix, nsmgr);
 	}

@@ -71,14 +71,13 @@ public sealed record AutomaticTransferSwitch : IAutomaticTransferSwitch
     #region XML
     internal AutomaticTransferSwitch(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
     {
-        // comms and relays are looked up with an empty prefix while the scalar fields use
-        // defaultPrefix, so these two children are matched differently from the rest in a
-        // namespaced document.
-        CommunicationState = CommunicationStateXmlSerializer.TryGetCommunicationStateFromElement(xmlElement, "comms", "", nsmgr);
+        // comms and relays are looked up with defaultPrefix like the scalar fields, so all
+        // children are matched the same way in a namespaced document.
+        CommunicationState = CommunicationStateXmlSerializer.TryGetCommunicationStateFromElement(xmlElement, "comms", defaultPrefix, nsmgr);
         Frequency = xmlElement.TryGetDoubleFromElement("freq", defaultPrefix, nsmgr);
         L1Current = xmlElement.TryGetDoubleFromElement("curL1", defaultPrefix, nsmgr);
         L2Current = xmlElement.TryGetDoubleFromElement("curL2", defaultPrefix, nsmgr);
-        Relays = RelayXmlSerializer.TryGetRelayArrayFromElement(xmlElement, "relays", "", nsmgr);
+        Relays = RelayXmlSerializer.TryGetRelayArrayFromElement(xmlElement, "relays", defaultPrefix, nsmgr);
         Temperature = xmlElement.TryGetDoubleFromElement("temp", defaultPrefix, nsmgr);
         Voltage = xmlElement.TryGetDoubleFromElement("voltage", defaultPrefix, nsmgr);
     }

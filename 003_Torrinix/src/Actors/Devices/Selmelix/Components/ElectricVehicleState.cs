@@ -88,8 +88,8 @@ namespace Torrinix.Actors.Devices.Selmelix.Components
         internal ElectricVehicleState(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
             : base(xmlElement, defaultPrefix, nsmgr)
         {
-            this.chargingState = ChargingStateXmlSerializer.TryGetChargingStateFromElement(xmlElement, "state", "", nsmgr);
-            this.type = EvTypeXmlSerializer.TryGetEvTypeFromElement(xmlElement, "currentType", "", nsmgr);
+            this.chargingState = ChargingStateXmlSerializer.TryGetChargingStateFromElement(xmlElement, "state", defaultPrefix, nsmgr);
+            this.type = EvTypeXmlSerializer.TryGetEvTypeFromElement(xmlElement, "currentType", defaultPrefix, nsmgr);
         }
 
         #endregion //Constructors

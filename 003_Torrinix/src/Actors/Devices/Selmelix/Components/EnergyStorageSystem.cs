@@ -50,10 +50,10 @@ public sealed record EnergyStorageSystem : Electrical, IEnergyStorageSystem
 
     internal EnergyStorageSystem (XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr) : base (xmlElement, defaultPrefix, nsmgr)
     {
-        // The state is looked up with an empty prefix, unlike temp, which uses defaultPrefix. A
+        // The state is looked up with defaultPrefix, like temp. A
         // change to either lookup must keep it matching the namespace layout of incoming
         // documents.
-        ChargingState = xmlElement.GetChargingStateFromElement ("state", "", nsmgr);
+        ChargingState = xmlElement.GetChargingStateFromElement ("state", defaultPrefix, nsmgr);
         Temp = xmlElement.TryGetDoubleFromElement ("temp", defaultPrefix, nsmgr);
     }
 

@@ -62,11 +62,11 @@ public sealed record FanCollection : IFanCollection
     /// <param name="nsmgr">The namespace manager.</param>
     internal FanCollection(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
     {
-        // Children are looked up with an empty prefix through the given manager. The element names
+        // Children are looked up with the given default prefix through the given manager. The element names
         // "exhaust" and "Intake" must stay in step with WriteXmlElementsAsync. An absent element
         // leaves the property null.
-        Exhaust = xmlElement.TryGetFanArrayFromElement("exhaust", "", nsmgr);
-        Intake = xmlElement.TryGetFanArrayFromElement("Intake", "", nsmgr);
+        Exhaust = xmlElement.TryGetFanArrayFromElement("exhaust", defaultPrefix, nsmgr);
+        Intake = xmlElement.TryGetFanArrayFromElement("Intake", defaultPrefix, nsmgr);
     }
 
     /// <summary>

@@ -110,9 +110,9 @@ public sealed record HomeEnergyMonitor : IHomeEnergyMonitor
     /// </summary>
     internal HomeEnergyMonitor(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
     {
-        // The link state is looked up with an empty prefix, unlike the numeric readings below,
+        // The link state is looked up with defaultPrefix, like the numeric readings below,
         // which use defaultPrefix.
-        CommunicationState = CommunicationStateXmlSerializer.TryGetCommunicationStateFromElement(xmlElement, "comms", "", nsmgr);
+        CommunicationState = CommunicationStateXmlSerializer.TryGetCommunicationStateFromElement(xmlElement, "comms", defaultPrefix, nsmgr);
         Frequency = xmlElement.TryGetDoubleFromElement("freq", defaultPrefix, nsmgr);
         L1Current = xmlElement.TryGetDoubleFromElement("curL1", defaultPrefix, nsmgr);
         L2Current = xmlElement.TryGetDoubleFromElement("curL2", defaultPrefix, nsmgr);

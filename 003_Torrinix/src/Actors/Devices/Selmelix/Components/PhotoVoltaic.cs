@@ -109,7 +109,7 @@ namespace Torrinix.Actors.Devices.Selmelix.Components
             : base(xmlElement, defaultPrefix, nsmgr)
         {
             this.activePower = xmlElement.TryGetDoubleFromElement("activePower", defaultPrefix, nsmgr);
-            CommunicationState = CommunicationStateXmlSerializer.GetCommunicationStateFromElement(xmlElement, "state", "", nsmgr);
+            CommunicationState = CommunicationStateXmlSerializer.GetCommunicationStateFromElement(xmlElement, "state", defaultPrefix, nsmgr);
             this.curtail = xmlElement.TryGetDoubleFromElement("curtail", defaultPrefix, nsmgr);
             this.reactivePower = xmlElement.TryGetDoubleFromElement("reactivePower", defaultPrefix, nsmgr);
         }

@@ -64,10 +64,10 @@ public sealed record Puc : IPuc, IGraphSerializable, IXmlSerialize, IJsonSeriali
         C2Voltage = xmlElement.TryGetDoubleFromElement("c2volt", defaultPrefix, nsmgr);
         DcCurrent = xmlElement.TryGetDoubleFromElement("dccur", defaultPrefix, nsmgr);
         DcVoltage = xmlElement.TryGetDoubleFromElement("dcvolt", defaultPrefix, nsmgr);
-        // Dir and fan are read with an empty prefix rather than defaultPrefix, unlike every other
+        // Dir and fan are read with defaultPrefix, like every other
         // field here. Changing this changes which element names match.
-        Direction = xmlElement.TryGetPuc5DirectionFromElement("dir", "", nsmgr);
-        Fan = xmlElement.TryGetFanFromElement("fan", "", nsmgr);
+        Direction = xmlElement.TryGetPuc5DirectionFromElement("dir", defaultPrefix, nsmgr);
+        Fan = xmlElement.TryGetFanFromElement("fan", defaultPrefix, nsmgr);
         Frequency = xmlElement.TryGetDoubleFromElement("freq", defaultPrefix, nsmgr);
         Id = xmlElement.GetStringFromElement("id", defaultPrefix, nsmgr);
         Temperature = xmlElement.TryGetDoubleFromElement("temp", defaultPrefix, nsmgr);

@@ -69,9 +69,9 @@ public sealed record Relay : IRelay
     {
 
         Id = xmlElement.GetStringFromElement($"id", defaultPrefix, nsmgr);
-        // The state lookup gets an empty prefix instead of defaultPrefix while the id lookup uses
-        // defaultPrefix, so both resolve only if the document's element naming suits each prefix.
-        OperationState = OperationStateXmlSerializer.TryGetOperationStateFromElement(xmlElement, $"state", string.Empty, nsmgr);
+        // The state lookup uses defaultPrefix like the id lookup, so both resolve in the same
+        // namespace.
+        OperationState = OperationStateXmlSerializer.TryGetOperationStateFromElement(xmlElement, $"state", defaultPrefix, nsmgr);
     }
 
     /// <inheritdoc />

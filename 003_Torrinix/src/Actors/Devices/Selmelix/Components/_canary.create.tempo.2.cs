@@ -78,10 +78,10 @@ public sealed record Tempo
     /// </summary>
     internal Tempo(System.Xml.XmlElement xmlElement, string defaultPrefix, System.Xml.XmlNamespaceManager nsmgr)
     {
-        // comms and error are read with an empty prefix, while the numeric members use
-        // defaultPrefix. Changing either side changes which elements are matched.
-        CommunicationState = OperationStateXmlSerializer.TryGetOperationStateFromElement(xmlElement, "comms", "", nsmgr);
-        Error = ErrorXmlSerializer.TryGetErrorFromElement(xmlElement, "error", "", nsmgr);
+        // comms and error are read with defaultPrefix, as are the numeric members.
+        // Changing the prefix changes which elements are matched.
+        CommunicationState = OperationStateXmlSerializer.TryGetOperationStateFromElement(xmlElement, "comms", defaultPrefix, nsmgr);
+        Error = ErrorXmlSerializer.TryGetErrorFromElement(xmlElement, "error", defaultPrefix, nsmgr);
         // A missing curL1 stays null, which is distinct from a reading of zero.
         L1Current = xmlElement.TryGetDoubleFromElement("curL1", defaultPrefix, nsmgr);
         L2Current = xmlElement.TryGetDoubleFromElement("curL2", defaultPrefix, nsmgr);

@@ -115,10 +115,9 @@ namespace Torrinix.Actors.Devices.Selmelix.Controls
         /// <param name="xmlElement">The element to deserialize. (Required)</param>
         internal ControlCallback(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
         {
-            // The callbackType element is looked up with an empty prefix, while callbackUri uses
-            // defaultPrefix. So callbackType is matched without the namespace prefix that
-            // callbackUri is matched with.
-            CallbackType = xmlElement.GetControlCallbackTypeFromElement("callbackType", "", nsmgr);
+            // The callbackType and callbackUri elements are both looked up with defaultPrefix,
+            // so both are matched with the same namespace prefix.
+            CallbackType = xmlElement.GetControlCallbackTypeFromElement("callbackType", defaultPrefix, nsmgr);
             CallbackUri = xmlElement.GetStringFromElement("callbackUri", defaultPrefix, nsmgr);
         }
 

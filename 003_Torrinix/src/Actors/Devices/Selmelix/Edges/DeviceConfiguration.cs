@@ -41,10 +41,10 @@ namespace Torrinix.Actors.Devices.Selmelix.Edges
 		internal DeviceConfiguration(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
 			: base(xmlElement, defaultPrefix, nsmgr)
 		{
-			// An empty prefix is passed here instead of defaultPrefix, so the configuration
-			// element is looked up unprefixed.
+			// defaultPrefix is passed here, so the configuration element is looked up in the
+			// same namespace it was written in.
 			Configuration = xmlElement.TryGetConfigurationDefinitionFromElement(
-				$"configuration", "", nsmgr);
+				$"configuration", defaultPrefix, nsmgr);
 		}
 
 		#region Json serialization

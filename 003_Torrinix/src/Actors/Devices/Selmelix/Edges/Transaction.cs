@@ -54,7 +54,7 @@ public sealed record Transaction : EdgeOut, ITransaction
 	{
 		// The namespace manager is passed through, so the definition resolves against the same
 		// bindings as this element.
-		Definition = xmlElement.GetTransactionDefinitionFromElement("definition", "", nsmgr);
+		Definition = xmlElement.GetTransactionDefinitionFromElement("definition", defaultPrefix, nsmgr);
 	}
 
 

@@ -57,7 +57,7 @@ public sealed record ForecastDataValue : IForecastDataValue, IGraphSerializable
     /// </summary>
     internal ForecastDataValue(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
     {
-        ChargingState = xmlElement.TryGetChargingStateFromElement("chargingState", "", nsmgr);
+        ChargingState = xmlElement.TryGetChargingStateFromElement("chargingState", defaultPrefix, nsmgr);
         Power = xmlElement.GetDoubleFromElement("power", defaultPrefix, nsmgr);
         Soc = xmlElement.TryGetDoubleFromElement("soc", defaultPrefix, nsmgr);
     }

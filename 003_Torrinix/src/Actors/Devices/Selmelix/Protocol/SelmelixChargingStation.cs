@@ -46,13 +46,13 @@ public sealed record SelmelixChargingStation : ISelmelixChargingStation, IGraphS
 	}
 
 	/// <summary>
-	/// The firmware version list is read with an empty prefix rather than defaultPrefix, unlike the
+	/// The firmware version list is read with defaultPrefix, like the
 	/// scalar fields beside it.
 	/// </summary>
 	internal SelmelixChargingStation(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
 	{
 		FirmwareVersion = xmlElement.TryGetStringFromElement("firmwareVersion", defaultPrefix, nsmgr);
-		FirmwareVersions = xmlElement.TryGetFirmwareVersionArrayFromElement("firmwareVersions", defaultPrefix: string.Empty, nsmgr);
+		FirmwareVersions = xmlElement.TryGetFirmwareVersionArrayFromElement("firmwareVersions", defaultPrefix, nsmgr);
 		Model = xmlElement.GetStringFromElement("model", defaultPrefix, nsmgr);
 		SerialNumber = xmlElement.TryGetStringFromElement("serialNumber", defaultPrefix, nsmgr);
 		VendorName = xmlElement.GetStringFromElement("vendorName", defaultPrefix, nsmgr);

@@ -90,8 +90,8 @@ namespace Torrinix.Actors.Devices.Selmelix.Protocol
         }
 
         /// <summary>
-        /// Required fields use the caller's prefix, while forecast and interval are looked up with
-        /// an empty prefix, so those two children are resolved differently from their siblings.
+        /// Required fields use the caller's prefix, and forecast and interval are looked up with
+        /// the same prefix, so those two children are resolved like their siblings.
         /// </summary>
         internal SelmelixSubsystemForecast(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
         {
@@ -100,9 +100,9 @@ namespace Torrinix.Actors.Devices.Selmelix.Protocol
             EndDateUtc =
                 xmlElement.GetInt64FromElement("endDateUtc", defaultPrefix, nsmgr);
             Forecast =
-                xmlElement.GetSelmelixSubsystemForecastDataArrayFromElement("forecast", "", nsmgr);
+                xmlElement.GetSelmelixSubsystemForecastDataArrayFromElement("forecast", defaultPrefix, nsmgr);
             Interval =
-                xmlElement.GetTimeSeriesIntervalFromElement("interval", "", nsmgr);
+                xmlElement.GetTimeSeriesIntervalFromElement("interval", defaultPrefix, nsmgr);
             StartDateUtc =
                 xmlElement.GetInt64FromElement("startDateUtc", defaultPrefix, nsmgr);
             StepSize =

@@ -117,20 +117,19 @@ namespace Torrinix.Actors.Devices.Selmelix.Protocol
         }
         internal SelmelixSubsystemForecastData(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
         {
-            // Optional members are looked up with an empty prefix, but the date below uses
-            // defaultPrefix; changing either prefix changes which child elements are found under
-            // the namespace manager.
-            this.EssData = ForecastDataValueXmlSerializer.TryGetForecastDataValueFromElement(xmlElement, "essData", "", nsmgr);
-            this.EvAcData = ForecastDataValueXmlSerializer.TryGetForecastDataValueFromElement(xmlElement, "evAcData", "", nsmgr);
-            this.EvDcData = ForecastDataValueXmlSerializer.TryGetForecastDataValueFromElement(xmlElement, "evDcData", "", nsmgr);
+            // Optional members and the date below are all looked up with defaultPrefix; changing
+            // that prefix changes which child elements are found under the namespace manager.
+            this.EssData = ForecastDataValueXmlSerializer.TryGetForecastDataValueFromElement(xmlElement, "essData", defaultPrefix, nsmgr);
+            this.EvAcData = ForecastDataValueXmlSerializer.TryGetForecastDataValueFromElement(xmlElement, "evAcData", defaultPrefix, nsmgr);
+            this.EvDcData = ForecastDataValueXmlSerializer.TryGetForecastDataValueFromElement(xmlElement, "evDcData", defaultPrefix, nsmgr);
             // The date is the only required member: it is read with a Get call rather than TryGet,
             // so a record whose XML lacks forecastDateUtc does not load, while any missing
             // optional element leaves its property null.
             this.ForecastDateUtc = global::System.Xml.Serialization.XmlElementExtensions.GetInt64FromElement(xmlElement, "forecastDateUtc", defaultPrefix, nsmgr);
-            this.GridData = ForecastDataValueXmlSerializer.TryGetForecastDataValueFromElement(xmlElement, "gridData", "", nsmgr);
-            this.HomeData = ForecastDataValueXmlSerializer.TryGetForecastDataValueFromElement(xmlElement, "homeData", "", nsmgr);
-            this.PvCurtailData = ForecastDataValueXmlSerializer.TryGetForecastDataValueFromElement(xmlElement, "pvCurtailData", "", nsmgr);
-            this.PvData = ForecastDataValueXmlSerializer.TryGetForecastDataValueFromElement(xmlElement, "pvData", "", nsmgr);
+            this.GridData = ForecastDataValueXmlSerializer.TryGetForecastDataValueFromElement(xmlElement, "gridData", defaultPrefix, nsmgr);
+            this.HomeData = ForecastDataValueXmlSerializer.TryGetForecastDataValueFromElement(xmlElement, "homeData", defaultPrefix, nsmgr);
+            this.PvCurtailData = ForecastDataValueXmlSerializer.TryGetForecastDataValueFromElement(xmlElement, "pvCurtailData", defaultPrefix, nsmgr);
+            this.PvData = ForecastDataValueXmlSerializer.TryGetForecastDataValueFromElement(xmlElement, "pvData", defaultPrefix, nsmgr);
         }
         /// <summary>
         /// Writes only the properties, not the enclosing braces, so the caller must open and close

@@ -42,7 +42,7 @@ public sealed record AddAutomaticTranferSwitchNotificationMessage : Notification
 	/// <param name="defaultPrefix">The default namespace prefix.</param>
 	/// <param name="nsmgr">An associated xml name space manager.</param>
 	internal AddAutomaticTranferSwitchNotificationMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
-	: base(xmlElement.GetAutomaticTransferSwitchDefinitionFromElement("request", "", nsmgr), xmlElement, defaultPrefix, nsmgr)
+	: base(xmlElement.GetAutomaticTransferSwitchDefinitionFromElement("request", defaultPrefix, nsmgr), xmlElement, defaultPrefix, nsmgr)
 	{
 	}
 	/// <inheritdoc/>

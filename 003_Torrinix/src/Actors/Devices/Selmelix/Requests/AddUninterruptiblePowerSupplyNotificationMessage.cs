@@ -59,13 +59,13 @@ public sealed record AddUninterruptiblePowerSupplyNotificationMessage : Notifica
     #region XML-Serializer / -Deserializer
 
     /// <summary>
-    /// The definition is read from a "request" child with an empty prefix, while the rest of the
-    /// base fields use defaultPrefix and nsmgr.
+    /// The definition is read from a "request" child using defaultPrefix and nsmgr, like the rest
+    /// of the base fields.
     /// </summary>
     internal AddUninterruptiblePowerSupplyNotificationMessage(XmlElement xmlElement,
                                      String? defaultPrefix,
                                      XmlNamespaceManager nsmgr)
-        : base(UninterruptiblePowerSupplyDefinitionXmlSerializer.GetUninterruptiblePowerSupplyDefinitionFromElement(xmlElement, "request", "", nsmgr),
+        : base(UninterruptiblePowerSupplyDefinitionXmlSerializer.GetUninterruptiblePowerSupplyDefinitionFromElement(xmlElement, "request", defaultPrefix, nsmgr),
                xmlElement,
                defaultPrefix,
                nsmgr)

@@ -53,10 +53,10 @@ public sealed record FirmwareListRequestMessage : RequestMessage<IFirmwareListRe
   }
 
   /// <summary>
-  /// The nested request is read with an empty prefix, independent of the caller's default prefix.
+  /// The nested request is read with the caller's default prefix.
   /// </summary>
   internal FirmwareListRequestMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
-    : base(xmlElement.GetFirmwareListRequestFromElement("request", "", nsmgr), xmlElement, defaultPrefix, nsmgr)
+    : base(xmlElement.GetFirmwareListRequestFromElement("request", defaultPrefix, nsmgr), xmlElement, defaultPrefix, nsmgr)
   { }
 
   #endregion

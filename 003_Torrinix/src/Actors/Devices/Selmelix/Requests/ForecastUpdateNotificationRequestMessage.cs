@@ -29,7 +29,7 @@ namespace Torrinix.Actors.Devices.Selmelix.Requests
 
 		/// <summary/>
 		internal ForecastUpdateNotificationRequestMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
-			: base(xmlElement.GetForecastUpdateNotificationRequestFromElement("request", "", nsmgr), xmlElement, defaultPrefix, nsmgr) { }
+			: base(xmlElement.GetForecastUpdateNotificationRequestFromElement("request", defaultPrefix, nsmgr), xmlElement, defaultPrefix, nsmgr) { }
 
 		/// <summary/>
 		public override void ToJson(Utf8JsonWriter writer) => base.ToJson(writer);

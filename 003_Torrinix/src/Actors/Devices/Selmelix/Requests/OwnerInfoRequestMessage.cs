@@ -38,10 +38,9 @@ public sealed record OwnerInfoRequestMessage : GrainRequestMessage<IOwnerInfoReq
     internal OwnerInfoRequestMessage( JsonElement json ) : base( json.GetOwnerInfoRequest( "request" ), json ) { }
 
     /// <summary>
-    /// The inner request is looked up with an empty prefix rather than defaultPrefix, while the
-    /// base fields use defaultPrefix.
+    /// The inner request is looked up with defaultPrefix, as are the base fields.
     /// </summary>
-    internal OwnerInfoRequestMessage( XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr ) : base( xmlElement.GetOwnerInfoRequestFromElement( "request", "", nsmgr ),
+    internal OwnerInfoRequestMessage( XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr ) : base( xmlElement.GetOwnerInfoRequestFromElement( "request", defaultPrefix, nsmgr ),
                                                                                                                        xmlElement, defaultPrefix, nsmgr ) { }
 
 

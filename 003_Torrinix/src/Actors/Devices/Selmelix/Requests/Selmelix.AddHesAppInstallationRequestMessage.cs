@@ -61,7 +61,7 @@ public sealed record AddHesAppInstallationRequestMessage
   /// <exception cref="ArgumentNullException">source is null</exception>
   /// <exception cref="InvalidOperationException">Encountering unhandled / unrecognized element types or when required element types are missing</exception>
   internal AddHesAppInstallationRequestMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
-    : base(HesApplicationInstallationDefinitionXmlSerializer.GetHesApplicationInstallationDefinitionFromElement(xmlElement, "request", "", nsmgr)!, xmlElement, defaultPrefix, nsmgr)
+    : base(HesApplicationInstallationDefinitionXmlSerializer.GetHesApplicationInstallationDefinitionFromElement(xmlElement, "request", defaultPrefix, nsmgr)!, xmlElement, defaultPrefix, nsmgr)
   {
   }
 

@@ -100,11 +100,11 @@ public sealed record BootResponse : IBootResponse
     /// </summary>
     internal BootResponse(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
     {
-        // CurrentTime and Interval use the caller's prefix while status below uses an empty
-        // prefix, so these two lookups resolve names differently.
+        // CurrentTime, Interval and status all use the caller's prefix, so these lookups resolve
+        // names the same way.
         CurrentTime = xmlElement.GetDateTimeOffsetFromElement("currentTime", defaultPrefix, nsmgr);
         Interval = xmlElement.GetInt64FromElement("interval", defaultPrefix, nsmgr);
-        Status = xmlElement.GetRegistrationStatusFromElement("status", defaultPrefix: "", nsmgr);
+        Status = xmlElement.GetRegistrationStatusFromElement("status", defaultPrefix, nsmgr);
     }
     
     public async ValueTask ToXmlAsync(XmlWriter writer)

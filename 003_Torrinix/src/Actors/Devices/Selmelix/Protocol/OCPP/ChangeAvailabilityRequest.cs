@@ -59,10 +59,9 @@ namespace Torrinix.Actors.Devices.Selmelix.Protocol.OCPP
         internal ChangeAvailabilityRequest(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
         {
             EvseId = xmlElement.GetInt32FromElement("evseId", defaultPrefix, nsmgr);
-            // The operationalStatus child is looked up with an empty prefix while evseId uses
-            // defaultPrefix, so the two elements are resolved against different namespace
-            // prefixes; changing either prefix changes which elements are found.
-            OperationalStatus = xmlElement.GetOperationalStatusFromElement("operationalStatus", "", nsmgr);
+            // Both children are looked up with defaultPrefix, so the two elements are resolved
+            // against the same namespace prefix.
+            OperationalStatus = xmlElement.GetOperationalStatusFromElement("operationalStatus", defaultPrefix, nsmgr);
         }
 
         #region IGraphSerializable

@@ -55,10 +55,10 @@ public sealed record ChargingSchedule : IChargingSchedule
 
     internal ChargingSchedule(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
     {
-        // The rate unit and periods are looked up with an empty prefix while the scalar members
-        // use defaultPrefix, so a document must put them in those namespaces for them to be found.
-        ChargingRateUnit = xmlElement.GetChargingRateUnitFromElement("chargingRateUnit", "", nsmgr);
-        ChargingSchedulePeriod = xmlElement.TryGetChargingSchedulePeriodArrayFromElement("chargingSchedulePeriod", "", nsmgr);
+        // All members are looked up with defaultPrefix, so a document must put them in that
+        // namespace for them to be found.
+        ChargingRateUnit = xmlElement.GetChargingRateUnitFromElement("chargingRateUnit", defaultPrefix, nsmgr);
+        ChargingSchedulePeriod = xmlElement.TryGetChargingSchedulePeriodArrayFromElement("chargingSchedulePeriod", defaultPrefix, nsmgr);
         Duration = xmlElement.TryGetInt32FromElement("duration", defaultPrefix, nsmgr);
         MinChargingRate = xmlElement.TryGetDecimalFromElement("minChargingRate", defaultPrefix, nsmgr);
         StartSchedule = xmlElement.TryGetDateTimeOffsetFromElement("startSchedule", defaultPrefix, nsmgr);

@@ -47,9 +47,9 @@ public sealed record Component
 
     internal Component(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager? nsmgr)
     {
-        // Evse is looked up with an empty prefix instead of defaultPrefix, so it is not resolved
+        // Evse is looked up with defaultPrefix, so it is resolved
         // through the "ns" prefix the way instance and name are.
-        this.Evse = xmlElement.TryGetEvseFromElement("evse", "", nsmgr);
+        this.Evse = xmlElement.TryGetEvseFromElement("evse", defaultPrefix, nsmgr);
         Instance = xmlElement.TryGetStringFromElement("instance", defaultPrefix, nsmgr);
         Name = xmlElement.GetStringFromElement("name", defaultPrefix, nsmgr);
     }

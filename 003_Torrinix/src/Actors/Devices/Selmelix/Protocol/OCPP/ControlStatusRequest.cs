@@ -33,10 +33,10 @@ public sealed record ControlStatusRequest : DataTransferRequest, IControlStatusR
 
 	internal ControlStatusRequest(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr) : base(xmlElement, defaultPrefix, nsmgr)
 	{
-		// An empty prefix is passed for "data" instead of defaultPrefix, so the child is looked up
-		// differently from the request's own fields. The result is asserted non-null with "!" to
+		// The defaultPrefix is passed for "data", so the child is looked up the same way as the
+		// request's own fields. The result is asserted non-null with "!" to
 		// fit the non-nullable property, so a missing element is not caught here.
-		ControlStatus = xmlElement.GetControlStatusFromElement("data", "", nsmgr)!;
+		ControlStatus = xmlElement.GetControlStatusFromElement("data", defaultPrefix, nsmgr)!;
 	}
 
 	public override void ToJson(Utf8JsonWriter writer)
@@ -60,8 +60,8 @@ public sealed record ControlStatusRequest : DataTransferRequest, IControlStatusR
 	public override async ValueTask WriteXmlElementsAsync(XmlWriter writer)
 	{
 		await base.WriteXmlElementsAsync(writer).ConfigureAwait(false);
-		// Default prefix and namespace are passed for "data", mirroring the empty prefix used when
-		// it is read back.
+		// Default prefix and namespace are passed for "data", so it stays in the record's namespace,
+		// where it is read back with the default prefix.
 		await writer.WriteObjectToElementAsync("data", default, default, ControlStatus).ConfigureAwait(false);
 	}
 

@@ -44,9 +44,9 @@ namespace Torrinix.Actors.Devices.Selmelix.Protocol.OCPP {
 
         internal ControlStatusResponse(XmlElement xmlElement,  string defaultPrefix, XmlNamespaceManager nsmgr)
             : base(xmlElement, defaultPrefix, nsmgr) {
-            // The "data" element is looked up with an empty prefix, not the caller's prefix, in
-            // the same way as the child lookups in MeterValueType.
-            ControlStatus = xmlElement.TryGetControlStatusFromElement("data", defaultPrefix: string.Empty, nsmgr: nsmgr);
+            // The "data" element is looked up with the caller's prefix, because it is written in
+            // this type's default namespace.
+            ControlStatus = xmlElement.TryGetControlStatusFromElement("data", defaultPrefix: defaultPrefix, nsmgr: nsmgr);
         }
 
         public override void ToJson(Utf8JsonWriter writer) {

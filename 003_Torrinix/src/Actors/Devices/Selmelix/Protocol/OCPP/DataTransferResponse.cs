@@ -37,7 +37,7 @@ public record DataTransferResponse : IDataTransferResponse, IGraphSerializable, 
 
 	internal DataTransferResponse(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
 	{
-		Status = xmlElement.GetDataTransferStatusFromElement("status", "", nsmgr);
+		Status = xmlElement.GetDataTransferStatusFromElement("status", defaultPrefix, nsmgr);
 	}
 
 	public virtual void ToJson(Utf8JsonWriter writer)

@@ -62,15 +62,14 @@ public sealed record EventData : IEventData, IGraphSerializable, IXmlSerialize, 
         ActualValue = xmlElement.GetStringFromElement("actualValue", defaultPrefix, nsmgr);
         Cause = xmlElement.TryGetStringFromElement("cause", defaultPrefix, nsmgr);
         Cleared = xmlElement.GetBooleanFromElement("cleared", defaultPrefix, nsmgr);
-        // Component, trigger and variable are read with an empty prefix rather than defaultPrefix,
-        // unlike the scalar fields. Keep the two groups as they are, because changing the prefix
-        // changes which elements are matched.
-        Component = xmlElement.GetComponentFromElement("component", "", nsmgr);
+        // Component, trigger and variable are read with defaultPrefix, like the scalar fields, so
+        // all children are matched in the same namespace.
+        Component = xmlElement.GetComponentFromElement("component", defaultPrefix, nsmgr);
         EventId = xmlElement.GetInt64FromElement("eventId", defaultPrefix, nsmgr);
         TechCode = xmlElement.TryGetStringFromElement("techCode", defaultPrefix, nsmgr);
         Timestamp = xmlElement.GetDateTimeOffsetFromElement("timestamp", defaultPrefix, nsmgr);
-        Trigger = xmlElement.GetEventTriggerFromElement("trigger", "", nsmgr);
-        Variable = xmlElement.GetVariableFromElement("variable", "", nsmgr);
+        Trigger = xmlElement.GetEventTriggerFromElement("trigger", defaultPrefix, nsmgr);
+        Variable = xmlElement.GetVariableFromElement("variable", defaultPrefix, nsmgr);
     }
 
     public void ToJson(Utf8JsonWriter writer)

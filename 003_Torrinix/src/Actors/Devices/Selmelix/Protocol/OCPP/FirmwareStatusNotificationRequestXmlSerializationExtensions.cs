@@ -20,14 +20,13 @@ namespace Torrinix.Actors.Devices.Selmelix.Protocol.OCPP
             Status = status;
         }
         /// <summary>
-        /// Parses the record from XML. requestId is looked up with the caller's prefix. status is
-        /// looked up with an empty prefix, so it resolves differently from requestId, and changing
-        /// either prefix changes which nodes match.
+        /// Parses the record from XML. requestId and status are both looked up with the caller's
+        /// prefix, and changing that prefix changes which nodes match.
         /// </summary>
         internal FirmwareStatusNotificationRequest(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
         {
             RequestId = xmlElement.GetInt64FromElement("requestId", defaultPrefix, nsmgr);
-            Status = xmlElement.GetFirmwareStatusFromElement("status", "", nsmgr);
+            Status = xmlElement.GetFirmwareStatusFromElement("status", defaultPrefix, nsmgr);
         }
         public async ValueTask ToXmlAsync(XmlWriter writer)
         {

@@ -45,11 +45,11 @@ public sealed record IdTokenType : IIdTokenType
 
     internal IdTokenType(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
     {
-        // The info list and type are read with an empty prefix, but the token uses defaultPrefix,
-        // so each must be in the matching namespace.
-        AdditionalInfo = xmlElement.GetAdditionalInfoArrayFromElement("additionalInfo", "", nsmgr);
+        // The info list, token and type are all read with defaultPrefix, so each must be in the
+        // matching namespace.
+        AdditionalInfo = xmlElement.GetAdditionalInfoArrayFromElement("additionalInfo", defaultPrefix, nsmgr);
         IdToken = xmlElement.GetStringFromElement("idToken", defaultPrefix, nsmgr);
-        Type = xmlElement.GetIdTokenStandardFromElement("type", "", nsmgr);
+        Type = xmlElement.GetIdTokenStandardFromElement("type", defaultPrefix, nsmgr);
     }
 
     public void ToJson(Utf8JsonWriter writer)

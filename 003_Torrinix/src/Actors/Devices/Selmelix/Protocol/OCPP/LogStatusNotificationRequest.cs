@@ -38,12 +38,12 @@ public sealed record LogStatusNotificationRequest : ILogStatusNotificationReques
     }
 
     /// <summary>
-    /// The status lookup passes an empty prefix, unlike requestId, which uses defaultPrefix.
+    /// Both the requestId and the status lookups use defaultPrefix.
     /// </summary>
     internal LogStatusNotificationRequest(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
     {
         RequestId = xmlElement.GetInt64FromElement("requestId", defaultPrefix, nsmgr);
-        Status = xmlElement.GetUploadLogStatusFromElement("status", "", nsmgr);
+        Status = xmlElement.GetUploadLogStatusFromElement("status", defaultPrefix, nsmgr);
     }
 
     /// <summary>

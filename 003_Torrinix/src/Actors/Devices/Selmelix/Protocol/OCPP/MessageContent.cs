@@ -28,7 +28,7 @@ public sealed record MessageContent : IMessageContent
     internal MessageContent(XmlElement xmlElement, string? defaultPrefix, XmlNamespaceManager? nsmgr)
     {
         Content = xmlElement.GetStringFromElement("content", defaultPrefix, nsmgr);
-        Format = xmlElement.GetMessageFormatFromElement("format", "", nsmgr);
+        Format = xmlElement.GetMessageFormatFromElement("format", defaultPrefix, nsmgr);
         Language = xmlElement.TryGetStringFromElement("language", defaultPrefix, nsmgr);
     }
 

@@ -117,9 +117,9 @@ public sealed record NotifyEventRequest : INotifyEventRequest
     /// </summary>
     internal NotifyEventRequest(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
     {
-        // The event list is read with an empty prefix while the other fields use defaultPrefix, so
-        // changing either prefix changes which eventData and scalar elements are matched.
-        Events = xmlElement.GetEventDataArrayFromElement("eventData", defaultPrefix: "", nsmgr);
+        // The event list and the other fields are all read with defaultPrefix, so
+        // changing that prefix changes which eventData and scalar elements are matched.
+        Events = xmlElement.GetEventDataArrayFromElement("eventData", defaultPrefix, nsmgr);
         GeneratedAt = xmlElement.GetDateTimeOffsetFromElement("generatedAt", defaultPrefix, nsmgr);
         SeqNo = xmlElement.GetInt64FromElement("seqNo", defaultPrefix, nsmgr);
         Tbc = xmlElement.GetBooleanFromElement("tbc", defaultPrefix, nsmgr);

@@ -28,9 +28,9 @@ public sealed record SetDisplayMessageResponse : ISetDisplayMessageResponse, IGr
         string? defaultPrefix,
         XmlNamespaceManager nsmgr)
     {
-        // Status is read with an empty prefix, so defaultPrefix is not used here. Only the
-        // namespace manager takes part in the lookup.
-        Status = xmlElement.GetDisplayMessageStatusFromElement("status", "", nsmgr);
+        // Status is read with defaultPrefix, which the namespace manager maps to the element's
+        // namespace for the lookup.
+        Status = xmlElement.GetDisplayMessageStatusFromElement("status", defaultPrefix ?? "", nsmgr);
     }
 
     public void ToJson(Utf8JsonWriter writer)

@@ -52,12 +52,12 @@ public sealed record Transaction
     /// Deserialize from a Transaction XML representation.
     internal Transaction(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
     {
-        ChargingState = xmlElement.TryGetEvChargingStateFromElement("chargingState", "", nsmgr);
+        ChargingState = xmlElement.TryGetEvChargingStateFromElement("chargingState", defaultPrefix, nsmgr);
         // Id is read with a Get helper, as in the JSON constructor, so a Transaction element is
         // expected to carry an id child; the other members use TryGet and may be missing.
         Id = xmlElement.GetStringFromElement("id", defaultPrefix, nsmgr);
         RemoteStartId = xmlElement.TryGetInt64FromElement("remoteStartId", defaultPrefix, nsmgr);
-        StoppedReason = xmlElement.TryGetStoppedReasonFromElement("stoppedReason", "", nsmgr);
+        StoppedReason = xmlElement.TryGetStoppedReasonFromElement("stoppedReason", defaultPrefix, nsmgr);
         TimeSpentCharging = xmlElement.TryGetInt64FromElement("timeSpentCharging", defaultPrefix, nsmgr);
     }
 

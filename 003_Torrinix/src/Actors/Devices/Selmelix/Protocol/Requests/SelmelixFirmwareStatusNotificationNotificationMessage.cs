@@ -75,7 +75,7 @@ namespace Torrinix.Actors.Devices.Selmelix.Protocol.Requests
             string defaultPrefix,
             XmlNamespaceManager nsmgr)
         : base(
-            xmlElement.GetSelmelixFirmwareStatusNotificationRequestFromElement("request", "", nsmgr),
+            xmlElement.GetSelmelixFirmwareStatusNotificationRequestFromElement("request", defaultPrefix, nsmgr),
             xmlElement, 
             defaultPrefix, 
             nsmgr) { }

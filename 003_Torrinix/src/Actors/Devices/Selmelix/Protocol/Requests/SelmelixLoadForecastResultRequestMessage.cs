@@ -52,7 +52,7 @@ public sealed record SelmelixLoadForecastResultRequestMessage
     /// <param name="defaultPrefix">Default namespace prefix.</param>
     /// <param name="nsmgr">Namespace manager.</param>
     internal SelmelixLoadForecastResultRequestMessage(System.Xml.XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
-        : base(xmlElement.GetSelmelixLoadForecastResultRequestFromElement("request", defaultPrefix: "", nsmgr), xmlElement, defaultPrefix, nsmgr)
+        : base(xmlElement.GetSelmelixLoadForecastResultRequestFromElement("request", defaultPrefix: defaultPrefix, nsmgr), xmlElement, defaultPrefix, nsmgr)
     {
     }
 

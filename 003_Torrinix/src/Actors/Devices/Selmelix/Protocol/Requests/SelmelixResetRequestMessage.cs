@@ -43,7 +43,7 @@ public sealed record SelmelixResetRequestMessage : DeviceRequestMessage<ISelmeli
     /// the caller.
     /// </summary>
     internal SelmelixResetRequestMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
-        : base(SelmelixResetRequestXmlSerializer.GetSelmelixResetRequestFromElement(xmlElement, "request", defaultPrefix: "", nsmgr: nsmgr), xmlElement, defaultPrefix, nsmgr) { }
+        : base(SelmelixResetRequestXmlSerializer.GetSelmelixResetRequestFromElement(xmlElement, "request", defaultPrefix: defaultPrefix, nsmgr: nsmgr), xmlElement, defaultPrefix, nsmgr) { }
 
     public override void ToJson(System.Text.Json.Utf8JsonWriter writer)
     {

@@ -22,11 +22,11 @@ public sealed record SelmelixStartPhaseRequestMessage : Torrinix.Actors.Devices.
     { }
     
     /// <summary>
-    /// The payload is looked up with an empty prefix while the message's own fields use
-    /// defaultPrefix.
+    /// The payload is looked up with the same defaultPrefix as the message's own
+    /// fields.
     /// </summary>
     internal SelmelixStartPhaseRequestMessage(System.Xml.XmlElement xmlElement, string? defaultPrefix, System.Xml.XmlNamespaceManager nsmgr)
-    : base(xmlElement.GetSelmelixStartPhaseRequestFromElement("request", "", nsmgr), xmlElement, defaultPrefix, nsmgr)
+    : base(xmlElement.GetSelmelixStartPhaseRequestFromElement("request", defaultPrefix, nsmgr), xmlElement, defaultPrefix, nsmgr)
     { }
 
 

@@ -40,11 +40,10 @@ public sealed record SelmelixStatusUpdateRequestMessage : GrainRequestMessage<IS
     internal SelmelixStatusUpdateRequestMessage( JsonElement json ) : base( request: json.GetSelmelixStatusUpdateRequest( "request" ), json ) { }
 
     /// <summary>
-    /// The inner request is read with an empty prefix and not with defaultPrefix, so the "request"
-    /// child is looked up without the default prefix. The rest of the element still uses
-    /// defaultPrefix.
+    /// The inner request is read with defaultPrefix, so the "request" child is looked up in the
+    /// same namespace as the rest of the element.
     /// </summary>
-    internal SelmelixStatusUpdateRequestMessage( XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr ) : base( request: xmlElement.GetSelmelixStatusUpdateRequestFromElement( "request", "", nsmgr ), xmlElement, defaultPrefix, nsmgr ) { }
+    internal SelmelixStatusUpdateRequestMessage( XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr ) : base( request: xmlElement.GetSelmelixStatusUpdateRequestFromElement( "request", defaultPrefix, nsmgr ), xmlElement, defaultPrefix, nsmgr ) { }
 
     public override void ToJson( Utf8JsonWriter writer ) => base.ToJson( writer );
 

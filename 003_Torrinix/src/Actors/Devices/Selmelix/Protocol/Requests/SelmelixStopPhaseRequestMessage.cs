@@ -35,10 +35,10 @@ public sealed record SelmelixStopPhaseRequestMessage : DeviceRequestMessage<ISel
 	internal SelmelixStopPhaseRequestMessage(JsonElement json) : base(json.GetSelmelixStopPhaseRequest("request"), json) { } 
   
 	/// <summary>
-	/// The inner request is read from the "request" child element with an empty prefix, while the
-	/// base reads the shared fields using the prefix it is given.
+	/// The inner request is read from the "request" child element with the given prefix, and the
+	/// base reads the shared fields using the same prefix.
 	/// </summary>
-	internal SelmelixStopPhaseRequestMessage(System.Xml.XmlElement xmlElement, string defaultPrefix, System.Xml.XmlNamespaceManager nsmgr ) : base(xmlElement.GetSelmelixStopPhaseRequestFromElement("request","",nsmgr), xmlElement, defaultPrefix, nsmgr) { } 
+	internal SelmelixStopPhaseRequestMessage(System.Xml.XmlElement xmlElement, string defaultPrefix, System.Xml.XmlNamespaceManager nsmgr ) : base(xmlElement.GetSelmelixStopPhaseRequestFromElement("request",defaultPrefix,nsmgr), xmlElement, defaultPrefix, nsmgr) { } 
  
 	public override void ToJson       (System.Text.Json.Utf8JsonWriter writer) => base.ToJson(writer);
 

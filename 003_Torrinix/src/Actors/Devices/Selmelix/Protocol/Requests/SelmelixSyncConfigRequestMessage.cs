@@ -57,10 +57,10 @@ public sealed record SelmelixSyncConfigRequestMessage : GrainRequestMessage<ISel
 	}
 
 	/// <summary>
-	/// Reads the payload from the "request" child with an empty prefix, while the base receives the
-	/// caller's default prefix for the remaining elements.
+	/// Reads the payload from the "request" child with the caller's default prefix, which the base
+	/// also receives for the remaining elements.
 	/// </summary>
-	internal SelmelixSyncConfigRequestMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr) : base(xmlElement.GetSelmelixSyncConfigRequestFromElement("request", "", nsmgr), xmlElement, defaultPrefix, nsmgr)
+	internal SelmelixSyncConfigRequestMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr) : base(xmlElement.GetSelmelixSyncConfigRequestFromElement("request", defaultPrefix, nsmgr), xmlElement, defaultPrefix, nsmgr)
 	{
 	}
 

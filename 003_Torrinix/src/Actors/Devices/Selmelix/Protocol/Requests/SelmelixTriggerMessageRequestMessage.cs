@@ -40,11 +40,11 @@ public sealed record SelmelixTriggerMessageRequestMessage : Torrinix.Actors.Devi
    }
 
    /// <summary>
-   /// The payload is looked up with an empty prefix, while the base constructor reads with
+   /// The payload is looked up with defaultPrefix, as the base constructor reads with
    /// defaultPrefix.
    /// </summary>
    internal SelmelixTriggerMessageRequestMessage( XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr )
-      : base( xmlElement.GetSelmelixTriggerMessageRequestFromElement( "request", "", nsmgr ),
+      : base( xmlElement.GetSelmelixTriggerMessageRequestFromElement( "request", defaultPrefix, nsmgr ),
               xmlElement,
               defaultPrefix,
               nsmgr )

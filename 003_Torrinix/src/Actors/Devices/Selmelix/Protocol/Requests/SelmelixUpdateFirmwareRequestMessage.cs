@@ -39,10 +39,10 @@ namespace Torrinix.Actors.Devices.Selmelix.Protocol.Requests
         internal SelmelixUpdateFirmwareRequestMessage(JsonElement json) : base(json.GetUpdateFirmwareRequest("request"), json) { }
 
         /// <summary>
-        /// The nested "request" element is read with an empty prefix, not with defaultPrefix, while
-        /// the base receives defaultPrefix.
+        /// The nested "request" element is read with defaultPrefix, and the base also receives
+        /// defaultPrefix.
         /// </summary>
-        internal SelmelixUpdateFirmwareRequestMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr) : base(xmlElement.GetUpdateFirmwareRequestFromElement("request", "", nsmgr), xmlElement, defaultPrefix, nsmgr) { }
+        internal SelmelixUpdateFirmwareRequestMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr) : base(xmlElement.GetUpdateFirmwareRequestFromElement("request", defaultPrefix, nsmgr), xmlElement, defaultPrefix, nsmgr) { }
 
         public override void ToJson(Utf8JsonWriter writer)
             => base.ToJson(writer);

@@ -39,12 +39,12 @@ public sealed record SelmelixWeatherForecastRequestMessage : GrainRequestMessage
     }
 
     /// <summary>
-    /// The inner request is looked up with an empty prefix instead of defaultPrefix, so it resolves
-    /// apart from the envelope's own prefix.
+    /// The inner request is looked up with defaultPrefix, so it resolves in the same namespace as
+    /// the envelope.
     /// </summary>
     internal SelmelixWeatherForecastRequestMessage(XmlElement xmlElement, string defaultPrefix,
         XmlNamespaceManager nsmgr) :
-        base(xmlElement.GetSelmelixWeatherForecastRequestFromElement("request", "", nsmgr), xmlElement,
+        base(xmlElement.GetSelmelixWeatherForecastRequestFromElement("request", defaultPrefix, nsmgr), xmlElement,
             defaultPrefix, nsmgr)
     {
     }

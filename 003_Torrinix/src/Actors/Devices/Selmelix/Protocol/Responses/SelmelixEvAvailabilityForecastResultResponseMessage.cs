@@ -71,16 +71,15 @@ namespace Torrinix.Actors.Devices.Selmelix.Protocol.Responses
 			json)
 		{ }
 		/// <summary>
-		/// The "result" lookup uses an empty prefix rather than defaultPrefix, which only the base
-		/// receives. The two are deliberately passed separately, so changes to prefix handling must
-		/// keep them apart.
+		/// The "result" lookup uses defaultPrefix, which the base also receives for the common
+		/// message fields.
 		/// </summary>
 		internal SelmelixEvAvailabilityForecastResultResponseMessage(
 			XmlElement xmlElement, 
 			string defaultPrefix, 
 			XmlNamespaceManager nsmgr) 
 		: base(
-			SelmelixEvAvailabilityForecastResultResponseXmlSerializer.TryGetSelmelixEvAvailabilityForecastResultResponseFromElement(xmlElement , "result", ""  , nsmgr),
+			SelmelixEvAvailabilityForecastResultResponseXmlSerializer.TryGetSelmelixEvAvailabilityForecastResultResponseFromElement(xmlElement , "result", defaultPrefix  , nsmgr),
 			xmlElement, 
 			defaultPrefix, 
 			nsmgr) 

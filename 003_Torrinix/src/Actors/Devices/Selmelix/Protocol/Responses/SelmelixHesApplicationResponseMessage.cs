@@ -66,13 +66,13 @@ public sealed record SelmelixHesApplicationResponseMessage :
 
 	#region XML protocol
 	/// <summary>
-	/// The result is looked up with an empty prefix and the caller's namespace manager, while
-	/// defaultPrefix is handed only to the base, so the nested result and the base fields are
-	/// resolved by different prefixes.
+	/// The result is looked up with defaultPrefix and the caller's namespace manager, and
+	/// defaultPrefix is also handed to the base, so the nested result and the base fields are
+	/// resolved by the same prefix.
 	/// </summary>
 	internal SelmelixHesApplicationResponseMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr) :
 		base(
-			HesApplicationResponseXmlSerializer.TryGetHesApplicationResponseFromElement(xmlElement, "result", "", nsmgr),
+			HesApplicationResponseXmlSerializer.TryGetHesApplicationResponseFromElement(xmlElement, "result", defaultPrefix, nsmgr),
 			xmlElement,
 			defaultPrefix,
 			nsmgr

@@ -51,11 +51,11 @@ public sealed record SelmelixStartPhaseResponseMessage
 
 	
 	/// <summary>
-	/// The result is looked up with an empty prefix, not defaultPrefix, while the base still gets
-	/// defaultPrefix for its own fields.
+	/// The result is looked up with defaultPrefix, the same prefix the base gets
+	/// for its own fields.
 	/// </summary>
 	internal SelmelixStartPhaseResponseMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
-		: base(xmlElement.TryGetSelmelixStartPhaseResponseFromElement("result", "", nsmgr), xmlElement, defaultPrefix, nsmgr)
+		: base(xmlElement.TryGetSelmelixStartPhaseResponseFromElement("result", defaultPrefix, nsmgr), xmlElement, defaultPrefix, nsmgr)
 	{}
 
 	public override void ToJson(Utf8JsonWriter writer)

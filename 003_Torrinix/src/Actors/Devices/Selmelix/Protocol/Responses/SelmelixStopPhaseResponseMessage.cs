@@ -89,11 +89,11 @@ public sealed record SelmelixStopPhaseResponseMessage
 	#region XML Serialization
 
 	/// <summary>
-	/// The result is read with an empty prefix while the base reads the rest with the caller's
+	/// The result is read with the caller's prefix, as the base reads the rest with the caller's
 	/// prefix and namespace manager.
 	/// </summary>
 	internal SelmelixStopPhaseResponseMessage(XmlElement xmlElement, String defaultPrefix, XmlNamespaceManager nsmgr)
-		: base(xmlElement.TryGetSelmelixStopPhaseResponseFromElement("result", "", nsmgr), xmlElement, defaultPrefix, nsmgr)
+		: base(xmlElement.TryGetSelmelixStopPhaseResponseFromElement("result", defaultPrefix, nsmgr), xmlElement, defaultPrefix, nsmgr)
 	{
 	}
 

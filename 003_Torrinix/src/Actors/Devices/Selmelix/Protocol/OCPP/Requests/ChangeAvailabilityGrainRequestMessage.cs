@@ -36,10 +36,9 @@ public sealed record ChangeAvailabilityGrainRequestMessage : GrainRequestMessage
     }
 
     /// <summary>
-    /// The inner request is read with an empty prefix rather than defaultPrefix, while the
-    /// remaining fields use the caller's prefix.
+    /// The inner request is read with defaultPrefix, as are the remaining fields.
     /// </summary>
-    internal ChangeAvailabilityGrainRequestMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr) : base(xmlElement.GetChangeAvailabilityRequestFromElement("request", "", nsmgr), xmlElement, defaultPrefix, nsmgr)
+    internal ChangeAvailabilityGrainRequestMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr) : base(xmlElement.GetChangeAvailabilityRequestFromElement("request", defaultPrefix, nsmgr), xmlElement, defaultPrefix, nsmgr)
     {
     }
     #endregion

@@ -30,10 +30,10 @@ public sealed record GetControlsRequestMessage : DeviceRequestMessage<IGetContro
 	internal GetControlsRequestMessage( JsonElement json ) : base( json.GetGetControlsRequest( "request" ), json ) { }
 
 	/// <summary>
-	/// The inner request is looked up with an empty prefix instead of defaultPrefix, so that
-	/// element resolves differently from the outer fields.
+	/// The inner request is looked up with defaultPrefix, so that
+	/// element resolves the same way as the outer fields.
 	/// </summary>
-	internal GetControlsRequestMessage( XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr ) : base( xmlElement.GetGetControlsRequestFromElement( "request", "", nsmgr ), xmlElement, defaultPrefix, nsmgr ) { }
+	internal GetControlsRequestMessage( XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr ) : base( xmlElement.GetGetControlsRequestFromElement( "request", defaultPrefix, nsmgr ), xmlElement, defaultPrefix, nsmgr ) { }
 
 	public override void ToJson( Utf8JsonWriter writer ) => base.ToJson( writer );
 

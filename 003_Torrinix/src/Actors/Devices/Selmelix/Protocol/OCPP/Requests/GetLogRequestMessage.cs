@@ -53,7 +53,7 @@ namespace Torrinix.Actors.Devices.Selmelix.Protocol.OCPP.Requests
 		/// <summary>
 		/// Internal constructor - for xml serialization
 		/// </summary>
-		internal GetLogRequestMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr) : base((IGetLogRequest)GetLogRequestXmlSerializer.GetGetLogRequestFromElement(xmlElement, "request", "", nsmgr), xmlElement, defaultPrefix, nsmgr)
+		internal GetLogRequestMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr) : base((IGetLogRequest)GetLogRequestXmlSerializer.GetGetLogRequestFromElement(xmlElement, "request", defaultPrefix, nsmgr), xmlElement, defaultPrefix, nsmgr)
 		{
 		}
 

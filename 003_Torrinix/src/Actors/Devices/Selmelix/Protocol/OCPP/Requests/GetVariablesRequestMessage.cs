@@ -31,10 +31,10 @@ public sealed record GetVariablesRequestMessage : DeviceRequestMessage<IGetVaria
     internal GetVariablesRequestMessage(JsonElement json) : base(json.GetGetVariablesRequest("request"), json) { }
 
     /// <summary>
-    /// The inner request is read with an empty prefix, unlike the outer element, so it is looked up
-    /// without the message prefix.
+    /// The inner request is read with the same prefix as the outer element, so it is looked up
+    /// with the message prefix.
     /// </summary>
-    internal GetVariablesRequestMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr) : base(xmlElement.GetGetVariablesRequestFromElement("request", "", nsmgr), xmlElement, defaultPrefix, nsmgr) { }
+    internal GetVariablesRequestMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr) : base(xmlElement.GetGetVariablesRequestFromElement("request", defaultPrefix, nsmgr), xmlElement, defaultPrefix, nsmgr) { }
 
     public override void ToJson(Utf8JsonWriter writer)
     {

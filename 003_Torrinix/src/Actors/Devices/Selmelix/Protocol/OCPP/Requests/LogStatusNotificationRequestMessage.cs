@@ -26,7 +26,7 @@ internal LogStatusNotificationRequestMessage(JsonElement json) : base(LogStatusN
 /// <summary>
 /// XML constructor.
 /// </summary>
-internal LogStatusNotificationRequestMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr) : base(LogStatusNotificationRequestXmlSerializer.GetLogStatusNotificationRequestFromElement(xmlElement, "request", "", nsmgr), xmlElement, defaultPrefix, nsmgr) { }
+internal LogStatusNotificationRequestMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr) : base(LogStatusNotificationRequestXmlSerializer.GetLogStatusNotificationRequestFromElement(xmlElement, "request", defaultPrefix, nsmgr), xmlElement, defaultPrefix, nsmgr) { }
 
 /// <inheritdoc/>
 public override void ToJson(Utf8JsonWriter writer) { base.ToJson(writer); }

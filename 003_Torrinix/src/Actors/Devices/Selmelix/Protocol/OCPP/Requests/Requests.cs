@@ -280,13 +280,13 @@ namespace Torrinix.Actors.Devices.Selmelix.Protocol.OCPP.Requests
         { }
 
         /// <summary>
-        /// The nested request is read from the child named "request" with an empty prefix, while
-        /// the caller's defaultPrefix and nsmgr go only to the base constructor for the message
-        /// envelope. Passing defaultPrefix here instead would change which namespace the inner
-        /// element is looked up in.
+        /// The nested request is read from the child named "request" with the caller's
+        /// defaultPrefix and nsmgr, which also go to the base constructor for the message
+        /// envelope. The inner element is therefore looked up in the same namespace as the
+        /// envelope.
         /// </summary>
         internal UpdateFirmwareRequestMessage(XmlElement xmlElement, String defaultPrefix, XmlNamespaceManager nsmgr)
-            : base(UpdateFirmwareRequestXmlSerializer.GetUpdateFirmwareRequestFromElement(xmlElement, "request", "", nsmgr), xmlElement, defaultPrefix, nsmgr)
+            : base(UpdateFirmwareRequestXmlSerializer.GetUpdateFirmwareRequestFromElement(xmlElement, "request", defaultPrefix, nsmgr), xmlElement, defaultPrefix, nsmgr)
         { }
 
         /// <inheritdoc/>

@@ -45,7 +45,7 @@ public sealed record HeartbeatRequestMessage
     internal HeartbeatRequestMessage(global::System.Xml.XmlElement xmlElement,
                                      string? defaultPrefix,
                                      global::System.Xml.XmlNamespaceManager? nsmgr)
-        : base((IHeartbeatRequest)xmlElement.GetHeartbeatRequestFromElement("request", "", nsmgr), 
+        : base((IHeartbeatRequest)xmlElement.GetHeartbeatRequestFromElement("request", defaultPrefix, nsmgr), 
                xmlElement, 
                defaultPrefix, 
                nsmgr)

@@ -48,7 +48,7 @@ public sealed record HeartbeatResponseMessage : ResponseMessage<IHeartbeatRespon
 
     /// <inheritdoc />
     internal HeartbeatResponseMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
-        : base(xmlElement.TryGetHeartbeatResponseFromElement("result", "", nsmgr), xmlElement, defaultPrefix, nsmgr) { }
+        : base(xmlElement.TryGetHeartbeatResponseFromElement("result", defaultPrefix, nsmgr), xmlElement, defaultPrefix, nsmgr) { }
 
 
     /// <inheritdoc />
@@ -171,8 +171,8 @@ public static class HeartbeatResponseMessageJsonSerializer
 public static class HeartbeatResponseMessageXmlSerializer
 {
     /// <summary>
-    /// The "result" child is looked up with an empty prefix, whatever defaultPrefix the caller
-    /// passes, while the base record receives the caller's prefix.
+    /// The "result" child is looked up with the defaultPrefix the caller passes, and the base
+    /// record receives the same prefix.
     /// </summary>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static HeartbeatResponseMessage GetHeartbeatResponseMessageFromElement(this XmlElement xmlElement, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)

@@ -54,11 +54,11 @@ public sealed record RequestStartTransactionResponseMessage : ResponseMessage<IR
 	{
 	}
 	/// <summary>
-	/// The payload is read with an empty prefix rather than defaultPrefix, while the base still
-	/// receives defaultPrefix for its own fields.
+	/// The payload is read with defaultPrefix, and the base also receives defaultPrefix for its
+	/// own fields.
 	/// </summary>
 	internal RequestStartTransactionResponseMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
-	: base(RequestStartTransactionResponseXmlSerializer.TryGetRequestStartTransactionResponseFromElement(xmlElement, "result", "", nsmgr)!, xmlElement, defaultPrefix, nsmgr)
+	: base(RequestStartTransactionResponseXmlSerializer.TryGetRequestStartTransactionResponseFromElement(xmlElement, "result", defaultPrefix, nsmgr)!, xmlElement, defaultPrefix, nsmgr)
 	{
 	}
 
