@@ -78,6 +78,29 @@ public class MessageEnvelopeTests
     }
 
     [Fact]
+    public async Task Device_request_is_read_from_xml_whose_namespace_is_bound_to_a_prefix()
+    {
+        var request = new SelmelixResetRequestMessage(Connected(), Guid.NewGuid(), new SelmelixResetRequest(ResetSubsystemType.AutomaticTransferSwitch));
+        await using var stream = await new XmlSerializeExtensions.XmlStream().WriteAsync(request);
+        var written = await ((Stream)stream).ToXmlDocumentAsync();
+
+        var prefixed = new System.Xml.XmlDocument();
+        System.Xml.XmlElement Copy(System.Xml.XmlElement element)
+        {
+            var copy = prefixed.CreateElement(element.NamespaceURI.Length > 0 ? "ns" : "", element.LocalName, element.NamespaceURI);
+            foreach (System.Xml.XmlAttribute attribute in element.Attributes)
+                if (attribute.Name != "xmlns") copy.SetAttribute(attribute.LocalName, attribute.NamespaceURI, attribute.Value);
+            foreach (System.Xml.XmlNode child in element.ChildNodes)
+                copy.AppendChild(child is System.Xml.XmlElement inner ? Copy(inner) : prefixed.ImportNode(child, true));
+            return copy;
+        }
+        prefixed.AppendChild(Copy(written.DocumentElement!));
+
+        var back = Assert.IsType<SelmelixResetRequestMessage>(prefixed.DocumentElement!.GetMessageFromElement());
+        Assert.Equal(ResetSubsystemType.AutomaticTransferSwitch, back.Request.Target);
+    }
+
+    [Fact]
     public async Task Signing_authority_certificate_notification_round_trips_through_xml()
     {
         var request = new GetSigningAuthorityCertificateRequestMessage(Connected(), Guid.NewGuid(), new GetSigningAuthorityCertificateRequest(Guid.NewGuid()));

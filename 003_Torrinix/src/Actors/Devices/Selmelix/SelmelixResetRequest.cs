@@ -40,12 +40,11 @@ public sealed record SelmelixResetRequest : ISelmelixResetRequest, IGraphSeriali
 	}
 
 	/// <summary>
-	/// defaultPrefix is accepted for a uniform signature but not used: "target" is looked up with
-	/// an empty prefix, so it must be unqualified or resolvable through nsmgr.
+	/// "target" is looked up with defaultPrefix, like the members of the message around it.
 	/// </summary>
 	internal SelmelixResetRequest(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
 	{
-		Target = xmlElement.GetResetSubsystemTypeFromElement("target", "", nsmgr)!;		
+		Target = xmlElement.GetResetSubsystemTypeFromElement("target", defaultPrefix, nsmgr)!;		
 	}
 
 	/// <summary>
