@@ -6,6 +6,7 @@ using Torrinix.Actors.Authorization;
 using Torrinix.Actors.CSIP.Requests;
 using Torrinix.Actors.Devices.Selmelix;
 using Torrinix.Actors.Devices.Selmelix.Protocol.Requests;
+using Torrinix.Actors.Groups;
 using Torrinix.Actors.Sites;
 using Torrinix.Graph.Responses;
 using Torrinix.Graph;
@@ -77,6 +78,29 @@ public class MessageEnvelopeTests
     }
 
     [Fact]
+    public async Task Device_request_is_read_from_xml_whose_namespace_is_bound_to_a_prefix()
+    {
+        var request = new SelmelixResetRequestMessage(Connected(), Guid.NewGuid(), new SelmelixResetRequest(ResetSubsystemType.AutomaticTransferSwitch));
+        await using var stream = await new XmlSerializeExtensions.XmlStream().WriteAsync(request);
+        var written = await ((Stream)stream).ToXmlDocumentAsync();
+
+        var prefixed = new System.Xml.XmlDocument();
+        System.Xml.XmlElement Copy(System.Xml.XmlElement element)
+        {
+            var copy = prefixed.CreateElement(element.NamespaceURI.Length > 0 ? "ns" : "", element.LocalName, element.NamespaceURI);
+            foreach (System.Xml.XmlAttribute attribute in element.Attributes)
+                if (attribute.Name != "xmlns") copy.SetAttribute(attribute.LocalName, attribute.NamespaceURI, attribute.Value);
+            foreach (System.Xml.XmlNode child in element.ChildNodes)
+                copy.AppendChild(child is System.Xml.XmlElement inner ? Copy(inner) : prefixed.ImportNode(child, true));
+            return copy;
+        }
+        prefixed.AppendChild(Copy(written.DocumentElement!));
+
+        var back = Assert.IsType<SelmelixResetRequestMessage>(prefixed.DocumentElement!.GetMessageFromElement());
+        Assert.Equal(ResetSubsystemType.AutomaticTransferSwitch, back.Request.Target);
+    }
+
+    [Fact]
     public async Task Signing_authority_certificate_notification_round_trips_through_xml()
     {
         var request = new GetSigningAuthorityCertificateRequestMessage(Connected(), Guid.NewGuid(), new GetSigningAuthorityCertificateRequest(Guid.NewGuid()));
@@ -91,11 +115,30 @@ public class MessageEnvelopeTests
     }
 
     [Fact]
+    public void Error_reply_prints()
+    {
+        var request = new GetSigningAuthorityCertificateRequestMessage(Connected(), Guid.NewGuid(), new GetSigningAuthorityCertificateRequest(Guid.NewGuid()));
+        var reply = GetSigningAuthorityCertificateResponseMessage.ForException(request, RequestException.NotFound("no certificate"));
+
+        Assert.Contains("Result = ", reply.ToString());
+    }
+
+    [Fact]
     public void A_message_equals_its_copy()
     {
         var request = new RemoveSelmelixDeviceRequestMessage(Connected(), Guid.NewGuid(), new RemoveSelmelixDeviceRequest(Guid.NewGuid()));
 
         Assert.True(request.Equals(request with { }));
+    }
+
+    [Fact]
+    public void Two_groups_that_differ_only_in_id_are_two_groups()
+    {
+        var owner = Guid.NewGuid();
+
+        var groups = System.Collections.Immutable.ImmutableHashSet.Create(new SelmelixGroup(Guid.NewGuid(), "Home", owner), new SelmelixGroup(Guid.NewGuid(), "Home", owner));
+
+        Assert.Equal(2, groups.Count);
     }
 
     [Fact]

@@ -30,10 +30,10 @@ public sealed class AsyncFilter<T> : AsyncSubject<T> , IAsyncObserver<AsyncExpre
         // This is a deferred query over the caller's sequence, so it is enumerated again on each
         // pass.
         this.descendents = descendents.Select(c => c.Expression);
-        // Bits are set only for descendents that are not AndAlso, one per index; for example (Or,
-        // And, Or) gives 0b101. Aggregate without a seed throws on an empty descendent list, and
-        // an index of 31 or higher overflows the int shift.
-        requiredExpressions = descendents.Select((c, index) => c.LogicalOperator == ExpressionType.AndAlso ? 0L : 1 << index).Aggregate((mask, value) => mask |= value);
+        // Bits are set for every descendent not joined by OrElse, including a null operator, one
+        // per index; for example (null, And, Or) gives 0b011. Aggregate without a seed throws on
+        // an empty descendent list, and an index of 31 or higher overflows the int shift.
+        requiredExpressions = descendents.Select((c, index) => c.LogicalOperator != ExpressionType.OrElse ? 1 << index : 0L).Aggregate((mask, value) => mask |= value);
         // Subscribing starts without being awaited; OnNextAsync waits on the subscriptions task,
         // so values are not processed before every descendent is subscribed.
         _ = SubscribeToDescendentsAsync(descendents);
@@ -122,8 +122,10 @@ public sealed class AsyncFilter<T> : AsyncSubject<T> , IAsyncObserver<AsyncExpre
             }
             else
             {
-                // A false result under AndAlso decides the filter as false.
-                if (logicalOperator == ExpressionType.AndAlso)
+                // A false result under AndAlso, or from the leading descendent of a filter with no
+                // OrElse descendent, decides the filter as false.
+                if (logicalOperator == ExpressionType.AndAlso ||
+                    (logicalOperator == null && filter.requiredExpressions == (1L << filter.descendents.Count()) - 1))
                 {
                     await filter.subject.OnNextAsync((state.State, false)).ConfigureAwait(false);
                     state.State.CompleteFilter(filter.filterId);
