@@ -50,7 +50,7 @@ public static class VirtualActorXmlSerializer
             // The prefix default is written at every use rather than once. Changing "ns" here
             // means changing every occurrence in this method, or lookup and dispatch will disagree
             // on the prefix.
-            switch (xmlElement.GetStringFromElement("pk", defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(string.IsNullOrEmpty(defaultPrefix) ? "ns" : defaultPrefix)))
+            switch (xmlElement.GetStringFromElement("pk", defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix ?? "ns")))
             {
                 
                 case  "Actors/Applications/TorrinixApplications/TorrinixApplication":
@@ -130,7 +130,7 @@ public static class VirtualActorXmlSerializer
                 // XmlException will not catch an unknown kind. The discriminator is re-read with
                 // the same prefix and manager logic so the message shows the value that was
                 // rejected.
-                default: throw new JsonException($"Invalid virtual discriminator: '{xmlElement.GetStringFromElement("pk", defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(string.IsNullOrEmpty(defaultPrefix) ? "ns" : defaultPrefix))}'.");
+                default: throw new JsonException($"Invalid virtual discriminator: '{xmlElement.GetStringFromElement("pk", defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix ?? "ns"))}'.");
             }
     }
 
@@ -144,7 +144,7 @@ public static class VirtualActorXmlSerializer
     {
         // The lambda is static and receives the prefix and manager as parameters, so it captures
         // nothing from this call.
-        return xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(string.IsNullOrEmpty(defaultPrefix) ? "ns" : defaultPrefix, "urn:ieee:std:2030.5:ns"), static (XmlElement xmlElement, String? _defaultPrefix, XmlNamespaceManager? _nsmgr) => xmlElement.GetVirtualActorFromElement(_defaultPrefix, _nsmgr));
+        return xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix ?? "ns", "urn:ieee:std:2030.5:ns"), static (XmlElement xmlElement, String? _defaultPrefix, XmlNamespaceManager? _nsmgr) => xmlElement.GetVirtualActorFromElement(_defaultPrefix, _nsmgr));
     }
 
     /// <summary>
@@ -154,7 +154,7 @@ public static class VirtualActorXmlSerializer
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static VirtualActor TryGetVirtualActorFromElement(this XmlElement xmlElement, String propertyName, String? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)  
     {
-        return xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(string.IsNullOrEmpty(defaultPrefix) ? "ns" : defaultPrefix, "urn:ieee:std:2030.5:ns"), static (XmlElement xmlElement, String? _defaultPrefix, XmlNamespaceManager? _nsmgr) => xmlElement.GetVirtualActorFromElement(_defaultPrefix, _nsmgr));
+        return xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix ?? "ns", "urn:ieee:std:2030.5:ns"), static (XmlElement xmlElement, String? _defaultPrefix, XmlNamespaceManager? _nsmgr) => xmlElement.GetVirtualActorFromElement(_defaultPrefix, _nsmgr));
     }
 
     /// <summary>
@@ -164,7 +164,7 @@ public static class VirtualActorXmlSerializer
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<VirtualActor> GetVirtualActorArrayFromElement(this XmlElement xmlElement, String propertyName, String? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)  
     {
-        return xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(string.IsNullOrEmpty(defaultPrefix) ? "ns" : defaultPrefix, "urn:ieee:std:2030.5:ns"), static (XmlElement xmlElement, String? _defaultPrefix, XmlNamespaceManager? _nsmgr) => xmlElement.GetVirtualActorFromElement(_defaultPrefix, _nsmgr));
+        return xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix ?? "ns", "urn:ieee:std:2030.5:ns"), static (XmlElement xmlElement, String? _defaultPrefix, XmlNamespaceManager? _nsmgr) => xmlElement.GetVirtualActorFromElement(_defaultPrefix, _nsmgr));
     }
 
     /// <summary>
@@ -173,7 +173,7 @@ public static class VirtualActorXmlSerializer
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<VirtualActor> TryGetVirtualActorArrayFromElement(this XmlElement xmlElement, String propertyName, String? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)  
     {
-        return xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(string.IsNullOrEmpty(defaultPrefix) ? "ns" : defaultPrefix, "urn:ieee:std:2030.5:ns"), static (XmlElement xmlElement, String? _defaultPrefix, XmlNamespaceManager? _nsmgr) => xmlElement.GetVirtualActorFromElement(_defaultPrefix, _nsmgr));
+        return xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix ?? "ns", "urn:ieee:std:2030.5:ns"), static (XmlElement xmlElement, String? _defaultPrefix, XmlNamespaceManager? _nsmgr) => xmlElement.GetVirtualActorFromElement(_defaultPrefix, _nsmgr));
     }
 
 

@@ -14,33 +14,33 @@ public static class PointXmlSerializer
     /// </summary>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static Point GetPointFromElement(this XmlElement xmlElement, string? defaultPrefix = default, XmlNamespaceManager? nsmgr = default)
-        => new Point(xmlElement, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(string.IsNullOrEmpty(defaultPrefix) ? "ns" : defaultPrefix, "urn:ieee:std:2030.5:ns"));
+        => new Point(xmlElement, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix ?? "ns", "urn:ieee:std:2030.5:ns"));
 
     /// <summary>
     /// Gets the <see cref="Point"/> property, or throws if the element is not found.
     /// </summary>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static Point GetPointFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = default, XmlNamespaceManager? nsmgr = default)
-        => xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(string.IsNullOrEmpty(defaultPrefix) ? "ns" : defaultPrefix, "urn:ieee:std:2030.5:ns"), GetPointFromElement);
+        => xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix ?? "ns", "urn:ieee:std:2030.5:ns"), GetPointFromElement);
 
     /// <summary>
     /// Attempts to get the <see cref="Point"/> property, or returns null if the element is not found.
     /// </summary>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static Point? TryGetPointFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = default, XmlNamespaceManager? nsmgr = default)
-        => xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(string.IsNullOrEmpty(defaultPrefix) ? "ns" : defaultPrefix, "urn:ieee:std:2030.5:ns"), GetPointFromElement);
+        => xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix ?? "ns", "urn:ieee:std:2030.5:ns"), GetPointFromElement);
 
     /// <summary>
     /// Gets the <see cref="Point"/> property, or throws if the element is not found.
     /// </summary>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<Point> GetPointArrayFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = default, XmlNamespaceManager? nsmgr = default)
-        => xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(string.IsNullOrEmpty(defaultPrefix) ? "ns" : defaultPrefix, "urn:ieee:std:2030.5:ns"), GetPointFromElement);
+        => xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix ?? "ns", "urn:ieee:std:2030.5:ns"), GetPointFromElement);
 
     /// <summary>
     /// Attempts to get the <see cref="Point"/> property, or returns null if the element is not found.
     /// </summary>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<Point>? TryGetPointArrayFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = default, XmlNamespaceManager? nsmgr = default)
-        => xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(string.IsNullOrEmpty(defaultPrefix) ? "ns" : defaultPrefix, "urn:ieee:std:2030.5:ns"), GetPointFromElement);
+        => xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix ?? "ns", "urn:ieee:std:2030.5:ns"), GetPointFromElement);
 }

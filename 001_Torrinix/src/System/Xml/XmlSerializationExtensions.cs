@@ -15,7 +15,7 @@ public static class XmlSerializationExtensions
         XmlNamespaceManager nsmgr = new(xmlElement.OwnerDocument.NameTable);
 
         // Binds the prefix to the IEEE 2030.5 namespace for queries on this document.
-        nsmgr.AddNamespace(defaultPrefix, "urn:ieee:std:2030.5:ns");
+        nsmgr.AddNamespace(QueryPrefix(defaultPrefix), "urn:ieee:std:2030.5:ns");
 
         return nsmgr;
     }
@@ -24,8 +24,12 @@ public static class XmlSerializationExtensions
     {
         XmlNamespaceManager nsmgr = new(xmlElement.OwnerDocument.NameTable);
 
-        nsmgr.AddNamespace(defaultPrefix, defaultNamespace);
+        nsmgr.AddNamespace(QueryPrefix(defaultPrefix), defaultNamespace);
 
         return nsmgr;
     }
+
+    // XPath has no default namespace, so an empty prefix binds the namespace under "ns", the
+    // prefix the readers look children up with when none is given.
+    private static string QueryPrefix(string defaultPrefix) => string.IsNullOrEmpty(defaultPrefix) ? "ns" : defaultPrefix;
 }

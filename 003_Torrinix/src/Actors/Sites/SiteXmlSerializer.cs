@@ -14,10 +14,10 @@ public static class SiteXmlSerializer
     /// throws a JsonException that quotes the key, even though the input here is XML.
     /// </summary>
     public static Site GetSiteFromElement(this XmlElement xmlElement, string? defaultPrefix = default, XmlNamespaceManager? nsmgr = default) =>
-        xmlElement.GetStringFromElement("pk", defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(string.IsNullOrEmpty(defaultPrefix) ? "ns" : defaultPrefix)) switch
+        xmlElement.GetStringFromElement("pk", defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix ?? "ns")) switch
         {
             "Actors/Sites/Residential/ResidentialSite" => xmlElement.GetResidentialSiteFromElement(defaultPrefix ?? "ns", nsmgr),
-            _ => throw new JsonException($"Invalid virtual discriminator: '{xmlElement.GetStringFromElement("pk", defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(string.IsNullOrEmpty(defaultPrefix) ? "ns" : defaultPrefix))}'.")
+            _ => throw new JsonException($"Invalid virtual discriminator: '{xmlElement.GetStringFromElement("pk", defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix ?? "ns"))}'.")
         };
 
     /// <summary>
@@ -26,14 +26,14 @@ public static class SiteXmlSerializer
     /// </summary>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static Site GetSiteFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = default, XmlNamespaceManager? nsmgr = default) =>
-        xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(string.IsNullOrEmpty(defaultPrefix) ? "ns" : defaultPrefix), GetSiteFromElement);
+        xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix ?? "ns"), GetSiteFromElement);
 
     /// <summary>
     /// Like GetSiteFromElement, but returns null when the named child is absent instead of failing.
     /// </summary>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static Site? TryGetSiteFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = default, XmlNamespaceManager? nsmgr = default) =>
-        xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(string.IsNullOrEmpty(defaultPrefix) ? "ns" : defaultPrefix), GetSiteFromElement);
+        xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix ?? "ns"), GetSiteFromElement);
 
     /// <summary>
     /// Each element of the named array goes through the same type-key dispatch, so entries of
@@ -41,9 +41,9 @@ public static class SiteXmlSerializer
     /// </summary>
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<Site> GetSiteArrayFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = default, XmlNamespaceManager? nsmgr = default) =>
-        xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(string.IsNullOrEmpty(defaultPrefix) ? "ns" : defaultPrefix), GetSiteFromElement);
+        xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix ?? "ns"), GetSiteFromElement);
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<Site>? TryGetSiteArrayFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = default, XmlNamespaceManager? nsmgr = default) =>
-        xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(string.IsNullOrEmpty(defaultPrefix) ? "ns" : defaultPrefix), GetSiteFromElement);
+        xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix ?? "ns"), GetSiteFromElement);
 }

@@ -166,7 +166,7 @@ public static class AddUtilityContractNotificationMessageXmlSerializer
         // The prefix default and the prefix in the default namespace manager must stay equal, so
         // that prefixed lookups resolve.
         return new AddUtilityContractNotificationMessage(xmlElement, defaultPrefix ?? "ns",
-            nsmgr ?? xmlElement.DefaultNamespaceManager(string.IsNullOrEmpty(defaultPrefix) ? "ns" : defaultPrefix, "urn:ieee:std:2030.5:ns"));
+            nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix ?? "ns", "urn:ieee:std:2030.5:ns"));
     }
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]

@@ -62,7 +62,7 @@ public static class CreateSigningAuthorityForPrincipalNotificationMessageXmlSeri
         this System.Xml.XmlElement xmlElement,
         string? defaultPrefix = null,
         System.Xml.XmlNamespaceManager? nsmgr = null)
-        => new CreateSigningAuthorityForPrincipalNotificationMessage(xmlElement, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(string.IsNullOrEmpty(defaultPrefix) ? "ns" : defaultPrefix, "urn:ieee:std:2030.5:ns"));
+        => new CreateSigningAuthorityForPrincipalNotificationMessage(xmlElement, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix ?? "ns", "urn:ieee:std:2030.5:ns"));
 
     /// <summary>
     /// The defaulted prefix and manager are handed to GetObjectFromElement and then on to the
@@ -74,7 +74,7 @@ public static class CreateSigningAuthorityForPrincipalNotificationMessageXmlSeri
         string propertyName,
         string? defaultPrefix = null,
         System.Xml.XmlNamespaceManager? nsmgr = null)
-        => xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(string.IsNullOrEmpty(defaultPrefix) ? "ns" : defaultPrefix, "urn:ieee:std:2030.5:ns"), GetCreateSigningAuthorityForPrincipalNotificationMessageFromElement);
+        => xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix ?? "ns", "urn:ieee:std:2030.5:ns"), GetCreateSigningAuthorityForPrincipalNotificationMessageFromElement);
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
     public static CreateSigningAuthorityForPrincipalNotificationMessage? TryGetCreateSigningAuthorityForPrincipalNotificationMessageFromElement(
@@ -82,7 +82,7 @@ public static class CreateSigningAuthorityForPrincipalNotificationMessageXmlSeri
         string propertyName,
         string? defaultPrefix = null,
         System.Xml.XmlNamespaceManager? nsmgr = null)
-        => xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(string.IsNullOrEmpty(defaultPrefix) ? "ns" : defaultPrefix, "urn:ieee:std:2030.5:ns"), GetCreateSigningAuthorityForPrincipalNotificationMessageFromElement);
+        => xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix ?? "ns", "urn:ieee:std:2030.5:ns"), GetCreateSigningAuthorityForPrincipalNotificationMessageFromElement);
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
     public static System.Collections.Generic.IReadOnlyList<CreateSigningAuthorityForPrincipalNotificationMessage> GetCreateSigningAuthorityForPrincipalNotificationMessageArrayFromElement(
@@ -90,7 +90,7 @@ public static class CreateSigningAuthorityForPrincipalNotificationMessageXmlSeri
         string propertyName,
         string? defaultPrefix = null,
         System.Xml.XmlNamespaceManager? nsmgr = null)
-        => xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(string.IsNullOrEmpty(defaultPrefix) ? "ns" : defaultPrefix, "urn:ieee:std:2030.5:ns"), GetCreateSigningAuthorityForPrincipalNotificationMessageFromElement);
+        => xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix ?? "ns", "urn:ieee:std:2030.5:ns"), GetCreateSigningAuthorityForPrincipalNotificationMessageFromElement);
 
     /// <summary>
     /// This Try overload returns a non-nullable list, unlike the JSON TryGet array method, which
@@ -102,5 +102,5 @@ public static class CreateSigningAuthorityForPrincipalNotificationMessageXmlSeri
         string propertyName,
         string? defaultPrefix = null,
         System.Xml.XmlNamespaceManager? nsmgr = null)
-        => xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(string.IsNullOrEmpty(defaultPrefix) ? "ns" : defaultPrefix, "urn:ieee:std:2030.5:ns"), GetCreateSigningAuthorityForPrincipalNotificationMessageFromElement);
+        => xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix ?? "ns", "urn:ieee:std:2030.5:ns"), GetCreateSigningAuthorityForPrincipalNotificationMessageFromElement);
 }

@@ -32,7 +32,7 @@ public static class SelmelixCompositeScheduleNotificationMessageXmlSerializer
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static SelmelixCompositeScheduleNotificationMessage GetSelmelixCompositeScheduleNotificationMessageFromElement(this XmlElement xmlElement, string? defaultPrefix = default, XmlNamespaceManager? nsmgr = default)
     {
-        return new SelmelixCompositeScheduleNotificationMessage(xmlElement, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(string.IsNullOrEmpty(defaultPrefix) ? "ns" : defaultPrefix, "urn:ieee:std:2030.5:ns"));
+        return new SelmelixCompositeScheduleNotificationMessage(xmlElement, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix ?? "ns", "urn:ieee:std:2030.5:ns"));
     }
     
     /// <summary>
@@ -46,7 +46,7 @@ public static class SelmelixCompositeScheduleNotificationMessageXmlSerializer
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static SelmelixCompositeScheduleNotificationMessage GetSelmelixCompositeScheduleNotificationMessageFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = default, XmlNamespaceManager? nsmgr = default)
     {
-        return xmlElement.GetObjectFromElement<SelmelixCompositeScheduleNotificationMessage>(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(string.IsNullOrEmpty(defaultPrefix) ? "ns" : defaultPrefix, "urn:ieee:std:2030.5:ns"), GetSelmelixCompositeScheduleNotificationMessageFromElement);
+        return xmlElement.GetObjectFromElement<SelmelixCompositeScheduleNotificationMessage>(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix ?? "ns", "urn:ieee:std:2030.5:ns"), GetSelmelixCompositeScheduleNotificationMessageFromElement);
     }
     
     /// <summary>
@@ -60,7 +60,7 @@ public static class SelmelixCompositeScheduleNotificationMessageXmlSerializer
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static SelmelixCompositeScheduleNotificationMessage? TryGetSelmelixCompositeScheduleNotificationMessageFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = default, XmlNamespaceManager? nsmgr = default)
     {
-        return xmlElement.TryGetObjectFromElement<SelmelixCompositeScheduleNotificationMessage>(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(string.IsNullOrEmpty(defaultPrefix) ? "ns" : defaultPrefix, "urn:ieee:std:2030.5:ns"), GetSelmelixCompositeScheduleNotificationMessageFromElement);
+        return xmlElement.TryGetObjectFromElement<SelmelixCompositeScheduleNotificationMessage>(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix ?? "ns", "urn:ieee:std:2030.5:ns"), GetSelmelixCompositeScheduleNotificationMessageFromElement);
     }
     
     /// <summary>
@@ -74,7 +74,7 @@ public static class SelmelixCompositeScheduleNotificationMessageXmlSerializer
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<SelmelixCompositeScheduleNotificationMessage> GetSelmelixCompositeScheduleNotificationMessageArrayFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = default, XmlNamespaceManager? nsmgr = default)
     {
-        return xmlElement.GetObjectArrayFromElement<SelmelixCompositeScheduleNotificationMessage>(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(string.IsNullOrEmpty(defaultPrefix) ? "ns" : defaultPrefix, "urn:ieee:std:2030.5:ns"), GetSelmelixCompositeScheduleNotificationMessageFromElement);
+        return xmlElement.GetObjectArrayFromElement<SelmelixCompositeScheduleNotificationMessage>(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix ?? "ns", "urn:ieee:std:2030.5:ns"), GetSelmelixCompositeScheduleNotificationMessageFromElement);
     }
     
     /// <summary>
@@ -88,7 +88,7 @@ public static class SelmelixCompositeScheduleNotificationMessageXmlSerializer
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<SelmelixCompositeScheduleNotificationMessage>? TryGetSelmelixCompositeScheduleNotificationMessageArrayFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = default, XmlNamespaceManager? nsmgr = default)
     {
-        return xmlElement.TryGetObjectArrayFromElement<SelmelixCompositeScheduleNotificationMessage>(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(string.IsNullOrEmpty(defaultPrefix) ? "ns" : defaultPrefix, "urn:ieee:std:2030.5:ns"), GetSelmelixCompositeScheduleNotificationMessageFromElement);
+        return xmlElement.TryGetObjectArrayFromElement<SelmelixCompositeScheduleNotificationMessage>(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix ?? "ns", "urn:ieee:std:2030.5:ns"), GetSelmelixCompositeScheduleNotificationMessageFromElement);
     }
 }
 
