@@ -32,10 +32,10 @@ public sealed record UpdateB2CUserProfileRequestMessage : RequestMessage<IUserPr
     internal UpdateB2CUserProfileRequestMessage(JsonElement json) : base(json.GetUserProfile("request"), json) { }
 
     /// <summary>
-    /// The profile is looked up with an empty prefix rather than defaultPrefix, so the "request"
-    /// child is matched without the caller's prefix.
+    /// The profile is looked up with defaultPrefix, so the "request"
+    /// child is matched with the caller's prefix.
     /// </summary>
-    internal UpdateB2CUserProfileRequestMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr) : base(xmlElement.GetUserProfileFromElement("request", "", nsmgr), xmlElement, defaultPrefix, nsmgr) { }
+    internal UpdateB2CUserProfileRequestMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr) : base(xmlElement.GetUserProfileFromElement("request", defaultPrefix, nsmgr), xmlElement, defaultPrefix, nsmgr) { }
 
     /// <inheritdoc/>
     public override void ToJson(Utf8JsonWriter writer)
