@@ -44,11 +44,10 @@ namespace Torrinix.Principals.ServicePrincipals.Requests
         { }
         
         /// <summary>
-        /// The profile child "request" is looked up with an empty prefix, while the base fields use
-        /// defaultPrefix.
+        /// The profile child "request" is looked up with defaultPrefix, as are the base fields.
         /// </summary>
         internal UpdateUserSelmelixProfileRequestMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
-            : base(xmlElement.GetUserProfileFromElement("request", "", nsmgr), xmlElement, defaultPrefix, nsmgr)
+            : base(xmlElement.GetUserProfileFromElement("request", defaultPrefix, nsmgr), xmlElement, defaultPrefix, nsmgr)
         { }
         
         public override void ToJson(Utf8JsonWriter writer)
