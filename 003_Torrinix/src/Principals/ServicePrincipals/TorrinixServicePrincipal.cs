@@ -120,10 +120,10 @@ public sealed record TorrinixServicePrincipal : TorrinixPrincipal, ITorrinixServ
     {
         ApplicationId = xmlElement.GetGuidFromElement("appId", defaultPrefix, nsmgr);
         OwnerId = xmlElement.GetGuidFromElement("ownerId", defaultPrefix, nsmgr);
-        // Unlike the other three reads, this passes an empty prefix rather than defaultPrefix, so
-        // roleScopes is looked up under a different name qualification than appId, ownerId and
+        // Like the other three reads, this passes defaultPrefix, so roleScopes is looked up under
+        // the same name qualification as appId, ownerId and
         // spn.
-        RoleScopes = xmlElement.TryGetRoleScopesFromElement("roleScopes", "",nsmgr);
+        RoleScopes = xmlElement.TryGetRoleScopesFromElement("roleScopes", defaultPrefix, nsmgr);
         ServicePrincipalName = xmlElement.GetStringFromElement("spn", defaultPrefix, nsmgr);
     }
 
