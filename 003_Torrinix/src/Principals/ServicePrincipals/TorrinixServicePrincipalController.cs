@@ -390,18 +390,17 @@ namespace Torrinix.Principals.ServicePrincipals
             using IDependencyTelemetry? operation = Telemetry.Telemetry.TrackOperation<TorrinixServicePrincipalController>();
             try
             {
-                // The certificate edge is stored before the PEM is parsed. If the device id check
-                // below fails, the certificate edge stays without a device edge, and the method
-                // returns false.
-                Edges.Certificate certificate = new(Guid.NewGuid(), request.Certificate.Type, request.Certificate.Id, request.Certificate.Thumbprint, this.Id);
-                Authentication.Certificates.Edges.ServicePrincipal credentialCertificate = new(certificate.Id, this.Type, request.Certificate.Id, Id);
-                await TorrinixGraphClient.Edges.AddAsync(certificate, credentialCertificate, cancellationToken).ConfigureAwait(false);
-
+                // The PEM is parsed before the certificate edge is stored. If the device id check
+                // below fails, no edge is stored, and the method returns false.
                 X509Certificate2Collection certificates = request.Certificate.Cer.PemImportCertificateCollection();
                 // The device id comes from the object identifier in the first certificate of the
                 // PEM chain. An empty collection makes the index throw, and that exception is also
                 // turned into false.
                 Guard.Throw.ArgumentException(!certificates[0].TryGetObjectIdentifier(out Guid deviceId), "The device id is invalid", "Id");
+
+                Edges.Certificate certificate = new(Guid.NewGuid(), request.Certificate.Type, request.Certificate.Id, request.Certificate.Thumbprint, this.Id);
+                Authentication.Certificates.Edges.ServicePrincipal credentialCertificate = new(certificate.Id, this.Type, request.Certificate.Id, Id);
+                await TorrinixGraphClient.Edges.AddAsync(certificate, credentialCertificate, cancellationToken).ConfigureAwait(false);
 
                 Edges.Device serviceDevice = new(Guid.NewGuid(), request.Device.Type, deviceId, Id);
                 Actors.Devices.Edges.ServicePrincipal edgeDevice = new(serviceDevice.Id, this.Type, deviceId, Id);
@@ -530,9 +529,9 @@ namespace Torrinix.Principals.ServicePrincipals
                 // The Graph side is filtered by PrincipalId and the Torrinix side by SinkId, so only
                 // one principal's edges are reconciled.
                 await SynchronizeRoleAssignmentsAsync(a => a.PrincipalId == message.PrincipalId, c => c.SinkId == message.PrincipalId, cancellationToken).ConfigureAwait(false);
-                // This returns false even when the synchronization succeeds. Callers tell success
-                // from failure by the error, not by this value.
-                return new BooleanResponseMessage(message, false);
+                // This returns true when the synchronization succeeds. Failures are reported
+                // through the error response below.
+                return new BooleanResponseMessage(message, true);
             }
             catch (Exception ex)
             {
@@ -547,8 +546,7 @@ namespace Torrinix.Principals.ServicePrincipals
             try
             {
                 await SynchronizeRoleAssignmentsAsync(cancellationToken: cancellationToken).ConfigureAwait(false);
-                // As with the single-principal handler, false is returned whether or not the
-                // synchronization succeeds.
+                // False is returned whether or not the synchronization succeeds.
                 return new BooleanResponseMessage(message, false);
             }
             catch (Exception ex)
