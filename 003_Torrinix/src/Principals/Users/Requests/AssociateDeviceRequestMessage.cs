@@ -23,11 +23,10 @@ public sealed record class AssociateDeviceRequestMessage :
     internal AssociateDeviceRequestMessage(System.Text.Json.JsonElement json) : base(AssociateDeviceRequestJsonSerializer.GetAssociateDeviceRequest(json, "request"), json) { }
 
     /// <summary>
-    /// The nested request is read with an empty prefix rather than defaultPrefix, so the "request"
-    /// child is looked up through nsmgr's empty-prefix mapping, not the "ns" prefix used for the
-    /// message itself.
+    /// The nested request is read with defaultPrefix, so the "request" child is looked up
+    /// through the same namespace prefix used for the message itself.
     /// </summary>
-    internal AssociateDeviceRequestMessage(System.Xml.XmlElement xmlElement, string defaultPrefix, System.Xml.XmlNamespaceManager nsmgr) : base(AssociateDeviceRequestXmlSerializer.GetAssociateDeviceRequestFromElement(xmlElement, "request", "", nsmgr), xmlElement, defaultPrefix, nsmgr) { }
+    internal AssociateDeviceRequestMessage(System.Xml.XmlElement xmlElement, string defaultPrefix, System.Xml.XmlNamespaceManager nsmgr) : base(AssociateDeviceRequestXmlSerializer.GetAssociateDeviceRequestFromElement(xmlElement, "request", defaultPrefix, nsmgr), xmlElement, defaultPrefix, nsmgr) { }
 
     /// <inheritdoc />
     public override void ToJson(System.Text.Json.Utf8JsonWriter writer)
