@@ -41,7 +41,7 @@ public sealed record UpdateUserSelmelixProfileRequestMessage : RequestMessage<IU
     /// <param name="xmlElement">The XML element.</param>
     /// <param name="defaultPrefix">The XML namespace prefix.</param>
     /// <param name="nsmgr">The XML Namespace Manager.</param>
-    internal UpdateUserSelmelixProfileRequestMessage(global::System.Xml.XmlElement xmlElement, global::System.String defaultPrefix, global::System.Xml.XmlNamespaceManager nsmgr) : base(xmlElement.GetUserSelmelixProfileRequestFromElement("request", "", nsmgr), xmlElement, defaultPrefix, nsmgr)
+    internal UpdateUserSelmelixProfileRequestMessage(global::System.Xml.XmlElement xmlElement, global::System.String defaultPrefix, global::System.Xml.XmlNamespaceManager nsmgr) : base(xmlElement.GetUserSelmelixProfileRequestFromElement("request", defaultPrefix, nsmgr), xmlElement, defaultPrefix, nsmgr)
     {
     }
 
@@ -235,9 +235,9 @@ public static class UpdateUserSelmelixProfileRequestMessageXmlSerializer
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static global::Torrinix.Principals.Users.Requests.UpdateUserSelmelixProfileRequestMessage GetUpdateUserSelmelixProfileRequestMessageFromElement(this global::System.Xml.XmlElement xmlElement, global::System.String defaultPrefix = null, global::System.Xml.XmlNamespaceManager nsmgr = null)
     {
-        // The XML constructor reads the "request" child with an empty prefix and the supplied
-        // manager. The "ns" default applies only to the message's own fields, which the base
-        // reads.
+        // The XML constructor reads the "request" child with the supplied prefix and manager.
+        // The "ns" default applies to the "request" child and to the message's own fields,
+        // which the base reads.
         return new global::Torrinix.Principals.Users.Requests.UpdateUserSelmelixProfileRequestMessage(xmlElement, defaultPrefix ?? "ns", nsmgr ?? global::System.Xml.XmlSerializationExtensions.DefaultNamespaceManager(xmlElement, "ns", "urn:ieee:std:2030.5:ns"));
     }
 
