@@ -44,11 +44,11 @@ public sealed record UserGrainResetRequestMessage
     }
 
     /// <summary>
-    /// The nested "request" element is read with an empty prefix rather than the defaultPrefix
-    /// passed in. Only the base fields use defaultPrefix.
+    /// The nested "request" element is read with the defaultPrefix passed in. The base fields
+    /// use the same defaultPrefix.
     /// </summary>
     internal UserGrainResetRequestMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
-    : base(xmlElement.GetUserGrainResetRequestFromElement("request", defaultPrefix: "", nsmgr: nsmgr), xmlElement, defaultPrefix, nsmgr)
+    : base(xmlElement.GetUserGrainResetRequestFromElement("request", defaultPrefix: defaultPrefix, nsmgr: nsmgr), xmlElement, defaultPrefix, nsmgr)
     {
     }
 
