@@ -43,7 +43,7 @@ public sealed record UserPushNotificationRequestMessage : GrainRequestMessage<IU
     // -------------------------------------------------------------
     
     internal UserPushNotificationRequestMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
-        : base(xmlElement.GetUserPushNotificationRequestFromElement("request", "", nsmgr), xmlElement, defaultPrefix, nsmgr)
+        : base(xmlElement.GetUserPushNotificationRequestFromElement("request", defaultPrefix, nsmgr), xmlElement, defaultPrefix, nsmgr)
     { }
     // JSON
 
