@@ -50,7 +50,7 @@ public sealed record UserPushNotificationRegistrationRequestMessage :
     /// <param name="xmlElement">The XML element to read.</param>
     /// <param name="defaultPrefix">The default namespace prefix.</param>
     /// <param name="nsmgr">The namespace manager.</param>
-    internal UserPushNotificationRegistrationRequestMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr) : base(xmlElement.GetUserPushNotificationRegistrationRequestFromElement("request", "", nsmgr), xmlElement, defaultPrefix, nsmgr)
+    internal UserPushNotificationRegistrationRequestMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr) : base(xmlElement.GetUserPushNotificationRegistrationRequestFromElement("request", defaultPrefix, nsmgr), xmlElement, defaultPrefix, nsmgr)
     {
     }
 
