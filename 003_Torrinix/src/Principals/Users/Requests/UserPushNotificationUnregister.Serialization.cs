@@ -33,10 +33,10 @@ public sealed record UserPushNotificationUnregisterRequestMessage : GrainRequest
     /// </summary>
     internal UserPushNotificationUnregisterRequestMessage(JsonElement json) : base(json.GetUserPushNotificationUnregisterRequest("request"), json) { }
     /// <summary>
-    /// The nested request is read with an empty prefix rather than the caller's defaultPrefix, so
-    /// its child element is looked up unprefixed while the base still receives the caller's prefix.
+    /// The nested request is read with the caller's defaultPrefix, so its child element is looked
+    /// up in the same namespace as the rest of the message, and the base receives the same prefix.
     /// </summary>
-    internal UserPushNotificationUnregisterRequestMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr) : base(xmlElement.GetUserPushNotificationUnregisterRequestFromElement("request", defaultPrefix: string.Empty, nsmgr: nsmgr), xmlElement, defaultPrefix, nsmgr) { }
+    internal UserPushNotificationUnregisterRequestMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr) : base(xmlElement.GetUserPushNotificationUnregisterRequestFromElement("request", defaultPrefix: defaultPrefix, nsmgr: nsmgr), xmlElement, defaultPrefix, nsmgr) { }
 
     public override void ToJson(Utf8JsonWriter writer) => base.ToJson(writer);
 
