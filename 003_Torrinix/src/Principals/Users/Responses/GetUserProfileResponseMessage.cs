@@ -61,11 +61,11 @@ public sealed record GetUserProfileResponseMessage : ResponseMessage<IUserProfil
 
 
    /// <summary>
-   /// The result element is looked up with an empty prefix rather than defaultPrefix; defaultPrefix
-   /// is passed only to the base reader.
+   /// The result element is looked up with defaultPrefix, the same prefix that is passed to the
+   /// base reader.
    /// </summary>
    internal GetUserProfileResponseMessage(System.Xml.XmlElement xmlElement, string defaultPrefix, System.Xml.XmlNamespaceManager nsmgr)
-      : base(UserProfileXmlSerializer.TryGetUserProfileFromElement(xmlElement, "result", "" , nsmgr)!, xmlElement, defaultPrefix, nsmgr)
+      : base(UserProfileXmlSerializer.TryGetUserProfileFromElement(xmlElement, "result", defaultPrefix, nsmgr)!, xmlElement, defaultPrefix, nsmgr)
    {
    }
 
