@@ -52,11 +52,10 @@ public sealed record SyncUserSelmelixProfileResponseMessage : ResponseMessage<IS
 
 
    /// <summary>
-   /// The result is looked up with an empty prefix, while defaultPrefix goes only to the base
-   /// reader.
+   /// The result is looked up with defaultPrefix, which also goes to the base reader.
    /// </summary>
    internal SyncUserSelmelixProfileResponseMessage(System.Xml.XmlElement xmlElement, string defaultPrefix, System.Xml.XmlNamespaceManager nsmgr)
-      : base(SyncUserSelmelixProfileResponseXmlSerializer.TryGetSyncUserSelmelixProfileResponseFromElement(xmlElement, "result", "" , nsmgr)!, xmlElement, defaultPrefix, nsmgr)
+      : base(SyncUserSelmelixProfileResponseXmlSerializer.TryGetSyncUserSelmelixProfileResponseFromElement(xmlElement, "result", defaultPrefix, nsmgr)!, xmlElement, defaultPrefix, nsmgr)
    {
    }
 
