@@ -243,7 +243,7 @@ public sealed record TorrinixUser : TorrinixUserOrGroup, ITorrinixUser
     /// </summary>
     public bool Equals(T? other)
     {
-        if ((other is { } a && (SelmelixProfile, DisplayName, Type, UserAcceptedTermsDate, UserAcceptedTermsVersion, UserPrincipalName).Equals((a.SelmelixProfile, a.DisplayName, a.Type, a.UserAcceptedTermsDate, a.UserAcceptedTermsVersion, a.UserPrincipalName))) && PushNotificationConfigs.AreSequenceEqual(a.PushNotificationConfigs))
+        if ((other is { } a && base.Equals((TorrinixUserOrGroup?)a) && (SelmelixProfile, DisplayName, Type, UserAcceptedTermsDate, UserAcceptedTermsVersion, UserPrincipalName).Equals((a.SelmelixProfile, a.DisplayName, a.Type, a.UserAcceptedTermsDate, a.UserAcceptedTermsVersion, a.UserPrincipalName))) && PushNotificationConfigs.AreSequenceEqual(a.PushNotificationConfigs))
         {
             return true;
         }
@@ -251,8 +251,8 @@ public sealed record TorrinixUser : TorrinixUserOrGroup, ITorrinixUser
     }
 
     /// <summary>
-    /// Combines a tuple hash with a hash over the list's contents, matching the fields that Equals
-    /// compares.
+    /// Combines a tuple hash with a hash over the list's contents, matching the user fields that
+    /// Equals compares.
     /// </summary>
     public override int GetHashCode()
     {
