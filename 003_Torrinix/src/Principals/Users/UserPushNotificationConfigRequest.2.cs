@@ -44,13 +44,12 @@ public sealed record PushNotificationDeviceInstallation : IPushNotificationDevic
     }
 
     /// <summary>
-    /// The prefix is applied to the string fields. Platform is passed an empty prefix rather than
-    /// defaultPrefix.
+    /// The prefix is applied to the string fields and to Platform alike.
     /// </summary>
     internal PushNotificationDeviceInstallation(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
     {
         InstallationId = xmlElement.GetStringFromElement("installationId", defaultPrefix, nsmgr);
-        Platform = xmlElement.GetPushNotificationPlatformFromElement("platform", "", nsmgr);
+        Platform = xmlElement.GetPushNotificationPlatformFromElement("platform", defaultPrefix, nsmgr);
         PushChannel = xmlElement.GetStringFromElement("pushChannel", defaultPrefix, nsmgr);
         UserId = xmlElement.GetStringFromElement("userId", defaultPrefix, nsmgr);
     }
