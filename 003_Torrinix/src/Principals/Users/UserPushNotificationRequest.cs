@@ -53,8 +53,8 @@ public sealed record UserPushNotificationRequest : IUserPushNotificationRequest
     /// </summary>
     internal UserPushNotificationRequest(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
     {
-         DataParams =xmlElement.TryGetPushNotificationDataParamArrayFromElement("dataParams", defaultPrefix = "", nsmgr);
-         PushNotification =xmlElement.GetPushNotificationFromElement("pushNotification", defaultPrefix = "", nsmgr);
+         DataParams =xmlElement.TryGetPushNotificationDataParamArrayFromElement("dataParams", defaultPrefix, nsmgr);
+         PushNotification =xmlElement.GetPushNotificationFromElement("pushNotification", defaultPrefix, nsmgr);
 
     }
 
