@@ -12,7 +12,7 @@ namespace Torrinix.Principals.Users
 	{
 		internal UserSelmelixProfileRequest(System.Xml.XmlElement xmlElement, string defaultPrefix, System.Xml.XmlNamespaceManager nsmgr)
 		{
-			SelmelixProfile = xmlElement.GetUserProfileFromElement("selmelixProfile", @"", nsmgr);
+			SelmelixProfile = xmlElement.GetUserProfileFromElement("selmelixProfile", defaultPrefix, nsmgr);
 			Id = xmlElement.GetGuidFromElement("id", defaultPrefix, nsmgr);
 		}
 	}
