@@ -28,9 +28,9 @@ public sealed record PowerForecastModel : IPowerForecastModel
     /// <param name="nsmgr">Namespace manager used to resolve the element names.</param>
     internal PowerForecastModel(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
     {
-        // The forecast is looked up with an empty prefix while the timestamp uses defaultPrefix.
+        // The forecast and the timestamp are both looked up with defaultPrefix.
         // Changing either one changes which element names resolve.
-        Forecast = xmlElement.GetPowerForecastPointArrayFromElement("forecast", "", nsmgr);
+        Forecast = xmlElement.GetPowerForecastPointArrayFromElement("forecast", defaultPrefix, nsmgr);
         Timestamp = xmlElement.GetInt64FromElement("timestamp", defaultPrefix, nsmgr);
     }
 
