@@ -85,14 +85,14 @@ public sealed record PowerForecastPoint : IPowerForecastPoint, IGraphSerializabl
   internal PowerForecastPoint(System.Xml.XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
     : this(
         timeStamp: xmlElement.GetInt64FromElement("timeStamp", defaultPrefix, nsmgr),
-        essChargingState: xmlElement.TryGetChargingStateFromElement("essChargingState", "", nsmgr)!,
+        essChargingState: xmlElement.TryGetChargingStateFromElement("essChargingState", defaultPrefix, nsmgr)!,
         essEnergy: xmlElement.TryGetDoubleFromElement("essEnergy", defaultPrefix, nsmgr)!,
         essPower: xmlElement.TryGetDoubleFromElement("essPower", defaultPrefix, nsmgr)!,
         essSoc: xmlElement.TryGetDoubleFromElement("essSoc", defaultPrefix, nsmgr)!,
-        evAcChargingState: xmlElement.TryGetChargingStateFromElement("evAcChargingState", "", nsmgr)!,
+        evAcChargingState: xmlElement.TryGetChargingStateFromElement("evAcChargingState", defaultPrefix, nsmgr)!,
         evAcEnergy: xmlElement.TryGetDoubleFromElement("evAcEnergy", defaultPrefix, nsmgr)!,
         evAcPower: xmlElement.TryGetDoubleFromElement("evAcPower", defaultPrefix, nsmgr)!,
-        evDcChargingState: xmlElement.TryGetChargingStateFromElement("evDcChargingState", "", nsmgr)!,
+        evDcChargingState: xmlElement.TryGetChargingStateFromElement("evDcChargingState", defaultPrefix, nsmgr)!,
         evDcEnergy: xmlElement.TryGetDoubleFromElement("evDcEnergy", defaultPrefix, nsmgr)!,
         evDcPower: xmlElement.TryGetDoubleFromElement("evDcPower", defaultPrefix, nsmgr)!,
         evDcSoc: xmlElement.TryGetDoubleFromElement("evDcSoc", defaultPrefix, nsmgr)!,
