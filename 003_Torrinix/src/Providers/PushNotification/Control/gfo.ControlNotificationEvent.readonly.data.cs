@@ -52,8 +52,8 @@ public sealed record ControlNotificationEvent : IControlNotificationEvent, IGrap
     /// <param name="defaultPrefix">The default prefix for the XML element.</param>
     /// <param name="nsmgr">The <see cref="XmlNamespaceManager"/> for the XML element.</param>
     internal ControlNotificationEvent(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr) : this(
-        notificationType: xmlElement.GetControlNotificationEventTypeFromElement("notificationType", "", nsmgr),
-        restrictionType: xmlElement.TryGetRestrictionTypeFromElement("restrictionType", "", nsmgr),
+        notificationType: xmlElement.GetControlNotificationEventTypeFromElement("notificationType", defaultPrefix, nsmgr),
+        restrictionType: xmlElement.TryGetRestrictionTypeFromElement("restrictionType", defaultPrefix, nsmgr),
         timeUntilEventInSeconds: xmlElement.TryGetDoubleFromElement("timeUntilEventInSeconds", defaultPrefix, nsmgr))
     {
 
