@@ -69,9 +69,9 @@ public sealed record PushNotification : IPushNotification
     {
         Body = XmlElementExtensions.GetStringFromElement(xmlElement, "body", defaultPrefix, nsmgr);
         ClickAction = XmlElementExtensions.GetStringFromElement(xmlElement, "clickAction", defaultPrefix, nsmgr);
-        // The category element is looked up with an empty prefix and the shared namespace manager,
-        // not with defaultPrefix as the other three elements are.
-        PushEventCategory = EventCategoryXmlSerializer.GetEventCategoryFromElement(xmlElement, "pushEventCategory", "",
+        // The category element is looked up with defaultPrefix and the shared namespace manager,
+        // as the other three elements are.
+        PushEventCategory = EventCategoryXmlSerializer.GetEventCategoryFromElement(xmlElement, "pushEventCategory", defaultPrefix,
             nsmgr);
         // Title is optional, so a missing title element leaves Title null rather than failing the
         // whole read.
