@@ -59,9 +59,8 @@ public sealed record PushNotificationDataParam : IPushNotificationDataParam
         global::System.Xml.XmlNamespaceManager nsmgr)
     {
         Action = XmlElementExtensions.GetStringFromElement(xmlElement, "action", defaultPrefix, nsmgr);
-        // As in PushNotification, the enum child is looked up with an empty prefix, unlike
-        // "action" just above.
-        ActionType = PushNotificationDataParamTypeXmlSerializer.GetPushNotificationDataParamTypeFromElement(xmlElement, "actionType", "",
+        // The enum child is looked up with the default prefix, like "action" just above.
+        ActionType = PushNotificationDataParamTypeXmlSerializer.GetPushNotificationDataParamTypeFromElement(xmlElement, "actionType", defaultPrefix,
             nsmgr);
     }
 
