@@ -250,9 +250,9 @@ public static class Telemetry
             DependencyTelemetry = dependencyTelemetry;
             Parent = parent;
             this.trackExecutionContext = trackExecutionContext;
-            // The dependency is sent when the scope opens, before Duration and Success are set on
-            // dispose.
-            TelemetryClient.TrackDependency(dependencyTelemetry);
+            // The start time is taken when the scope opens; the dependency is sent on dispose, once
+            // Duration and Success are set.
+            dependencyTelemetry.Timestamp = DateTimeOffset.UtcNow;
         }
 
         public DisposableDependency()
@@ -292,6 +292,12 @@ public static class Telemetry
 
             // Whole milliseconds are used, so sub-millisecond operations report a zero duration.
             DependencyTelemetry.Duration = TimeSpan.FromMilliseconds(stopwatch.ElapsedMilliseconds);
+
+            // The root dependency was already sent by Initialize.
+            if (Parent != this)
+            {
+                TelemetryClient.TrackDependency(DependencyTelemetry);
+            }
 
             // A scope without its own vertex inherits the parent's vertex, so metrics go to the
             // per-vertex series whenever any ancestor belongs to a vertex.
