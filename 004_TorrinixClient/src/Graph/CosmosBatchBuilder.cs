@@ -44,7 +44,7 @@ sealed class CosmosBatchBuilder<T>(Func<ValueTask<IResourceToken>> tokenProvider
             // record's size.
             if (bufferWriter.ArrayBufferWriter.WrittenCount > 2048)
             {
-                await FlushAsync().ConfigureAwait(false);
+                await FlushCoreAsync().ConfigureAwait(false);
             }
         }
         finally
@@ -60,14 +60,43 @@ sealed class CosmosBatchBuilder<T>(Func<ValueTask<IResourceToken>> tokenProvider
             return;
         }
 
-        // Pending records are sent before the writer is disposed, so nothing buffered is dropped.
-        await FlushAsync().ConfigureAwait(false);
-        bufferWriter.Dispose();
-        disposed = true;
+        await semaphoreSlim.WaitAsync().ConfigureAwait(false);
+
+        try
+        {
+            if (disposed)
+            {
+                return;
+            }
+
+            // Pending records are sent before the writer is disposed, so nothing buffered is dropped.
+            await FlushCoreAsync().ConfigureAwait(false);
+            bufferWriter.Dispose();
+            disposed = true;
+        }
+        finally
+        {
+            semaphoreSlim.Release();
+        }
+
         semaphoreSlim.Dispose();
     }
 
     public async ValueTask FlushAsync()
+    {
+        await semaphoreSlim.WaitAsync().ConfigureAwait(false);
+
+        try
+        {
+            await FlushCoreAsync().ConfigureAwait(false);
+        }
+        finally
+        {
+            semaphoreSlim.Release();
+        }
+    }
+
+    private async ValueTask FlushCoreAsync()
     {
         if (bufferWriter.Pending > 0)
         {
