@@ -128,7 +128,17 @@ namespace Torrinix.Client.Streams
                     Throw.OperationCanceledException(response.CancellationToken.IsCancellationRequested, "Could not queue the message");
 
                     // Write the request
-                    await WriteToStreamAsync(message, cancellationToken).ConfigureAwait(false);
+                    try
+                    {
+                        await WriteToStreamAsync(message, cancellationToken).ConfigureAwait(false);
+                    }
+                    catch
+                    {
+                        // Disposing removes the correlation entry so a retry can queue the same id.
+                        response.Dispose();
+
+                        throw;
+                    }
 
                     // Wait for the response
                     return await response.CompletionSource.Task;
