@@ -11,10 +11,10 @@ namespace Torrinix.AdminPortal.Models
         public DateTime? EndDate { get; set; }
 
         /// <summary>
-        /// Requires EndDate to be set; a missing EndTime adds TimeSpan.MinValue rather than
+        /// Requires EndDate to be set; a missing EndTime gives
         /// midnight.
         /// </summary>
-        public DateTime EndDateTime => EndDate.Value.Date.Add(EndTime ?? TimeSpan.MinValue);
+        public DateTime EndDateTime => EndDate.Value.Date.Add(EndTime ?? TimeSpan.Zero);
 
         public TimeSpan? EndTime { get; set; }
 
@@ -34,9 +34,9 @@ namespace Torrinix.AdminPortal.Models
         public DateTime? StartDate { get; set; }
 
         /// <summary>
-        /// Requires StartDate to be set, with the same TimeSpan.MinValue fallback as EndDateTime.
+        /// Requires StartDate to be set, with the same midnight fallback as EndDateTime.
         /// </summary>
-        public DateTime StartDateTime => StartDate.Value.Date.Add(StartTime ?? TimeSpan.MinValue);
+        public DateTime StartDateTime => StartDate.Value.Date.Add(StartTime ?? TimeSpan.Zero);
 
         public TimeSpan? StartTime { get; set; }
 
