@@ -59,9 +59,7 @@ namespace Torrinix.AdminPortal.Models
             // vehicle list is null, VehicleToChargingState receives null.
             CreateMap<ISelmelixDeviceTelemetryView, DeviceEnergy>()
                 .ForMember(dest => dest.ChargingState, opt => opt.MapFrom(src => VehicleToChargingState(src.Selmelix.ElectricVehicle != null ?
-                        src.Selmelix.ElectricVehicle.FirstOrDefault(e => (int?)e.Type == (int?)EvType.Ac) : null)))
-                .ForMember(dest => dest.ChargingState, opt => opt.MapFrom(src => VehicleToChargingState(src.Selmelix.ElectricVehicle != null ?
-                        src.Selmelix.ElectricVehicle.FirstOrDefault(e => (int?)e.Type == (int?)EvType.Dc) : null)));
+                        (src.Selmelix.ElectricVehicle.FirstOrDefault(e => (int?)e.Type == (int?)EvType.Ac) ?? src.Selmelix.ElectricVehicle.FirstOrDefault(e => (int?)e.Type == (int?)EvType.Dc)) : null)));
         }
     }
 }
