@@ -176,11 +176,11 @@ public partial class AutoMapperProfile : Profile
 
         CreateMap<ILoadPanel, ConfigLoadPanel>();
 
-        // Priority comes from PriorityId; the plain map of the same pair right after registers
-        // that type pair again.
+        // Priority comes from PriorityId; the map of the same pair right after registers
+        // that type pair again with the same rule.
         CreateMap<IElectricSubPanel, ConfigSubPanel>().ForMember(opt => opt.Priority, opt => opt.MapFrom(src => src.PriorityId));
 
-        CreateMap<IElectricSubPanel, ConfigSubPanel>();
+        CreateMap<IElectricSubPanel, ConfigSubPanel>().ForMember(opt => opt.Priority, opt => opt.MapFrom(src => src.PriorityId));
 
         // The same interface-to-config hardware-state pair is registered several times in this
         // profile, some with ignores and one without; a change to one registration may not be the
