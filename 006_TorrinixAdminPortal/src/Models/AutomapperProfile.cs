@@ -273,7 +273,7 @@ public partial class AutoMapperProfile : Profile
             .ForMember(dest => dest.DegradedStatus, opt => opt.MapFrom(src => src.SubStatus))
             .ForMember(dest => dest.DeviceStatus, opt => opt.MapFrom(src => src.Status))
             .ForMember(dest => dest.FromDate, opt => opt.MapFrom(src => src.LastUpdateStart))
-            .ForMember(dest => dest.InDescOrder, opt => opt.MapFrom(src => src.IsSerialAscOrder))
+            .ForMember(dest => dest.InDescOrder, opt => opt.MapFrom(src => !src.IsSerialAscOrder))
             .ForMember(dest => dest.DegradedStatus, opt => opt.MapFrom(src => src.SubStatus))
             .ForMember(dest => dest.SerialNumber, opt => opt.MapFrom(src => src.SerialNumber))
             .ForMember(dest => dest.PostalCode, opt => opt.MapFrom(src => src.ZipCode))
