@@ -124,9 +124,9 @@ namespace Torrinix.AdminPortal.Services.Authentication
                 // A connection failure triggers a reconnect, but the error is still published.
                 // UserGroupRoles keeps its previous value, which may be null, so IsAuthentified
                 // can stay false.
-                if (e.IsConnectionException())
+                if (e.IsConnectionException() && !this.appStorage.ReconnectionStarted)
                 {
-                    await this.RetryAuthenticationAsync();
+                    this.StartReconnection();
                 }
 
                 this.eventBusService.Publish(new ErrorEvent
