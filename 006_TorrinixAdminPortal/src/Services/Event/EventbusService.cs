@@ -13,7 +13,12 @@ internal class EventbusService : IEventbusService, ISingletonService
 
 		// Dispatch uses the runtime type of the value, and handlers are invoked with a null
 		// sender.
-		if (handlers.TryGetValue(eventType, out var source))
+		EventHandler<object> source;
+		lock (handlers)
+		{
+			handlers.TryGetValue(eventType, out source);
+		}
+		if (source != null)
 		{
 			source.Invoke(null, value);
 		}
@@ -23,15 +28,18 @@ internal class EventbusService : IEventbusService, ISingletonService
 	{
 		var eventType = typeof(T);
 
-		if (!handlers.TryGetValue(eventType, out var _))
+		lock (handlers)
 		{
-			handlers[eventType] = new EventHandler<object>((sender, evt) => todo(sender, evt as T));
-		}
-		else
-		{
-			// Each subscription adds another handler, so subscribing twice runs the callback twice
-			// per publish; nothing here unsubscribes.
-			handlers[eventType] += new EventHandler<object>((sender, evt) => todo(sender, evt as T));
+			if (!handlers.TryGetValue(eventType, out var _))
+			{
+				handlers[eventType] = new EventHandler<object>((sender, evt) => todo(sender, evt as T));
+			}
+			else
+			{
+				// Each subscription adds another handler, so subscribing twice runs the callback twice
+				// per publish; nothing here unsubscribes.
+				handlers[eventType] += new EventHandler<object>((sender, evt) => todo(sender, evt as T));
+			}
 		}
 	}
 
