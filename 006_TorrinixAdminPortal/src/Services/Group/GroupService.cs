@@ -398,8 +398,8 @@ public class GroupService : SelmelixService, IGroupService, IScopedService
         TorrinixGraphClient graphClient,
         User modifiedUser)
     {
-        // Failures are published and swallowed here rather than rethrown, so the batch caller's
-        // Task.WhenAll still completes and reports success even if a single user failed.
+        // Failures are published and rethrown here, so the batch caller's Task.WhenAll fails
+        // and reports an error if a single user failed.
         try
         {
             // A user found in originalUsers already has roles, so only the difference is applied;
@@ -419,8 +419,8 @@ public class GroupService : SelmelixService, IGroupService, IScopedService
         }
         catch (Exception e)
         {
-            if (e.IsConnectionException()) await AuthenticationService.RetryAuthenticationAsync();
             EventbusService.Publish(new ErrorEvent { Ex = e, SendToAppInsight = true });
+            throw;
         }
     }
 
@@ -476,9 +476,8 @@ public class GroupService : SelmelixService, IGroupService, IScopedService
         }
         catch (Exception e)
         {
-            if (e.IsConnectionException()) await AuthenticationService.RetryAuthenticationAsync();
             EventbusService.Publish(new ErrorEvent { Ex = e, SendToAppInsight = true });
-            return ServiceResult.Error(e.Message);
+            throw;
         }
     }
 }
