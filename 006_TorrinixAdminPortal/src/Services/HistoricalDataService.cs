@@ -99,11 +99,11 @@ public sealed class HistoricalDataService : SelmelixService, IHistoricalDataServ
                 var endTimeStamp = end.ToUniversalTime().ToUnixTimeSeconds();
                 var maxTimeStamp = cachedData.Max(x => x.TimeStamp);
 
-                // If the cache already reaches the requested end, it is returned whole, including
-                // any points before start.
+                // If the cache already reaches the requested end, the cached points within the
+                // requested range are returned.
                 if (endTimeStamp <= maxTimeStamp)
                 {
-                    return cachedData;
+                    return cachedData.Where(x => x.TimeStamp >= startTimeStamp && x.TimeStamp <= endTimeStamp).ToList();
                 }
 
                 // Only the points from the newest cached timestamp up to end are fetched.
