@@ -38,7 +38,7 @@ namespace Torrinix.AdminPortal.Services.Users
 
         public async Task<IEnumerable<User>> GetAllUsersAsync()
         {
-            return await dataStoreService.GetOrUpdate(
+            IEnumerable<User> allUsers = await dataStoreService.GetOrUpdate(
                 "/users",
                 async () =>
                 {
@@ -58,12 +58,15 @@ namespace Torrinix.AdminPortal.Services.Users
                         }
                         EventbusService.Publish(new ErrorEvent() { Ex = e });
                         // Returning an empty list means callers get no users instead of an
-                        // exception. The empty result is what gets cached under "/users".
+                        // exception. The empty result is not kept under "/users".
                         return [];
                     }
                 },
                 TimeSpan.FromMinutes(5)
             );
+            if (!allUsers.Any())
+                dataStoreService.Remove("/users");
+            return allUsers;
         }
 
         public async Task<User> GetMyDetailsAsync()
@@ -127,15 +130,15 @@ namespace Torrinix.AdminPortal.Services.Users
             try
             {
                 TorrinixGraphClient graphClient = await AuthenticateAsync();
-                return await dataStoreService.GetOrUpdate(
+                User result = await dataStoreService.GetOrUpdate(
                     $"/user/{id}",
                     async () =>
                     {
                         User? cachedUser = GetUserFromCache(id);
                         if (cachedUser is not null)
                             return cachedUser;
-                        // The signed-in user is loaded through the profile path, which shares the
-                        // "/userProfile/{MyId}" cache entry with UpdateMyProfileAsync.
+                        // The signed-in user is loaded through the profile path. UpdateMyProfileAsync
+                        // drops both this entry and the "/userProfile/{MyId}" cache entry.
                         if (id == graphClient.Principals.Users.MyId)
                             return await GetMyProfileAsync();
                         
@@ -144,6 +147,9 @@ namespace Torrinix.AdminPortal.Services.Users
                     },
                     TimeSpan.FromMinutes(5)
                 );
+                if (result.Id == Guid.Empty)
+                    dataStoreService.Remove($"/user/{id}");
+                return result;
             }
             catch (Exception e)
             {
@@ -159,8 +165,8 @@ namespace Torrinix.AdminPortal.Services.Users
         public async Task<IEnumerable<User>> GetUsersAsync(IEnumerable<Guid> ids)
         {
             // This uses the same "/users" key and fetch as GetAllUsersAsync, so both methods share
-            // one cached list. A failed fetch is cached as an empty list, so lookups return
-            // nothing until that entry is refreshed.
+            // one cached list. An empty result is not kept in the cache, so a failed fetch is
+            // retried on the next call.
             IEnumerable<User> allUsers = await dataStoreService.GetOrUpdate(
                 "/users",
                 async () =>
@@ -183,6 +189,8 @@ namespace Torrinix.AdminPortal.Services.Users
                 },
                 TimeSpan.FromMinutes(5)
             );
+            if (!allUsers.Any())
+                dataStoreService.Remove("/users");
             // The set makes each membership check constant-time. Duplicate ids collapse, and ids
             // with no matching user are left out of the result rather than returned as empty
             // users.
@@ -218,6 +226,7 @@ namespace Torrinix.AdminPortal.Services.Users
                     // it, so later reads see the accepted terms version instead of the copy cached
                     // for up to five minutes.
                     dataStoreService.Remove($"/userProfile/{graphClient.Principals.Users.MyId}");
+                    dataStoreService.Remove($"/user/{graphClient.Principals.Users.MyId}");
                     await GetGhorusUserDtoAsync();
                 }
             }
