@@ -98,7 +98,6 @@ public sealed partial class CreateGroup : SelmelixComponent, IDisposable
             this.group.PropertyChanged -= this.OnPropertyChanged;
         }
 
-        this.Snackbar?.Dispose();
         this.disposed = true;
     }
 
