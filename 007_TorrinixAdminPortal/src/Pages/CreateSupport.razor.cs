@@ -402,7 +402,7 @@ public sealed class CreateSupport : SelmelixComponent, IDisposable
 
     private async Task EditSupportAsync()
     {
-        SubscriptionService.AddToSupportSupscriptionsAsync(support.Id, support.Name);
+        await SubscriptionService.AddToSupportSupscriptionsAsync(support.Id, support.Name);
         isSaving = true;
         // Rendering here shows the saving state before the update request is awaited.
         StateHasChanged();
