@@ -413,7 +413,7 @@ namespace Torrinix.AdminPortal.Pages
             // A missing grid or validator counts as invalid because `!= true` also catches null.
             // Save is enabled only when the grid validates, nothing is loading and IsModified
             // reports a change.
-            builder.AddComponentParameter(12, "Disabled", dataGrid.Validator?.IsValid != true || isLoading || !IsModified());
+            builder.AddComponentParameter(12, "Disabled", dataGrid?.Validator?.IsValid != true || isLoading || !IsModified());
             builder.AddComponentParameter(13, "Variant", Variant.Filled);
             builder.AddComponentParameter(14, "Color", Color.Primary);
             builder.AddComponentParameter(15, "Loading", saving);
