@@ -373,7 +373,7 @@ namespace Torrinix.AdminPortal.Pages
             // Save is enabled only when the grid validator exists and reports valid, nothing is
             // loading, and something differs from the loaded state. A null Validator counts as
             // invalid.
-            builder.AddComponentParameter(159, "Disabled", dataGrid.Validator?.IsValid != true || isLoading || !IsModified());
+            builder.AddComponentParameter(159, "Disabled", dataGrid?.Validator?.IsValid != true || isLoading || !IsModified());
             builder.AddComponentParameter(160, "Variant", Variant.Filled);
             builder.AddComponentParameter(161, "Color", Color.Primary);
             builder.AddComponentParameter(162, "Loading", saving);
