@@ -163,7 +163,7 @@ public class AppHub : SelmelixComponent
                                         // rounding: 9.999 shows as 9.99, not 10. An exact
                                         // comparison against zero means any nonzero price, even
                                         // 0.001, takes this branch and can show as $0.
-                                        price.AddContent(63, Math.Floor(100d * app.Price) / 100d);
+                                        price.AddContent(63, Math.Floor(100m * (decimal)app.Price) / 100m);
                                         price.AddContent(64, " ");
                                         price.AddContent(65, (string)Loc["app.mth"]);
                                     }));
