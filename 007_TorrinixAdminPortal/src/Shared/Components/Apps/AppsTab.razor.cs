@@ -178,7 +178,14 @@ public sealed partial class AppsTab : SelmelixComponent, IDisposable
     /// </summary>
     private Action<Guid> OnAppsEventUpdatedAsync => async (Guid deviceId) =>
     {
-        await RefreshAsync(deviceId);
+        try
+        {
+            await InvokeAsync(() => RefreshAsync(deviceId));
+        }
+        catch (Exception ex)
+        {
+            await DispatchExceptionAsync(ex);
+        }
     };
 
     /// <summary>
