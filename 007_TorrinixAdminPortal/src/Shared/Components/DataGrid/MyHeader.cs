@@ -49,9 +49,10 @@ public class MyHeader : ComponentBase
         {
             __builder.OpenElement(0, "span");
             __builder.AddAttribute(1, "class", _class);
-            // Clicking anywhere in the span, title or icon, invokes SortAction with this component
-            // as the event receiver.
-            __builder.AddAttribute(2, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, SortAction));
+            // Unless disabled, clicking anywhere in the span, title or icon, invokes SortAction with
+            // this component as the event receiver.
+            if (!Disabled)
+                __builder.AddAttribute(2, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, SortAction));
             __builder.AddAttribute(3, "style", "width: inherit");
             __builder.OpenComponent<MudText>(4);
             __builder.AddComponentParameter(5, "Typo", Typo.h3);
