@@ -120,8 +120,13 @@ namespace Torrinix.AdminPortal.Shared.Components.DeviceActivities
                     {
                         Snackbar.Add((MarkupString)$"{Activity.ActivityCategory} successfully created.", Severity.Success);
                         MudDialog.Close(DialogResult.Ok("create"));
+                        return;
                     }
                 }
+
+                Snackbar.Add((MarkupString)$"{Activity.ActivityCategory} could not be saved.", Severity.Error);
+                IsSaving = false;
+                ToggleCloseButton();
             }
             catch (Exception ex)
             {
