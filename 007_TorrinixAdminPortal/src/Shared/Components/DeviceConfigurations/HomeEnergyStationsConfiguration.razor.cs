@@ -89,20 +89,25 @@ public sealed class HomeEnergyStationsConfiguration : ConfigurationComponent
         }
     }
 
-    private void PreloadingCatalog()
+    private async void PreloadingCatalog()
     {
-        // Task.WhenAll is neither awaited nor stored, so this method returns before the catalog
-        // calls finish. Each Get*Async assigns its field whenever its own call completes, and this
-        // StateHasChanged runs before any of those assignments.
-        Task.WhenAll(new List<Task>
+        // Task.WhenAll is awaited here, so this StateHasChanged runs after the catalog calls
+        // finish. A failing call is passed to the renderer instead of being lost.
+        try
+        {
+            await Task.WhenAll(new List<Task>
                 {
                     GetPvBrandsAsync(),
                     GetPvSurfacesAsync(),
                     GetEssBrandAsync(),
                     GetUpsAsync(),
                 });
-        // At this point the catalog lists are usually still empty. Each list shows up only after a
-        // later render, for example one driven by a user event or a parameter change.
+        }
+        catch (Exception ex)
+        {
+            await DispatchExceptionAsync(ex);
+        }
+        // The catalog lists are loaded at this point and show up on this render.
         StateHasChanged();
     }
 
@@ -157,6 +162,7 @@ public sealed class HomeEnergyStationsConfiguration : ConfigurationComponent
     private async Task OnEssBrandChangeAsync(string brand)
     {
         ConfigEss.Brand = brand;
+        ConfigEss.Model = string.Empty;
         if (string.IsNullOrEmpty(brand))
         {
             essModels = Enumerable.Empty<string>();
