@@ -48,6 +48,7 @@ namespace Torrinix.AdminPortal.Shared.Components.DeviceConfigurations
             if (ConfigTariff.ConfigState != ConfigState.Loading && !isPreloadingDone)
             {
                 await PreloadingUtilitiesAsync();
+                StateHasChanged();
             }
         }
 
@@ -92,6 +93,8 @@ namespace Torrinix.AdminPortal.Shared.Components.DeviceConfigurations
                     ConfigTariff.TariffName = tariffUtilityRates.Single().Name;
                 }
             }
+
+            OnRateNameChanged(ConfigTariff.TariffName);
 
         }
 
