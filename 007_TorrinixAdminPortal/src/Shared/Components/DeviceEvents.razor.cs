@@ -86,6 +86,7 @@ public sealed partial class DeviceEvents : SelmelixComponent, IDisposable
 			return;
 		}
 
+		DeviceUserRoleStore.OnDeviceUserRoleChanged -= OnDeviceUserRoleChangedHandler;
 		Snackbar?.Dispose();
 		disposed = true;
 	}
@@ -167,6 +168,10 @@ public sealed partial class DeviceEvents : SelmelixComponent, IDisposable
 			if (IsDeviceAdmin)
 			{
 				await InitialDataAsync();
+			}
+			else
+			{
+				LoadingStateStore.SetLoadingState(false);
 			}
 		}
 	}
