@@ -54,14 +54,21 @@ namespace Torrinix.AdminPortal.Shared.Components
             // message. The download only starts once the service call has finished.
             Task.Run(async () =>
             {
-                // If DeviceId did not parse, TryParse has left id as Guid.Empty, and that value is
-                // what gets sent here.
-                var result = await DeviceService.GetSelmelixLogsAsync(id, dateRange.Start.Value, dateRange.End.Value);
-                // The dates are formatted as yyyyMMdd, so the file name holds both ends of the
-                // range as eight-digit stamps. A range from day 1 to day 5 of one month gives two
-                // stamps that differ only in their last two digits.
-                var filename = $"logs{id}_{dateRange.Start.Value:yyyyMMdd}_{dateRange.End.Value:yyyyMMdd}.zip";
-                await JsRuntime.InvokeVoidAsync("downloadFileFromStream", filename, result);
+                try
+                {
+                    // If DeviceId did not parse, TryParse has left id as Guid.Empty, and that value is
+                    // what gets sent here.
+                    var result = await DeviceService.GetSelmelixLogsAsync(id, dateRange.Start.Value, dateRange.End.Value);
+                    // The dates are formatted as yyyyMMdd, so the file name holds both ends of the
+                    // range as eight-digit stamps. A range from day 1 to day 5 of one month gives two
+                    // stamps that differ only in their last two digits.
+                    var filename = $"logs{id}_{dateRange.Start.Value:yyyyMMdd}_{dateRange.End.Value:yyyyMMdd}.zip";
+                    await JsRuntime.InvokeVoidAsync("downloadFileFromStream", filename, result);
+                }
+                catch (Exception)
+                {
+                    await InvokeAsync(() => { Snackbar.Add((MarkupString)"Export failed.", Severity.Error); });
+                }
             });
         }
 
