@@ -337,10 +337,10 @@ namespace Torrinix.AdminPortal.Shared.Components.Notifications
         /// </summary>
         private NotificationUIMessage GetNotification(KeyValuePair<DateTime, string> history)
         {
-            // Stored value format is "TypeName;Json". Only the text up to the second ';' is kept,
-            // so JSON containing ';' would be cut short.
-            var notificationType = history.Value.Split(';')[0];
-            var notification = history.Value.Split(';')[1];
+            // Stored value format is "TypeName;Json". Only the first ';' separates the parts, so
+            // the JSON is kept whole even when it contains ';'.
+            var notificationType = history.Value.Split(';', 2)[0];
+            var notification = history.Value.Split(';', 2)[1];
 
             if (notificationType == nameof(NotificationFirmwareUIMessage))
             {
