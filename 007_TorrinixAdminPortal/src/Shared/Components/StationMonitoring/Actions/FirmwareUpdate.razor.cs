@@ -42,7 +42,7 @@ namespace Torrinix.AdminPortal.Shared.Components.StationMonitoring.Actions
 
             models = firmwares.Firmwares.ToList();
             // Only types whose model matches the device model, ignoring case, are offered. models
-            // keeps every entry, so versions are later filtered by type alone.
+            // keeps every entry, so versions are later filtered by model and type.
             types = firmwares.Firmwares.Where(f => string.Equals(f.Model, this.Device.Model.ToString(), StringComparison.OrdinalIgnoreCase))
                                        .Select(f => f.Type).Distinct().ToList();
             // With exactly one type it is preselected, which also fills the version list.
@@ -79,7 +79,7 @@ namespace Torrinix.AdminPortal.Shared.Components.StationMonitoring.Actions
             // Changing type drops the old version so a version from another type cannot stay
             // selected.
             selectedVersion = string.Empty;
-            versions = models.Where(m => m.Type == selectedType).Select(f => f.Version).Distinct().ToList();
+            versions = models.Where(m => string.Equals(m.Model, this.Device.Model.ToString(), StringComparison.OrdinalIgnoreCase) && m.Type == selectedType).Select(f => f.Version).Distinct().ToList();
             // A single available version is preselected, which enables the proceed button at once.
             if (versions.Count == 1)
             {
@@ -90,8 +90,8 @@ namespace Torrinix.AdminPortal.Shared.Components.StationMonitoring.Actions
 
         private void OpenProceedDialog()
         {
-            // Type and version must both match exactly (ordinal); with no match no dialog opens.
-            selectedModel = models.Find(m => m.Type.Equals(selectedType) && m.Version.Equals(selectedVersion));
+            // Model, type and version must all match; with no match no dialog opens.
+            selectedModel = models.Find(m => string.Equals(m.Model, this.Device.Model.ToString(), StringComparison.OrdinalIgnoreCase) && m.Type.Equals(selectedType) && m.Version.Equals(selectedVersion));
 
             if (selectedModel != null)
             {
