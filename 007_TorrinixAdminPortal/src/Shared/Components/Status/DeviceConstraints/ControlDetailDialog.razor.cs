@@ -571,10 +571,10 @@ namespace Torrinix.AdminPortal.Shared.Components.Status.DeviceConstraints
 
             var isTime = curve.XFactor == XFactor.Time;
             var showUnit = IsEnergyCurve(curve);
-            // Sets the y maximum 10 % above the largest raw y and divides by 1000 to match kWh
-            // plotting. For example, a peak of 2000 gives 2.2. This line runs before any check on
+            // Sets the y maximum 10 % above the largest raw y and, for energy and power curves,
+            // divides by 1000 to match kWh plotting. For example, a peak of 2000 gives 2.2. This line runs before any check on
             // the values, so it relies on the Any filter in RenderChartPaper.
-            var max = Math.Round((decimal)(curve.CurveValues.Max(c => c.YValue) * 1.1) / 1000, 2);
+            var max = Math.Round((decimal)(curve.CurveValues.Max(c => c.YValue) * 1.1) / (showUnit ? 1000 : 1), 2);
 
             builder.OpenElement(1, "div");
             builder.AddAttribute(2, "class", "overflow-x-auto ml-4");
