@@ -27,14 +27,15 @@ namespace Torrinix.AdminPortal.Shared.Components.Status.DeviceEV
 
             if (MeterData?.DurationValue is not null)
             {
-                // Only Hours and Minutes are read, so whole days and leftover seconds are dropped.
-                // For example, 3720 seconds gives "1 hour 2 minutes", and 90061 seconds gives "1
-                // hour 1 minute".
+                // Only total hours and Minutes are read, so leftover seconds are dropped.
+                // For example, 3720 seconds gives "1 hour 2 minutes", and 90061 seconds gives "25
+                // hours 1 minute".
                 var timeSpan = TimeSpan.FromSeconds(MeterData.DurationValue.Value);
+                var hours = (int)timeSpan.TotalHours;
                 // Plural forms apply only above 1, so 0 and 1 both take the singular word.
                 var minute = $"{timeSpan.Minutes} {(timeSpan.Minutes > 1 ? Loc["minutes"] : Loc["minute"])}";
-                var hour = $"{timeSpan.Hours} {(timeSpan.Hours > 1 ? Loc["hours"] : Loc["hour"])}";
-                output = (timeSpan.Hours > 0 ? hour + " " : string.Empty) + minute;
+                var hour = $"{hours} {(hours > 1 ? Loc["hours"] : Loc["hour"])}";
+                output = (hours > 0 ? hour + " " : string.Empty) + minute;
             }
 
             return output;
