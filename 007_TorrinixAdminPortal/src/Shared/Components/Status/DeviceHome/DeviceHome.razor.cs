@@ -81,11 +81,12 @@ public class DeviceHome : SelmelixComponent
                     values.AddComponentParameter(37, "Class", "mt-4");
                     values.AddComponentParameter(38, "Label", Loc["current"].Value);
                     // A blank or whitespace string short-circuits to null before conversion, so
-                    // Convert.ToDecimal only sees non-blank text; text that is not a number would
-                    // throw there.
+                    // decimal.TryParse only sees non-blank text; text that is not a number is
+                    // blanked too.
                     values.AddComponentParameter(39, "Value", !IsOnline || string.IsNullOrWhiteSpace(Telemetry?.Current)
+                        || !decimal.TryParse(Telemetry.Current, out var current)
                         ? null
-                        : Convert.ToDecimal(Telemetry.Current).ToString("N2"));
+                        : current.ToString("N2"));
                     values.AddComponentParameter(40, "Suffix", " A");
                     values.CloseComponent();
                 }));
