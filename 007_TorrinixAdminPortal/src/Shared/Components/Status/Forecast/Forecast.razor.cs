@@ -298,7 +298,7 @@ public class Forecast : SelmelixComponent, IDisposable
         // One point is appended at the far end and the oldest is removed, so the list length and
         // the index alignment across the six series stay the same. The slot at DeviceNow is reset
         // to zero so new data can fill it.
-        energyData.Add(new PowerPoint(DeviceNow.AddDays(1), 0));
+        energyData.Add(new PowerPoint(energyData[^1].DeviceTime.AddMinutes(Five), 0));
         energyData.RemoveAt(0);
         var point = energyData.Find(x => x.DeviceTime == DeviceNow);
         if (point != null)
@@ -604,9 +604,9 @@ public class Forecast : SelmelixComponent, IDisposable
     private async Task UpdateLiveChartSeriesAsync(Guid deviceId)
     {
         if (deviceId != DeviceId) return;
-        // Shift the window only when the current rounded interval has no slot yet. Otherwise
-        // repeated updates within the same 5 minutes would move the series more than once.
-        if (!energyDataGrid.Exists(x => x.DeviceTime == this.Now))
+        // Shift the window one slot at a time until it ends one day after the current interval, so
+        // updates hours apart leave no gap and repeated updates within 5 minutes do not move it.
+        while (energyDataGrid[^1].DeviceTime < DeviceNow.AddDays(1))
         {
             AddNewPoint(energyDataGrid);
             AddNewPoint(energyDataHome);
