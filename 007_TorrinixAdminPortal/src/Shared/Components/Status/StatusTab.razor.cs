@@ -343,7 +343,7 @@ namespace Torrinix.AdminPortal.Shared.Components.Status
 
             builder.OpenComponent<MudBlazor.MudTabPanel>(10);
             builder.AddComponentParameter(11, "Style",
-                Detail.SelmelixModel.IsDigitalTwin() && IsApplicationAdmin ? string.Empty : "display: none;");
+                Detail.SelmelixModel.IsDigitalTwin() ? string.Empty : "display: none;");
             builder.AddComponentParameter(12, "Class", "tab");
             builder.AddComponentParameter(13, "Text", Loc["forecast"].Value);
             builder.AddComponentParameter(14, "ID", panels[1]);
@@ -351,7 +351,7 @@ namespace Torrinix.AdminPortal.Shared.Components.Status
             {
                 // Content is built only when allowed. A hidden panel selected by some other route
                 // renders empty rather than the forecast.
-                if (Detail.SelmelixModel.IsDigitalTwin() && IsApplicationAdmin)
+                if (Detail.SelmelixModel.IsDigitalTwin())
                 {
                     content.OpenComponent<Forecast.Forecast>(0);
                     content.AddComponentParameter(1, "DeviceId", deviceId);
