@@ -177,9 +177,16 @@ public class MainLayout : LayoutComponentBase, IAsyncDisposable, IBrowserViewpor
     {
         // The terms check needs a profile request, so it runs in the background and does not hold
         // up the first render.
-        Task.Run(async () =>
+        this.InvokeAsync(async () =>
         {
-            await this.CheckTermsAndConditionAsync();
+            try
+            {
+                await this.CheckTermsAndConditionAsync();
+            }
+            catch (Exception ex)
+            {
+                await this.DispatchExceptionAsync(ex);
+            }
         });
 
         this.NavigationManager.LocationChanged += this.NavigationManager_LocationChanged;
@@ -391,12 +398,16 @@ public class MainLayout : LayoutComponentBase, IAsyncDisposable, IBrowserViewpor
         {
             if (this.AppStorage.CurrentDeviceID != Guid.Empty)
             {
+                var deviceId = this.AppStorage.CurrentDeviceID;
                 Task.Run(async () =>
                 {
-                    await this.SubscriptionService.DisposeCurrentDeviceAsync(this.AppStorage.CurrentDeviceID).ConfigureAwait(false);
+                    await this.SubscriptionService.DisposeCurrentDeviceAsync(deviceId).ConfigureAwait(false);
                     // The id is cleared only after disposal completes, because disposal needs the
                     // id it is releasing.
-                    this.AppStorage.CurrentDeviceID = Guid.Empty;
+                    if (this.AppStorage.CurrentDeviceID == deviceId)
+                    {
+                        this.AppStorage.CurrentDeviceID = Guid.Empty;
+                    }
                 });
             }
         }
