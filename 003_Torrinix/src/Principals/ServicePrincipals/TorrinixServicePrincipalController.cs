@@ -546,8 +546,9 @@ namespace Torrinix.Principals.ServicePrincipals
             try
             {
                 await SynchronizeRoleAssignmentsAsync(cancellationToken: cancellationToken).ConfigureAwait(false);
-                // False is returned whether or not the synchronization succeeds.
-                return new BooleanResponseMessage(message, false);
+                // True is returned when the synchronization succeeds, as by the single-principal
+                // handler. Failures are reported through the error response below.
+                return new BooleanResponseMessage(message, true);
             }
             catch (Exception ex)
             {
