@@ -87,7 +87,6 @@ public sealed partial class DeviceEvents : SelmelixComponent, IDisposable
 		}
 
 		DeviceUserRoleStore.OnDeviceUserRoleChanged -= OnDeviceUserRoleChangedHandler;
-		Snackbar?.Dispose();
 		disposed = true;
 	}
 

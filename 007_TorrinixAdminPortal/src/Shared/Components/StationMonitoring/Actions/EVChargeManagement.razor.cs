@@ -58,7 +58,8 @@ public class EVChargeManagement: SelmelixComponent, IDisposable
     protected IDeviceService DeviceService { get; set; }
     
     /// <summary>
-    /// Guarded by a flag so a second Dispose does not dispose the snackbar service twice.
+    /// Guarded by a flag so a second Dispose does nothing. The shared snackbar service is not
+    /// disposed here: it outlives the component.
     /// </summary>
     public void Dispose()
     {
@@ -67,7 +68,6 @@ public class EVChargeManagement: SelmelixComponent, IDisposable
             return;
         }
 
-        Snackbar.Dispose();
         disposed = true;
     }
 
