@@ -82,7 +82,7 @@ public class AppVersion : SelmelixComponent
                 labels.AddAttribute(22, "Label", Loc["apps.detail.cost"].Value);
                 // Truncates to two decimals rather than rounding, for example 4.999 becomes 4.99;
                 // ToString uses the current culture, so the decimal separator follows it.
-                labels.AddAttribute(23, "Value", (Math.Floor(100 * ApplicationVersion.Price) / 100).ToString());
+                labels.AddAttribute(23, "Value", (Math.Floor(100m * (decimal)ApplicationVersion.Price) / 100m).ToString());
                 labels.CloseComponent();
             }));
             title.CloseComponent();
