@@ -52,7 +52,7 @@ public class SupportInfo : SelmelixComponent
         // Registered before the remove call and paired with DisposeSupportAsync in the failure
         // branch, so a failed delete hands the same Id back. Keep both calls in step if either
         // changes.
-        SubscriptionService.AddToSupportSupscriptionsAsync(Support.Id, Support.Name);
+        await SubscriptionService.AddToSupportSupscriptionsAsync(Support.Id, Support.Name);
 
         // Navigation and the success message wait for this result. On failure the user stays on
         // this page with the error published.
