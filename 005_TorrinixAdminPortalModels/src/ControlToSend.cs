@@ -11,8 +11,7 @@ namespace Torrinix.AdminPortal.Models
         public DateTime? EndDate { get; set; }
 
         /// <summary>
-        /// Requires EndDate to be set; a missing EndTime gives
-        /// midnight.
+        /// Requires EndDate to be set; a missing EndTime gives midnight.
         /// </summary>
         public DateTime EndDateTime => EndDate.Value.Date.Add(EndTime ?? TimeSpan.Zero);
 
