@@ -37,6 +37,14 @@ public class DateTimeTests
     }
 
     [Fact]
+    public void AControlWithoutATimeStartsAndEndsAtMidnight()
+    {
+        var control = new ControlToSend { StartDate = new DateTime(2024, 1, 15, 9, 0, 0), EndDate = new DateTime(2024, 1, 16) };
+
+        Assert.Equal((new DateTime(2024, 1, 15), new DateTime(2024, 1, 16)), (control.StartDateTime, control.EndDateTime));
+    }
+
+    [Fact]
     public void AnUnknownOrMissingTimeZoneShowsUtc()
     {
         var unix = new DateTimeOffset(2024, 3, 5, 17, 30, 0, TimeSpan.Zero).ToUnixTimeSeconds();

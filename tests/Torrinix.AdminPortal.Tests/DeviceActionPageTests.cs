@@ -170,13 +170,14 @@ public class DeviceActionPageTests(ServiceHarness harness)
         var name = $"App {Guid.NewGuid():N}";
         var app = await harness.Admin.TorrinixApplication.HesApplications.Request().AddAsync(new HesApplicationDefinition(name, appType: HesApplicationType.SolarForecast, category: Categories.Apps));
         await harness.Admin.HesApplications[app.Id].Versions.Request().AddAsync(new HesApplicationVersionDefinition(app.Id, app.Name, "1.0.0",
-            deviceModels: [DeviceModel.Ara], isLatest: true, releaseDate: DateTimeOffset.UtcNow, trial: new Trial(30, Periods.Days)));
+            deviceModels: [DeviceModel.Ara], isLatest: true, price: new Price(0.29m), releaseDate: DateTimeOffset.UtcNow, trial: new Trial(30, Periods.Days)));
         portal.RenderDialogHost();
 
         // The app hub, as its button opens it (the tab opens on the station's installed apps when it has some).
         portal.Services.GetRequiredService<NavigationManager>().NavigateTo($"/devices/{harness.StationId}/apps?sub=hub");
         var page = portal.Render<AppsTab>(p => p.Add(x => x.DeviceGuid, harness.StationId.ToString()).Add(x => x.Model, DeviceModel.Ara).Add(x => x.DeviceModel, "Ara"));
         portal.WaitFor(page, () => Assert.Contains(name, page.Markup));
+        Assert.Contains("$0.29", page.FindAll("button.app-btn").Single(b => b.TextContent.Contains(name)).TextContent);
         page.FindAll("button.app-btn").Single(b => b.TextContent.Contains(name)).Click();
         page.WaitForElement("button.install").Click();
 

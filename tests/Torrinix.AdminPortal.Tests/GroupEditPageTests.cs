@@ -74,6 +74,9 @@ public class GroupEditPageTests(ServiceHarness harness)
         var edited = await harness.Admin.Groups[group.Id].Request().GetAsync();
         Assert.Equal(group.Name + " renamed", edited!.Name);
         Assert.Equal("After", edited.Description);
+        // The success message outlives the page it was shown from.
+        await portal.DisposeComponentsAsync();
+        Assert.Contains(portal.Services.GetRequiredService<MudBlazor.ISnackbar>().ShownSnackbars, s => s.Severity == MudBlazor.Severity.Success);
     }
 
     [Fact]

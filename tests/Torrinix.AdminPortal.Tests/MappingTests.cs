@@ -68,6 +68,8 @@ public class MappingTests
         Assert.Equal("H2X", query.PostalCode);
         Assert.Equal(DeviceStatus.Degraded, query.DeviceStatus);
         Assert.Equal("SN", query.SerialNumber);
+        // The serial order the header shows: ascending by default, descending once flipped.
+        Assert.Equal((false, true), (query.InDescOrder, Mapper.Map<SelmelixListFilter>(new DeviceFilter { IsSerialAscOrder = false }).InDescOrder));
     }
 
     [Fact]

@@ -142,6 +142,16 @@ public class MessageEnvelopeTests
     }
 
     [Fact]
+    public void Two_users_that_differ_only_in_id_are_two_users()
+    {
+        var tenant = Guid.NewGuid();
+
+        var users = System.Collections.Immutable.ImmutableHashSet.Create(new Principals.Users.TorrinixUser(Guid.NewGuid(), tenant, "ann@example.org", displayName: "Ann"), new Principals.Users.TorrinixUser(Guid.NewGuid(), tenant, "ann@example.org", displayName: "Ann"));
+
+        Assert.Equal(2, users.Count);
+    }
+
+    [Fact]
     public void Site_requests_the_site_controller_handles_are_in_its_scopes()
     {
         var scopes = VertexTypeResolver.GetRoleScopes<SiteController>();
