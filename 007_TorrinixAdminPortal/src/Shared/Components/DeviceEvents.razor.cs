@@ -86,7 +86,7 @@ public sealed partial class DeviceEvents : SelmelixComponent, IDisposable
 			return;
 		}
 
-		Snackbar?.Dispose();
+		DeviceUserRoleStore.OnDeviceUserRoleChanged -= OnDeviceUserRoleChangedHandler;
 		disposed = true;
 	}
 
@@ -167,6 +167,10 @@ public sealed partial class DeviceEvents : SelmelixComponent, IDisposable
 			if (IsDeviceAdmin)
 			{
 				await InitialDataAsync();
+			}
+			else
+			{
+				LoadingStateStore.SetLoadingState(false);
 			}
 		}
 	}
