@@ -11,13 +11,18 @@ namespace Torrinix.AdminPortal.Pages;
 [Authorize]
 [Layout(typeof(MainLayout))]
 [Route("/dtcontrol")]
-public class DTControl : SelmelixComponent
+public class DTControl : SelmelixComponent, IDisposable
 {
     protected override void OnInitialized()
     {
         // The handler re-checks admin rights each time roles change, so losing them while on this
         // page redirects away.
         UserRoleStore.OnUserApplicationRolesChanged += CheckApplicationUserRole;
+    }
+
+    public void Dispose()
+    {
+        UserRoleStore.OnUserApplicationRolesChanged -= CheckApplicationUserRole;
     }
 
     private void CheckApplicationUserRole()

@@ -8,7 +8,7 @@ namespace Torrinix.AdminPortal.Pages
     [Authorize]
     [Layout(typeof(Torrinix.AdminPortal.Shared.MainLayout))]
     [Route("/groups")]
-    public partial class GroupManagement : SelmelixComponent
+    public partial class GroupManagement : SelmelixComponent, IDisposable
     {
         private readonly GroupFilter filter = new();
 
@@ -22,6 +22,11 @@ namespace Torrinix.AdminPortal.Pages
             filter.IsDateCreatedAsc = null;
             // Re-renders when roles change so the create button follows IsApplicationAdmin.
             UserRoleStore.OnUserApplicationRolesChanged += StateHasChanged;
+        }
+
+        public void Dispose()
+        {
+            UserRoleStore.OnUserApplicationRolesChanged -= StateHasChanged;
         }
 
         private void NavigateToCreate()

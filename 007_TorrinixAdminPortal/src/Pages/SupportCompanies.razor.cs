@@ -9,7 +9,7 @@ namespace Torrinix.AdminPortal.Pages;
 [Authorize]
 [Route("/supports")]
 [Layout(typeof(MainLayout))]
-public partial class SupportCompanies : SelmelixComponent
+public partial class SupportCompanies : SelmelixComponent, IDisposable
 {
     /// <summary>
     /// One filter instance is shared by the filter bar and the list, so edits in one reach the
@@ -26,6 +26,11 @@ public partial class SupportCompanies : SelmelixComponent
         // Re-renders when application roles change, since the create button depends on
         // IsApplicationAdmin.
         UserRoleStore.OnUserApplicationRolesChanged += StateHasChanged;
+    }
+
+    public void Dispose()
+    {
+        UserRoleStore.OnUserApplicationRolesChanged -= StateHasChanged;
     }
 
     private void NavigateToCreate()
