@@ -164,33 +164,9 @@ namespace Torrinix.AdminPortal.Services.Users
 
         public async Task<IEnumerable<User>> GetUsersAsync(IEnumerable<Guid> ids)
         {
-            // This uses the same "/users" key and fetch as GetAllUsersAsync, so both methods share
-            // one cached list. An empty result is not kept in the cache, so a failed fetch is
-            // retried on the next call.
-            IEnumerable<User> allUsers = await dataStoreService.GetOrUpdate(
-                "/users",
-                async () =>
-                {
-                    try
-                    {
-                        TorrinixGraphClient graphClient = await AuthenticateAsync();
-                        var users = await graphClient.TorrinixApplication.Users.Request().GetAsync().ConfigureAwait(false);
-                        return Mapper.Map<IEnumerable<User>>(users);
-                    }
-                    catch (Exception e)
-                    {
-                        if (e.IsConnectionException())
-                        {
-                            await AuthenticationService.RetryAuthenticationAsync();
-                        }
-                        EventbusService.Publish(new ErrorEvent() { Ex = e });
-                        return [];
-                    }
-                },
-                TimeSpan.FromMinutes(5)
-            );
-            if (!allUsers.Any())
-                dataStoreService.Remove("/users");
+            // The list comes from GetAllUsersAsync, so both methods share one cached list under
+            // "/users", and a failed fetch is not kept there.
+            IEnumerable<User> allUsers = await GetAllUsersAsync();
             // The set makes each membership check constant-time. Duplicate ids collapse, and ids
             // with no matching user are left out of the result rather than returned as empty
             // users.
