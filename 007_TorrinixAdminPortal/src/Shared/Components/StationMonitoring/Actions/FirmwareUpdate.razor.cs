@@ -40,11 +40,10 @@ namespace Torrinix.AdminPortal.Shared.Components.StationMonitoring.Actions
         {
             var firmwares = await ConfigurationService.GetFirmwareListAsync(deviceId);
 
-            models = firmwares.Firmwares.ToList();
-            // Only types whose model matches the device model, ignoring case, are offered. models
-            // keeps every entry, so versions are later filtered by model and type.
-            types = firmwares.Firmwares.Where(f => string.Equals(f.Model, this.Device.Model.ToString(), StringComparison.OrdinalIgnoreCase))
-                                       .Select(f => f.Type).Distinct().ToList();
+            // Only entries whose model matches the device model, ignoring case, are kept, so the
+            // types, versions and the chosen entry all belong to this device's model.
+            models = firmwares.Firmwares.Where(f => string.Equals(f.Model, this.Device.Model.ToString(), StringComparison.OrdinalIgnoreCase)).ToList();
+            types = models.Select(f => f.Type).Distinct().ToList();
             // With exactly one type it is preselected, which also fills the version list.
             if (types.Count == 1)
             {
@@ -79,7 +78,7 @@ namespace Torrinix.AdminPortal.Shared.Components.StationMonitoring.Actions
             // Changing type drops the old version so a version from another type cannot stay
             // selected.
             selectedVersion = string.Empty;
-            versions = models.Where(m => string.Equals(m.Model, this.Device.Model.ToString(), StringComparison.OrdinalIgnoreCase) && m.Type == selectedType).Select(f => f.Version).Distinct().ToList();
+            versions = models.Where(m => m.Type == selectedType).Select(f => f.Version).Distinct().ToList();
             // A single available version is preselected, which enables the proceed button at once.
             if (versions.Count == 1)
             {
@@ -90,8 +89,9 @@ namespace Torrinix.AdminPortal.Shared.Components.StationMonitoring.Actions
 
         private void OpenProceedDialog()
         {
-            // Model, type and version must all match; with no match no dialog opens.
-            selectedModel = models.Find(m => string.Equals(m.Model, this.Device.Model.ToString(), StringComparison.OrdinalIgnoreCase) && m.Type.Equals(selectedType) && m.Version.Equals(selectedVersion));
+            // Type and version must both match exactly (ordinal) among the device model's entries;
+            // with no match no dialog opens.
+            selectedModel = models.Find(m => m.Type.Equals(selectedType) && m.Version.Equals(selectedVersion));
 
             if (selectedModel != null)
             {
