@@ -5,7 +5,6 @@ public static class StringExtensions
     public static string ToCamelCase(this string value)
     {
         // Only the first character is lowered; an empty string throws IndexOutOfRangeException.
-        var result = char.ToLower(value[0]) + value[1..];
-        return result;
+        return char.ToLower(value[0]) + value[1..];
     }
 }

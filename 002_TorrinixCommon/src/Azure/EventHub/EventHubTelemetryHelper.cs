@@ -38,9 +38,7 @@ namespace Torrinix.Common.Azure.EventHub
         {
             using JsonSerializeExtensions.JsonStream stm = value.ToStream();
             using StreamReader reader = new(stm);
-            string rawString = await reader.ReadToEndAsync().ConfigureAwait(false);
-
-            return rawString;
+            return await reader.ReadToEndAsync().ConfigureAwait(false);
         }
 
         /// <summary>
@@ -51,9 +49,7 @@ namespace Torrinix.Common.Azure.EventHub
         {
             using JsonSerializeExtensions.JsonStream stm = value.ToStream();
             using StreamReader reader = new(stm);
-            string rawString = await reader.ReadToEndAsync().ConfigureAwait(false);
-
-            return rawString;
+            return await reader.ReadToEndAsync().ConfigureAwait(false);
         }
     }
 }

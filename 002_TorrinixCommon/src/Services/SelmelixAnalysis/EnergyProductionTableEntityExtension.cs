@@ -109,7 +109,7 @@ namespace Torrinix.Common.Services.SelmelixAnalysis
             long tStart = partitionKeyDate.ToUnixTimeSeconds();
 
             // The constructor takes the end first, then the start.
-            var ept = new EnergyProductionDataPoint(tEnd, tStart,
+            return new EnergyProductionDataPoint(tEnd, tStart,
                 null, null, null, null, null)
             {
                 EssIn = entity.EssIn.GetValueOrDefault().Round(),
@@ -127,7 +127,6 @@ namespace Torrinix.Common.Services.SelmelixAnalysis
                 CO2Saving = entity.CO2Saving.GetValueOrDefault().Round(),
                 EnergySaving = entity.EnergySaving.GetValueOrDefault().Round()
             };
-            return ept;
         }
 
         public static EnergyProductionDataPoint MapToEnergyProductionDataPoint(this SelmelixDeviceIntervalTelemetry telemetry, string timeZone)
@@ -139,7 +138,7 @@ namespace Torrinix.Common.Services.SelmelixAnalysis
             long tStart = partitionKeyDate.ToUnixTimeSeconds();
 
             // Any absent meter group yields 0 rather than throwing.
-            var ept = new EnergyProductionDataPoint(tEnd, tStart, null, null, null, null, null)
+            return new EnergyProductionDataPoint(tEnd, tStart, null, null, null, null, null)
             {
                 EssIn = (telemetry.MeterReadings.Battery?.In).GetValueOrDefault().Round(),
                 EssOut = (telemetry.MeterReadings.Battery?.Out).GetValueOrDefault().Round(),
@@ -156,7 +155,6 @@ namespace Torrinix.Common.Services.SelmelixAnalysis
                 CO2Saving = (telemetry.MeterReadings.Co2Saving).GetValueOrDefault().Round(),
                 EnergySaving = (telemetry.MeterReadings.EnergySaving).GetValueOrDefault().Round()
             };
-            return ept;
         }
 
         public static IEnumerable<EnergyProductionDataPoint> MapToEnergyProductionDataPoint(
@@ -231,12 +229,11 @@ namespace Torrinix.Common.Services.SelmelixAnalysis
             long tEnd = partitionKeyDate.AddDays(1).ToUnixTimeSeconds();
             long tStart = partitionKeyDate.ToUnixTimeSeconds();
 
-            var ept = new EnergySavingDataPoint(tEnd, tStart, null, null)
+            return new EnergySavingDataPoint(tEnd, tStart, null, null)
             {
                 CO2Saving = entity.CO2Saving.GetValueOrDefault(),
                 EnergySaving = entity.EnergySaving.GetValueOrDefault()
             };
-            return ept;
         }
 
         public static IEnumerable<EnergySavingDataPoint> MapToEnergySavingDataPoint(this IEnumerable<EnergyProductionTableEntity> entities)

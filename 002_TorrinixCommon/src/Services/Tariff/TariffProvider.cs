@@ -65,8 +65,7 @@ namespace Torrinix.Common.Services.Tariff
         public async Task<ITariff?> GetTariffAsync(string utilityName, string tariffName, CancellationToken cancellationToken = default)
         {
             var tariffEntity = await azureTableBroker.GetAsync(tableName, utilityName, tariffName, cancellationToken);
-            var tariff = tariffEntity.ToTariff();
-            return tariff;
+            return tariffEntity.ToTariff();
         }
 
         /// <summary>

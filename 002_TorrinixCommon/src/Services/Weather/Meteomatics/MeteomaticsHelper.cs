@@ -262,7 +262,7 @@ public static class MeteomaticsHelper
         // IndexOutOfRangeException.
         var values = csvSingleValue.Split(splitCharacter, StringSplitOptions.None);
 
-        var station = new StationModel()
+        return new StationModel()
         {
             StationCategory = values[0],
             StationType = values[1],
@@ -278,7 +278,5 @@ public static class MeteomaticsHelper
             VerticalDistance = values[11],
             EffectiveDistance = values[12]
         };
-
-        return station;
     }
 }
