@@ -117,8 +117,7 @@ public abstract class TorrinixClientContext : TorrinixContext, IRequestForwarder
     {
         // Forwarded requests are re-tagged with RequestSource.Inner. The copy made by with leaves
         // the caller's request unchanged.
-        var result = await webSocketStream.SendMessageAsync<TResponse>((RequestMessage)request with { Source = RequestSource.Inner }, timeout, cancellationToken).ConfigureAwait(false);
-        return result;
+        return await webSocketStream.SendMessageAsync<TResponse>((RequestMessage)request with { Source = RequestSource.Inner }, timeout, cancellationToken).ConfigureAwait(false);
     }
 
     #endregion IRequestForwarder

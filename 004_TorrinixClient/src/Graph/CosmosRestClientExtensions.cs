@@ -181,8 +181,7 @@ namespace Torrinix.Client.Graph
             {
                 if (httpResponse.IsSuccessStatusCode)
                 {
-                    var jsonResponse = await readStreamTask.ToJsonAsync().ConfigureAwait(false);
-                    return jsonResponse;
+                    return await readStreamTask.ToJsonAsync().ConfigureAwait(false);
                 }
 
                 // The error body is never read; only the status code goes into the exception.
