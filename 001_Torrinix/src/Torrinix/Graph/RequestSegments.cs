@@ -132,16 +132,14 @@ namespace Torrinix.Graph
 
             if (urlSegment[0] == '/')
             {
-                var ourSegment = urlSegment;
-                urlSegment = ourSegment[1..ourSegment.Length];
+                urlSegment = urlSegment[1..urlSegment.Length];
             }
 
             // The length check covers input that was only "/", which is empty after the leading
             // slash is removed.
             if (urlSegment.Length > 0 && urlSegment[^1] == '/')
             {
-                var ourSegment = urlSegment;
-                urlSegment = ourSegment[..^1];
+                urlSegment = urlSegment[..^1];
             }
 
             return urlSegment;
