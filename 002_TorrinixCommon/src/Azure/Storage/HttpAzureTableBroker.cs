@@ -337,13 +337,13 @@ public class HttpAzureTableBroker<T> : IHttpAzureTableBroker<T>, IDisposable whe
 
     private static HttpRequestMessage ConfigureDeleteHeaders(HttpRequestMessage request, string eTag)
     {
-        var tmpRequest = ConfigureHeaders(request);
+        ConfigureHeaders(request);
         // An empty ETag becomes "*", which makes the delete unconditional; a real ETag makes the
         // service reject the call when the entity changed since it was read.
         var eTagValue = string.IsNullOrEmpty(eTag) ? "*" : eTag;
-        tmpRequest.Headers.Add("If-Match", eTagValue);
+        request.Headers.Add("If-Match", eTagValue);
 
-        return tmpRequest;
+        return request;
     }
 
     private static HttpRequestMessage ConfigureHeaders(HttpRequestMessage request)
@@ -362,16 +362,15 @@ public class HttpAzureTableBroker<T> : IHttpAzureTableBroker<T>, IDisposable whe
 
     private static HttpRequestMessage ConfigureUpdateHeaders(HttpRequestMessage request, string jsonStringEntity, string eTag)
     {
-        var tmpRequest = ConfigureHeaders(request);
-        // The body is set on the same request object that the shared headers were added to;
-        // tmpRequest and request are one instance.
+        ConfigureHeaders(request);
+        // The body is set on the same request object that the shared headers were added to.
         request.Content = new StringContent(jsonStringEntity, System.Text.Encoding.UTF8);
         request.Content.Headers.ContentType = new MediaTypeHeaderValue("application/json");
 
         // As with delete, a missing ETag turns the replace into an unconditional write, while a
         // real one gives optimistic concurrency.
         var eTagValue = string.IsNullOrEmpty(eTag) ? "*" : eTag;
-        tmpRequest.Headers.Add("If-Match", eTagValue);
+        request.Headers.Add("If-Match", eTagValue);
 
         return request;
     }
