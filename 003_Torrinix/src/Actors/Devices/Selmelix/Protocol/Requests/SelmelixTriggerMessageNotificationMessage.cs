@@ -132,27 +132,27 @@ public static class SelmelixTriggerMessageNotificationMessageJsonSerializer
 
       [MethodImpl(MethodImplOptions.AggressiveInlining)]
       public static SelmelixTriggerMessageNotificationMessage GetSelmelixTriggerMessageNotificationMessage(this JsonElement element, string propertyName)
-        => element.GetObject<SelmelixTriggerMessageNotificationMessage>(propertyName, drp.xnk ??= GetSelmelixTriggerMessageNotificationMessage);
+        => element.GetObject<SelmelixTriggerMessageNotificationMessage>(propertyName, DelegateCache.MessageFactory ??= GetSelmelixTriggerMessageNotificationMessage);
       
       [MethodImpl(MethodImplOptions.AggressiveInlining)]
       public static SelmelixTriggerMessageNotificationMessage? TryGetSelmelixTriggerMessageNotificationMessage(this JsonElement element, string propertyName)
-        => element.TryGetObject<SelmelixTriggerMessageNotificationMessage>(propertyName, drp.xnk ??= GetSelmelixTriggerMessageNotificationMessage);
+        => element.TryGetObject<SelmelixTriggerMessageNotificationMessage>(propertyName, DelegateCache.MessageFactory ??= GetSelmelixTriggerMessageNotificationMessage);
 
       [MethodImpl(MethodImplOptions.AggressiveInlining)]
       public static IReadOnlyList<SelmelixTriggerMessageNotificationMessage> GetSelmelixTriggerMessageNotificationMessageArray(this JsonElement element)
-        => element.GetObjectArray<SelmelixTriggerMessageNotificationMessage>(drp.xnk ??= GetSelmelixTriggerMessageNotificationMessage);
+        => element.GetObjectArray<SelmelixTriggerMessageNotificationMessage>(DelegateCache.MessageFactory ??= GetSelmelixTriggerMessageNotificationMessage);
 
       [MethodImpl(MethodImplOptions.AggressiveInlining)]
       public static IReadOnlyList<SelmelixTriggerMessageNotificationMessage> GetSelmelixTriggerMessageNotificationMessageArray(this JsonElement element, string propertyName)
-        => element.GetObjectArray(propertyName, drp.xnk ??= GetSelmelixTriggerMessageNotificationMessage);
+        => element.GetObjectArray(propertyName, DelegateCache.MessageFactory ??= GetSelmelixTriggerMessageNotificationMessage);
 
       [MethodImpl(MethodImplOptions.AggressiveInlining)]
       public static IReadOnlyList<SelmelixTriggerMessageNotificationMessage>? TryGetSelmelixTriggerMessageNotificationMessageArray(this JsonElement element, string propertyName)
-        => element.TryGetObjectArray(propertyName, drp.xnk ??= GetSelmelixTriggerMessageNotificationMessage);
+        => element.TryGetObjectArray(propertyName, DelegateCache.MessageFactory ??= GetSelmelixTriggerMessageNotificationMessage);
       
-      private static class drp
+      private static class DelegateCache
       {
-            public static Func<JsonElement, SelmelixTriggerMessageNotificationMessage>? xnk;
+            public static Func<JsonElement, SelmelixTriggerMessageNotificationMessage>? MessageFactory;
       }
 }
 

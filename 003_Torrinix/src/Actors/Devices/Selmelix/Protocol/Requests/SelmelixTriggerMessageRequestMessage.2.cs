@@ -34,7 +34,7 @@ public static class SelmelixTriggerMessageRequestMessageJsonSerializer
       /// </summary>
       [MethodImpl(MethodImplOptions.AggressiveInlining)]
       public static SelmelixTriggerMessageRequestMessage GetSelmelixTriggerMessageRequestMessage(this JsonElement element, string propertyName)
-        => element.GetObject<SelmelixTriggerMessageRequestMessage>(propertyName, drm.xnd ??= GetSelmelixTriggerMessageRequestMessage);
+        => element.GetObject<SelmelixTriggerMessageRequestMessage>(propertyName, DelegateCache.MessageFactory ??= GetSelmelixTriggerMessageRequestMessage);
       
       /// <summary>
       /// Same as the required form, but returns null instead of failing when the property is
@@ -42,21 +42,21 @@ public static class SelmelixTriggerMessageRequestMessageJsonSerializer
       /// </summary>
       [MethodImpl(MethodImplOptions.AggressiveInlining)]
       public static SelmelixTriggerMessageRequestMessage? TryGetSelmelixTriggerMessageRequestMessage(this JsonElement element, string propertyName)
-        => element.TryGetObject<SelmelixTriggerMessageRequestMessage>(propertyName, drm.xnd ??= GetSelmelixTriggerMessageRequestMessage);
+        => element.TryGetObject<SelmelixTriggerMessageRequestMessage>(propertyName, DelegateCache.MessageFactory ??= GetSelmelixTriggerMessageRequestMessage);
 
       /// <summary>
       /// Reads the element itself as an array of messages; the result is read-only.
       /// </summary>
       [MethodImpl(MethodImplOptions.AggressiveInlining)]
       public static IReadOnlyList<SelmelixTriggerMessageRequestMessage> GetSelmelixTriggerMessageRequestMessageArray(this JsonElement element)
-        => element.GetObjectArray<SelmelixTriggerMessageRequestMessage>(drm.xnd ??= GetSelmelixTriggerMessageRequestMessage);
+        => element.GetObjectArray<SelmelixTriggerMessageRequestMessage>(DelegateCache.MessageFactory ??= GetSelmelixTriggerMessageRequestMessage);
 
       /// <summary>
       /// Reads an array of messages held under the named property of the parent object.
       /// </summary>
       [MethodImpl(MethodImplOptions.AggressiveInlining)]
       public static IReadOnlyList<SelmelixTriggerMessageRequestMessage> GetSelmelixTriggerMessageRequestMessageArray(this JsonElement element, string propertyName)
-        => element.GetObjectArray(propertyName, drm.xnd ??= GetSelmelixTriggerMessageRequestMessage);
+        => element.GetObjectArray(propertyName, DelegateCache.MessageFactory ??= GetSelmelixTriggerMessageRequestMessage);
 
       /// <summary>
       /// Nullable variant of the property array reader; returns null rather than failing when the
@@ -64,18 +64,18 @@ public static class SelmelixTriggerMessageRequestMessageJsonSerializer
       /// </summary>
       [MethodImpl(MethodImplOptions.AggressiveInlining)]
       public static IReadOnlyList<SelmelixTriggerMessageRequestMessage>? TryGetSelmelixTriggerMessageRequestMessageArray(this JsonElement element, string propertyName)
-        => element.TryGetObjectArray(propertyName, drm.xnd ??= GetSelmelixTriggerMessageRequestMessage);
+        => element.TryGetObjectArray(propertyName, DelegateCache.MessageFactory ??= GetSelmelixTriggerMessageRequestMessage);
       
       /// <summary>
       /// Holds the lazily created converter delegate. Callers share it through ??=, so a race at
       /// most builds two equal delegates and keeps one.
       /// </summary>
-      private static class drm
+      private static class DelegateCache
       {
             /// <summary>
             /// Null until the first read; filled once and reused afterwards.
             /// </summary>
-            public static Func<JsonElement, SelmelixTriggerMessageRequestMessage>? xnd;
+            public static Func<JsonElement, SelmelixTriggerMessageRequestMessage>? MessageFactory;
       }
 }
 
