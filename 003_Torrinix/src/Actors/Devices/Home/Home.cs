@@ -58,8 +58,7 @@ namespace Torrinix.Actors.Devices.Home
       /// </summary>
       protected override Type EqualityContract {
          get {
-            Type type = typeof(HomeDefinition);
-            return type;
+            return typeof(HomeDefinition);
          }
       }
 

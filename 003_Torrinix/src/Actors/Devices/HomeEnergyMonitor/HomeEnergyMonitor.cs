@@ -62,8 +62,7 @@ namespace Torrinix.Actors.Devices.HomeEnergyMonitor
       /// </summary>
       protected override Type EqualityContract {
          get {
-            Type type = typeof(HomeEnergyMonitor);
-            return type;
+            return typeof(HomeEnergyMonitor);
          }
       }
 
@@ -187,8 +186,7 @@ namespace Torrinix.Actors.Devices.HomeEnergyMonitor
     {
         protected override Type EqualityContract {
             get {
-                Type type = typeof(HomeEnergyMonitorController);
-                return type;
+                return typeof(HomeEnergyMonitorController);
             }
         }
 

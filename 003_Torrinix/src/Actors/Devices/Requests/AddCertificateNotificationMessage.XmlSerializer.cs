@@ -37,8 +37,7 @@ public static class AddCertificateNotificationMessageXmlSerializer
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static AddCertificateNotificationMessage GetAddCertificateNotificationMessageFromElement(this XmlElement xmlElement, string defaultPrefix = "ns", XmlNamespaceManager? nsmgr  = null)
     {            
-        var tmp = new AddCertificateNotificationMessage(xmlElement, defaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"));
-        return tmp;
+        return new AddCertificateNotificationMessage(xmlElement, defaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"));
     }
 
 

@@ -37,8 +37,7 @@ public static class AddCertificateRequestMessageXmlSerializer
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static AddCertificateRequestMessage GetAddCertificateRequestMessageFromElement(this XmlElement xmlElement, string defaultPrefix = "ns", XmlNamespaceManager? nsmgr  = null)
     {            
-        var tmp = new AddCertificateRequestMessage(xmlElement, defaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"));
-        return tmp;
+        return new AddCertificateRequestMessage(xmlElement, defaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"));
     }
 
 

@@ -37,8 +37,7 @@ public static class GetConfigurationNotificationMessageXmlSerializer
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static GetConfigurationNotificationMessage GetGetConfigurationNotificationMessageFromElement(this XmlElement xmlElement, string defaultPrefix = "ns", XmlNamespaceManager? nsmgr  = null)
     {            
-        var tmp = new GetConfigurationNotificationMessage(xmlElement, defaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"));
-        return tmp;
+        return new GetConfigurationNotificationMessage(xmlElement, defaultPrefix, nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"));
     }
 
 

@@ -348,8 +348,7 @@ public sealed partial record SelmelixDeviceController
                             cancellationToken: cancellationToken).ConfigureAwait(false);
 
                     var eventProvider = TorrinixGraphClient.TorrinixContext.GetRequiredService<ISelmelixEventProvider>();
-                    var eventList = await eventProvider.GetEventsAsync(selmelixEventLocation, filter, cancellationToken);
-                    return eventList;
+                    return await eventProvider.GetEventsAsync(selmelixEventLocation, filter, cancellationToken);
                 }
                 catch (Exception ex)
                 {
@@ -388,8 +387,7 @@ public sealed partial record SelmelixDeviceController
                     if (device is { UseMockData: true })
                     {
                         var mockProvider = TorrinixGraphClient.TorrinixContext.GetRequiredService<IMockSelmelixAnalysisDataProvider>();
-                        var analysisData = await mockProvider.GetEnergyProductionAsync(Id, null, energyProductionFilter, deviceTimeZone, cancellationToken);
-                        return analysisData;
+                        return await mockProvider.GetEnergyProductionAsync(Id, null, energyProductionFilter, deviceTimeZone, cancellationToken);
                     }
 
                     var provider = TorrinixGraphClient.TorrinixContext.GetRequiredService<ISelmelixAnalysisDataProvider>();
@@ -421,8 +419,7 @@ public sealed partial record SelmelixDeviceController
                             cancellationToken: cancellationToken)
                         .ConfigureAwait(false);
 
-                    var analysisDataResult = await provider.GetEnergyProductionAsync(Id, selmelixAnalysisLocation, energyProductionFilter, deviceTimeZone, cancellationToken);
-                    return analysisDataResult;
+                    return await provider.GetEnergyProductionAsync(Id, selmelixAnalysisLocation, energyProductionFilter, deviceTimeZone, cancellationToken);
                 }
                 catch (Exception ex)
                 {

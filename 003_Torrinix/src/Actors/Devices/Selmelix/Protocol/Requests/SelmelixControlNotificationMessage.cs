@@ -107,8 +107,7 @@ public sealed record SelmelixControlNotificationMessage : NotificationMessage
     {
         // Nothing is appended beyond the base members. The return value tells ToString whether a
         // space is needed.
-        var result = base.PrintMembers(builder);
-        return result;
+        return base.PrintMembers(builder);
     }
 
     /// <summary>

@@ -117,8 +117,7 @@ public sealed record SelmelixControlRequestMessage : DeviceRequestMessage<IContr
     protected override bool PrintMembers(StringBuilder builder)
     {
         // No members are added here. The base decides both the text and the return value.
-        var result = base.PrintMembers(builder);
-        return result;
+        return base.PrintMembers(builder);
     }
 
 

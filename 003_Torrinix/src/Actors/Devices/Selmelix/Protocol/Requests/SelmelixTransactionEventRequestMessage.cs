@@ -97,8 +97,7 @@ public sealed record SelmelixTransactionEventRequestMessage : GrainRequestMessag
     /// </summary>
     protected override bool PrintMembers(StringBuilder builder)
     {
-        var result = base.PrintMembers(builder);
-        return result;
+        return base.PrintMembers(builder);
     }
 
 

@@ -150,8 +150,7 @@ namespace Torrinix.Actors.Devices.Selmelix.Protocol.OCPP.Requests
 		{
 			// All fields, including request and response, are read by the base constructor from
 			// this single JSON element.
-			var result = new GetLogNotificationMessage(element);
-			return result;
+			return new GetLogNotificationMessage(element);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]

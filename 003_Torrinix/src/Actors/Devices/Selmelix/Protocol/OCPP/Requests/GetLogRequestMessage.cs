@@ -167,8 +167,7 @@ namespace Torrinix.Actors.Devices.Selmelix.Protocol.OCPP.Requests
 		{
 			// Reads the nested "request" property first through the internal constructor, so a
 			// JSON object without it fails here and not later.
-			var result = new GetLogRequestMessage(element);
-			return result;
+			return new GetLogRequestMessage(element);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
