@@ -13,7 +13,7 @@ namespace Torrinix.Actors.Devices.Selmelix;
 /// <inheritdoc />
 public sealed partial record SelmelixDeviceController : EdgeDeviceController, ISelmelixDevice
 {
-    private static class JsonHttpClient
+    private static class AllocatorCache
     {
         public static ResourceAllocator<Edges.Device> DeviceResource;
 
