@@ -98,7 +98,7 @@ public sealed record EnergyStorageSystemDefinition : VirtualActorDefinition, IEn
             builder.Append(", ");
         builder.Append("Configuration = ");
         // Casting to object makes the builder use the configuration's own ToString.
-        builder.Append((object?)Configuration);
+        builder.Append(Configuration);
         return true;
     }
 }

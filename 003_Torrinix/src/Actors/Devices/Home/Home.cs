@@ -128,7 +128,7 @@ namespace Torrinix.Actors.Devices.Home
           stringBuilder.Append(' ');
         }
         stringBuilder.Append('}');
-        return ((object) stringBuilder).ToString();
+        return stringBuilder.ToString();
       }
 
       /// <summary>
@@ -143,7 +143,7 @@ namespace Torrinix.Actors.Devices.Home
           builder.Append(", ");
         }
         builder.Append("Configuration = ");
-        builder.Append((object) Configuration);
+        builder.Append(Configuration);
         return true;
       }
 

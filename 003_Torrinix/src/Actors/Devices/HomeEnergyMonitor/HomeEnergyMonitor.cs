@@ -135,7 +135,7 @@ namespace Torrinix.Actors.Devices.HomeEnergyMonitor
           stringBuilder.Append(' ');
         }
         stringBuilder.Append('}');
-        return ((object) stringBuilder).ToString();
+        return stringBuilder.ToString();
       }
 
       /// <summary>
@@ -149,7 +149,7 @@ namespace Torrinix.Actors.Devices.HomeEnergyMonitor
           builder.Append(", ");
         }
         builder.Append("Configuration = ");
-        builder.Append((object) Configuration);
+        builder.Append(Configuration);
         return true;
       }
 
@@ -225,7 +225,7 @@ namespace Torrinix.Actors.Devices.HomeEnergyMonitor
             stringBuilder.Append(' ');
           }
           stringBuilder.Append('}');
-          return ((object) stringBuilder).ToString();
+          return stringBuilder.ToString();
         }
 
         protected override bool PrintMembers(StringBuilder builder)
@@ -235,7 +235,7 @@ namespace Torrinix.Actors.Devices.HomeEnergyMonitor
             builder.Append(", ");
           }
           builder.Append("Configuration = ");
-          builder.Append((object) Configuration);
+          builder.Append(Configuration);
           return true;
         }
 

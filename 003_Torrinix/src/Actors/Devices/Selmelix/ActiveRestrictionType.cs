@@ -93,9 +93,9 @@ namespace Torrinix.Actors.Devices.Selmelix;
         /// </summary>
         public void ToJson(System.Text.Json.Utf8JsonWriter writer)
         {
-            writer.WriteString("name", (string?)Name);
-            writer.WriteString("type", (string?)Type);
-            writer.WriteString("value", (string)Value);
+            writer.WriteString("name", Name);
+            writer.WriteString("type", Type);
+            writer.WriteString("value", Value);
         }
 
         #endregion Exposed Generated JSON Serialization Methods

@@ -227,21 +227,21 @@ public sealed record SelmelixTelemetry : ISelmelixTelemetry, IGraphSerializable,
         builder.Append("ActiveControls = ");
         // Casting to object makes Append call ToString on the list, so a null list prints as empty
         // text after the label.
-        builder.Append((object?)ActiveControls);
+        builder.Append(ActiveControls);
         builder.Append(", Buttons = ");
-        builder.Append((object?)Buttons);
+        builder.Append(Buttons);
         builder.Append(", Battery = ");
-        builder.Append((object?)Battery);
+        builder.Append(Battery);
         builder.Append(", ElectricVehicle = ");
-        builder.Append((object?)ElectricVehicle);
+        builder.Append(ElectricVehicle);
         builder.Append(", Fans = ");
-        builder.Append((object?)Fans);
+        builder.Append(Fans);
         builder.Append(", Pucs = ");
-        builder.Append((object?)Pucs);
+        builder.Append(Pucs);
         builder.Append(", PhotoVoltaic = ");
-        builder.Append((object?)PhotoVoltaic);
+        builder.Append(PhotoVoltaic);
         builder.Append(", Temperature = ");
-        builder.Append((object?)Temperature);
+        builder.Append(Temperature);
         return true;
     }
 

@@ -207,21 +207,21 @@ namespace Torrinix.Actors.Devices.Selmelix.Protocol
             builder.Append("EssData = ");
             // Casting to object selects the Append(object) overload, which appends nothing for
             // null, so an absent value prints as an empty string after "= ".
-            builder.Append((object?)this.EssData);
+            builder.Append(this.EssData);
             builder.Append(", EvAcData = ");
-            builder.Append((object?)this.EvAcData);
+            builder.Append(this.EvAcData);
             builder.Append(", EvDcData = ");
-            builder.Append((object?)this.EvDcData);
+            builder.Append(this.EvDcData);
             builder.Append(", ForecastDateUtc = ");
             builder.Append(this.ForecastDateUtc.ToString());
             builder.Append(", GridData = ");
-            builder.Append((object?)this.GridData);
+            builder.Append(this.GridData);
             builder.Append(", HomeData = ");
-            builder.Append((object?)this.HomeData);
+            builder.Append(this.HomeData);
             builder.Append(", PvCurtailData = ");
-            builder.Append((object?)this.PvCurtailData);
+            builder.Append(this.PvCurtailData);
             builder.Append(", PvData = ");
-            builder.Append((object?)this.PvData);
+            builder.Append(this.PvData);
             return true;
         }
 

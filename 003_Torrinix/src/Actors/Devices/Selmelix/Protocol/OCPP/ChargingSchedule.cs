@@ -186,7 +186,7 @@ public sealed record ChargingSchedule : IChargingSchedule
         builder.Append((ChargingRateUnit).ToString());
         builder.Append(", ChargingSchedulePeriod = ");
         // Only the list object itself is appended, so its items are not listed in the output.
-        builder.Append((object?)ChargingSchedulePeriod);
+        builder.Append(ChargingSchedulePeriod);
         builder.Append(", Duration = ");
         builder.Append((Duration).ToString());
         builder.Append(", MinChargingRate = ");

@@ -103,7 +103,7 @@ namespace Torrinix.Actors.Devices.Selmelix.Protocol.OCPP {
             }
             builder.Append(nameof(ControlStatus));
             builder.Append(" = ");
-            builder.Append(((object)this.ControlStatus));
+            builder.Append(this.ControlStatus);
             return true;
         }
         public override int GetHashCode() {

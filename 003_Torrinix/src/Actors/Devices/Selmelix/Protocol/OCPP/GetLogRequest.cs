@@ -97,7 +97,7 @@ public sealed record GetLogRequest : IGetLogRequest, IGraphSerializable, IXmlSer
         // instead of overflowing the stack on very deep nesting.
         RuntimeHelpers.EnsureSufficientExecutionStack();
         builder.Append("Log = ");
-        builder.Append((object?)Log);
+        builder.Append(Log);
         builder.Append(", LogType = ");
         builder.Append(LogType.ToString());
         builder.Append(", RequestId = ");

@@ -134,7 +134,7 @@ public sealed record IdTokenType : IIdTokenType
         RuntimeHelpers.EnsureSufficientExecutionStack();
         builder.Append("AdditionalInfo = ");
         // Only the list object is appended, so its items are not listed in the output.
-        builder.Append((object?)AdditionalInfo);
+        builder.Append(AdditionalInfo);
         builder.Append(", IdToken = ");
         builder.Append((object?)IdToken);
         builder.Append(", Type = ");

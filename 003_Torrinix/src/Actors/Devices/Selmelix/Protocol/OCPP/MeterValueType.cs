@@ -143,7 +143,7 @@ namespace Torrinix.Actors.Devices.Selmelix.Protocol.OCPP {
             builder.Append(" = ");
             // Appending the list as an object prints the list's own ToString, not each of its
             // items.
-            builder.Append(((object)this.SampledValues));
+            builder.Append(this.SampledValues);
             builder.Append(", ");
             builder.Append(nameof(DateTime));
             builder.Append(" = ");
