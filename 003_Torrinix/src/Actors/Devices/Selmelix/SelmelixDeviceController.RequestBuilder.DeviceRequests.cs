@@ -55,14 +55,13 @@ public sealed partial record SelmelixDeviceController : EdgeDeviceController, IS
                     if (controller.Model != DeviceModel.AraDigitalTwin)
                         throw new InvalidOperationException($"The specified model of the device {Id} is not valid for this request.");
 
-                    // A missing device status falls back to the enum member whose value is 5, so
-                    // whether a device that never reported a status gets past the check below
-                    // depends on that member.
+                    // A missing device status falls back to Offline, so a device that never reported
+                    // a status does not get past the check below.
                     var state = (
-                        DeviceStatus)((int?)controller.DeviceStatus?.DeviceStatus ?? 5);
+                        DeviceStatus)((int?)controller.DeviceStatus?.DeviceStatus ?? (int)Torrinix.Actors.Devices.Selmelix.DeviceStatus.Offline);
 
-                    // Offline and OutOfService are the only statuses rejected here. Any other
-                    // value, including the fallback, goes on to the controller.
+                    // Offline, the fallback included, and OutOfService are the only statuses rejected
+                    // here. Any other value goes on to the controller.
                     if (state is Torrinix.Actors.Devices.Selmelix.DeviceStatus.Offline or
                         Torrinix.Actors.Devices.Selmelix.DeviceStatus.OutOfService)
                         throw new InvalidOperationException("The state cannot be changed as the device is offline or out of service.");
@@ -107,11 +106,10 @@ public sealed partial record SelmelixDeviceController : EdgeDeviceController, IS
                     if (controller.Model != DeviceModel.AraDigitalTwin)
                         throw new InvalidOperationException($"The specified model of the device {Id} is not valid for this request.");
 
-                    // A missing device status falls back to the enum member whose value is 5, as
-                    // in AlterGridStateAsync, so the same fallback decides whether the request
-                    // proceeds.
+                    // A missing device status falls back to Offline, as in AlterGridStateAsync, so the
+                    // same fallback decides whether the request proceeds.
                     var state = (
-                        DeviceStatus)((int?)controller.DeviceStatus?.DeviceStatus ?? 5);
+                        DeviceStatus)((int?)controller.DeviceStatus?.DeviceStatus ?? (int)Torrinix.Actors.Devices.Selmelix.DeviceStatus.Offline);
 
                     // The same reachability rule as AlterGridStateAsync applies, and it runs
                     // before the SoC range check.
@@ -161,10 +159,10 @@ public sealed partial record SelmelixDeviceController : EdgeDeviceController, IS
                     if (controller.Model != DeviceModel.AraDigitalTwin)
                         throw new InvalidOperationException($"The specified model of the device {Id} is not valid for this request.");
 
-                    // A missing device status falls back to the enum member whose value is 5, so a
-                    // device that never reported a status is judged by that member.
+                    // A missing device status falls back to Offline, so a device that never reported a
+                    // status is judged as Offline.
                     var state = (
-                        DeviceStatus)((int?)controller.DeviceStatus?.DeviceStatus ?? 5);
+                        DeviceStatus)((int?)controller.DeviceStatus?.DeviceStatus ?? (int)Torrinix.Actors.Devices.Selmelix.DeviceStatus.Offline);
 
                     // This is only a read, but it is still refused while the device is Offline or
                     // OutOfService, the same as the state-changing requests.
