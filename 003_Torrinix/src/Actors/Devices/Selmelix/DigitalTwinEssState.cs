@@ -28,12 +28,12 @@ public sealed record DigitalTwinEssState : IDigitalTwinEssState
   /// Backing field for ChargingState; Equals and GetHashCode read it directly, so renaming it means
   /// updating both.
   /// </summary>
-  private readonly global::Torrinix.Actors.Devices.Selmelix.Components.ChargingState ims;
+  private readonly global::Torrinix.Actors.Devices.Selmelix.Components.ChargingState _chargingState;
   /// <summary>
   /// Backing field for SoC; null means no state of charge was reported, and equality treats two
   /// nulls as equal.
   /// </summary>
-  private readonly global::System.Nullable<global::System.Double> imt;
+  private readonly global::System.Nullable<global::System.Double> _soC;
 
     /// <summary>
     /// Initializes a new instance of the <see cref="DigitalTwinEssState"/> class.
@@ -109,8 +109,8 @@ public sealed record DigitalTwinEssState : IDigitalTwinEssState
     [System.Xml.Serialization.XmlElement("chargingState")]
     public global::Torrinix.Actors.Devices.Selmelix.Components.ChargingState ChargingState
     {
-      get => ims;
-      init => ims = value;
+      get => _chargingState;
+      init => _chargingState = value;
     }
     /// <summary>
     /// Gets the state of charge of the ESS.
@@ -119,8 +119,8 @@ public sealed record DigitalTwinEssState : IDigitalTwinEssState
     [System.Xml.Serialization.XmlElement("soC")]
     public global::System.Nullable<global::System.Double> SoC
     {
-      get => imt;
-      init => imt = value;
+      get => _soC;
+      init => _soC = value;
     }
   
   /// <summary>
@@ -155,7 +155,7 @@ public sealed record DigitalTwinEssState : IDigitalTwinEssState
   /// </summary>
   public override int GetHashCode()
   {
-    return ((((global::System.Collections.Generic.EqualityComparer<global::System.Type>.Default.GetHashCode(EqualityContract) * -1521134295) + global::System.Collections.Generic.EqualityComparer<global::Torrinix.Actors.Devices.Selmelix.Components.ChargingState>.Default.GetHashCode(ims)) * -1521134295) + global::System.Collections.Generic.EqualityComparer<global::System.Nullable<global::System.Double>>.Default.GetHashCode(imt));
+    return ((((global::System.Collections.Generic.EqualityComparer<global::System.Type>.Default.GetHashCode(EqualityContract) * -1521134295) + global::System.Collections.Generic.EqualityComparer<global::Torrinix.Actors.Devices.Selmelix.Components.ChargingState>.Default.GetHashCode(_chargingState)) * -1521134295) + global::System.Collections.Generic.EqualityComparer<global::System.Nullable<global::System.Double>>.Default.GetHashCode(_soC));
   }
   /// <summary>
   /// Equality needs the same EqualityContract, so a derived type never equals this one even when
@@ -163,15 +163,15 @@ public sealed record DigitalTwinEssState : IDigitalTwinEssState
   /// </summary>
   public bool Equals(DigitalTwinEssState? other)
   {
-    return (object)this == other || ((object?)other != null && EqualityContract == other.EqualityContract && global::System.Collections.Generic.EqualityComparer<global::Torrinix.Actors.Devices.Selmelix.Components.ChargingState>.Default.Equals(ims, other.ims) && global::System.Collections.Generic.EqualityComparer<global::System.Nullable<global::System.Double>>.Default.Equals(imt, other.imt));
+    return (object)this == other || ((object?)other != null && EqualityContract == other.EqualityContract && global::System.Collections.Generic.EqualityComparer<global::Torrinix.Actors.Devices.Selmelix.Components.ChargingState>.Default.Equals(_chargingState, other._chargingState) && global::System.Collections.Generic.EqualityComparer<global::System.Nullable<global::System.Double>>.Default.Equals(_soC, other._soC));
   }
   /// <summary>
   /// Copy constructor used by "with" expressions; it copies both fields unchanged.
   /// </summary>
   private DigitalTwinEssState(DigitalTwinEssState original)
   {
-    ims = original.ims;
-    imt = original.imt;
+    _chargingState = original._chargingState;
+    _soC = original._soC;
   }
   }
  

@@ -17,7 +17,7 @@ public sealed record SelmelixResetRequest : ISelmelixResetRequest, IGraphSeriali
 	/// Backing store for Target; equality, hashing and the copy constructor all read this field
 	/// directly rather than the property.
 	/// </summary>
-	private readonly global::Torrinix.Actors.Devices.Selmelix.ResetSubsystemType itu;
+	private readonly global::Torrinix.Actors.Devices.Selmelix.ResetSubsystemType _target;
 
 
 	/// <summary>
@@ -89,7 +89,7 @@ public sealed record SelmelixResetRequest : ISelmelixResetRequest, IGraphSeriali
 	[XmlElement("target")]
 	public global::Torrinix.Actors.Devices.Selmelix.ResetSubsystemType Target
 	{
-		get => itu; init => itu = value;
+		get => _target; init => _target = value;
 	}
 
 	/// <summary>
@@ -122,7 +122,7 @@ public sealed record SelmelixResetRequest : ISelmelixResetRequest, IGraphSeriali
 	{
 		// Combines the exact type with the field, so two requests with the same Target hash
 		// equally.
-		return EqualityComparer<Type>.Default.GetHashCode(EqualityContract) * -1521134295 + EqualityComparer<global::Torrinix.Actors.Devices.Selmelix.ResetSubsystemType>.Default.GetHashCode(itu);
+		return EqualityComparer<Type>.Default.GetHashCode(EqualityContract) * -1521134295 + EqualityComparer<global::Torrinix.Actors.Devices.Selmelix.ResetSubsystemType>.Default.GetHashCode(_target);
 	}
 
 
@@ -132,7 +132,7 @@ public sealed record SelmelixResetRequest : ISelmelixResetRequest, IGraphSeriali
 	/// </summary>
 	public bool Equals(SelmelixResetRequest? other)
 	{
-		return (object)this == other || (other is not null && EqualityContract == other.EqualityContract && EqualityComparer<global::Torrinix.Actors.Devices.Selmelix.ResetSubsystemType>.Default.Equals(itu, other.itu
+		return (object)this == other || (other is not null && EqualityContract == other.EqualityContract && EqualityComparer<global::Torrinix.Actors.Devices.Selmelix.ResetSubsystemType>.Default.Equals(_target, other._target
 			));
 	}
 
@@ -144,7 +144,7 @@ public sealed record SelmelixResetRequest : ISelmelixResetRequest, IGraphSeriali
 	/// </summary>
 	private SelmelixResetRequest(SelmelixResetRequest original)
 	{
-		itu = original.itu;
+		_target = original._target;
 	}
 }
 

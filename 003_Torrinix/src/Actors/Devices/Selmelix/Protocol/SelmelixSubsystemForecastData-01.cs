@@ -23,69 +23,69 @@ namespace Torrinix.Actors.Devices.Selmelix.Protocol
         /// constructor read these fields directly, so a new member needs a field here and an entry
         /// in all three.
         /// </summary>
-        private readonly IForecastDataValue iux;
-        private readonly IForecastDataValue iuy;
-        private readonly IForecastDataValue iuz;
-        private readonly long iva;
-        private readonly IForecastDataValue ivb;
-        private readonly IForecastDataValue ivc;
-        private readonly IForecastDataValue ivd;
-        private readonly IForecastDataValue ive;
+        private readonly IForecastDataValue _essData;
+        private readonly IForecastDataValue _evAcData;
+        private readonly IForecastDataValue _evDcData;
+        private readonly long _forecastDateUtc;
+        private readonly IForecastDataValue _gridData;
+        private readonly IForecastDataValue _homeData;
+        private readonly IForecastDataValue _pvCurtailData;
+        private readonly IForecastDataValue _pvData;
         [JsonPropertyName("essData")]
         [XmlElement("essData")]
         public IForecastDataValue EssData
         {
-            get => iux;
-            init => iux = value;
+            get => _essData;
+            init => _essData = value;
         }
         [JsonPropertyName("evAcData")]
         [XmlElement("evAcData")]
         public IForecastDataValue EvAcData
         {
-            get => iuy;
-            init => iuy = value;
+            get => _evAcData;
+            init => _evAcData = value;
         }
         [JsonPropertyName("evDcData")]
         [XmlElement("evDcData")]
         public IForecastDataValue EvDcData
         {
-            get => iuz;
-            init => iuz = value;
+            get => _evDcData;
+            init => _evDcData = value;
         }
         [JsonPropertyName("forecastDateUtc")]
         [XmlElement("forecastDateUtc")]
         public long ForecastDateUtc
         {
-            get => iva;
-            init => iva = value;
+            get => _forecastDateUtc;
+            init => _forecastDateUtc = value;
         }
         [JsonPropertyName("gridData")]
         [XmlElement("gridData")]
         public IForecastDataValue GridData
         {
-            get => ivb;
-            init => ivb = value;
+            get => _gridData;
+            init => _gridData = value;
         }
         [JsonPropertyName("homeData")]
         [XmlElement("homeData")]
         public IForecastDataValue HomeData
         {
-            get => ivc;
-            init => ivc = value;
+            get => _homeData;
+            init => _homeData = value;
         }
         [JsonPropertyName("pvCurtailData")]
         [XmlElement("pvCurtailData")]
         public IForecastDataValue PvCurtailData
         {
-            get => ivd;
-            init => ivd = value;
+            get => _pvCurtailData;
+            init => _pvCurtailData = value;
         }
         [JsonPropertyName("pvData")]
         [XmlElement("pvData")]
         public IForecastDataValue PvData
         {
-            get => ive;
-            init => ive = value;
+            get => _pvData;
+            init => _pvData = value;
         }
         /// <summary>
         /// Only the date is required; every other member defaults to null, meaning no forecast for
@@ -232,7 +232,7 @@ namespace Torrinix.Actors.Devices.Selmelix.Protocol
             // -1521134295; the arithmetic wraps on overflow without error, since unchecked is the
             // default context. Keep the field list the same as in Equals so that equal records
             // hash alike.
-            return (((((((System.Collections.Generic.EqualityComparer<System.Type>.Default.GetHashCode(this.EqualityContract) * -1521134295 + System.Collections.Generic.EqualityComparer<Torrinix.Actors.Devices.Selmelix.Protocol.IForecastDataValue>.Default.GetHashCode(this.iux)) * -1521134295 + System.Collections.Generic.EqualityComparer<Torrinix.Actors.Devices.Selmelix.Protocol.IForecastDataValue>.Default.GetHashCode(this.iuy)) * -1521134295 + System.Collections.Generic.EqualityComparer<Torrinix.Actors.Devices.Selmelix.Protocol.IForecastDataValue>.Default.GetHashCode(this.iuz)) * -1521134295 + System.Collections.Generic.EqualityComparer<long>.Default.GetHashCode(this.iva)) * -1521134295 + System.Collections.Generic.EqualityComparer<Torrinix.Actors.Devices.Selmelix.Protocol.IForecastDataValue>.Default.GetHashCode(this.ivb)) * -1521134295 + System.Collections.Generic.EqualityComparer<Torrinix.Actors.Devices.Selmelix.Protocol.IForecastDataValue>.Default.GetHashCode(this.ivc)) * -1521134295 + System.Collections.Generic.EqualityComparer<Torrinix.Actors.Devices.Selmelix.Protocol.IForecastDataValue>.Default.GetHashCode(this.ivd)) * -1521134295 + System.Collections.Generic.EqualityComparer<Torrinix.Actors.Devices.Selmelix.Protocol.IForecastDataValue>.Default.GetHashCode(this.ive);
+            return (((((((System.Collections.Generic.EqualityComparer<System.Type>.Default.GetHashCode(this.EqualityContract) * -1521134295 + System.Collections.Generic.EqualityComparer<Torrinix.Actors.Devices.Selmelix.Protocol.IForecastDataValue>.Default.GetHashCode(this._essData)) * -1521134295 + System.Collections.Generic.EqualityComparer<Torrinix.Actors.Devices.Selmelix.Protocol.IForecastDataValue>.Default.GetHashCode(this._evAcData)) * -1521134295 + System.Collections.Generic.EqualityComparer<Torrinix.Actors.Devices.Selmelix.Protocol.IForecastDataValue>.Default.GetHashCode(this._evDcData)) * -1521134295 + System.Collections.Generic.EqualityComparer<long>.Default.GetHashCode(this._forecastDateUtc)) * -1521134295 + System.Collections.Generic.EqualityComparer<Torrinix.Actors.Devices.Selmelix.Protocol.IForecastDataValue>.Default.GetHashCode(this._gridData)) * -1521134295 + System.Collections.Generic.EqualityComparer<Torrinix.Actors.Devices.Selmelix.Protocol.IForecastDataValue>.Default.GetHashCode(this._homeData)) * -1521134295 + System.Collections.Generic.EqualityComparer<Torrinix.Actors.Devices.Selmelix.Protocol.IForecastDataValue>.Default.GetHashCode(this._pvCurtailData)) * -1521134295 + System.Collections.Generic.EqualityComparer<Torrinix.Actors.Devices.Selmelix.Protocol.IForecastDataValue>.Default.GetHashCode(this._pvData);
         }
 
         /// <inheritdoc />
@@ -241,14 +241,14 @@ namespace Torrinix.Actors.Devices.Selmelix.Protocol
             // Reference equality short-circuits; otherwise both records must have the same runtime
             // type and every field must compare equal, with two nulls counting as equal.
             return (this == (object?)other || ((other != null && this.EqualityContract == other.EqualityContract) && (
-                System.Collections.Generic.EqualityComparer<Torrinix.Actors.Devices.Selmelix.Protocol.IForecastDataValue>.Default.Equals(this.iux, other.iux) && 
-                System.Collections.Generic.EqualityComparer<Torrinix.Actors.Devices.Selmelix.Protocol.IForecastDataValue>.Default.Equals(this.iuy, other.iuy) && 
-                System.Collections.Generic.EqualityComparer<Torrinix.Actors.Devices.Selmelix.Protocol.IForecastDataValue>.Default.Equals(this.iuz, other.iuz) && 
-                System.Collections.Generic.EqualityComparer<long>.Default.Equals(this.iva, other.iva) && 
-                System.Collections.Generic.EqualityComparer<Torrinix.Actors.Devices.Selmelix.Protocol.IForecastDataValue>.Default.Equals(this.ivb, other.ivb) && 
-                System.Collections.Generic.EqualityComparer<Torrinix.Actors.Devices.Selmelix.Protocol.IForecastDataValue>.Default.Equals(this.ivc, other.ivc) && 
-                System.Collections.Generic.EqualityComparer<Torrinix.Actors.Devices.Selmelix.Protocol.IForecastDataValue>.Default.Equals(this.ivd, other.ivd) && 
-                System.Collections.Generic.EqualityComparer<Torrinix.Actors.Devices.Selmelix.Protocol.IForecastDataValue>.Default.Equals(this.ive, other.ive))));
+                System.Collections.Generic.EqualityComparer<Torrinix.Actors.Devices.Selmelix.Protocol.IForecastDataValue>.Default.Equals(this._essData, other._essData) && 
+                System.Collections.Generic.EqualityComparer<Torrinix.Actors.Devices.Selmelix.Protocol.IForecastDataValue>.Default.Equals(this._evAcData, other._evAcData) && 
+                System.Collections.Generic.EqualityComparer<Torrinix.Actors.Devices.Selmelix.Protocol.IForecastDataValue>.Default.Equals(this._evDcData, other._evDcData) && 
+                System.Collections.Generic.EqualityComparer<long>.Default.Equals(this._forecastDateUtc, other._forecastDateUtc) && 
+                System.Collections.Generic.EqualityComparer<Torrinix.Actors.Devices.Selmelix.Protocol.IForecastDataValue>.Default.Equals(this._gridData, other._gridData) && 
+                System.Collections.Generic.EqualityComparer<Torrinix.Actors.Devices.Selmelix.Protocol.IForecastDataValue>.Default.Equals(this._homeData, other._homeData) && 
+                System.Collections.Generic.EqualityComparer<Torrinix.Actors.Devices.Selmelix.Protocol.IForecastDataValue>.Default.Equals(this._pvCurtailData, other._pvCurtailData) && 
+                System.Collections.Generic.EqualityComparer<Torrinix.Actors.Devices.Selmelix.Protocol.IForecastDataValue>.Default.Equals(this._pvData, other._pvData))));
         }
         /// <summary>
         /// Copy constructor used by with-expressions: it copies field references, so both records
@@ -256,14 +256,14 @@ namespace Torrinix.Actors.Devices.Selmelix.Protocol
         /// </summary>
         private SelmelixSubsystemForecastData(SelmelixSubsystemForecastData original)
         {
-            this.iux = original.iux;
-            this.iuy = original.iuy;
-            this.iuz = original.iuz;
-            this.iva = original.iva;
-            this.ivb = original.ivb;
-            this.ivc = original.ivc;
-            this.ivd = original.ivd;
-            this.ive = original.ive;
+            this._essData = original._essData;
+            this._evAcData = original._evAcData;
+            this._evDcData = original._evDcData;
+            this._forecastDateUtc = original._forecastDateUtc;
+            this._gridData = original._gridData;
+            this._homeData = original._homeData;
+            this._pvCurtailData = original._pvCurtailData;
+            this._pvData = original._pvData;
         }
     }
 
