@@ -71,96 +71,96 @@ namespace Torrinix.Actors.Devices.Requests {
         /// writes fine.
         /// </summary>
         public static DeviceRequestMessage GetDeviceRequestMessage(this JsonElement element) {
-            DeviceRequestMessage tmp;
+            DeviceRequestMessage message;
             // The null-forgiving operator only silences the compiler. A missing tag reaches the
             // default branch, assuming GetString returns null, and is reported as an invalid
             // discriminator.
             switch (element.GetString("_t")!) {
                 case "Actors/Devices/Selmelix/Protocol/OCPP/Requests/ChangeAvailability": {
-                    tmp = element.GetChangeAvailabilityRequestMessage();
+                    message = element.GetChangeAvailabilityRequestMessage();
                     break;
                 }
                 case "Actors/Devices/Selmelix/Protocol/OCPP/Requests/GetControls": {
-                    tmp = element.GetGetControlsRequestMessage();
+                    message = element.GetGetControlsRequestMessage();
                     break;
                 }
                 case "Actors/Devices/Selmelix/Protocol/OCPP/Requests/GetLog": {
-                    tmp = element.GetGetLogRequestMessage();
+                    message = element.GetGetLogRequestMessage();
                     break;
                 }
                 case "Actors/Devices/Selmelix/Protocol/OCPP/Requests/GetVariables": {
-                    tmp = element.GetGetVariablesRequestMessage();
+                    message = element.GetGetVariablesRequestMessage();
                     break;
                 }
                 case "Actors/Devices/Selmelix/Protocol/OCPP/Requests/SetDisplayMessage": {
-                    tmp = element.GetSetDisplayMessageRequestMessage();
+                    message = element.GetSetDisplayMessageRequestMessage();
                     break;
                 }
                 case "Actors/Devices/Selmelix/Protocol/OCPP/Requests/SetVariables": {
-                    tmp = element.GetSetVariablesRequestMessage();
+                    message = element.GetSetVariablesRequestMessage();
                     break;
                 }
                 case "Actors/Devices/Selmelix/Protocol/OCPP/Requests/UpdateFirmware": {
-                    tmp = element.GetUpdateFirmwareRequestMessage();
+                    message = element.GetUpdateFirmwareRequestMessage();
                     break;
                 }
                 case "Actors/Devices/Selmelix/Protocol/Requests/SelmelixControl": {
-                    tmp = element.GetSelmelixControlRequestMessage();
+                    message = element.GetSelmelixControlRequestMessage();
                     break;
                 }
                 case "Actors/Devices/Selmelix/Protocol/Requests/SelmelixHesApplication": {
-                    tmp = element.GetSelmelixHesApplicationRequestMessage();
+                    message = element.GetSelmelixHesApplicationRequestMessage();
                     break;
                 }
                 case "Actors/Devices/Selmelix/Protocol/Requests/SelmelixReset": {
-                    tmp = element.GetSelmelixResetRequestMessage();
+                    message = element.GetSelmelixResetRequestMessage();
                     break;
                 }
                 case "Actors/Devices/Selmelix/Protocol/Requests/SelmelixStartPhase": {
-                    tmp = element.GetSelmelixStartPhaseRequestMessage();
+                    message = element.GetSelmelixStartPhaseRequestMessage();
                     break;
                 }
                 case "Actors/Devices/Selmelix/Protocol/Requests/SelmelixStartTransaction": {
-                    tmp = element.GetSelmelixStartTransactionRequestMessage();
+                    message = element.GetSelmelixStartTransactionRequestMessage();
                     break;
                 }
                 case "Actors/Devices/Selmelix/Protocol/Requests/SelmelixStopPhase": {
-                    tmp = element.GetSelmelixStopPhaseRequestMessage();
+                    message = element.GetSelmelixStopPhaseRequestMessage();
                     break;
                 }
                 case "Actors/Devices/Selmelix/Protocol/Requests/SelmelixStopTransaction": {
-                    tmp = element.GetSelmelixStopTransactionRequestMessage();
+                    message = element.GetSelmelixStopTransactionRequestMessage();
                     break;
                 }
                 case "Actors/Devices/Selmelix/Protocol/Requests/SelmelixTriggerMessage": {
-                    tmp = element.GetSelmelixTriggerMessageRequestMessage();
+                    message = element.GetSelmelixTriggerMessageRequestMessage();
                     break;
                 }
                 case "Actors/Devices/Selmelix/Requests/AlterDigitalTwinState": {
-                    tmp = element.GetAlterDigitalTwinStateRequestMessage();
+                    message = element.GetAlterDigitalTwinStateRequestMessage();
                     break;
                 }
                 case "Actors/Devices/Selmelix/Requests/SelmelixAlterGridState": {
-                    tmp = element.GetSelmelixAlterGridStateRequestMessage();
+                    message = element.GetSelmelixAlterGridStateRequestMessage();
                     break;
                 }
                 case "Actors/Devices/Selmelix/Requests/SelmelixCompositeSchedule": {
-                    tmp = element.GetSelmelixCompositeScheduleRequestMessage();
+                    message = element.GetSelmelixCompositeScheduleRequestMessage();
                     break;
                 }
                 case "Actors/Devices/Selmelix/Requests/GetDigitalTwinState": {
-                    tmp = element.GetGetDigitalTwinStateRequestMessage();
+                    message = element.GetGetDigitalTwinStateRequestMessage();
                     break;
                 }
                 case "Actors/Devices/Requests/DeviceEcho": {
-                    tmp = element.GetDeviceEchoRequestMessage();
+                    message = element.GetDeviceEchoRequestMessage();
                     break;
                 }
                 // An unknown tag throws a JsonException carrying the tag value, rather than
                 // returning null, so callers never receive a partly read request.
                 default: throw new JsonException($"Invalid virtual discriminator: '{element.GetString("_t")}'.");
             }
-            return tmp;
+            return message;
         }
         /// <summary>
         /// The static lambdas capture nothing, so no closure is allocated on each call; each entry
