@@ -403,14 +403,13 @@ public sealed partial record SelmelixDeviceController
 
                         // This conversion is not awaited and runs on data that has already been
                         // fetched.
-                        var minuteAnalysisData = provider.DeviceIntervalTelemetryToEnergyProduction(
+                        return provider.DeviceIntervalTelemetryToEnergyProduction(
                             deviceIntervalTelemetries,
                             fromDateCalculated,
                             toDateCalculated,
                             deviceTimeZone,
                             energyProductionFilter.Interval,
                             cancellationToken: cancellationToken);
-                        return minuteAnalysisData;
                     }
 
                     var selmelixAnalysisLocation = await TorrinixGraphClient.Devices.Selmelix[Id]

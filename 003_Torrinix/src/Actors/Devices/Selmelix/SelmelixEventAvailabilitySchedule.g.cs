@@ -99,9 +99,8 @@ public sealed record SelmelixEventAvailabilitySchedule
 
     public override int GetHashCode()
     {
-        var result = this.LastUpdate.GetHashCode()
+        return this.LastUpdate.GetHashCode()
           + this.ScheduleInterval.GetSequentalHashCode();
-        return result;
     }
 
     public override string ToString()
