@@ -58,8 +58,7 @@ namespace Torrinix.Actors.Devices.Home
       /// </summary>
       protected override Type EqualityContract {
          get {
-            Type type = typeof(HomeDefinition);
-            return type;
+            return typeof(HomeDefinition);
          }
       }
 
@@ -129,7 +128,7 @@ namespace Torrinix.Actors.Devices.Home
           stringBuilder.Append(' ');
         }
         stringBuilder.Append('}');
-        return ((object) stringBuilder).ToString();
+        return stringBuilder.ToString();
       }
 
       /// <summary>
@@ -144,7 +143,7 @@ namespace Torrinix.Actors.Devices.Home
           builder.Append(", ");
         }
         builder.Append("Configuration = ");
-        builder.Append((object) Configuration);
+        builder.Append(Configuration);
         return true;
       }
 

@@ -62,8 +62,7 @@ namespace Torrinix.Actors.Devices.HomeEnergyMonitor
       /// </summary>
       protected override Type EqualityContract {
          get {
-            Type type = typeof(HomeEnergyMonitor);
-            return type;
+            return typeof(HomeEnergyMonitor);
          }
       }
 
@@ -136,7 +135,7 @@ namespace Torrinix.Actors.Devices.HomeEnergyMonitor
           stringBuilder.Append(' ');
         }
         stringBuilder.Append('}');
-        return ((object) stringBuilder).ToString();
+        return stringBuilder.ToString();
       }
 
       /// <summary>
@@ -150,7 +149,7 @@ namespace Torrinix.Actors.Devices.HomeEnergyMonitor
           builder.Append(", ");
         }
         builder.Append("Configuration = ");
-        builder.Append((object) Configuration);
+        builder.Append(Configuration);
         return true;
       }
 
@@ -187,8 +186,7 @@ namespace Torrinix.Actors.Devices.HomeEnergyMonitor
     {
         protected override Type EqualityContract {
             get {
-                Type type = typeof(HomeEnergyMonitorController);
-                return type;
+                return typeof(HomeEnergyMonitorController);
             }
         }
 
@@ -227,7 +225,7 @@ namespace Torrinix.Actors.Devices.HomeEnergyMonitor
             stringBuilder.Append(' ');
           }
           stringBuilder.Append('}');
-          return ((object) stringBuilder).ToString();
+          return stringBuilder.ToString();
         }
 
         protected override bool PrintMembers(StringBuilder builder)
@@ -237,7 +235,7 @@ namespace Torrinix.Actors.Devices.HomeEnergyMonitor
             builder.Append(", ");
           }
           builder.Append("Configuration = ");
-          builder.Append((object) Configuration);
+          builder.Append(Configuration);
           return true;
         }
 
