@@ -16,31 +16,26 @@ public static class HesApplicationInstallationResetNotificationMessageJsonSerial
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static HesApplicationInstallationResetNotificationMessage GetHesApplicationInstallationResetNotificationMessage(this JsonElement element, string propertyName) {
-        HesApplicationInstallationResetNotificationMessage? result = element.GetObject(propertyName, GetHesApplicationInstallationResetNotificationMessage);
-        return result;
+        return element.GetObject(propertyName, GetHesApplicationInstallationResetNotificationMessage);
     }
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static HesApplicationInstallationResetNotificationMessage? TryGetHesApplicationInstallationResetNotificationMessage(this JsonElement element, string propertyName) {
-        HesApplicationInstallationResetNotificationMessage? result = element.TryGetObject(propertyName, GetHesApplicationInstallationResetNotificationMessage);
-        return result;
+        return element.TryGetObject(propertyName, GetHesApplicationInstallationResetNotificationMessage);
     }
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<HesApplicationInstallationResetNotificationMessage> GetHesApplicationInstallationResetNotificationMessageArray(this JsonElement element) {
-        IReadOnlyList<HesApplicationInstallationResetNotificationMessage> result = element.GetObjectArray(GetHesApplicationInstallationResetNotificationMessage);
-        return result;
+        return element.GetObjectArray(GetHesApplicationInstallationResetNotificationMessage);
     }
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<HesApplicationInstallationResetNotificationMessage> GetHesApplicationInstallationResetNotificationMessageArray(this JsonElement element, string propertyName) {
-        var result = element.GetObjectArray(propertyName, GetHesApplicationInstallationResetNotificationMessage);
-        return result;
+        return element.GetObjectArray(propertyName, GetHesApplicationInstallationResetNotificationMessage);
     }
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<HesApplicationInstallationResetNotificationMessage>? TryGetHesApplicationInstallationResetNotificationMessageArray(this JsonElement element, string propertyName) {
-        IReadOnlyList<HesApplicationInstallationResetNotificationMessage>? result = element.TryGetObjectArray(propertyName, GetHesApplicationInstallationResetNotificationMessage);
-        return result;
+        return element.TryGetObjectArray(propertyName, GetHesApplicationInstallationResetNotificationMessage);
     }
 }

@@ -16,31 +16,26 @@ public static class HesApplicationInstallationResetRequestMessageJsonSerializer 
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static HesApplicationInstallationResetRequestMessage GetHesApplicationInstallationResetRequestMessage(this JsonElement element, string propertyName) {
-        HesApplicationInstallationResetRequestMessage? result = element.GetObject(propertyName, GetHesApplicationInstallationResetRequestMessage);
-        return result;
+        return element.GetObject(propertyName, GetHesApplicationInstallationResetRequestMessage);
     }
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static HesApplicationInstallationResetRequestMessage? TryGetHesApplicationInstallationResetRequestMessage(this JsonElement element, string propertyName) {
-        HesApplicationInstallationResetRequestMessage? result = element.TryGetObject(propertyName, GetHesApplicationInstallationResetRequestMessage);
-        return result;
+        return element.TryGetObject(propertyName, GetHesApplicationInstallationResetRequestMessage);
     }
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<HesApplicationInstallationResetRequestMessage> GetHesApplicationInstallationResetRequestMessageArray(this JsonElement element) {
-        IReadOnlyList<HesApplicationInstallationResetRequestMessage> result = element.GetObjectArray(GetHesApplicationInstallationResetRequestMessage);
-        return result;
+        return element.GetObjectArray(GetHesApplicationInstallationResetRequestMessage);
     }
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<HesApplicationInstallationResetRequestMessage> GetHesApplicationInstallationResetRequestMessageArray(this JsonElement element, string propertyName) {
-        var result = element.GetObjectArray(propertyName, GetHesApplicationInstallationResetRequestMessage);
-        return result;
+        return element.GetObjectArray(propertyName, GetHesApplicationInstallationResetRequestMessage);
     }
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<HesApplicationInstallationResetRequestMessage>? TryGetHesApplicationInstallationResetRequestMessageArray(this JsonElement element, string propertyName) {
-        IReadOnlyList<HesApplicationInstallationResetRequestMessage>? result = element.TryGetObjectArray(propertyName, GetHesApplicationInstallationResetRequestMessage);
-        return result;
+        return element.TryGetObjectArray(propertyName, GetHesApplicationInstallationResetRequestMessage);
     }
 }

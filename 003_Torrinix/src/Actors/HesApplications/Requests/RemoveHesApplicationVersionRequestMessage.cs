@@ -90,8 +90,7 @@ public sealed record RemoveHesApplicationVersionRequestMessage : RequestMessage<
     }
     protected override bool PrintMembers(StringBuilder builder)
     {
-        var printMembers = base.PrintMembers(builder);
-        return printMembers;
+        return base.PrintMembers(builder);
     }
     public override int GetHashCode()
     {

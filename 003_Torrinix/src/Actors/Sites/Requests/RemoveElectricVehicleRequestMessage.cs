@@ -122,8 +122,7 @@ public sealed record RemoveElectricVehicleRequestMessage :
         // The base hash is multiplied by the same constant that compiler-generated record hashes
         // use, then the Guid hash is added; any field that takes part in equality must also be
         // folded in here.
-        var num = -1521134295 * (base.GetHashCode()) + EqualityComparer<Guid>.Default.GetHashCode(ElectricVehicleId);
-        return num;
+        return -1521134295 * (base.GetHashCode()) + EqualityComparer<Guid>.Default.GetHashCode(ElectricVehicleId);
     }
 
     /// <summary>

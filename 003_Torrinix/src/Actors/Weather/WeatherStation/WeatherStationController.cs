@@ -182,8 +182,7 @@ public sealed partial record WeatherStationController : VirtualActorController, 
             // The forwarder is resolved from the service provider on each call; GetRequiredService
             // throws when it is not registered, and that throw becomes an exception response
             // below.
-            var response = await TorrinixGraphClient.TorrinixContext.GetRequiredService<IRequestForwarder>().NextAsync<ResetWeatherStationRequestMessage, BooleanResponseMessage>(message, cancellationToken: cancellationToken);
-            return response;
+            return await TorrinixGraphClient.TorrinixContext.GetRequiredService<IRequestForwarder>().NextAsync<ResetWeatherStationRequestMessage, BooleanResponseMessage>(message, cancellationToken: cancellationToken);
         }
         catch (Exception exception)
         {

@@ -137,8 +137,7 @@ public static class AddToRoleNotificationMessageJsonSerializer
     {
         // Reads the element itself, not a named property. The caller must already have moved to
         // the message object.
-        var value = new AddToRoleNotificationMessage( element );
-        return value;
+        return new AddToRoleNotificationMessage( element );
     }
     /// <summary>
     /// Gets an <see cref="AddToRoleNotificationMessage"/> instance from the value of the specified property.
@@ -257,8 +256,7 @@ public static class AddToRoleNotificationMessageXmlSerializer
         // With no arguments, the prefix defaults to "ns" and the namespace manager binds "ns" to
         // the fixed namespace. The default prefix and manager therefore agree. A caller passing
         // only one of them must keep that pairing itself.
-        var value = new AddToRoleNotificationMessage( xmlElement, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager( "ns", "urn:ieee:std:2030.5:ns" ) );
-        return value;
+        return new AddToRoleNotificationMessage( xmlElement, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager( "ns", "urn:ieee:std:2030.5:ns" ) );
     }
     /// <summary>
     /// Gets an <see cref="AddToRoleNotificationMessage"/> instance from the value of the source element.

@@ -137,8 +137,7 @@ public static class RemoveSupportCompanyRequestMessageJsonSerializer
     public static RemoveSupportCompanyRequestMessage GetRemoveSupportCompanyRequestMessage( this JsonElement element )
     {
         // The element must be the message object itself.
-        var value = new RemoveSupportCompanyRequestMessage( element );
-        return value;
+        return new RemoveSupportCompanyRequestMessage( element );
     }
     /// <summary>
     /// Gets an <see cref="RemoveSupportCompanyRequestMessage"/> instance from the value of the specified property.
@@ -254,8 +253,7 @@ public static class RemoveSupportCompanyRequestMessageXmlSerializer
     {
         // The "ns" prefix and the manager that binds "ns" to the fixed namespace default together.
         // Override both or neither.
-        var value = new RemoveSupportCompanyRequestMessage( xmlElement, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager( "ns", "urn:ieee:std:2030.5:ns" ) );
-        return value;
+        return new RemoveSupportCompanyRequestMessage( xmlElement, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager( "ns", "urn:ieee:std:2030.5:ns" ) );
     }
     /// <summary>
     /// Gets an <see cref="RemoveSupportCompanyRequestMessage"/> instance from the value of the source element.
