@@ -22,7 +22,7 @@ public interface IPushNotificationCatalogProvider
     Task<IReadOnlyList<IPushNotification>> GetPushNotificationsContentFromNotifyEventAsync(
         NotifyEventNotificationMessage message,
         IReadOnlyList<EventCategory> pushNotificationConfigs,
-        string locale = "en-US",
+        string locale = Constants.DefaultLocale,
         CancellationToken cancellationToken = default);
 
     /// <summary>
