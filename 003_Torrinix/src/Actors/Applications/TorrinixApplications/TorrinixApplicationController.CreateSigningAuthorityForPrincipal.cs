@@ -46,8 +46,8 @@ public sealed partial record TorrinixApplicationController
             }
 
             var hostName = TorrinixGraphClient.TorrinixContext.HostName;
-            var cert2Id = Guid.NewGuid();
-            var cert2FriendlyName = $"Torrinix Intermediate CA ({hostName})";
+            var signingAuthorityId = Guid.NewGuid();
+            var signingAuthorityFriendlyName = $"Torrinix Intermediate CA ({hostName})";
 
             X509Certificate2? rootCACertificate;
             // The controller's root CA is looked up in the local certificate store first, and the
@@ -62,37 +62,37 @@ public sealed partial record TorrinixApplicationController
             Guard.Throw.ArgumentException(rootCACertificate == null, string.Format(Torrinix.Resources.Strings.InvalidOperationException_UnexpectedMethodFailed, "GetCertificateAsync()", $"The {nameof(rootCACertificate)} is null."));
 
             var rootCA = rootCACertificate!;
-            var subject = DistinguishedName.ForActor(cert2Id);
+            var subject = DistinguishedName.ForActor(signingAuthorityId);
             // Ten-year validity starting now in UTC, e.g. issued 2030-01-01 gives 2040-01-01.
             var validityPeriod = new ValidityPeriod() { ValidFrom = DateTime.UtcNow, ValidTo = DateTime.UtcNow.AddYears(10) };
             var pathLength = 2;
-            var subjectAlternativeName = CertificateExtensions.SubjectAlternativeNameForVertex<SigningAuthority>(hostName, cert2Id);
+            var subjectAlternativeName = CertificateExtensions.SubjectAlternativeNameForVertex<SigningAuthority>(hostName, signingAuthorityId);
 
-            using var cert2 = CertificateExtensions.NewECDsaIntermediateChainedCertificate(rootCA, subject, validityPeriod, pathLength, subjectAlternativeName);
+            using var signingAuthorityCertificate = CertificateExtensions.NewECDsaIntermediateChainedCertificate(rootCA, subject, validityPeriod, pathLength, subjectAlternativeName);
             
             // FriendlyName is supported only on Windows and throws on other platforms.
             if (OperatingSystem.IsWindows())
             { 
-                cert2.FriendlyName = cert2FriendlyName;
+                signingAuthorityCertificate.FriendlyName = signingAuthorityFriendlyName;
             }
 
-            // The vault name is cert2Id, which is also the id returned to the caller and used by
+            // The vault name is signingAuthorityId, which is also the id returned to the caller and used by
             // the lookup above.
-            var resultImport = await keyVaultService.ImportCertificateAsync(cert2Id.ToString(), cert2, cancellationToken);
+            var resultImport = await keyVaultService.ImportCertificateAsync(signingAuthorityId.ToString(), signingAuthorityCertificate, cancellationToken);
             Guard.Throw.ArgumentException(resultImport == false, "Unable to import SA certificate to the key vault");
 
 
             // Only the public certificate in PEM form goes to the graph; the private key stays in
             // the vault.
-            var requestCertificate = CertificateExtensions.PemExportPublicKeyCertificate(cert2);
+            var requestCertificate = CertificateExtensions.PemExportPublicKeyCertificate(signingAuthorityCertificate);
 
-            var requestAddSigningAuthority = new AddSigningAuthorityRequest(requestCertificate, new SigningAuthorityDefinition(cert2FriendlyName, null, designation: message.Request.Designation), message.Request.PrincipalId);
+            var requestAddSigningAuthority = new AddSigningAuthorityRequest(requestCertificate, new SigningAuthorityDefinition(signingAuthorityFriendlyName, null, designation: message.Request.Designation), message.Request.PrincipalId);
 
             var resultAddSA = await TorrinixGraphClient.TorrinixApplication.SigningAuthorities.Request().AddAsync(requestAddSigningAuthority, cancellationToken).ConfigureAwait(false);
 
             Guard.Throw.ArgumentException(resultAddSA == false, string.Format(Torrinix.Resources.Strings.InvalidOperationException_UnexpectedMethodFailed, $"AddAsync({nameof(requestAddSigningAuthority)})", resultAddSA));
 
-            var response = new CreateSigningAuthorityForPrincipalResponse(cert2Id);
+            var response = new CreateSigningAuthorityForPrincipalResponse(signingAuthorityId);
             return new CreateSigningAuthorityForPrincipalResponseMessage(message, response);
         }
         catch (Exception ex)
