@@ -623,8 +623,7 @@ namespace Torrinix.Principals.ServicePrincipals
             {
                 graphServiceClient ??= await Context.GetGraphServiceClientAsync().ConfigureAwait(false);
                 // The lookup uses this vertex Id as the Graph object id of the service principal.
-                ServicePrincipal? servicePrincipal2 = await graphServiceClient.ServicePrincipals[Id.ToString()].GetAsync().ConfigureAwait(false);
-                return servicePrincipal = servicePrincipal2;
+                return servicePrincipal = await graphServiceClient.ServicePrincipals[Id.ToString()].GetAsync().ConfigureAwait(false);
             }
             return servicePrincipal;
         }
@@ -654,8 +653,7 @@ namespace Torrinix.Principals.ServicePrincipals
             if (verifiedDomains is null)
             {
                 GraphServiceClient graphServiceClient = await Context.GetGraphServiceClientAsync().ConfigureAwait(false);
-                IEnumerable<VerifiedDomain> verifiedDomains2 = await graphServiceClient.GetVerifiedDomainsAsync().ConfigureAwait(false);
-                verifiedDomains = verifiedDomains2;
+                verifiedDomains = await graphServiceClient.GetVerifiedDomainsAsync().ConfigureAwait(false);
             }
 
             return Guard.Verify.IsNotNull(verifiedDomains, nameof(verifiedDomains));
@@ -809,11 +807,11 @@ namespace Torrinix.Principals.ServicePrincipals
                 JsonElement? userAcceptedMobileTerms2 = ToJsonElement(userAcceptedMobileTerms);
                 JsonElement? mobileTermsAcceptanceDate2 = ToJsonElement(mobileTermsAcceptanceDate);
                 JsonElement? activeFeatures2 = ToJsonElement(activeFeatures);
-                DateTimeOffset? expiration2 = default;
+                DateTimeOffset? mobileTermsAcceptedAt = default;
                 // An acceptance date that cannot be parsed is treated as absent.
                 if (mobileTermsAcceptanceDate2.HasValue && ((JsonElement)mobileTermsAcceptanceDate2).TryGetDateTimeOffset(out var value))
                 {
-                    expiration2 = value;
+                    mobileTermsAcceptedAt = value;
                 }
 
                 IReadOnlyList<Features>? activeFeatures3 = null;
@@ -835,7 +833,7 @@ namespace Torrinix.Principals.ServicePrincipals
                     activeFeatures3,
                     isTester2?.GetBoolean(),
                     language2?.GetString() ?? string.Empty,
-                    expiration2,
+                    mobileTermsAcceptedAt,
                     userAcceptedMobileTerms2?.GetBoolean() ?? false)
                 );
             }
