@@ -577,13 +577,13 @@ public static class CertificateExtensions
         // The local-machine My store is searched only on Windows, after the current-user results.
         if(OperatingSystem.IsWindows())
         {
-            using var store2 = new X509Store(StoreName.My, StoreLocation.LocalMachine);
-            store2.Open(OpenFlags.ReadOnly);
+            using var localMachineStore = new X509Store(StoreName.My, StoreLocation.LocalMachine);
+            localMachineStore.Open(OpenFlags.ReadOnly);
 
-            using var enumerator2 = store2.Certificates.Find(X509FindType.FindByIssuerDistinguishedName, x500DistinguishedName.Name, true).GetEnumerator();
-            while(enumerator2.MoveNext())
+            using var localMachineEnumerator = localMachineStore.Certificates.Find(X509FindType.FindByIssuerDistinguishedName, x500DistinguishedName.Name, true).GetEnumerator();
+            while(localMachineEnumerator.MoveNext())
             {
-                var cert = enumerator2.Current;
+                var cert = localMachineEnumerator.Current;
                 yield return cert;
             }
         }
@@ -1057,10 +1057,10 @@ public static class CertificateExtensions
 
             if (collection.Count == 0 && OperatingSystem.IsWindows())
             {
-                using var store2 = new X509Store(StoreName.My, StoreLocation.LocalMachine);
-                store2.Open(OpenFlags.ReadOnly);
+                using var localMachineStore = new X509Store(StoreName.My, StoreLocation.LocalMachine);
+                localMachineStore.Open(OpenFlags.ReadOnly);
 
-                collection = store2.Certificates.Find(X509FindType.FindBySubjectDistinguishedName, x500DistinguishedName.Name, validOnly);
+                collection = localMachineStore.Certificates.Find(X509FindType.FindBySubjectDistinguishedName, x500DistinguishedName.Name, validOnly);
             }
 
             result = collection.Count > 0 ? collection[0] : null;
@@ -1083,10 +1083,10 @@ public static class CertificateExtensions
 
         if (collection.Count == 0 && OperatingSystem.IsWindows())
         {
-            using var store2 = new X509Store(StoreName.My, StoreLocation.LocalMachine);
-            store2.Open(OpenFlags.ReadOnly);
+            using var localMachineStore = new X509Store(StoreName.My, StoreLocation.LocalMachine);
+            localMachineStore.Open(OpenFlags.ReadOnly);
 
-            collection = store2.Certificates.Find(X509FindType.FindByThumbprint, thumbprint, validOnly);
+            collection = localMachineStore.Certificates.Find(X509FindType.FindByThumbprint, thumbprint, validOnly);
         }
 
         result = collection.Count > 0 ? collection[0] : null;
