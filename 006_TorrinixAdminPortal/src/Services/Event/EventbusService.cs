@@ -24,7 +24,7 @@ internal class EventbusService : IEventbusService, ISingletonService
 		}
 	}
 
-	public void Subscribe<T>(EventHandler<T> todo) where T : class, IEvent
+	public void Subscribe<T>(EventHandler<T> handler) where T : class, IEvent
 	{
 		var eventType = typeof(T);
 
@@ -32,13 +32,13 @@ internal class EventbusService : IEventbusService, ISingletonService
 		{
 			if (!handlers.TryGetValue(eventType, out var _))
 			{
-				handlers[eventType] = new EventHandler<object>((sender, evt) => todo(sender, evt as T));
+				handlers[eventType] = new EventHandler<object>((sender, evt) => handler(sender, evt as T));
 			}
 			else
 			{
 				// Each subscription adds another handler, so subscribing twice runs the callback twice
 				// per publish; nothing here unsubscribes.
-				handlers[eventType] += new EventHandler<object>((sender, evt) => todo(sender, evt as T));
+				handlers[eventType] += new EventHandler<object>((sender, evt) => handler(sender, evt as T));
 			}
 		}
 	}

@@ -17,6 +17,6 @@ namespace Torrinix.AdminPortal.Services.Event
         /// <summary>
         /// T must be a reference type implementing IEvent.
         /// </summary>
-        void Subscribe<T>(EventHandler<T> todo) where T : class, IEvent;
+        void Subscribe<T>(EventHandler<T> handler) where T : class, IEvent;
     }
 }
