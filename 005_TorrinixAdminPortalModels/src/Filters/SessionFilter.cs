@@ -38,12 +38,10 @@ namespace Torrinix.AdminPortal.Models.Filters
         /// </summary>
         public override bool IsNull()
         {
-            bool result = this.Direction == null
+            return this.Direction == null
                  && this.Type == null
                  && this.StartDate == null
                  && this.EndDate == null;
-
-            return result;
         }
     }
 }

@@ -52,9 +52,7 @@ namespace Torrinix.AdminPortal.Models.Filters
         public override bool IsNull()
         {
             // A whitespace-only name counts as no name.
-            bool result = string.IsNullOrWhiteSpace(this.Name) && this.IsNameAsc == null && this.IsDateCreatedAsc == null;
-
-            return result;
+            return string.IsNullOrWhiteSpace(this.Name) && this.IsNameAsc == null && this.IsDateCreatedAsc == null;
         }
     }
 }

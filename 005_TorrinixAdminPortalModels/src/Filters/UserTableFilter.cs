@@ -40,9 +40,7 @@ namespace Torrinix.AdminPortal.Models.Filters
 
         public override bool IsNull()
         {
-            bool result = this.IsNameAsc == null && this.IsEmailAsc == null && this.IsRoleAsc == null;
-
-            return result;
+            return this.IsNameAsc == null && this.IsEmailAsc == null && this.IsRoleAsc == null;
         }
     }
 }

@@ -22,8 +22,7 @@ public static class NavigationManagerExtension
 
         // A missing key leaves an empty StringValues, which becomes an empty string; repeated keys
         // come back joined with commas.
-        var stringQueryValue = queryStringValue.ToString();
-        return stringQueryValue;
+        return queryStringValue.ToString();
     }
 
     /// <summary>
@@ -44,9 +43,7 @@ public static class NavigationManagerExtension
 
         // The substring test runs on the whole address, path and query included, so a key that
         // appears anywhere in it also matches.
-        var isTab = uri.ToString().Contains(key, StringComparison.InvariantCultureIgnoreCase) || isAGuid || checkStatus;
-
-        return isTab;
+        return uri.ToString().Contains(key, StringComparison.InvariantCultureIgnoreCase) || isAGuid || checkStatus;
     }
 
     /// <summary>

@@ -37,9 +37,7 @@ public class GroupUsersList:ManageDetailUsers
     /// </summary>
     protected override async Task<ServiceResult> AddOrRemoveUserRolesAsync(User user)
     {
-        var res = await GroupService.AddOrRemoveUserRolesAsync(guidId, originalUsersRoles, user);
-
-        return res;
+        return await GroupService.AddOrRemoveUserRolesAsync(guidId, originalUsersRoles, user);
     }
 
     /// <summary>
@@ -55,9 +53,7 @@ public class GroupUsersList:ManageDetailUsers
     /// </summary>
     protected override async Task<ServiceResult> DeleteUsersAsync(User user)
     {
-        var res = await GroupService.DeleteUsersAsync(guidId, new[] { user });
-
-        return res;
+        return await GroupService.DeleteUsersAsync(guidId, new[] { user });
     }
 
     /// <summary>

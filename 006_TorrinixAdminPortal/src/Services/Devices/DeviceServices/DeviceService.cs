@@ -655,9 +655,7 @@ public sealed class DeviceService : SelmelixService, IDeviceService, IScopedServ
                 ContinuationToken = filter.Token
             };
 
-            var pagedResult = await graphClient.Devices.Selmelix[id].Request().GetEventsAsync( eventFilter ).ConfigureAwait( false );
-
-            return pagedResult;
+            return await graphClient.Devices.Selmelix[id].Request().GetEventsAsync( eventFilter ).ConfigureAwait( false );
         }
         catch ( Exception e ) {
             if ( e.IsConnectionException() ) await this.AuthenticationService.RetryAuthenticationAsync();
@@ -769,8 +767,7 @@ public sealed class DeviceService : SelmelixService, IDeviceService, IScopedServ
     public async Task<PagedResult<TransactionDefinition>> GetSessionHistoryAsync( Guid id, TransactionsFilter filter ) {
         try {
             var graphClient = await this.AuthenticateAsync();
-            var transactionsList = await graphClient.Devices.Selmelix[id].Request().GetPagedTransactionsAsync( filter );
-            return transactionsList;
+            return await graphClient.Devices.Selmelix[id].Request().GetPagedTransactionsAsync( filter );
         }
         catch ( Exception e ) {
             if ( e.IsConnectionException() ) await this.AuthenticationService.RetryAuthenticationAsync();

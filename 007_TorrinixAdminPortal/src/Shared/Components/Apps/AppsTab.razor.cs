@@ -417,8 +417,7 @@ public sealed partial class AppsTab : SelmelixComponent, IDisposable
     {
         // The comparison ignores case, and any other value, including "hub" or an empty query,
         // maps to the installed tab.
-        int activePanelIndex = String.Equals(a: currentTab, b: tabIds[UninstalledTab], comparisonType: StringComparison.InvariantCultureIgnoreCase) && appsUninstalled.Any() ? UninstalledTab : InstalledTab;
-        return activePanelIndex;
+        return String.Equals(a: currentTab, b: tabIds[UninstalledTab], comparisonType: StringComparison.InvariantCultureIgnoreCase) && appsUninstalled.Any() ? UninstalledTab : InstalledTab;
     }
 
     #endregion

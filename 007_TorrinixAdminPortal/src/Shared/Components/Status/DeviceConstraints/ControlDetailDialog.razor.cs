@@ -44,8 +44,7 @@ namespace Torrinix.AdminPortal.Shared.Components.Status.DeviceConstraints
         {
             // The same shift is used for parameter points through GetControlParameter, so both
             // chart kinds share one time base.
-            var deviceTime = dateTime.GetDeviceLocalTime(DialogParameters!.TimeZone).ToUnixTimeMilliseconds();
-            return deviceTime;
+            return dateTime.GetDeviceLocalTime(DialogParameters!.TimeZone).ToUnixTimeMilliseconds();
         }
 
         /// <summary>

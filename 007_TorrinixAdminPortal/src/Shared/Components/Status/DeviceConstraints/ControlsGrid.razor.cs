@@ -98,9 +98,7 @@ public partial class ControlsGrid
             TimeZone = this.TimeZone,
         };
         parameters.Add("DialogParameters", controlDialogParameters);
-        var dialog = await DialogService!.ShowAsync<ControlDetailDialog>(Loc["control.controlDetails"].ToString(), parameters, ControlDetailDialogOption);
-
-        return dialog;
+        return await DialogService!.ShowAsync<ControlDetailDialog>(Loc["control.controlDetails"].ToString(), parameters, ControlDetailDialogOption);
     }
 
     private void SortByPriority()
