@@ -39,8 +39,8 @@ public sealed class HistoricalDataService : SelmelixService, IHistoricalDataServ
                     // that empty result is cached for the usual lifetime.
                     if (AppStorage.GraphClient is not null)
                     {
-                        var endergyProduction = await graphClient.Devices.Selmelix[deviceId].Request().GetEnergyProductionDataAsync(filter);
-                        return endergyProduction ?? Enumerable.Empty<IEnergyProductionDataPoint>();
+                        var energyProduction = await graphClient.Devices.Selmelix[deviceId].Request().GetEnergyProductionDataAsync(filter);
+                        return energyProduction ?? Enumerable.Empty<IEnergyProductionDataPoint>();
                     }
 
                     return Enumerable.Empty<IEnergyProductionDataPoint>();

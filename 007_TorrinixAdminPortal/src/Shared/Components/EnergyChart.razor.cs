@@ -271,10 +271,10 @@ public partial class EnergyChart : SelmelixComponent
             case PeriodDaysEnum.Day:
                 // Mobile day bars span two hours; the end is shown as "now" while it is still in
                 // the future.
-                var time1 = time.Value.AddHours(2);
+                var twoHourBarEnd = time.Value.AddHours(2);
                 p.Extra = !ScreenType.IsMobileTabletLayout()
                     ? time.Value.ToString("MMM d, h tt")
-                    : $"{time.Value.ToString("MMM d, h tt")} to {(time1 < DeviceNow ? time1.ToString("h tt") : "now")}";
+                    : $"{time.Value.ToString("MMM d, h tt")} to {(twoHourBarEnd < DeviceNow ? twoHourBarEnd.ToString("h tt") : "now")}";
                 break;
 
             case PeriodDaysEnum.Week:
@@ -283,8 +283,8 @@ public partial class EnergyChart : SelmelixComponent
 
             case PeriodDaysEnum.Month:
                 // A week bar runs Monday to the next Monday, or to "now" for the current week.
-                var time2 = time.Value.AddDays(7);
-                p.Extra = $"{Loc["monday"]}, {time.Value.ToString("MMM d")} to {(time2 < DeviceNow ? time2.ToString("MMM d") : "now")}";
+                var weekBarEnd = time.Value.AddDays(7);
+                p.Extra = $"{Loc["monday"]}, {time.Value.ToString("MMM d")} to {(weekBarEnd < DeviceNow ? weekBarEnd.ToString("MMM d") : "now")}";
                 break;
         }
     }
