@@ -37,7 +37,7 @@ public class Forecast : SelmelixComponent, IDisposable
     [Inject]
     private ISubscriptionService SubscriptionService { get; set; } = default!;
 
-    private const int Five = 5;
+    private const int IntervalMinutes = 5;
     private readonly string groupName = "forecast";
     private readonly ApexChartOptions<PowerPoint> optionsEss = new();
     private readonly ApexChartOptions<PowerPoint> optionsEvAc = new();
@@ -68,7 +68,7 @@ public class Forecast : SelmelixComponent, IDisposable
     /// The forecast request starts one interval after the rounded now, right after the last
     /// historical slot.
     /// </summary>
-    private DateTimeOffset DeviceForecastStart { get => Now.AddMinutes(Five); }
+    private DateTimeOffset DeviceForecastStart { get => Now.AddMinutes(IntervalMinutes); }
     /// <summary>
     /// The chart x-values are device-local times, so the same instant has to be converted with the
     /// device time zone before slots can be compared.
@@ -81,7 +81,7 @@ public class Forecast : SelmelixComponent, IDisposable
     /// Every window and slot lookup uses this rounded value, so fetched timestamps and zero-filled
     /// slots fall on the same 5-minute grid.
     /// </summary>
-    private DateTimeOffset Now { get => DateTimeOffset.Now.RoundPreviousInterval(Five); }
+    private DateTimeOffset Now { get => DateTimeOffset.Now.RoundPreviousInterval(IntervalMinutes); }
     private string TimeZone => Detail.TimeZone;
     private Action<Guid>? OnForecastUpdatedAsync
     {
@@ -287,7 +287,7 @@ public class Forecast : SelmelixComponent, IDisposable
         // Both ends are included, so a two-day window in 5-minute steps gives 2 × 288 + 1 = 577
         // points per series. All six lists are built the same way, so one index refers to the same
         // time in each of them.
-        for (DateTime iterator = startTime; iterator <= endTime; iterator = iterator.AddMinutes(Five))
+        for (DateTime iterator = startTime; iterator <= endTime; iterator = iterator.AddMinutes(IntervalMinutes))
         {
             energyData.Add(new PowerPoint(iterator, 0));
         }
@@ -298,7 +298,7 @@ public class Forecast : SelmelixComponent, IDisposable
         // One point is appended at the far end and the oldest is removed, so the list length and
         // the index alignment across the six series stay the same. The slot at DeviceNow is reset
         // to zero so new data can fill it.
-        energyData.Add(new PowerPoint(energyData[^1].DeviceTime.AddMinutes(Five), 0));
+        energyData.Add(new PowerPoint(energyData[^1].DeviceTime.AddMinutes(IntervalMinutes), 0));
         energyData.RemoveAt(0);
         var point = energyData.Find(x => x.DeviceTime == DeviceNow);
         if (point != null)
@@ -352,7 +352,7 @@ public class Forecast : SelmelixComponent, IDisposable
             return;
         // Forecast points earlier than five minutes after Now are dropped, leaving the slots up to
         // that time to the historical data.
-        if (!isHistorical && Now.AddMinutes(Five).ToUnixTimeSeconds() > item.TimeStamp)
+        if (!isHistorical && Now.AddMinutes(IntervalMinutes).ToUnixTimeSeconds() > item.TimeStamp)
             return;
 
         var deviceTime = item.TimeStamp.GetDeviceLocalTime(TimeZone);
