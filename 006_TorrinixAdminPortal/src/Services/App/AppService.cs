@@ -168,12 +168,11 @@ public class AppService : SelmelixService, IAppService, IScopedService, IDisposa
             // is unset count as not removed, as well as those where it is false.
             var hesApplications = await dataStoreService.GetOrUpdate("/allApps", async () =>
             {
-                var hesApplications = await graphClient.HesApplications.Request()
+                return await graphClient.HesApplications.Request()
                     .Where(x =>
                         x.IsRemoved != true ||
                         x.IsRemoved == null)
                     .GetAsync();
-                return hesApplications;
             }, TimeSpan.FromMinutes(30));
 
             // Applications without a name are dropped before mapping.

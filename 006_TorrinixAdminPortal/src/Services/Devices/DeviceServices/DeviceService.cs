@@ -469,10 +469,9 @@ public sealed class DeviceService : SelmelixService, IDeviceService, IScopedServ
         try {
             // Owner information is cached for 60 minutes. Authentication happens only when the
             // cache has to be refilled.
-            IOwnerInfoResponse ownerInformation = await this.dataStoreService.GetOrUpdate( $"/customerInfo/{id}",
+            return await this.dataStoreService.GetOrUpdate( $"/customerInfo/{id}",
                                                                                            async () => await (await this.AuthenticateAsync()).Devices.Selmelix[ id ].Request().GetOwnerInfoAsync(),
                                                                                            TimeSpan.FromMinutes( 60 ) );
-            return ownerInformation;
         }
         catch ( Exception e ) {
             if ( e.IsConnectionException() ) await this.AuthenticationService.RetryAuthenticationAsync();
@@ -570,9 +569,8 @@ public sealed class DeviceService : SelmelixService, IDeviceService, IScopedServ
         try {
             var graphClient = await this.AuthenticateAsync();
             var resetRequest = new SelmelixResetRequest( subsystem );
-            var response = await graphClient.Devices.Selmelix[id].Request()
+            return await graphClient.Devices.Selmelix[id].Request()
                                             .ResetSelmelixRequestAsync( resetRequest ).ConfigureAwait( false );
-            return response;
         }
         catch ( Exception e ) {
             if ( e.IsConnectionException() ) await this.AuthenticationService.RetryAuthenticationAsync();
@@ -725,12 +723,10 @@ public sealed class DeviceService : SelmelixService, IDeviceService, IScopedServ
 
             // Telemetry is cached for 4 seconds. On error, null is returned instead of an empty
             // view.
-            var deviceTelemetry = await this.dataStoreService.GetOrUpdate( $"/deviceTelemetry/{id}", async () =>
+            return await this.dataStoreService.GetOrUpdate( $"/deviceTelemetry/{id}", async () =>
                                                                                await graphClient.Devices.Selmelix[id].Request()
                                                                                                 .GetDeviceTelemetryViewAsync(),
                                                                            TimeSpan.FromSeconds( 4 ) );
-
-            return deviceTelemetry;
         }
         catch ( Exception e ) {
             if ( e.IsConnectionException() ) await this.AuthenticationService.RetryAuthenticationAsync();
