@@ -130,7 +130,7 @@ namespace Torrinix.AdminPortal.Services.Extensions
 
 		public static IEnumerable<CG.RoleQualifier> ToRoleQualifier(this UserRole userRole) => MultiRole(userRole);
 
-		public static IEnumerable<UserRole> ToSplittedRole(this UserRole userRole) => MultiRole2(userRole);
+		public static IEnumerable<UserRole> ToSplittedRole(this UserRole userRole) => SplitRoles(userRole);
 
 		private static IEnumerable<CG.RoleQualifier> MultiRole(UserRole userRole)
 		{
@@ -155,7 +155,7 @@ namespace Torrinix.AdminPortal.Services.Extensions
 
 			return roles;
 		}
-		private static IEnumerable<UserRole> MultiRole2(UserRole userRole)
+		private static IEnumerable<UserRole> SplitRoles(UserRole userRole)
 		{
 			var roles = new List<UserRole>();
 
