@@ -43,21 +43,21 @@ namespace Torrinix.AdminPortal.Services
         private void CreatePartsForExcel(SpreadsheetDocument document)
         {
             SheetData sheetData = GenerateSheetdataForDetails();
-            WorkbookPart workbookpart1 = document.AddWorkbookPart();
-            workbookpart1.Workbook = new Workbook();
-            WorksheetPart worksheetPart1 = workbookpart1.AddNewPart<WorksheetPart>();
-            worksheetPart1.Worksheet = new Worksheet(sheetData);
+            WorkbookPart workbookPart = document.AddWorkbookPart();
+            workbookPart.Workbook = new Workbook();
+            WorksheetPart worksheetPart = workbookPart.AddNewPart<WorksheetPart>();
+            worksheetPart.Worksheet = new Worksheet(sheetData);
 
             // A workbook lists its sheets in Sheets, and each sheet is linked to its worksheet
             // part by relationship id. This workbook has only the one sheet, with SheetId 1.
-            Sheets sheets1 = document.WorkbookPart.Workbook.AppendChild<Sheets>(new Sheets());
-            Sheet sheet1 = new Sheet()
+            Sheets sheets = document.WorkbookPart.Workbook.AppendChild<Sheets>(new Sheets());
+            Sheet sheet = new Sheet()
             {
-                Id = document.WorkbookPart.GetIdOfPart(worksheetPart1),
+                Id = document.WorkbookPart.GetIdOfPart(worksheetPart),
                 SheetId = 1,
                 Name = SheetName
             };
-            sheets1.Append(sheet1);
+            sheets.Append(sheet);
         }
         /// <summary>
         /// The header row comes first, followed by the rows for each item in Data in order. When
