@@ -225,7 +225,7 @@ public class DeviceActivityCard : SelmelixComponent
                 title.OpenElement(25, "b");
                 // The category is boxed to object so the enum goes through the object overload and
                 // renders as its name.
-                title.AddContent(27, (object)DeviceActivity.ActivityCategory);
+                title.AddContent(27, DeviceActivity.ActivityCategory);
                 title.AddContent(28, " - ");
                 title.AddContent(29, DeviceActivity.Title);
                 title.CloseElement();

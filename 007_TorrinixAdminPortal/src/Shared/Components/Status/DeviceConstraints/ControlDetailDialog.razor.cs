@@ -526,8 +526,8 @@ namespace Torrinix.AdminPortal.Shared.Components.Status.DeviceConstraints
             builder.OpenElement(1, "div");
             builder.AddAttribute(2, "class", "overflow-x-auto ml-4");
             builder.OpenComponent<ApexChart<ControlParameter>>(3);
-            builder.AddAttribute(4, "Height", (object)GetHeight());
-            builder.AddAttribute(5, "Width", (object)1160);
+            builder.AddAttribute(4, "Height", GetHeight());
+            builder.AddAttribute(5, "Width", 1160);
             // Any chart finishing its animation clears the overlay for the whole dialog.
             builder.AddAttribute(6, "OnAnimationEnd", EventCallback.Factory.Create(this, OnAnimationEnd));
             builder.AddAttribute(7, "XAxisType", (XAxisType?)XAxisType.Datetime);
@@ -578,8 +578,8 @@ namespace Torrinix.AdminPortal.Shared.Components.Status.DeviceConstraints
             builder.OpenElement(1, "div");
             builder.AddAttribute(2, "class", "overflow-x-auto ml-4");
             builder.OpenComponent<ApexChart<ICurveValue>>(3);
-            builder.AddAttribute(4, "Height", (object)GetHeight());
-            builder.AddAttribute(5, "Width", (object)1160);
+            builder.AddAttribute(4, "Height", GetHeight());
+            builder.AddAttribute(5, "Width", 1160);
             // Time curves plot device-local milliseconds on a datetime axis. Other curves plot the
             // raw x on a numeric axis named after the x factor.
             builder.AddAttribute(6, "XAxisType", (XAxisType?)(isTime ? XAxisType.Datetime : XAxisType.Numeric));

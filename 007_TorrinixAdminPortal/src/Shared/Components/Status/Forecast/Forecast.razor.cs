@@ -156,7 +156,7 @@ public class Forecast : SelmelixComponent, IDisposable
             // The datetime axis lets the annotation and band x-values in epoch milliseconds line
             // up with the points.
             card.AddAttribute(6, "XAxisType", (XAxisType?)XAxisType.Datetime);
-            card.AddAttribute(7, "Height", (object)280);
+            card.AddAttribute(7, "Height", 280);
             card.AddAttribute(8, "ChildContent", (RenderFragment)(series =>
             {
                 series.OpenComponent<ApexPointSeries<PowerPoint>>(0);
