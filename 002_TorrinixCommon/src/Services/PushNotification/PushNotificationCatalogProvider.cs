@@ -86,7 +86,7 @@ public class PushNotificationCatalogProvider : Providers.PushNotification.IPushN
     /// <summary>
     /// Locale "fr-CA" selects French text; any other value falls back to English.
     /// </summary>
-    public async Task<IReadOnlyList<Providers.PushNotification.IPushNotification>?> GetPushNotificationsContentFromNotifyEventAsync(NotifyEventNotificationMessage message, IReadOnlyList<Principals.Users.EventCategory> pushNotificationConfigs, string locale = "en-US", CancellationToken cancellationToken = default)
+    public async Task<IReadOnlyList<Providers.PushNotification.IPushNotification>?> GetPushNotificationsContentFromNotifyEventAsync(NotifyEventNotificationMessage message, IReadOnlyList<Principals.Users.EventCategory> pushNotificationConfigs, string locale = Constants.DefaultLocale, CancellationToken cancellationToken = default)
     {
         var eventCatalog = await eventCatalogProvider.GetEventsCatalogAsync().ConfigureAwait(false);
         // Only catalog events that have an Alert action can produce a notification; a null catalog
