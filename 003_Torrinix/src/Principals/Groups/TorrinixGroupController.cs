@@ -20,18 +20,18 @@ public sealed record TorrinixGroupController
     /// Backing field for Name; equality, hashing and the copy constructor read this field directly
     /// rather than the property.
     /// </summary>
-    private readonly string gka;
-    private readonly Guid gkb;
+    private readonly string name;
+    private readonly Guid ownerId;
 
     /// <inheritdoc/>
     [JsonPropertyName("name")]
     [XmlElement("name")]
-    public string Name { get => gka; init => gka = value; }
+    public string Name { get => name; init => name = value; }
 
     /// <inheritdoc/>
     [JsonPropertyName("ownerId")]
     [XmlElement("ownerId")]
-    public System.Guid OwnerId { get => gkb; init => gkb = value; }
+    public System.Guid OwnerId { get => ownerId; init => ownerId = value; }
 
     /// <inheritdoc/>
     [JsonPropertyName("pk")]
@@ -108,8 +108,8 @@ public sealed record TorrinixGroupController
     /// </summary>
     /// <returns>A 32-bit signed integer hash code.</returns>
     public override int GetHashCode()
-        => ((base.GetHashCode() * -1521134295) + EqualityComparer<string>.Default.GetHashCode(this.gka)) * -1521134295
-        + EqualityComparer<Guid>.Default.GetHashCode(this.gkb);
+        => ((base.GetHashCode() * -1521134295) + EqualityComparer<string>.Default.GetHashCode(this.name)) * -1521134295
+        + EqualityComparer<Guid>.Default.GetHashCode(this.ownerId);
 
     /// <summary>
     /// Determines whether the specified <see cref="TorrinixGroupController"/> is equal to the current <see cref="TorrinixGroupController"/>.
@@ -118,8 +118,8 @@ public sealed record TorrinixGroupController
     /// <returns>Boolean true if the specified object is equal to the current object; otherwise, false.</returns>
     public bool Equals(TorrinixGroupController? other)
         => (object)this == (object?)other || (base.Equals((TorrinixUserOrGroupController?)other)
-        && EqualityComparer<string>.Default.Equals(this.gka, other!.gka)
-        && EqualityComparer<Guid>.Default.Equals(this.gkb, other.gkb));
+        && EqualityComparer<string>.Default.Equals(this.name, other!.name)
+        && EqualityComparer<Guid>.Default.Equals(this.ownerId, other.ownerId));
 
     /// <summary>
     /// Copy constructor used by the record's with-expressions; it copies both backing fields so a
@@ -128,8 +128,8 @@ public sealed record TorrinixGroupController
     private TorrinixGroupController(TorrinixGroupController original)
         : base(original)
     {
-        this.gka = original.gka;
-        this.gkb = original.gkb;
+        this.name = original.name;
+        this.ownerId = original.ownerId;
     }
 
     /// <summary>

@@ -18,15 +18,15 @@ public sealed record SolarForecastAppConfigurationDefinition : ApplicationConfig
     /// This is the only state this record adds. Equality, hashing and the copy constructor all read
     /// this field directly.
     /// </summary>
-    private readonly string? hsp;
+    private readonly string? testProp;
 
     /// <inheritdoc/>
     [JsonPropertyName("test")]
     [XmlElement("test")]
     public string? TestProp
     {
-        get => hsp;
-        init => hsp = value;
+        get => testProp;
+        init => testProp = value;
     }
 
     /// <summary>
@@ -160,15 +160,15 @@ public sealed record SolarForecastAppConfigurationDefinition : ApplicationConfig
         // This uses the same multiplier-and-add combining scheme as the compiler's record hashing.
         // The hash therefore mixes consistently with the base hash, and equal values give equal
         // hashes.
-        return base.GetHashCode() * -1521134295 + EqualityComparer<string?>.Default.GetHashCode(hsp);
+        return base.GetHashCode() * -1521134295 + EqualityComparer<string?>.Default.GetHashCode(testProp);
     }
 
     /// <inheritdoc />
     public bool Equals(SolarForecastAppConfigurationDefinition? other)
     {
         // Reference equality short-circuits first. The base Equals is expected to handle a null
-        // other, so other.hsp is only read after it returns true.
-        return (object)this == other || (base.Equals(other) && EqualityComparer<string?>.Default.Equals(hsp, other.hsp));
+        // other, so other.testProp is only read after it returns true.
+        return (object)this == other || (base.Equals(other) && EqualityComparer<string?>.Default.Equals(testProp, other.testProp));
     }
 
     /// <summary>
@@ -180,6 +180,6 @@ public sealed record SolarForecastAppConfigurationDefinition : ApplicationConfig
     {
         // The field is copied directly rather than through the init accessor. This is the path
         // that record "with" expressions use.
-        hsp = original.hsp;
+        testProp = original.testProp;
     }
 }

@@ -22,7 +22,7 @@ namespace Torrinix.Actors.Tariffs.Requests
         /// The only state in this record. Equality, hashing, cloning and printing all read this
         /// field directly.
         /// </summary>
-        private readonly ITariff hbw;
+        private readonly ITariff tariff;
         private global::System.Type EqualityContract => typeof(AddTariffRequest);
 
         public AddTariffRequest(ITariff tariff)
@@ -42,8 +42,8 @@ namespace Torrinix.Actors.Tariffs.Requests
         [JsonPropertyName("tariff"), global::System.Xml.Serialization.XmlElementAttribute("tariff")]
         public ITariff Tariff
         {
-            get => this.hbw;
-            init { this.hbw = value; }
+            get => this.tariff;
+            init { this.tariff = value; }
         }
 
         /// <summary>
@@ -103,13 +103,13 @@ namespace Torrinix.Actors.Tariffs.Requests
             // Uses the usual record hash combination: the type hash times -1521134295, plus the
             // tariff hash. Hashing stays consistent with Equals, which compares the same two
             // parts.
-            return global::System.Collections.Generic.EqualityComparer<global::System.Type>.Default.GetHashCode(EqualityContract) * -1521134295 + global::System.Collections.Generic.EqualityComparer<ITariff>.Default.GetHashCode(hbw);
+            return global::System.Collections.Generic.EqualityComparer<global::System.Type>.Default.GetHashCode(EqualityContract) * -1521134295 + global::System.Collections.Generic.EqualityComparer<ITariff>.Default.GetHashCode(tariff);
         }
         public bool Equals(AddTariffRequest other)
         {
             // Tariffs are compared with the default comparer, which is reference equality unless
             // ITariff's implementation overrides Equals.
-            return ((object)this == other) || (other is not null && EqualityContract == other.EqualityContract && global::System.Collections.Generic.EqualityComparer<ITariff>.Default.Equals(hbw, other.hbw));
+            return ((object)this == other) || (other is not null && EqualityContract == other.EqualityContract && global::System.Collections.Generic.EqualityComparer<ITariff>.Default.Equals(tariff, other.tariff));
         }
         #endregion object
 
@@ -120,7 +120,7 @@ namespace Torrinix.Actors.Tariffs.Requests
         /// </summary>
         private AddTariffRequest(AddTariffRequest original)
         {
-            hbw = original.hbw;
+            tariff = original.tariff;
         }
         #endregion Clone
     }

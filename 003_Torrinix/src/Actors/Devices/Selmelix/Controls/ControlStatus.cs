@@ -25,31 +25,31 @@ public sealed record ControlStatus
     : IControlStatus, IGraphSerializable, IXmlSerialize, IJsonSerialize
 {
     private readonly IControlCallback?
-        jeb;
+        callback;
 
     private readonly string?
-        jec;
+        controlId;
 
     private readonly long?
-        jed;
+        controlStopTime;
 
     private readonly long
-        jee;
+        creationTime;
 
     private readonly string
-        jef;
+        id;
 
     private readonly IReadOnlyList<IMeterValueType>?
-        jeg;
+        meterValues;
 
     private readonly ControlEventStatus
-        jeh;
+        status;
 
     private readonly long?
-        jei;
+        statusUpdateTime;
 
     private readonly ControlStopReason?
-        jej;
+        stopReason;
 
     /// <summary>
     /// MeterValues is copied into an immutable array, so a later change to the caller's sequence
@@ -107,72 +107,72 @@ public sealed record ControlStatus
     [   XmlElement("callback")     ]
     public IControlCallback? Callback
     {
-        get => jeb;
-        init => jeb = value;
+        get => callback;
+        init => callback = value;
     }
 
     [JsonPropertyName("controlId") ]
     [   XmlElement("controlId")    ]
     public string? ControlId
     {
-        get => jec;
-        init => jec = value;
+        get => controlId;
+        init => controlId = value;
     }
 
     [JsonPropertyName("controlStopTime") ]
     [   XmlElement("controlStopTime")    ]
     public long? ControlStopTime
     {
-        get => jed;
-        init => jed = value;
+        get => controlStopTime;
+        init => controlStopTime = value;
     }
 
     [JsonPropertyName("creationTime") ]
     [   XmlElement("creationTime")    ]
     public long CreationTime
     {
-        get => jee;
-        init => jee = value;
+        get => creationTime;
+        init => creationTime = value;
     }
 
     [JsonPropertyName("id") ]
     [   XmlElement("id")    ]
     public string Id
     {
-        get => jef;
-        init => jef = value;
+        get => id;
+        init => id = value;
     }
 
     [JsonPropertyName("meterValue") ]
     [   XmlElement("meterValue")    ]
     public IReadOnlyList<IMeterValueType>? MeterValues
     {
-        get => jeg;
-        init => jeg = value;
+        get => meterValues;
+        init => meterValues = value;
     }
 
     [JsonPropertyName("status") ]
     [   XmlElement("status")    ]
     public ControlEventStatus Status
     {
-        get => jeh;
-        init => jeh = value;
+        get => status;
+        init => status = value;
     }
 
     [JsonPropertyName("statusUpdateTime") ]
     [   XmlElement("statusUpdateTime")    ]
     public long? StatusUpdateTime
     {
-        get => jei;
-        init => jei = value;
+        get => statusUpdateTime;
+        init => statusUpdateTime = value;
     }
 
     [JsonPropertyName("stopReason") ]
     [   XmlElement("stopReason")    ]
     public ControlStopReason? StopReason
     {
-        get => jej;
-        init => jej = value;
+        get => stopReason;
+        init => stopReason = value;
     }
 
     /// <summary>
@@ -249,15 +249,15 @@ public sealed record ControlStatus
     /// </summary>
     private ControlStatus (ControlStatus original)
     {
-        jeb = original.jeb;
-        jec = original.jec;
-        jed = original.jed;
-        jee = original.jee;
-        jef = original.jef;
-        jeg = original.jeg;
-        jeh = original.jeh;
-        jei = original.jei;
-        jej = original.jej;
+        callback = original.callback;
+        controlId = original.controlId;
+        controlStopTime = original.controlStopTime;
+        creationTime = original.creationTime;
+        id = original.id;
+        meterValues = original.meterValues;
+        status = original.status;
+        statusUpdateTime = original.statusUpdateTime;
+        stopReason = original.stopReason;
     }
 
     /// <summary>
