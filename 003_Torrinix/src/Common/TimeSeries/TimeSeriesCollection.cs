@@ -211,7 +211,7 @@ namespace Torrinix.Common.TimeSeries
             // Each partition holds 500 rows. For example, pk "3" and id "7" give index 1507. Parse
             // throws on text that is not a non-negative number, and the multiplication is done in
             // uint.
-            return (uint.Parse(partitionKey) * 500) + uint.Parse(rowKey);
+            return (uint.Parse(partitionKey) * Common.TimeSeries.DataPointKey.PARTITIONSIZE) + uint.Parse(rowKey);
         }
     }
 
