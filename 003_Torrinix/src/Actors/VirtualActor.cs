@@ -206,20 +206,20 @@ public abstract record VirtualActor :
         if (base.PrintMembers(builder))
             builder.Append(", ");
         builder.Append("Description = ");
-        builder.Append((object?) this.Description);
+        builder.Append(this.Description);
         builder.Append(", HashTags = ");
         // A list prints through its own ToString, not element by element.
-        builder.Append((object?) this.HashTags);
+        builder.Append(this.HashTags);
         builder.Append(", IsRemoved = ");
         builder.Append(this.IsRemoved.ToString());
         builder.Append(", Name = ");
-        builder.Append((object?) this.Name);
+        builder.Append(this.Name);
         builder.Append(", RemovedDate = ");
         builder.Append(this.RemovedDate.ToString());
         builder.Append(", OwnerId = ");
         builder.Append(this.OwnerId.ToString());
         builder.Append(", RoleScopes = ");
-        builder.Append((object?) this.RoleScopes);
+        builder.Append(this.RoleScopes);
         return true;
     }
 }

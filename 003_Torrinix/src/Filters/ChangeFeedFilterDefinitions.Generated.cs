@@ -162,9 +162,9 @@ namespace Torrinix.Filters
         builder.Append("EventHubName = ");
         // Casting to object picks the object overload of Append, which appends nothing for a null
         // value instead of failing.
-        builder.Append((object?)this.EventHubName);
+        builder.Append(this.EventHubName);
         builder.Append(", Filter = ");
-        builder.Append((object?)this.Filter);
+        builder.Append(this.Filter);
         builder.Append(", Id = ");
         builder.Append(this.Id.ToString());
         builder.Append(", ChangeFeedType = ");
@@ -172,7 +172,7 @@ namespace Torrinix.Filters
         builder.Append(", StreamId = ");
         builder.Append(this.StreamId.ToString());
         builder.Append(", StreamNamespace = ");
-        builder.Append((object?)this.StreamNamespace);
+        builder.Append(this.StreamNamespace);
         return true;
     }
     /// <inheritdoc/>

@@ -160,7 +160,7 @@ public abstract record NotificationMessage : Message, INotificationMessage
             builder.Append(", ");
         }
         builder.Append("RequestType = ");
-        builder.Append((object?) RequestType);
+        builder.Append(RequestType);
         builder.Append(", RequestActorId = ");
         builder.Append(RequestActorId.ToString());
         builder.Append(", RequestId = ");

@@ -80,7 +80,7 @@ public sealed record ConfigurableApplication : IConfigurableApplication, Torrini
     {
         RuntimeHelpers.EnsureSufficientExecutionStack();
         builder.Append("Configuration = ");
-        builder.Append((object)Configuration);
+        builder.Append(Configuration);
         return true;
     }
 }

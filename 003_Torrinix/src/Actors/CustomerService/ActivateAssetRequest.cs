@@ -98,7 +98,7 @@ namespace Torrinix.Actors.CustomerService
       RuntimeHelpers.EnsureSufficientExecutionStack();
       builder.Append("SerialNumber = ");
       // The cast to object makes a null serial number append nothing.
-      builder.Append((object)SerialNumber);
+      builder.Append(SerialNumber);
 
       return true;
     }

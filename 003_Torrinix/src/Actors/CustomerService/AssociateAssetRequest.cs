@@ -109,8 +109,8 @@ public sealed record AssociateAssetRequest : IAssociateAssetRequest
 		// Throws when the stack is nearly exhausted rather than overflowing, which matters if
 		// records that print each other nest deeply.
 		System.Runtime.CompilerServices.RuntimeHelpers.EnsureSufficientExecutionStack();
-		builder.Append("ContactEmailAddress = "); builder.Append((object?)ContactEmailAddress);
-		builder.Append(", SerialNumber = "); builder.Append((object?)SerialNumber);
+		builder.Append("ContactEmailAddress = "); builder.Append(ContactEmailAddress);
+		builder.Append(", SerialNumber = "); builder.Append(SerialNumber);
 		return true;
 	}
 

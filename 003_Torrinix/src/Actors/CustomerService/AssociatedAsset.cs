@@ -114,9 +114,9 @@ namespace Torrinix.Actors.CustomerService
       RuntimeHelpers.EnsureSufficientExecutionStack();
       builder.Append("ContactEmailAddress = ");
       // The cast to object routes a null value through Append(object), which appends nothing.
-      builder.Append((object)ContactEmailAddress);
+      builder.Append(ContactEmailAddress);
       builder.Append(", SerialNumber = ");
-      builder.Append((object)SerialNumber);
+      builder.Append(SerialNumber);
 
       return true;
     }

@@ -166,17 +166,17 @@ namespace Torrinix.Actors.CustomerService
             builder.Append("Asset = ");
             // Appends the list object itself, so the output shows its type rather than its
             // elements, and a null list prints as nothing.
-            builder.Append((object?) this.Asset);
+            builder.Append(this.Asset);
             builder.Append(", AddressCity = ");
-            builder.Append((object?) this.AddressCity);
+            builder.Append(this.AddressCity);
             builder.Append(", AddressCountry = ");
-            builder.Append((object?) this.AddressCountry);
+            builder.Append(this.AddressCountry);
             builder.Append(", AddressStateProvince = ");
-            builder.Append((object?) this.AddressStateProvince);
+            builder.Append(this.AddressStateProvince);
             builder.Append(", AddressStreet = ");
-            builder.Append((object?) this.AddressStreet);
+            builder.Append(this.AddressStreet);
             builder.Append(", AddressZipCode = ");
-            builder.Append((object?) this.AddressZipCode);
+            builder.Append(this.AddressZipCode);
             return true;
         }
     }

@@ -184,17 +184,17 @@ public abstract record EdgeDeviceController : VirtualActorController, IEdgeDevic
                 builder.Append(", ");
             }
             builder.Append("Certificates = ");
-            builder.Append((object?)Certificates);
+            builder.Append(Certificates);
             builder.Append(", Actors = ");
-            builder.Append((object?)Actors);
+            builder.Append(Actors);
             builder.Append(", Groups = ");
-            builder.Append((object?)Groups);
+            builder.Append(Groups);
             builder.Append(", WeatherStations = ");
-            builder.Append((object?)WeatherStations);
+            builder.Append(WeatherStations);
             builder.Append(", SupportCompany = ");
-            builder.Append((object?)SupportCompany);
+            builder.Append(SupportCompany);
             builder.Append(", ResidentialSites = ");
-            builder.Append((object?)ResidentialSites);
+            builder.Append(ResidentialSites);
             return true;
         }
 

@@ -265,7 +265,7 @@ public sealed record HesApplication : VirtualActor, IHesApplication
         builder.Append("AppCompensation = ");
         // The cast to object makes a null member append nothing rather than pick a string-specific
         // overload. Images prints through the list's own ToString and not as its items.
-        builder.Append((object?)AppCompensation);
+        builder.Append(AppCompensation);
         builder.Append(", AppType = ");
         builder.Append(AppType);
         builder.Append(", Category = ");
@@ -275,15 +275,15 @@ public sealed record HesApplication : VirtualActor, IHesApplication
         builder.Append(", DeveloperId = ");
         builder.Append(DeveloperId);
         builder.Append(", Images = ");
-        builder.Append((object?)Images);
+        builder.Append(Images);
         builder.Append(", LocalizedDescription = ");
-        builder.Append((object?)LocalizedDescription);
+        builder.Append(LocalizedDescription);
         builder.Append(", Permissions = ");
-        builder.Append((object?)Permissions);
+        builder.Append(Permissions);
         builder.Append(", RedirectUri = ");
-        builder.Append((object?)RedirectUri);
+        builder.Append(RedirectUri);
         builder.Append(", ThumbnailImage = ");
-        builder.Append((object?)ThumbnailImage);
+        builder.Append(ThumbnailImage);
         // The method always returns true, because this type always prints at least its own
         // members.
         return true;

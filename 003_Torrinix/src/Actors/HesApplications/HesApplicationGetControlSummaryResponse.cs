@@ -116,7 +116,7 @@ namespace Torrinix.Actors.HesApplications
                 builder.Append(", ");
             }
             builder.Append("Control = ");
-            builder.Append((object)Control);
+            builder.Append(Control);
             return true;
         }
 

@@ -122,7 +122,7 @@ namespace Torrinix.Actors.HesApplications
                 builder.Append(", ");
             }
             builder.Append("SummaryFilter = ");
-            builder.Append((object)SummaryFilter);
+            builder.Append(SummaryFilter);
             return true;
         }
 

@@ -148,11 +148,11 @@ public sealed record HesApplicationListControlSummaryResponse
             builder.Append(", ");
         }
         builder.Append("ContinuationToken = ");
-        builder.Append((object)ContinuationToken);
+        builder.Append(ContinuationToken);
         builder.Append(", ControlList = ");
         // The list is added as an object, so this prints its type name, not the controls inside
         // it.
-        builder.Append((object)ControlList);
+        builder.Append(ControlList);
         return true;
     }
 

@@ -122,7 +122,7 @@ public sealed record GrainEchoRequestMessage
         builder.Append(", ");
     }
     builder.Append("ValueToEcho = ");
-    builder.Append((object?)ValueToEcho);
+    builder.Append(ValueToEcho);
     return true;
   }
 

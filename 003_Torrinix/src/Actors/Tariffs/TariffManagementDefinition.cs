@@ -95,7 +95,7 @@ public sealed record TariffManagementDefinition : VirtualActorDefinition, ITarif
         }
         
         builder.Append("ExecutionTimeUTC = ");
-        builder.Append((object?)ExecutionTimeUTC);
+        builder.Append(ExecutionTimeUTC);
         return true;
     }
 

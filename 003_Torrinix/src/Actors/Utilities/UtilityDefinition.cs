@@ -221,7 +221,7 @@ public sealed record UtilityDefinition
         builder.Append(", Location = ");
         // The cast picks the Append(object) overload, so the geometry prints through its own
         // ToString.
-        builder.Append((object) this.Location);
+        builder.Append(this.Location);
         return true;
     }
 

@@ -130,11 +130,11 @@ namespace Torrinix.Graph.Edges
             {
                 builder.Append(", ");
             }
-            builder.Append(nameof(SinkId)).Append(" = ").Append((object)SinkId);
+            builder.Append(nameof(SinkId)).Append(" = ").Append(SinkId);
             builder.Append(", ");
-            builder.Append(nameof(Relationship)).Append(" = ").Append((object)Relationship);
+            builder.Append(nameof(Relationship)).Append(" = ").Append(Relationship);
             builder.Append(", ");
-            builder.Append(nameof(VertexId)).Append(" = ").Append((object)VertexId);
+            builder.Append(nameof(VertexId)).Append(" = ").Append(VertexId);
             return true;
         }
 

@@ -129,7 +129,7 @@ public sealed record TorrinixGroup : TorrinixUserOrGroup, ITorrinixGroup
         }
         builder.Append("Name = ");
         // The cast to object makes a null Name print as nothing rather than failing.
-        builder.Append((object?)Name);
+        builder.Append(Name);
         builder.Append(", OwnerId = ");
         builder.Append(OwnerId.ToString());
         return true;

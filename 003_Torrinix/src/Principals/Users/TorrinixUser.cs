@@ -285,17 +285,17 @@ public sealed record TorrinixUser : TorrinixUserOrGroup, ITorrinixUser
             builder.Append(", ");
         }
         builder.Append("SelmelixProfile = ");
-        builder.Append((object?)SelmelixProfile);
+        builder.Append(SelmelixProfile);
         builder.Append(", DisplayName = ");
-        builder.Append((object?)DisplayName);
+        builder.Append(DisplayName);
         builder.Append(", PushNotificationConfigs = ");
-        builder.Append((object?)PushNotificationConfigs);
+        builder.Append(PushNotificationConfigs);
         builder.Append(", UserAcceptedTermsDate = ");
         builder.Append(UserAcceptedTermsDate.ToString());
         builder.Append(", UserAcceptedTermsVersion = ");
-        builder.Append((object?)UserAcceptedTermsVersion);
+        builder.Append(UserAcceptedTermsVersion);
         builder.Append(", UserPrincipalName = ");
-        builder.Append((object?)UserPrincipalName);
+        builder.Append(UserPrincipalName);
         return true;
     }
 

@@ -73,7 +73,7 @@ public abstract record ApplicationRole : EdgeOut, IApplicationRole
       builder.Append(", ");
     }
     builder.Append("AppRoleAssignmentId = ");
-    builder.Append((object?)AppRoleAssignmentId);
+    builder.Append(AppRoleAssignmentId);
     return true;
   }
   public override int GetHashCode()

@@ -171,7 +171,7 @@ public sealed record AddSelmelixDeviceRequest
     builder.Append("DeviceId = ");
     builder.Append(DeviceId.ToString());
     builder.Append(", LFDI = ");
-    builder.Append((object?)LFDI);
+    builder.Append(LFDI);
     builder.Append(", MirrorUsagePoints = ");
     builder.Append(MirrorUsagePoints);
     return true;

@@ -154,7 +154,7 @@ namespace Torrinix.Actors.CSIP.Requests
             builder.Append(nameof(MirrorUsagePoints));
             builder.Append(" = ");
             // The cast to object appends the list through its own ToString, not item by item.
-            builder.Append((object?)MirrorUsagePoints);
+            builder.Append(MirrorUsagePoints);
 
             return true;
         }

@@ -169,9 +169,9 @@ public sealed record EnergyStorageSystemConfiguration : ComponentConfiguration, 
         if (base.PrintMembers(builder))
             builder.Append(", ");
         builder.Append("Brand = ");
-        builder.Append((object?)Brand);
+        builder.Append(Brand);
         builder.Append(", Model = ");
-        builder.Append((object?)Model);
+        builder.Append(Model);
         builder.Append(", RatedKwh = ");
         // A null decimal? gives an empty string from ToString, so an unset value prints as
         // "RatedKwh = " with nothing after it.
@@ -179,7 +179,7 @@ public sealed record EnergyStorageSystemConfiguration : ComponentConfiguration, 
         builder.Append(", PowerReserveSoC = ");
         builder.Append(PowerReserveSoC.ToString());
         builder.Append(", SerialNumber = ");
-        builder.Append((object?)SerialNumber);
+        builder.Append(SerialNumber);
         return true;
     }
 }

@@ -62,11 +62,11 @@ namespace Torrinix.Actors.Devices.Selmelix;
             // record code does.
             RuntimeHelpers.EnsureSufficientExecutionStack();
             builder.Append("Name = ");
-            builder.Append((object?)Name);
+            builder.Append(Name);
             builder.Append(", Type = ");
-            builder.Append((object?)Type);
+            builder.Append(Type);
             builder.Append(", Value = ");
-            builder.Append((object)Value);
+            builder.Append(Value);
             return true;
         }
 

@@ -171,9 +171,9 @@ public sealed record TransactionDefinition:global::Torrinix.Actors.Devices.Selme
 	    builder.Append("EndDate = ");
 	    builder.Append(this.EndDate.ToString());
 	    builder.Append(", Id = ");
-	    builder.Append((object?)this.Id);
+	    builder.Append(this.Id);
 	    builder.Append(", Phases = ");
-	    builder.Append((object?)this.Phases);
+	    builder.Append(this.Phases);
 	    builder.Append(", StoppedReason = ");
 	    builder.Append(this.StoppedReason.ToString());
 	    builder.Append(", StartDate = ");

@@ -144,15 +144,15 @@ namespace Torrinix.Actors.Devices.Selmelix
             builder.Append(", DeviceColor = ");
             // The object cast makes a null string append nothing rather than choosing another
             // Append overload.
-            builder.Append((object) DeviceColor);
+            builder.Append(DeviceColor);
             builder.Append(", DeviceProductId = ");
             builder.Append(DeviceProductId.ToString());
             builder.Append(", Email = ");
-            builder.Append((object) Email);
+            builder.Append(Email);
             builder.Append(", Name = ");
-            builder.Append((object) Name);
+            builder.Append(Name);
             builder.Append(", PhoneNumber = ");
-            builder.Append((object) PhoneNumber);
+            builder.Append(PhoneNumber);
             return true;
         }
         /// <summary>

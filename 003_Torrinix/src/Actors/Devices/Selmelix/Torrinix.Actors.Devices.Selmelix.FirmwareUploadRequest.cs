@@ -137,13 +137,13 @@ public sealed record FirmwareUploadRequest : IFirmwareUploadRequest, IGraphSeria
     {
         RuntimeHelpers.EnsureSufficientExecutionStack();
         builder.Append("FileName = ");
-        builder.Append((object?)FileName);
+        builder.Append(FileName);
         builder.Append(", Model = ");
-        builder.Append((object?)Model);
+        builder.Append(Model);
         builder.Append(", Type = ");
-        builder.Append((object?)Type);
+        builder.Append(Type);
         builder.Append(", Version = ");
-        builder.Append((object?)Version);
+        builder.Append(Version);
         return true;
     }
 

@@ -137,9 +137,9 @@ public sealed record ControlSummary : EdgeOut, IControlSummary
         }
         builder.Append("Control = ");
         // Casting to object makes a null payload append nothing, so it prints as "Control = ".
-        builder.Append((object?)Control);
+        builder.Append(Control);
         builder.Append(", Definition = ");
-        builder.Append((object?)Definition);
+        builder.Append(Definition);
         return true;
     }
 

@@ -114,7 +114,7 @@ public sealed record AddSelmelixDeviceRequest : IAddSelmelixDeviceRequest
         RuntimeHelpers.EnsureSufficientExecutionStack();
         builder.Append("Device = ");
         // The cast to object makes a null Device append nothing, so the text becomes "Device = ".
-        builder.Append((object?)Device);
+        builder.Append(Device);
         return true;
     }
     

@@ -101,7 +101,7 @@ public sealed record RemoveEdgeDeviceRequest : IRemoveEdgeDeviceRequest
         builder.Append("DeviceId = ");
         // Boxing the Guid uses its default "D" formatting, for example
         // 00000000-0000-0000-0000-000000000000.
-        builder.Append((object)DeviceId);
+        builder.Append(DeviceId);
         return true;
     }
     

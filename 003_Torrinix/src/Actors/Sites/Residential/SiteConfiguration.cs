@@ -214,15 +214,15 @@ public sealed record ResidentialSiteConfiguration : ComponentConfiguration, IRes
         builder.Append("AnnualAverageAtmosphericPressure = ");
         // Boxing to object makes a null value append nothing, so a missing pressure prints as
         // "AnnualAverageAtmosphericPressure = " with no value.
-        builder.Append((object?)this.AnnualAverageAtmosphericPressure);
+        builder.Append(this.AnnualAverageAtmosphericPressure);
         builder.Append(", AnnualAverageTemperature = ");
-        builder.Append((object?)this.AnnualAverageTemperature);
+        builder.Append(this.AnnualAverageTemperature);
         builder.Append(", Elevation = ");
-        builder.Append((object?)this.Elevation);
+        builder.Append(this.Elevation);
         builder.Append(", Latitude = ");
-        builder.Append((object?)this.Latitude);
+        builder.Append(this.Latitude);
         builder.Append(", Longitude = ");
-        builder.Append((object?)this.Longitude);
+        builder.Append(this.Longitude);
         // This always returns true, because this record always prints its five members, and
         // ToString then adds the space before the closing brace.
         return true;

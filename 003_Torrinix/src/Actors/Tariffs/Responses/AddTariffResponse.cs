@@ -98,7 +98,7 @@ namespace Torrinix.Actors.Tariffs.Responses
 				builder.Append("Tariff = ");
 				// The object cast picks Append(object), so a null tariff adds nothing and the text
 				// reads "Tariff = ".
-				builder.Append((object?) Tariff);
+				builder.Append(Tariff);
 				return true;
 		}
 	}

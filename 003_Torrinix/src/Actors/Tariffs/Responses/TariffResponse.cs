@@ -84,7 +84,7 @@ namespace Torrinix.Actors.Tariffs.Responses
 				// checked first.
 				RuntimeHelpers.EnsureSufficientExecutionStack();
 				builder.Append("Tariff = ");
-				builder.Append((object?) Tariff);
+				builder.Append(Tariff);
 				return true;
 		}
 	}

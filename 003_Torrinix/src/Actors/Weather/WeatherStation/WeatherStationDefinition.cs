@@ -223,28 +223,28 @@ namespace Torrinix.Actors.Weather.WeatherStation
             // comma.
             if (base.PrintMembers(builder)) builder.Append(", ");
             builder.Append("ForecastDataFile = ");
-            builder.Append((object?)ForecastDataFile);
+            builder.Append(ForecastDataFile);
             builder.Append(", LastUpdateDate = ");
-            builder.Append((object?)LastUpdateDate);
+            builder.Append(LastUpdateDate);
             builder.Append(", Schedule = ");
-            builder.Append((object?)Schedule);
+            builder.Append(Schedule);
             builder.Append(", StationId = ");
-            builder.Append((object?)StationId);
+            builder.Append(StationId);
             builder.Append(", UseMockData = ");
-            builder.Append((object?)UseMockData);
+            builder.Append(UseMockData);
             builder.Append(", Address = ");
-            builder.Append((object?)Address);
+            builder.Append(Address);
             builder.Append(", Elevation = ");
             // This appends the list object's own ToString, not its items.
-            builder.Append((object?)Elevation);
+            builder.Append(Elevation);
             builder.Append(", EntityType = ");
-            builder.Append((object?)EntityType);
+            builder.Append(EntityType);
             builder.Append(", GeocodePoints = ");
             // Like Elevation, the geocode points print through the list object's ToString, not
             // item by item.
-            builder.Append((object?)GeocodePoints);
+            builder.Append(GeocodePoints);
             builder.Append(", Location = ");
-            builder.Append((object?)Location);
+            builder.Append(Location);
             return true;
         }
         #region Copy Constructor

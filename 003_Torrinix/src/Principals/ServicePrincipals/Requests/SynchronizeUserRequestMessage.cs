@@ -105,7 +105,7 @@ public sealed record SynchronizeUserRequestMessage : RequestMessage, ISynchroniz
 			builder.Append(", ");
 		}
 		builder.Append("EmailAddress = ");
-		builder.Append((object)EmailAddress);
+		builder.Append(EmailAddress);
 		return true;
 	}
 	public override int GetHashCode()

@@ -117,7 +117,7 @@ public sealed record Certificate: EdgeOut, ICertificate, IEquatable<Certificate>
             builder.Append(", ");
         }
         builder.Append("Thumbprint = ");
-        builder.Append((object?)Thumbprint);
+        builder.Append(Thumbprint);
         return true;
     }
     public override int GetHashCode()

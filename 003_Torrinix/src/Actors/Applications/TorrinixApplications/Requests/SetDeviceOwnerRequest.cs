@@ -182,7 +182,7 @@ public sealed record SetDeviceOwnerRequest : ISetDeviceOwnerRequest, global::Tor
         builder.Append("SerialNumber = ");
         // The cast to object means a null serial number appends nothing instead of the text
         // "null".
-        builder.Append((object?)SerialNumber);
+        builder.Append(SerialNumber);
         return true;
     }
 

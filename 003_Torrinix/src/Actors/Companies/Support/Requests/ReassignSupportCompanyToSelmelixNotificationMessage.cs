@@ -96,7 +96,7 @@ public sealed record ReassignSupportCompanyToSelmelixNotificationMessage : Notif
         }
 
         stringBuilder.Append('}');
-        return ((object)stringBuilder).ToString();
+        return stringBuilder.ToString();
     }
 
     protected override bool PrintMembers(StringBuilder builder)

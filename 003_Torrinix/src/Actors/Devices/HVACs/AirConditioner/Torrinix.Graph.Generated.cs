@@ -272,7 +272,7 @@ namespace Torrinix.Actors.Devices.Home
             builder.Append("Configuration = ");
             // The cast to object picks Append(object). A null Configuration appends nothing, so
             // the text ends with "Configuration = ".
-            builder.Append((object?)this.Configuration);
+            builder.Append(this.Configuration);
             return true;
         }
 
@@ -361,7 +361,7 @@ namespace Torrinix.Actors.Devices.Home
             }
 
             builder.Append("Configuration = ");
-            builder.Append((object?)this.Configuration);
+            builder.Append(this.Configuration);
             return true;
         }
 

@@ -146,7 +146,7 @@ namespace Torrinix.Actors.Devices.Selmelix.ForecastData
             builder.Append("Type = ");
             // Casting to object selects the object overload, which appends nothing for a null
             // Type.
-            builder.Append((object?)Type);
+            builder.Append(Type);
             return true;
         }
 

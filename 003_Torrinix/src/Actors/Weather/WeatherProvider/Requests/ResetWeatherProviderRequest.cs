@@ -72,7 +72,7 @@ public sealed record ResetWeatherProviderRequest : IResetWeatherProviderRequest,
         // is only a string.
         RuntimeHelpers.EnsureSufficientExecutionStack();
         builder.Append("Reason = ");
-        builder.Append((object?)Reason);
+        builder.Append(Reason);
         return true;
     }
 

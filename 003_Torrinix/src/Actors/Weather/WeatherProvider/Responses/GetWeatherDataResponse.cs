@@ -73,7 +73,7 @@ public sealed record GetWeatherDataResponse : IGetWeatherDataResponse, IGraphSer
         // recursive ToString calls.
         RuntimeHelpers.EnsureSufficientExecutionStack();
         builder.Append("WeatherValues = ");
-        builder.Append((object?)WeatherValues);
+        builder.Append(WeatherValues);
         return true;
     }
 

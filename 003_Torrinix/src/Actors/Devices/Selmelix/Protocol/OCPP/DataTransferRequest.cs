@@ -116,9 +116,9 @@ public abstract record DataTransferRequest
 	{
 		System.Runtime.CompilerServices.RuntimeHelpers.EnsureSufficientExecutionStack();
 		builder.Append("MessageId = ");
-		builder.Append((object?) MessageId);
+		builder.Append(MessageId);
 		builder.Append(", VendorId = ");
-		builder.Append((object?) VendorId);
+		builder.Append(VendorId);
 		return true;
 	}
 }

@@ -136,7 +136,7 @@ public sealed record IdTokenType : IIdTokenType
         // Only the list object is appended, so its items are not listed in the output.
         builder.Append(AdditionalInfo);
         builder.Append(", IdToken = ");
-        builder.Append((object?)IdToken);
+        builder.Append(IdToken);
         builder.Append(", Type = ");
         builder.Append((Type).ToString());
         return true;

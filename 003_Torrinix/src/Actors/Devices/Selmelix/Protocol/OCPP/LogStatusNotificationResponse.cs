@@ -65,7 +65,7 @@ public sealed record LogStatusNotificationResponse : ILogStatusNotificationRespo
     {
         RuntimeHelpers.EnsureSufficientExecutionStack();
         builder.Append("Name = ");
-        builder.Append((object?)Name);
+        builder.Append(Name);
         return true;
     }
 
