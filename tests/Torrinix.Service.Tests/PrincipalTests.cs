@@ -1,3 +1,6 @@
+using Torrinix.Actors.Authorization;
+using Torrinix.Actors.Devices.Selmelix;
+using Torrinix.Actors.Groups;
 using Torrinix.Graph;
 using Xunit;
 
@@ -42,5 +45,21 @@ public class PrincipalTests(ServiceHarness harness) : IAsyncLifetime
         Assert.Equal("someone", (await Client.Principals.Users[other.Id].Request().GetAsync())!.DisplayName);
         // A user of the tenant without an application role is no user of the application.
         Assert.DoesNotContain(await Client.TorrinixApplication.Users.Request().GetAsync(), u => u.Id == other.Id);
+    }
+
+    [Fact]
+    public async Task A_users_device_page_holds_the_station_beside_a_role_on_a_group()
+    {
+        var user = await ActorSeed.AddUserAsync(harness, "stationreader");
+        var group = await Client.TorrinixApplication.Groups.Request().AddAsync(new SelmelixGroupDefinition($"Group {Guid.NewGuid():N}", DateTimeOffset.UtcNow.ToUnixTimeSeconds(), "A test group"));
+        Assert.True(await Client.Groups[group.Id].Principals.Request().AddUserToRoleAsync(RoleQualifier.Reader, user.Id));
+        Assert.True(await Client.Actors[harness.StationId].Principals.Request().AddAsync(RoleQualifier.Reader, user));
+
+        // The role edges come back in no set order, so the page is asked for a few times.
+        for (var i = 0; i < 8; i++)
+        {
+            var page = await Client.Principals[user.Id].EdgeDevices.Request().GetPagedResultAsync(new SelmelixListFilter(10));
+            Assert.Equal([harness.StationId], page.Results.Select(d => d.Id));
+        }
     }
 }

@@ -383,8 +383,12 @@ public abstract partial record TorrinixPrincipalController : VertexController, I
                 var inDescOrder = filter.InDescOrder is true;
                 try
                 {
-                    var nodes = await ResolveEdgesAsync(cancellationToken).ConfigureAwait(false);
-                    // With no role edges there is nothing to query, and the result is an empty
+                    // Only edges to Selmelix devices are kept: the page holds Selmelix devices,
+                    // which share one partition, while a role on another actor (a group, the
+                    // application) lies in a partition of its own.
+                    var nodes = (await ResolveEdgesAsync(cancellationToken).ConfigureAwait(false))
+                        .Where(n => n.PartitionKey == GraphTypeExtensions.DiscriminatorForType<SelmelixDevice>()).ToList();
+                    // With no such edges there is nothing to query, and the result is an empty
                     // page with a null continuation token rather than an error.
                     if (nodes.Count > 0)
                     {
@@ -397,9 +401,8 @@ public abstract partial record TorrinixPrincipalController : VertexController, I
                                 filter.ContinuationToken,
                                 cancellationToken));
 
-                        // Only the first partition's query is awaited, so the page holds devices
-                        // from the first partition key alone. Any other partitions are never
-                        // awaited, and their devices do not show up in this page.
+                        // The edges kept above make a single partition, so its query is the only
+                        // one.
                         var residents = await resolve.First().ConfigureAwait(false);
                         // Sorting by serial number happens after the page is fetched, so the order
                         // holds within one page only. Example: page one may end at serial 900
