@@ -101,6 +101,19 @@ public class MessageEnvelopeTests
     }
 
     [Fact]
+    public async Task Request_child_is_read_with_a_prefix_of_the_callers_choosing()
+    {
+        var request = new SelmelixResetRequestMessage(Connected(), Guid.NewGuid(), new SelmelixResetRequest(ResetSubsystemType.AutomaticTransferSwitch));
+        await using var stream = await new XmlSerializeExtensions.XmlStream().WriteAsync(request);
+        var written = await ((Stream)stream).ToXmlDocumentAsync();
+        var holder = new System.Xml.XmlDocument();
+        holder.LoadXml($"<holder xmlns=\"urn:ieee:std:2030.5:ns\">{written.DocumentElement!.OuterXml.Replace(nameof(SelmelixResetRequestMessage), "request")}</holder>");
+
+        var back = Assert.IsType<SelmelixResetRequestMessage>(holder.DocumentElement!.GetRequestMessageFromElement("request", "p"));
+        Assert.Equal(request.Id, back.Id);
+    }
+
+    [Fact]
     public async Task Signing_authority_certificate_notification_round_trips_through_xml()
     {
         var request = new GetSigningAuthorityCertificateRequestMessage(Connected(), Guid.NewGuid(), new GetSigningAuthorityCertificateRequest(Guid.NewGuid()));

@@ -512,22 +512,22 @@ namespace Torrinix.Messaging
 
         /// <summary>
         /// Reads the message stored under the child element named propertyName, using the
-        /// dispatcher above on that child. When no manager is given, the default one binds "ns" to
-        /// the "urn:ieee:std:2030.5:ns" schema namespace, whatever defaultPrefix was passed.
-        /// Lookups then rely on the prefix resolving in that manager.
+        /// dispatcher above on that child. When no manager is given, the default one binds the
+        /// chosen prefix ("ns" when null) to the "urn:ieee:std:2030.5:ns" schema namespace, so
+        /// lookups with that prefix resolve in it.
         /// </summary>
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public static RequestMessage GetRequestMessageFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-            => xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", defaultNamespace: "urn:ieee:std:2030.5:ns"), GetRequestMessageFromElement);
+            => xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix ?? "ns", defaultNamespace: "urn:ieee:std:2030.5:ns"), GetRequestMessageFromElement);
 
         /// <summary>
         /// Same as the overload above, but goes through TryGetObjectFromElement for a child that
-        /// may be absent. The default manager again binds "ns" to the "urn:ieee:std:2030.5:ns"
-        /// schema namespace.
+        /// may be absent. The default manager again binds the chosen prefix to the
+        /// "urn:ieee:std:2030.5:ns" schema namespace.
         /// </summary>
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public static RequestMessage TryGetRequestMessageFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-             => xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", defaultNamespace: "urn:ieee:std:2030.5:ns"), GetRequestMessageFromElement);
+             => xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix ?? "ns", defaultNamespace: "urn:ieee:std:2030.5:ns"), GetRequestMessageFromElement);
 
         /// <summary>
         /// Reads a list of messages stored under propertyName. Each item is dispatched on its own
@@ -536,7 +536,7 @@ namespace Torrinix.Messaging
         /// </summary>
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public static IReadOnlyList<RequestMessage> GetRequestMessageArrayFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-            => xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", defaultNamespace: "urn:ieee:std:2030.5:ns"), GetRequestMessageFromElement);
+            => xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix ?? "ns", defaultNamespace: "urn:ieee:std:2030.5:ns"), GetRequestMessageFromElement);
 
         /// <summary>
         /// List form of the optional read. It uses TryGetObjectArrayFromElement with the same
@@ -544,7 +544,7 @@ namespace Torrinix.Messaging
         /// </summary>
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public static IReadOnlyList<RequestMessage> TryGetRequestMessageArrayFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-            => xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", defaultNamespace: "urn:ieee:std:2030.5:ns"), GetRequestMessageFromElement);
+            => xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix ?? "ns", defaultNamespace: "urn:ieee:std:2030.5:ns"), GetRequestMessageFromElement);
 
         #endregion
     }
