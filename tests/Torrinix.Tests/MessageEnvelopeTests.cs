@@ -111,6 +111,7 @@ public class MessageEnvelopeTests
 
         var back = Assert.IsType<SelmelixResetRequestMessage>(holder.DocumentElement!.GetRequestMessageFromElement("request", "p"));
         Assert.Equal(request.Id, back.Id);
+        Assert.Equal(request.Id, written.DocumentElement.GetRequestMessageFromElement(defaultPrefix: "p").Id);
     }
 
     [Fact]

@@ -50,10 +50,9 @@ namespace Torrinix.Messaging
         {
             // The tag is matched by exact, case-sensitive string comparison. A missing "_t" value
             // that comes back as null matches no case and ends in the throw below. When no manager
-            // is supplied, a default one bound to the chosen prefix is built just for this lookup.
-            // The readers still receive the caller's nsmgr, which may be null, so each of them
-            // decides its own default.
-            switch (xmlElement.GetStringFromElement("_t", defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix ?? "ns")))
+            // is supplied, a default one bound to the chosen prefix is built for this lookup and
+            // handed on to the readers, so their lookups with that prefix resolve too.
+            switch (xmlElement.GetStringFromElement("_t", defaultPrefix ?? "ns", nsmgr ??= xmlElement.DefaultNamespaceManager(defaultPrefix ?? "ns")))
             {
             // Every branch returns, so nothing falls through to the throw except an unmatched tag.
             // The tag must be the full path: short names such as Heartbeat, AddToRole, AddDevice
