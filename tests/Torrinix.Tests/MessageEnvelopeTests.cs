@@ -5,8 +5,12 @@ using Torrinix.Actors.Applications.TorrinixApplications.Responses;
 using Torrinix.Actors.Authorization;
 using Torrinix.Actors.CSIP.Requests;
 using Torrinix.Actors.Devices.Selmelix;
+using Torrinix.Actors.Devices.Selmelix.Requests;
+using Torrinix.Actors.Devices.UninterruptiblePowerSupplies;
 using Torrinix.Actors.Devices.Selmelix.Protocol.Requests;
 using Torrinix.Actors.Groups;
+using Torrinix.Actors.HesApplications;
+using Torrinix.Actors.HesApplications.Requests;
 using Torrinix.Actors.Sites;
 using Torrinix.Graph.Responses;
 using Torrinix.Graph;
@@ -98,6 +102,26 @@ public class MessageEnvelopeTests
 
         var back = Assert.IsType<SelmelixResetRequestMessage>(prefixed.DocumentElement!.GetMessageFromElement());
         Assert.Equal(ResetSubsystemType.AutomaticTransferSwitch, back.Request.Target);
+    }
+
+    [Fact]
+    public async Task Request_messages_are_read_from_xml_whose_namespace_is_bound_to_a_prefix()
+    {
+        static async Task<System.Xml.XmlElement> WrittenWithPrefix(IXmlSerialize message)
+        {
+            await using var stream = await new XmlSerializeExtensions.XmlStream().WriteAsync(message);
+            var written = await ((Stream)stream).ToXmlDocumentAsync();
+            var prefixed = new System.Xml.XmlDocument();
+            prefixed.LoadXml(written.DocumentElement!.OuterXml.Replace("<", "<ns:").Replace("<ns:/", "</ns:").Replace(" xmlns=", " xmlns:ns="));
+            return prefixed.DocumentElement!;
+        }
+        var owner = Guid.NewGuid();
+
+        var ups = await WrittenWithPrefix(new AddUninterruptiblePowerSupplyRequestMessage(Connected(), Guid.NewGuid(), new UninterruptiblePowerSupplyDefinition("UPS")));
+        var installation = await WrittenWithPrefix(new HesApplicationInstallationSetOwnerRequestMessage(Connected(), Guid.NewGuid(), new HesApplicationInstallationSetOwnerRequest(owner)));
+
+        Assert.Equal("UPS", Assert.IsType<AddUninterruptiblePowerSupplyRequestMessage>(ups.GetMessageFromElement()).Request.Name);
+        Assert.Equal(owner, Assert.IsType<HesApplicationInstallationSetOwnerRequestMessage>(installation.GetMessageFromElement()).Request.OwnerId);
     }
 
     [Fact]

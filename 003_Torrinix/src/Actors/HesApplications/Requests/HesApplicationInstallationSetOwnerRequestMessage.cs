@@ -44,7 +44,7 @@ public sealed record HesApplicationInstallationSetOwnerRequestMessage : GrainReq
 	/// Initializes a new instance of the <see cref="HesApplicationInstallationSetOwnerRequestMessage"/> class using the XmlElement.
 	/// </summary>
 	internal HesApplicationInstallationSetOwnerRequestMessage(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager nsmgr)
-		: base(request: xmlElement.GetHesApplicationInstallationSetOwnerRequestFromElement(propertyName: "request", defaultPrefix: "", nsmgr: nsmgr), xmlElement: xmlElement, defaultNamespace: defaultPrefix, nsmgr: nsmgr)
+		: base(request: xmlElement.GetHesApplicationInstallationSetOwnerRequestFromElement(propertyName: "request", defaultPrefix: defaultPrefix, nsmgr: nsmgr), xmlElement: xmlElement, defaultNamespace: defaultPrefix, nsmgr: nsmgr)
 	{
 	}
 	#endregion

@@ -53,12 +53,11 @@ public sealed record
         json.GetUninterruptiblePowerSupplyDefinition("request"), json) { }
 
     /// <summary>
-    /// The nested definition is read with an empty prefix and the same namespace manager, while the
-    /// defaultPrefix argument goes only to the base constructor; changing either changes which
-    /// child elements the readers match.
+    /// The nested definition is read with the same prefix and namespace manager as the base
+    /// constructor; changing either changes which child elements the readers match.
     /// </summary>
     internal AddUninterruptiblePowerSupplyRequestMessage(XmlElement xmlElement, string defaultPrefix,
-        XmlNamespaceManager nsmgr) : base(xmlElement.GetUninterruptiblePowerSupplyDefinitionFromElement("request", "", nsmgr),
+        XmlNamespaceManager nsmgr) : base(xmlElement.GetUninterruptiblePowerSupplyDefinitionFromElement("request", defaultPrefix, nsmgr),
         xmlElement, defaultPrefix, nsmgr) { }
 
     /// <inheritdoc />
