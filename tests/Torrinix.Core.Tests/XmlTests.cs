@@ -1,8 +1,10 @@
 using System.Globalization;
+using System.Net;
 using System.Numerics;
 using System.Xml;
 using System.Xml.Serialization;
 using Microsoft.Extensions.Logging;
+using Torrinix.Graph;
 using Xunit;
 
 namespace Torrinix.Core.Tests;
@@ -42,6 +44,19 @@ public class XmlTests
         Assert.Equal(id, root.GetGuidFromElement("id", "ns", nsmgr));
         Assert.Null(root.TryGetStringFromElement("missing", "ns", nsmgr));
         Assert.Equal("00FF", root.GetStringFromElement("big", "ns", nsmgr));
+    }
+
+    [Fact]
+    public async Task An_enumeration_of_none_or_several_is_written_as_one_readable_document()
+    {
+        await using var two = await new XmlSerializeExtensions.XmlStream().WriteAsync(
+            [new RequestError("a", HttpStatusCode.NotFound), new RequestError("b", HttpStatusCode.Conflict)]);
+        var root = (await ((Stream)two).ToXmlDocumentAsync()).DocumentElement!;
+        var errors = root.GetRequestErrorArrayFromElement("RequestError", "ns", root.DefaultNamespaceManager());
+        Assert.Equal(["a", "b"], errors.Select(e => e.ErrorMessage));
+
+        await using var none = await new XmlSerializeExtensions.XmlStream().WriteAsync([]);
+        Assert.Empty((await ((Stream)none).ToXmlDocumentAsync()).DocumentElement!.ChildNodes);
     }
 
     [Fact]

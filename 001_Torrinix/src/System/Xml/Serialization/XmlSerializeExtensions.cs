@@ -72,13 +72,19 @@ public static class XmlSerializeExtensions
         /// <returns>The <see cref="XmlStream"/> value.</returns>
         public async Task<XmlStream> WriteAsync(IEnumerable<IXmlSerialize> value)
         {
-            // The document start and end wrap all elements, so an empty enumeration still yields a
-            // declaration-only document.
+            // The elements are wrapped in one List root element, so the document stays well formed
+            // for any count; an empty enumeration yields an empty List.
             await writer.WriteStartDocumentAsync()
+                        .ConfigureAwait(false);
+
+            await writer.WriteStartElementAsync(default, "List", "urn:ieee:std:2030.5:ns")
                         .ConfigureAwait(false);
 
             foreach (IXmlSerialize element in value)
                 await element.ToXmlAsync(writer).ConfigureAwait(false);
+
+            await writer.WriteEndElementAsync()
+                        .ConfigureAwait(false);
 
             await writer.WriteEndDocumentAsync()
                         .ConfigureAwait(false);
