@@ -295,4 +295,18 @@ public class DeviceDataTests
         Assert.Null(await controls.GetLatestControlFromStatusAsync(device, "c-1"));
         Assert.False(await controls.AddControlStatusAsync(device, "not a control", ControlRequestType.ControlRequest));
     }
+
+    [Fact]
+    public async Task ControlStatus_LatestIsFoundPastTheFirstPageOfFifty()
+    {
+        var controls = Get<IControlStatusProvider>();
+        var device = Guid.NewGuid();
+        for (var i = 1; i <= 51; i++)
+        {
+            Assert.True(await controls.AddControlStatusAsync(device, new Control(i, "grid", "c-1", 1, description: $"n{i}"), ControlRequestType.ControlStatus));
+            await Task.Delay(2);
+        }
+
+        Assert.Equal("n51", (await controls.GetLatestControlFromStatusAsync(device, "c-1")).Description);
+    }
 }

@@ -179,10 +179,17 @@ namespace Torrinix.Common.Services.ControlStatus
             filterBuilder.Append(" and DataType eq 'Control'");
 
             var queryResult = await azTableBrokerControlStatus.GetByFilterAsync(tableName, filterBuilder.ToString(), 50, continuationToken: null, cancellationToken);
+            var entities = queryResult.Results.ToList();
+            // Rows come oldest first in pages of up to 50, so every page is read to reach the latest.
+            while (queryResult.ContinuationToken != null)
+            {
+                queryResult = await azTableBrokerControlStatus.GetByFilterAsync(tableName, filterBuilder.ToString(), 50, queryResult.ContinuationToken, cancellationToken);
+                entities.AddRange(queryResult.Results);
+            }
+
             // Row keys are Unix milliseconds written as strings. String order matches time order
             // only while the digit counts are equal, which holds for current dates (13 digits).
-            // The latest row is taken from the first page of up to 50 results only.
-            var results = queryResult.Results.OrderBy(c => c.RowKey);
+            var results = entities.OrderBy(c => c.RowKey);
             var jsonData = results.LastOrDefault()?.Data;
             if (string.IsNullOrEmpty(jsonData))
             {
