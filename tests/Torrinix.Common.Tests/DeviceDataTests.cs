@@ -254,6 +254,19 @@ public class DeviceDataTests
     }
 
     [Fact]
+    public void DcChargingSession_ReportsPowerThatMatchesItsVoltageAndCurrent()
+    {
+        var session = new ChargingSession { Type = TransactionType.DC };
+        session.Start(Now, EvChargingState.Charging);
+        session.Update(Now.AddMinutes(1), null);
+        session.Update(Now.AddMinutes(2), null);
+
+        var ev = session.ToElectricVehicleState()!;
+        Assert.InRange(ev.Power!.Value, 1000, 50000);
+        Assert.Equal(ev.Power.Value, ev.Voltage!.Value * ev.Current!.Value, ev.Power.Value * 0.01);
+    }
+
+    [Fact]
     public async Task EvTransaction_IsBuiltFromItsEventsStoredAndReadBack()
     {
         var start = new DateTimeOffset(2026, 3, 2, 8, 0, 0, TimeSpan.Zero);

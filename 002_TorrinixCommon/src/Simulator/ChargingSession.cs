@@ -201,11 +201,9 @@ public class ChargingSession
                     dcEnergyIncrement, dcEnergySuperchargingIncrement), Location.Outlet,
                 Measurand.EnergyActiveImportRegister));
 
-            // DC power is never recomputed here; it is carried over from the previous reading and
-            // only used to derive current, so it stays at the 0.1 seeded by Start.
-            var power = meterValue.SampledValues
-                .FirstOrDefault(s => s.Measurand == Measurand.PowerActiveImport)
-                ?.Value ?? decimal.Zero;
+            // DC power is drawn fresh on every update, and the current is derived from it and the
+            // voltage of this reading.
+            var power = (decimal)SimulatorHelperValues.DcPower();
             var dcVoltage = SimulatorHelperValues.DcVoltage(soc);
             var dcCurrent =
                 SimulatorHelperValues.DcCurrent((double)power, dcVoltage);
