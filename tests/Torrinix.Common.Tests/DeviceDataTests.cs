@@ -293,6 +293,21 @@ public class DeviceDataTests
     }
 
     [Fact]
+    public void EvTransaction_EndedOnAStateChange_LastPhaseEndsWhereItStarts()
+    {
+        var start = new DateTimeOffset(2026, 3, 2, 8, 0, 0, TimeSpan.Zero);
+        SelmelixTransactionEventRequest Event(TransactionEvent type, int minute, EvChargingState state) =>
+            new(type, minute, start.AddMinutes(minute), new Actors.Devices.Selmelix.Protocol.OCPP.Transaction("tx-8", state), TriggerReason.ChargingStateChanged, evse: new Evse(1),
+                meterValues: [new MeterValueType(start.AddMinutes(minute), [new TelemetrySampledValue(1000, measurand: Measurand.EnergyActiveImportRegister)])]);
+
+        var transaction = Get<ITransactionDataHandler>().ProcessTransactions("tx-8",
+            [Event(TransactionEvent.Started, 0, EvChargingState.Charging), Event(TransactionEvent.Updated, 30, EvChargingState.Charging), Event(TransactionEvent.Ended, 60, EvChargingState.Idle)]);
+
+        var last = transaction!.Phases!.First();
+        Assert.Equal((start.AddMinutes(60).ToUnixTimeSeconds(), start.AddMinutes(60).ToUnixTimeSeconds()), (last.StartDate, last.EndDate));
+    }
+
+    [Fact]
     public async Task ControlStatus_KeepsTheLatestControlUntilCleaned()
     {
         var controls = Get<IControlStatusProvider>();

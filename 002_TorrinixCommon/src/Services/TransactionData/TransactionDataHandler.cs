@@ -347,6 +347,7 @@ public class TransactionDataHandler(IServiceProvider serviceProvider) : ITransac
                 meterValues = new List<IMeterValueType>();
                 state = request.TransactionData.ChargingState!.Value;
                 phaseStartDate = request.Timestamp;
+                endPhase = request.Timestamp;
                 lastStoppedReason = null;
                 if (request.MeterValues != null)
                 {
@@ -361,8 +362,8 @@ public class TransactionDataHandler(IServiceProvider serviceProvider) : ITransac
             }
             else
             {
-                // Only events that keep the same state move the phase end forward; a phase that
-                // ends on a state change takes that change's timestamp instead.
+                // Events that keep the same state move the phase end forward; a phase that ends on
+                // a state change takes that change's timestamp instead.
                 endPhase = request.Timestamp;
                 lastStoppedReason = request.TransactionData.StoppedReason;
             }
@@ -370,7 +371,7 @@ public class TransactionDataHandler(IServiceProvider serviceProvider) : ITransac
 
         // The last open phase is kept only if it gathered readings. If the final phase's events
         // all carried no meter values it is dropped, and if the phase opened on a state change
-        // with no later event in the same state, endPhase still holds an earlier time or MinValue.
+        // with no later event in the same state, it ends where it started.
         if (meterValues.Any())
         {
             phase = phase with
