@@ -308,6 +308,21 @@ public class DeviceDataTests
     }
 
     [Fact]
+    public void EvTransaction_TakesItsDatesFromItsOwnEventsInSequence()
+    {
+        var start = new DateTimeOffset(2026, 3, 2, 8, 0, 0, TimeSpan.Zero);
+        SelmelixTransactionEventRequest Event(string id, TransactionEvent type, int sequence, int minute) =>
+            new(type, sequence, start.AddMinutes(minute), new Actors.Devices.Selmelix.Protocol.OCPP.Transaction(id, EvChargingState.Charging), TriggerReason.ChargingStateChanged, evse: new Evse(1),
+                meterValues: [new MeterValueType(start.AddMinutes(minute), [new TelemetrySampledValue(1000, measurand: Measurand.EnergyActiveImportRegister)])]);
+
+        var transaction = Get<ITransactionDataHandler>().ProcessTransactions("tx-9",
+            [Event("tx-other", TransactionEvent.Started, 0, -30), Event("tx-9", TransactionEvent.Ended, 3, 60), Event("tx-9", TransactionEvent.Started, 1, 0),
+             Event("tx-9", TransactionEvent.Updated, 2, 30), Event("tx-other", TransactionEvent.Ended, 1, 90)]);
+
+        Assert.Equal((start.ToUnixTimeSeconds(), start.AddMinutes(60).ToUnixTimeSeconds()), (transaction!.StartDate, transaction.EndDate));
+    }
+
+    [Fact]
     public async Task ControlStatus_KeepsTheLatestControlUntilCleaned()
     {
         var controls = Get<IControlStatusProvider>();

@@ -110,14 +110,14 @@ public class TransactionDataHandler(IServiceProvider serviceProvider) : ITransac
         if (!transactionEventListInOrder.Any())
             return null;
 
-        // Start, end and stopped reason are looked up in the unfiltered list, so events for other
-        // EVSEs with this transaction id still count here.
+        // Start, end and stopped reason are looked up in the same filtered list, in sequence
+        // order, so events of other transactions do not count here.
         DateTimeOffset startTransactionDate = GetDateByEventType(transactionId,
-            TransactionEvent.Started, transactionEventList);
+            TransactionEvent.Started, transactionEventListInOrder);
         DateTimeOffset endTransactionDate = GetDateByEventType(transactionId,
-            TransactionEvent.Ended, transactionEventList);
+            TransactionEvent.Ended, transactionEventListInOrder);
 
-        StoppedReason stoppedReason = GetStoppedReason(transactionEventList);
+        StoppedReason stoppedReason = GetStoppedReason(transactionEventListInOrder);
 
         // The EVSE of the lowest sequence number fixes the transaction type, and only events on
         // that same EVSE feed the phases.
