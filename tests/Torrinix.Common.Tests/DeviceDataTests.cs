@@ -254,6 +254,19 @@ public class DeviceDataTests
     }
 
     [Fact]
+    public void DcChargingSession_ReportsPowerThatMatchesItsVoltageAndCurrent()
+    {
+        var session = new ChargingSession { Type = TransactionType.DC };
+        session.Start(Now, EvChargingState.Charging);
+        session.Update(Now.AddMinutes(1), null);
+        session.Update(Now.AddMinutes(2), null);
+
+        var ev = session.ToElectricVehicleState()!;
+        Assert.InRange(ev.Power!.Value, 1000, 50000);
+        Assert.Equal(ev.Power.Value, ev.Voltage!.Value * ev.Current!.Value, ev.Power.Value * 0.01);
+    }
+
+    [Fact]
     public async Task EvTransaction_IsBuiltFromItsEventsStoredAndReadBack()
     {
         var start = new DateTimeOffset(2026, 3, 2, 8, 0, 0, TimeSpan.Zero);
@@ -280,6 +293,36 @@ public class DeviceDataTests
     }
 
     [Fact]
+    public void EvTransaction_EndedOnAStateChange_LastPhaseEndsWhereItStarts()
+    {
+        var start = new DateTimeOffset(2026, 3, 2, 8, 0, 0, TimeSpan.Zero);
+        SelmelixTransactionEventRequest Event(TransactionEvent type, int minute, EvChargingState state) =>
+            new(type, minute, start.AddMinutes(minute), new Actors.Devices.Selmelix.Protocol.OCPP.Transaction("tx-8", state), TriggerReason.ChargingStateChanged, evse: new Evse(1),
+                meterValues: [new MeterValueType(start.AddMinutes(minute), [new TelemetrySampledValue(1000, measurand: Measurand.EnergyActiveImportRegister)])]);
+
+        var transaction = Get<ITransactionDataHandler>().ProcessTransactions("tx-8",
+            [Event(TransactionEvent.Started, 0, EvChargingState.Charging), Event(TransactionEvent.Updated, 30, EvChargingState.Charging), Event(TransactionEvent.Ended, 60, EvChargingState.Idle)]);
+
+        var last = transaction!.Phases!.First();
+        Assert.Equal((start.AddMinutes(60).ToUnixTimeSeconds(), start.AddMinutes(60).ToUnixTimeSeconds()), (last.StartDate, last.EndDate));
+    }
+
+    [Fact]
+    public void EvTransaction_TakesItsDatesFromItsOwnEventsInSequence()
+    {
+        var start = new DateTimeOffset(2026, 3, 2, 8, 0, 0, TimeSpan.Zero);
+        SelmelixTransactionEventRequest Event(string id, TransactionEvent type, int sequence, int minute) =>
+            new(type, sequence, start.AddMinutes(minute), new Actors.Devices.Selmelix.Protocol.OCPP.Transaction(id, EvChargingState.Charging), TriggerReason.ChargingStateChanged, evse: new Evse(1),
+                meterValues: [new MeterValueType(start.AddMinutes(minute), [new TelemetrySampledValue(1000, measurand: Measurand.EnergyActiveImportRegister)])]);
+
+        var transaction = Get<ITransactionDataHandler>().ProcessTransactions("tx-9",
+            [Event("tx-other", TransactionEvent.Started, 0, -30), Event("tx-9", TransactionEvent.Ended, 3, 60), Event("tx-9", TransactionEvent.Started, 1, 0),
+             Event("tx-9", TransactionEvent.Updated, 2, 30), Event("tx-other", TransactionEvent.Ended, 1, 90)]);
+
+        Assert.Equal((start.ToUnixTimeSeconds(), start.AddMinutes(60).ToUnixTimeSeconds()), (transaction!.StartDate, transaction.EndDate));
+    }
+
+    [Fact]
     public async Task ControlStatus_KeepsTheLatestControlUntilCleaned()
     {
         var controls = Get<IControlStatusProvider>();
@@ -294,5 +337,19 @@ public class DeviceDataTests
         Assert.Equal("second", latest.Description);
         Assert.Null(await controls.GetLatestControlFromStatusAsync(device, "c-1"));
         Assert.False(await controls.AddControlStatusAsync(device, "not a control", ControlRequestType.ControlRequest));
+    }
+
+    [Fact]
+    public async Task ControlStatus_LatestIsFoundPastTheFirstPageOfFifty()
+    {
+        var controls = Get<IControlStatusProvider>();
+        var device = Guid.NewGuid();
+        for (var i = 1; i <= 51; i++)
+        {
+            Assert.True(await controls.AddControlStatusAsync(device, new Control(i, "grid", "c-1", 1, description: $"n{i}"), ControlRequestType.ControlStatus));
+            await Task.Delay(2);
+        }
+
+        Assert.Equal("n51", (await controls.GetLatestControlFromStatusAsync(device, "c-1")).Description);
     }
 }

@@ -110,14 +110,14 @@ public class TransactionDataHandler(IServiceProvider serviceProvider) : ITransac
         if (!transactionEventListInOrder.Any())
             return null;
 
-        // Start, end and stopped reason are looked up in the unfiltered list, so events for other
-        // EVSEs with this transaction id still count here.
+        // Start, end and stopped reason are looked up in the same filtered list, in sequence
+        // order, so events of other transactions do not count here.
         DateTimeOffset startTransactionDate = GetDateByEventType(transactionId,
-            TransactionEvent.Started, transactionEventList);
+            TransactionEvent.Started, transactionEventListInOrder);
         DateTimeOffset endTransactionDate = GetDateByEventType(transactionId,
-            TransactionEvent.Ended, transactionEventList);
+            TransactionEvent.Ended, transactionEventListInOrder);
 
-        StoppedReason stoppedReason = GetStoppedReason(transactionEventList);
+        StoppedReason stoppedReason = GetStoppedReason(transactionEventListInOrder);
 
         // The EVSE of the lowest sequence number fixes the transaction type, and only events on
         // that same EVSE feed the phases.
@@ -347,6 +347,7 @@ public class TransactionDataHandler(IServiceProvider serviceProvider) : ITransac
                 meterValues = new List<IMeterValueType>();
                 state = request.TransactionData.ChargingState!.Value;
                 phaseStartDate = request.Timestamp;
+                endPhase = request.Timestamp;
                 lastStoppedReason = null;
                 if (request.MeterValues != null)
                 {
@@ -361,8 +362,8 @@ public class TransactionDataHandler(IServiceProvider serviceProvider) : ITransac
             }
             else
             {
-                // Only events that keep the same state move the phase end forward; a phase that
-                // ends on a state change takes that change's timestamp instead.
+                // Events that keep the same state move the phase end forward; a phase that ends on
+                // a state change takes that change's timestamp instead.
                 endPhase = request.Timestamp;
                 lastStoppedReason = request.TransactionData.StoppedReason;
             }
@@ -370,7 +371,7 @@ public class TransactionDataHandler(IServiceProvider serviceProvider) : ITransac
 
         // The last open phase is kept only if it gathered readings. If the final phase's events
         // all carried no meter values it is dropped, and if the phase opened on a state change
-        // with no later event in the same state, endPhase still holds an earlier time or MinValue.
+        // with no later event in the same state, it ends where it started.
         if (meterValues.Any())
         {
             phase = phase with
