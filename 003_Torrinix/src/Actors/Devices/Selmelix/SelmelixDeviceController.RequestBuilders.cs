@@ -337,10 +337,13 @@ public sealed partial record SelmelixDeviceController : EdgeDeviceController,
                 {
                     await using var controller = await SafeGetControllerAsync(GetControllerAsync).ConfigureAwait(false);
 
-                    // Unlike the add and remove operations, the update bypasses the controller's
-                    // request handling and writes directly to the vertex container, so no
-                    // handler-side role check runs here; the controller is fetched only to reach
-                    // the client.
+                    // The update writes directly to the vertex container, so it asks for the
+                    // caller's scope to remove an edge device from this hub before it writes.
+                    if (!controller.HasScope(GraphTypeExtensions.DiscriminatorForType<Sites.Requests.RemoveEdgeDeviceRequestMessage>()))
+                    {
+                        throw RequestException.Unauthorized();
+                    }
+
                     return await controller.TorrinixGraphClient.VertexContainer.UpdateAsync(updateEdgeDevice, cancellationToken);
                 }
                 catch (Exception ex)
