@@ -39,4 +39,14 @@ public sealed class DeviceDetailsTests(ServiceHarness harness)
         harness.LastStationRequest<OwnerInfoRequestMessage>();
         Assert.Equal(new OwnerInfoResponse(), owner);
     }
+
+    [Fact]
+    public async Task EdgeDeviceUpdate_IsRefusedToAUserWithoutTheRightToManageTheStationsDevices()
+    {
+        var station = await Device().GetAsync();
+        var reader = await harness.SignInAsync(ServiceHarness.ReaderUserName, ServiceHarness.ReaderPassword);
+
+        await Assert.ThrowsAsync<Graph.RequestException>(() => reader.GraphClient.Devices.Selmelix[harness.StationId].Devices.Request().UpdateDeviceAsync(station));
+        Assert.True(await harness.Admin.Devices.Selmelix[harness.StationId].Devices.Request().UpdateDeviceAsync(station));
+    }
 }
