@@ -5,6 +5,7 @@ using Torrinix.Actors.Applications.TorrinixApplications.Responses;
 using Torrinix.Actors.Authorization;
 using Torrinix.Actors.CSIP.Requests;
 using Torrinix.Actors.Devices.Selmelix;
+using Torrinix.Actors.Devices.Selmelix.Protocol.OCPP;
 using Torrinix.Actors.Devices.Selmelix.Protocol.Requests;
 using Torrinix.Actors.Groups;
 using Torrinix.Actors.Sites;
@@ -112,6 +113,17 @@ public class MessageEnvelopeTests
         var back = Assert.IsType<GetSigningAuthorityCertificateNotificationMessage>(document.DocumentElement!.GetMessageFromElement());
 
         Assert.Equal(request.Id, back.RequestId);
+    }
+
+    [Fact]
+    public async Task Energy_production_data_point_round_trips_through_xml()
+    {
+        var point = new EnergyProductionDataPoint(1765003600, 1765000000, pvOut: 2.5);
+
+        await using var stream = await new XmlSerializeExtensions.XmlStream().WriteAsync(point);
+        var back = (await ((Stream)stream).ToXmlDocumentAsync()).DocumentElement!.GetEnergyProductionDataPointFromElement();
+
+        Assert.Equal(point, back);
     }
 
     [Fact]

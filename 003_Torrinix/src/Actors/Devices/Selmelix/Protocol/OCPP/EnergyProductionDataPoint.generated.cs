@@ -70,10 +70,10 @@ public static class EnergyProductionDataPointXmlSerializer
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static EnergyProductionDataPoint GetEnergyProductionDataPointFromElement(this XmlElement xmlElement, string? defaultPrefix = default, XmlNamespaceManager? nsmgr = default)
     {
-        // A missing prefix or namespace manager falls back to the "energydataprovider" prefix
-        // bound to its namespace URI, so element lookups resolve in that vocabulary without caller
-        // setup.
-        return new EnergyProductionDataPoint(xmlElement, defaultPrefix: defaultPrefix ?? "energydataprovider", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager("energydataprovider", "https://w3id.org/ccsm/ns/energydataprovider"));
+        // A missing prefix or namespace manager falls back to the "ns" prefix bound to
+        // "urn:ieee:std:2030.5:ns", the namespace ToXmlAsync writes, so element lookups resolve
+        // without caller setup.
+        return new EnergyProductionDataPoint(xmlElement, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"));
     }
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
@@ -81,7 +81,7 @@ public static class EnergyProductionDataPointXmlSerializer
     {
         // The fallback namespace manager is built on every call where none is passed, so callers
         // reading many items can pass one in to reuse it.
-        return xmlElement.GetObjectFromElement(propertyName, defaultPrefix: defaultPrefix ?? "energydataprovider", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager("energydataprovider", "https://w3id.org/ccsm/ns/energydataprovider"), allocator: static (x, defaultPrefix, nsmgr) => x.GetEnergyProductionDataPointFromElement(defaultPrefix: defaultPrefix, nsmgr: nsmgr));
+        return xmlElement.GetObjectFromElement(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), allocator: static (x, defaultPrefix, nsmgr) => x.GetEnergyProductionDataPointFromElement(defaultPrefix: defaultPrefix, nsmgr: nsmgr));
     }
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
@@ -89,18 +89,18 @@ public static class EnergyProductionDataPointXmlSerializer
     {
         // The allocator forwards the resolved prefix and manager, so nested reads use the same
         // namespace binding as the outer lookup.
-        return xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix: defaultPrefix ?? "energydataprovider", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager("energydataprovider", "https://w3id.org/ccsm/ns/energydataprovider"), allocator: static (x, defaultPrefix, nsmgr) => x.GetEnergyProductionDataPointFromElement(defaultPrefix: defaultPrefix, nsmgr: nsmgr));
+        return xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), allocator: static (x, defaultPrefix, nsmgr) => x.GetEnergyProductionDataPointFromElement(defaultPrefix: defaultPrefix, nsmgr: nsmgr));
     }
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<EnergyProductionDataPoint> GetEnergyProductionDataPointArrayFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = default, XmlNamespaceManager? nsmgr = default)
     {
-        return xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix: defaultPrefix ?? "energydataprovider", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager("energydataprovider", "https://w3id.org/ccsm/ns/energydataprovider"), allocator: static (x, defaultPrefix, nsmgr) => x.GetEnergyProductionDataPointFromElement(defaultPrefix: defaultPrefix, nsmgr: nsmgr));
+        return xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), allocator: static (x, defaultPrefix, nsmgr) => x.GetEnergyProductionDataPointFromElement(defaultPrefix: defaultPrefix, nsmgr: nsmgr));
     }
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     public static IReadOnlyList<EnergyProductionDataPoint>? TryGetEnergyProductionDataPointArrayFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = default, XmlNamespaceManager? nsmgr = default)
     {
-        return xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix: defaultPrefix ?? "energydataprovider", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager("energydataprovider", "https://w3id.org/ccsm/ns/energydataprovider"), allocator: static (x, defaultPrefix, nsmgr) => x.GetEnergyProductionDataPointFromElement(defaultPrefix: defaultPrefix, nsmgr: nsmgr));
+        return xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix: defaultPrefix ?? "ns", nsmgr: nsmgr ?? xmlElement.DefaultNamespaceManager("ns", "urn:ieee:std:2030.5:ns"), allocator: static (x, defaultPrefix, nsmgr) => x.GetEnergyProductionDataPointFromElement(defaultPrefix: defaultPrefix, nsmgr: nsmgr));
     }
 }

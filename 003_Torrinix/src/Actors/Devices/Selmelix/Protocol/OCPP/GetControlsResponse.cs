@@ -269,7 +269,7 @@ public static class GetControlsResponseXmlSerializer
     public static GetControlsResponse GetGetControlsResponseFromElement(this XmlElement xmlElement, string? defaultPrefix = default, XmlNamespaceManager? nsmgr = default)
     {
         // This type defaults to the prefix "ns" and a parameterless default namespace manager,
-        // unlike the energydataprovider readers, which bind an explicit namespace.
+        // unlike the data point readers, which bind "ns" to an explicit namespace.
         return new GetControlsResponse(xmlElement, defaultPrefix: defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager());
     }
 
