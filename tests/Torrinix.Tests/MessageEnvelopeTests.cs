@@ -3,6 +3,7 @@ using System.Xml.Serialization;
 using Torrinix.Actors.Applications.TorrinixApplications.Requests;
 using Torrinix.Actors.Applications.TorrinixApplications.Responses;
 using Torrinix.Actors.Authorization;
+using Torrinix.Actors.Configuration;
 using Torrinix.Actors.CSIP.Requests;
 using Torrinix.Actors.Devices.Selmelix;
 using Torrinix.Actors.Devices.Selmelix.Protocol.OCPP;
@@ -124,6 +125,14 @@ public class MessageEnvelopeTests
         var back = (await ((Stream)stream).ToXmlDocumentAsync()).DocumentElement!.GetEnergyProductionDataPointFromElement();
 
         Assert.Equal(point, back);
+    }
+
+    [Fact]
+    public async Task Application_configuration_without_a_definition_becomes_variables()
+    {
+        var variables = await ((IApplicationConfiguration)new ApplicationConfiguration(Guid.NewGuid(), true)).ToConfigurationVariablesAsync();
+
+        Assert.NotEmpty(variables);
     }
 
     [Fact]

@@ -604,15 +604,14 @@ public static class ConfigurationExtensions
     }
     /// <summary>
     /// The component name is the definition's type, so every application of one type shares a
-    /// component name and is told apart only by the Id.
+    /// component name and is told apart only by the Id. Without a definition the name is
+    /// "ApplicationConfiguration".
     /// </summary>
     public static async Task<List<SetVariableData>> ToConfigurationVariablesAsync(this IApplicationConfiguration configuration)
     {
         var setVariableData = new List<SetVariableData>(0);
 
-        // Definition is dereferenced here, before the null check in
-        // SetBaseApplicationConfigurationVariables.
-        var component = new Component($"{configuration.Definition.Type.ToString()}", null, configuration.Id.ToString());
+        var component = new Component(configuration.Definition?.Type.ToString() ?? "ApplicationConfiguration", null, configuration.Id.ToString());
 
         SetBaseApplicationConfigurationVariables(configuration, component, setVariableData);
 
