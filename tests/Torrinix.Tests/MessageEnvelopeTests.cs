@@ -128,6 +128,16 @@ public class MessageEnvelopeTests
     }
 
     [Fact]
+    public void Id_token_type_keeps_its_wire_value()
+    {
+        using var document = JsonDocument.Parse("""{"additionalInfo":[],"idToken":"A1","type":"eMAID"}""");
+
+        using var written = ToJson(document.RootElement.GetIdTokenType());
+
+        Assert.Equal("eMAID", written.RootElement.GetProperty("type").GetString());
+    }
+
+    [Fact]
     public async Task Application_configuration_without_a_definition_becomes_variables()
     {
         var variables = await ((IApplicationConfiguration)new ApplicationConfiguration(Guid.NewGuid(), true)).ToConfigurationVariablesAsync();

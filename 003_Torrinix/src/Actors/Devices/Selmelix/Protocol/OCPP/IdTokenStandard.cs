@@ -9,7 +9,7 @@ namespace Torrinix.Actors.Devices.Selmelix.Protocol.OCPP;
 public enum IdTokenStandard
 {
     Central,
-    EMAID,
+    eMAID,
     ISO14443,
     KeyCode,
     Local,
