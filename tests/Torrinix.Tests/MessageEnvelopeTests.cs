@@ -3,10 +3,12 @@ using System.Xml.Serialization;
 using Torrinix.Actors.Applications.TorrinixApplications.Requests;
 using Torrinix.Actors.Applications.TorrinixApplications.Responses;
 using Torrinix.Actors.Authorization;
+using Torrinix.Actors.Configuration;
 using Torrinix.Actors.CSIP.Requests;
 using Torrinix.Actors.Devices.Selmelix;
 using Torrinix.Actors.Devices.Selmelix.Requests;
 using Torrinix.Actors.Devices.UninterruptiblePowerSupplies;
+using Torrinix.Actors.Devices.Selmelix.Protocol.OCPP;
 using Torrinix.Actors.Devices.Selmelix.Protocol.Requests;
 using Torrinix.Actors.Groups;
 using Torrinix.Actors.HesApplications;
@@ -150,6 +152,35 @@ public class MessageEnvelopeTests
         var back = Assert.IsType<GetSigningAuthorityCertificateNotificationMessage>(document.DocumentElement!.GetMessageFromElement());
 
         Assert.Equal(request.Id, back.RequestId);
+    }
+
+    [Fact]
+    public async Task Energy_production_data_point_round_trips_through_xml()
+    {
+        var point = new EnergyProductionDataPoint(1765003600, 1765000000, pvOut: 2.5);
+
+        await using var stream = await new XmlSerializeExtensions.XmlStream().WriteAsync(point);
+        var back = (await ((Stream)stream).ToXmlDocumentAsync()).DocumentElement!.GetEnergyProductionDataPointFromElement();
+
+        Assert.Equal(point, back);
+    }
+
+    [Fact]
+    public void Id_token_type_keeps_its_wire_value()
+    {
+        using var document = JsonDocument.Parse("""{"additionalInfo":[],"idToken":"A1","type":"eMAID"}""");
+
+        using var written = ToJson(document.RootElement.GetIdTokenType());
+
+        Assert.Equal("eMAID", written.RootElement.GetProperty("type").GetString());
+    }
+
+    [Fact]
+    public async Task Application_configuration_without_a_definition_becomes_variables()
+    {
+        var variables = await ((IApplicationConfiguration)new ApplicationConfiguration(Guid.NewGuid(), true)).ToConfigurationVariablesAsync();
+
+        Assert.NotEmpty(variables);
     }
 
     [Fact]
