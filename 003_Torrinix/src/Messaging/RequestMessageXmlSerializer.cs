@@ -50,10 +50,9 @@ namespace Torrinix.Messaging
         {
             // The tag is matched by exact, case-sensitive string comparison. A missing "_t" value
             // that comes back as null matches no case and ends in the throw below. When no manager
-            // is supplied, a default one bound to the chosen prefix is built just for this lookup.
-            // The readers still receive the caller's nsmgr, which may be null, so each of them
-            // decides its own default.
-            switch (xmlElement.GetStringFromElement("_t", defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix ?? "ns")))
+            // is supplied, a default one bound to the chosen prefix is built for this lookup and
+            // handed on to the readers, so their lookups with that prefix resolve too.
+            switch (xmlElement.GetStringFromElement("_t", defaultPrefix ?? "ns", nsmgr ??= xmlElement.DefaultNamespaceManager(defaultPrefix ?? "ns")))
             {
             // Every branch returns, so nothing falls through to the throw except an unmatched tag.
             // The tag must be the full path: short names such as Heartbeat, AddToRole, AddDevice
@@ -512,22 +511,22 @@ namespace Torrinix.Messaging
 
         /// <summary>
         /// Reads the message stored under the child element named propertyName, using the
-        /// dispatcher above on that child. When no manager is given, the default one binds "ns" to
-        /// the "urn:ieee:std:2030.5:ns" schema namespace, whatever defaultPrefix was passed.
-        /// Lookups then rely on the prefix resolving in that manager.
+        /// dispatcher above on that child. When no manager is given, the default one binds the
+        /// chosen prefix ("ns" when null) to the "urn:ieee:std:2030.5:ns" schema namespace, so
+        /// lookups with that prefix resolve in it.
         /// </summary>
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public static RequestMessage GetRequestMessageFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-            => xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", defaultNamespace: "urn:ieee:std:2030.5:ns"), GetRequestMessageFromElement);
+            => xmlElement.GetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix ?? "ns", defaultNamespace: "urn:ieee:std:2030.5:ns"), GetRequestMessageFromElement);
 
         /// <summary>
         /// Same as the overload above, but goes through TryGetObjectFromElement for a child that
-        /// may be absent. The default manager again binds "ns" to the "urn:ieee:std:2030.5:ns"
-        /// schema namespace.
+        /// may be absent. The default manager again binds the chosen prefix to the
+        /// "urn:ieee:std:2030.5:ns" schema namespace.
         /// </summary>
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public static RequestMessage TryGetRequestMessageFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-             => xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", defaultNamespace: "urn:ieee:std:2030.5:ns"), GetRequestMessageFromElement);
+             => xmlElement.TryGetObjectFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix ?? "ns", defaultNamespace: "urn:ieee:std:2030.5:ns"), GetRequestMessageFromElement);
 
         /// <summary>
         /// Reads a list of messages stored under propertyName. Each item is dispatched on its own
@@ -536,7 +535,7 @@ namespace Torrinix.Messaging
         /// </summary>
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public static IReadOnlyList<RequestMessage> GetRequestMessageArrayFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-            => xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", defaultNamespace: "urn:ieee:std:2030.5:ns"), GetRequestMessageFromElement);
+            => xmlElement.GetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix ?? "ns", defaultNamespace: "urn:ieee:std:2030.5:ns"), GetRequestMessageFromElement);
 
         /// <summary>
         /// List form of the optional read. It uses TryGetObjectArrayFromElement with the same
@@ -544,7 +543,7 @@ namespace Torrinix.Messaging
         /// </summary>
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public static IReadOnlyList<RequestMessage> TryGetRequestMessageArrayFromElement(this XmlElement xmlElement, string propertyName, string? defaultPrefix = null, XmlNamespaceManager? nsmgr = null)
-            => xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager("ns", defaultNamespace: "urn:ieee:std:2030.5:ns"), GetRequestMessageFromElement);
+            => xmlElement.TryGetObjectArrayFromElement(propertyName, defaultPrefix ?? "ns", nsmgr ?? xmlElement.DefaultNamespaceManager(defaultPrefix ?? "ns", defaultNamespace: "urn:ieee:std:2030.5:ns"), GetRequestMessageFromElement);
 
         #endregion
     }
