@@ -86,10 +86,6 @@ public class MessageEnvelopeTests
     [Fact]
     public async Task Device_request_is_read_from_xml_whose_namespace_is_bound_to_a_prefix()
     {
-        var request = new SelmelixResetRequestMessage(Connected(), Guid.NewGuid(), new SelmelixResetRequest(ResetSubsystemType.AutomaticTransferSwitch));
-        await using var stream = await new XmlSerializeExtensions.XmlStream().WriteAsync(request);
-        var written = await ((Stream)stream).ToXmlDocumentAsync();
-
         var prefixed = new System.Xml.XmlDocument();
         System.Xml.XmlElement Copy(System.Xml.XmlElement element)
         {
@@ -100,28 +96,21 @@ public class MessageEnvelopeTests
                 copy.AppendChild(child is System.Xml.XmlElement inner ? Copy(inner) : prefixed.ImportNode(child, true));
             return copy;
         }
-        prefixed.AppendChild(Copy(written.DocumentElement!));
-
-        var back = Assert.IsType<SelmelixResetRequestMessage>(prefixed.DocumentElement!.GetMessageFromElement());
-        Assert.Equal(ResetSubsystemType.AutomaticTransferSwitch, back.Request.Target);
-    }
-
-    [Fact]
-    public async Task Request_messages_are_read_from_xml_whose_namespace_is_bound_to_a_prefix()
-    {
-        static async Task<System.Xml.XmlElement> WrittenWithPrefix(IXmlSerialize message)
+        async Task<System.Xml.XmlElement> WrittenWithPrefix(IXmlSerialize message)
         {
             await using var stream = await new XmlSerializeExtensions.XmlStream().WriteAsync(message);
             var written = await ((Stream)stream).ToXmlDocumentAsync();
-            var prefixed = new System.Xml.XmlDocument();
-            prefixed.LoadXml(written.DocumentElement!.OuterXml.Replace("<", "<ns:").Replace("<ns:/", "</ns:").Replace(" xmlns=", " xmlns:ns="));
-            return prefixed.DocumentElement!;
+            prefixed = new System.Xml.XmlDocument();
+            return (System.Xml.XmlElement)prefixed.AppendChild(Copy(written.DocumentElement!))!;
         }
         var owner = Guid.NewGuid();
 
+        var back = Assert.IsType<SelmelixResetRequestMessage>((await WrittenWithPrefix(
+            new SelmelixResetRequestMessage(Connected(), Guid.NewGuid(), new SelmelixResetRequest(ResetSubsystemType.AutomaticTransferSwitch)))).GetMessageFromElement());
+        Assert.Equal(ResetSubsystemType.AutomaticTransferSwitch, back.Request.Target);
+
         var ups = await WrittenWithPrefix(new AddUninterruptiblePowerSupplyRequestMessage(Connected(), Guid.NewGuid(), new UninterruptiblePowerSupplyDefinition("UPS")));
         var installation = await WrittenWithPrefix(new HesApplicationInstallationSetOwnerRequestMessage(Connected(), Guid.NewGuid(), new HesApplicationInstallationSetOwnerRequest(owner)));
-
         Assert.Equal("UPS", Assert.IsType<AddUninterruptiblePowerSupplyRequestMessage>(ups.GetMessageFromElement()).Request.Name);
         Assert.Equal(owner, Assert.IsType<HesApplicationInstallationSetOwnerRequestMessage>(installation.GetMessageFromElement()).Request.OwnerId);
     }
