@@ -10,6 +10,7 @@ using Torrinix.Actors.Devices.Selmelix.Requests;
 using Torrinix.Actors.Devices.UninterruptiblePowerSupplies;
 using Torrinix.Actors.Devices.Selmelix.Protocol.OCPP;
 using Torrinix.Actors.Devices.Selmelix.Protocol.Requests;
+using Torrinix.Actors.Devices.Selmelix.Protocol.Responses;
 using Torrinix.Actors.Groups;
 using Torrinix.Actors.HesApplications;
 using Torrinix.Actors.HesApplications.Requests;
@@ -84,7 +85,7 @@ public class MessageEnvelopeTests
     }
 
     [Fact]
-    public async Task Device_request_is_read_from_xml_whose_namespace_is_bound_to_a_prefix()
+    public async Task Device_messages_are_read_from_xml_whose_namespace_is_bound_to_a_prefix()
     {
         var prefixed = new System.Xml.XmlDocument();
         System.Xml.XmlElement Copy(System.Xml.XmlElement element)
@@ -113,6 +114,12 @@ public class MessageEnvelopeTests
         var installation = await WrittenWithPrefix(new HesApplicationInstallationSetOwnerRequestMessage(Connected(), Guid.NewGuid(), new HesApplicationInstallationSetOwnerRequest(owner)));
         Assert.Equal("UPS", Assert.IsType<AddUninterruptiblePowerSupplyRequestMessage>(ups.GetMessageFromElement()).Request.Name);
         Assert.Equal(owner, Assert.IsType<HesApplicationInstallationSetOwnerRequestMessage>(installation.GetMessageFromElement()).Request.OwnerId);
+
+        using var json = JsonDocument.Parse($$"""
+            {"_aid":"{{Actor}}","_cid":"{{Session}}","_p":1765000000000,"_t":"Actors/Devices/Selmelix/Protocol/Responses/SelmelixTransactionEvent","_uid":"{{User}}","id":"{{Session}}","result":{"totalCost":12.5} }
+            """);
+        var transaction = await WrittenWithPrefix(Assert.IsType<SelmelixTransactionEventResponseMessage>(json.RootElement.GetMessage()));
+        Assert.Equal(12.5m, Assert.IsType<SelmelixTransactionEventResponseMessage>(transaction.GetMessageFromElement()).Result!.TotalCost);
     }
 
     [Fact]

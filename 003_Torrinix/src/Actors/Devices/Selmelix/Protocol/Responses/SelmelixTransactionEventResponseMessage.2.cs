@@ -89,11 +89,11 @@ public sealed record SelmelixTransactionEventResponseMessage
 	#region XML Serialization
 
 	/// <summary>
-	/// The result is looked up with an empty prefix, so it is matched without the namespace prefix,
-	/// while the rest of the element is read with the caller's prefix and namespace manager.
+	/// The result is looked up with the caller's prefix and namespace manager, as the rest of the
+	/// element is.
 	/// </summary>
 	internal SelmelixTransactionEventResponseMessage(XmlElement xmlElement, String defaultPrefix, XmlNamespaceManager nsmgr)
-		: base(xmlElement.TryGetSelmelixTransactionEventResponseFromElement("result", "", nsmgr), xmlElement, defaultPrefix, nsmgr)
+		: base(xmlElement.TryGetSelmelixTransactionEventResponseFromElement("result", defaultPrefix, nsmgr), xmlElement, defaultPrefix, nsmgr)
 	{
 	}
 
