@@ -5,6 +5,7 @@ using Torrinix.Actors.Applications.TorrinixApplications.Responses;
 using Torrinix.Actors.Authorization;
 using Torrinix.Actors.Configuration;
 using Torrinix.Actors.CSIP.Requests;
+using Torrinix.Actors.Devices;
 using Torrinix.Actors.Devices.Selmelix;
 using Torrinix.Actors.Devices.Selmelix.Requests;
 using Torrinix.Actors.Devices.UninterruptiblePowerSupplies;
@@ -85,7 +86,7 @@ public class MessageEnvelopeTests
     }
 
     [Fact]
-    public async Task Device_messages_are_read_from_xml_whose_namespace_is_bound_to_a_prefix()
+    public async Task Device_messages_and_telemetry_are_read_from_xml_whose_namespace_is_bound_to_a_prefix()
     {
         var prefixed = new System.Xml.XmlDocument();
         System.Xml.XmlElement Copy(System.Xml.XmlElement element)
@@ -120,6 +121,11 @@ public class MessageEnvelopeTests
             """);
         var transaction = await WrittenWithPrefix(Assert.IsType<SelmelixTransactionEventResponseMessage>(json.RootElement.GetMessage()));
         Assert.Equal(12.5m, Assert.IsType<SelmelixTransactionEventResponseMessage>(transaction.GetMessageFromElement()).Result!.TotalCost);
+
+        var interval = await WrittenWithPrefix(new SelmelixDeviceIntervalTelemetry(Guid.NewGuid(), Guid.NewGuid(), DateTimeOffset.UtcNow,
+            new MetersInInterval(new EnergyReadingsType(1.5, 0.5), 15, home: new EnergyReadingsType(2.5)), 1765000000000));
+        var meters = Assert.IsType<SelmelixDeviceIntervalTelemetry>(interval.GetDeviceTelemetryFromElement()).MeterReadings;
+        Assert.Equal((1.5, 2.5), (meters.Grid.In, meters.Home!.In));
     }
 
     [Fact]

@@ -58,20 +58,19 @@ public sealed record MetersInInterval : IMetersInInterval
     }
 
     /// <summary>
-    /// Energy readings elements are looked up with an empty prefix, while the scalar elements use
-    /// defaultPrefix; keep this split when adding members.
+    /// Energy readings elements are looked up with defaultPrefix, as the scalar elements are.
     /// </summary>
     internal MetersInInterval(XmlElement xmlElement, string defaultPrefix, XmlNamespaceManager?nsmgr)
     {
-        Battery = xmlElement.TryGetEnergyReadingsTypeFromElement("ess", "", nsmgr);
+        Battery = xmlElement.TryGetEnergyReadingsTypeFromElement("ess", defaultPrefix, nsmgr);
         Co2Saving = xmlElement.TryGetDoubleFromElement("co2saving", defaultPrefix, nsmgr);
         EnergySaving = xmlElement.TryGetDoubleFromElement("esaving", defaultPrefix, nsmgr);
-        EVAC = xmlElement.TryGetEnergyReadingsTypeFromElement("evac", "", nsmgr);
-        EVDC = xmlElement.TryGetEnergyReadingsTypeFromElement("evdc", "", nsmgr);
-        Grid = xmlElement.GetEnergyReadingsTypeFromElement("grid", "", nsmgr);
-        Home = xmlElement.TryGetEnergyReadingsTypeFromElement("home", "", nsmgr);
+        EVAC = xmlElement.TryGetEnergyReadingsTypeFromElement("evac", defaultPrefix, nsmgr);
+        EVDC = xmlElement.TryGetEnergyReadingsTypeFromElement("evdc", defaultPrefix, nsmgr);
+        Grid = xmlElement.GetEnergyReadingsTypeFromElement("grid", defaultPrefix, nsmgr);
+        Home = xmlElement.TryGetEnergyReadingsTypeFromElement("home", defaultPrefix, nsmgr);
         Interval = xmlElement.GetInt32FromElement("interval", defaultPrefix, nsmgr);
-        PhotoVoltaic = xmlElement.TryGetEnergyReadingsTypeFromElement("pv", "", nsmgr);
+        PhotoVoltaic = xmlElement.TryGetEnergyReadingsTypeFromElement("pv", defaultPrefix, nsmgr);
     }
 
     /// <summary>

@@ -60,7 +60,7 @@ public sealed record SelmelixDeviceIntervalTelemetry : DeviceTelemetry, ISelmeli
 			XmlNamespaceManager nsmgr) : base(xmlElement, defaultPrefix, nsmgr)
     {
 			LocalTime = xmlElement.GetDateTimeOffsetFromElement("lt", defaultPrefix, nsmgr);
-			MeterReadings = xmlElement.GetMetersInIntervalFromElement("i", "", nsmgr);
+			MeterReadings = xmlElement.GetMetersInIntervalFromElement("i", defaultPrefix, nsmgr);
     }
     
     /// <summary>
