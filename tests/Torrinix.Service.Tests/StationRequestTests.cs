@@ -43,6 +43,8 @@ public sealed class StationRequestTests(ServiceHarness harness)
         var error = await Assert.ThrowsAsync<RequestException>(() => device.ResetSelmelixRequestAsync(new SelmelixResetRequest(ResetSubsystemType.MainControl)));
 
         Assert.Equal(HttpStatusCode.Conflict, error.StatusCode);
+        var refused = await Assert.ThrowsAsync<RequestException>(() => device.SetConfigurationValuesDeviceAsync(new SetVariablesRequest([])));
+        Assert.Equal(HttpStatusCode.Conflict, refused.StatusCode);
     }
 
     [Fact]

@@ -44,7 +44,7 @@ namespace Torrinix.Actors.Devices.Selmelix
                     catch (Exception ex)
                     {
                         // Unlike the set and read methods further down, this method and the next
-                        // two swallow the failure after tracking it, so callers see null rather
+                        // one swallow the failure after tracking it, so callers see null rather
                         // than an exception.
                         operation.TrackException(ex);
                         // Callers must check for null even though the return type is non-nullable.
@@ -97,8 +97,7 @@ namespace Torrinix.Actors.Devices.Selmelix
 
                         var responseMessage = await controller.HandleRequestAsync<OCPP.Requests.SetVariablesRequestMessage, OCPP.Responses.SetVariablesResponseMessage>(request, controller.OnSetConfigurationValuesDeviceAsync, OCPP.Responses.SetVariablesResponseMessage.ForException, cancellationToken).ConfigureAwait(false);
 
-                        // A failed response throws here, and the catch below turns that into a
-                        // null result instead of letting it propagate.
+                        // A failed response throws here; the catch below tracks it and rethrows.
                         _ = responseMessage.EnsureSuccess();
 
                         return responseMessage.Result!;
@@ -107,7 +106,7 @@ namespace Torrinix.Actors.Devices.Selmelix
                     catch (Exception ex)
                     {
                         operation.TrackException(ex);
-                        return null!;
+                        throw;
                     }
                 }
 
