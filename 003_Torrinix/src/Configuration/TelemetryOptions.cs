@@ -28,10 +28,10 @@ public class TelemetryOptions
         {
             if (AppContext.BaseDirectory is { } basePath)
             {
-                var file = new FileInfo(basePath);
+                var file = new FileInfo(Path.TrimEndingDirectorySeparator(basePath));
                 // Example: a last segment "Torrinix.Worker" has extension ".Worker" and yields
-                // "Torrinix". A base directory that ends in a separator has an empty name and yields
-                // an empty string.
+                // "Torrinix". The separator the base directory ends in is trimmed first, so the
+                // last segment is its directory's name.
                 options.ApplicationName = file.Name
                     .Remove(file.Name.Length - file.Extension.Length,
                         file.Extension.Length);
