@@ -687,9 +687,9 @@ internal static class GraphServiceClientExtensions
             AsyncLock.Release();
         }
 
-        // Every Graph error (ApiException) leads to another attempt. Without a server hint the delay is
-        // attempt times five seconds: 0, 5, 10 and so on. Only cancellation or another kind of
-        // exception stops it.
+        // A throttled or failing directory (429 or 5xx) leads to another attempt. Without a server hint
+        // the delay is attempt times five seconds: 0, 5, 10 and so on. Any other Graph error (e.g.
+        // forbidden), cancellation or another kind of exception stops it.
         async Task<IEnumerable<VerifiedDomain>> SafeGetAsync(int attempt = 0)
         {
             try
@@ -714,7 +714,7 @@ internal static class GraphServiceClientExtensions
 
                 return domains;
             }
-            catch(ApiException e)
+            catch(ApiException e) when(e.ResponseStatusCode is 429 or >= 500)
             {
                 var delay = e.TryGetRetryDelay(TimeSpan.FromSeconds(attempt * 5));
 
