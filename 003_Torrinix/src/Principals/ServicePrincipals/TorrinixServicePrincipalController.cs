@@ -56,7 +56,7 @@ namespace Torrinix.Principals.ServicePrincipals
         /// <summary>
         /// Copies Graph app role assignments for this service principal into Torrinix role edges.
         /// assignmentPredicate narrows the Graph side and torrinixPredicate narrows the Torrinix side.
-        /// Both should select the same principals, or matched edges will be reported as stale.
+        /// Both should select the same principals, or matched edges will be removed as stale.
         /// </summary>
         private async Task SynchronizeRoleAssignmentsAsync(Func<AppRoleAssignment, bool>? assignmentPredicate = default, System.Linq.Expressions.Expression<Func<ApplicationRole, bool>>? torrinixPredicate = default, CancellationToken cancellationToken = default)
         {
@@ -151,11 +151,14 @@ namespace Torrinix.Principals.ServicePrincipals
                 graphAssignmentRequest = graphAssignments?.OdataNextLink is null ? null : graphAssignmentRequest.WithUrl(graphAssignments.OdataNextLink);
             }
 
-            // The leftover edges are only logged here. Nothing in this method deletes them,
-            // despite what the message says.
+            // The leftover edges have no counterpart in Graph: each is logged and removed, as the
+            // principal's role is removed through the application.
             foreach (CollectionRequest.Node torrinixAssignment in torrinixAssignments)
             {
                 Telemetry.Telemetry.TrackTrace($"{nameof(TorrinixServicePrincipalController)}: The Torrinix role assignment in Application: '{verifiedDomain.Name}/{servicePrincipal.DisplayName}' for Principal: '{torrinixAssignment.SubjectId}' Role: '{torrinixAssignment.Relationship}' does not exist in the MsGraph and will be removed.", TorrinixLogLevel.Warning);
+                await TorrinixGraphClient.Applications[applicationId].Principals.Request()
+                    .RemoveAsync(ApplicationController.RoleQualifierForRole(torrinixAssignment.Edge), await TorrinixGraphClient.Principals[torrinixAssignment.SubjectId].Request().GetAsync(cancellationToken).ConfigureAwait(false), cancellationToken)
+                    .ConfigureAwait(false);
             }
 
             Telemetry.Telemetry.TrackTrace($"{nameof(TorrinixServicePrincipalController)}: Role assignment synchronization completed: '{verifiedDomain.Name}/{servicePrincipal.DisplayName}'.", TorrinixLogLevel.Debug);
