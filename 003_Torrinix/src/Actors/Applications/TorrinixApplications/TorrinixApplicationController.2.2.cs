@@ -69,8 +69,9 @@ public sealed partial record TorrinixApplicationController
             }
 
             // This fallback builds the authority from the principal's signing certificate and uses
-            // it only as the optional issuer for the generated certificates.
-            var signingAuthority = await SigningAuthority
+            // it only as the optional issuer for the generated certificates; its failure is
+            // reported as the handler's failure.
+            var (signingAuthority, fallbackErrors) = await SigningAuthority
                 .CreateAsync(principal.SigningCertificate, startDate)
                 .ThenAsync<SigningAuthority, (SigningAuthority, Dictionary<ErrorCodes, string>?)>(
                     static results => { return (results, null); },
@@ -81,6 +82,11 @@ public sealed partial record TorrinixApplicationController
                             { ErrorCodes.SigningAuthorityError, "Cannot create a new signing authority" }
                         }).AsTask<SigningAuthority?, (SigningAuthority, Dictionary<ErrorCodes, string>?)>();
                     }).ConfigureAwait(false);
+
+            if (fallbackErrors is not null)
+            {
+                throw new InvalidOperationException(fallbackErrors[ErrorCodes.SigningAuthorityError]);
+            }
 
             var certificates = new List<X509Certificate2>();
 
