@@ -1,4 +1,5 @@
 using System.Net;
+using System.Net.Sockets;
 using System.Text.Json;
 using Microsoft.Extensions.Logging.Abstractions;
 using Torrinix.Client.Streams;
@@ -107,5 +108,20 @@ public class MessageStreamTests
             await Task.Delay(25);
         await Task.Delay(700);
         Assert.Equal(1, peer.CountOf("Graph/Requests/Get"));
+    }
+
+    [Fact]
+    public async Task CancelledWhileConnecting_ReleasesTheWaiters()
+    {
+        // Takes the connection and never answers the upgrade, so the client stays in ConnectAsync.
+        using var listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        using var cancellation = new CancellationTokenSource();
+        await using var stream = new ClientWebSocketStream(NullLoggerFactory.Instance, new Uri($"ws://127.0.0.1:{((IPEndPoint)listener.LocalEndpoint).Port}/ws/selmelix"), "device-token", cancellation.Token);
+        await Task.Delay(200);
+
+        await cancellation.CancelAsync();
+
+        await Assert.ThrowsAsync<Exception>(() => stream.GetConnectedResponseAsync().WaitAsync(TimeSpan.FromSeconds(10)));
     }
 }

@@ -316,14 +316,13 @@ public class WebSocketStream<T> : JsonParser<T>, IAsyncStream<T>, IAsyncSubject<
                     }
                 }
             }
-
-            // Cancellation during a retry wait leaves the source pending, so it is failed here. If
-            // it already holds a result, SetException throws.
-            if (cancellationToken.IsCancellationRequested)
-                connectedCompletionSource.SetException(new Exception("Connection has been cancelled"));
         }
         finally
         {
+            // Cancellation while connecting or during a retry wait leaves the source pending, so it
+            // is failed here, on every way out; a source that already holds a result keeps it.
+            if (cancellationToken.IsCancellationRequested)
+                connectedCompletionSource.TrySetException(new Exception("Connection has been cancelled"));
             operation?.Dispose();
         }
     }
