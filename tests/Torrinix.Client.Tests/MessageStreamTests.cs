@@ -111,6 +111,28 @@ public class MessageStreamTests
     }
 
     [Fact]
+    public async Task ConcurrentRequests_TheFirstOverThePipesPauseThreshold_BothAreAnswered()
+    {
+        await using var peer = await EnvelopePeer.StartAsync((peer, message) =>
+            peer.ReplyAsync(message, "Messaging/Error", w =>
+            {
+                w.WriteStartObject("error");
+                w.WriteString("m", "No such vertex.");
+                w.WriteNumber("e", 404);
+                w.WriteEndObject();
+            }));
+        var (stream, connected) = await ConnectAsync(peer);
+        await using var _ = stream;
+
+        // The first request is over the outgoing pipe's 64 KB pause threshold, so its flush waits for the sender.
+        var large = new GetRequestMessage(connected, connected.ActorId, new GraphResourceRequest(GraphContainer.Vertices, new string('p', 200_000), Guid.NewGuid()));
+        var sends = new[] { stream.SendMessageAsync<ResourceTokenResponseMessage>(large), stream.SendMessageAsync<ResourceTokenResponseMessage>(GetRequest(connected, Guid.NewGuid())) };
+
+        foreach (var send in sends)
+            Assert.Equal(HttpStatusCode.NotFound, (await Assert.ThrowsAsync<RequestException>(() => send)).StatusCode);
+    }
+
+    [Fact]
     public async Task CancelledWhileConnecting_ReleasesTheWaiters()
     {
         // Takes the connection and never answers the upgrade, so the client stays in ConnectAsync.

@@ -155,7 +155,7 @@ public class WebSocketStream<T> : JsonParser<T>, IAsyncStream<T>, IAsyncSubject<
         try
         {
             // Send any messages that are being sent as they arrive.
-            outgoingPipe.Writer.WriteObjectAsync(item).LogOnFailure(Logger);
+            await outgoingPipe.Writer.WriteObjectAsync(item).ConfigureAwait(false);
         }
         finally
         {
@@ -345,7 +345,7 @@ public class WebSocketStream<T> : JsonParser<T>, IAsyncStream<T>, IAsyncSubject<
         try
         {
             // Send any messages that are being sent as they arrive.
-            outgoingPipe.Writer.WriteObjectAsync(message).LogOnFailure(Logger);
+            await outgoingPipe.Writer.WriteObjectAsync(message).ConfigureAwait(false);
         }
         finally
         {
