@@ -146,4 +146,24 @@ public class MessageStreamTests
 
         await Assert.ThrowsAsync<Exception>(() => stream.GetConnectedResponseAsync().WaitAsync(TimeSpan.FromSeconds(10)));
     }
+
+    [Fact]
+    public async Task MalformedMessage_WithAStrayClosingBrace_LaterMessagesStillArrive()
+    {
+        await using var peer = await EnvelopePeer.StartAsync((peer, message) =>
+            peer.ReplyAsync(message, "Messaging/Error", w =>
+            {
+                w.WriteStartObject("error");
+                w.WriteString("m", "No such vertex.");
+                w.WriteNumber("e", 404);
+                w.WriteEndObject();
+            }));
+        var (stream, connected) = await ConnectAsync(peer);
+        await using var _ = stream;
+
+        await peer.SendAsync("""{"x":1}}""");
+
+        var error = await Assert.ThrowsAsync<RequestException>(() => stream.SendMessageAsync<ResourceTokenResponseMessage>(GetRequest(connected, Guid.NewGuid())));
+        Assert.Equal(HttpStatusCode.NotFound, error.StatusCode);
+    }
 }

@@ -103,9 +103,9 @@ public abstract class JsonParser
     /// <summary>
     /// Counts braces from a running depth in openBraces, so a later piece can resume where the last
     /// stopped. start is the first '{' seen at depth zero and end is its matching '}'. For "
-    /// {\"a\":1}" that gives start 2 and end 8. A '}' at depth zero, or running out of bytes, gives
-    /// Incomplete. Braces inside JSON strings are not counted; inString and escaped carry the string
-    /// state from one piece to the next.
+    /// {\"a\":1}" that gives start 2 and end 8. A '}' at depth zero is passed over; running out of
+    /// bytes gives Incomplete. Braces inside JSON strings are not counted; inString and escaped
+    /// carry the string state from one piece to the next.
     /// </summary>
     private static ParseResult ParseMessage(ReadOnlySpan<byte> buffer, ref int openBraces, ref bool inString, ref bool escaped, out int start, out int end)
     {
@@ -157,7 +157,9 @@ public abstract class JsonParser
                 }
                 else
                 {
-                    return ParseResult.Incomplete;
+                    // A '}' at depth zero belongs to no message: it is passed over like any byte
+                    // before a message's '{', and consumed with the next message.
+                    continue;
                 }
             }
         }
