@@ -1,4 +1,5 @@
 using System.Net;
+using System.Net.Sockets;
 using System.Text.Json;
 using Microsoft.Extensions.Logging.Abstractions;
 using Torrinix.Client.Streams;
@@ -107,5 +108,62 @@ public class MessageStreamTests
             await Task.Delay(25);
         await Task.Delay(700);
         Assert.Equal(1, peer.CountOf("Graph/Requests/Get"));
+    }
+
+    [Fact]
+    public async Task ConcurrentRequests_TheFirstOverThePipesPauseThreshold_BothAreAnswered()
+    {
+        await using var peer = await EnvelopePeer.StartAsync((peer, message) =>
+            peer.ReplyAsync(message, "Messaging/Error", w =>
+            {
+                w.WriteStartObject("error");
+                w.WriteString("m", "No such vertex.");
+                w.WriteNumber("e", 404);
+                w.WriteEndObject();
+            }));
+        var (stream, connected) = await ConnectAsync(peer);
+        await using var _ = stream;
+
+        // The first request is over the outgoing pipe's 64 KB pause threshold, so its flush waits for the sender.
+        var large = new GetRequestMessage(connected, connected.ActorId, new GraphResourceRequest(GraphContainer.Vertices, new string('p', 200_000), Guid.NewGuid()));
+        var sends = new[] { stream.SendMessageAsync<ResourceTokenResponseMessage>(large), stream.SendMessageAsync<ResourceTokenResponseMessage>(GetRequest(connected, Guid.NewGuid())) };
+
+        foreach (var send in sends)
+            Assert.Equal(HttpStatusCode.NotFound, (await Assert.ThrowsAsync<RequestException>(() => send)).StatusCode);
+    }
+
+    [Fact]
+    public async Task CancelledWhileConnecting_ReleasesTheWaiters()
+    {
+        // Takes the connection and never answers the upgrade, so the client stays in ConnectAsync.
+        using var listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        using var cancellation = new CancellationTokenSource();
+        await using var stream = new ClientWebSocketStream(NullLoggerFactory.Instance, new Uri($"ws://127.0.0.1:{((IPEndPoint)listener.LocalEndpoint).Port}/ws/selmelix"), "device-token", cancellation.Token);
+        await Task.Delay(200);
+
+        await cancellation.CancelAsync();
+
+        await Assert.ThrowsAsync<Exception>(() => stream.GetConnectedResponseAsync().WaitAsync(TimeSpan.FromSeconds(10)));
+    }
+
+    [Fact]
+    public async Task MalformedMessage_WithAStrayClosingBrace_LaterMessagesStillArrive()
+    {
+        await using var peer = await EnvelopePeer.StartAsync((peer, message) =>
+            peer.ReplyAsync(message, "Messaging/Error", w =>
+            {
+                w.WriteStartObject("error");
+                w.WriteString("m", "No such vertex.");
+                w.WriteNumber("e", 404);
+                w.WriteEndObject();
+            }));
+        var (stream, connected) = await ConnectAsync(peer);
+        await using var _ = stream;
+
+        await peer.SendAsync("""{"x":1}}""");
+
+        var error = await Assert.ThrowsAsync<RequestException>(() => stream.SendMessageAsync<ResourceTokenResponseMessage>(GetRequest(connected, Guid.NewGuid())));
+        Assert.Equal(HttpStatusCode.NotFound, error.StatusCode);
     }
 }
