@@ -2,6 +2,8 @@ using Bunit;
 using Microsoft.AspNetCore.Components;
 using Microsoft.Extensions.DependencyInjection;
 using Torrinix.AdminPortal.Pages;
+using Torrinix.AdminPortal.Services.Event;
+using Torrinix.AdminPortal.Services.Event.Models;
 using Torrinix.AdminPortal.Services.Group;
 using Torrinix.AdminPortal.Services.Store;
 using Torrinix.AdminPortal.Services.SupportCompany;
@@ -45,6 +47,22 @@ public class SupportPageTests(ServiceHarness harness)
             Assert.Contains(first.Name, page.Markup);
             Assert.DoesNotContain(second.Name, page.Markup);
         });
+    }
+
+    [Fact]
+    public async Task The_supports_list_lets_its_filter_handler_go_when_the_page_closes()
+    {
+        await using var portal = await PortalPages.CreateAsync(harness);
+        var bus = portal.Services.GetRequiredService<IEventbusService>();
+        var handlers = (Dictionary<Type, EventHandler<object>>)bus.GetType().GetField("handlers", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)!.GetValue(bus)!;
+        int FilterHandlers() => handlers.GetValueOrDefault(typeof(FilterChangedEvent))?.GetInvocationList().Length ?? 0;
+        var page = portal.Render<SupportCompanies>();
+        portal.WaitFor(page, () => Assert.Equal(1, FilterHandlers()));
+
+        // The user leaves the page: the list is disposed, and filter changes elsewhere no longer reach it.
+        await portal.DisposeComponentsAsync();
+
+        Assert.Equal(0, FilterHandlers());
     }
 
     [Fact]

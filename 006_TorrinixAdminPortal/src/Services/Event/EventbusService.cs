@@ -24,23 +24,30 @@ internal class EventbusService : IEventbusService, ISingletonService
 		}
 	}
 
-	public void Subscribe<T>(EventHandler<T> handler) where T : class, IEvent
+	public IDisposable Subscribe<T>(EventHandler<T> handler) where T : class, IEvent
 	{
 		var eventType = typeof(T);
+		var relay = new EventHandler<object>((sender, evt) => handler(sender, evt as T));
 
 		lock (handlers)
 		{
 			if (!handlers.TryGetValue(eventType, out var _))
 			{
-				handlers[eventType] = new EventHandler<object>((sender, evt) => handler(sender, evt as T));
+				handlers[eventType] = relay;
 			}
 			else
 			{
 				// Each subscription adds another handler, so subscribing twice runs the callback twice
-				// per publish; nothing here unsubscribes.
-				handlers[eventType] += new EventHandler<object>((sender, evt) => handler(sender, evt as T));
+				// per publish, until the subscriber disposes what Subscribe returned.
+				handlers[eventType] += relay;
 			}
 		}
+		return new Subscription(() => { lock (handlers) { handlers[eventType] -= relay; } });
+	}
+
+	private sealed class Subscription(Action unsubscribe) : IDisposable
+	{
+		public void Dispose() => unsubscribe();
 	}
 
 	/// <summary>

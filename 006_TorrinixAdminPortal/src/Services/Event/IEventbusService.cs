@@ -15,8 +15,8 @@ namespace Torrinix.AdminPortal.Services.Event
         /// </summary>
         void Publish<T>(T value) where T : IEvent;
         /// <summary>
-        /// T must be a reference type implementing IEvent.
+        /// T must be a reference type implementing IEvent. Disposing the result removes the handler.
         /// </summary>
-        void Subscribe<T>(EventHandler<T> handler) where T : class, IEvent;
+        IDisposable Subscribe<T>(EventHandler<T> handler) where T : class, IEvent;
     }
 }

@@ -10,12 +10,13 @@ using MudBlazor;
 namespace Torrinix.AdminPortal.Shared.Components.SupportCompanies
 {
     using SupportFilter = Torrinix.AdminPortal.Models.Filters.SupportFilter;
-    public class SupportList : SelmelixComponent
+    public class SupportList : SelmelixComponent, IDisposable
     {
         [Parameter] public SupportFilter Filter { get; set; }
         private IEnumerable<SupportCompany> supports = [];
         private IEnumerable<SupportCompany> filteredSupports = [];
         private Dictionary<Guid, User> owners = [];
+        private IDisposable filterSubscription;
 
         private bool IsLoading => LoadingStateStore.IsLoading;
 
@@ -32,8 +33,14 @@ namespace Torrinix.AdminPortal.Shared.Components.SupportCompanies
                 // Filter change events arrive from outside Blazor's event pipeline, so a re-render
                 // must be requested explicitly. Header clicks go through EventCallback, which
                 // re-renders on its own, so the sort methods pass no flag.
-                EventbusService.Subscribe<Services.Event.Models.FilterChangedEvent>((_,__) => ApplyFilters(true));
+                filterSubscription = EventbusService.Subscribe<Services.Event.Models.FilterChangedEvent>((_,__) => ApplyFilters(true));
             }
+        }
+
+        public void Dispose()
+        {
+            // The event bus outlives the page, so its handler is removed when the list goes.
+            filterSubscription?.Dispose();
         }
 
         private void ApplyFilters(bool render=false)
