@@ -5,6 +5,7 @@ using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.FileProviders;
 using Torrinix.AdminPortal.Pages;
 using Torrinix.AdminPortal.Shared.Components.DataGrid;
+using Torrinix.AdminPortal.Shared.Components.Devices;
 using Torrinix.Actors.Devices.Selmelix;
 using Torrinix.Actors.Devices.Selmelix.Protocol.OCPP;
 using Torrinix.Actors.Groups;
@@ -77,6 +78,26 @@ public class DeviceListPageTests(ServiceHarness harness)
         await page.InvokeAsync(() => page.Find("input[placeholder='Serial number']").Change("no-such-serial"));
 
         portal.WaitFor(page, () => Assert.DoesNotContain(StationSerial, page.Find("tbody").TextContent));
+    }
+
+    [Fact]
+    public async Task A_next_page_the_service_fails_to_return_leaves_the_list_out_of_its_loading_state()
+    {
+        var group = await AddGroupWithStationAsync();
+        var (portal, files) = await CreatePortalAsync(harness, group);
+        await using var _ = files;
+        await using var __ = portal;
+        portal.RenderDialogHost();
+        var page = portal.Render<Devices>();
+        portal.WaitFor(page, () => Assert.Contains(StationSerial, page.Find("tbody").TextContent));
+        var list = page.FindComponent<DevicesGrid>();
+        // Next with a continuation token the store does not know: the group service reports the failure and returns no page.
+        const System.Reflection.BindingFlags member = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+        typeof(DevicesListBase).GetField("nextToken", member)!.SetValue(list.Instance, "{\"token\":\"+RID:x#RTD:e30=\"}");
+        await list.InvokeAsync(() => (Task)typeof(DevicesListBase).GetMethod("LoadNextPageAsync", member)!.Invoke(list.Instance, null)!);
+
+        portal.WaitFor(page, () => Assert.NotEmpty(portal.Errors));
+        portal.WaitFor(page, () => Assert.False(page.FindComponent<MyDataGrid<Models.Device>>().Instance.Loading));
     }
 
     [Fact]

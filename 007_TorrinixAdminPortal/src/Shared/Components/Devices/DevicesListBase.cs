@@ -79,6 +79,7 @@ public class DevicesListBase : SelmelixComponent
             // previous page loads do.
             IsLoading = token != null;
             var collection = await GroupService.GetPagedDevicesAsync(groupId, deviceFilter);
+            IsLoading = false;
             if (collection != null)
             {
                 // An empty or missing continuation token means this is the last page, so Next is
@@ -97,7 +98,6 @@ public class DevicesListBase : SelmelixComponent
                     // the serial-number order returned by the service.
                     devices = devices.OrderBy(x => x.Location);
                 }
-                IsLoading = false;
                 await OnIsLoadingChanged.InvokeAsync(true);
             }
         }
