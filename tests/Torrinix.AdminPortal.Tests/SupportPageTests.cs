@@ -123,6 +123,21 @@ public class SupportPageTests(ServiceHarness harness)
     }
 
     [Fact]
+    public async Task A_role_change_the_service_refuses_is_reported_as_failed()
+    {
+        var reader = (await harness.SignInAsync(ServiceHarness.ReaderUserName, ServiceHarness.ReaderPassword)).PrincipalId;
+        await using var admin = await PortalPages.CreateAsync(harness);
+        var company = await AddMyCompanyAsync(admin);
+        // A reader who holds no role in the company makes themselves its administrator.
+        await using var portal = await PortalPages.CreateAsync(harness, ServiceHarness.ReaderUserName, ServiceHarness.ReaderPassword);
+
+        var result = await portal.Services.GetRequiredService<ISupportService>().AddOrRemoveUserRolesAsync(company.Id, [], new Models.User { Id = reader, Role = Models.UserRole.Administrator });
+
+        Assert.True(result.Failed);
+        Assert.DoesNotContain(reader, (await harness.Admin.SupportCompanies[company.Id].Principals.Request().GetByRoleAsync()).SelectMany(r => r.Value).Select(p => p.Id));
+    }
+
+    [Fact]
     public async Task A_company_shows_its_users_and_devices_and_is_deleted()
     {
         await using var portal = await PortalPages.CreateAsync(harness);

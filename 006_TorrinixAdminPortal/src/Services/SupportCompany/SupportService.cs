@@ -79,9 +79,9 @@ namespace Torrinix.AdminPortal.Services.SupportCompany
             {
                 var graphClient = await AuthenticateAsync();
 
-                await AddOrRemoveUserRolesAsync(id, originalUsers, graphClient, modifiedUser);
+                var result = await AddOrRemoveUserRolesAsync(id, originalUsers, graphClient, modifiedUser);
                 dataStoreService.Remove($"/{ConstantString.Support}/{id}/{ConstantString.Users}");
-                return ServiceResult.Success();
+                return result;
             }
             catch (Exception ex)
             {
@@ -517,7 +517,7 @@ namespace Torrinix.AdminPortal.Services.SupportCompany
             }
         }
 
-        private async Task AddOrRemoveUserRolesAsync(Guid id, Dictionary<Guid, UserRole> originalUsers, TorrinixGraphClient graphClient ,User modifiedUser)
+        private async Task<ServiceResult> AddOrRemoveUserRolesAsync(Guid id, Dictionary<Guid, UserRole> originalUsers, TorrinixGraphClient graphClient ,User modifiedUser)
         {
             try
             {
@@ -533,7 +533,7 @@ namespace Torrinix.AdminPortal.Services.SupportCompany
                 }
                 else
                 {
-                    await UpdateUserRoleAsync(id, graphClient, modifiedUser, originalUserRole).ConfigureAwait(false);
+                    return await UpdateUserRoleAsync(id, graphClient, modifiedUser, originalUserRole).ConfigureAwait(false);
                 }
             }
             catch (Exception ex)
@@ -543,7 +543,9 @@ namespace Torrinix.AdminPortal.Services.SupportCompany
                     await AuthenticationService.RetryAuthenticationAsync();
                 }
                 EventbusService.Publish(new ErrorEvent { Ex = ex, SendToAppInsight = true });
+                return ServiceResult.Error(ex.Message);
             }
+            return ServiceResult.Success();
         }
 
         private async Task<Torrinix.Actors.Companies.Support.SupportCompany?> GetSupportCompanyAsync(Guid id)
