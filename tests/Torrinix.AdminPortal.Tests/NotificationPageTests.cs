@@ -4,12 +4,14 @@ using Microsoft.Extensions.Logging.Abstractions;
 using MudBlazor;
 using Torrinix.Actors.Devices.Selmelix;
 using Torrinix.AdminPortal.Pages;
+using Torrinix.AdminPortal.Services;
 using Torrinix.AdminPortal.Services.Devices;
 using Torrinix.AdminPortal.Services.Subscription;
 using Torrinix.AdminPortal.Shared.Components;
 using Torrinix.AdminPortal.Shared.Components.Notifications;
 using Torrinix.Common.Simulator;
 using Torrinix.Device;
+using Torrinix.GeoEncoding;
 using Torrinix.Service.Tests;
 
 namespace Torrinix.AdminPortal.Tests;
@@ -60,6 +62,28 @@ public class NotificationPageTests(ServiceHarness harness) : IAsyncLifetime
         portal.WaitFor(bell, () => Assert.False((bool)isSubscribed.Invoke(subscriptions, [harness.StationId])!));
         // One card for the station's report, though the station's controller and the service's both announce it.
         Assert.Single(System.Text.RegularExpressions.Regex.Matches(popovers.Markup, "SN-BELL"));
+    }
+
+    [Fact]
+    public async Task A_firmware_result_let_go_for_another_device_keeps_the_open_device_page_subscribed()
+    {
+        await using var portal = await PortalPages.CreateAsync(harness);
+        var subscriptions = portal.Services.GetRequiredService<ISubscriptionService>();
+        var isSubscribed = subscriptions.GetType().GetMethod("IsSubscribed")!;
+        // Another device of the administrator's, whose update was started from its page earlier.
+        var other = Guid.NewGuid();
+        await harness.Admin.VertexContainer.CreateAsync(new SelmelixDevice(other, new Point(0, 0), 0, "Other", ActorSeed.AdminId(harness), "SN-OTHER", 60));
+        await subscriptions.AddToFirmwareSupscriptionsAsync(other, new FirmwareInfo("os.bin", new Uri(harness.BaseAddress, "firmware/Ara/OS/9.1/os.bin"), "Ara", "OS", "9.1"), "SN-OTHER");
+        // As the layout does when the station's page opens: the current device and its subscription.
+        portal.Services.GetRequiredService<AppData>().CurrentDeviceID = harness.StationId;
+        await subscriptions.SubscribeToCurrentDeviceAsync(harness.StationId);
+        Assert.True((bool)isSubscribed.Invoke(subscriptions, [other])!);
+
+        // The other update is over: the bell lets its subscription go, the last firmware record.
+        await subscriptions.DisposeFirmwareUpdateAsync(other);
+
+        Assert.False((bool)isSubscribed.Invoke(subscriptions, [other])!);
+        Assert.True((bool)isSubscribed.Invoke(subscriptions, [harness.StationId])!);
     }
 
     [Fact]

@@ -153,7 +153,7 @@ internal sealed class SubscriptionService : SelmelixService, ISubscriptionServic
     public async ValueTask DisposeFirmwareUpdateAsync(Guid id)
     {
         // Removing the record before disposal matters, because DisposeSubscriptionAsync only
-        // disposes every device subscription when no firmware record is left.
+        // disposes the other device subscriptions when no firmware record is left.
         if (firmwareSubscriptions.ContainsKey(id))
         {
             firmwareSubscriptions.Remove(id);
@@ -317,15 +317,14 @@ internal sealed class SubscriptionService : SelmelixService, ISubscriptionServic
         }
 
         // Once no firmware records remain, every device subscription is disposed, not only the one
-        // for this id.
+        // for this id, except the one of the device the user is viewing.
         if (!firmwareSubscriptions.Any())
         {
-            foreach (var (_, dispose) in subscriptionOfDevice)
+            foreach (var (deviceId, dispose) in subscriptionOfDevice.Where(s => s.Key != AppStorage.CurrentDeviceID).ToList())
             {
                 await dispose.DisposeAsync();
+                subscriptionOfDevice.Remove(deviceId);
             }
-
-            subscriptionOfDevice.Clear();
         }
     }
 
