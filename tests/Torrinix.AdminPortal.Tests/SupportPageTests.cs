@@ -6,6 +6,7 @@ using Torrinix.AdminPortal.Services.Event;
 using Torrinix.AdminPortal.Services.Event.Models;
 using Torrinix.AdminPortal.Services.Group;
 using Torrinix.AdminPortal.Services.Store;
+using Torrinix.AdminPortal.Services.Subscription;
 using Torrinix.AdminPortal.Services.SupportCompany;
 using Torrinix.AdminPortal.Shared.Components.SupportCompanies;
 using Torrinix.Actors.Authorization;
@@ -135,6 +136,23 @@ public class SupportPageTests(ServiceHarness harness)
 
         Assert.True(result.Failed);
         Assert.DoesNotContain(reader, (await harness.Admin.SupportCompanies[company.Id].Principals.Request().GetByRoleAsync()).SelectMany(r => r.Value).Select(p => p.Id));
+    }
+
+    [Fact]
+    public async Task The_subscriptions_of_a_closed_portal_let_its_support_companies_go()
+    {
+        await using var portal = await PortalPages.CreateAsync(harness);
+        var company = await AddMyCompanyAsync(portal);
+        var scope = portal.Services.CreateAsyncScope();
+        var subscriptions = scope.ServiceProvider.GetRequiredService<ISubscriptionService>();
+        var isSupportSubscribed = subscriptions.GetType().GetMethod("IsSupportSubscribed")!;
+        // As the create page does for a new company: a subscription to its device updates.
+        await subscriptions.AddToSupportSupscriptionsAsync(company.Id, company.Name);
+        Assert.True((bool)isSupportSubscribed.Invoke(subscriptions, [company.Id])!);
+
+        await scope.DisposeAsync();
+
+        Assert.False((bool)isSupportSubscribed.Invoke(subscriptions, [company.Id])!);
     }
 
     [Fact]

@@ -124,8 +124,7 @@ internal sealed class SubscriptionService : SelmelixService, ISubscriptionServic
     }
 
     /// <summary>
-    /// Disposes only device subscriptions; support subscriptions and support records stay
-    /// untouched.
+    /// Disposes the device and support subscriptions and drops their records.
     /// </summary>
     public async ValueTask DisposeAsync()
     {
@@ -136,6 +135,14 @@ internal sealed class SubscriptionService : SelmelixService, ISubscriptionServic
 
         subscriptionOfDevice.Clear();
         firmwareSubscriptions.Clear();
+
+        foreach (var (_, dispose) in subscriptionOfSupport)
+        {
+            await dispose.DisposeAsync();
+        }
+
+        subscriptionOfSupport.Clear();
+        supportSubscriptions.Clear();
     }
 
     public async ValueTask DisposeCurrentDeviceAsync(Guid deviceId)
