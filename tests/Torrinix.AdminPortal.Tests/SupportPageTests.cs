@@ -2,8 +2,11 @@ using Bunit;
 using Microsoft.AspNetCore.Components;
 using Microsoft.Extensions.DependencyInjection;
 using Torrinix.AdminPortal.Pages;
+using Torrinix.AdminPortal.Services.Event;
+using Torrinix.AdminPortal.Services.Event.Models;
 using Torrinix.AdminPortal.Services.Group;
 using Torrinix.AdminPortal.Services.Store;
+using Torrinix.AdminPortal.Services.Subscription;
 using Torrinix.AdminPortal.Services.SupportCompany;
 using Torrinix.AdminPortal.Shared.Components.SupportCompanies;
 using Torrinix.Actors.Authorization;
@@ -45,6 +48,22 @@ public class SupportPageTests(ServiceHarness harness)
             Assert.Contains(first.Name, page.Markup);
             Assert.DoesNotContain(second.Name, page.Markup);
         });
+    }
+
+    [Fact]
+    public async Task The_supports_list_lets_its_filter_handler_go_when_the_page_closes()
+    {
+        await using var portal = await PortalPages.CreateAsync(harness);
+        var bus = portal.Services.GetRequiredService<IEventbusService>();
+        var handlers = (Dictionary<Type, EventHandler<object>>)bus.GetType().GetField("handlers", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)!.GetValue(bus)!;
+        int FilterHandlers() => handlers.GetValueOrDefault(typeof(FilterChangedEvent))?.GetInvocationList().Length ?? 0;
+        var page = portal.Render<SupportCompanies>();
+        portal.WaitFor(page, () => Assert.Equal(1, FilterHandlers()));
+
+        // The user leaves the page: the list is disposed, and filter changes elsewhere no longer reach it.
+        await portal.DisposeComponentsAsync();
+
+        Assert.Equal(0, FilterHandlers());
     }
 
     [Fact]
@@ -102,6 +121,38 @@ public class SupportPageTests(ServiceHarness harness)
 
         portal.WaitFor(page, () => Assert.EndsWith($"/supports/{company.Id}", navigation.Uri));
         Assert.Equal([reader], (await harness.Admin.SupportCompanies[company.Id].Principals.Request().GetByRoleAsync())[RoleQualifier.Reader].Select(p => p.Id));
+    }
+
+    [Fact]
+    public async Task A_role_change_the_service_refuses_is_reported_as_failed()
+    {
+        var reader = (await harness.SignInAsync(ServiceHarness.ReaderUserName, ServiceHarness.ReaderPassword)).PrincipalId;
+        await using var admin = await PortalPages.CreateAsync(harness);
+        var company = await AddMyCompanyAsync(admin);
+        // A reader who holds no role in the company makes themselves its administrator.
+        await using var portal = await PortalPages.CreateAsync(harness, ServiceHarness.ReaderUserName, ServiceHarness.ReaderPassword);
+
+        var result = await portal.Services.GetRequiredService<ISupportService>().AddOrRemoveUserRolesAsync(company.Id, [], new Models.User { Id = reader, Role = Models.UserRole.Administrator });
+
+        Assert.True(result.Failed);
+        Assert.DoesNotContain(reader, (await harness.Admin.SupportCompanies[company.Id].Principals.Request().GetByRoleAsync()).SelectMany(r => r.Value).Select(p => p.Id));
+    }
+
+    [Fact]
+    public async Task The_subscriptions_of_a_closed_portal_let_its_support_companies_go()
+    {
+        await using var portal = await PortalPages.CreateAsync(harness);
+        var company = await AddMyCompanyAsync(portal);
+        var scope = portal.Services.CreateAsyncScope();
+        var subscriptions = scope.ServiceProvider.GetRequiredService<ISubscriptionService>();
+        var isSupportSubscribed = subscriptions.GetType().GetMethod("IsSupportSubscribed")!;
+        // As the create page does for a new company: a subscription to its device updates.
+        await subscriptions.AddToSupportSupscriptionsAsync(company.Id, company.Name);
+        Assert.True((bool)isSupportSubscribed.Invoke(subscriptions, [company.Id])!);
+
+        await scope.DisposeAsync();
+
+        Assert.False((bool)isSupportSubscribed.Invoke(subscriptions, [company.Id])!);
     }
 
     [Fact]
