@@ -51,7 +51,7 @@ public class SupportPageTests(ServiceHarness harness)
     }
 
     [Fact]
-    public async Task The_supports_list_lets_its_filter_handler_go_when_the_page_closes()
+    public async Task The_supports_and_groups_lists_let_their_filter_handlers_go_when_their_pages_close()
     {
         await using var portal = await PortalPages.CreateAsync(harness);
         var bus = portal.Services.GetRequiredService<IEventbusService>();
@@ -59,8 +59,10 @@ public class SupportPageTests(ServiceHarness harness)
         int FilterHandlers() => handlers.GetValueOrDefault(typeof(FilterChangedEvent))?.GetInvocationList().Length ?? 0;
         var page = portal.Render<SupportCompanies>();
         portal.WaitFor(page, () => Assert.Equal(1, FilterHandlers()));
+        var groups = portal.Render<GroupManagement>();
+        portal.WaitFor(groups, () => Assert.Equal(2, FilterHandlers()));
 
-        // The user leaves the page: the list is disposed, and filter changes elsewhere no longer reach it.
+        // The user leaves the pages: the lists are disposed, and filter changes elsewhere no longer reach them.
         await portal.DisposeComponentsAsync();
 
         Assert.Equal(0, FilterHandlers());

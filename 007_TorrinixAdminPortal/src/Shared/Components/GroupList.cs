@@ -8,7 +8,7 @@ using MudBlazor;
 
 namespace Torrinix.AdminPortal.Shared.Components;
 
-public partial class GroupList : SelmelixComponent
+public partial class GroupList : SelmelixComponent, IDisposable
 {
     [Parameter]
     public GroupFilter Filter { get; set; }
@@ -24,6 +24,8 @@ public partial class GroupList : SelmelixComponent
 
     private Dictionary<Guid, User> owners = new();
 
+    private IDisposable filterSubscription;
+
     protected override async Task OnAfterRenderAsync(bool firstRender)
     {
         await base.OnAfterRenderAsync(firstRender);
@@ -33,9 +35,15 @@ public partial class GroupList : SelmelixComponent
 
             // Subscribing only after the first fetch means filter events never reach ApplyFilters
             // before groups is loaded.
-            EventbusService.Subscribe(
+            filterSubscription = EventbusService.Subscribe(
                 (object _, FilterChangedEvent __) => ApplyFilters(true));
         }
+    }
+
+    public void Dispose()
+    {
+        // The event bus outlives the page, so its handler is removed when the list goes.
+        filterSubscription?.Dispose();
     }
 
     private void ApplyFilters(bool render = false)
