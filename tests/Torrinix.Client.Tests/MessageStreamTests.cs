@@ -110,17 +110,20 @@ public class MessageStreamTests
         Assert.Equal(1, peer.CountOf("Graph/Requests/Get"));
     }
 
+    /// <summary>A peer that answers every request with a 404 error.</summary>
+    private static Task<EnvelopePeer> StartNotFoundPeerAsync() => EnvelopePeer.StartAsync((peer, message) =>
+        peer.ReplyAsync(message, "Messaging/Error", w =>
+        {
+            w.WriteStartObject("error");
+            w.WriteString("m", "No such vertex.");
+            w.WriteNumber("e", 404);
+            w.WriteEndObject();
+        }));
+
     [Fact]
     public async Task ConcurrentRequests_TheFirstOverThePipesPauseThreshold_BothAreAnswered()
     {
-        await using var peer = await EnvelopePeer.StartAsync((peer, message) =>
-            peer.ReplyAsync(message, "Messaging/Error", w =>
-            {
-                w.WriteStartObject("error");
-                w.WriteString("m", "No such vertex.");
-                w.WriteNumber("e", 404);
-                w.WriteEndObject();
-            }));
+        await using var peer = await StartNotFoundPeerAsync();
         var (stream, connected) = await ConnectAsync(peer);
         await using var _ = stream;
 
@@ -150,14 +153,7 @@ public class MessageStreamTests
     [Fact]
     public async Task MalformedMessage_WithAStrayClosingBrace_LaterMessagesStillArrive()
     {
-        await using var peer = await EnvelopePeer.StartAsync((peer, message) =>
-            peer.ReplyAsync(message, "Messaging/Error", w =>
-            {
-                w.WriteStartObject("error");
-                w.WriteString("m", "No such vertex.");
-                w.WriteNumber("e", 404);
-                w.WriteEndObject();
-            }));
+        await using var peer = await StartNotFoundPeerAsync();
         var (stream, connected) = await ConnectAsync(peer);
         await using var _ = stream;
 
